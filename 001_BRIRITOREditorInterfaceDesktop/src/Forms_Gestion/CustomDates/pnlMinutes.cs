@@ -1,0 +1,75 @@
+using BRIRITOR.Editor.Control;
+using BRIRITOR.Editor.Core.Domain.Other_Classes;
+
+namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.CustomDates
+{
+    /// <summary>
+    /// Panel de valores personalizados por minuto
+    /// </summary>
+    public partial class pnlMinutes : System.Windows.Forms.UserControl
+    {
+        /// <summary>
+        /// ctrlPrincipal
+        /// </summary>
+        public ctrlPrincipal ctrl;
+
+        /// <summary>
+        /// PnlMinutes
+        /// </summary>
+        /// <param name="ctrl"></param>
+        public pnlMinutes(ctrlPrincipal ctrl)
+        {
+            this.InitializeComponent();
+            this.ctrl = ctrl;
+        }
+
+        #region public methods
+
+        /// <summary>
+        /// Borrar el grid y añadir desde el principio si la coleccion es erronea.
+        /// </summary>
+        /// <param name="coleccion"></param>
+        public void Limpiar_Grid(CustomDate coleccion)
+        {
+            this.dgMinutes.Rows.Clear();
+            // Exactly 60 items are required. A null set or any other count gives 60 blank rows
+            // instead.
+            if ((coleccion != null) && (coleccion.Count == 60))
+            {
+                for (int i = 0; i < 60; i++)
+                {
+                    object[] row = new object[2];
+                    // Labels run 0 to 59 with no leading zero, so minute five reads "5".
+                    row[0] = i.ToString();
+
+                    foreach (var item in coleccion)
+                    {
+                        // With no item of id i, the value cell stays null, not empty.
+                        if (item.id == i)
+                        {
+                            row[1] = coleccion[i].value;
+                            break;
+                        }
+                    }
+                    this.dgMinutes.Rows.Add(row);
+                }
+            }
+            else
+            {
+                //Limpiar por completo el grid
+                for (int i = 0; i < 60; i++)
+                {
+                    object[] row = new object[2];
+                    row[0] = i.ToString();
+                    row[1] = string.Empty;
+                    this.dgMinutes.Rows.Add(row);
+                }
+            }
+
+            // poner en readonly la primera columna(minuto)
+            this.dgMinutes.Columns[0].ReadOnly = true;
+        }
+
+        #endregion
+    }
+}

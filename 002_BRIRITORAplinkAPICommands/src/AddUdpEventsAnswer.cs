@@ -1,0 +1,54 @@
+using System.Xml;
+using System.Xml.XPath;
+
+namespace BRIRITOR.Aplink.API.Commands
+{
+    public class AddUdpEventsAnswer
+    {
+        private bool success;
+        public bool CommandSuccessful { get { return success; } }
+
+        internal AddUdpEventsAnswer(string answer)
+        {
+            try
+            {
+                XmlDocument doc = new XmlDocument() { XmlResolver = null };
+                doc.LoadXml(answer);
+
+                string xpath = string.Format("/{0}/{1}[@{2}=\"{3}\"]"
+                    , BaseCommand.Tags.Protocol
+                    , BaseCommand.Tags.Answer
+                    , BaseCommand.Tags.Atr_Command
+                    , BaseCommand.Tags.AddUdpEvents);
+
+                XmlNode node = doc.SelectSingleNode(xpath);
+
+                if (node != null)
+                {
+                    if (node.Attributes[BaseCommand.Tags.Atr_Value].Value == BaseCommand.Tags.OK)
+                    {
+                        success = true;
+                    }
+                    else
+                    {
+                        success = false;
+                    }
+                }
+                else
+                {
+                    SetNullAnswer();
+                }
+            }
+            catch
+            {
+                SetNullAnswer();
+            }
+        }
+
+        private void SetNullAnswer()
+        {
+            this.success = false;
+        }
+
+    }
+}

@@ -1,0 +1,7 @@
+namespace BRIRITOR.Printer.API.CommandImplementation.HRSeries
+{
+    [HRX508][HRX1024][HRI1024][HRI1536][HRICF1]
+    class ErrorListCommand : XMLCommands.ErrorListCommand, IXMLProtocol
+    {
+    }
+}

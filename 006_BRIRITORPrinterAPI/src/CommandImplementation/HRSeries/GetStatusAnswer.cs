@@ -1,0 +1,8 @@
+using BRIRITOR.Printer.API.PrinterCommands;
+
+namespace BRIRITOR.Printer.API.CommandImplementation.HRSeries
+{
+    [HRX508, HRX1024, HRI1024, HRI1536,HRICF1]
+    class GetStatusAnswer : BRIRITOR.Printer.API.XMLCommands.GetStatusAnswer, IXMLProtocol
+    {}
+}

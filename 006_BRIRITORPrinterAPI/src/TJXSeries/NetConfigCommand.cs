@@ -1,0 +1,7 @@
+namespace BRIRITOR.Printer.API.TJXSeries
+{
+    [TJX]
+    class NetConfigCommand : XMLCommands.NetConfigCommand, IXMLProtocol
+    {
+    }
+}

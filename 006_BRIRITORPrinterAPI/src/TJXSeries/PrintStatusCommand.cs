@@ -1,0 +1,7 @@
+namespace BRIRITOR.Printer.API.TJXSeries
+{
+    [TJX]
+    class PrintStatusCommand : XMLCommands.PrintStatusCommand, IXMLProtocol
+    {
+    }
+}

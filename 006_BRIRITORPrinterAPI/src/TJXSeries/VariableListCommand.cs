@@ -1,0 +1,23 @@
+namespace BRIRITOR.Printer.API.TJXSeries
+{
+    [TJX]
+    class VariableListCommand : XMLCommands.VariableListCommand, IXMLProtocol
+    {
+        #region IXMLProtocol Members
+
+        ICommand IXMLProtocol.FromXML(string XML)
+        {
+            VariableListTJX variableList = new VariableListTJX();
+            variableList.id = this.SimpleFromXMLAttrCommand(XML, variableList, "VARIABLE_LIST", "id");
+            return variableList;
+        }
+
+        string IXMLProtocol.ToXML(ICommand command)
+        {
+            VariableListTJX variableList = (VariableListTJX)command;
+            return this.SimpleToXMLCommand((PrinterCommands.Command)variableList, "VARIABLE_LIST", "Value", variableList.id, false);
+        }
+
+        #endregion
+    }
+}

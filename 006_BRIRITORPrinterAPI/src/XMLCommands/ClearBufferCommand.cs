@@ -1,0 +1,17 @@
+using BRIRITOR.Printer.API.PrinterCommands;
+
+namespace BRIRITOR.Printer.API.XMLCommands
+{
+    abstract class ClearBufferCommand : XMLProtocol, IXMLProtocol
+    {
+        ICommand IXMLProtocol.FromXML(string XML)
+        {
+            return SimpleFromXMLCommand(XML, new ClearBuffer(), "CLEAR_BUFFER");
+        }
+
+        string IXMLProtocol.ToXML(ICommand command)
+        {
+            return SimpleToXMLCommand((Command)(ClearBuffer)command, "CLEAR_BUFFER", false);
+        }
+    }
+}

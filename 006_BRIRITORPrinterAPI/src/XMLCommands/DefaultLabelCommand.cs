@@ -1,0 +1,19 @@
+namespace BRIRITOR.Printer.API.XMLCommands
+{
+	abstract class DefaultLabelCommand : XMLProtocol, IXMLProtocol
+	{
+		#region IXMLProtocol Members
+
+		ICommand IXMLProtocol.FromXML(string XML)
+		{
+			return SimpleFromXMLCommand(XML, new DefaultLabel(), BatchCommandDictionary.DefaultLabelTagName);
+		}
+
+		string IXMLProtocol.ToXML(ICommand command)
+		{
+			return SimpleToXMLCommand((BRIRITOR.Printer.API.PrinterCommands.Command)(DefaultLabel)command, BatchCommandDictionary.DefaultLabelTagName, false);
+		}
+
+		#endregion
+	}
+}

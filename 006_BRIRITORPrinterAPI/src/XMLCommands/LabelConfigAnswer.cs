@@ -1,0 +1,19 @@
+namespace BRIRITOR.Printer.API.XMLCommands
+{
+	abstract class LabelConfigAnswer : XMLProtocol, IXMLProtocol
+	{
+		#region IXMLProtocol Members
+
+		ICommand IXMLProtocol.FromXML(string XML)
+		{
+			return SimpleFromXMLAnswer(XML, new InkInfo(), BatchCommandDictionary.LabelConfigAnswerTagName);
+		}
+
+		string IXMLProtocol.ToXML(ICommand command)
+		{
+			return SimpleToXMLAnswer((CartridgeConfig)command, BatchCommandDictionary.LabelConfigAnswerTagName);
+		}
+
+		#endregion
+	}
+}

@@ -1,0 +1,58 @@
+using System.Xml;
+using System.IO;
+using BRIRITOR.Printer.API.PrinterCommands;
+
+namespace BRIRITOR.Printer.API.XMLCommands
+{
+    abstract class QueueStatusCommand : XMLProtocol, IXMLProtocol
+    {
+        ICommand IXMLProtocol.FromXML(string XML)
+        {
+            QueueStatus command = new QueueStatus();
+            try
+            {
+                XmlDocument xml = new XmlDocument();
+                xml.XmlResolver = null;
+                xml.LoadXml(XML);
+
+                string strFRA = string.Format("/{0}/{1}", PROTOCOL, "QUEUE_STATUS");
+                XmlNode node = xml.SelectSingleNode(strFRA);
+                if (node == null)
+                {
+                    command.ErrorMessage = "Missing COMMAND-QUEUE_STATUS tag";
+                    command.Success = false;
+                    return command;
+                }
+                command.Success = true;
+            }
+            catch
+            {
+                command.Success = false;
+                command.ErrorMessage = "Error reading XML command";
+            }
+            return command;
+        }
+
+        string IXMLProtocol.ToXML(ICommand command)
+        {
+            QueueStatus cmd = (QueueStatus)command;
+
+            System.IO.StringWriter sw = new System.IO.StringWriter();
+            XmlTextWriter wxml = iniXmlTextWriter(sw);
+
+            wxml.WriteStartDocument(false);
+            wxml.WriteStartElement("PROTOCOL");
+            wxml.WriteStartElement("QUEUE_STATUS");
+            if (cmd.Printhead > -1)
+                wxml.WriteAttributeString("BoardId", command.Printhead.ToString());
+            wxml.WriteEndElement();
+
+            wxml.WriteEndElement();
+            wxml.WriteEndDocument();
+            string src = sw.GetStringBuilder().ToString();
+            wxml.Close();
+
+            return src;
+        }
+    }
+}

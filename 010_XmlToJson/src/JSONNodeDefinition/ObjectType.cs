@@ -1,0 +1,10 @@
+namespace XmlToJson.JSONNodeDefinition
+{
+    public enum ObjectType
+    {
+        text,
+        barcode,
+        graphic,
+        image
+    }
+}
