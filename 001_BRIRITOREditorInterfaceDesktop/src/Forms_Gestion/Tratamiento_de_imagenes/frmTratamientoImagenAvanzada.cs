@@ -654,7 +654,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Tratamiento_de_imagene
                         this.pasarABlur.ReportProgress(40);
                         System.Drawing.Bitmap bmp = (System.Drawing.Bitmap)listado[1];
                         this.pasarABlur.ReportProgress(55);
-                        System.Drawing.Bitmap bmp2 = (System.Drawing.Bitmap)objetoTratami.contornos(bmp, 15, 100, 100, 100);
+                        System.Drawing.Bitmap bmp2 = (System.Drawing.Bitmap)objetoTratami.Distorsion(bmp, 1);
                         this.pasarABlur.ReportProgress(70);
                         e.Result = bmp2;
                     }
