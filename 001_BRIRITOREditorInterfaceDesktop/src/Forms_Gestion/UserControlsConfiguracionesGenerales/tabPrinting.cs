@@ -18,8 +18,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.UserControlsConfigurac
         public bool pRespectOriginPrinter { get; set; }
 
         /// <summary>
-        /// respectImage only sets the starting position of the printer-model switch.
-        /// pRespectOriginPrinter stays false until that switch is clicked.
+        /// respectImage sets the starting position of the printer-model switch and
+        /// pRespectOriginPrinter, so accepting without a click keeps the saved value.
         /// </summary>
         public tabPrinting(ctrlPrincipal ctrl, bool FijoscomoImagenes, bool respectImage)
         {
@@ -27,6 +27,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.UserControlsConfigurac
             this.ctrl = ctrl;
             this.pFijosComoImagenes = FijoscomoImagenes;
             this.pRespectImage = respectImage;
+            this.pRespectOriginPrinter = respectImage;
             CargarValoresIniciales();
             configurarIdioma();
         }
