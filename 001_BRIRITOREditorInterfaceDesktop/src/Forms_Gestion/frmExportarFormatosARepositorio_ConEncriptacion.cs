@@ -117,7 +117,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
         public frmExportarFormatosARepositorio_ConEncriptacion(ctrlPrincipal ctrl, string currentFormat, bool guardarFormatosConfiguracion, FormMain fmMain, Repositorio.Repositorio rep)
         {
             Log.Debug("INI: " + System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + System.Reflection.MethodBase.GetCurrentMethod().Name);
-            p = new FrmLongProcess.clsLongProcess(ctrl, "", "");
+            p = new Forms_Messages.FrmLongProcess.clsLongProcess(ctrl, "", "");
             // Any exception during set-up is swallowed. The long-process window is still closed,
             // and the form may show partly initialised.
             try

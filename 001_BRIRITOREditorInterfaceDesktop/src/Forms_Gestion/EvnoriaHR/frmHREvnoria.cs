@@ -679,7 +679,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.EvnoriaHR
         {
             // The progress window is created outside the try, so the outer catch can close it
             // before showing the error message.
-            FrmLongProcess.clsLongProcess l = new FrmLongProcess.clsLongProcess(ctrl, "", "");
+            Forms_Messages.FrmLongProcess.clsLongProcess l = new Forms_Messages.FrmLongProcess.clsLongProcess(ctrl, "", "");
             try
             {
                 string modelo = dgGrid.Rows[rowIndex].Cells[0].Value.ToString();

@@ -247,7 +247,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.ListaDeFormatosTIJ
                         // Skips the . and .. entries a listing can return.
                         if (!ListaDeDirectoriosdirectorios[i].Equals(".") && !ListaDeDirectoriosdirectorios[i].Equals(".."))
                         {
-                            if (c.instancia is Funciones_Versiones_TJX.TJX_UBT20)
+                            if (c.instancia is BRIRITOR.TJX.Control.Funciones_Versiones_TJX.TJX_UBT20)
                             {
                                 esTJX20 = true;
                                 ArrayList listaInicial = c.instancia.devolverDirectoriosTJX(ctrl.machine.PRINTER_IP, new StringBuilder(ListaDeDirectoriosdirectorios[i].ToString()));
@@ -390,7 +390,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.ListaDeFormatosTIJ
                 
                 // The UBT20 model never takes the rebuild path, not even from Refresh or after a
                 // delete. Its tree always comes from the format list.
-                if (c.instancia is Funciones_Versiones_TJX.TJX_UBT20)
+                if (c.instancia is BRIRITOR.TJX.Control.Funciones_Versiones_TJX.TJX_UBT20)
                 {
                     cargarDeNuevo = false;
                 }
@@ -399,7 +399,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.ListaDeFormatosTIJ
 
                 // An empty list from a UBT20 gets one refresh and one more request. Other models,
                 // or a second empty answer, fall back to CopiaDelIndexDeLaTJX.
-                if ((FormatsIndex.Count == 0) && (c.instancia is Funciones_Versiones_TJX.TJX_UBT20))
+                if ((FormatsIndex.Count == 0) && (c.instancia is BRIRITOR.TJX.Control.Funciones_Versiones_TJX.TJX_UBT20))
                 {
                     c.instancia.FORMAT_RFRSH();
                     FormatsIndex = c.instancia.protocol_Format_List();
@@ -736,7 +736,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.ListaDeFormatosTIJ
                 c = new TJXControl_1(ctrl.machine.PRINTER_IP, 9900, "");
             }
             
-            if(!(c.instancia is Funciones_Versiones_TJX.TJX_UBT20))
+            if(!(c.instancia is BRIRITOR.TJX.Control.Funciones_Versiones_TJX.TJX_UBT20))
             {
                 foreach (KeyValuePair<string, ArrayList> item in ListaDeFicheros)
                 {
