@@ -455,7 +455,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     // The version is passed empty, and the value reached during construction is
                     // read back from versionAlCrear. Null or empty means no data was loaded from
                     // the printer.
-                    BRIRITOR.TJX.Control.TJXControl_1 tjx_tmp = new BRIRITOR.TJX.Control.TJXControl_1(ctrl.machine.PRINTER_IP, ctrl.machine.PRINTER_PORT, version);
+                    BRIRITOR.TJX.Control.TJXControl tjx_tmp = new BRIRITOR.TJX.Control.TJXControl(ctrl.machine.PRINTER_IP, ctrl.machine.PRINTER_PORT, version);
                     version = tjx_tmp.versionAlCrear;
                     bool estanDadesCarregades = false;
                     if ((version != null) && (version != String.Empty))
@@ -495,7 +495,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     String version = String.Empty;
                     // When there is no ping reply, the dialog opens the same way, and nothing is
                     // sent.
-                    BRIRITOR.TJX.Control.TJXControl_1 tjx_tmp = new BRIRITOR.TJX.Control.TJXControl_1(ctrl.machine.PRINTER_IP, ctrl.machine.PRINTER_PORT, version);
+                    BRIRITOR.TJX.Control.TJXControl tjx_tmp = new BRIRITOR.TJX.Control.TJXControl(ctrl.machine.PRINTER_IP, ctrl.machine.PRINTER_PORT, version);
                     BRIRITOR.Editor.Interface.Desktop.Forms_Messages.FrmLongProcess.clsLongProcess longProcess = new clsLongProcess(ctrl, String.Empty, String.Empty);
                     BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.TJXAdvancedSettings.frmAdvancedContainer tjx_settings = new BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.TJXAdvancedSettings.frmAdvancedContainer(ctrl, tjx_tmp);
                     longProcess.Close();

@@ -281,7 +281,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         // This branch returns three parts: library, machine and language version,
                         // in that order. Any non-zero answer gives null.
                         string bac = string.Empty;
-                        BRIRITOR.TJX.Control.TJXControl_1 briritorTJXDLL = new BRIRITOR.TJX.Control.TJXControl_1(ctrl.machine.PRINTER_IP.ToString(), ctrl.machine.PRINTER_PORT, bac);
+                        BRIRITOR.TJX.Control.TJXControl briritorTJXDLL = new BRIRITOR.TJX.Control.TJXControl(ctrl.machine.PRINTER_IP.ToString(), ctrl.machine.PRINTER_PORT, bac);
 
                         string VersionLibreria, VersionMaquina, VersionLenguaje;
                         int respuesta = briritorTJXDLL.instancia.getVersionDeLaMaquina(ctrl.machine.PRINTER_IP.ToString(), out VersionLibreria, out VersionMaquina, out VersionLenguaje, true);

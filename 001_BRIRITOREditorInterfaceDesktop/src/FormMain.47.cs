@@ -148,7 +148,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     picVNC.Visible = false;
 									string respuesta = String.Empty;
 
-									TJXControl_1 tcow = new TJXControl_1(ctrl.machine.PRINTER_IP.ToString(), ctrl.machine.PRINTER_PORT, respuesta);
+									TJXControl tcow = new TJXControl(ctrl.machine.PRINTER_IP.ToString(), ctrl.machine.PRINTER_PORT, respuesta);
 									Log.Info("Instancia de la versión: " + tcow.instancia.ToString());
                                     btnTIJAvanzado.Image = Properties.Resources.ListaFormatosTIJ_A3;
                                     btnTIJAvanzado.Visible = true;
@@ -616,7 +616,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 			AllocConsole();
 			string respuesta = String.Empty;
 
-			TJXControl_1 tcow = new TJXControl_1(ctrl.machine.PRINTER_IP.ToString(), ctrl.machine.PRINTER_PORT, respuesta);
+			TJXControl tcow = new TJXControl(ctrl.machine.PRINTER_IP.ToString(), ctrl.machine.PRINTER_PORT, respuesta);
 
 			Console.Title = "SI EL INDICADOR ES UN MAXIMO";
 			Console.WriteLine("Resultado del stress");

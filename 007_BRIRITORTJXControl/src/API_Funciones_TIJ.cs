@@ -49,8 +49,10 @@ namespace BRIRITOR.TJX.Control
         public const UInt32 FS_MODE_READ  = (UInt32)1;
         public const UInt32 FS_MODE_WRITE = (UInt32)2;
 
+        public enum FS : uint { READ = FS_MODE_READ, CREATE = FS_MODE_WRITE }
+
         [DllImport("LMHRSPDLL.dll", CallingConvention = CallingConvention.StdCall)]
-        public static extern int LinkMasterHR_FS_Open(System.Text.StringBuilder filename, byte mode); //EXPORTEDFUNC
+        public static extern int LinkMasterHR_FS_Open(System.Text.StringBuilder filename, UInt32 mode); //EXPORTEDFUNC
 
         [DllImport("LMHRSPDLL.dll", CallingConvention = CallingConvention.StdCall)]
         public static extern int LinkMasterHR_FS_Close(); //EXPORTEDFUNC
@@ -474,4 +476,12 @@ namespace BRIRITOR.TJX.Control
     }
         #endregion
 
+    /// <summary>
+    /// Modo de apertura de LinkMasterHR_FS_Open (OM -> Open Mode)
+    /// </summary>
+    public enum FileOpnType : uint
+    {
+        TJX_FS_OM_READ = API_Funciones_TIJ.FS_MODE_READ,
+        TJX_FS_OM_WRITE = API_Funciones_TIJ.FS_MODE_WRITE,
+    }
 }

@@ -1361,7 +1361,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion {
                 sw.Close();
             }
             Refresh();
-            TJXControl_1 jcontrol_t = new TJXControl_1();
+            TJXControl jcontrol_t = new TJXControl();
             // The symbol table is built from listVariablesNombres. Its values are NombreVariable,
             // or the object Name when NombreVariable is null.
             jcontrol_t.instancia.GenerarTablaDeSimbolos(mydocpath, listVariablesNombres);
@@ -1375,7 +1375,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion {
         /// <param name="ListaObjetosFormato"></param>
         private List<string> EnviarFuentes(string rutaExportacion, List<BaseObject> ListaObjetosFormato, string nombreFormato) {
             try {
-                TJXControl_1 tijp_f_t = new TJXControl_1(ctrl.machine.PRINTER_IP, 9900, "");
+                TJXControl tijp_f_t = new TJXControl(ctrl.machine.PRINTER_IP, 9900, "");
                 List<string> fuentesEnviadas = new List<string>();
                 Refresh();
                 List<string> fuentesExistentesTIJ = new List<string>();

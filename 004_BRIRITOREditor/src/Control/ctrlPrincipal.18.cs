@@ -279,7 +279,7 @@ namespace BRIRITOR.Editor.Control
         /// <summary>
         /// Crea el ficher format.IN, también crea el fichero de Abstract.txt
         /// </summary>
-        public string CrearFicheroformatIni(ref string rutaFormato, ref List<Domain.BaseObject> ListaObjetosFormato, Domain.Base_Objects.Printer p, ref string mydocpath, ref Dictionary<string, string> dicVariableYNombreFormatC, BRIRITOR.TJX.Control.TJXControl_1 c)
+        public string CrearFicheroformatIni(ref string rutaFormato, ref List<Domain.BaseObject> ListaObjetosFormato, Domain.Base_Objects.Printer p, ref string mydocpath, ref Dictionary<string, string> dicVariableYNombreFormatC, BRIRITOR.TJX.Control.TJXControl c)
         {
             Log.Debug("INI: " + System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + System.Reflection.MethodBase.GetCurrentMethod().Name);
             // Cleared on every call. It is filled below with object Name to Count or Var key,

@@ -32,7 +32,7 @@ namespace BRIRITOR.Editor.Control
             if (pPrinter != null)
             {
                 #region TJX
-                TJXControl_1 tjxcontrol = new TJXControl_1(pPrinter.PRINTER_IP.ToString(), 9900, "");
+                TJXControl tjxcontrol = new TJXControl(pPrinter.PRINTER_IP.ToString(), 9900, "");
                 ArrayList arrayle;
                 int error = tjxcontrol.instancia.TraerConfigNew(pPrinter.PRINTER_IP.ToString(), out arrayle);
                 if (error == 0)

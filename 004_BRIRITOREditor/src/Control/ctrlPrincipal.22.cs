@@ -820,7 +820,7 @@ namespace BRIRITOR.Editor.Control
                                 // The TJX control always uses port 9900, whatever PRINTER_PORT
                                 // holds. The version is used only when the status is not
                                 // SinInicializar and the call returns 0.
-                                TJXControl_1 tc = new BRIRITOR.TJX.Control.TJXControl_1(machine.PRINTER_IP.ToString(), 9900, "");
+                                TJXControl tc = new BRIRITOR.TJX.Control.TJXControl(machine.PRINTER_IP.ToString(), 9900, "");
 
                                 if (tc.instancia.GetStatus(machine.PRINTER_IP.ToString()) != Funciones_Versiones_TJX.AtributosComunesITJX.TJXStatusEnum.SinInicializar)
                                 {

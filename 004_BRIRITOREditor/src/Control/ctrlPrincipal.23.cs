@@ -401,7 +401,7 @@ namespace BRIRITOR.Editor.Control
                 string newPath = Path.Combine(usbDir, "Fonts");
 
 
-                BRIRITOR.DRASANEX.Control.DRASANEXControl_1 tji = new BRIRITOR.DRASANEX.Control.DRASANEXControl_1("192.168.100.66", 9900, "");
+                BRIRITOR.TJX.Control.TJXControl tji = new BRIRITOR.TJX.Control.TJXControl("192.168.100.66", 9900, "");
 
                 tji.instancia.GenerarFuentes("192.168.100.66", nombreDeLaFuente, texto, ancho, Path.Combine(fontFolder, fontFileName), newPath + "/" + tamañoConFormato + ".fnt", Convert.ToDouble(tamano), horizontal, vertical, false, false);
             }

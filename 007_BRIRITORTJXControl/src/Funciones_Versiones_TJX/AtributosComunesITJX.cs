@@ -219,6 +219,18 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
             Printing = 2,
             Paused = 3,
             Loading = 4,
+            // Los mismos estados con los nombres que usan los formularios
+            Ready = Paused, TJXSTATUS_CONNECTED = Paused, Busy = Printing, Print = Printing, Run = Printing, TJXSTATUS_PRINTING = Printing,
+            NoResponse = Error, CommunicationError = Error, Starting = Loading, SinInicializar = Unknown,
+        }
+
+        /// <summary>
+        /// Eventos de LinkMasterHR_Print_Set para arrancar o parar la impresion
+        /// </summary>
+        public enum ImpresionEstadosEnum : uint
+        {
+            printing = API_Funciones_TIJ.TIJ_EV_START,
+            stopped = API_Funciones_TIJ.TIJ_EV_STOP,
         }
 
 

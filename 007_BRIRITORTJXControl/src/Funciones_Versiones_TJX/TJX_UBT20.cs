@@ -12,9 +12,6 @@ using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Xml;
-using BRIRITOR.TJX.Control.Modelo_Propiedades;
-using BRIRITOR.TJX.Control.Propiedades_Impresion;
-using BRIRITOR.TJX.Control.Simbolos;
 using log4net;
 
 

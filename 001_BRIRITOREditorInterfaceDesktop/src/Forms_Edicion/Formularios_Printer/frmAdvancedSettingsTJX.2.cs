@@ -295,7 +295,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 		}
 		private bool cargarRedDeLaMaquina()
 		{
-			TJXControl_1 tJXControl_ = new TJXControl_1(this.ctrl.machine.PRINTER_IP.ToString(), 9900, "");
+			TJXControl tJXControl_ = new TJXControl(this.ctrl.machine.PRINTER_IP.ToString(), 9900, "");
 			// Only a return of 0 counts as success. It copies the printer's 0:/network.ini to the
 			// local path and starts the timer. Any other value returns false and leaves the timer
 			// stopped.
@@ -308,7 +308,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 		}
 		private void cargarFechasYHoras()
 		{
-			TJXControl_1 tJXControl_ = new TJXControl_1(this.ctrl.machine.PRINTER_IP.ToString(), 9900, "");
+			TJXControl tJXControl_ = new TJXControl(this.ctrl.machine.PRINTER_IP.ToString(), 9900, "");
 			DateTime dateTime = tJXControl_.instancia.cargarFechasYHoras(this.ctrl.machine.PRINTER_IP.ToString());
 			// Rebuilding the value drops milliseconds. In custom formats, "/" and ":" are replaced
 			// by the current culture's date and time separators.
@@ -626,7 +626,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 		{
 			if (this.conectada)
 			{
-				TJXControl_1 tJXControl_ = new TJXControl_1(this.ctrl.machine.PRINTER_IP, 9900, "");
+				TJXControl tJXControl_ = new TJXControl(this.ctrl.machine.PRINTER_IP, 9900, "");
 				AtributosComunesITJX.TJXStatusEnum status = tJXControl_.instancia.GetStatus(this.ctrl.machine.PRINTER_IP);
 				if (status == AtributosComunesITJX.TJXStatusEnum.Run)
 				{
@@ -678,7 +678,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 		{
 			BackgroundWorker backgroundWorker = (BackgroundWorker)sender;
 			backgroundWorker.ReportProgress(33);
-			TJXControl_1 tJXControl_ = new TJXControl_1(this.ctrl.machine.PRINTER_IP.ToString(), 9900, "");
+			TJXControl tJXControl_ = new TJXControl(this.ctrl.machine.PRINTER_IP.ToString(), 9900, "");
 			string value;
 			string value2;
 			string value3;

@@ -97,7 +97,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
         {
             // Runs on a worker thread, so it must not touch controls. The dictionary reaches
             // RunWorkerCompleted through e.Result.
-            TJXControl_1 tjx = new TJXControl_1(ctrl.machine.PRINTER_IP.ToString(), 9900, "");
+            TJXControl tjx = new TJXControl(ctrl.machine.PRINTER_IP.ToString(), 9900, "");
             // ReportProgress throws InvalidOperationException unless WorkerReportsProgress is set
             // on the worker.
             cargarParametrosCartucho.ReportProgress(0);
@@ -213,7 +213,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                     Horas = Convert.ToInt32(horaVec[0]);
                     Minutos = Convert.ToInt32(horaVec[1]);
                     Segundos = Convert.ToInt32(horaVec[2]);
-                    TJXControl_1 tjx = new TJXControl_1(ctrl.machine.PRINTER_IP.ToString(), 9900, "");
+                    TJXControl tjx = new TJXControl(ctrl.machine.PRINTER_IP.ToString(), 9900, "");
                     tjx.instancia.guardarFechaYHora(ctrl.machine.PRINTER_IP.ToString(), Anyo, Mes, Dia, Horas, Minutos, Segundos);
                 }
                 catch
@@ -376,7 +376,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                     dicRed["gateway"] = txtGateway.Text;
                     sw.WriteLine("gateway=" + dicRed["gateway"].ToString());
                 }
-                TJXControl_1 tjx = new TJXControl_1(ctrl.machine.PRINTER_IP.ToString(), 9900, "");
+                TJXControl tjx = new TJXControl(ctrl.machine.PRINTER_IP.ToString(), 9900, "");
 
                 int resultadoEnviarFichero = tjx.instancia.EnviarFicheroRutasCompletas(ctrl.machine.PRINTER_IP.ToString(), "C:\\BRIRITOR\\CONFIGURATION\\network.ini", "0:\\network.ini");
                 // The restart notice appears only when the send returned 0 and the IP differs from

@@ -536,7 +536,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                     Dictionary<string, string> tmpDicPrintOffLine = ctrl.machine.tijPrint.dicPrint();
 
                     guardarValoresOffline(tmpDicBaseTimeOffLine, tmpDicPrintOffLine, tmpDicLampOffLine, tmpDicFiringOffLine, tmpDicCellOffLine);
-                    new BRIRITOR.TJX.Control.TJXControl_1().instancia.GuardarConfigNewEnUnPen(tmpUSB, tmpDicLampOffLine, tmpDicBaseTimeOffLine, tmpDicPrintOffLine, tmpDicFiringOffLine, tmpDicCellOffLine);
+                    new BRIRITOR.TJX.Control.TJXControl().instancia.GuardarConfigNewEnUnPen(tmpUSB, tmpDicLampOffLine, tmpDicBaseTimeOffLine, tmpDicPrintOffLine, tmpDicFiringOffLine, tmpDicCellOffLine);
 
                     // The file is opened in append mode, so it is created if missing. Each export
                     // adds another "\config.new" line, and earlier lines are never removed.

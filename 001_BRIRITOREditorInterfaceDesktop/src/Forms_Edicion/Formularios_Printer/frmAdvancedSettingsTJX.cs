@@ -472,7 +472,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 				System.Net.IPAddress address = System.Net.IPAddress.Parse(pPrinter.PRINTER_IP);
 				System.Net.NetworkInformation.Ping ping = new System.Net.NetworkInformation.Ping();
 				System.Net.NetworkInformation.PingReply pingReply = ping.Send(address, value);
-				TJXControl_1 tJXControl_ = new TJXControl_1(pPrinter.PRINTER_IP, 9900, "");
+				TJXControl tJXControl_ = new TJXControl(pPrinter.PRINTER_IP, 9900, "");
 				string pVersion;
 				string pRevision;
 				string pUpdater_Version;
@@ -676,7 +676,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 			System.Net.IPAddress address = System.Net.IPAddress.Parse(pPrinter.PRINTER_IP);
 			System.Net.NetworkInformation.Ping ping = new System.Net.NetworkInformation.Ping();
 			System.Net.NetworkInformation.PingReply pingReply = ping.Send(address, value);
-			TJXControl_1 tJXControl_ = new TJXControl_1(pPrinter.PRINTER_IP, 9900, "");
+			TJXControl tJXControl_ = new TJXControl(pPrinter.PRINTER_IP, 9900, "");
 			// Connected means the ping answers within 500 ms and the version query on port 9900
 			// returns 0. Nothing here catches exceptions, so an unparsable PRINTER_IP escapes to
 			// the constructor.

@@ -203,7 +203,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             if (pingReply.Status == IPStatus.Success)
             {
                 //comprobar que el estado de la impresora es impriendo o de conectada.
-                BRIRITOR.TJX.Control.TJXControl_1 TJXControlGlobal = new BRIRITOR.TJX.Control.TJXControl_1(ctrl.machine.PRINTER_IP.ToString(), 9900, "");
+                BRIRITOR.TJX.Control.TJXControl TJXControlGlobal = new BRIRITOR.TJX.Control.TJXControl(ctrl.machine.PRINTER_IP.ToString(), 9900, "");
                 BRIRITOR.TJX.Control.Funciones_Versiones_TJX.AtributosComunesITJX.TJXStatusEnum oStatus = TJXControlGlobal.instancia.GetStatus(ctrl.machine.PRINTER_IP.ToString());
                 if (oStatus == BRIRITOR.TJX.Control.Funciones_Versiones_TJX.AtributosComunesITJX.TJXStatusEnum.TJXSTATUS_CONNECTED || oStatus == BRIRITOR.TJX.Control.Funciones_Versiones_TJX.AtributosComunesITJX.TJXStatusEnum.TJXSTATUS_PRINTING)
                 {
@@ -546,7 +546,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                                     confirm.ShowDialog();
                                     if (confirm.RespuestaAfirmativa)
                                     {
-                                        TJXControl_1 TJXControlGlobal = new TJXControl_1(ctrl.machine.PRINTER_IP.ToString(), 9900, "");
+                                        TJXControl TJXControlGlobal = new TJXControl(ctrl.machine.PRINTER_IP.ToString(), 9900, "");
                                         labelIndex = TJXControlGlobal.instancia.RecuperarFicheroRutasCompletas(ctrl.machine.PRINTER_IP.ToString(), "C:/BRIRITOR/FORMAT/" + nombreFormato, "0:/root/jobs/" + item.Tag.ToString() + "/" + nombreFormato);
                                         if (labelIndex == 0)
                                         {
@@ -575,7 +575,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                                     // minute, year, hour, minute, second. Two fetches of the same
                                     // format inside one second get the same name.
                                     mydocpath = mydocpath + hoy.ToString("ddmmyyhhmmss") + ".ubf";
-                                    TJXControl_1 TJXControlGlobal = new TJXControl_1(ctrl.machine.PRINTER_IP.ToString(), 9900, "");
+                                    TJXControl TJXControlGlobal = new TJXControl(ctrl.machine.PRINTER_IP.ToString(), 9900, "");
                                     labelIndex = TJXControlGlobal.instancia.RecuperarFicheroRutasCompletas(ctrl.machine.PRINTER_IP.ToString(), "C:/BRIRITOR/FORMAT/" + mydocpath, "0:/root/jobs/" + item.Tag.ToString() + "/" + nombreFormato);
                                     if (labelIndex == 0)
                                     {

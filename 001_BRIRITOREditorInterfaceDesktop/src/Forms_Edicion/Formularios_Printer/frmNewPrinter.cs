@@ -1848,7 +1848,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             try
             {
                 StringBuilder pDirectory = new StringBuilder("0:/root/jobs");
-                TJXControl_1 controlTXJ = new TJXControl_1(ip, 9900, "");
+                TJXControl controlTXJ = new TJXControl(ip, 9900, "");
                 System.Collections.ArrayList lstDirectories = controlTXJ.instancia.devolverDirectoriosTJX(ip,pDirectory);
                 Dictionary<string, System.Collections.ArrayList> hashData = new Dictionary<string,System.Collections.ArrayList>();
                 if (lstDirectories.Count > 0)

@@ -537,7 +537,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
         /// <param name="p">Impresora Seleccionada</param>
         /// <param name="c">Control TJX</param>
         /// <returns>Path del formato</returns>
-        private string ComprobarSiExisteElFormato(ArrayList lista, TJXControl_1 c, Printer p)
+        private string ComprobarSiExisteElFormato(ArrayList lista, TJXControl c, Printer p)
         {
             // The index copy is a map from job folder name to a comma-separated description. It is
             // searched first, and the folder listing is used only when the index is empty.
@@ -616,7 +616,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             // job folder.
             return string.Empty;
         }
-        private string CrearDirectorio(ArrayList directorios, Printer p, TJXControl_1 c)
+        private string CrearDirectorio(ArrayList directorios, Printer p, TJXControl c)
         {
 			bool crearDirectorio = false;
 			string resultado = string.Empty;
@@ -792,7 +792,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                                         if (ubf_name.Length > 10) {
                                             ubf_name = ubf_name.Substring(0, 10);
                                         }
-                                        TJXControl_1 c = new TJXControl_1(p.PRINTER_IP, 9900, string.Empty);
+                                        TJXControl c = new TJXControl(p.PRINTER_IP, 9900, string.Empty);
 										
 									    prgBarCreateFormats.Value = 25;
 
@@ -1165,7 +1165,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             }
         }
         
-        private void ControlTJXImpresion(Printer p, TJXControl_1 c)
+        private void ControlTJXImpresion(Printer p, TJXControl c)
         {
             // The status is read from the current machine's address, not from p. It chooses
             // between the "reset No" and "reset Yes" notes. With printing on and a status other
@@ -1482,7 +1482,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
         /// <param name="p">Impresora</param>
         /// <param name="c">Control TJX</param>
         /// <returns>Devuelve True si todo es correcto y false si se produce un error</returns>
-        private bool EnviarFuentes(ref List<BaseObject> ListaObjetosFormato, string formatoSeleccionado, string nombreFormato, Printer p, TJXControl_1 c)
+        private bool EnviarFuentes(ref List<BaseObject> ListaObjetosFormato, string formatoSeleccionado, string nombreFormato, Printer p, TJXControl c)
         {
             // This overload uses ctrl.machine's address and resolution, not p's. UBT20 coders are
             // first asked whether the font already exists.
@@ -1497,7 +1497,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                 {
                     if (c.instancia is TJX_2_5)
                     {
-                        c = new TJXControl_1(ctrl.machine.PRINTER_IP, 9900, string.Empty);
+                        c = new TJXControl(ctrl.machine.PRINTER_IP, 9900, string.Empty);
                     }
                 }
 
@@ -1696,7 +1696,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 
         }
 
-        private bool EnviarFuentes(ref List<BaseObject> ListaObjetosFormato, string formatoSeleccionado, string nombreFormato,TJXControl_1 c, Printer p)
+        private bool EnviarFuentes(ref List<BaseObject> ListaObjetosFormato, string formatoSeleccionado, string nombreFormato,TJXControl c, Printer p)
         {
             try
             {
@@ -1947,7 +1947,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
         /// <param name="c">Control de TJX</param>
         /// <param name="imagenes">Devuelve la ruta de las imagenes disponibles para este directorio</param>
         /// <returns>Devuelve la ruta del directorio donde se encuentra el formato</returns>
-		private string ComprobarSiExisteElFormato(ArrayList lista, Printer p, TJXControl_1 c, ref string[] imagenes)
+		private string ComprobarSiExisteElFormato(ArrayList lista, Printer p, TJXControl c, ref string[] imagenes)
         {
             
             // Unlike the other overload, this one leaves fileName unchanged, has no folder-listing
@@ -2037,7 +2037,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 			// This overload opens its own connection on port 9900 and compares folder names
 			// exactly, instead of by substring. Only the first gap is used, because crear guards
 			// the creation.
-			TJXControl_1 c = new TJXControl_1(p.PRINTER_IP, 9900, string.Empty);
+			TJXControl c = new TJXControl(p.PRINTER_IP, 9900, string.Empty);
 			
 			bool crearDirectorio = false;
 			string resultado = string.Empty;
@@ -2213,7 +2213,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
         /// <param name="p">Impresora Seleccionada</param>
         /// <param name="coleccion">Lista con objetos del formato</param>
         /// <param name="c">Control TJX</param>
-        private void EnviarImagenes(string directorioActual, Printer p,List<BaseObject> coleccion, TJXControl_1 c)
+        private void EnviarImagenes(string directorioActual, Printer p,List<BaseObject> coleccion, TJXControl c)
         {
 
             StringBuilder sb = new StringBuilder(directorioActual + "/images");
@@ -2439,7 +2439,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
         /// </summary>
         /// <param name="c">Control TJX</param>
         /// <param name="p">Impresora seleccionada</param>
-        private void reEscribirListaDeFormatos(TJXControl_1 c, Printer p)
+        private void reEscribirListaDeFormatos(TJXControl c, Printer p)
         {
             // UBT20 coders only need FORMAT_RFRSH. Other coders have their index file downloaded,
             // rewritten and sent back.

@@ -223,7 +223,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             if (ping.Send(ipAdressAux, timeout).Status == System.Net.NetworkInformation.IPStatus.Success)
             {
 
-                BRIRITOR.TJX.Control.TJXControl_1 tJXControl_ = new TJXControl_1(ctrl.machine.PRINTER_IP.ToString(), 9900, "");
+                BRIRITOR.TJX.Control.TJXControl tJXControl_ = new TJXControl(ctrl.machine.PRINTER_IP.ToString(), 9900, "");
 
                 string swVersion = string.Empty;
                 string hwVersion = string.Empty;
@@ -339,7 +339,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                         nombreAbstract = nombreAbstract.Substring(0, 10);
                     }
 
-                    BRIRITOR.TJX.Control.TJXControl_1 control = new TJXControl_1(objImpresoraActual.PRINTER_IP, 9900, "");
+                    BRIRITOR.TJX.Control.TJXControl control = new TJXControl(objImpresoraActual.PRINTER_IP, 9900, "");
                     // This call is made only when the printer reports Ready before the transfer.
                     // Other states are left as they are.
                     if (control.instancia.GetStatus(objImpresoraActual.PRINTER_IP) == TJXStatusEnum.Ready)
@@ -748,7 +748,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             }
         }
 
-        private void ControlTJXImpresion(BRIRITOR.TJX.Control.TJXControl_1 c, Printer p)
+        private void ControlTJXImpresion(BRIRITOR.TJX.Control.TJXControl c, Printer p)
         {
             TJXStatusEnum st = c.instancia.GetStatus(p.PRINTER_IP);
 
@@ -1031,7 +1031,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             }
         }
 
-        private bool EnviarFuentes(ref List<BaseObject> ListaObjetosFormato, string formatoSeleccionado, string nombreFormato, BRIRITOR.TJX.Control.TJXControl_1 c, Printer p)
+        private bool EnviarFuentes(ref List<BaseObject> ListaObjetosFormato, string formatoSeleccionado, string nombreFormato, BRIRITOR.TJX.Control.TJXControl c, Printer p)
         {
             try
             {
@@ -1307,7 +1307,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             return true;
         }
 
-        private void reEscribirListaDeFormatos(BRIRITOR.TJX.Control.TJXControl_1 c, Printer p)
+        private void reEscribirListaDeFormatos(BRIRITOR.TJX.Control.TJXControl c, Printer p)
         {
             string abstractList = "C:\\BRIRITOR\\CONFIGURATION\\FormatsIndexTJX.ini";
             // The local copy is deleted first, so the index read below can only be the one just
@@ -1344,7 +1344,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 
         }
 
-        private bool CargarParametrosYCrearFormatosIndexTJX(string ip, string rutaFicheroFormatsIndex, BRIRITOR.TJX.Control.TJXControl_1 cTJX, Printer p)
+        private bool CargarParametrosYCrearFormatosIndexTJX(string ip, string rutaFicheroFormatsIndex, BRIRITOR.TJX.Control.TJXControl cTJX, Printer p)
         {
 
             bool ok = false;
@@ -1503,7 +1503,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 
         }
 
-        private string ComprobarSiExisteElFormato(ArrayList lista, BRIRITOR.TJX.Control.TJXControl_1 c, Printer p)
+        private string ComprobarSiExisteElFormato(ArrayList lista, BRIRITOR.TJX.Control.TJXControl c, Printer p)
         {
             Dictionary<string, string> dic = c.instancia.CopiaDelIndexDeLaTJX(p.PRINTER_IP);
 
@@ -1609,7 +1609,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             return Path.Combine(mydocpath, "abstract.txt").ToString();
         }
 
-        private string CrearDirectorio(ArrayList directorios, Printer p, BRIRITOR.TJX.Control.TJXControl_1 c)
+        private string CrearDirectorio(ArrayList directorios, Printer p, BRIRITOR.TJX.Control.TJXControl c)
         {
             bool okay = false;
 
@@ -1784,7 +1784,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 			
         }
 
-        private void EnviarImagenes(string directorioActual, Printer p, List<BaseObject> coleccion, BRIRITOR.TJX.Control.TJXControl_1 c)
+        private void EnviarImagenes(string directorioActual, Printer p, List<BaseObject> coleccion, BRIRITOR.TJX.Control.TJXControl c)
         {
             StringBuilder stringBuilder = new StringBuilder(directorioActual + "/images");
 

@@ -52,7 +52,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.ListaDeFormatosTIJ
         private bool cambioIPManual = false;
 
         public bool estaEnchufada;
-        TJXControl_1 c;
+        TJXControl c;
 
         /// <summary>
         /// The list is loaded at construction, before Load runs.
@@ -126,7 +126,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.ListaDeFormatosTIJ
             // repeats this check with the same address and port.
             if (c == null)
             {
-                c = new TJXControl_1(ctrl.machine.PRINTER_IP, 9900, "");
+                c = new TJXControl(ctrl.machine.PRINTER_IP, 9900, "");
             }
 
             AtributosComunesITJX.TJXStatusEnum estado = c.instancia.GetStatus(ctrl.machine.PRINTER_IP);
@@ -163,7 +163,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.ListaDeFormatosTIJ
             System.Threading.Thread.Sleep(50);
             if (c == null)
             {
-                c = new TJXControl_1(ctrl.machine.PRINTER_IP, 9900, "");
+                c = new TJXControl(ctrl.machine.PRINTER_IP, 9900, "");
             }
 
             AtributosComunesITJX.TJXStatusEnum estado = c.instancia.GetStatus(ctrl.machine.PRINTER_IP);
@@ -194,7 +194,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.ListaDeFormatosTIJ
         {
             if (c == null)
             {
-                c = new TJXControl_1(ctrl.machine.PRINTER_IP, 9900, "");
+                c = new TJXControl(ctrl.machine.PRINTER_IP, 9900, "");
             }
 
             int resultado = c.instancia.RecuperarFicheroRutasCompletas(ctrl.machine.PRINTER_IP, "C:/BRIRITOR/CONFIGURATION/network.ini", "0:/network.ini");
@@ -232,7 +232,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.ListaDeFormatosTIJ
 
                 if (c == null)
                 {
-                    c = new TJXControl_1(ctrl.machine.PRINTER_IP, 9900, "");
+                    c = new TJXControl(ctrl.machine.PRINTER_IP, 9900, "");
                 }
 
                 ArrayList ListaDeDirectoriosdirectorios = new ArrayList();
@@ -385,7 +385,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.ListaDeFormatosTIJ
 
                 if (c == null)
                 {
-                    c = new TJXControl_1(ctrl.machine.PRINTER_IP, 9900, "");
+                    c = new TJXControl(ctrl.machine.PRINTER_IP, 9900, "");
                 }
                 
                 // The UBT20 model never takes the rebuild path, not even from Refresh or after a
@@ -733,7 +733,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.ListaDeFormatosTIJ
 
             if (c == null)
             {
-                c = new TJXControl_1(ctrl.machine.PRINTER_IP, 9900, "");
+                c = new TJXControl(ctrl.machine.PRINTER_IP, 9900, "");
             }
             
             if(!(c.instancia is Funciones_Versiones_TJX.TJX_UBT20))
@@ -880,7 +880,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.ListaDeFormatosTIJ
             {
                 if (c == null)
                 {
-                    c = new TJXControl_1(ctrl.machine.PRINTER_IP, 9900, "");
+                    c = new TJXControl(ctrl.machine.PRINTER_IP, 9900, "");
                 }
 
                 c.instancia.pausarImpresora(ctrl.machine.PRINTER_IP.ToString(), 0);
@@ -901,7 +901,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.ListaDeFormatosTIJ
                 {
                     if (c == null)
                     {
-                        c = new TJXControl_1(ctrl.machine.PRINTER_IP, 9900, "");
+                        c = new TJXControl(ctrl.machine.PRINTER_IP, 9900, "");
                     }
 
                     c.instancia.pausarImpresora(ctrl.machine.PRINTER_IP.ToString(), 0);
@@ -923,7 +923,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.ListaDeFormatosTIJ
                         {
                             if (c == null)
                             {
-                                c = new TJXControl_1(ctrl.machine.PRINTER_IP, 9900, "");
+                                c = new TJXControl(ctrl.machine.PRINTER_IP, 9900, "");
                             }
 
                             uint idOK = Convert.ToUInt32(index);
@@ -1022,7 +1022,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.ListaDeFormatosTIJ
             {
                 if (c == null)
                 {
-                    c = new TJXControl_1(ctrl.machine.PRINTER_IP, 9900, "");
+                    c = new TJXControl(ctrl.machine.PRINTER_IP, 9900, "");
                 }
                 
                 // Deleting is allowed only while the device is not printing. While it is printing,
@@ -1120,7 +1120,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.ListaDeFormatosTIJ
 
                 if (c == null)
                 {
-                    c = new TJXControl_1(ctrl.machine.PRINTER_IP, 9900, "");
+                    c = new TJXControl(ctrl.machine.PRINTER_IP, 9900, "");
                 }
 
                 string ver, release, build;
@@ -1177,7 +1177,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.ListaDeFormatosTIJ
 
             if (c == null)
             {
-                c = new TJXControl_1(ip, 9900, "");
+                c = new TJXControl(ip, 9900, "");
             }
 
             try
@@ -1326,7 +1326,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.ListaDeFormatosTIJ
             {
                 if (c == null)
                 {
-                    c = new TJXControl_1(ctrl.machine.PRINTER_IP, 9900, "");
+                    c = new TJXControl(ctrl.machine.PRINTER_IP, 9900, "");
                 }
 
                 AtributosComunesITJX.TJXStatusEnum estado = c.instancia.GetStatus(ctrl.machine.PRINTER_IP);
@@ -1440,7 +1440,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.ListaDeFormatosTIJ
 
                     if (c == null)
                     {
-                        c = new TJXControl_1(ctrl.machine.PRINTER_IP, 9900, "");
+                        c = new TJXControl(ctrl.machine.PRINTER_IP, 9900, "");
                     }
 
                     try

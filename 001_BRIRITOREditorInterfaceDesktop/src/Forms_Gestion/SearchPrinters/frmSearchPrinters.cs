@@ -532,7 +532,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.SearchPrinters
             string sn = string.Empty;
             //inicializamos la herramienta que envía el comando, la dos primeras variables son la ip y puerto de la máquina
             //a la que hay que enviar el comando, clase de control de la máquina TJX
-            BRIRITOR.TJX.Control.TJXControl_1 tjxControl = new BRIRITOR.TJX.Control.TJXControl_1(ipAComprobar, 9900, sn);
+            BRIRITOR.TJX.Control.TJXControl tjxControl = new BRIRITOR.TJX.Control.TJXControl(ipAComprobar, 9900, sn);
             if (sn != null && sn != string.Empty)
             {
                 result = tjxControl.instancia.getVersionDeLaMaquina(ipAComprobar,out _sw, out _hw, out _fw, false);

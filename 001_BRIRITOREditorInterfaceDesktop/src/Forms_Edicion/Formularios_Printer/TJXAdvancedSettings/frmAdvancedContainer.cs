@@ -33,7 +33,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.TJ
         TIJFiring firing;
         TIJLamp lamp;
         TIJPrint print;
-        TJXControl_1 tjx;
+        TJXControl tjx;
         public int indexAntiguo;
         public bool IpYFechaLeidaunaVez;
         //para no volver a leer los valores de 24v, lamp y spit...
@@ -41,7 +41,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.TJ
 
         public Dictionary<TabPage, Color> TabColors = new Dictionary<TabPage, Color>();
 
-        public frmAdvancedContainer(ctrlPrincipal ctrl, TJXControl_1 tjx)
+        public frmAdvancedContainer(ctrlPrincipal ctrl, TJXControl tjx)
         {
             InitializeComponent();
             this.ctrl = ctrl;

@@ -109,7 +109,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.pn
                 if (pr.Status == IPStatus.Success)
                 {
                     string newVersion = string.Empty;
-                    TJXControl_1 printerTJX = new TJXControl_1(pPrinter.PRINTER_IP, pPrinter.PRINTER_PORT, newVersion);
+                    TJXControl printerTJX = new TJXControl(pPrinter.PRINTER_IP, pPrinter.PRINTER_PORT, newVersion);
 
                     // UBT20 printers get a single entry. The basic icon and label are hidden, and
                     // the advanced one gets a new title and image.
@@ -302,7 +302,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.pn
                         this.ctrl.machine.tijFiring.frequency = frmTIJAdvanced.pTijFiringFrequency;
 
                         this.ctrl.GuardarImpresora();
-                        TJXControl_1 tijcontrol = new TJXControl_1(this.ctrl.machine.PRINTER_IP, 9900, "");
+                        TJXControl tijcontrol = new TJXControl(this.ctrl.machine.PRINTER_IP, 9900, "");
                         tijcontrol.instancia.enviarConfigIni(this.ctrl.machine.PRINTER_IP, this.ctrl.machine.tijLamp.dicLamp(), this.ctrl.machine.tijBasetime.dicBaseTime(), this.ctrl.machine.tijPrint.dicPrint(), this.ctrl.machine.tijFiring.dicFiring(), this.ctrl.machine.tijCell.dicCell());
                     }
                     else
@@ -331,7 +331,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.pn
                 if (frmTIJBasic.pRespuesta == true)
                 {
                     this.ctrl.GuardarImpresora();
-                    TJXControl_1 tijcontrol = new TJXControl_1(this.ctrl.machine.PRINTER_IP, 9900, "");
+                    TJXControl tijcontrol = new TJXControl(this.ctrl.machine.PRINTER_IP, 9900, "");
                     tijcontrol.instancia.enviarConfigIni(this.ctrl.machine.PRINTER_IP, this.ctrl.machine.tijLamp.dicLamp(), this.ctrl.machine.tijBasetime.dicBaseTime(), this.ctrl.machine.tijPrint.dicPrint(), this.ctrl.machine.tijFiring.dicFiring(), this.ctrl.machine.tijCell.dicCell());
                 }
             }
@@ -360,7 +360,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.pn
 
                     // The control for sending is created on port 9900, not on
                     // ctrl.machine.PRINTER_PORT.
-                    TJXControl_1 tijcontrol = new TJXControl_1(ctrl.machine.PRINTER_IP, 9900, "");
+                    TJXControl tijcontrol = new TJXControl(ctrl.machine.PRINTER_IP, 9900, "");
                     tijcontrol.instancia.enviarConfigIni(ctrl.machine.PRINTER_IP, ctrl.machine.tijLamp.dicLamp(), ctrl.machine.tijBasetime.dicBaseTime(), ctrl.machine.tijPrint.dicPrint(), ctrl.machine.tijFiring.dicFiring(), ctrl.machine.tijCell.dicCell());
                     msms.Close();
                 }
@@ -399,7 +399,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.pn
                 {
                     #endregion
                     string newVersion = string.Empty;
-                    TJXControl_1 printerTJX = new TJXControl_1(ctrl.machine.PRINTER_IP, ctrl.machine.PRINTER_PORT, newVersion);
+                    TJXControl printerTJX = new TJXControl(ctrl.machine.PRINTER_IP, ctrl.machine.PRINTER_PORT, newVersion);
                     newVersion = printerTJX.versionAlCrear as string;
 
                     bool todoOk = false;
@@ -442,7 +442,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.pn
                 else
                 {
                     string newVersion = string.Empty;
-                    TJXControl_1 printerTJX = new TJXControl_1(ctrl.machine.PRINTER_IP, ctrl.machine.PRINTER_PORT, newVersion);
+                    TJXControl printerTJX = new TJXControl(ctrl.machine.PRINTER_IP, ctrl.machine.PRINTER_PORT, newVersion);
                     clsLongProcess msms = new clsLongProcess(this.ctrl, string.Empty, string.Empty);
                     frmAdvancedContainer frm = new frmAdvancedContainer(ctrl, printerTJX);
                     msms.Close();

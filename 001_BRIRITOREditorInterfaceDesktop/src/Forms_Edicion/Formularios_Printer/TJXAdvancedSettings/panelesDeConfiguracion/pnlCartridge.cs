@@ -24,7 +24,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.TJ
         private double pulsewidth;
         private double voltage;
         private double pulsewarming;
-        private TJXControl_1 tjx;
+        private TJXControl tjx;
 
 
 
@@ -39,7 +39,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.TJ
         /// <param name="ctrl"></param>
         /// <param name="firing"></param>
         /// <param name="tjx"></param>
-        public pnlCartridge(BRIRITOR.Editor.Control.ctrlPrincipal ctrl, TIJFiring firing, TJXControl_1 tjx, bool LeidoValoresCartucho)
+        public pnlCartridge(BRIRITOR.Editor.Control.ctrlPrincipal ctrl, TIJFiring firing, TJXControl tjx, bool LeidoValoresCartucho)
         {
             InitializeComponent();
             this.LeidoValoresCartucho = LeidoValoresCartucho;

@@ -17,7 +17,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.TJ
         TIJLamp lamp;
         ctrlPrincipal ctrl;
         public bool salirYGuardar;
-        public TJXControl_1 tjx;
+        public TJXControl tjx;
 
         public delegate void Salir(bool Guardar);
         public event Salir SalirpanelLine;
@@ -25,7 +25,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.TJ
         public delegate void MensajeEnviarFormato(string parametro);
         public event MensajeEnviarFormato enviarMensajeEnviarFormato;
 
-        public pnlLine(ctrlPrincipal ctrl, TIJBasetime basetime, TIJCell cell, TIJPrint print, TIJLamp lamp, TJXControl_1 tjx)
+        public pnlLine(ctrlPrincipal ctrl, TIJBasetime basetime, TIJCell cell, TIJPrint print, TIJLamp lamp, TJXControl tjx)
         {
             InitializeComponent();
             this.tjx = tjx;

@@ -18,7 +18,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.TJ
         /// ctrl is used at once for the texts, so it must not be null. print may be null, which
         /// makes cargarPanel do nothing.
         /// </summary>
-        public pnlPrint(ctrlPrincipal ctrl, TIJPrint print, TJXControl_1 tjx)
+        public pnlPrint(ctrlPrincipal ctrl, TIJPrint print, TJXControl tjx)
         {
             InitializeComponent();
             this.ctrl = ctrl;
@@ -511,7 +511,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.TJ
         }
         #endregion
 
-        public BRIRITOR.TJX.Control.TJXControl_1 tjx;
+        public BRIRITOR.TJX.Control.TJXControl tjx;
         public bool vertical600;
     }
 }
