@@ -287,11 +287,11 @@ namespace BRIRITOR.Editor.Interface.Desktop
 
                 if (ctrl.machine.PMAQUINA.TYPE.ToString().ToUpper().Contains("DRASANEX"))
                 {
-                    this.canvas.EsDRASANEX = true;
+                    this.canvas.EsTJX = true;
                 }
                 else
                 {
-                    this.canvas.EsDRASANEX = false;
+                    this.canvas.EsTJX = false;
                 }
 
 

@@ -17,17 +17,17 @@ namespace GenericCanvas
 		private void DrawRulersMillimeters()
 		{
 			int n, n2;
-			Bitmap _RulerV = new Bitmap(BriritorCanvas.C_RULER_V_WIDTH, Convert.ToInt32(this.MilimeterToPixel(this.intCanvasHeight)), System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+			Bitmap _RulerV = new Bitmap(C_RULER_V_WIDTH, Convert.ToInt32(this.MilimeterToPixel(this.intCanvasHeight)), System.Drawing.Imaging.PixelFormat.Format32bppArgb);
 			Bitmap _RulerH;
 			Graphics _Gfx = Graphics.FromImage(_RulerV);
 			_Gfx.FillRectangle(Brushes.White, 0, 0, _RulerV.Width, _RulerV.Height);
 			//Dibuja la linea de mas y menos
 			_Gfx.DrawLine(Pens.Black, new Point(40, 0), new Point(40, _RulerV.Height));
-			_Gfx.DrawLine(Pens.Black, new Point(BriritorCanvas.C_RULER_V_WIDTH, 0), new Point(BriritorCanvas.C_RULER_V_WIDTH - 15, 0));
+			_Gfx.DrawLine(Pens.Black, new Point(C_RULER_V_WIDTH, 0), new Point(C_RULER_V_WIDTH - 15, 0));
 			int iCount = 10;
 			for (int i = 1; i < _RulerV.Height; i++)
 			{
-				n = BriritorCanvas.C_RULER_V_WIDTH;
+				n = C_RULER_V_WIDTH;
 				n2 = Convert.ToInt32((i / C_MM_PER_INCH) * C_SCREEN_DPI * this.sngZoomFactor);
 				if (i % 10 == 0)
 				{
@@ -41,7 +41,7 @@ namespace GenericCanvas
 				else
 					_Gfx.DrawLine(Pens.Black, new Point(n - 5, n2), new Point(n, n2));
 			}
-			_RulerH = new Bitmap(Convert.ToInt32(this.MilimeterToPixel(this.intCanvasWidth)), BriritorCanvas.C_RULER_H_HEIGHT, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+			_RulerH = new Bitmap(Convert.ToInt32(this.MilimeterToPixel(this.intCanvasWidth)), C_RULER_H_HEIGHT, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
 			_Gfx = Graphics.FromImage(_RulerH);
 			_Gfx.FillRectangle(Brushes.White, 0, 0, _RulerH.Width, _RulerH.Height);
 			//Dibuja la linea de mas y menos
@@ -65,13 +65,13 @@ namespace GenericCanvas
 					_Gfx.DrawLine(Pens.Black, new Point(n, n2 - 5), new Point(n, n2));
 			}
 			_Gfx = Graphics.FromImage(picCanvas.Image);
-			_Gfx.DrawImage(_RulerH, new Point(BriritorCanvas.C_RULER_V_WIDTH, 0));
-			_Gfx.DrawImage(_RulerV, new Point(0, BriritorCanvas.C_RULER_H_HEIGHT));
+			_Gfx.DrawImage(_RulerH, new Point(C_RULER_V_WIDTH, 0));
+			_Gfx.DrawImage(_RulerV, new Point(0, C_RULER_H_HEIGHT));
 		}
 
 		private void picCanvas_DoubleClick(object sender, MouseEventArgs e)
 		{
-			CanvasItem objItem = this.getItemAtPoint(e.X - BriritorCanvas.C_RULER_V_WIDTH, e.Y - BriritorCanvas.C_RULER_H_HEIGHT);
+			CanvasItem objItem = this.getItemAtPoint(e.X - C_RULER_V_WIDTH, e.Y - C_RULER_H_HEIGHT);
 			if (objItem != null)
 			{
 				this.lngContextObject = objItem.Id;
@@ -123,9 +123,9 @@ namespace GenericCanvas
 		{
 			if (!clicEnUnCuadradito && !clicEnUnCuadraditoLinea)
 			{
-				this.puntoDeClick = new Point(Convert.ToInt32(this.PixelToMilimeter(e.X - BriritorCanvas.C_RULER_V_WIDTH)), Convert.ToInt32(this.PixelToMilimeter(e.Y - C_RULER_H_HEIGHT)));
+				this.puntoDeClick = new Point(Convert.ToInt32(this.PixelToMilimeter(e.X - C_RULER_V_WIDTH)), Convert.ToInt32(this.PixelToMilimeter(e.Y - C_RULER_H_HEIGHT)));
 
-				CanvasItem objItem = this.getItemAtPoint(e.X - BriritorCanvas.C_RULER_V_WIDTH, e.Y - BriritorCanvas.C_RULER_H_HEIGHT);
+				CanvasItem objItem = this.getItemAtPoint(e.X - C_RULER_V_WIDTH, e.Y - C_RULER_H_HEIGHT);
 				if (objItem == null && !ignorarFormas)
 				{
 					foreach (KeyValuePair<long, CanvasItem> item in this.Items)
@@ -203,7 +203,7 @@ namespace GenericCanvas
 							}
 							else
 							{
-								this.CanvasMouseClick(this.PixelToMilimeter(e.X - BriritorCanvas.C_RULER_V_WIDTH), this.PixelToMilimeter(e.Y - BriritorCanvas.C_RULER_H_HEIGHT), -1);
+								this.CanvasMouseClick(this.PixelToMilimeter(e.X - C_RULER_V_WIDTH), this.PixelToMilimeter(e.Y - C_RULER_H_HEIGHT), -1);
 								lstSelectedObjects.Clear();
 								if (e.Button == MouseButtons.Right)
 								{
@@ -238,7 +238,7 @@ namespace GenericCanvas
 						}
 						else
 						{
-							this.CanvasMouseClick(this.PixelToMilimeter(e.X - BriritorCanvas.C_RULER_V_WIDTH), this.PixelToMilimeter(e.Y - BriritorCanvas.C_RULER_H_HEIGHT), -1);
+							this.CanvasMouseClick(this.PixelToMilimeter(e.X - C_RULER_V_WIDTH), this.PixelToMilimeter(e.Y - C_RULER_H_HEIGHT), -1);
 							lstSelectedObjects.Clear();
 							if (e.Button == MouseButtons.Right)
 							{
@@ -274,7 +274,7 @@ namespace GenericCanvas
 				}
 				else
 				{
-					CanvasItem objClickItem = this.getItemAtPoint(e.X - BriritorCanvas.C_RULER_V_WIDTH, e.Y - BriritorCanvas.C_RULER_H_HEIGHT);
+					CanvasItem objClickItem = this.getItemAtPoint(e.X - C_RULER_V_WIDTH, e.Y - C_RULER_H_HEIGHT);
 					if (objClickItem != null && e.Button == MouseButtons.Left)
 					{
 						if (this.ObjectClick != null)
@@ -322,7 +322,7 @@ namespace GenericCanvas
 		private void picCanvas_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
 			CanvasItem objItem = null;
-			objItem = this.getItemAtPoint(e.X - BriritorCanvas.C_RULER_V_WIDTH, e.Y - BriritorCanvas.C_RULER_H_HEIGHT);
+			objItem = this.getItemAtPoint(e.X - C_RULER_V_WIDTH, e.Y - C_RULER_H_HEIGHT);
 			curX = e.X;
 			curY = e.Y;
 			//Mueve las lineas y los objetos seleccionados

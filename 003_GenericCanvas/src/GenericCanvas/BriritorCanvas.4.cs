@@ -109,8 +109,8 @@ using System.Windows.Forms;
             {
                 if (dicCuadrado.Count > 0)
                 {
-                    float x = this.PixelToMilimeter(e.X - BriritorCanvas.C_RULER_V_WIDTH);
-                    float y = this.PixelToMilimeter(e.Y - BriritorCanvas.C_RULER_H_HEIGHT);
+                    float x = this.PixelToMilimeter(e.X - C_RULER_V_WIDTH);
+                    float y = this.PixelToMilimeter(e.Y - C_RULER_H_HEIGHT);
                     long idFormaPintada = idFrameSeleccionado;
 
                     float anchoEnPix = Convert.ToSingle(dicCuadrado["width"]);
@@ -193,8 +193,8 @@ using System.Windows.Forms;
         {
             CanvasItem      objItem = this.getItemAtPoint(e.X - C_RULER_V_WIDTH, e.Y - C_RULER_H_HEIGHT);
 
-            this.puntoclickLineaX = e.X - BriritorCanvas.C_RULER_V_WIDTH;
-            this.puntoclickLineaY = e.Y - BriritorCanvas.C_RULER_H_HEIGHT;
+            this.puntoclickLineaX = e.X - C_RULER_V_WIDTH;
+            this.puntoclickLineaY = e.Y - C_RULER_H_HEIGHT;
 
             if (ignorarFormas == false)
             {

@@ -264,7 +264,7 @@ namespace GenericCanvas
 
 
                 bDragObjectMoved = true; // nos posicionamos en los controles para que se actualicen al mover con teclas.
-                var c = getItemAtPoint(p.X - BriritorCanvas.C_RULER_V_WIDTH, p.Y - BriritorCanvas.C_RULER_H_HEIGHT);
+                var c = getItemAtPoint(p.X - C_RULER_V_WIDTH, p.Y - C_RULER_H_HEIGHT);
                 RedrawCanvas(c);// Para que se actualice la posición del objeto (nube de puntos/código de barras)
             }
         }
@@ -434,8 +434,8 @@ namespace GenericCanvas
 								posRectBottom = negativoHeight;
 							}
 							CanvasItem objeto = obj.Value;
-							int MARGEN_X = BriritorCanvas.C_RULER_V_WIDTH;
-							int MARGEN_Y = BriritorCanvas.C_RULER_H_HEIGHT;							
+							int MARGEN_X = C_RULER_V_WIDTH;
+							int MARGEN_Y = C_RULER_H_HEIGHT;							
 							int left = posRectLeft - MARGEN_X;
 							int right = posRectRight - MARGEN_X;
 							int top = posRectTop - MARGEN_Y;
@@ -695,7 +695,7 @@ namespace GenericCanvas
             {
                 CanvasItem objetoFuera = Items[id];
                 fueraDelCanvas = objetoFuera.outOfCanvas(C_RULER_V_WIDTH, C_RULER_H_HEIGHT, picCanvas.Height, picCanvas.Width, sngZoomFactor, objetoFuera.Anchor);
-                if (EsDRASANEX)//No deja imprimir fuera del canvas en DRASANEX. 
+                if (EsTJX)//No deja imprimir fuera del canvas en DRASANEX. 
                 { return false; }
                 return fueraDelCanvas;
             }

@@ -6,7 +6,6 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.Globalization;
 using System.Windows.Forms;
-using BRIRITOR.Designer;
 using BRIRITOR.Editor.Canvas;
 
 namespace GenericCanvas

@@ -47,9 +47,9 @@ namespace GenericCanvas
         public string versionDesignerEnFormato = string.Empty;
         public string dataBaseConnectionHojaSeleccionada = string.Empty;
 
-        public const int C_RULER_V_WIDTH = 41;
+        public readonly int C_RULER_V_WIDTH = 41;
 
-        public const int C_RULER_H_HEIGHT = 32;
+        public readonly int C_RULER_H_HEIGHT = 32;
 
         private const float C_SCREEN_DPI = 102.25f;
         private const float C_MM_PER_INCH = 25.4f;
@@ -252,7 +252,6 @@ namespace GenericCanvas
         #region Events
 
         public event CambiarmultilineasEvent canviomultilineas;
-        public delegate void CambiarmultilineasEvent(string txtActivo);
 
         public event ObjectClickDelegate ObjectClick;
 

@@ -1,6 +1,6 @@
 using System;
 
-namespace BRIRITOR.Editor.Domain.Other_Classes
+namespace GenericCanvas
 {
 	/// <summary>
 	/// Data for one timed advertising image; this class enforces no checks.
