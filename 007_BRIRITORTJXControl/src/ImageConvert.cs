@@ -13,7 +13,7 @@ namespace BRIRITOR.TJX.Control
     {
         public static Bitmap Raw2Bitmap(byte[] raw, int ancho, int alto)
         {
-            Bitmap bitmap = new Bitmap(Math.Max(ancho, 1), Math.Max(alto, 1), PixelFormat.Format32bppArgb);
+            Bitmap bitmap = new Bitmap(ancho, alto, PixelFormat.Format32bppArgb);
             int bytesPorFila = (ancho + 7) / 8;
 
             for (int y = 0; y < alto; y++)
