@@ -120,8 +120,7 @@ namespace BRIRITOR.Devices
                     return Reply(tag, "OK", null, "<DATE>" + now.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "</DATE><TIME>" + now.ToString("HH:mm:ss", CultureInfo.InvariantCulture) + "</TIME>");
                 case "DATE_CONFIG":
                     DateTime set;
-                    if (!DateTime.TryParse(Child(cmd, "DATE") + " " + Child(cmd, "TIME"), CultureInfo.InvariantCulture, DateTimeStyles.None, out set)
-                        && !DateTime.TryParseExact(Child(cmd, "DATE") + " " + Child(cmd, "TIME"), "dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture, DateTimeStyles.None, out set))
+                    if (!DateTime.TryParseExact(Child(cmd, "DATE") + " " + Child(cmd, "TIME"), "dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture, DateTimeStyles.None, out set))
                         return No(tag, "Invalid date or time");
                     clockOffset = set - DateTime.Now;
                     return Reply(tag, "OK", null, "");
