@@ -580,6 +580,12 @@ namespace BRIRITOR.Printer.API
         /// <summary>Event class constructor.</summary>
         public Event() { }
 
+        /// <summary>The printer sends it unasked: there is no request.</summary>
+        internal override IXMLProtocol getRequestClass(Printers.IPrinter printer)
+        {
+            return null;
+        }
+
         internal override IXMLProtocol getAnswerClass(Printers.IPrinter printer)
         {
             return Factory.Create<XMLCommands.EventAnswer>(printer.Type);
@@ -672,6 +678,12 @@ namespace BRIRITOR.Printer.API
         public String Message { get; internal set; }
         /// <summary>PrintException class constructor.</summary>
         public PrintException() { }
+
+        /// <summary>The printer sends it unasked: there is no request.</summary>
+        internal override IXMLProtocol getRequestClass(Printers.IPrinter printer)
+        {
+            return null;
+        }
 
         internal override IXMLProtocol getAnswerClass(Printers.IPrinter printer)
         {

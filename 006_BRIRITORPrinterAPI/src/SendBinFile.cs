@@ -90,7 +90,32 @@ namespace BRIRITOR.Printer.API
             /// <summary>
             /// image file
             /// </summary>
-            Image
+            Image,
+
+            /// <summary>
+            /// CLDN file
+            /// </summary>
+            CLDN,
+
+            /// <summary>
+            /// Firmware: the HMI upgrade (HMIupgrade.txt)
+            /// </summary>
+            Firmware = HMI_Upgrade,
+
+            /// <summary>
+            /// Printer Engine firmware (peupgrade.txt)
+            /// </summary>
+            Firmware_PE = PE_Upgrade,
+
+            /// <summary>
+            /// HR-E user interface: the HMI upgrade
+            /// </summary>
+            HREUserInterface = HMI_Upgrade,
+
+            /// <summary>
+            /// HR-E solution firmware: the Printer Engine upgrade
+            /// </summary>
+            HRESolutionFirmware = PE_Upgrade
 
         } //enum
 

@@ -156,10 +156,10 @@ namespace BRIRITOR.Printer.API
 
         internal const string TIME 			                    = "TIME";
 
-        internal const string UPGRADE_LOADER	                = "UPGRADE_LOADER ";
-        internal const string UVLAMP_CONFIG                     = "UVLAMP_CONFIG ";
-        internal const string UVLAMP_INFO			            = "UVLAMP_INFO ";
-        internal const string UVLAMPFLAG			            = "UVLAMPFLAG ";
+        internal const string UPGRADE_LOADER	                = "UPGRADE_LOADER";
+        internal const string UVLAMP_CONFIG                     = "UVLAMP_CONFIG";
+        internal const string UVLAMP_INFO			            = "UVLAMP_INFO";
+        internal const string UVLAMPFLAG			            = "UVLAMPFLAG";
 
         internal const string VAR 			                    = "VAR";
         internal const string VARIABLE 			                = "VARIABLE";

@@ -1,4 +1,4 @@
-using P = BRIRITOR.Printer.API.Printers;
+using P = BRIRITOR.Printer.API;
 namespace BRIRITOR.Printer.API.OldAplinkSeries
 {
     [P.MRX735]

@@ -53,8 +53,18 @@ namespace BRIRITOR.Printer.API.PrinterCommands
             }
         }
 
-        internal abstract Printers.IXMLProtocol getRequestClass(Printers.IPrinter printer);
-        internal abstract Printers.IXMLProtocol getAnswerClass(Printers.IPrinter printer);
+        internal abstract IXMLProtocol getRequestClass(Printers.IPrinter printer);
+        internal abstract IXMLProtocol getAnswerClass(Printers.IPrinter printer);
+        internal ICommand Send(Printers.IPrinter printer)
+        {
+            return ((ICommand)this).Send(printer);
+        }
+
+        internal ICommand Send(Printers.IPrinter printer, int printhead)
+        {
+            return ((ICommand)this).Send(printer, printhead);
+        }
+
         ICommand ICommand.Send(Printers.IPrinter printer)
         {
             return this.sendXML(getRequestClass(printer), getAnswerClass(printer), printer);
@@ -66,9 +76,9 @@ namespace BRIRITOR.Printer.API.PrinterCommands
             return this.sendXML(getRequestClass(printer), getAnswerClass(printer), printer);
         }
 
-        internal ICommand sendXML(Printers.IXMLProtocol request, Printers.IXMLProtocol answer, Printers.IPrinter printer)
+        internal ICommand sendXML(IXMLProtocol request, IXMLProtocol answer, Printers.IPrinter printer)
         {
-            if (!(request is Printers.IBinaryProtocol))
+            if (!(request is IBinaryProtocol))
             {
                 var xml_request = request.ToXML(this);
                 if (printer.Encoding == System.Text.Encoding.ASCII)
@@ -110,7 +120,7 @@ namespace BRIRITOR.Printer.API.PrinterCommands
                     return this;
                 }
 
-                byte[] bytes = (request as Printers.IBinaryProtocol).ToBytes(this);
+                byte[] bytes = (request as IBinaryProtocol).ToBytes(this);
 
                 xml_answer = ask.SendData(bytes, printer.Timeout, ref timeout, printer.UseHeaders);
 

@@ -16,7 +16,7 @@ namespace BRIRITOR.Printer.API.Printers
 
 		#endregion Constructor
 
-		public virtual Type Type { get { return typeof(Printers.HRI1024); } }
+		public virtual Type Type { get { return typeof(HRI1024); } }
 		/// <summary>
 		/// Each command is sent as a new object and the reply is cast back to the command's type,
 		/// so a reply of any other type throws InvalidCastException.

@@ -21,7 +21,7 @@ namespace BRIRITOR.Printer.API.Printers
 
 		#endregion Constructor
 
-		public virtual Type Type { get { return typeof(Printers.HRI1536); } }
+		public virtual Type Type { get { return typeof(HRI1536); } }
 		public virtual Counters Counters(int printhead) { return (Counters)((ICommand)new Counters()).Send(this, printhead); }
 		public virtual ErrorList ErrorList(int printhead) { return (ErrorList)((ICommand)new ErrorList()).Send(this, printhead); }
 		public virtual Format Format(string fileName, byte[] Content) { return (Format)((ICommand)new Format { Value = fileName, ValueBytes = Content }).Send(this); }

@@ -19,7 +19,7 @@ namespace BRIRITOR.Printer.API.Printers
 		/// <summary>
 		/// Reports Printers.HRICF1, not this client class, as the type.
 		/// </summary>
-		public virtual Type Type { get { return typeof(Printers.HRICF1); } }
+		public virtual Type Type { get { return typeof(HRICF1); } }
 		/// <summary>
 		/// A new command object is sent each call, and the reply is cast to that command's type, so
 		/// a reply of another type throws InvalidCastException.

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 
-using BRIRITOR.Printer.API.Printers.Types.MR2.Commands;
-using BRIRITOR.Printer.API.Printers.Types.LcxCommands;
 
 namespace BRIRITOR.Printer.API.Printers
 {

@@ -1,6 +1,5 @@
 using System;
 
-using BRIRITOR.Printer.API.Printers.Types.MR2.Commands;
 
 namespace BRIRITOR.Printer.API.Printers
 {

@@ -3,7 +3,6 @@ using System.IO;
 using System.Collections.Generic;
     using System.IO.Ports;
     using System.Text;
-using BRIRITOR.Printer.API.Commands;
 
 namespace BRIRITOR.Printer.API.Printers
 {
@@ -15,7 +14,7 @@ namespace BRIRITOR.Printer.API.Printers
 		}
         public Type Type
         {
-            get { return typeof(Printers.TJX); }
+            get { return typeof(TJX); }
         }
         public BlueID BlueIDConfig(string NewBluetoothID)
         {
@@ -162,9 +161,9 @@ namespace BRIRITOR.Printer.API.Printers
         {
             return (UVLampInfo)new UVLampInfo().Send(this);
         }
-        public VariableListTJX VariableList(string id)
+        public VariableListDRASANEX VariableList(string id)
         {
-            return (VariableListTJX)new VariableListTJX() { id = id }.Send(this);
+            return (VariableListDRASANEX)new VariableListDRASANEX() { id = id }.Send(this);
         }
         public VarsStatus VarsStatus()
         {

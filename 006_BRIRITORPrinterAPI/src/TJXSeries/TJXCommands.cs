@@ -1,6 +1,6 @@
 using System;
 using BRIRITOR.Printer.API.PrinterCommands;
-using P = BRIRITOR.Printer.API.Printers;
+using P = BRIRITOR.Printer.API;
 
 
 namespace BRIRITOR.Printer.API.TJXSeries

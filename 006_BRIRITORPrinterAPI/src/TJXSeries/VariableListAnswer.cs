@@ -10,7 +10,7 @@ namespace BRIRITOR.Printer.API.TJXSeries
 
         ICommand IXMLProtocol.FromXML(string XML)
         {
-            VariableListTJX variableList = new VariableListTJX();
+            VariableListDRASANEX variableList = new VariableListDRASANEX();
             try
             {
                 XmlDocument doc = new XmlDocument();
@@ -36,7 +36,7 @@ namespace BRIRITOR.Printer.API.TJXSeries
 
         string IXMLProtocol.ToXML(ICommand command)
         {
-            VariableListTJX variableList = (VariableListTJX)command;
+            VariableListDRASANEX variableList = (VariableListDRASANEX)command;
             StringWriter writer = new StringWriter();
             XmlTextWriter xml = this.WriteAnswerTag(writer, variableList, "VARIABLE_LIST");
             foreach (string variable in variableList.Variables)

@@ -7,14 +7,14 @@ namespace BRIRITOR.Printer.API.TJXSeries
 
         ICommand IXMLProtocol.FromXML(string XML)
         {
-            VariableListTJX variableList = new VariableListTJX();
+            VariableListDRASANEX variableList = new VariableListDRASANEX();
             variableList.id = this.SimpleFromXMLAttrCommand(XML, variableList, "VARIABLE_LIST", "id");
             return variableList;
         }
 
         string IXMLProtocol.ToXML(ICommand command)
         {
-            VariableListTJX variableList = (VariableListTJX)command;
+            VariableListDRASANEX variableList = (VariableListDRASANEX)command;
             return this.SimpleToXMLCommand((PrinterCommands.Command)variableList, "VARIABLE_LIST", "Value", variableList.id, false);
         }
 

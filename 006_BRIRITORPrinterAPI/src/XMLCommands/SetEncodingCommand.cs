@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Xml;
-using BRIRITOR.Printer.API.PlatformCommands;
 
 namespace BRIRITOR.Printer.API.XMLCommands
 {

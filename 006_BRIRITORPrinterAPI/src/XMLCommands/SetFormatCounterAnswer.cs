@@ -1,4 +1,3 @@
-using BRIRITOR.Printer.API.PlatformCommands;
 
 namespace BRIRITOR.Printer.API.XMLCommands
 {

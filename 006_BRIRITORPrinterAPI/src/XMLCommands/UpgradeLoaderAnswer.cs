@@ -12,7 +12,7 @@ namespace BRIRITOR.Printer.API.XMLCommands
         //<returns> UpgradeLoader ICommand object </returns>
         ICommand IXMLProtocol.FromXML(string XML)
         {
-            return SimpleFromXMLAnswer(XML, new UpgradeLoader(), "UPGRADE_LOADER ");
+            return SimpleFromXMLAnswer(XML, new UpgradeLoader(), "UPGRADE_LOADER");
         }
 
         //<summary>
@@ -22,7 +22,7 @@ namespace BRIRITOR.Printer.API.XMLCommands
         //<returns> XML String </returns>
         string IXMLProtocol.ToXML(ICommand command)
         {
-            return SimpleToXMLAnswer((PrinterCommands.Command)command, "UPGRADE_LOADER ");
+            return SimpleToXMLAnswer((PrinterCommands.Command)command, "UPGRADE_LOADER");
         }
 
     }

@@ -17,7 +17,7 @@ namespace BRIRITOR.Printer.API.XMLCommands
                 doc.XmlResolver = null;
                 doc.LoadXml(XML);
 
-                string commandString = String.Format("/{0}/{1}", PROTOCOL, "UPGRADE_LOADER ");
+                string commandString = String.Format("/{0}/{1}", PROTOCOL, "UPGRADE_LOADER");
                 XmlNode node = doc.SelectSingleNode(commandString);
 
                 if (node == null)
@@ -46,7 +46,7 @@ namespace BRIRITOR.Printer.API.XMLCommands
             XmlTextWriter x = iniXmlTextWriter(s);
             x.WriteStartDocument(false);
             x.WriteStartElement(PROTOCOL);
-            x.WriteStartElement("UPGRADE_LOADER ");
+            x.WriteStartElement("UPGRADE_LOADER");
             x.WriteAttributeString("Path", UpgradeLoader.Path);
             x.WriteEndElement();
             x.WriteEndElement();

@@ -11,6 +11,110 @@ namespace BRIRITOR.Printer.API.XMLCommands
 	/// </summary>
 	internal abstract class XMLProtocol
 	{
+		#region Protocol tags
+
+		internal const string PROTOCOL = XmlTags.PROTOCOL;
+		internal const string PROTOCOL_TAG_NAME = XmlTags.PROTOCOL;
+		internal const string ANSWER = XmlTags.ANSWER;
+
+		/// <summary>Element names of the protocol, with the attribute names in their CamelCase form.</summary>
+		internal class Protocol : XmlTags
+		{
+			internal const string Command = XmlTags.COMMAND_ATTRIBUTE;
+			internal const string Name = XmlTags.NAME_ATTRIBUTE;
+			internal const string Value = XmlTags.VALUE_ATTRIBUTE;
+		}
+
+		/// <summary>Element names of the protocol; NAME, TYPE and VALUE are attribute names.</summary>
+		internal class ProtocolXML : XmlTags
+		{
+			internal new const string NAME = XmlTags.NAME_ATTRIBUTE;
+			internal const string TYPE = XmlTags.TYPE_ATTRIBUTE;
+			internal const string VALUE = XmlTags.VALUE_ATTRIBUTE;
+		}
+
+		/// <summary>Command names the writer sends.</summary>
+		internal class WriterCommands : XmlTags
+		{
+			internal const string CATRIDGE_CONFIG = XmlTags.CARTRIDGE_CONFIG;
+		}
+
+		/// <summary>Tag and attribute names of the label, job, file, net and variable batch commands.</summary>
+		internal static class BatchCommandDictionary
+		{
+			internal const string BlueIDTagName = XmlTags.BLUE_ID_CONFIG;
+			internal const string BlueIDAnswerTagName = XmlTags.BLUE_ID_CONFIG;
+			internal const string DateConfigTagName = XmlTags.DATE_CONFIG;
+			internal const string DateInfoTagName = XmlTags.DATE_INFO;
+			internal const string DateInfoAnswerTagName = XmlTags.DATE_INFO;
+			internal const string DateInfoDateTagName = XmlTags.DATE;
+			internal const string DateInfoTimeTagName = XmlTags.TIME;
+			internal const string DefaultLabelTagName = XmlTags.DEFAULT_LABEL;
+			internal const string DefaultLabelTagNameAttribute = XmlTags.ID;
+			internal const string DeleteJobTagName = XmlTags.DELETE_JOB;
+			internal const string DeleteJobTagIdAttribute = XmlTags.ID;
+			internal const string GetPathTagName = XmlTags.GET_PATH;
+			internal const string GetPathTagAttribute = "path";
+			internal const string Label64CommandTagName = XmlTags.LABEL_64;
+			internal const string Label64CommandAnswerTagName = XmlTags.LABELFLAG;
+			internal const string LabelConfigTagName = XmlTags.LABEL_CONFIG;
+			internal const string LabelConfigAnswerTagName = XmlTags.LABEL_CONFIG;
+			internal const string LabelConfigIdTagName = XmlTags.ID;
+			internal const string LabelConfigOffsetTagName = XmlTags.OFFSET;
+			internal const string LabelConfigVarsTagName = XmlTags.VARS;
+			internal const string LabelConfigVariablesTagName = XmlTags.VARIABLES;
+			internal const string LabelConfigVariableTagName = XmlTags.VAR;
+			internal const string LabelConfigVariableTagNameAttribute = XmlTags.NAME_ATTRIBUTE;
+			internal const string LabelCountersAnswerTagName = XmlTags.LABEL_COUNTERS;
+			internal const string NetInfoTagName = XmlTags.NET_INFO;
+			internal const string NetAnswerTagName = XmlTags.NET_INFO;
+			internal const string NetAnswerValuesTagName = XmlTags.NETVAL;
+			internal const string NetConfigTagName = XmlTags.NET_CONFIG;
+			internal const string NetConfigAnswerTagName = XmlTags.NET_CONFIG;
+			internal const string NetConfigNetTagName = XmlTags.NET;
+			internal const string NetConfigIPTagName = XmlTags.IP;
+			internal const string NetConfigGatewayTagName = XmlTags.GATEWAY;
+			internal const string OffHallCommandTagName = XmlTags.OFF_HALL;
+			internal const string PasswordConfigTagName = XmlTags.PASSWORD_CONFIG;
+			internal const string PasswordConfigAnswerTagName = XmlTags.PASSWORD_CONFIG;
+			internal const string RecvFileTagName = XmlTags.RECV_FILE;
+			internal const string RecvFileTagIdAttribute = XmlTags.ID;
+			internal const string SendFileTagName = XmlTags.SEND_FILE;
+			internal const string SendFileTagIdAttribute = XmlTags.ID;
+			internal const string SendFileDataTagName = XmlTags.FILE;
+			internal const string SendFileDataTagIdAttribute = XmlTags.ID;
+			internal const string SendFileDataTagNameAttribute = XmlTags.NAME_ATTRIBUTE;
+			internal const string SendFileDataTagValueAttribute = XmlTags.VALUE_ATTRIBUTE;
+			internal const string SetLabelAnswerTagName = XmlTags.SET_LABEL;
+			internal const string VariableBatchTagName = XmlTags.VARIABLE_BATCH;
+			internal const string VariableBatchClearTagName = XmlTags.VARIABLE_BATCH_CLEAR;
+			internal const string VariableBatchCountTagName = XmlTags.VARIABLE_BATCH_COUNT;
+			internal const string VarsStatusTagName = XmlTags.VARS_STATUS;
+		}
+
+		/// <summary>Attribute names of the variable batch commands.</summary>
+		internal static class VariableCommandDictionary
+		{
+			internal const string VariableBatchAttribute = XmlTags.NAME_ATTRIBUTE;
+			internal const string VariableBatchClearAttribute = XmlTags.NAME_ATTRIBUTE;
+			internal const string VariableBatchCountAttribute = XmlTags.NAME_ATTRIBUTE;
+			internal const string VariableBatchValuesAttribute = XmlTags.VALUES_ATTRIBUTE;
+		}
+
+		/// <summary>Child elements of the password and bluetooth id commands.</summary>
+		internal static class PasswordCommandDictionary
+		{
+			internal const string OldTag = XmlTags.OLD;
+			internal const string NewTag = XmlTags.NEW;
+		}
+
+		internal static class AnswerDictionary
+		{
+			internal const string AnswerTagName = XmlTags.ANSWER;
+		}
+
+		#endregion
+
 		/// <summary>
 		/// Simple data parser that checks for the command's existence in the xml string
 		/// </summary>

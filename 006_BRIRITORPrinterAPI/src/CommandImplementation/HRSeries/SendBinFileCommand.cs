@@ -52,6 +52,9 @@ namespace BRIRITOR.Printer.API.CommandImplementation.HRSeries
                 case SendBinFile.FileTypes.PE_Upgrade:
                     FileType = "PE_UPGRADE";
                     break;
+                case SendBinFile.FileTypes.CLDN:
+                    FileType = "CLDN";
+                    break;
             }
 
             wxml.WriteStartDocument(false);
