@@ -11,6 +11,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
     using BRIRITOR.Editor.Interface.Desktop.Properties;
     using BRIRITOR.Editor.Persistance;
     using BRIRITOR.Printer.API;
+    using File = System.IO.File;
     using BRIRITOR.Printer.API.Printers.Bluetooth;
     using GenericCanvas;
     using log4net;

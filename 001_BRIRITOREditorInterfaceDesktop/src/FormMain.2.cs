@@ -31,6 +31,7 @@ using log4net.Layout;
 using log4net.Repository.Hierarchy;
 using System.Drawing.Design;
 using BRIRITOR.Printer.API;
+using File = System.IO.File;
 using BRIRITOR.Util;
 using BRIRITOR.Util.AES;
 using BRIRITOR.Util.Encoding;

@@ -67,6 +67,7 @@ using BRIRITOR.Editor.Domain.HDD;
 using BRIRITOR.Editor.Control.Controles_Graficos.Editor;
 using BRIRITOR.Editor.Interface.Desktop.DrasanexFormularises;
 using BRIRITOR.Printer.API;
+using File = System.IO.File;
 using BRIRITOR.Util.Dongle;
 using BRIRITOR.Editor.Control.ObjectEditor.Creators;
 using HRLib;

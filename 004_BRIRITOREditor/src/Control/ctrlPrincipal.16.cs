@@ -12,6 +12,7 @@ using BRIRITOR.Editor.Domain.Base_Objects;
 
 using BRIRITOR.Editor.Domain;
 using BRIRITOR.Printer.API;
+using File = System.IO.File;
 using FileTypes = BRIRITOR.Printer.API.SendBinFile.FileTypes;
 using System.ComponentModel;
 using System.Reflection;

@@ -13,6 +13,7 @@ using log4net;
 using System.IO;
 using System.Reflection;
 using BRIRITOR.Printer.API;
+using File = System.IO.File;
 using BRIRITOR.Editor.Control;
 using Brushes = System.Drawing.Brushes;
 using System.IO.Compression;

@@ -12,6 +12,7 @@ using BRIRITOR.Editor.Control;
 using BRIRITOR.Editor.Domain;
 using BRIRITOR.Editor.Domain.Barcodes;
 using BRIRITOR.Printer.API;
+using File = System.IO.File;
 using BriritorUtil;
 
 namespace BRIRITOR.Editor.Persistance

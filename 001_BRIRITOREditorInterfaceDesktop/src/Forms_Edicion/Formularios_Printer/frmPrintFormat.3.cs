@@ -29,6 +29,7 @@ using BRIRITOR.Editor.Interface.Desktop.Properties;
 using BRIRITOR.Editor.Printers;
 using BRIRITOR.Editor.Tools.WMPFunctions;
 using BRIRITOR.Printer.API;
+using File = System.IO.File;
 using BRIRITOR.Util.Cryptography;
 using static BRIRITOR.Editor.Control.ctrlPrincipal;
 using static BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Propiedades.DataConstant;

@@ -13,6 +13,7 @@ using BRIRITOR.Editor.Control;
 using BRIRITOR.Util.Dongle;
 using BRIRITOR.Editor.Printers;
 using BRIRITOR.Printer.API;
+using File = System.IO.File;
 
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
 

@@ -12,6 +12,7 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
     using BRIRITOR.Editor.Domain;
     using BRIRITOR.Editor.Domain.Barcodes;
     using BRIRITOR.Printer.API;
+    using File = System.IO.File;
     using System.Linq;
 
     public partial class FormatCV3_0 : ITJX_ControlFormatc
