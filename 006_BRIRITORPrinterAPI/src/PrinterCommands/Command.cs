@@ -55,6 +55,7 @@ namespace BRIRITOR.Printer.API.PrinterCommands
 
         internal abstract IXMLProtocol getRequestClass(Printers.IPrinter printer);
         internal abstract IXMLProtocol getAnswerClass(Printers.IPrinter printer);
+
         internal ICommand Send(Printers.IPrinter printer)
         {
             return ((ICommand)this).Send(printer);
