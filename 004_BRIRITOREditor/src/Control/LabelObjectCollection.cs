@@ -16,7 +16,7 @@ namespace BRIRITOR.Editor.Control
     public class LabelObjectCollection : IEnumerable<LabelObject>
     {
         // Usado para guardar la resolucion de un formato aunque no este cargado todavia
-        public int resolucionHorizontalFormatoDRASANEX = 0;
+        public int resolucionHorizontalFormatoTJX = 0;
         public string nombreFormato = string.Empty;
         public Dictionary<long, LabelObject> objDictionary;
 

@@ -29,6 +29,7 @@ using System.Drawing.Text;
 
 namespace BRIRITOR.Editor.Control
 {
+    using Printer = BRIRITOR.Editor.Domain.Base_Objects.Printer;
     public partial class ctrlPrincipal
     {
         /// <summary>
@@ -64,12 +65,12 @@ namespace BRIRITOR.Editor.Control
                 object oTipoMaquina = DevolverUnaEtiquetaDeUnFormato("TIPO_MAQUINA", nombreFichero);
                 if (oTipoMaquina != null)
                 {
-                    // The machine type is compared in upper case. Any value other than DRASANEX or
+                    // The machine type is compared in upper case. Any value other than TJX or
                     // HR gives Aplink.
                     switch (oTipoMaquina.ToString().ToUpper())
                     {
-                        case "DRASANEX":
-                            impresoraDefectoFormatoActual = MachineTypes.DRASANEX;
+                        case "TJX":
+                            impresoraDefectoFormatoActual = MachineTypes.TJX;
                             break;
                         case "HR":
                             impresoraDefectoFormatoActual = MachineTypes.HR;
@@ -85,7 +86,7 @@ namespace BRIRITOR.Editor.Control
             // service. Inside this branch the barcode and text code looks at machine.PRINTER_TYPE
             // instead, which is the current printer. A format marked DRASANEX can therefore take
             // the Aplink barcode settings, or the reverse.
-            if (impresoraDefectoFormatoActual == MachineTypes.Aplink || impresoraDefectoFormatoActual == MachineTypes.DRASANEX)
+            if (impresoraDefectoFormatoActual == MachineTypes.Aplink || impresoraDefectoFormatoActual == MachineTypes.TJX)
             {
                 // The element colour is the ink colour. For inverse text it is also the background
                 // colour.
@@ -328,7 +329,7 @@ namespace BRIRITOR.Editor.Control
                             // trimmed. DRASANEX keeps the full bitmap. Other printers trim
                             // single-line text through RecortarBitmapMargenes, which may also
                             // change to.
-                            if (machine != null && machine.PRINTER_TYPE.ToString().ToUpper().Equals("DRASANEX"))
+                            if (machine != null && machine.PRINTER_TYPE.ToString().ToUpper().Equals("TJX"))
                             {
                                 if (!to.text.StartsWith(" "))
                                     intIdOrden = ColeccionDeObjetosParaExportarAEvnoria.Add(to, bmp);
@@ -722,7 +723,7 @@ namespace BRIRITOR.Editor.Control
                                 // millimetres. It is applied only to symbologies other than
                                 // PDF417, QR and both DataMatrix kinds.
                                 if (b.Symbology != Symbology.Pdf417 && b.Symbology != Symbology.QRCode && b.Symbology != Symbology.DataMatrix && b.Symbology != Symbology.GS1DataMatrix)
-                                    b.BarWidthAdjustment = CalcularBarWidthAdjustmentDRASANEX(b.BarWidth, iBarcode.BarWidthAdjust);
+                                    b.BarWidthAdjustment = CalcularBarWidthAdjustment(b.BarWidth, iBarcode.BarWidthAdjust);
 
                                 if (iBarcode.AddCheckDigit)
                                     b.AddChecksum = true;
@@ -1065,7 +1066,7 @@ namespace BRIRITOR.Editor.Control
                             #endregion 
                             #endregion
                             #region PHOENIX
-                            else if (machine.PRINTER_TYPE.ToString().ToUpper().Equals(MachineTypes.DRASANEX.ToString().ToUpper()))
+                            else if (machine.PRINTER_TYPE.ToString().ToUpper().Equals(MachineTypes.TJX.ToString().ToUpper()))
                             {
                                 // This DRASANEX block mirrors the one above, with these
                                 // differences. Code39 start and stop characters are always hidden,
@@ -1286,7 +1287,7 @@ namespace BRIRITOR.Editor.Control
                                 b.BearerBarWidth = iBarcode.BearerBarWidth;
 
                                 if (b.Symbology != Symbology.Pdf417 && b.Symbology != Symbology.QRCode && b.Symbology != Symbology.DataMatrix && b.Symbology != Symbology.GS1DataMatrix)
-                                    b.BarWidthAdjustment = CalcularBarWidthAdjustmentDRASANEX(b.BarWidth, iBarcode.BarWidthAdjust);
+                                    b.BarWidthAdjustment = CalcularBarWidthAdjustment(b.BarWidth, iBarcode.BarWidthAdjust);
 
                                 if (iBarcode.AddCheckDigit)
                                     b.AddChecksum = true;

@@ -129,11 +129,7 @@ namespace BRIRITOR.Editor.Control
                     textObject = objetoGUI as BRIRITOR.Editor.Domain.TextObject;
                     // A null font sends measuring and drawing to a Verdana fallback built from
                     // tamano.
-                    System.Drawing.Font fuente = TraerFuenteDelObjeto(
-                        ctrlPrincipal.FieldTypes.FixedText,
-                        textObject,
-                        true
-                    );
+                    System.Drawing.Font fuente = TraerFuenteDelObjetoBMP(ctrlPrincipal.FieldTypes.FixedText, textObject);
                     SizeF SizeTexto;
                     if (fuente != null)
                     {
@@ -333,11 +329,7 @@ namespace BRIRITOR.Editor.Control
                             // flows as one run, wrapped only by the width of rect.
                             if (textObject.Multilinea_AutoSize)
                             {
-                                fuente = TraerFuenteDelObjeto(
-                                    ctrlPrincipal.FieldTypes.FixedText,
-                                    textObject,
-                                    true
-                                );
+                                fuente = TraerFuenteDelObjetoBMP(ctrlPrincipal.FieldTypes.FixedText, textObject);
                                 string textoSinSaltoLinea = textObject.text.Replace(
                                     espacioMultilinea,
                                     ""
@@ -358,11 +350,7 @@ namespace BRIRITOR.Editor.Control
                             {
                                 // Multiline text keeps its own line breaks and drops only
                                 // espacioMultilinea.
-                                fuente = TraerFuenteDelObjeto(
-                                    ctrlPrincipal.FieldTypes.FixedText,
-                                    textObject,
-                                    true
-                                );
+                                fuente = TraerFuenteDelObjetoBMP(ctrlPrincipal.FieldTypes.FixedText, textObject);
                                 string textoConSaltoLinea = textObject.text.Replace(
                                     espacioMultilinea,
                                     ""
@@ -601,11 +589,7 @@ namespace BRIRITOR.Editor.Control
                         {
                             textObject.tamano = 10;
                         }
-                        System.Drawing.Font fuente = TraerFuenteDelObjeto(
-                            ctrlPrincipal.FieldTypes.FixedText,
-                            textObject,
-                            true
-                        );
+                        System.Drawing.Font fuente = TraerFuenteDelObjetoBMP(ctrlPrincipal.FieldTypes.FixedText, textObject);
                         BRIRITOR.Editor.Domain.Barcodes.iBarcodeObject barcode =
                             (BRIRITOR.Editor.Domain.Barcodes.iBarcodeObject)objetoGUI;
                         Neodynamic.WinControls.BarcodeProfessional.BarcodeProfessional Barcode =
@@ -820,7 +804,6 @@ namespace BRIRITOR.Editor.Control
                                     )
                                 )
                                 {
-                                    (
                                         (
                                             (
                                                 objetoGUI
@@ -830,7 +813,7 @@ namespace BRIRITOR.Editor.Control
                                             objetoGUI
                                                 as BRIRITOR.Editor.Domain.Barcodes.BarcodeFormulaAplink
                                         )
-                                    );
+                                    ;
                                     formulaName = (
                                         (
                                             objetoGUI
@@ -865,7 +848,6 @@ namespace BRIRITOR.Editor.Control
                                     )
                                 )
                                 {
-                                    (
                                         (
                                             (
                                                 objetoGUI
@@ -875,7 +857,7 @@ namespace BRIRITOR.Editor.Control
                                             objetoGUI
                                                 as BRIRITOR.Editor.Domain.Barcodes.BarcodeFormulaAplink
                                         )
-                                    );
+                                    ;
                                     formulaName = (
                                         (
                                             objetoGUI
@@ -2383,11 +2365,7 @@ namespace BRIRITOR.Editor.Control
                 {
                     BRIRITOR.Editor.Domain.TextTurnoAplink TextoTurno = null;
                     TextoTurno = objetoGUI as BRIRITOR.Editor.Domain.TextTurnoAplink;
-                    System.Drawing.Font fuente = TraerFuenteDelObjeto(
-                        ctrlPrincipal.FieldTypes.FixedText,
-                        TextoTurno,
-                        true
-                    );
+                    System.Drawing.Font fuente = TraerFuenteDelObjetoBMP(ctrlPrincipal.FieldTypes.FixedText, TextoTurno);
                     // The shift table is turned into a formula: each entry becomes "hhmm;id" in
                     // quotes, joined by commas. Keys 06:00 and 14:00 mapped to A and B give
                     // Shift("0600;A","1400;B"). An empty or null table leaves NombreVariable as it
@@ -2503,11 +2481,7 @@ namespace BRIRITOR.Editor.Control
                 {
                     BRIRITOR.Editor.Domain.TextFormulaAplink Textoformula = null;
                     Textoformula = objetoGUI as BRIRITOR.Editor.Domain.TextFormulaAplink;
-                    System.Drawing.Font fuente = TraerFuenteDelObjeto(
-                        ctrlPrincipal.FieldTypes.FixedText,
-                        Textoformula,
-                        true
-                    );
+                    System.Drawing.Font fuente = TraerFuenteDelObjetoBMP(ctrlPrincipal.FieldTypes.FixedText, Textoformula);
                     // The formula result is recomputed on every render and kept on the object; an
                     // empty result becomes a single space.
                     Textoformula.FormulaResult = valorDeUnaFormula(Textoformula);

@@ -218,7 +218,7 @@ namespace BRIRITOR.Editor.Control
                         {
                             LineAplink linea = (LineAplink)ColeccionDeObjetosParaExportarAEvnoria.getObject(imageKey);
 
-                            if (linea.Rotation == LineAplink.RotationEnum.Rotate_0)
+                            if (linea.Rotation == RotationAngle.Rotate_0)
                             {
                                 nueva_poxX = linea.PositionX;
                             }
@@ -331,7 +331,7 @@ namespace BRIRITOR.Editor.Control
                 double ancho_mm = 71.8;
                 List<BaseObject> objetosFormatoYWidthYHeigth = new List<BaseObject>();
 
-                // The match is exact and case-sensitive, so every type other than "DRASANEX" loads
+                // The match is exact and case-sensitive, so every type other than "TJX" loads
                 // as Aplink. A null type throws here.
                 string tipoFormato = getTipoDeMaquinaDeUnFormato(RutaFormato, 2);
 
@@ -341,9 +341,9 @@ namespace BRIRITOR.Editor.Control
                     bar.Refresh();
                 }
 
-                if (tipoFormato.Equals("DRASANEX"))
+                if (tipoFormato.Equals("TJX"))
                 {
-                    objetosFormatoYWidthYHeigth = CargarUbf(RutaFormato, out ancho_mm, out alto_mm, ctrlPrincipal.MachineTypes.DRASANEX);
+                    objetosFormatoYWidthYHeigth = CargarUbf(RutaFormato, out ancho_mm, out alto_mm, ctrlPrincipal.MachineTypes.TJX);
                 }
                 else
                 {
@@ -626,7 +626,7 @@ namespace BRIRITOR.Editor.Control
                             valorX = X;
                             break;
                         case "Rotate_90":
-                            if (machine.PRINTER_TYPE == MachineTypes.DRASANEX)
+                            if (machine.PRINTER_TYPE == MachineTypes.TJX)
                             {
                                 //no movemos en X ni en Y
                                 valorX = X;

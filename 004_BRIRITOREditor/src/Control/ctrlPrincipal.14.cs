@@ -3,13 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using BRIRITOR.Editor.Domain;
 using BRIRITOR.Editor.Control;
-using BRIRITOR.Aplink.API.Language;
 using BRIRITOR.Editor.Domain.Barcodes;
-using BRIRITOR.Editor.Resources;
-using BRIRITOR.Editor.Control.Common;
 using System.Reflection;
 using System.Diagnostics;
-using BRIRITOR.Editor.Control.DesignerControls;
 using System.Windows.Forms;
 using System.ComponentModel;
 using log4net;
@@ -1087,9 +1083,9 @@ namespace BRIRITOR.Editor.Control
             {
                 double currX;
                 double currY;
-                List<BaseObject> loadedObjects = ctrlPrincipal.CargarUbf(rutaFormato, out currX, out currY, MachineTypes.Aplink);                
+                List<BaseObject> loadedObjects = this.CargarUbf(rutaFormato, out currX, out currY, MachineTypes.Aplink);                
 
-                List<BaseObject> objetosOrdenados = ctrlPrincipal.ReordenarListaUltimoLasFormulas(loadedObjects);
+                List<BaseObject> objetosOrdenados = this.ReordenarListaUltimoLasFormulas(loadedObjects);
                 for (int i = 0; i < objetosOrdenados.Count; i++)
                 {
                     if (objetosOrdenados[i] is TextVariableAplink)

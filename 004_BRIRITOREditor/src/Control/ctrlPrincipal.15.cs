@@ -17,6 +17,7 @@ using System.Net.NetworkInformation;
 
 namespace BRIRITOR.Editor.Control
 {
+    using Printer = BRIRITOR.Editor.Domain.Base_Objects.Printer;
     public partial class ctrlPrincipal
     {
         /// <summary>

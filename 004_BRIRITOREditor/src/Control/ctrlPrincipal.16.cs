@@ -245,7 +245,7 @@ namespace BRIRITOR.Editor.Control
                                         printerCom.Encoding = configuracion.getEncoding();
                                         printerCom.UseHeaders = true;
 
-                                        byte[] bytesQingform = File.ReadAllBytes(srcPathsEmpty[0]);
+                                        byte[] bytesQingform = System.IO.File.ReadAllBytes(srcPathsEmpty[0]);
                                         sms = printerCom.SendFile(outputFile, typeFile, bytesQingform);
                                         if (sms != null && sms.Success)
                                         {
@@ -326,7 +326,7 @@ namespace BRIRITOR.Editor.Control
                 }
                 String LocalLowBRIRITOR = LocalLow + "\\" + AppName.ToString();
 
-                if (Directory.Exists(Path.Combine(LocalLowBRIRITOR, "APLINKUPGRADE")) && File.Exists(Path.Combine(Path.Combine(LocalLowBRIRITOR, "APLINKUPGRADE"), "aplinkupgrade.afp")))
+                if (Directory.Exists(Path.Combine(LocalLowBRIRITOR, "APLINKUPGRADE")) && System.IO.File.Exists(Path.Combine(Path.Combine(LocalLowBRIRITOR, "APLINKUPGRADE"), "aplinkupgrade.afp")))
                 {
                     int timeout = 500;
                     IPAddress address = IPAddress.Parse(machine.PRINTER_IP);

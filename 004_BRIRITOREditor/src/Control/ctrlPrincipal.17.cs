@@ -7,14 +7,8 @@ using System.IO;
 using System.Windows.Forms;
 using BRIRITOR.Editor.Persistance;
 using BRIRITOR.Editor.Domain.Barcodes;
-using BRIRITOR.Editor.Domain.DataBase;
-using BRIRITOR.Editor.Domain.ExcelColumns;
-using BRIRITOR.Editor.Domain.DBMasters;
 using System.Collections.Generic;
-using BRIRITOR.Editor.Domain.BaseProperties;
 using System.Drawing;
-using BRIRITOR.Editor.Logging;
-using BRIRITOR.Editor.Utils;
 
 namespace BRIRITOR.Editor.Control
 {

@@ -9,7 +9,6 @@ using System.ComponentModel.Design.Serialization;
 using log4net;
 
 using BRIRITOR.Editor.Persistance;
-using BRIRITOR.Editor.Control.Properties;
 
 
 namespace BRIRITOR.Editor.Control

@@ -9,6 +9,7 @@ using BRIRITOR.TJX.Control;
 
 namespace BRIRITOR.Editor.Control
 {
+    using Printer = BRIRITOR.Editor.Domain.Base_Objects.Printer;
     public partial class ctrlPrincipal
     {
         #region CONFIGURACION GENERAL <<

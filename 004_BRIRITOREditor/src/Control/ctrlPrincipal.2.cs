@@ -3,7 +3,6 @@ using Neodynamic.WinControls.BarcodeProfessional;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO.Compression;
-using BRIRITOR.Editor.Object;
 using BRIRITOR.Printer.API;
 using BRIRITOR.Util;
 using ObriDex;

@@ -9,8 +9,6 @@ using System.Security.Cryptography;
 using System.Windows.Forms;
 using BRIRITOR.Editor.Domain;
 using BRIRITOR.Editor.Domain.Barcodes;
-using UBSH31.Common;
-using BRIRITORLocalPrinter;
 
 namespace BRIRITOR.Editor.Control
 {

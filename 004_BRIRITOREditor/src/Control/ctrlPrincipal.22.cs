@@ -9,24 +9,17 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using System.Diagnostics;
 using System.Net.NetworkInformation;
-using BRIRITOR.Editor.Control.Protocolos;
 using System.Security.Cryptography;
 using Neodynamic.WinControls.BarcodeProfessional;
 using System.IO.Compression;
 using System.Threading;
 using System.Data.SqlClient;
-using BRIRITOR.Editor.Persistance.threads.threads_ControlDiferido;
-using BRIRITOR.Editor.Persistance.protocolos_transferencia;
-using BRIRITOR.Aplink.API.Interface;
 using log4net;
 using BRIRITOR.Editor.Persistance;
 using BRIRITOR.TJX.Control;
 using System.Linq;
 using BRIRITOR.HR.Control;
 using BRIRITOR.Editor.Domain;
-using BRIRITOR.Editor.Persistance.protocolos_transferencia.Reposiciones;
-using ObriDex.clases;
-using static BRIRITOR.Editor.Domain.ConstantesAplicacion;
 
 namespace BRIRITOR.Editor.Control
 {
@@ -40,7 +33,7 @@ namespace BRIRITOR.Editor.Control
         {
             Log.Debug("INI: " + System.Reflection.MethodInfo.GetCurrentMethod().ReflectedType.FullName + "." + System.Reflection.MethodInfo.GetCurrentMethod().Name);
 
-            Font fontAUsar = TraerFuenteDelObjeto(FieldTypes.FixedText, obj, true);
+            Font fontAUsar = TraerFuenteDelObjetoBMP(FieldTypes.FixedText, obj);
             SizeF sizeImage;
 
             if (fontAUsar != null)
@@ -461,7 +454,7 @@ namespace BRIRITOR.Editor.Control
 
             if (objeto.Multilinea)
             {
-                Font fontAUsarMultiLinea = TraerFuenteDelObjeto(FieldTypes.FixedText, objeto, true);
+                Font fontAUsarMultiLinea = TraerFuenteDelObjetoBMP(FieldTypes.FixedText, objeto);
 
                 Size sizeTextGap = TextRenderer.MeasureText(pText, fontAUsarMultiLinea);
 
@@ -822,7 +815,7 @@ namespace BRIRITOR.Editor.Control
                                 // SinInicializar and the call returns 0.
                                 TJXControl_1 tc = new BRIRITOR.TJX.Control.TJXControl_1(machine.PRINTER_IP.ToString(), 9900, "");
 
-                                if (tc.instancia.GetStatus(machine.PRINTER_IP.ToString()) != Funciones_Versiones_TJX.AtributosComunesITJX.TJXStatusEnum.SinInicializar)
+                                if (tc.instancia.GetStatus(machine.PRINTER_IP.ToString()) != BRIRITOR.TJX.Control.Funciones_Versiones_TJX.AtributosComunesITJX.TJXStatusEnum.SinInicializar)
                                 {
                                     string versionMaquina;
                                     string versionServidor;

@@ -279,7 +279,7 @@ namespace BRIRITOR.Editor.Control
                     // never margin-trimmed. The type name is compared in upper case.
                     if (machine != null)
                     {
-                        if (machine.PRINTER_TYPE.ToString().ToUpper().Equals("DRASANEX"))
+                        if (machine.PRINTER_TYPE.ToString().ToUpper().Equals("TJX"))
                         {
                             return imagen;
                         }
@@ -390,8 +390,8 @@ namespace BRIRITOR.Editor.Control
 
             if (File.Exists(@"C:\Windows\Fonts\" + fontFileName))
             {
-                string usbDir = llenarmydocpathDRASANEX();
-                Font letra = TraerFuenteDelObjetoSinAumentar(new TextLiteralAplink(), FieldTypes.FixedText, nombreDeLaFuente, Convert.ToDouble(tamano), "no", "no", "no", "no", true);
+                string usbDir = llenarmydocpathTJX();
+                Font letra = TraerFuenteDelObjetoBMP(FieldTypes.FixedText, nombreDeLaFuente, Convert.ToDouble(tamano), "no", "no", "no", "no");
 
                 // g must be non-null here; unlike the bitmap method, there is no fallback surface.
                 float ancho = g.MeasureString(texto, letra).Width;

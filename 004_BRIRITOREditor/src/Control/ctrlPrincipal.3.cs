@@ -62,7 +62,7 @@ namespace BRIRITOR.Editor.Control
                 TextObject textObject = null;
                 textObject = objeto as TextObject;
                 //literal o secuencial
-                Font objectFont = TraerFuenteDelObjeto(FieldTypes.FixedText, textObject, true);
+                Font objectFont = TraerFuenteDelObjetoBMP(FieldTypes.FixedText, textObject);
                 SizeF measString;
                 if (objectFont != null)
                 {
@@ -183,7 +183,7 @@ namespace BRIRITOR.Editor.Control
                             // Auto-size removes espacioMultilinea and every CRLF pair, so the text
                             // reflows freely inside the layout rectangle. Plain multiline removes
                             // only espacioMultilinea and keeps the line breaks.
-                            objectFont = TraerFuenteDelObjeto(FieldTypes.FixedText, textObject, true);
+                            objectFont = TraerFuenteDelObjetoBMP(FieldTypes.FixedText, textObject);
                             string textToPrint = textObject.text.Replace(espacioMultilinea, "");
                             textToPrint = textToPrint.Replace("\r\n", "");
                             g.DrawString(textToPrint, objectFont, new SolidBrush(C_COLOR_OBJECTS_TO_DRAW), Textlayout, myFormat);
@@ -191,7 +191,7 @@ namespace BRIRITOR.Editor.Control
                         }
                         else if (textObject.Multilinea)
                         {
-                            objectFont = TraerFuenteDelObjeto(FieldTypes.FixedText, textObject, true);
+                            objectFont = TraerFuenteDelObjetoBMP(FieldTypes.FixedText, textObject);
                             string textToPrint = textObject.text.Replace(espacioMultilinea, "");
 
                             g.DrawString(textToPrint, objectFont, new SolidBrush(C_COLOR_OBJECTS_TO_DRAW), Textlayout, myFormat);
@@ -313,7 +313,7 @@ namespace BRIRITOR.Editor.Control
                         {
                             textObject.tamano = 10;
                         }
-                        Font objectFont = TraerFuenteDelObjeto(FieldTypes.FixedText, textObject, true);
+                        Font objectFont = TraerFuenteDelObjetoBMP(FieldTypes.FixedText, textObject);
                         Domain.Barcodes.iBarcodeObject pThead = (Domain.Barcodes.iBarcodeObject)objeto;
                         Neodynamic.WinControls.BarcodeProfessional.BarcodeProfessional barcode = new Neodynamic.WinControls.BarcodeProfessional.BarcodeProfessional();
 
@@ -1006,7 +1006,7 @@ namespace BRIRITOR.Editor.Control
                         barcodeTIJ.imagenBitmapBarcodeTIJ = recortarTextoBarcodeTIJ(barcodeTIJ.imagenBitmapBarcodeTIJ, Convert.ToInt32(barcodeTIJ.barWidthTIJ));
                     }
                     Bitmap imagenRotada;
-                    // Rotate_Normal and any other value leave the image as it is. This path does
+                    // Rotate_0 and any other value leave the image as it is. This path does
                     // not update objectWidth or objectHeight.
                     switch (barcodeTIJ.Rotation)
                     {
@@ -1163,7 +1163,7 @@ namespace BRIRITOR.Editor.Control
                                     // The end point is stored in millimetres: horizontal for
                                     // normal and 180, vertical for 90 and 270. For example, start
                                     // (10, 5), length 30 and Rotate_90 give an end of (10, 35).
-                                    if (pLinea.Rotation == RotationAngle.Rotate_Normal || pLinea.Rotation == RotationAngle.Rotate_180)
+                                    if (pLinea.Rotation == RotationAngle.Rotate_0 || pLinea.Rotation == RotationAngle.Rotate_180)
                                     {
                                         pLinea.posicionYFinal = Convert.ToSingle(pLinea.PositionY);
                                         pLinea.posicionXFinal = Convert.ToSingle(pLinea.PositionX + pLinea.LineLength);
@@ -1307,7 +1307,7 @@ namespace BRIRITOR.Editor.Control
                     {
                         TextTurnoAplink textObject = null;
                         textObject = objeto as TextTurnoAplink;
-                        Font objectFont = TraerFuenteDelObjeto(FieldTypes.FixedText, textObject, true);
+                        Font objectFont = TraerFuenteDelObjetoBMP(FieldTypes.FixedText, textObject);
                         SizeF measString;
 
                         // Shift entries rebuild NombreVariable as a Shift( call with the colons
@@ -1378,7 +1378,7 @@ namespace BRIRITOR.Editor.Control
                     {
                         TextFormulaAplink textObject = null;
                         textObject = objeto as TextFormulaAplink;
-                        Font objectFont = TraerFuenteDelObjeto(FieldTypes.FixedText, textObject, true);
+                        Font objectFont = TraerFuenteDelObjetoBMP(FieldTypes.FixedText, textObject);
                         // The formula result is recomputed on every render. An empty result is
                         // replaced by a space for the same zero-width reason as shift text.
                         textObject.FormulaResult = valorDeUnaFormula(textObject);

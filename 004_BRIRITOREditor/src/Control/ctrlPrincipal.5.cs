@@ -7,34 +7,13 @@ using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using BRIRITOR.Aplink.API.Comunicacion;
-using BRIRITOR.Aplink.API.Definitions.Identificators;
-using BRIRITOR.Aplink.API.Domain;
-using BRIRITOR.Aplink.API.DTO.Enum;
-using BRIRITOR.Aplink.API.DTO.Request;
-using BRIRITOR.Aplink.API.Exceptions.AuthorizationException.FormatAuthorization;
-using BRIRITOR.Aplink.API.Exceptions.DataBaseException.FormatDataBase;
-using BRIRITOR.Aplink.API.Impl;
-using BRIRITOR.Aplink.API.Interface;
-using BRIRITOR.Aplink.API.Ruler;
-using BRIRITOR.Editor.Control.Control;
 using BRIRITOR.Editor.Core.Control;
 using BRIRITOR.Editor.Core.Control.VoicePickCode;
 using BRIRITOR.Editor.Domain;
-using BRIRITOR.Editor.Domain.AplinK;
 using BRIRITOR.Editor.Domain.Barcodes;
-using BRIRITOR.Editor.Domain.Data;
-using BRIRITOR.Editor.Domain.Panel;
-using BRIRITOR.Editor.Domain.Resol;
 using BRIRITOR.Editor.Persistance;
-using BRIRITOR.Editor.Persistance.Configurar.TJX;
-using BRIRITOR.Editor.Persistance.FormatoDesignerV1;
-using BRIRITOR.Editor.Persistance.FormatoDesignerV2;
-using BRIRITOR.Editor.Persistance.WindowsMachine;
 using BRIRITOR.HR.Control;
 using BRIRITOR.TJX;
-using BRIRITOR.TJX.Control.Aplink;
-using BRIRITOR.TJX.Control.Request;
 using Image = System.Drawing.Image;
 
 namespace BRIRITOR.Editor.Control
@@ -130,7 +109,7 @@ namespace BRIRITOR.Editor.Control
                     textObj = objeto as TextObject;
                     // The font is always requested as FixedText, so counters, dates and variable
                     // text use the same font lookup as fixed text.
-                    Font preFont = TraerFuenteDelObjeto(FieldTypes.FixedText, textObj, true);
+                    Font preFont = TraerFuenteDelObjetoBMP(FieldTypes.FixedText, textObj);
 
                     SizeF labelSize;
 
@@ -344,7 +323,7 @@ namespace BRIRITOR.Editor.Control
                             }
                             if (textObj.Multilinea_AutoSize)
                             {
-                                preFont = TraerFuenteDelObjeto(FieldTypes.FixedText, textObj, true); //Es necesitario volver a traer la fuente para no perder el estilo bold
+                                preFont = TraerFuenteDelObjetoBMP(FieldTypes.FixedText, textObj); //Es necesitario volver a traer la fuente para no perder el estilo bold
                                 //Quitar RunningLineAspect
                                 string textoSinRunningLineAspect = textObj.text.Replace(this.espacioMultilinea, "");
                                 // espacioMultilinea markers are removed only from the drawn
@@ -355,7 +334,7 @@ namespace BRIRITOR.Editor.Control
                             {
                                 if (textObj.Multilinea)
                                 {
-                                    preFont = TraerFuenteDelObjeto(FieldTypes.FixedText, textObj, true); //Es necesitario volver a traer la fuente para no perder el estilo bold
+                                    preFont = TraerFuenteDelObjetoBMP(FieldTypes.FixedText, textObj); //Es necesitario volver a traer la fuente para no perder el estilo bold
 
                                     if (textObj is TextVariableAplink)
                                     {
@@ -627,7 +606,7 @@ namespace BRIRITOR.Editor.Control
                                 {
                                     textObj.tamano = 10;
                                 }
-                                Font preFont = TraerFuenteDelObjeto(FieldTypes.FixedText, textObj, true);
+                                Font preFont = TraerFuenteDelObjetoBMP(FieldTypes.FixedText, textObj);
                                 // This is a direct cast, so an object that is not an
                                 // iBarcodeObject throws InvalidCastException here.
                                 iBarcodeObject barcodeObj = (iBarcodeObject)objeto;
@@ -662,7 +641,7 @@ namespace BRIRITOR.Editor.Control
                                             barcode.Code = barcodeObj.code;
                                             if (barcode.Code != null && barcode.Code != string.Empty)
                                             {
-                                                ((barcodeObj as TextObject).text = barcode.Code);
+                                                (barcodeObj as TextObject).text = barcode.Code;
                                             }
                                             else
                                             {
@@ -692,7 +671,7 @@ namespace BRIRITOR.Editor.Control
                                             barcode.Code = barcodeObj.code;
                                             if (barcode.Code != null && barcode.Code != string.Empty)
                                             {
-                                                ((barcodeObj as TextObject).text = barcode.Code);
+                                                (barcodeObj as TextObject).text = barcode.Code;
                                             }
                                             else
                                             {
@@ -719,7 +698,7 @@ namespace BRIRITOR.Editor.Control
                                             barcode.Code = barcodeObj.code;
                                             if (barcode.Code != null && barcode.Code != string.Empty)
                                             {
-                                                ((barcodeObj as TextObject).text = barcode.Code);
+                                                (barcodeObj as TextObject).text = barcode.Code;
                                             }
                                             else
                                             {
@@ -1572,7 +1551,7 @@ namespace BRIRITOR.Editor.Control
 
                                 // TJX branch, with the same structure as above and these
                                 // differences. The font comes from
-                                // TraerFuenteDelObjetoNeodynamicTJX. The variable path has no GS1
+                                // TraerFuenteDelObjetoBMP. The variable path has no GS1
                                 // lookup. A BarWidthAdjust of 0 or below becomes 1. The code is
                                 // always hidden for creadoParaUnTJX. 2D codes are grown to a
                                 // minimum height the first time.
@@ -1583,9 +1562,7 @@ namespace BRIRITOR.Editor.Control
                                 {
                                     textObjTJX.tamano = 10;
                                 }
-                                // The last argument is false here, while the other font lookups in
-                                // this method pass true.
-                                Font preFontTJX = TraerFuenteDelObjetoNeodynamicTJX(FieldTypes.FixedText, textObjTJX, false);
+                                Font preFontTJX = TraerFuenteDelObjetoBMP(FieldTypes.FixedText, textObjTJX);
                                 iBarcodeObject barcodeObjTJX = (iBarcodeObject)objeto;
                                 Neodynamic.WinControls.BarcodeProfessional.BarcodeProfessional barcodeTjx;
 
@@ -1608,7 +1585,7 @@ namespace BRIRITOR.Editor.Control
                                             barcodeTjx.Code = barcodeObjTJX.code;
                                             if (barcodeTjx.Code != null && barcodeTjx.Code != string.Empty)
                                             {
-                                                ((barcodeObjTJX as TextObject).text = barcodeTjx.Code);
+                                                (barcodeObjTJX as TextObject).text = barcodeTjx.Code;
                                             }
                                             else
                                             {
@@ -1635,7 +1612,7 @@ namespace BRIRITOR.Editor.Control
                                             barcodeTjx.Code = barcodeObjTJX.code;
                                             if (barcodeTjx.Code != null && barcodeTjx.Code != string.Empty)
                                             {
-                                                ((barcodeObjTJX as TextObject).text = barcodeTjx.Code);
+                                                (barcodeObjTJX as TextObject).text = barcodeTjx.Code;
                                             }
                                             else
                                             {
@@ -1660,7 +1637,7 @@ namespace BRIRITOR.Editor.Control
                                             barcodeTjx.Code = barcodeObjTJX.code;
                                             if (barcodeTjx.Code != null && barcodeTjx.Code != string.Empty)
                                             {
-                                                ((barcodeObjTJX as TextObject).text = barcodeTjx.Code);
+                                                (barcodeObjTJX as TextObject).text = barcodeTjx.Code;
                                             }
                                             else
                                             {
@@ -2860,7 +2837,7 @@ namespace BRIRITOR.Editor.Control
                     cambiarValorBarraProgreso(30);
                     TextTurnoAplink text = null;
                     text = objeto as TextTurnoAplink;
-                    Font prefont = TraerFuenteDelObjeto(FieldTypes.FixedText, text, true);
+                    Font prefont = TraerFuenteDelObjetoBMP(FieldTypes.FixedText, text);
                     // dicTurno entries become a Shift(...) formula in NombreVariable. Each entry
                     // is written as "key;value" with the colons removed from the key, and entries
                     // are joined by commas in dictionary order. {"06:00":"A", "14:00":"B"} gives
@@ -2956,7 +2933,7 @@ namespace BRIRITOR.Editor.Control
                     text = objeto as TextFormulaAplink;
                     // Formula objects are always renamed to their FormulaName.
                     text.Name = text.FormulaName;
-                    Font prefont = TraerFuenteDelObjeto(FieldTypes.FixedText, text, true);
+                    Font prefont = TraerFuenteDelObjetoBMP(FieldTypes.FixedText, text);
                     // FormulaResult is recomputed on every add. An empty result becomes a single
                     // space, for the same sizing reason as shift text.
                     text.FormulaResult = valorDeUnaFormula(text);
@@ -3045,7 +3022,7 @@ namespace BRIRITOR.Editor.Control
                     {
                         Font prefont;
 
-                        prefont = TraerFuenteDelObjeto(FieldTypes.FixedText, objeto, true);
+                        prefont = TraerFuenteDelObjetoBMP(FieldTypes.FixedText, objeto);
                         SizeF labelSize;
 
                         // Multiline HR text must be a TextLiteralAplink. It is sized from its
@@ -3908,7 +3885,7 @@ namespace BRIRITOR.Editor.Control
                             cambiarValorBarraProgreso(30);
                             TextFormulaAplink text = null;
                             text = objeto as TextFormulaAplink;
-                            Font prefont = TraerFuenteDelObjeto(FieldTypes.FixedText, text, true);
+                            Font prefont = TraerFuenteDelObjetoBMP(FieldTypes.FixedText, text);
                             // HR formulas are measured locally only to set objectWidth,
                             // objectHeight, WidthBitmapRecortado and HeightBitmapRecortado before
                             // saving. The canvas preview itself comes from the render service.
@@ -4490,7 +4467,7 @@ namespace BRIRITOR.Editor.Control
                             // Shift text on HR is measured with its current text before
                             // NombreVariable is rebuilt. The Shift(...) formula is then built with
                             // the same rule as on the other path.
-                            Font prefont = TraerFuenteDelObjeto(FieldTypes.FixedText, objeto, true);
+                            Font prefont = TraerFuenteDelObjetoBMP(FieldTypes.FixedText, objeto);
                             SizeF labelSize = g.MeasureString(((TextObject)objeto).text, prefont);
                             objeto.objectWidth = Convert.ToInt64(labelSize.Width);
                             objeto.objectHeight = Convert.ToInt64(labelSize.Height);

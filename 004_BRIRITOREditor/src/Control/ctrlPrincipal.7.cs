@@ -10,7 +10,6 @@ using System.Text;
 using System.Globalization;
 using System.Reflection;
 using BRIRITOR.Editor.Domain.Base_Objects;
-using BRIRITOR.Editor.Domain.UsbStick;
 using BRIRITOR.Editor.Persistance;
 
 namespace BRIRITOR.Editor.Control

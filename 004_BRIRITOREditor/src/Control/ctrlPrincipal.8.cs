@@ -18,12 +18,9 @@ using System.Windows.Forms;
 using System.Xml;
 using BRIRITOR.Aplink.API;
 using BRIRITOR.Aplink.API.Commands;
-using BRIRITOR.Editor.Component;
 using BRIRITOR.Editor.Domain;
 using BRIRITOR.Editor.Domain.Base_Objects;
-using BRIRITOR.Editor.Domain.Texts;
 using BRIRITOR.Editor.Persistance;
-using BRIRITOR.Editor.Resources;
 using BRIRITOR.Util;
 
 namespace BRIRITOR.Editor.Control
@@ -262,7 +259,7 @@ namespace BRIRITOR.Editor.Control
 											// resolved to its font files and copied from the
 											// Windows font folder. Files already at the
 											// destination are kept.
-											List<String> fuentes = getFontFileNames(nombreFuente);
+											String[] fuentes = getFontFileNames(nombreFuente);
 											foreach (String s in fuentes)
 											{
 												if (!File.Exists(Path.Combine(destinoFuente, s)))
@@ -663,7 +660,7 @@ namespace BRIRITOR.Editor.Control
 										}
 										else
 										{
-											List<String> fuentes = getFontFileNames(nombreFuente);
+											String[] fuentes = getFontFileNames(nombreFuente);
 											foreach (String s in fuentes)
 											{
 												// Unlike the modular copy, fonts taken from the

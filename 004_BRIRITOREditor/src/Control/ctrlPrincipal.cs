@@ -414,7 +414,7 @@ namespace BRIRITOR.Editor.Control
                 {
                     // This has to follow the BarWidth assignment, because the adjustment is
                     // computed from barcode.BarWidth. It is not applied to the 2D symbologies.
-                    barcode.BarWidthAdjustment = this.CalcularBarWidthAdjustmentTJX(barcode.BarWidth, objetoBarcodeInterface.BarWidthAdjust);
+                    barcode.BarWidthAdjustment = this.CalcularBarWidthAdjustment(barcode.BarWidth, objetoBarcodeInterface.BarWidthAdjust);
                 }
 
                 if (objetoBarcodeInterface.AddCheckDigit)

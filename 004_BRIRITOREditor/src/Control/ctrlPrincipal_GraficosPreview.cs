@@ -6,12 +6,8 @@ using System.Drawing.Imaging;
 using System.Drawing.Text;
 using BRIRITOR.Editor.Domain;
 using BRIRITOR.Editor.Domain.Barcodes;
-using Code128Rendering;
 using System.Windows.Forms;
 using log4net;
-using BRIRITOR.Util.CKN;
-using GS1_Lib;
-using BRIRITOR.Editor.Control.Serie600;
 
 namespace BRIRITOR.Editor.Control
 {
@@ -272,7 +268,7 @@ namespace BRIRITOR.Editor.Control
                             {
                                 LineAplink linea = (LineAplink)ColeccionDeObjetosParaExportarAEvnoria.getObject(bitmapID);
                                 //v4.8.0.35
-                                if(linea.Rotation == RotationAngle.cero)
+                                if(linea.Rotation == RotationAngle.Rotate_0)
                                 {
                                     ll_posX1 = linea.PositionX;
                                 }
@@ -565,7 +561,7 @@ namespace BRIRITOR.Editor.Control
                             LineAplink linea = (LineAplink)ColeccionDeObjetosParaExportarAEvnoria.getObject(bitmapID);
 
                             //v4.8.0.35
-                            if (linea.Rotation == RotationAngle.cero)
+                            if (linea.Rotation == RotationAngle.Rotate_0)
                             {
                                 ll_posX1 = linea.PositionX;
                             }

@@ -1,4 +1,3 @@
-using BRIRITOR.FnHR;
 using BRIRITOR.Editor.Domain;
 using System;
 using System.IO;
@@ -8,7 +7,6 @@ using Neodynamic.WinControls.BarcodeProfessional;
 using log4net;
 using BRIRITOR.Editor.Domain.Base_Objects;
 using System.Windows.Forms;
-using BRIRITOR.Editor.Control.Util;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Data.SqlClient;

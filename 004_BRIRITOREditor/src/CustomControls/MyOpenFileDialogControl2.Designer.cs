@@ -1,3 +1,5 @@
+using FileDialogExtenders;
+
 namespace CustomControls
 {
     partial class MyOpenFileDialogControl2

@@ -10,6 +10,7 @@ using System.Xml.Serialization;
 
 using BRIRITOR.Editor.Control;
 using BRIRITOR.Editor.Core.Control.FCPictureBox;
+using FileDialogExtenders;
 
 namespace CustomControls
 {
