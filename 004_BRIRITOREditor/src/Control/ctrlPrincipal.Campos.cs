@@ -401,6 +401,147 @@ namespace BRIRITOR.Editor.Control
         }
         #endregion
 
+        #region Fuentes
+        /// <summary>
+        /// Listas de fuentes de las impresoras HR: las de impresora son las familias de los
+        /// ficheros de la carpeta de fuentes del render (data\renderFonts); las gráficas, las
+        /// familias instaladas en el equipo.
+        /// </summary>
+        public void InicializarListasFuentesHR()
+        {
+            PrinterFontsList = new List<string>();
+            GraphicFontsList = new List<string>();
+            string carpetaFuentes = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "BRIRITOR Designer", "BRIRITOR_HR_PC", "pc", "data", "renderFonts");
+            if (Directory.Exists(carpetaFuentes))
+            {
+                using (System.Drawing.Text.PrivateFontCollection coleccion = new System.Drawing.Text.PrivateFontCollection())
+                {
+                    foreach (string fichero in Directory.GetFiles(carpetaFuentes))
+                    {
+                        string extension = Path.GetExtension(fichero).ToLower();
+                        if (extension != ".ttf" && extension != ".otf") continue;
+                        try { coleccion.AddFontFile(fichero); }
+                        catch (Exception e) { Log.Error("InicializarListasFuentesHR " + fichero + ": " + e.Message); }
+                    }
+                    foreach (FontFamily familia in coleccion.Families)
+                    {
+                        if (!PrinterFontsList.Contains(familia.Name)) PrinterFontsList.Add(familia.Name);
+                    }
+                }
+            }
+            using (System.Drawing.Text.InstalledFontCollection instaladas = new System.Drawing.Text.InstalledFontCollection())
+            {
+                foreach (FontFamily familia in instaladas.Families)
+                {
+                    GraphicFontsList.Add(familia.Name);
+                }
+            }
+            PrinterFontsList.Sort();
+        }
+
+        /// <summary>True si la familia de fuente está instalada en el equipo.</summary>
+        public bool fuenteInstalada(string fuente)
+        {
+            if (string.IsNullOrEmpty(fuente)) return false;
+            using (System.Drawing.Text.InstalledFontCollection instaladas = new System.Drawing.Text.InstalledFontCollection())
+            {
+                foreach (FontFamily familia in instaladas.Families)
+                {
+                    if (familia.Name.Equals(fuente, StringComparison.OrdinalIgnoreCase)) return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Tamaño de letra mayor con el que el texto cabe en el recuadro ancho x alto (en las
+        /// medidas de la pantalla), con la fuente y el estilo del objeto. Como mínimo 1.
+        /// </summary>
+        public double getTamanoLetraMultilineaSegunFrame(TextLiteralAplink objeto, double ancho, double alto, string texto)
+        {
+            if (string.IsNullOrEmpty(texto)) texto = objeto.text;
+            if (string.IsNullOrEmpty(texto) || ancho <= 0 || alto <= 0) return objeto.tamano;
+            texto = texto.Replace(espacioMultilinea, "");
+            using (Bitmap lienzo = new Bitmap(1, 1))
+            using (Graphics g = Graphics.FromImage(lienzo))
+            {
+                for (double tamano = Math.Max(1, Math.Floor(alto)); tamano > 1; tamano--)
+                {
+                    using (Font fuente = TraerFuenteDelObjetoBMP(FieldTypes.FixedText, objeto.fuente ?? "Arial", tamano, objeto.negrita, objeto.cursiva, objeto.subrayado, objeto.inverso))
+                    {
+                        if (fuente == null) continue;
+                        SizeF medida = g.MeasureString(texto, fuente, (int)ancho);
+                        if (medida.Width <= ancho && medida.Height <= alto) return tamano;
+                    }
+                }
+            }
+            return 1;
+        }
+        #endregion
+
+        #region Generación de máquina (azul / negra)
+        /// <summary>
+        /// True si el modelo del formato es de la misma generación (V1 azul o V2 negra) que la
+        /// impresora actual.
+        /// </summary>
+        public bool getMaquinaEsMismaVersionAzulONegra(string modeloMaquina)
+        {
+            if (string.IsNullOrEmpty(modeloMaquina)) return true;
+            return getMaquinaNuevaV2(modeloMaquina) == getMaquinaNuevaV2();
+        }
+
+        /// <summary>True si el formato se creó para una impresora de la generación nueva (V2).</summary>
+        public bool FormatoCreadoParaMalquinaNueva(string ficheroFormato)
+        {
+            string modelo = getModeloMaquina(ficheroFormato);
+            if (string.IsNullOrEmpty(modelo)) return false;
+            return getMaquinaNuevaV2(modelo);
+        }
+
+        /// <summary>
+        /// Escribe el modelo de máquina en el .UBC del formato (C:\BRIRITOR\CONFIGURATION). Si el
+        /// fichero no existe no hace nada.
+        /// </summary>
+        public void GuardarMaquinaUBC(string ficheroFormato, string modeloMaquina)
+        {
+            try
+            {
+                string nombre = Path.GetFileName(ficheroFormato);
+                string ficheroUbc = nombre.ToUpper().EndsWith(".UBF")
+                    ? Path.Combine("C:\\BRIRITOR\\CONFIGURATION\\", nombre.ToUpper().Replace(".UBF", ".UBC"))
+                    : Path.Combine("C:\\BRIRITOR\\CONFIGURATION\\", nombre + ".ubc");
+                if (!File.Exists(ficheroUbc)) return;
+                System.Xml.XmlDocument documento = new System.Xml.XmlDocument();
+                documento.XmlResolver = null;
+                documento.Load(ficheroUbc);
+                System.Xml.XmlNode modelo = documento.SelectSingleNode("//MODELO_MAQUINA");
+                if (modelo == null)
+                {
+                    System.Xml.XmlNode padre = documento.DocumentElement.FirstChild ?? documento.DocumentElement;
+                    modelo = documento.CreateElement("MODELO_MAQUINA");
+                    padre.AppendChild(modelo);
+                }
+                modelo.InnerText = modeloMaquina;
+                documento.Save(ficheroUbc);
+            }
+            catch (Exception e)
+            {
+                Log.Error("GuardarMaquinaUBC " + ficheroFormato + ": " + e.Message);
+            }
+        }
+        #endregion
+
+        #region Librería de códigos de barras
+        /// <summary>
+        /// Licencia de la librería de códigos de barras. El programa no guarda ninguna clave de
+        /// licencia, así que la librería sigue sin licencia; sólo queda anotado.
+        /// </summary>
+        public void ActivarLicenciaDeLibreriaBarcode()
+        {
+            Log.Info("Librería de códigos de barras sin clave de licencia");
+        }
+        #endregion
+
         #region Render HR
         /// <summary>True si el servicio local de render HR responde en 127.0.0.1:9901.</summary>
         public bool RenderEnEjecucion()

@@ -10,19 +10,17 @@ namespace BRIRITOR.HR.Control
     /// Cliente del servicio local de render HR (127.0.0.1:9901) y envío de formatos a las
     /// impresoras HR.
     ///
-    /// Protocolo con el render: cada petición es un entero de 4 bytes (little-endian) con la
-    /// longitud y el texto UTF-8 de la orden; cada respuesta, un entero de 4 bytes con la longitud
-    /// y los bytes de la respuesta (la imagen PNG/BMP en las órdenes de imagen, texto UTF-8 en las
-    /// demás). Órdenes:
+    /// Protocolo con el render (una conexión, muchas peticiones): cada petición es una línea de
+    /// texto UTF-8 acabada en "\n", la orden y su argumento; la respuesta llega sin cabecera y se
+    /// da por completa cuando dejan de llegar bytes. Órdenes:
     ///   CLEAR                 limpia la memoria del render
     ///   OBJECT &lt;json&gt;         carga un objeto (JSON)
-    ///   FORMAT &lt;fichero&gt;      carga el formato completo (JSON en data\jsons)
+    ///   FORMAT '&lt;fichero&gt;'    carga el formato completo (JSON en data\jsons)
+    ///   WAVES '&lt;fichero&gt;'     carga el fichero de formato de ondas
     ///   RENDER / RENDER_ALL   renderiza el objeto / el formato completo
-    ///   RENDERING             "1" mientras renderiza, "0" al acabar
-    ///   STATUS                datos del último renderizado
-    ///   IMAGE / IMAGE_ALL     imagen del objeto / del formato completo
-    ///   WAVE &lt;fichero&gt;        carga el fichero de formato de ondas
-    ///   IMAGE_WAVE            imagen pasada por el formato de ondas
+    ///   QUERY                 datos del último renderizado
+    ///   STATUS                40 bytes: 7..10 Int32 0 = renderizado acabado, 25..32 picolitros
+    ///   IMAGE / IMAGE_ALL / IMAGE_WAVES   imagen (PNG) del objeto / del formato / con las ondas
     /// </summary>
     public static class HRControl
     {
@@ -32,6 +30,7 @@ namespace BRIRITOR.HR.Control
         private static string ipRender;
         private static int puertoRender;
         private const int C_TIMEOUT_MS = 20000;
+        private const int C_PAUSA_MS = 300;
 
         #region Conexión
         /// <summary>Abre la conexión con el render. True si queda conectada.</summary>
@@ -97,12 +96,9 @@ namespace BRIRITOR.HR.Control
                     try
                     {
                         NetworkStream stream = cliente.GetStream();
-                        stream.Write(BitConverter.GetBytes(orden.Length), 0, 4);
                         stream.Write(orden, 0, orden.Length);
                         stream.Flush();
-                        byte[] cabecera = LeerBytes(stream, 4);
-                        int longitud = BitConverter.ToInt32(cabecera, 0);
-                        return LeerBytes(stream, longitud);
+                        return LeerRespuesta(cliente.Client);
                     }
                     catch (Exception e)
                     {
@@ -114,22 +110,33 @@ namespace BRIRITOR.HR.Control
             }
         }
 
-        private static byte[] LeerBytes(NetworkStream stream, int cantidad)
+        /// <summary>
+        /// Lee la respuesta: espera el primer byte hasta C_TIMEOUT_MS y sigue leyendo mientras
+        /// lleguen bytes con pausas de menos de C_PAUSA_MS.
+        /// </summary>
+        private static byte[] LeerRespuesta(Socket socket)
         {
-            byte[] buffer = new byte[cantidad];
-            int leidos = 0;
-            while (leidos < cantidad)
+            MemoryStream respuesta = new MemoryStream();
+            byte[] buffer = new byte[65536];
+            int espera = C_TIMEOUT_MS;
+            while (socket.Poll(espera * 1000, SelectMode.SelectRead))
             {
-                int n = stream.Read(buffer, leidos, cantidad - leidos);
-                if (n <= 0) throw new IOException("El render cerró la conexión");
-                leidos += n;
+                int n = socket.Receive(buffer);
+                if (n <= 0)
+                {
+                    Cerrar();
+                    break;
+                }
+                respuesta.Write(buffer, 0, n);
+                espera = C_PAUSA_MS;
             }
-            return buffer;
+            if (respuesta.Length == 0) throw new IOException("El render no responde");
+            return respuesta.ToArray();
         }
 
         private static byte[] Orden(string orden, string argumento = null)
         {
-            return Encoding.UTF8.GetBytes(argumento == null ? orden : orden + " " + argumento);
+            return Encoding.UTF8.GetBytes((argumento == null ? orden : orden + " " + argumento) + "\n");
         }
         #endregion
 
@@ -139,12 +146,12 @@ namespace BRIRITOR.HR.Control
         public static byte[] EnviarJsonCompleto(string fichero) { return Orden("FORMAT", fichero); }
         public static byte[] Renderizar() { return Orden("RENDER"); }
         public static byte[] RenderizarCompleto() { return Orden("RENDER_ALL"); }
-        public static byte[] Renderizando() { return Orden("RENDERING"); }
-        public static byte[] ConsultarRenderizado() { return Orden("STATUS"); }
+        public static byte[] Renderizando() { return Orden("STATUS"); }
+        public static byte[] ConsultarRenderizado() { return Orden("QUERY"); }
         public static byte[] RecuperarImagen() { return Orden("IMAGE"); }
         public static byte[] RecuperarImagenCompleta() { return Orden("IMAGE_ALL"); }
-        public static byte[] CargarFormatoDeOndas(string fichero) { return Orden("WAVE", fichero); }
-        public static byte[] GetImagePasadaPorElFicheroDeFormatoDeOndas() { return Orden("IMAGE_WAVE"); }
+        public static byte[] CargarFormatoDeOndas(string fichero) { return Orden("WAVES", fichero); }
+        public static byte[] GetImagePasadaPorElFicheroDeFormatoDeOndas() { return Orden("IMAGE_WAVES"); }
         #endregion
 
         #region Impresora HR
