@@ -54,7 +54,7 @@ namespace BRIRITOR.Editor.Control
         /// <summary>Versión del formato abierto.</summary>
         public int formatVersion = 3;
         /// <summary>Marca que separa las líneas de un texto multilínea; no se imprime.</summary>
-        public string espacioMultilinea = "\u200B";
+        public string espacioMultilinea = "-!$·~·~·$!-";
         /// <summary>True cuando no hay dongle (versión Lite).</summary>
         public bool NOdongle = true;
         /// <summary>Datos del dongle (hid, licence, serialNumber, software, version).</summary>
