@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Imaging;
 using System.ComponentModel;
-using BRIRITOR.DRASANEX.Control;
 using BRIRITOR.Editor.Persistance;
 using BRIRITOR.Editor.Domain;
 using System.Drawing.Printing;

@@ -7,7 +7,6 @@ using System.ComponentModel;
 using BRIRITOR;
 using System.Diagnostics;
 using Neodynamic.WinControls.BarcodeProfessional;
-using BRIRITOR.DRASANEX.Control;
 using BRIRITOR.Printer.API;
 using System.IO.Compression;
 using System.Text.RegularExpressions;

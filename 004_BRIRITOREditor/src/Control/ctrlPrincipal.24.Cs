@@ -16,7 +16,6 @@ using log4net;
 using BRIRITOR.Editor.Domain.Base_Objects;
 using ObriDex;
 using BRIRITOR.HR.Control;
-using BRIRITOR.DRASANEX.Control;
 using System.IO.Compression;
 using System.Dynamic;
 namespace BRIRITOR.Editor.Control
@@ -340,7 +339,7 @@ namespace BRIRITOR.Editor.Control
             {
                 ILecturaEscrituraHRUBF FHR = FachadaHR.getControlLecturaEscritura(-1);
                 string error = string.Empty;
-                ZipFile = FHR.DevolverJsonCompleto(Path.Combine("C:/BRIRITOR/FORMAT/", nombreArchivo), out error, true);
+                ZipFile = FHR.DevolverJsonCompleto(Path.Combine("C:/BRIRITOR/FORMAT/", nombreArchivo), ref error, true);
                 if (ZipFile != null)
                 {
                     json = error;

@@ -148,7 +148,7 @@ namespace BRIRITOR.Editor.Control
                 {
                     tipo = FieldTypes.Image;
                 }
-                else if (objeto.ObjectType == ObjectTypes.FreeText && objeto.ObjectClass == ObjectClasses.Text)
+                else if (objeto.ObjectType == ObjectTypes.Literal && objeto.ObjectClass == ObjectClasses.Text)
                 {
                     tipo = FieldTypes.FixedText;
                 }

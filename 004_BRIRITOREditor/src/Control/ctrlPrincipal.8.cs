@@ -1,5 +1,4 @@
 using log4net;
-using Neodynamic.SDK.Barcode;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

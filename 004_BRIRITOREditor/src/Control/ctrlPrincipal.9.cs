@@ -7,7 +7,6 @@ using System.Reflection;
 using BRIRITOR.Editor.Persistance;
 using System.IO;
 using Rebex.Net;
-using Rebex.IO;
 using System.Diagnostics;
 using BRIRITOR.Editor.Domain;
 
