@@ -55,6 +55,7 @@ using System.ComponentModel;
 
 namespace BRIRITOR.Editor.Control
 {
+    using Printer = BRIRITOR.Editor.Domain.Base_Objects.Printer;
     public partial class ctrlPrincipal
 
     {
@@ -147,7 +148,7 @@ namespace BRIRITOR.Editor.Control
                 {
                     tipo = FieldTypes.Image;
                 }
-                else if (objeto.ObjectType == ObjectTypes.FreeText && objeto.ObjectClass == ObjectClasses.Text)
+                else if (objeto.ObjectType == ObjectTypes.Literal && objeto.ObjectClass == ObjectClasses.Text)
                 {
                     tipo = FieldTypes.FixedText;
                 }
