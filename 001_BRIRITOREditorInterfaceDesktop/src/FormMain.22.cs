@@ -44,7 +44,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
             // GS1-128 on anything but a TJX printer type gets its own path, which also copies the
             // code into FormulaName. This test uses PRINTER_TYPE, whereas the TJX test further
             // down uses the PMAQUINA.TYPE text.
-            if (barra.Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.GS1128 && ctrl.machine.PRINTER_TYPE != ctrlPrincipal.MachineTypes.TJX)
+            if (barra.Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.GS1_128 && ctrl.machine.PRINTER_TYPE != ctrlPrincipal.MachineTypes.TJX)
             {
                 Formularios_Text.Properties.frmPropertiesBase fw = new frmPropertiesBase(barra, ctrl, null, false);
                 fw.ShowDialog();

@@ -771,7 +771,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
             Log.Debug("INI: " + MethodInfo.GetCurrentMethod().ReflectedType.FullName + "." + MethodInfo.GetCurrentMethod().Name);
 
             BarcodeFormulaAplink myfmbarcod = new BarcodeFormulaAplink();
-            myfmbarcod.Symbology = Neodynamic.WinControls.BarcodeProfessional.Symbology.EAN128;
+            myfmbarcod.Symbology = Neodynamic.WinControls.BarcodeProfessional.Symbology.UccEan128;
             myfmbarcod.PositionX = X;
             myfmbarcod.PositionY = Y;
             EnviarAPropieadadesBarcodes(myfmbarcod);

@@ -1363,7 +1363,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
                     System.Drawing.Bitmap imagen = barCodeTemp.imagenBitmapBarcodeTIJ;
                     // The Aztec module size is reset to 0 on the object before rendering, and the
                     // change stays on the object.
-                    if (((BarcodeFormulaAplink)ListaObjetosFormato[i]).Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.Aztec)
+                    if (((BarcodeFormulaAplink)ListaObjetosFormato[i]).Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.AztecCode)
                     {
                         ((BarcodeFormulaAplink)ListaObjetosFormato[i]).AztecCodeModuleSize = 0;
                     }
@@ -1565,7 +1565,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
             }
             else if (((BarcodeFormulaAplink)barcode).Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.QRCode
                    || ((BarcodeFormulaAplink)barcode).Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.Code128
-                   || ((BarcodeFormulaAplink)barcode).Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.Code128_FCNC || ((BarcodeFormulaAplink)barcode).Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.Aztec)
+                   || ((BarcodeFormulaAplink)barcode).Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.Code128_FCNC || ((BarcodeFormulaAplink)barcode).Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.AztecCode)
             {
                 using (Bitmap imagenEnEscalaYColor = BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap(image2, mode: BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.GrayScale))
                 {

@@ -424,7 +424,7 @@ namespace BRIRITOR.Editor.Control
                                 BarcodeProfessional b = new BarcodeProfessional();
                                 // From here on, every length given to the barcode component is in
                                 // millimetres.
-                                b.BarcodeUnit = BarcodeUnit.MilliMeter;
+                                b.BarcodeUnit = BarcodeUnit.Millimeter;
 
 
                                 b.Symbology = iBarcode.Symbology;
@@ -495,7 +495,7 @@ namespace BRIRITOR.Editor.Control
                                             (iBarcode as TextObject).text = b.Code;
                                         }
                                     }
-                                    else if (iBarcode.Symbology == Symbology.Isbn)
+                                    else if (iBarcode.Symbology == Symbology.ISBN)
                                     {
                                         switch (iBarcode.Supplement)
                                         {
@@ -669,7 +669,7 @@ namespace BRIRITOR.Editor.Control
                                 // it whatever the sign. The factor is 180 / 96, and guard bars use
                                 // 180 / 72 plus 10%, so 48 gives 90 and 132. The DRASANEX block
                                 // uses a different factor for the bar height.
-                                if (iBarcode.Symbology == Symbology.Pdf417)
+                                if (iBarcode.Symbology == Symbology.PDF417)
                                 {
                                     b.BarHeight = iBarcode.BarHeight * 180 / 96.0;
                                     b.GuardBarHeight = (iBarcode.BarHeight * 180 / 72.0) * 1.10;
@@ -679,7 +679,7 @@ namespace BRIRITOR.Editor.Control
                                 // converted here, 3 gives 3 / 102.25 × 25.4 = 0.745 mm.
                                 if (iBarcode.BarWidth == 0)
                                     iBarcode.BarWidth = 3;
-                                if (!(b.Symbology.ToString().Equals(Symbology.QRCode.ToString()) || b.Symbology.ToString().Equals(Symbology.Aztec.ToString()) || b.Symbology.ToString().Equals(Symbology.Pharmacode.ToString())))
+                                if (!(b.Symbology.ToString().Equals(Symbology.QRCode.ToString()) || b.Symbology.ToString().Equals(Symbology.AztecCode.ToString()) || b.Symbology.ToString().Equals(Symbology.Pharmacode.ToString())))
                                     b.BarWidth = (iBarcode.BarWidth / 102.25 * 25.4f);
 
                                 // For QR the bar width and module size are scaled by 180 / 102.25,
@@ -702,10 +702,10 @@ namespace BRIRITOR.Editor.Control
                                         b.BearerBarStyle = BearerBarStyle.None;
                                         break;
                                     case 1:
-                                        b.BearerBarStyle = BearerBarStyle.Box;
+                                        b.BearerBarStyle = BearerBarStyle.Frame;
                                         break;
                                     case 2:
-                                        b.BearerBarStyle = BearerBarStyle.Bar;
+                                        b.BearerBarStyle = BearerBarStyle.HorizontalBars;
                                         break;
                                 }
                                 // A BearerBarWidth of 0 is stored back as 1. For PDF417 it is then
@@ -713,7 +713,7 @@ namespace BRIRITOR.Editor.Control
                                 if (iBarcode.BearerBarWidth == 0)
                                     iBarcode.BearerBarWidth = 1;
                                 b.BearerBarWidth = iBarcode.BearerBarWidth;
-                                if (iBarcode.Symbology == Symbology.Pdf417)
+                                if (iBarcode.Symbology == Symbology.PDF417)
                                 {
                                     b.BearerBarWidth = b.BearerBarWidth * 102.25 / 72.0 * 1.10;
                                 }
@@ -721,7 +721,7 @@ namespace BRIRITOR.Editor.Control
                                 // The width adjustment is computed from the bar width in
                                 // millimetres. It is applied only to symbologies other than
                                 // PDF417, QR and both DataMatrix kinds.
-                                if (b.Symbology != Symbology.Pdf417 && b.Symbology != Symbology.QRCode && b.Symbology != Symbology.DataMatrix && b.Symbology != Symbology.GS1DataMatrix)
+                                if (b.Symbology != Symbology.PDF417 && b.Symbology != Symbology.QRCode && b.Symbology != Symbology.DataMatrix && b.Symbology != Symbology.GS1DataMatrix)
                                     b.BarWidthAdjustment = CalcularBarWidthAdjustmentDRASANEX(b.BarWidth, iBarcode.BarWidthAdjust);
 
                                 if (iBarcode.AddCheckDigit)
@@ -760,7 +760,7 @@ namespace BRIRITOR.Editor.Control
                                 // forces Auto and replaces a module size of 0 with 10.
                                 if (iBarcode.Symbology == Symbology.DataMatrix || iBarcode.Symbology == Symbology.GS1DataMatrix)
                                 {
-                                    b.DataMatrixEncoding = DataMatrixEncoding.Auto;
+                                    b.DataMatrixEncoding = DataMatrixEncoding.AutoSelect;
                                     if (iBarcode.formatDatamatrix != null && iBarcode.formatDatamatrix != string.Empty)
                                     {
                                         switch (iBarcode.formatDatamatrix.ToString())
@@ -769,91 +769,91 @@ namespace BRIRITOR.Editor.Control
                                                 b.DataMatrixFormat = DataMatrixFormat.Auto;
                                                 break;
                                             case "10x10":
-                                                b.DataMatrixFormat = DataMatrixFormat.Size_10x10;
+                                                b.DataMatrixFormat = DataMatrixFormat.Size10x10;
                                                 break;
                                             case "12x12":
-                                                b.DataMatrixFormat = DataMatrixFormat.Size_12x12;
+                                                b.DataMatrixFormat = DataMatrixFormat.Size12x12;
                                                 break;
                                             case "14x14":
-                                                b.DataMatrixFormat = DataMatrixFormat.Size_14x14;
+                                                b.DataMatrixFormat = DataMatrixFormat.Size14x14;
                                                 break;
                                             case "16x16":
-                                                b.DataMatrixFormat = DataMatrixFormat.Size_16x16;
+                                                b.DataMatrixFormat = DataMatrixFormat.Size16x16;
                                                 break;
                                             case "18x18":
-                                                b.DataMatrixFormat = DataMatrixFormat.Size_18x18;
+                                                b.DataMatrixFormat = DataMatrixFormat.Size18x18;
                                                 break;
                                             case "20x20":
-                                                b.DataMatrixFormat = DataMatrixFormat.Size_20x20;
+                                                b.DataMatrixFormat = DataMatrixFormat.Size20x20;
                                                 break;
                                             case "22x22":
-                                                b.DataMatrixFormat = DataMatrixFormat.Size_22x22;
+                                                b.DataMatrixFormat = DataMatrixFormat.Size22x22;
                                                 break;
                                             case "24x24":
-                                                b.DataMatrixFormat = DataMatrixFormat.Size_24x24;
+                                                b.DataMatrixFormat = DataMatrixFormat.Size24x24;
                                                 break;
                                             case "26x26":
-                                                b.DataMatrixFormat = DataMatrixFormat.Size_26x26;
+                                                b.DataMatrixFormat = DataMatrixFormat.Size26x26;
                                                 break;
                                             case "32x32":
-                                                b.DataMatrixFormat = DataMatrixFormat.Size_32x32;
+                                                b.DataMatrixFormat = DataMatrixFormat.Size32x32;
                                                 break;
                                             case "36x36":
-                                                b.DataMatrixFormat = DataMatrixFormat.Size_36x36;
+                                                b.DataMatrixFormat = DataMatrixFormat.Size36x36;
                                                 break;
                                             case "40x40":
-                                                b.DataMatrixFormat = DataMatrixFormat.Size_40x40;
+                                                b.DataMatrixFormat = DataMatrixFormat.Size40x40;
                                                 break;
                                             case "44x44":
-                                                b.DataMatrixFormat = DataMatrixFormat.Size_44x44;
+                                                b.DataMatrixFormat = DataMatrixFormat.Size44x44;
                                                 break;
                                             case "48x48":
-                                                b.DataMatrixFormat = DataMatrixFormat.Size_48x48;
+                                                b.DataMatrixFormat = DataMatrixFormat.Size48x48;
                                                 break;
                                             case "52x52":
-                                                b.DataMatrixFormat = DataMatrixFormat.Size_52x52;
+                                                b.DataMatrixFormat = DataMatrixFormat.Size52x52;
                                                 break;
                                             case "64x64":
-                                                b.DataMatrixFormat = DataMatrixFormat.Size_64x64;
+                                                b.DataMatrixFormat = DataMatrixFormat.Size64x64;
                                                 break;
                                             case "72x72":
-                                                b.DataMatrixFormat = DataMatrixFormat.Size_72x72;
+                                                b.DataMatrixFormat = DataMatrixFormat.Size72x72;
                                                 break;
                                             case "80x80":
-                                                b.DataMatrixFormat = DataMatrixFormat.Size_80x80;
+                                                b.DataMatrixFormat = DataMatrixFormat.Size80x80;
                                                 break;
                                             case "88x88":
-                                                b.DataMatrixFormat = DataMatrixFormat.Size_88x88;
+                                                b.DataMatrixFormat = DataMatrixFormat.Size88x88;
                                                 break;
                                             case "96x96":
-                                                b.DataMatrixFormat = DataMatrixFormat.Size_96x96;
+                                                b.DataMatrixFormat = DataMatrixFormat.Size96x96;
                                                 break;
                                             case "104x104":
-                                                b.DataMatrixFormat = DataMatrixFormat.Size_104x104;
+                                                b.DataMatrixFormat = DataMatrixFormat.Size104x104;
                                                 break;
                                             case "120x120":
-                                                b.DataMatrixFormat = DataMatrixFormat.Size_120x120;
+                                                b.DataMatrixFormat = DataMatrixFormat.Size120x120;
                                                 break;
                                             case "132x132":
-                                                b.DataMatrixFormat = DataMatrixFormat.Size_132x132;
+                                                b.DataMatrixFormat = DataMatrixFormat.Size132x132;
                                                 break;
                                             case "144x144":
-                                                b.DataMatrixFormat = DataMatrixFormat.Size_144x144;
+                                                b.DataMatrixFormat = DataMatrixFormat.Size144x144;
                                                 break;
                                             case "8x32":
-                                                b.DataMatrixFormat = DataMatrixFormat.Size_8x32;
+                                                b.DataMatrixFormat = DataMatrixFormat.Size8x32;
                                                 break;
                                             case "12x26":
-                                                b.DataMatrixFormat = DataMatrixFormat.Size_12x26;
+                                                b.DataMatrixFormat = DataMatrixFormat.Size12x26;
                                                 break;
                                             case "12x36":
-                                                b.DataMatrixFormat = DataMatrixFormat.Size_12x36;
+                                                b.DataMatrixFormat = DataMatrixFormat.Size12x36;
                                                 break;
                                             case "16x36":
-                                                b.DataMatrixFormat = DataMatrixFormat.Size_16x36;
+                                                b.DataMatrixFormat = DataMatrixFormat.Size16x36;
                                                 break;
                                             case "16x48":
-                                                b.DataMatrixFormat = DataMatrixFormat.Size_16x48;
+                                                b.DataMatrixFormat = DataMatrixFormat.Size16x48;
                                                 break;
                                         }
                                     }
@@ -884,7 +884,7 @@ namespace BRIRITOR.Editor.Control
                                     if (iBarcode.CodePage != null && iBarcode.CodePage != String.Empty)
                                         b.QRCodeByteEncodingName = iBarcode.CodePage;
                                 }
-                                else if (iBarcode.Symbology == Symbology.Aztec)
+                                else if (iBarcode.Symbology == Symbology.AztecCode)
                                 {
                                     // A BarWidth of 0 has already become 3, so this is skipped
                                     // only for negative widths. The module size in millimetres is
@@ -1083,7 +1083,7 @@ namespace BRIRITOR.Editor.Control
 
                                 iBarcodeObject iBarcode = (iBarcodeObject)objeto;
                                 BarcodeProfessional b = new BarcodeProfessional();
-                                b.BarcodeUnit = BarcodeUnit.MilliMeter;
+                                b.BarcodeUnit = BarcodeUnit.Millimeter;
 
                                 b.Symbology = iBarcode.Symbology;
                                 b.Font = fuente;
@@ -1251,7 +1251,7 @@ namespace BRIRITOR.Editor.Control
                                     b.GuardBarHeight = (iBarcode.BarHeight * 180 / 102.25) * 1.15;
                                 }
 
-                                if (iBarcode.Symbology == Symbology.Pdf417)
+                                if (iBarcode.Symbology == Symbology.PDF417)
                                 {
                                     // 48 gives 48 × 102.25 / 96 = 51.12. The guard-bar height
                                     // keeps the 180 / 72 plus 10% factor, giving 132.
@@ -1261,7 +1261,7 @@ namespace BRIRITOR.Editor.Control
 
                                 if (iBarcode.BarWidth == 0)
                                     iBarcode.BarWidth = 3;
-                                if (!(b.Symbology.ToString().Equals(Symbology.QRCode.ToString()) || b.Symbology.ToString().Equals(Symbology.Aztec.ToString()) || b.Symbology.ToString().Equals(Symbology.Pharmacode.ToString())))
+                                if (!(b.Symbology.ToString().Equals(Symbology.QRCode.ToString()) || b.Symbology.ToString().Equals(Symbology.AztecCode.ToString()) || b.Symbology.ToString().Equals(Symbology.Pharmacode.ToString())))
                                     b.BarWidth = (iBarcode.BarWidth / 102.25 * 25.4f);
 
 
@@ -1273,10 +1273,10 @@ namespace BRIRITOR.Editor.Control
                                         b.BearerBarStyle = BearerBarStyle.None;
                                         break;
                                     case 1:
-                                        b.BearerBarStyle = BearerBarStyle.Box;
+                                        b.BearerBarStyle = BearerBarStyle.Frame;
                                         break;
                                     case 2:
-                                        b.BearerBarStyle = BearerBarStyle.Bar;
+                                        b.BearerBarStyle = BearerBarStyle.HorizontalBars;
                                         break;
                                 }
                                 if (iBarcode.BearerBarWidth == 0)
@@ -1285,7 +1285,7 @@ namespace BRIRITOR.Editor.Control
                                 // here.
                                 b.BearerBarWidth = iBarcode.BearerBarWidth;
 
-                                if (b.Symbology != Symbology.Pdf417 && b.Symbology != Symbology.QRCode && b.Symbology != Symbology.DataMatrix && b.Symbology != Symbology.GS1DataMatrix)
+                                if (b.Symbology != Symbology.PDF417 && b.Symbology != Symbology.QRCode && b.Symbology != Symbology.DataMatrix && b.Symbology != Symbology.GS1DataMatrix)
                                     b.BarWidthAdjustment = CalcularBarWidthAdjustmentDRASANEX(b.BarWidth, iBarcode.BarWidthAdjust);
 
                                 if (iBarcode.AddCheckDigit)
@@ -1316,7 +1316,7 @@ namespace BRIRITOR.Editor.Control
                                 if (iBarcode.Symbology == Symbology.DataMatrix || iBarcode.Symbology == Symbology.GS1DataMatrix)
                                 {
 
-                                    b.DataMatrixEncoding = DataMatrixEncoding.Auto;
+                                    b.DataMatrixEncoding = DataMatrixEncoding.AutoSelect;
                                     if (iBarcode.formatDatamatrix != null && iBarcode.formatDatamatrix != string.Empty)
                                     {
                                         switch (iBarcode.formatDatamatrix.ToString())
@@ -1325,91 +1325,91 @@ namespace BRIRITOR.Editor.Control
                                                 b.DataMatrixFormat = DataMatrixFormat.Auto;
                                                 break;
                                             case "10x10":
-                                                b.DataMatrixFormat = DataMatrixFormat.Size_10x10;
+                                                b.DataMatrixFormat = DataMatrixFormat.Size10x10;
                                                 break;
                                             case "12x12":
-                                                b.DataMatrixFormat = DataMatrixFormat.Size_12x12;
+                                                b.DataMatrixFormat = DataMatrixFormat.Size12x12;
                                                 break;
                                             case "14x14":
-                                                b.DataMatrixFormat = DataMatrixFormat.Size_14x14;
+                                                b.DataMatrixFormat = DataMatrixFormat.Size14x14;
                                                 break;
                                             case "16x16":
-                                                b.DataMatrixFormat = DataMatrixFormat.Size_16x16;
+                                                b.DataMatrixFormat = DataMatrixFormat.Size16x16;
                                                 break;
                                             case "18x18":
-                                                b.DataMatrixFormat = DataMatrixFormat.Size_18x18;
+                                                b.DataMatrixFormat = DataMatrixFormat.Size18x18;
                                                 break;
                                             case "20x20":
-                                                b.DataMatrixFormat = DataMatrixFormat.Size_20x20;
+                                                b.DataMatrixFormat = DataMatrixFormat.Size20x20;
                                                 break;
                                             case "22x22":
-                                                b.DataMatrixFormat = DataMatrixFormat.Size_22x22;
+                                                b.DataMatrixFormat = DataMatrixFormat.Size22x22;
                                                 break;
                                             case "24x24":
-                                                b.DataMatrixFormat = DataMatrixFormat.Size_24x24;
+                                                b.DataMatrixFormat = DataMatrixFormat.Size24x24;
                                                 break;
                                             case "26x26":
-                                                b.DataMatrixFormat = DataMatrixFormat.Size_26x26;
+                                                b.DataMatrixFormat = DataMatrixFormat.Size26x26;
                                                 break;
                                             case "32x32":
-                                                b.DataMatrixFormat = DataMatrixFormat.Size_32x32;
+                                                b.DataMatrixFormat = DataMatrixFormat.Size32x32;
                                                 break;
                                             case "36x36":
-                                                b.DataMatrixFormat = DataMatrixFormat.Size_36x36;
+                                                b.DataMatrixFormat = DataMatrixFormat.Size36x36;
                                                 break;
                                             case "40x40":
-                                                b.DataMatrixFormat = DataMatrixFormat.Size_40x40;
+                                                b.DataMatrixFormat = DataMatrixFormat.Size40x40;
                                                 break;
                                             case "44x44":
-                                                b.DataMatrixFormat = DataMatrixFormat.Size_44x44;
+                                                b.DataMatrixFormat = DataMatrixFormat.Size44x44;
                                                 break;
                                             case "48x48":
-                                                b.DataMatrixFormat = DataMatrixFormat.Size_48x48;
+                                                b.DataMatrixFormat = DataMatrixFormat.Size48x48;
                                                 break;
                                             case "52x52":
-                                                b.DataMatrixFormat = DataMatrixFormat.Size_52x52;
+                                                b.DataMatrixFormat = DataMatrixFormat.Size52x52;
                                                 break;
                                             case "64x64":
-                                                b.DataMatrixFormat = DataMatrixFormat.Size_64x64;
+                                                b.DataMatrixFormat = DataMatrixFormat.Size64x64;
                                                 break;
                                             case "72x72":
-                                                b.DataMatrixFormat = DataMatrixFormat.Size_72x72;
+                                                b.DataMatrixFormat = DataMatrixFormat.Size72x72;
                                                 break;
                                             case "80x80":
-                                                b.DataMatrixFormat = DataMatrixFormat.Size_80x80;
+                                                b.DataMatrixFormat = DataMatrixFormat.Size80x80;
                                                 break;
                                             case "88x88":
-                                                b.DataMatrixFormat = DataMatrixFormat.Size_88x88;
+                                                b.DataMatrixFormat = DataMatrixFormat.Size88x88;
                                                 break;
                                             case "96x96":
-                                                b.DataMatrixFormat = DataMatrixFormat.Size_96x96;
+                                                b.DataMatrixFormat = DataMatrixFormat.Size96x96;
                                                 break;
                                             case "104x104":
-                                                b.DataMatrixFormat = DataMatrixFormat.Size_104x104;
+                                                b.DataMatrixFormat = DataMatrixFormat.Size104x104;
                                                 break;
                                             case "120x120":
-                                                b.DataMatrixFormat = DataMatrixFormat.Size_120x120;
+                                                b.DataMatrixFormat = DataMatrixFormat.Size120x120;
                                                 break;
                                             case "132x132":
-                                                b.DataMatrixFormat = DataMatrixFormat.Size_132x132;
+                                                b.DataMatrixFormat = DataMatrixFormat.Size132x132;
                                                 break;
                                             case "144x144":
-                                                b.DataMatrixFormat = DataMatrixFormat.Size_144x144;
+                                                b.DataMatrixFormat = DataMatrixFormat.Size144x144;
                                                 break;
                                             case "8x32":
-                                                b.DataMatrixFormat = DataMatrixFormat.Size_8x32;
+                                                b.DataMatrixFormat = DataMatrixFormat.Size8x32;
                                                 break;
                                             case "12x26":
-                                                b.DataMatrixFormat = DataMatrixFormat.Size_12x26;
+                                                b.DataMatrixFormat = DataMatrixFormat.Size12x26;
                                                 break;
                                             case "12x36":
-                                                b.DataMatrixFormat = DataMatrixFormat.Size_12x36;
+                                                b.DataMatrixFormat = DataMatrixFormat.Size12x36;
                                                 break;
                                             case "16x36":
-                                                b.DataMatrixFormat = DataMatrixFormat.Size_16x36;
+                                                b.DataMatrixFormat = DataMatrixFormat.Size16x36;
                                                 break;
                                             case "16x48":
-                                                b.DataMatrixFormat = DataMatrixFormat.Size_16x48;
+                                                b.DataMatrixFormat = DataMatrixFormat.Size16x48;
                                                 break;
                                         }
                                     }
@@ -1443,7 +1443,7 @@ namespace BRIRITOR.Editor.Control
                                     if (iBarcode.CodePage != null && iBarcode.CodePage != String.Empty)
                                         b.QRCodeByteEncodingName = iBarcode.CodePage;
                                 }
-                                else if (iBarcode.Symbology == Symbology.Aztec)
+                                else if (iBarcode.Symbology == Symbology.AztecCode)
                                 {
                                     double suyo = iBarcode.BarWidth;
                                     if (iBarcode.BarWidth > 0)

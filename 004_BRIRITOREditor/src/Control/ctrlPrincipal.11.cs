@@ -722,13 +722,13 @@ namespace BRIRITOR.Editor.Control
                                                 .WinControls
                                                 .BarcodeProfessional
                                                 .Symbology
-                                                .Code25NonInterleaved
+                                                .Industrial2of5
                                         || barcode.Symbology
                                             == Neodynamic
                                                 .WinControls
                                                 .BarcodeProfessional
                                                 .Symbology
-                                                .Code25Interleaved
+                                                .Interleaved2of5
                                     )
                                     {
                                         Barcode.DisplayStartStopChar = barcode.StartStopChar;
@@ -775,7 +775,7 @@ namespace BRIRITOR.Editor.Control
                                                     .WinControls
                                                     .BarcodeProfessional
                                                     .Supplement
-                                                    .Code5Digits;
+                                                    .Digits5;
                                             Barcode.EanUpcSupplementCode =
                                                 barcode.eanSupplyCode;
                                         }
@@ -787,7 +787,7 @@ namespace BRIRITOR.Editor.Control
                                                     .WinControls
                                                     .BarcodeProfessional
                                                     .Supplement
-                                                    .Code5Digits;
+                                                    .Digits5;
                                             Barcode.EanUpcSupplementCode =
                                                 barcode.eanSupplyCode;
                                             Barcode.TopMargin = 3;
@@ -1029,7 +1029,7 @@ namespace BRIRITOR.Editor.Control
                                 break;
                             case 1:
                                 Barcode.BearerBarStyle =
-                                    Neodynamic.WinControls.BarcodeProfessional.BearerBarStyle.Bar;
+                                    Neodynamic.WinControls.BarcodeProfessional.BearerBarStyle.HorizontalBars;
                                 break;
                             case 2:
                                 Barcode.BearerBarStyle =
@@ -1037,7 +1037,7 @@ namespace BRIRITOR.Editor.Control
                                         .WinControls
                                         .BarcodeProfessional
                                         .BearerBarStyle
-                                        .TopAndBottomBars;
+                                        .HorizontalBars;
                                 break;
                             default:
                                 break;
@@ -1148,7 +1148,7 @@ namespace BRIRITOR.Editor.Control
                         )
                         {
                             Barcode.DataMatrixEncoding =
-                                Neodynamic.WinControls.BarcodeProfessional.DataMatrixEncoding.Auto;
+                                Neodynamic.WinControls.BarcodeProfessional.DataMatrixEncoding.AutoSelect;
                             // Unknown format strings leave the library's current format. An empty
                             // or null string selects automatic size.
                             if (
@@ -1164,7 +1164,7 @@ namespace BRIRITOR.Editor.Control
                                                 .WinControls
                                                 .BarcodeProfessional
                                                 .DataMatrixFormat
-                                                .DmAuto;
+                                                .Auto;
                                         break;
                                     case "C8x18":
                                         Barcode.DataMatrixFormat =
@@ -1172,7 +1172,7 @@ namespace BRIRITOR.Editor.Control
                                                 .WinControls
                                                 .BarcodeProfessional
                                                 .DataMatrixFormat
-                                                .EcC8X18;
+                                                .C8x18;
                                         break;
                                     case "C8x32":
                                         Barcode.DataMatrixFormat =
@@ -1180,7 +1180,7 @@ namespace BRIRITOR.Editor.Control
                                                 .WinControls
                                                 .BarcodeProfessional
                                                 .DataMatrixFormat
-                                                .EcC8X32;
+                                                .Size8x32;
                                         break;
                                     case "C12x26":
                                         Barcode.DataMatrixFormat =
@@ -1188,7 +1188,7 @@ namespace BRIRITOR.Editor.Control
                                                 .WinControls
                                                 .BarcodeProfessional
                                                 .DataMatrixFormat
-                                                .EcC12X26;
+                                                .Size12x26;
                                         break;
                                     case "C12x36":
                                         Barcode.DataMatrixFormat =
@@ -1196,7 +1196,7 @@ namespace BRIRITOR.Editor.Control
                                                 .WinControls
                                                 .BarcodeProfessional
                                                 .DataMatrixFormat
-                                                .EcC12X36;
+                                                .Size12x36;
                                         break;
                                     case "C16x36":
                                         Barcode.DataMatrixFormat =
@@ -1204,7 +1204,7 @@ namespace BRIRITOR.Editor.Control
                                                 .WinControls
                                                 .BarcodeProfessional
                                                 .DataMatrixFormat
-                                                .EcC16X36;
+                                                .Size16x36;
                                         break;
                                     case "C16x48":
                                         Barcode.DataMatrixFormat =
@@ -1212,7 +1212,7 @@ namespace BRIRITOR.Editor.Control
                                                 .WinControls
                                                 .BarcodeProfessional
                                                 .DataMatrixFormat
-                                                .EcC16X48;
+                                                .Size16x48;
                                         break;
                                     default:
                                         break;
@@ -1225,7 +1225,7 @@ namespace BRIRITOR.Editor.Control
                                         .WinControls
                                         .BarcodeProfessional
                                         .DataMatrixFormat
-                                        .DmAuto;
+                                        .Auto;
                             }
                             // A module size of 0 is stored back as 10, and 10 becomes 10/180*25.4
                             // = 1.411 mm.
@@ -1254,14 +1254,14 @@ namespace BRIRITOR.Editor.Control
                                     .ExtendedChannelInterpretationUTF8;
                             Barcode.QRCodeByteEncodingName = "utf-8";
                             Barcode.QRCodeVersion =
-                                Neodynamic.WinControls.BarcodeProfessional.QRCodeVersion.Auto;
+                                Neodynamic.WinControls.BarcodeProfessional.QRCodeVersion.Automatic;
                             Barcode.QRCodeErrorCorrectionLevel = barcode.QRErrorLevel;
                             Barcode.QRCodeEncoding =
                                 Neodynamic
                                     .WinControls
                                     .BarcodeProfessional
                                     .QRCodeEncoding
-                                    .Auto;
+                                    .Automatic;
                             // A QR module size of 0 is stored back as 10. TJX machines divide by
                             // 300 and others by 180, so 10 gives 0.847 mm or 1.411 mm.
                             if (barcode.QRModuleSize == 0)
@@ -1335,7 +1335,7 @@ namespace BRIRITOR.Editor.Control
                                         .WinControls
                                         .BarcodeProfessional
                                         .Supplement
-                                        .Code5Digits;
+                                        .Digits5;
                                 Barcode.EanUpcSupplementCode = barcode.eanSupplyCode;
                             }
                             else
@@ -1346,7 +1346,7 @@ namespace BRIRITOR.Editor.Control
                                         .WinControls
                                         .BarcodeProfessional
                                         .Supplement
-                                        .Code5Digits;
+                                        .Digits5;
                                 Barcode.EanUpcSupplementCode = barcode.eanSupplyCode;
                             }
                             (barcode as BRIRITOR.Editor.Domain.TextObject).text = Barcode.Code;

@@ -318,7 +318,7 @@ namespace BRIRITOR.Editor.Control
                         Neodynamic.WinControls.BarcodeProfessional.BarcodeProfessional barcode = new Neodynamic.WinControls.BarcodeProfessional.BarcodeProfessional();
 
                         // All barcode sizes set below are in millimetres.
-                        barcode.BarcodeUnit = Neodynamic.WinControls.BarcodeProfessional.BarcodeUnit.Mm;
+                        barcode.BarcodeUnit = Neodynamic.WinControls.BarcodeProfessional.BarcodeUnit.Millimeter;
 
                         barcode.Symbology = pThead.Symbology;
                         barcode.Font = objectFont;
@@ -435,13 +435,13 @@ namespace BRIRITOR.Editor.Control
                                         {
                                             string nuevoCodigoConvertido = pThead.code.Substring(0, 12);
                                             barcode.Code = nuevoCodigoConvertido;
-                                            barcode.EanUpcSupplement = Neodynamic.WinControls.BarcodeProfessional.Supplement.Supplement5digits;
+                                            barcode.EanUpcSupplement = Neodynamic.WinControls.BarcodeProfessional.Supplement.Digits5;
                                             barcode.EanUpcSupplementCode = pThead.eanSupplyCode;
                                         }
                                         else
                                         {
                                             barcode.Code = pThead.code;
-                                            barcode.EanUpcSupplement = Neodynamic.WinControls.BarcodeProfessional.Supplement.Supplement5digits;
+                                            barcode.EanUpcSupplement = Neodynamic.WinControls.BarcodeProfessional.Supplement.Digits5;
                                             barcode.EanUpcSupplementCode = pThead.eanSupplyCode;
                                         }
                                     }
@@ -555,10 +555,10 @@ namespace BRIRITOR.Editor.Control
                         switch (pThead.BearerBarStyle.ToString())
                         {
                             case "0":
-                                barcode.BearerBarStyle = Neodynamic.WinControls.BarcodeProfessional.BearerBarStyle.NoBearerBar;
+                                barcode.BearerBarStyle = Neodynamic.WinControls.BarcodeProfessional.BearerBarStyle.None;
                                 break;
                             case "1":
-                                barcode.BearerBarStyle = Neodynamic.WinControls.BarcodeProfessional.BearerBarStyle.RectangleBar;
+                                barcode.BearerBarStyle = Neodynamic.WinControls.BarcodeProfessional.BearerBarStyle.Frame;
                                 break;
                             case "2":
                                 barcode.BearerBarStyle = Neodynamic.WinControls.BarcodeProfessional.BearerBarStyle.TriangleBar;
@@ -622,16 +622,16 @@ namespace BRIRITOR.Editor.Control
                                 barcode.DisplayCode = false;
                                 break;
                             case Domain.Barcodes.PosicionDelCodigo.Arriba:
-                                barcode.CodeAlignment = Neodynamic.WinControls.BarcodeProfessional.Alignment.TopCenter;
+                                barcode.CodeAlignment = Neodynamic.WinControls.BarcodeProfessional.Alignment.AboveCenter;
                                 break;
                             case Domain.Barcodes.PosicionDelCodigo.Debajo:
-                                barcode.CodeAlignment = Neodynamic.WinControls.BarcodeProfessional.Alignment.BottomCenter;
+                                barcode.CodeAlignment = Neodynamic.WinControls.BarcodeProfessional.Alignment.BelowCenter;
                                 break;
                         }
                         if (pThead.Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.DataMatrix || pThead.Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.GS1DataMatrix)
                         {
 
-                            barcode.DataMatrixEncoding = Neodynamic.WinControls.BarcodeProfessional.DataMatrixEncoding.Auto;
+                            barcode.DataMatrixEncoding = Neodynamic.WinControls.BarcodeProfessional.DataMatrixEncoding.AutoSelect;
                             if (pThead.formatDatamatrix != null && pThead.formatDatamatrix != string.Empty)
                             {
                                 // Names outside this list keep the library's current DataMatrix
@@ -645,19 +645,19 @@ namespace BRIRITOR.Editor.Control
                                         barcode.DataMatrixFormat = Neodynamic.WinControls.BarcodeProfessional.DataMatrixFormat.C8x18;
                                         break;
                                     case "C8x32":
-                                        barcode.DataMatrixFormat = Neodynamic.WinControls.BarcodeProfessional.DataMatrixFormat.C8x32;
+                                        barcode.DataMatrixFormat = Neodynamic.WinControls.BarcodeProfessional.DataMatrixFormat.Size8x32;
                                         break;
                                     case "C12x26":
-                                        barcode.DataMatrixFormat = Neodynamic.WinControls.BarcodeProfessional.DataMatrixFormat.C12x26;
+                                        barcode.DataMatrixFormat = Neodynamic.WinControls.BarcodeProfessional.DataMatrixFormat.Size12x26;
                                         break;
                                     case "C12x36":
-                                        barcode.DataMatrixFormat = Neodynamic.WinControls.BarcodeProfessional.DataMatrixFormat.C12x36;
+                                        barcode.DataMatrixFormat = Neodynamic.WinControls.BarcodeProfessional.DataMatrixFormat.Size12x36;
                                         break;
                                     case "C16x36":
-                                        barcode.DataMatrixFormat = Neodynamic.WinControls.BarcodeProfessional.DataMatrixFormat.C16x36;
+                                        barcode.DataMatrixFormat = Neodynamic.WinControls.BarcodeProfessional.DataMatrixFormat.Size16x36;
                                         break;
                                     case "C16x48":
-                                        barcode.DataMatrixFormat = Neodynamic.WinControls.BarcodeProfessional.DataMatrixFormat.C16x48;
+                                        barcode.DataMatrixFormat = Neodynamic.WinControls.BarcodeProfessional.DataMatrixFormat.Size16x48;
                                         break;
                                 }
                             }
@@ -683,11 +683,11 @@ namespace BRIRITOR.Editor.Control
                         {
                             // The encoding is set twice, and the final Auto is what the library
                             // uses. The "utf-8" byte encoding is replaced when CodePage is set.
-                            barcode.QRCodeEncoding = Neodynamic.WinControls.BarcodeProfessional.QRCodeEncoding.UTF8;
+                            barcode.QRCodeEncoding = Neodynamic.WinControls.BarcodeProfessional.QRCodeEncoding.ExtendedChannelInterpretationUTF8;
                             barcode.QRCodeByteEncodingName = "utf-8";
-                            barcode.QRCodeVersion = Neodynamic.WinControls.BarcodeProfessional.QRCodeVersion.Auto;
+                            barcode.QRCodeVersion = Neodynamic.WinControls.BarcodeProfessional.QRCodeVersion.Automatic;
                             barcode.QRCodeErrorCorrectionLevel = pThead.QRErrorLevel;
-                            barcode.QRCodeEncoding = Neodynamic.WinControls.BarcodeProfessional.QRCodeEncoding.Auto;
+                            barcode.QRCodeEncoding = Neodynamic.WinControls.BarcodeProfessional.QRCodeEncoding.Automatic;
                             if (pThead.QRModuleSize == 0)
                             {
                                 pThead.QRModuleSize = 10.0;
@@ -709,7 +709,7 @@ namespace BRIRITOR.Editor.Control
                                 barcode.QRCodeByteEncodingName = pThead.CodePage.ToString();
                             }
                         }
-                        else if (pThead.Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.Aztec)
+                        else if (pThead.Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.AztecCode)
                         {
                             // Without an explicit Aztec module size, BarWidth is converted and
                             // stored on the element, so later renders take the first branch. If
@@ -747,13 +747,13 @@ namespace BRIRITOR.Editor.Control
                                 {
                                     string nuevoCodigoConvertido = pThead.code.Substring(0, 12);
                                     barcode.Code = nuevoCodigoConvertido;
-                                    barcode.EanUpcSupplement = Neodynamic.WinControls.BarcodeProfessional.Supplement.Supplement5digits;
+                                    barcode.EanUpcSupplement = Neodynamic.WinControls.BarcodeProfessional.Supplement.Digits5;
                                     barcode.EanUpcSupplementCode = pThead.eanSupplyCode;
                                 }
                                 else
                                 {
                                     barcode.Code = pThead.code;
-                                    barcode.EanUpcSupplement = Neodynamic.WinControls.BarcodeProfessional.Supplement.Supplement5digits;
+                                    barcode.EanUpcSupplement = Neodynamic.WinControls.BarcodeProfessional.Supplement.Digits5;
                                     barcode.EanUpcSupplementCode = pThead.eanSupplyCode;
                                 }
                                 (pThead as TextObject).text = barcode.Code;

@@ -981,10 +981,10 @@ namespace BRIRITOR.Editor.Control
                                         barcode.BearerBarStyle = Neodynamic.WinControls.BarcodeProfessional.BearerBarStyle.None;
                                         break;
                                     case 1:
-                                        barcode.BearerBarStyle = Neodynamic.WinControls.BarcodeProfessional.BearerBarStyle.Horizontal;
+                                        barcode.BearerBarStyle = Neodynamic.WinControls.BarcodeProfessional.BearerBarStyle.HorizontalBars;
                                         break;
                                     case 2:
-                                        barcode.BearerBarStyle = Neodynamic.WinControls.BarcodeProfessional.BearerBarStyle.Box;
+                                        barcode.BearerBarStyle = Neodynamic.WinControls.BarcodeProfessional.BearerBarStyle.Frame;
                                         break;
                                 }
 
@@ -1058,7 +1058,7 @@ namespace BRIRITOR.Editor.Control
                                 {
                                     // The DataMatrix settings are also applied to GS1 DataBar
                                     // Limited, including the module size and the code page.
-                                    barcode.DataMatrixEncoding = Neodynamic.WinControls.BarcodeProfessional.DataMatrixEncoding.Auto;
+                                    barcode.DataMatrixEncoding = Neodynamic.WinControls.BarcodeProfessional.DataMatrixEncoding.AutoSelect;
 
                                     // formatDatamatrix names a fixed matrix size such as "16x16"
                                     // or "8x32". An empty value means Auto, and a value that
@@ -1186,9 +1186,9 @@ namespace BRIRITOR.Editor.Control
                                 {
                                     // The encoding that ends up set is Byte. UTF-8 is the byte
                                     // encoding unless CodePage names another one.
-                                    barcode.QRCodeEncoding = Neodynamic.WinControls.BarcodeProfessional.QRCodeEncoding.Auto;
+                                    barcode.QRCodeEncoding = Neodynamic.WinControls.BarcodeProfessional.QRCodeEncoding.Automatic;
                                     barcode.QRCodeByteEncodingName = "utf-8";
-                                    barcode.QRCodeVersion = Neodynamic.WinControls.BarcodeProfessional.QRCodeVersion.Auto;
+                                    barcode.QRCodeVersion = Neodynamic.WinControls.BarcodeProfessional.QRCodeVersion.Automatic;
                                     barcode.QRCodeErrorCorrectionLevel = barcodeObj.QRErrorLevel;
                                     barcode.QRCodeEncoding = Neodynamic.WinControls.BarcodeProfessional.QRCodeEncoding.Byte;
 
@@ -1213,7 +1213,7 @@ namespace BRIRITOR.Editor.Control
                                     }
                                 }
                                 else
-                                    if (barcodeObj.Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.Aztec) //El Symbology 50 es que el código de barras es un Aztec
+                                    if (barcodeObj.Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.AztecCode) //El Symbology 50 es que el código de barras es un Aztec
                                 {
                                     // An explicit AztecCodeModuleSize wins. Otherwise the size is
                                     // derived from BarWidth in millimetres and stored on the
@@ -1800,10 +1800,10 @@ namespace BRIRITOR.Editor.Control
                                         barcodeTjx.BearerBarStyle = Neodynamic.WinControls.BarcodeProfessional.BearerBarStyle.None;
                                         break;
                                     case 1:
-                                        barcodeTjx.BearerBarStyle = Neodynamic.WinControls.BarcodeProfessional.BearerBarStyle.Horizontal;
+                                        barcodeTjx.BearerBarStyle = Neodynamic.WinControls.BarcodeProfessional.BearerBarStyle.HorizontalBars;
                                         break;
                                     case 2:
-                                        barcodeTjx.BearerBarStyle = Neodynamic.WinControls.BarcodeProfessional.BearerBarStyle.Box;
+                                        barcodeTjx.BearerBarStyle = Neodynamic.WinControls.BarcodeProfessional.BearerBarStyle.Frame;
                                         break;
                                 }
 
@@ -1875,7 +1875,7 @@ namespace BRIRITOR.Editor.Control
                                 //El Symbology 6 es que el código de barras es un DataMatrix
                                 if (barcodeObjTJX.Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.DataMatrix || barcodeObjTJX.Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.GS1DataBarLimited)
                                 {
-                                    barcodeTjx.DataMatrixEncoding = Neodynamic.WinControls.BarcodeProfessional.DataMatrixEncoding.Auto;
+                                    barcodeTjx.DataMatrixEncoding = Neodynamic.WinControls.BarcodeProfessional.DataMatrixEncoding.AutoSelect;
 
                                     if (barcodeObjTJX.formatDatamatrix != null && barcodeObjTJX.formatDatamatrix != string.Empty)
                                     {
@@ -1993,9 +1993,9 @@ namespace BRIRITOR.Editor.Control
                                 else
                                     if (barcodeObjTJX.Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.QRCode) //El Symbology 41 es que el código de barras es un QR
                                 {
-                                    barcodeTjx.QRCodeEncoding = Neodynamic.WinControls.BarcodeProfessional.QRCodeEncoding.Auto;
+                                    barcodeTjx.QRCodeEncoding = Neodynamic.WinControls.BarcodeProfessional.QRCodeEncoding.Automatic;
                                     barcodeTjx.QRCodeByteEncodingName = "utf-8";
-                                    barcodeTjx.QRCodeVersion = Neodynamic.WinControls.BarcodeProfessional.QRCodeVersion.Auto;
+                                    barcodeTjx.QRCodeVersion = Neodynamic.WinControls.BarcodeProfessional.QRCodeVersion.Automatic;
                                     barcodeTjx.QRCodeErrorCorrectionLevel = barcodeObjTJX.QRErrorLevel;
                                     barcodeTjx.QRCodeEncoding = Neodynamic.WinControls.BarcodeProfessional.QRCodeEncoding.Byte;
 
@@ -2017,7 +2017,7 @@ namespace BRIRITOR.Editor.Control
                                     }
                                 }
                                 else
-                                    if (barcodeObjTJX.Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.Aztec) //El Symbology 50 es que el código de barras es un Aztec
+                                    if (barcodeObjTJX.Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.AztecCode) //El Symbology 50 es que el código de barras es un Aztec
                                 {
                                     if (barcodeObjTJX.AztecCodeModuleSize > 0)
                                     {
@@ -2177,10 +2177,10 @@ namespace BRIRITOR.Editor.Control
                                     if ((barcodeObjTJX.Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.QRCode) || 
                                         (barcodeObjTJX.Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.DataMatrix) ||
                                         (barcodeObjTJX.Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.PDF417) ||
-                                        (barcodeObjTJX.Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.MicroPdf417) ||
+                                        (barcodeObjTJX.Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.MicroPDF417) ||
                                         (barcodeObjTJX.Symbology == (Neodynamic.WinControls.BarcodeProfessional.Symbology)53) ||
                                         (barcodeObjTJX.Symbology == (Neodynamic.WinControls.BarcodeProfessional.Symbology)51) ||
-                                        (barcodeObjTJX.Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.Aztec))
+                                        (barcodeObjTJX.Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.AztecCode))
                                     {
                                         // This runs only while EsLaPrimeraVezQueLoCreo is set, and
                                         // this method never clears that flag.
@@ -2215,7 +2215,7 @@ namespace BRIRITOR.Editor.Control
                                                     barcodeTjx.DataMatrixModuleSize = (widthbarsum) / 180 * 25.4;                                                    
                                                 }
 
-                                                if (barcodeObjTJX.Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.Aztec)
+                                                if (barcodeObjTJX.Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.AztecCode)
                                                 {
                                                     barcodeTjx.AztecCodeModuleSize = (widthbarsum) / 180 * 25.4;
                                                 }
@@ -2246,7 +2246,7 @@ namespace BRIRITOR.Editor.Control
                                             {
                                                 barcodeTjx.DataMatrixModuleSize = (barcodeObjTJX.BarWidth) / 180 * 25.4;
                                             }
-                                            if (barcodeObjTJX.Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.Aztec)
+                                            if (barcodeObjTJX.Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.AztecCode)
                                             {
                                                 barcodeTjx.AztecCodeModuleSize = (barcodeObjTJX.BarWidth) / 180 * 25.4;
                                             }
@@ -3466,7 +3466,7 @@ namespace BRIRITOR.Editor.Control
                                         {
                                             ((BarcodeFormulaAplink)objeto).DataMatrixModuleSize = ((BarcodeFormulaAplink)objeto).BarWidth;
                                         }
-                                        if (((BarcodeFormulaAplink)objeto).Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.Aztec)
+                                        if (((BarcodeFormulaAplink)objeto).Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.AztecCode)
                                         {
                                             ((BarcodeFormulaAplink)objeto).AztecCodeModuleSize = ((BarcodeFormulaAplink)objeto).BarWidth;
                                         }
@@ -3561,7 +3561,7 @@ namespace BRIRITOR.Editor.Control
                                     {
                                         ((BarcodeFormulaAplink)objeto).DataMatrixModuleSize = ((BarcodeFormulaAplink)objeto).BarWidth;
                                     }
-                                    if (((BarcodeFormulaAplink)objeto).Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.Aztec)
+                                    if (((BarcodeFormulaAplink)objeto).Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.AztecCode)
                                     {
                                         ((BarcodeFormulaAplink)objeto).AztecCodeModuleSize = ((BarcodeFormulaAplink)objeto).BarWidth;
                                     }

@@ -260,13 +260,13 @@ namespace BRIRITOR.Editor.Control
                             {
                                 string auxCodigoDeBarras = objetoBarcodeInterface.code.Substring(0, 12);
                                 barcode.Code = auxCodigoDeBarras;
-                                barcode.EanUpcSupplement = Supplement.Supplement5;
+                                barcode.EanUpcSupplement = Supplement.Digits5;
                                 barcode.EanUpcSupplementCode = objetoBarcodeInterface.eanSupplyCode;
                             }
                             else
                             {
                                 barcode.Code = objetoBarcodeInterface.code;
-                                barcode.EanUpcSupplement = Supplement.Supplement5;
+                                barcode.EanUpcSupplement = Supplement.Digits5;
                                 barcode.EanUpcSupplementCode = objetoBarcodeInterface.eanSupplyCode;
                             }
                         }
@@ -396,10 +396,10 @@ namespace BRIRITOR.Editor.Control
                         barcode.BearerBarStyle = BearerBarStyle.None;
                         break;
                     case 1:
-                        barcode.BearerBarStyle = BearerBarStyle.Box;
+                        barcode.BearerBarStyle = BearerBarStyle.Frame;
                         break;
                     case 2:
-                        barcode.BearerBarStyle = BearerBarStyle.Horizontal;
+                        barcode.BearerBarStyle = BearerBarStyle.HorizontalBars;
                         break;
                 }
 
@@ -451,17 +451,17 @@ namespace BRIRITOR.Editor.Control
                         barcode.DisplayCode = false;
                         break;
                     case Barcodes.PosicionDelCodigo.Arriba:
-                        barcode.CodeAlignment = Alignment.TopCenter;
+                        barcode.CodeAlignment = Alignment.AboveCenter;
                         break;
                     case Barcodes.PosicionDelCodigo.Debajo:
-                        barcode.CodeAlignment = Alignment.BottomCenter;
+                        barcode.CodeAlignment = Alignment.BelowCenter;
                         break;
                 }
 
                 #region Datamatrix QRCode Pdf417 MaxiCode
                 if (objetoBarcodeInterface.Symbology == Symbology.MicroPDF417 || objetoBarcodeInterface.Symbology == Symbology.PDF417)
                 {
-                    barcode.DataMatrixEncoding = DataMatrixEncoding.AUTO;
+                    barcode.DataMatrixEncoding = DataMatrixEncoding.AutoSelect;
                     if (objetoBarcodeInterface.formatDatamatrix != null && objetoBarcodeInterface.formatDatamatrix != string.Empty)
                     {
                         // The format string has to match a case exactly. Unlisted strings leave
@@ -584,12 +584,12 @@ namespace BRIRITOR.Editor.Control
                 {
                     // The encoding is assigned twice and the later assignment wins, so AUTO is in
                     // effect. UTF-8 stays the byte encoding unless CodePage replaces it.
-                    barcode.QRCodeEncoding = QRCodeEncoding.BYTE;
+                    barcode.QRCodeEncoding = QRCodeEncoding.Byte;
                     barcode.QRCodeByteEncodingName = "utf-8";
-                    barcode.QRCodeVersion = QRCodeVersion.AUTO;
+                    barcode.QRCodeVersion = QRCodeVersion.Automatic;
 
                     barcode.QRCodeErrorCorrectionLevel = objetoBarcodeInterface.QRErrorLevel;
-                    barcode.QRCodeEncoding = QRCodeEncoding.AUTO;
+                    barcode.QRCodeEncoding = QRCodeEncoding.Automatic;
 
                     // The QR module size uses the same pixel-to-25.4 conversion as BarWidth.
                     barcode.QRCodeModuleSize = objetoBarcodeInterface.QRModuleSize / (double)ctrlPrincipal.C_SCREEN_DPI * 25.4f;

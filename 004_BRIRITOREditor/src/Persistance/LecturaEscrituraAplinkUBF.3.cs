@@ -795,22 +795,22 @@ namespace BRIRITOR.Editor.Persistance
                                         case "05": (objectDomain as iBarcodeObject).Symbology = Symbology.EAN13; break;
                                         case "06": (objectDomain as iBarcodeObject).Symbology = Symbology.UPCA; break;
                                         case "07": (objectDomain as iBarcodeObject).Symbology = Symbology.UccEan128; break;
-                                        case "08": (objectDomain as iBarcodeObject).Symbology = Symbology.Interleaved25; break;
-                                        case "09": (objectDomain as iBarcodeObject).Symbology = Symbology.Aztec; break;
+                                        case "08": (objectDomain as iBarcodeObject).Symbology = Symbology.Interleaved2of5; break;
+                                        case "09": (objectDomain as iBarcodeObject).Symbology = Symbology.AztecCode; break;
                                         // DataMatrix also resets its format to "Auto". A later
                                         // CODE2D rows and columns pair replaces it with "RxC".
                                         case "10": (objectDomain as iBarcodeObject).Symbology = Symbology.DataMatrix; (objectDomain as iBarcodeObject).DataMatrixFormat = "Auto"; break;
                                         case "11": (objectDomain as iBarcodeObject).Symbology = Symbology.KIX; break;
                                         case "12": (objectDomain as iBarcodeObject).Symbology = Symbology.OCR; break;
                                         case "13": (objectDomain as iBarcodeObject).Symbology = Symbology.ITF16; break;
-                                        case "14": (objectDomain as iBarcodeObject).Symbology = Symbology.QR; break;
+                                        case "14": (objectDomain as iBarcodeObject).Symbology = Symbology.QRCode; break;
                                         case "15": (objectDomain as iBarcodeObject).Symbology = Symbology.Code93; break;
-                                        case "16": (objectDomain as iBarcodeObject).Symbology = Symbology.Code93Ext; break;
+                                        case "16": (objectDomain as iBarcodeObject).Symbology = Symbology.Code93Extended; break;
                                         case "17": (objectDomain as iBarcodeObject).Symbology = Symbology.HIBCCode128; break;
                                         case "18": (objectDomain as iBarcodeObject).Symbology = Symbology.Codabar; break;
                                         case "19": (objectDomain as iBarcodeObject).Symbology = Symbology.UPCE0; break;
                                         case "20": (objectDomain as iBarcodeObject).Symbology = Symbology.UPCE1; break;
-                                        case "21": (objectDomain as iBarcodeObject).Symbology = Symbology.Code39Ext; break;
+                                        case "21": (objectDomain as iBarcodeObject).Symbology = Symbology.Code39Extended; break;
                                         // Code 22 maps to Code39, the same as code 01.
                                         case "22": (objectDomain as iBarcodeObject).Symbology = Symbology.Code39; break;
                                         case "23": (objectDomain as iBarcodeObject).Symbology = Symbology.MSI; break;
@@ -947,7 +947,7 @@ namespace BRIRITOR.Editor.Persistance
                                     }
                                     break;
                                 case Barcode2DErrorLevel:
-                                    if (objectDomain is iBarcodeObject && (objectDomain as iBarcodeObject).Symbology == Symbology.QR)
+                                    if (objectDomain is iBarcodeObject && (objectDomain as iBarcodeObject).Symbology == Symbology.QRCode)
                                     {
                                         // An empty level defaults to 'M'. An unknown first letter
                                         // leaves the QR level unchanged. This is applied only when
@@ -974,11 +974,11 @@ namespace BRIRITOR.Editor.Persistance
                                         {
                                             (objectDomain as iBarcodeObject).DataMatrixModuleSize = getDouble(xminode.InnerText);
                                         }
-                                        else if ((objectDomain as iBarcodeObject).Symbology == Symbology.QR)
+                                        else if ((objectDomain as iBarcodeObject).Symbology == Symbology.QRCode)
                                         {
                                             (objectDomain as iBarcodeObject).QRModuleSize = getDouble(xminode.InnerText);
                                         }
-                                        else if ((objectDomain as iBarcodeObject).Symbology == Symbology.Aztec)
+                                        else if ((objectDomain as iBarcodeObject).Symbology == Symbology.AztecCode)
                                         {
                                             (objectDomain as iBarcodeObject).AztecCodeModuleSize = getDouble(xminode.InnerText);
                                         }

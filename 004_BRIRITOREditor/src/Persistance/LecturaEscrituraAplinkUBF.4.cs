@@ -39,7 +39,7 @@ namespace BRIRITOR.Editor.Persistance
                 case "4":
                     return QRCodeEncoding.Numeric;
                 default:
-                    return QRCodeEncoding.Auto;
+                    return QRCodeEncoding.Automatic;
             }
         }
 
@@ -47,7 +47,7 @@ namespace BRIRITOR.Editor.Persistance
         /// </summary>
         private DataMatrixEncoding getDatamatrixEncoding(string value)
         {
-            return DataMatrixEncoding.Auto;
+            return DataMatrixEncoding.AutoSelect;
         }
 
         /// <summary>Convert measurement units

@@ -2740,7 +2740,7 @@ namespace BRIRITOR.Editor.Persistance
                             }
                             else if (objeto is BarcodeFormulaAplink)
                             {
-                                if (((iBarcodeObject)(object)objeto).Symbology == Symbology.CODABAR)
+                                if (((iBarcodeObject)(object)objeto).Symbology == Symbology.Codabar)
                                 {
                                     nodoNCampo.AppendChild(crearNodo(doc, StartStopChar, "YES"));
                                 }

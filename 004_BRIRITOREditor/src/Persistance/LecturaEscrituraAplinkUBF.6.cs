@@ -504,9 +504,9 @@ namespace BRIRITOR.Editor.Persistance
                         return "14";
                     case Symbology.EAN8:
                         return "15";
-                    case Symbology.EAN128:
+                    case Symbology.UccEan128:
                         return "16";
-                    case Symbology.GS1_Databar_14:
+                    case Symbology.GS1DataBar14:
                         return "17";
                     case Symbology.MSINoChecksum:
                         return "18";
@@ -516,9 +516,9 @@ namespace BRIRITOR.Editor.Persistance
                         return "20";
                     case Symbology.Code128_C:
                         return "21";
-                    case Symbology.GS1_Databar_Expanded:
+                    case Symbology.GS1DataBarExpanded:
                         return "23";
-                    case Symbology.GS1_Databar_Expanded_Stacked:
+                    case Symbology.GS1DataBarExpandedStacked:
                         return "23";
                     case Symbology.PharmacodeNumeric:
                         return "25";

@@ -694,7 +694,7 @@ namespace BRIRITOR.Editor.Persistance
                                                     ((BarcodeFormulaAplink)obj).Characterfinish = code.Substring(code.Length - 1, 1);
                                                 }
                                             }
-                                            else if (((BarcodeFormulaAplink)obj).Symbology == Symbology.GS1128)
+                                            else if (((BarcodeFormulaAplink)obj).Symbology == Symbology.GS1_128)
                                             {
                                                 // Splits the barcode text, not the name, so Texto
                                                 // must come earlier in the element. Each part
@@ -900,7 +900,7 @@ namespace BRIRITOR.Editor.Persistance
                                                 // flag comes after the symbology, so either order
                                                 // gives the same result.
                                                 if ((obj as iBarcodeObject).WizardGS1)
-                                                    (obj as iBarcodeObject).Symbology = Symbology.GS1128;
+                                                    (obj as iBarcodeObject).Symbology = Symbology.GS1_128;
                                                 break;
                                             case "04":  //POSTNET
                                                 (obj as iBarcodeObject).Symbology = Symbology.PostNet;
@@ -915,7 +915,7 @@ namespace BRIRITOR.Editor.Persistance
                                                 (obj as iBarcodeObject).Symbology = Symbology.Codabar;
                                                 break;
                                             case "08":
-                                                (obj as iBarcodeObject).Symbology = Symbology.IND2of5;
+                                                (obj as iBarcodeObject).Symbology = Symbology.Industrial2of5;
                                                 break;
                                             case "09":
                                                 (obj as iBarcodeObject).Symbology = Symbology.AztecCode;
@@ -944,7 +944,7 @@ namespace BRIRITOR.Editor.Persistance
                                                 (obj as iBarcodeObject).Symbology = Symbology.DUN14;
                                                 break;
                                             case "16":
-                                                (obj as iBarcodeObject).Symbology = Symbology.UCC_EAN128;
+                                                (obj as iBarcodeObject).Symbology = Symbology.UccEan128;
                                                 break;
                                             case "17":
                                                 (obj as iBarcodeObject).Symbology = Symbology.UPCA_5_AddOn_Horizontal;
@@ -1161,7 +1161,7 @@ namespace BRIRITOR.Editor.Persistance
                                             if ((obj as iBarcodeObject).WizardGS1 && (obj as iBarcodeObject).Symbology == Symbology.DataMatrix)
                                                 (obj as iBarcodeObject).Symbology = Symbology.GS1DataMatrix;
                                             if ((obj as iBarcodeObject).WizardGS1 && (obj as iBarcodeObject).Symbology == Symbology.UPCA)
-                                                (obj as iBarcodeObject).Symbology = Symbology.GS1128;
+                                                (obj as iBarcodeObject).Symbology = Symbology.GS1_128;
                                         }
                                         break;
                                     case (Barcode2DModule):
@@ -1838,7 +1838,7 @@ namespace BRIRITOR.Editor.Persistance
                         // GS1128 barcodes, and barcodes whose text is empty or a single space,
                         // take FormulaName as their code. Any other barcode still without a code
                         // falls back to FormulaName too.
-                        if (((BarcodeFormulaAplink)objects[i]).Symbology == Symbology.GS1128 || ((BarcodeFormulaAplink)objects[i]).text.Equals(" ") || string.IsNullOrEmpty(((BarcodeFormulaAplink)objects[i]).text))
+                        if (((BarcodeFormulaAplink)objects[i]).Symbology == Symbology.GS1_128 || ((BarcodeFormulaAplink)objects[i]).text.Equals(" ") || string.IsNullOrEmpty(((BarcodeFormulaAplink)objects[i]).text))
                         {
                             ((BarcodeFormulaAplink)objects[i]).code = ((BarcodeFormulaAplink)objects[i]).FormulaName;
                         }

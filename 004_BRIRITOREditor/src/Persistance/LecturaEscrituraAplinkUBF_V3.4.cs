@@ -77,11 +77,11 @@ namespace BRIRITOR.Editor.Persistance
                 case "1":
                     return QRCodeEncoding.Numeric;
                 case "ALPHA":
-                    return QRCodeEncoding.Alphanumeric;
+                    return QRCodeEncoding.AlphaNumeric;
                 case "ALPHANUMERIC":
-                    return QRCodeEncoding.Alphanumeric;
+                    return QRCodeEncoding.AlphaNumeric;
                 case "2":
-                    return QRCodeEncoding.Alphanumeric;
+                    return QRCodeEncoding.AlphaNumeric;
                 case "KANJI":
                     return QRCodeEncoding.Kanji;
                 case "3":
@@ -91,7 +91,7 @@ namespace BRIRITOR.Editor.Persistance
                 case "4":
                     return QRCodeEncoding.Byte;
                 default:
-                    return QRCodeEncoding.Auto;
+                    return QRCodeEncoding.Automatic;
             }
         }
 

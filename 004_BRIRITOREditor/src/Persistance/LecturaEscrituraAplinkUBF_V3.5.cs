@@ -257,7 +257,7 @@ namespace BRIRITOR.Editor.Persistance
                                 node.AppendChild(this.crearNodo(doc, BarcodeReadablePosition, "2"));
                                 break;
                         }
-                        if ((objAux.Symbology == Symbology.QRCode) || (objAux.Symbology == Symbology.DataMatrix) || (objAux.Symbology == Symbology.Pdf417))
+                        if ((objAux.Symbology == Symbology.QRCode) || (objAux.Symbology == Symbology.DataMatrix) || (objAux.Symbology == Symbology.PDF417))
                         {
                             // For QR, DataMatrix and Pdf417 this appends a second
                             // CODE2D_ROWS/CODE2D_COLS pair when formatDatamatrix was parsed above.
@@ -275,7 +275,7 @@ namespace BRIRITOR.Editor.Persistance
                                 node.AppendChild(this.crearNodo(doc, Barcode2DEncoding, objAux.DataMatrixEncoding.ToString()));
                                 node.AppendChild(this.crearNodo(doc, Barcode2DModule, objAux.DataMatrixModuleSize.ToString()));
                             }
-                            else if (objAux.Symbology == Symbology.Pdf417)
+                            else if (objAux.Symbology == Symbology.PDF417)
                             {
                                 node.AppendChild(this.crearNodo(doc, Barcode2DEncoding, objAux.QREncoding.ToString()));
                                 node.AppendChild(this.crearNodo(doc, Barcode2DModule, objAux.QRModuleSize.ToString()));
@@ -442,10 +442,10 @@ namespace BRIRITOR.Editor.Persistance
             }
             switch (barcode.Symbology)
             {
-                case Symbology.Ean128:
+                case Symbology.UccEan128:
                     return "03";
 
-                case Symbology.Ean8:
+                case Symbology.EAN8:
                     // Ean8 with the "Digit5" supply type gets its own code "22".
                     if (barcode.eanSupplyType != null && barcode.eanSupplyType != string.Empty && barcode.eanSupplyType.Equals("Digit5"))
                     {
@@ -454,7 +454,7 @@ namespace BRIRITOR.Editor.Persistance
 
                     return "01";
 
-                case Symbology.Ean13:
+                case Symbology.EAN13:
                     return "02";
 
                 case Symbology.Code128:
@@ -475,7 +475,7 @@ namespace BRIRITOR.Editor.Persistance
                 case Symbology.Code39Extended:
                     return "08";
 
-                case Symbology.UpcE:
+                case Symbology.UPCE:
                     return "09";
 
                 case Symbology.DataMatrix:
@@ -484,19 +484,19 @@ namespace BRIRITOR.Editor.Persistance
                 case Symbology.QRCode:
                     return "10";
 
-                case Symbology.Code25:
+                case Symbology.Industrial2of5:
                     return "11";
 
-                case Symbology.UpcA:
+                case Symbology.UPCA:
                     return "12";
 
-                case Symbology.IATA25:
+                case Symbology.Code25IATA:
                     return "13";
 
-                case Symbology.Pdf417:
+                case Symbology.PDF417:
                     return "14";
 
-                case Symbology.i25:
+                case Symbology.Interleaved2of5:
                     return "15";
 
                 case Symbology.Codabar:
@@ -526,7 +526,7 @@ namespace BRIRITOR.Editor.Persistance
                 case Symbology.ShippingLabel:
                     return "25";
 
-                case Symbology.PharmaCode:
+                case Symbology.Pharmacode:
                     return "26";
 
                 case Symbology.PostnetZipCode2Digits:
@@ -538,10 +538,10 @@ namespace BRIRITOR.Editor.Persistance
                 case Symbology.PostnetZipCode12Digits:
                     return "29";
 
-                case Symbology.MicroPdf417:
+                case Symbology.MicroPDF417:
                     return "30";
 
-                case Symbology.Maxicode:
+                case Symbology.MaxiCode:
                     return "31";
 
                 case Symbology.AztecCode:

@@ -653,7 +653,7 @@ namespace BRIRITOR.Editor.Persistance
                                         // characters become the start and stop characters.
                                         // Example: "\"A1234B\"" gives start "A" and finish "B". An
                                         // empty name leaves both unset.
-                                        if ((entrada as BarcodeFormulaAplink).Symbology == Symbology.Code2of5)
+                                        if ((entrada as BarcodeFormulaAplink).Symbology == Symbology.Industrial2of5)
                                         {
                                             string auxNombre = nombreVariable;
                                             if (auxNombre != null && auxNombre != String.Empty)
@@ -664,7 +664,7 @@ namespace BRIRITOR.Editor.Persistance
                                             }
 
                                         }
-                                        else if ((entrada as BarcodeFormulaAplink).Symbology == Symbology.EAN128)
+                                        else if ((entrada as BarcodeFormulaAplink).Symbology == Symbology.UccEan128)
                                         {
                                             // Each '&'-separated part of the text that splits into
                                             // exactly two pieces on ')' adds an entry. The key is
@@ -895,7 +895,7 @@ namespace BRIRITOR.Editor.Persistance
                                             // read earlier. Otherwise v2WizardGS1 performs it when
                                             // read later.
                                             if ((entrada as iBarcodeObject).WizardGS1)
-                                                (entrada as iBarcodeObject).Symbology = Symbology.EAN128;
+                                                (entrada as iBarcodeObject).Symbology = Symbology.UccEan128;
                                             break;
                                         case "04":
                                             (entrada as iBarcodeObject).Symbology = Symbology.Code39;
@@ -907,7 +907,7 @@ namespace BRIRITOR.Editor.Persistance
                                             (entrada as iBarcodeObject).Symbology = Symbology.EAN8;
                                             break;
                                         case "07":
-                                            (entrada as iBarcodeObject).Symbology = Symbology.Code2of5;
+                                            (entrada as iBarcodeObject).Symbology = Symbology.Industrial2of5;
                                             break;
                                         case "08":
                                             (entrada as iBarcodeObject).Symbology = Symbology.Codabar;
@@ -925,7 +925,7 @@ namespace BRIRITOR.Editor.Persistance
                                             (entrada as iBarcodeObject).Symbology = Symbology.PDF417;
                                             break;
                                         case "12":
-                                            (entrada as iBarcodeObject).Symbology = Symbology.Itf14;
+                                            (entrada as iBarcodeObject).Symbology = Symbology.ITF14;
                                             break;
                                         case "13":
                                             (entrada as iBarcodeObject).Symbology = Symbology.PostNet;
@@ -952,7 +952,7 @@ namespace BRIRITOR.Editor.Persistance
                                             (entrada as iBarcodeObject).Symbology = Symbology.Code49;
                                             break;
                                         case "21":
-                                            (entrada as iBarcodeObject).Symbology = Symbology.Aztec;
+                                            (entrada as iBarcodeObject).Symbology = Symbology.AztecCode;
                                             break;
                                         case "22":
                                             (entrada as iBarcodeObject).Symbology = Symbology.AUSPost;
@@ -964,13 +964,13 @@ namespace BRIRITOR.Editor.Persistance
                                             (entrada as BarcodeFormulaAplink).PickCode = new BarcodeFormulaAplink.VoicePickCode();
                                             break;
                                         case "25":
-                                            (entrada as iBarcodeObject).Symbology = Symbology.RSS14;
+                                            (entrada as iBarcodeObject).Symbology = Symbology.GS1DataBar14;
                                             break;
                                         case "26":
-                                            (entrada as iBarcodeObject).Symbology = Symbology.RSSLimited;
+                                            (entrada as iBarcodeObject).Symbology = Symbology.GS1DataBarLimited;
                                             break;
                                         case "27":
-                                            (entrada as iBarcodeObject).Symbology = Symbology.RSSExpanded;
+                                            (entrada as iBarcodeObject).Symbology = Symbology.GS1DataBarExpanded;
                                             break;
                                         case "28":
                                             (entrada as iBarcodeObject).Symbology = Symbology.UPCAGS1CC;
@@ -1157,7 +1157,7 @@ namespace BRIRITOR.Editor.Persistance
                                         if ((entrada as iBarcodeObject).WizardGS1 && (entrada as iBarcodeObject).Symbology == Symbology.DataMatrix)
                                             (entrada as iBarcodeObject).Symbology = Symbology.GS1DataMatrix;
                                         if ((entrada as iBarcodeObject).WizardGS1 && (entrada as iBarcodeObject).Symbology == Symbology.Code128)
-                                            (entrada as iBarcodeObject).Symbology = Symbology.EAN128;
+                                            (entrada as iBarcodeObject).Symbology = Symbology.UccEan128;
                                     }
                                     break;
                                 case Barcode2DModule:
@@ -1842,7 +1842,7 @@ namespace BRIRITOR.Editor.Persistance
                     // EAN128 barcodes and barcodes whose text is blank take FormulaName as their
                     // code. Texto stores an empty value as a single space, which is why " " is
                     // treated like empty here.
-                    if ((objetos_en_la_etiqueta[r] as BarcodeFormulaAplink).Symbology == Symbology.EAN128 ||
+                    if ((objetos_en_la_etiqueta[r] as BarcodeFormulaAplink).Symbology == Symbology.UccEan128 ||
                         (objetos_en_la_etiqueta[r] as BarcodeFormulaAplink).text.Equals(" ") ||
                         String.IsNullOrEmpty((objetos_en_la_etiqueta[r] as BarcodeFormulaAplink).text))
                         (objetos_en_la_etiqueta[r] as BarcodeFormulaAplink).code =

@@ -265,14 +265,14 @@ namespace BRIRITOR.Editor.Persistance
                     return QRCodeEncoding.Numeric;
 
                 default:
-                    return QRCodeEncoding.Auto;
+                    return QRCodeEncoding.Automatic;
             }
 
         }
 
         private DataMatrixEncoding getDatamatrixEncoding(string value)
         {
-            return DataMatrixEncoding.Auto;
+            return DataMatrixEncoding.AutoSelect;
         }
 
         /// <summary>
@@ -551,23 +551,23 @@ namespace BRIRITOR.Editor.Persistance
                     {
                         return "11";
                     }
-                case Symbology.RSS14:
+                case Symbology.GS1DataBar14:
                     {
                         return "12";
                     }
-                case Symbology.CODE49:
+                case Symbology.Code49:
                     {
                         return "13";
                     }
-                case Symbology.CODE16K:
+                case Symbology.Code16K:
                     {
                         return "14";
                     }
-                case Symbology.CODE128B:
+                case Symbology.Code128B:
                     {
                         return "15";
                     }
-                case Symbology.CODE128C:
+                case Symbology.Code128C:
                     {
                         return "16";
                     }
@@ -575,7 +575,7 @@ namespace BRIRITOR.Editor.Persistance
                     {
                         return "17";
                     }
-                case Symbology.CODE39Ext:
+                case Symbology.Code39Extended:
                     {
                         return "18";
                     }
@@ -583,7 +583,7 @@ namespace BRIRITOR.Editor.Persistance
                     {
                         return "19";
                     }
-                case Symbology.Code2of5:
+                case Symbology.Industrial2of5:
                     {
                         return "20";
                     }
@@ -612,11 +612,11 @@ namespace BRIRITOR.Editor.Persistance
                     {
                         return "27";
                     }
-                case Symbology.GS1COMPOSITE:
+                case Symbology.GS1Composite:
                     {
                         return "28";
                     }
-                case Symbology.GS1EXPANDED:
+                case Symbology.GS1DataBarExpanded:
                     {
                         return "29";
                     }
@@ -624,7 +624,7 @@ namespace BRIRITOR.Editor.Persistance
                     {
                         return "30";
                     }
-                case Symbology.DATAMATRIXGS1:
+                case Symbology.GS1DataMatrix:
                     {
                         return "31";
                     }

@@ -54,39 +54,39 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                     lstSymbolgy.Items.Add(item);
 
                     item = new ListViewItem("DATABAR EXP. STACKED", gs11);
-                    item.Tag = Neodynamic.WinControls.BarcodeProfessional.Symbology.GS1DatabarExpandedStacked;
+                    item.Tag = Neodynamic.WinControls.BarcodeProfessional.Symbology.GS1DataBarExpandedStacked;
                     lstSymbolgy.Items.Add(item);
 
                     item = new ListViewItem(ctrl.Traductor("Gs1NotVariableGS1DatabarExpanded"), gs1Novariables);
-                    item.Tag = Neodynamic.WinControls.BarcodeProfessional.Symbology.GS1DatabarExpanded;
+                    item.Tag = Neodynamic.WinControls.BarcodeProfessional.Symbology.GS1DataBarExpanded;
                     lstSymbolgy.Items.Add(item);
 
                     item = new ListViewItem(ctrl.Traductor("Gs1NotVariableGS1DatabarExpandedCCA"), gs1Novariables);
-                    item.Tag = Neodynamic.WinControls.BarcodeProfessional.Symbology.GS1DatabarExpandedCC_A;
+                    item.Tag = Neodynamic.WinControls.BarcodeProfessional.Symbology.GS1DataBarExpanded_CCA;
                     lstSymbolgy.Items.Add(item);
 
                     item = new ListViewItem(ctrl.Traductor("Gs1NotVariableGS1DatabarExpandedCCB"), gs1Novariables);
-                    item.Tag = Neodynamic.WinControls.BarcodeProfessional.Symbology.GS1DatabarExpandedCC_B;
+                    item.Tag = Neodynamic.WinControls.BarcodeProfessional.Symbology.GS1DataBarExpanded_CCB;
                     lstSymbolgy.Items.Add(item);
 
                     item = new ListViewItem(ctrl.Traductor("Gs1NotVariableGS1DatabarExpandedStackedCCA"), gs1Novariables);
-                    item.Tag = Neodynamic.WinControls.BarcodeProfessional.Symbology.GS1DatabarExpandedStackedCC_A;
+                    item.Tag = Neodynamic.WinControls.BarcodeProfessional.Symbology.GS1DataBarExpandedStacked_CCA;
                     lstSymbolgy.Items.Add(item);
 
                     item = new ListViewItem(ctrl.Traductor("Gs1NotVariableGS1DatabarExpandedStackedCCB"), gs1Novariables);
-                    item.Tag = Neodynamic.WinControls.BarcodeProfessional.Symbology.GS1DatabarExpandedStackedCC_B;
+                    item.Tag = Neodynamic.WinControls.BarcodeProfessional.Symbology.GS1DataBarExpandedStacked_CCB;
                     lstSymbolgy.Items.Add(item);
 
                     item = new ListViewItem(ctrl.Traductor("Gs1NotVariableGS1128CCA"), gs1Novariables);
-                    item.Tag = Neodynamic.WinControls.BarcodeProfessional.Symbology.GS1128CC_A;
+                    item.Tag = Neodynamic.WinControls.BarcodeProfessional.Symbology.GS1_128_CCA;
                     lstSymbolgy.Items.Add(item);
 
                     item = new ListViewItem(ctrl.Traductor("Gs1NotVariableGS1128CCB"), gs1Novariables);
-                    item.Tag = Neodynamic.WinControls.BarcodeProfessional.Symbology.GS1128CC_B;
+                    item.Tag = Neodynamic.WinControls.BarcodeProfessional.Symbology.GS1_128_CCB;
                     lstSymbolgy.Items.Add(item);
 
                     item = new ListViewItem(ctrl.Traductor("Gs1NotVariableGS1128CCC"), gs1Novariables);
-                    item.Tag = Neodynamic.WinControls.BarcodeProfessional.Symbology.GS1128CC_C;
+                    item.Tag = Neodynamic.WinControls.BarcodeProfessional.Symbology.GS1_128_CCC;
                     lstSymbolgy.Items.Add(item);
                 }
 
@@ -119,7 +119,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                     lstSymbolgy.Items.Add(item);
 
                     item = new ListViewItem("AZTEC CODE", imABarcode2D);
-                    item.Tag = Neodynamic.WinControls.BarcodeProfessional.Symbology.Aztec;
+                    item.Tag = Neodynamic.WinControls.BarcodeProfessional.Symbology.AztecCode;
                     lstSymbolgy.Items.Add(item);
                 }
 
@@ -227,39 +227,39 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                     lstSymbolgy.Items.Add(item);
 
                     item = new ListViewItem("DATABAR EXP. STACKED", 1, gs11);
-                    item.Tag = Neodynamic.WinControls.BarcodeProfessional.Symbology.GS1DatabarExpandedStacked;
+                    item.Tag = Neodynamic.WinControls.BarcodeProfessional.Symbology.GS1DataBarExpandedStacked;
                     lstSymbolgy.Items.Add(item);
 
                     item = new ListViewItem(ctrl.Traductor("Gs1NotVariableGS1DatabarExpanded"), 1, gs1Novariables);
-                    item.Tag = Neodynamic.WinControls.BarcodeProfessional.Symbology.GS1DatabarExpanded;
+                    item.Tag = Neodynamic.WinControls.BarcodeProfessional.Symbology.GS1DataBarExpanded;
                     lstSymbolgy.Items.Add(item);
 
                     item = new ListViewItem(ctrl.Traductor("Gs1NotVariableGS1DatabarExpandedCCA"), 1, gs1Novariables);
-                    item.Tag = Neodynamic.WinControls.BarcodeProfessional.Symbology.GS1DatabarExpandedCC_A;
+                    item.Tag = Neodynamic.WinControls.BarcodeProfessional.Symbology.GS1DataBarExpanded_CCA;
                     lstSymbolgy.Items.Add(item);
 
                     item = new ListViewItem(ctrl.Traductor("Gs1NotVariableGS1DatabarExpandedCCB"), 1, gs1Novariables);
-                    item.Tag = Neodynamic.WinControls.BarcodeProfessional.Symbology.GS1DatabarExpandedCC_B;
+                    item.Tag = Neodynamic.WinControls.BarcodeProfessional.Symbology.GS1DataBarExpanded_CCB;
                     lstSymbolgy.Items.Add(item);
 
                     item = new ListViewItem(ctrl.Traductor("Gs1NotVariableGS1DatabarExpandedStackedCCA"), 1, gs1Novariables);
-                    item.Tag = Neodynamic.WinControls.BarcodeProfessional.Symbology.GS1DatabarExpandedStackedCC_A;
+                    item.Tag = Neodynamic.WinControls.BarcodeProfessional.Symbology.GS1DataBarExpandedStacked_CCA;
                     lstSymbolgy.Items.Add(item);
 
                     item = new ListViewItem(ctrl.Traductor("Gs1NotVariableGS1DatabarExpandedStackedCCB"), 1, gs1Novariables);
-                    item.Tag = Neodynamic.WinControls.BarcodeProfessional.Symbology.GS1DatabarExpandedStackedCC_B;
+                    item.Tag = Neodynamic.WinControls.BarcodeProfessional.Symbology.GS1DataBarExpandedStacked_CCB;
                     lstSymbolgy.Items.Add(item);
 
                     item = new ListViewItem(ctrl.Traductor("Gs1NotVariableGS1128CCA"), 1, gs1Novariables);
-                    item.Tag = Neodynamic.WinControls.BarcodeProfessional.Symbology.GS1128CC_A;
+                    item.Tag = Neodynamic.WinControls.BarcodeProfessional.Symbology.GS1_128_CCA;
                     lstSymbolgy.Items.Add(item);
 
                     item = new ListViewItem(ctrl.Traductor("Gs1NotVariableGS1128CCB"), 1, gs1Novariables);
-                    item.Tag = Neodynamic.WinControls.BarcodeProfessional.Symbology.GS1128CC_B;
+                    item.Tag = Neodynamic.WinControls.BarcodeProfessional.Symbology.GS1_128_CCB;
                     lstSymbolgy.Items.Add(item);
 
                     item = new ListViewItem(ctrl.Traductor("Gs1NotVariableGS1128CCC"), 1, gs1Novariables);
-                    item.Tag = Neodynamic.WinControls.BarcodeProfessional.Symbology.GS1128CC_C;
+                    item.Tag = Neodynamic.WinControls.BarcodeProfessional.Symbology.GS1_128_CCC;
                     lstSymbolgy.Items.Add(item);
                 }
 
@@ -292,7 +292,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                     lstSymbolgy.Items.Add(item);
 
                     item = new ListViewItem("AZTEC CODE", 0, imABarcode2D);
-                    item.Tag = Neodynamic.WinControls.BarcodeProfessional.Symbology.Aztec;
+                    item.Tag = Neodynamic.WinControls.BarcodeProfessional.Symbology.AztecCode;
                     lstSymbolgy.Items.Add(item);
                 }
 
@@ -605,7 +605,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
             {
                 VerCombosCodebar();
             }
-            else if (pSimbologia == Neodynamic.WinControls.BarcodeProfessional.Symbology.GS1DatabarExpandedStacked)
+            else if (pSimbologia == Neodynamic.WinControls.BarcodeProfessional.Symbology.GS1DataBarExpandedStacked)
             {
                 VerCombosDataBarExpandedStacked();
             }

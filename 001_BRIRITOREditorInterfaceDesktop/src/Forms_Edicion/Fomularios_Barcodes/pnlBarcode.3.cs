@@ -22,7 +22,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
             // The four PDF417 branches are identical. Bar height is calculated, so its input, line
             // and unit are hidden, while the label stays visible to show the translated
             // "calculated" text. The readable-text position is hidden too.
-            if (simbologia == Symbology.Pdf417)
+            if (simbologia == Symbology.PDF417)
             {
                 lblCodePosition.Visible = false;
                 pnlLineCodePosition.Visible = false;
@@ -36,7 +36,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                 lblBarHeight.Text = ctrl.Traductor("Frm_sms_Bcode_bar_Height_Calculated");
 
             }
-            else if (simbologia == Symbology.MacroPdf417)
+            else if (simbologia == Symbology.MacroPDF417)
             {
                 lblCodePosition.Visible = false;
                 pnlLineCodePosition.Visible = false;
@@ -50,7 +50,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                 lblBarHeight.Text = ctrl.Traductor("Frm_sms_Bcode_bar_Height_Calculated");
 
             }
-            else if (simbologia == Symbology.MicroPdf417)
+            else if (simbologia == Symbology.MicroPDF417)
             {
                 lblCodePosition.Visible = false;
                 pnlLineCodePosition.Visible = false;
@@ -64,7 +64,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                 lblBarHeight.Text = ctrl.Traductor("Frm_sms_Bcode_bar_Height_Calculated");
 
             }
-            else if (simbologia == Symbology.CompactPdf417)
+            else if (simbologia == Symbology.CompactPDF417)
             {
                 lblCodePosition.Visible = false;
                 pnlLineCodePosition.Visible = false;
@@ -253,7 +253,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                 else if (simbologia.Equals("QR-CODE"))
                 {
                     obj.codigosMaximosEnCodigoDeBarras = 2000;
-                    this.pSimbologia = Symbology.QR;
+                    this.pSimbologia = Symbology.QRCode;
                     this.minDigits = 1;
                     this.maxDigits = 2000;
                     CodigoNoVariable(false);
@@ -261,7 +261,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                 else if (simbologia.Equals("PDF-417"))
                 {
                     obj.codigosMaximosEnCodigoDeBarras = 1800;
-                    this.pSimbologia = Symbology.Pdf417;
+                    this.pSimbologia = Symbology.PDF417;
                     this.minDigits = 1;
                     this.maxDigits = 1800;
                     CodigoNoVariable(false);
@@ -269,7 +269,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                 else if (simbologia.Equals("MACRO PDF-417"))
                 {
                     obj.codigosMaximosEnCodigoDeBarras = 1800;
-                    this.pSimbologia = Symbology.MacroPdf417;
+                    this.pSimbologia = Symbology.MacroPDF417;
                     this.minDigits = 1;
                     this.maxDigits = 1800;
                     CodigoNoVariable(false);
@@ -277,7 +277,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                 else if (simbologia.Equals("MICRO PDF-417"))
                 {
                     obj.codigosMaximosEnCodigoDeBarras = 1800;
-                    this.pSimbologia = Symbology.MicroPdf417;
+                    this.pSimbologia = Symbology.MicroPDF417;
                     this.minDigits = 1;
                     this.maxDigits = 1800;
                     CodigoNoVariable(false);
@@ -285,7 +285,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                 else if (simbologia.Equals("COMPACT PDF-417"))
                 {
                     obj.codigosMaximosEnCodigoDeBarras = 1800;
-                    this.pSimbologia = Symbology.CompactPdf417;
+                    this.pSimbologia = Symbology.CompactPDF417;
                     this.minDigits = 1;
                     this.maxDigits = 1800;
                     CodigoNoVariable(false);
@@ -293,7 +293,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                 else if (simbologia.Equals("AZTEC CODE"))
                 {
                     obj.codigosMaximosEnCodigoDeBarras = 1800;
-                    this.pSimbologia = Symbology.Aztec;
+                    this.pSimbologia = Symbology.AztecCode;
                     this.minDigits = 1;
                     this.maxDigits = 1800;
                     CodigoNoVariable(false);
@@ -394,14 +394,14 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                 else if (simbologia.Equals("DATABAR EXP. STACKED"))
                 {
                     obj.codigosMaximosEnCodigoDeBarras = 2000;
-                    this.pSimbologia = Symbology.DataBarExpandedStacked;
+                    this.pSimbologia = Symbology.GS1DataBarExpandedStacked;
                     this.minDigits = 1;
                     this.maxDigits = 2000;
                     CodigoNoVariable(false);
                 }
                 else if (simbologia.Equals(ctrl.Traductor("Gs1NotVariableGS1DatabarExpanded")))
                 {
-                    this.pSimbologia = Symbology.DataBarExpanded;
+                    this.pSimbologia = Symbology.GS1DataBarExpanded;
                     obj.codigosMaximosEnCodigoDeBarras = 70;
                     this.minDigits = 1;
                     this.maxDigits = 2000;
@@ -409,7 +409,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                 }
                 else if (simbologia.Equals(ctrl.Traductor("Gs1NotVariableGS1DatabarExpandedCCA")))
                 {
-                    this.pSimbologia = Symbology.DataBarExpandedComposite;
+                    this.pSimbologia = Symbology.GS1DataBarExpandedComposite;
                     obj.codigosMaximosEnCodigoDeBarras = 70;
                     this.minDigits = 1;
                     this.maxDigits = 2000;
@@ -473,7 +473,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                 // if that call changes the symbology, the new value is the one that drives the
                 // preview layout, AdvancedParameters and the sample object below.
                 this.pSimbologia = obj.Symbology;
-                if (pSimbologia == Symbology.DataBarExpandedStacked)
+                if (pSimbologia == Symbology.GS1DataBarExpandedStacked)
                 {
                   // Only the DataBar Expanded Stacked preview is zoomed to fit the panel; every
                   // other symbology is centred at its own size.
@@ -516,14 +516,14 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                 if (simbologia.Equals("GS1Datamatrix") || simbologia.Equals("DATAMATRIX"))
                 {
                     obj.codigosMaximosEnCodigoDeBarras = 2000;
-                    this.pSimbologia = Symbology.Gs1Datamatrix;
+                    this.pSimbologia = Symbology.GS1DataMatrix;
                     this.minDigits = 1;
                     this.maxDigits = 2000;
                 }
                 else if (simbologia.Equals("DATABAR EXP. STACKED"))
                 {
                     obj.codigosMaximosEnCodigoDeBarras = 2000;
-                    this.pSimbologia = Symbology.DataBarExpandedStacked;
+                    this.pSimbologia = Symbology.GS1DataBarExpandedStacked;
                     this.minDigits = 1;
                     this.maxDigits = 2000;
                     CodigoNoVariable(false);
@@ -531,7 +531,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                 }
                 else if (simbologia.Equals(ctrl.Traductor("Gs1NotVariableGS1DatabarExpanded")))
                 {
-                    this.pSimbologia = Symbology.DataBarExpanded;
+                    this.pSimbologia = Symbology.GS1DataBarExpanded;
                     obj.codigosMaximosEnCodigoDeBarras = 2000;
                     this.minDigits = 1;
                     this.maxDigits = 2000;
@@ -539,7 +539,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                 }
                 else if (simbologia.Equals(ctrl.Traductor("Gs1NotVariableGS1DatabarExpandedCCA")))
                 {
-                    this.pSimbologia = Symbology.DataBarExpandedComposite;
+                    this.pSimbologia = Symbology.GS1DataBarExpandedComposite;
                     obj.codigosMaximosEnCodigoDeBarras = 2000;
                     this.minDigits = 1;
                     this.maxDigits = 2000;

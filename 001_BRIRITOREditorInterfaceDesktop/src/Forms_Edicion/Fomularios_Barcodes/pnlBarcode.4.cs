@@ -82,7 +82,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                 {
                     muestraBarcode.Symbology = BarcodeSymbology.Planet;
                 }
-                else if (obj.Symbology == BarcodeSymbology.Code39 || obj.Symbology == BarcodeSymbology.Code39Ext)
+                else if (obj.Symbology == BarcodeSymbology.Code39 || obj.Symbology == BarcodeSymbology.Code39Extended)
                 {
                     muestraBarcode.DisplayStartStopChar = obj.StartStopChar;
                 }
@@ -109,35 +109,35 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                         switch (obj.formatDatamatrix.ToString())
                         {
                             case "Auto": muestraBarcode.DataMatrixFormat = DataMatrixFormat.Auto; break;
-                            case "10x10": muestraBarcode.DataMatrixFormat = DataMatrixFormat.S10x10; break;
-                            case "12x12": muestraBarcode.DataMatrixFormat = DataMatrixFormat.S12x12; break;
-                            case "14x14": muestraBarcode.DataMatrixFormat = DataMatrixFormat.S14x14; break;
-                            case "16x16": muestraBarcode.DataMatrixFormat = DataMatrixFormat.S16x16; break;
-                            case "18x18": muestraBarcode.DataMatrixFormat = DataMatrixFormat.S18x18; break;
-                            case "20x20": muestraBarcode.DataMatrixFormat = DataMatrixFormat.S20x20; break;
-                            case "22x22": muestraBarcode.DataMatrixFormat = DataMatrixFormat.S22x22; break;
-                            case "24x24": muestraBarcode.DataMatrixFormat = DataMatrixFormat.S24x24; break;
-                            case "26x26": muestraBarcode.DataMatrixFormat = DataMatrixFormat.S26x26; break;
-                            case "32x32": muestraBarcode.DataMatrixFormat = DataMatrixFormat.S32x32; break;
-                            case "36x36": muestraBarcode.DataMatrixFormat = DataMatrixFormat.S36x36; break;
-                            case "40x40": muestraBarcode.DataMatrixFormat = DataMatrixFormat.S40x40; break;
-                            case "44x44": muestraBarcode.DataMatrixFormat = DataMatrixFormat.S44x44; break;
-                            case "48x48": muestraBarcode.DataMatrixFormat = DataMatrixFormat.S48x48; break;
-                            case "52x52": muestraBarcode.DataMatrixFormat = DataMatrixFormat.S52x52; break;
-                            case "64x64": muestraBarcode.DataMatrixFormat = DataMatrixFormat.S64x64; break;
-                            case "72x72": muestraBarcode.DataMatrixFormat = DataMatrixFormat.S72x72; break;
-                            case "80x80": muestraBarcode.DataMatrixFormat = DataMatrixFormat.S80x80; break;
-                            case "88x88": muestraBarcode.DataMatrixFormat = DataMatrixFormat.S88x88; break;
-                            case "96x96": muestraBarcode.DataMatrixFormat = DataMatrixFormat.S96x96; break;
-                            case "104x104": muestraBarcode.DataMatrixFormat = DataMatrixFormat.S104x104; break;
-                            case "120x120": muestraBarcode.DataMatrixFormat = DataMatrixFormat.S120x120; break;
-                            case "132x132": muestraBarcode.DataMatrixFormat = DataMatrixFormat.S132x132; break;
-                            case "144x144": muestraBarcode.DataMatrixFormat = DataMatrixFormat.S144x144; break;
-                            case "8x32": muestraBarcode.DataMatrixFormat = DataMatrixFormat.R8x32; break;
-                            case "12x26": muestraBarcode.DataMatrixFormat = DataMatrixFormat.R12x26; break;
-                            case "12x36": muestraBarcode.DataMatrixFormat = DataMatrixFormat.R12x36; break;
-                            case "16x36": muestraBarcode.DataMatrixFormat = DataMatrixFormat.R16x36; break;
-                            case "16x48": muestraBarcode.DataMatrixFormat = DataMatrixFormat.R16x48; break;
+                            case "10x10": muestraBarcode.DataMatrixFormat = DataMatrixFormat.Size10x10; break;
+                            case "12x12": muestraBarcode.DataMatrixFormat = DataMatrixFormat.Size12x12; break;
+                            case "14x14": muestraBarcode.DataMatrixFormat = DataMatrixFormat.Size14x14; break;
+                            case "16x16": muestraBarcode.DataMatrixFormat = DataMatrixFormat.Size16x16; break;
+                            case "18x18": muestraBarcode.DataMatrixFormat = DataMatrixFormat.Size18x18; break;
+                            case "20x20": muestraBarcode.DataMatrixFormat = DataMatrixFormat.Size20x20; break;
+                            case "22x22": muestraBarcode.DataMatrixFormat = DataMatrixFormat.Size22x22; break;
+                            case "24x24": muestraBarcode.DataMatrixFormat = DataMatrixFormat.Size24x24; break;
+                            case "26x26": muestraBarcode.DataMatrixFormat = DataMatrixFormat.Size26x26; break;
+                            case "32x32": muestraBarcode.DataMatrixFormat = DataMatrixFormat.Size32x32; break;
+                            case "36x36": muestraBarcode.DataMatrixFormat = DataMatrixFormat.Size36x36; break;
+                            case "40x40": muestraBarcode.DataMatrixFormat = DataMatrixFormat.Size40x40; break;
+                            case "44x44": muestraBarcode.DataMatrixFormat = DataMatrixFormat.Size44x44; break;
+                            case "48x48": muestraBarcode.DataMatrixFormat = DataMatrixFormat.Size48x48; break;
+                            case "52x52": muestraBarcode.DataMatrixFormat = DataMatrixFormat.Size52x52; break;
+                            case "64x64": muestraBarcode.DataMatrixFormat = DataMatrixFormat.Size64x64; break;
+                            case "72x72": muestraBarcode.DataMatrixFormat = DataMatrixFormat.Size72x72; break;
+                            case "80x80": muestraBarcode.DataMatrixFormat = DataMatrixFormat.Size80x80; break;
+                            case "88x88": muestraBarcode.DataMatrixFormat = DataMatrixFormat.Size88x88; break;
+                            case "96x96": muestraBarcode.DataMatrixFormat = DataMatrixFormat.Size96x96; break;
+                            case "104x104": muestraBarcode.DataMatrixFormat = DataMatrixFormat.Size104x104; break;
+                            case "120x120": muestraBarcode.DataMatrixFormat = DataMatrixFormat.Size120x120; break;
+                            case "132x132": muestraBarcode.DataMatrixFormat = DataMatrixFormat.Size132x132; break;
+                            case "144x144": muestraBarcode.DataMatrixFormat = DataMatrixFormat.Size144x144; break;
+                            case "8x32": muestraBarcode.DataMatrixFormat = DataMatrixFormat.Size8x32; break;
+                            case "12x26": muestraBarcode.DataMatrixFormat = DataMatrixFormat.Size12x26; break;
+                            case "12x36": muestraBarcode.DataMatrixFormat = DataMatrixFormat.Size12x36; break;
+                            case "16x36": muestraBarcode.DataMatrixFormat = DataMatrixFormat.Size16x36; break;
+                            case "16x48": muestraBarcode.DataMatrixFormat = DataMatrixFormat.Size16x48; break;
                             // A size string not in this list leaves the format the new control
                             // already had.
                             default: break;

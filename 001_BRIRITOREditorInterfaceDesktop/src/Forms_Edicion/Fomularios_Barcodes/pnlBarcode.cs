@@ -470,8 +470,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                     AdvancedParameters.BearerBarStyle = BearerBarStyle.None;
                     AdvancedParameters.BearerBarWidth = 2;
 
-                    AdvancedParameters.DatamatrixEncoding = Neodynamic.WinControls.BarcodeProfessional.DataMatrixEncoding.Auto;
-                    AdvancedParameters.QREncoding = Neodynamic.WinControls.BarcodeProfessional.QRCodeEncoding.Auto;
+                    AdvancedParameters.DatamatrixEncoding = Neodynamic.WinControls.BarcodeProfessional.DataMatrixEncoding.AutoSelect;
+                    AdvancedParameters.QREncoding = Neodynamic.WinControls.BarcodeProfessional.QRCodeEncoding.Automatic;
                     AdvancedParameters.ConvertCodePage = "utf-8";
                     AdvancedParameters.QRErrorLvl = Neodynamic.WinControls.BarcodeProfessional.QRCodeErrorCorrectionLevel.L;
                     // Label printers get no quiet zone and other machines get 3.0. The same value
@@ -516,7 +516,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                     {
                         case 0: AdvancedParameters.BearerBarStyle = BearerBarStyle.None; break;
                         case 1: AdvancedParameters.BearerBarStyle = BearerBarStyle.Frame; break;
-                        case 2: AdvancedParameters.BearerBarStyle = BearerBarStyle.HorizontalRules; break;
+                        case 2: AdvancedParameters.BearerBarStyle = BearerBarStyle.HorizontalBars; break;
                     }
                     AdvancedParameters.BearerBarWidth = obj.BearerBarWidth;
                     AdvancedParameters.DatamatrixEncoding = obj.DataMatrixEncoding;

@@ -211,7 +211,7 @@ public class pnlBarcodeAdvanced : UserControl {
             this.MostrarControlesBearerBar(false);
           else if (!this.ctrl.getMaquinaNuevaV2()) {
             this.MostrarControlesBearerBar(false);
-            if (this.parameters.Symbology == Symbology.Interleaved2Of5 || this.parameters.Symbology == Symbology.Industrial2Of5 || (this.parameters.Symbology == Symbology.Code128 || this.parameters.Symbology == Symbology.GS1_128) || this.parameters.Symbology == Symbology.ITF14)
+            if (this.parameters.Symbology == Symbology.Interleaved2of5 || this.parameters.Symbology == Symbology.Industrial2of5 || (this.parameters.Symbology == Symbology.Code128 || this.parameters.Symbology == Symbology.GS1_128) || this.parameters.Symbology == Symbology.ITF14)
               this.MostrarControlesBearerBar(true);
           }
           else
@@ -235,10 +235,10 @@ public class pnlBarcodeAdvanced : UserControl {
       // Keyed by the enum so that SelectedValue can be cast straight back to
       // QRCodeErrorCorrectionLevel. The Value holds the translated label that the list displays.
       Dictionary<QRCodeErrorCorrectionLevel, string> nivelesError = new Dictionary<QRCodeErrorCorrectionLevel, string>();
-      nivelesError.Add(QRCodeErrorCorrectionLevel.l, this.ctrl.Traductor("Frm_Prop_BcodeForm_Desk_QR_L"));
-      nivelesError.Add(QRCodeErrorCorrectionLevel.m, this.ctrl.Traductor("Frm_Prop_BcodeForm_Desk_QR_M"));
-      nivelesError.Add(QRCodeErrorCorrectionLevel.q, this.ctrl.Traductor("Frm_Prop_BcodeForm_Desk_QR_Q"));
-      nivelesError.Add(QRCodeErrorCorrectionLevel.h, this.ctrl.Traductor("Frm_Prop_BcodeForm_Desk_QR_H"));
+      nivelesError.Add(QRCodeErrorCorrectionLevel.L, this.ctrl.Traductor("Frm_Prop_BcodeForm_Desk_QR_L"));
+      nivelesError.Add(QRCodeErrorCorrectionLevel.M, this.ctrl.Traductor("Frm_Prop_BcodeForm_Desk_QR_M"));
+      nivelesError.Add(QRCodeErrorCorrectionLevel.Q, this.ctrl.Traductor("Frm_Prop_BcodeForm_Desk_QR_Q"));
+      nivelesError.Add(QRCodeErrorCorrectionLevel.H, this.ctrl.Traductor("Frm_Prop_BcodeForm_Desk_QR_H"));
       this.ddlQRErrorLevel.DataSource = (object) new BindingSource((object) nivelesError, (string) null);
       this.ddlQRErrorLevel.DisplayMember = "Value";
       this.ddlQRErrorLevel.ValueMember = "Key";
@@ -348,14 +348,14 @@ public class pnlBarcodeAdvanced : UserControl {
         this.cmbDatamatrixSize.SelectedValue = (object) this.obj.formatDatamatrix;
         this.parameters.DatamatrixSize = this.obj.formatDatamatrix;
       }
-      if (this.obj.QREncoding != QRCodeEncoding.Auto)
+      if (this.obj.QREncoding != QRCodeEncoding.Automatic)
         this.parameters.QREncoding = this.obj.QREncoding;
       else
-        this.parameters.QREncoding = QRCodeEncoding.Auto;
+        this.parameters.QREncoding = QRCodeEncoding.Automatic;
       // The QR error level and DataMatrix encoding are reset to m and Auto here. They are not
       // taken from obj.
-      this.parameters.QRErrorLvl = QRCodeErrorCorrectionLevel.m;
-      this.parameters.DatamatrixEncoding = DataMatrixEncoding.Auto;
+      this.parameters.QRErrorLvl = QRCodeErrorCorrectionLevel.M;
+      this.parameters.DatamatrixEncoding = DataMatrixEncoding.AutoSelect;
       this.parameters.ConvertCodePage = this.obj.CodePage;
       // With no stored code page, the combo keeps its first bound entry.
       if (string.IsNullOrEmpty(this.parameters.ConvertCodePage))
@@ -423,7 +423,7 @@ public class pnlBarcodeAdvanced : UserControl {
         case BearerBarStyle.Frame:
           this.ddlBearerBarStyle.SelectedIndex = 1;
           break;
-        case BearerBarStyle.Rules:
+        case BearerBarStyle.HorizontalBars:
           this.ddlBearerBarStyle.SelectedIndex = 2;
           break;
       }
@@ -435,7 +435,7 @@ public class pnlBarcodeAdvanced : UserControl {
         this.txtQuietZone.Text = Math.Round(this.parameters.QuietZone, 2).ToString();
       this.txtRatio.Text = this.parameters.Ratio.ToString();
       this.txtBearerBarWidth.Text = this.parameters.BearerBarWidth.ToString();
-      if (this.parameters.Symbology == Symbology.QR_Code) {
+      if (this.parameters.Symbology == Symbology.QRCode) {
         this.MostrarControlesBarWidthOffset(false);
         this.MostrarControlesISBN(false);
         // A QR code on a new V2 machine that is not sent as a fixed image offers only "Auto"
@@ -498,14 +498,14 @@ public class pnlBarcodeAdvanced : UserControl {
         if (!string.IsNullOrEmpty(this.parameters.ConvertCodePage))
           this.ddlCodepage.SelectedValue = (object) this.parameters.ConvertCodePage;
       }
-      else if (this.parameters.Symbology == Symbology.Interleaved2Of5 || this.parameters.Symbology == Symbology.Industrial2Of5 || (this.parameters.Symbology == Symbology.Code128 || this.parameters.Symbology == Symbology.GS1_128) || this.parameters.Symbology == Symbology.ITF14) {
+      else if (this.parameters.Symbology == Symbology.Interleaved2of5 || this.parameters.Symbology == Symbology.Industrial2of5 || (this.parameters.Symbology == Symbology.Code128 || this.parameters.Symbology == Symbology.GS1_128) || this.parameters.Symbology == Symbology.ITF14) {
         this.MostrarControlesBearerBar(true);
         this.MostrarControlesISBN(false);
         // An ITF14 ratio stays locked at 3 unless the image is sent fixed.
         if (this.obj.Symbology == Symbology.ITF14)
           this.HabilitarRatio(this.parameters.EnviarImgFija);
       }
-      else if (this.parameters.Symbology == Symbology.Code11 || this.parameters.Symbology == Symbology.MicroPDF417 || this.parameters.Symbology == Symbology.RSS14 || this.parameters.Symbology == Symbology.RSS14Stacked || this.parameters.Symbology == Symbology.RSS14StackedOmnidirectional) {
+      else if (this.parameters.Symbology == Symbology.Code11 || this.parameters.Symbology == Symbology.MicroPDF417 || this.parameters.Symbology == Symbology.GS1DataBar14 || this.parameters.Symbology == Symbology.GS1DataBar14Stacked || this.parameters.Symbology == Symbology.GS1DataBar14Stacked_Omnidirectional) {
         this.MostrarControlesBearerBar(false);
         this.MostrarControlesBarWidthOffset(false);
         this.MostrarControlesCodebarYPDF(true);
@@ -594,7 +594,7 @@ public class pnlBarcodeAdvanced : UserControl {
           this.obj.BearerBarStyle = 1;
           break;
         case 2:
-          this.parameters.BearerBarStyle = BearerBarStyle.Rules;
+          this.parameters.BearerBarStyle = BearerBarStyle.HorizontalBars;
           this.obj.BearerBarStyle = 2;
           break;
       }
@@ -606,8 +606,8 @@ public class pnlBarcodeAdvanced : UserControl {
       // Index-to-enum mapping. It must stay in the item order used by CargarQREncodingAll.
       switch (this.ddlQREncoding.SelectedIndex) {
         case 0:
-          this.parameters.QREncoding = QRCodeEncoding.Auto;
-          this.obj.QREncoding = QRCodeEncoding.Auto;
+          this.parameters.QREncoding = QRCodeEncoding.Automatic;
+          this.obj.QREncoding = QRCodeEncoding.Automatic;
           break;
         case 1:
           this.parameters.QREncoding = QRCodeEncoding.Numeric;

@@ -117,7 +117,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                             {
                                 cadenaFinal = "12345678901212345";
                                 barcode.Extended = true;
-                                barcode.EanUpcSupplement = Supplement.AddOn5;
+                                barcode.EanUpcSupplement = Supplement.Digits5;
                                 barcode.EanUpcSupplementCode = "12345";
                             }
                             else
@@ -176,7 +176,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
 
 
                     barcode.Code = datosDelCodigo[0].ToString();
-                    barcode.EanUpcSupplement = Supplement.AddOn5;
+                    barcode.EanUpcSupplement = Supplement.Digits5;
                     barcode.EanUpcSupplementCode = datosDelCodigo[1];
                 }
                 if (!setSuppData)

@@ -2182,7 +2182,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                 if (((BarcodeFormulaAplink)barcode).Symbology == Symbology.EAN8 ||
                     ((BarcodeFormulaAplink)barcode).Symbology == Symbology.UPCA ||
                     ((BarcodeFormulaAplink)barcode).Symbology == Symbology.EAN128FNC1 ||
-                    ((BarcodeFormulaAplink)barcode).Symbology == Symbology.Aztec)
+                    ((BarcodeFormulaAplink)barcode).Symbology == Symbology.AztecCode)
                 {
                     using (Bitmap bit = newBitmap)
                     {
@@ -2273,7 +2273,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                         BarcodeFormulaAplink bc = (BarcodeFormulaAplink)(coleccion[i]);
                         
                         Bitmap picturebarcode = bc.imagenBitmapBarcodeTIJ;
-                        if(bc.Symbology == Symbology.Aztec)
+                        if(bc.Symbology == Symbology.AztecCode)
                         {
                         	 // The Aztec module size is reset to 0 before the image is rebuilt by
                         	 // ctrl.getImagenBarcodeTIJ.

@@ -103,8 +103,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
                 {
                     // The panel is updated too, so that its symbology matches the element for the
                     // rest of this save.
-                    objBarcode.Symbology = Neodynamic.WinControls.BarcodeProfessional.Symbology.EAN128;
-                    pnlBarcode.pSimbologia = Neodynamic.WinControls.BarcodeProfessional.Symbology.EAN128;
+                    objBarcode.Symbology = Neodynamic.WinControls.BarcodeProfessional.Symbology.UccEan128;
+                    pnlBarcode.pSimbologia = Neodynamic.WinControls.BarcodeProfessional.Symbology.UccEan128;
                 }
                 //En el caso que fuera de GS1-128/UCC1-28
                 else if (pnlBarcode.pWizardGS1 && objBarcode.Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.DataMatrix)
@@ -134,7 +134,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
                 
                 // EAN128 is kept as it is. Every other symbology ends up as the panel's
                 // pSimbologia.
-                if (objBarcode.Symbology != Neodynamic.WinControls.BarcodeProfessional.Symbology.EAN128)
+                if (objBarcode.Symbology != Neodynamic.WinControls.BarcodeProfessional.Symbology.UccEan128)
                 {
                     if (objBarcode.Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.DataMatrix
                         || objBarcode.Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.GS1DataMatrix
@@ -176,7 +176,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
                                 
                 // Only Code128 and CODE39 keep the start/stop setting from the panel. Every other
                 // symbology forces it to false.
-                if (objBarcode.Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.Code128 || objBarcode.Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.CODE39)
+                if (objBarcode.Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.Code128 || objBarcode.Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.Code39)
                 {
                     objBarcode.StartStopChar = pnlBarcodeAdvanced.StartStopChar;
                 }
@@ -216,7 +216,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
                 }
 
                 if (objBarcode.Symbology != Neodynamic.WinControls.BarcodeProfessional.Symbology.GS1DataMatrix ||
-                    objBarcode.Symbology != Neodynamic.WinControls.BarcodeProfessional.Symbology.EAN128)
+                    objBarcode.Symbology != Neodynamic.WinControls.BarcodeProfessional.Symbology.UccEan128)
                 {
                     // Only these three styles are mapped. Any other value leaves the element's
                     // bearer bar style unchanged.
@@ -228,13 +228,13 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
                         case Neodynamic.WinControls.BarcodeProfessional.BearerBarStyle.HorizontalBars:
                             objBarcode.BearerBarStyle = BearerBarStyle.HORIZONTAL_BARS;
                             break;
-                        case Neodynamic.WinControls.BarcodeProfessional.BearerBarStyle.Box:
+                        case Neodynamic.WinControls.BarcodeProfessional.BearerBarStyle.Frame:
                             objBarcode.BearerBarStyle = BearerBarStyle.BOX;
                             break;
                     }
                 }
                 if (objBarcode.Symbology != Neodynamic.WinControls.BarcodeProfessional.Symbology.GS1DataMatrix ||
-                    objBarcode.Symbology != Neodynamic.WinControls.BarcodeProfessional.Symbology.EAN128)
+                    objBarcode.Symbology != Neodynamic.WinControls.BarcodeProfessional.Symbology.UccEan128)
                 {
                     objBarcode.BearerBarWidth = pnlBarcodeAdvanced.BearerBarWidth;
                 }
@@ -283,7 +283,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
                 }
 
                 //Si es gs1 con wizard el barcode debe de buscar la formula y meter los datos dentro
-                if ((objBarcode as BarcodeFormulaAplink).Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.GS1DataMatrix || (objBarcode as BarcodeFormulaAplink).Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.EAN128)
+                if ((objBarcode as BarcodeFormulaAplink).Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.GS1DataMatrix || (objBarcode as BarcodeFormulaAplink).Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.UccEan128)
                 {
                     if ((objBarcode as BarcodeFormulaAplink).FormulaName != null)
                     {
@@ -347,7 +347,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
                 //En el caso que fuera de GS1-128/UCC1-28
                 if (pnlBarcode.pWizardGS1 && objBarcode.Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.Code128)
                 {
-                    objBarcode.Symbology = Neodynamic.WinControls.BarcodeProfessional.Symbology.EAN128;
+                    objBarcode.Symbology = Neodynamic.WinControls.BarcodeProfessional.Symbology.UccEan128;
                 }
                 //En el caso que fuera de GS1-128/UCC1-28
                 else if (pnlBarcode.pWizardGS1 && objBarcode.Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.DataMatrix)
@@ -374,7 +374,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
                 objBarcode.BarWidth = pnlBarcode.obj.BarWidth;
                 objBarcode.tipoDeCodigoVariableOFijo = pnlBarcode.bTipoCodigoVariableOFijo;
 
-                if (objBarcode.Symbology != Neodynamic.WinControls.BarcodeProfessional.Symbology.EAN128)
+                if (objBarcode.Symbology != Neodynamic.WinControls.BarcodeProfessional.Symbology.UccEan128)
                 {
                     if (objBarcode.Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.DataMatrix
                                         || objBarcode.Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.GS1DataMatrix
@@ -412,7 +412,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
 
                 // For Code128 and CODE39 the stored start/stop value is kept, because this panel
                 // supplies none.
-                if (objBarcode.Symbology != Neodynamic.WinControls.BarcodeProfessional.Symbology.Code128 && objBarcode.Symbology != Neodynamic.WinControls.BarcodeProfessional.Symbology.CODE39)
+                if (objBarcode.Symbology != Neodynamic.WinControls.BarcodeProfessional.Symbology.Code128 && objBarcode.Symbology != Neodynamic.WinControls.BarcodeProfessional.Symbology.Code39)
                 {
                     objBarcode.StartStopChar = false;
                 }
@@ -475,7 +475,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
                 }
 
                 //Si es gs1 con wizard el barcode debe de buscar la formula y meter los datos dentro
-                if ((objBarcode as BarcodeFormulaAplink).Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.GS1DataMatrix || (objBarcode as BarcodeFormulaAplink).Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.EAN128)
+                if ((objBarcode as BarcodeFormulaAplink).Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.GS1DataMatrix || (objBarcode as BarcodeFormulaAplink).Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.UccEan128)
                 {
                     if ((objBarcode as BarcodeFormulaAplink).FormulaName != null)
                     {

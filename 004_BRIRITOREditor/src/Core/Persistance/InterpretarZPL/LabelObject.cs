@@ -1126,7 +1126,7 @@ namespace BRIRITOR.Editor.Core.Persistance.InterpretarZPL
                 case BarcodeSymbology.Code39:
                     return BarcodeProSymbology.Code39Extended;
                 case BarcodeSymbology.CODE_AZTEC:
-                    return BarcodeProSymbology.Aztec;
+                    return BarcodeProSymbology.AztecCode;
                 case BarcodeSymbology.CODE_CODABAR:
                     return BarcodeProSymbology.Codabar;
                 case BarcodeSymbology.CODE_CODE93:
@@ -1134,7 +1134,7 @@ namespace BRIRITOR.Editor.Core.Persistance.InterpretarZPL
                 case BarcodeSymbology.CODE_COMPACT_PDF417:
                     return BarcodeProSymbology.PDF417;
                 case BarcodeSymbology.CODE_DATABAR_EXPANDED_STACKED:
-                    return BarcodeProSymbology.GS1EXPANDEDSTACKED;
+                    return BarcodeProSymbology.GS1DataBarExpandedStacked;
                 case BarcodeSymbology.CODE_EAN13_5:
                     return BarcodeProSymbology.EAN13;
                 case BarcodeSymbology.CODE_MACRO_PDF417:
