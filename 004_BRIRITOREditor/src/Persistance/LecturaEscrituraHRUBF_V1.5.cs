@@ -23,6 +23,9 @@ using PosicionV = BRIRITOR.Editor.Domain.PosicionV;
 
 namespace BRIRITOR.Editor.Persistance
 {
+    // The class ObriDex.XmlToJson shares its name with the namespace XmlToJson (part 010).
+    using XmlToJson = ObriDex.XmlToJson;
+
     public partial class LecturaEscrituraHRUBF_V1 : BRIRITOR.Editor.Persistance.ILecturaEscrituraHRUBF
     {
         /// <summary>
