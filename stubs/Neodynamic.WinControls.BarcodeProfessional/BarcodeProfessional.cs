@@ -228,7 +228,7 @@ namespace Neodynamic.WinControls.BarcodeProfessional
             if (!string.IsNullOrEmpty(texto))
             {
                 // The font size is in points, so the text grows with the resolution as the bars do.
-                fuente = new Font(Font.FontFamily, Font.SizeInPoints * dpi / PantallaDpi, Font.Style, GraphicsUnit.Pixel);
+                fuente = new Font(Font.FontFamily, Font.SizeInPoints * dpi / 72f, Font.Style, GraphicsUnit.Pixel);
                 altoTexto = (int)Math.Ceiling(fuente.GetHeight());
             }
             bool textoArriba = CodeAlignment == Alignment.AboveCenter;
