@@ -428,7 +428,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 					}
 					else if (@object.CanvasObject != null && @object.CanvasObject is TextVariableAplink)
 					{
-						frmMensajeUnicoOk frmMensajeUnicoOk = new frmMensajeUnicoOk(ctrl.Traductor("Frm_Message_Title_Warning"), ctrl.Traductor("Frm_Change_Text_to_Var_IS_VAR"), 2, singleClick: true, autoSize: false, "", 0, "");
+						frmMensajeUnicoOk frmMensajeUnicoOk = new frmMensajeUnicoOk(ctrl.Traductor("Frm_Message_Title_Warning"), ctrl.Traductor("Frm_Change_Text_to_Var_IS_VAR"), 2, verBotonOk: true, verNoMostrarMas: false, "", 0, "");
 						frmMensajeUnicoOk.ShowDialog();
 					}
 					else
@@ -460,7 +460,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 							text = ctrl.Traductor("Frm_Main_Turn");
 							break;
 						}
-						frmMensajeUnicoOk frmMensajeUnicoOk = new frmMensajeUnicoOk(ctrl.Traductor("Frm_Message_Title_Info"), string.Format(ctrl.Traductor("Frm_Change_Text_to_Var_No_Change"), text), 2, singleClick: true, autoSize: false, "", 0, "");
+						frmMensajeUnicoOk frmMensajeUnicoOk = new frmMensajeUnicoOk(ctrl.Traductor("Frm_Message_Title_Info"), string.Format(ctrl.Traductor("Frm_Change_Text_to_Var_No_Change"), text), 2, verBotonOk: true, verNoMostrarMas: false, "", 0, "");
 						frmMensajeUnicoOk.ShowDialog();
 					}
 					// The tree is rebuilt on every path that found the object, including the paths
@@ -500,7 +500,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 					}
 					else if (@object.CanvasObject != null && @object.CanvasObject is TextLiteralAplink)
 					{
-						frmMensajeUnicoOk frmMensajeUnicoOk = new frmMensajeUnicoOk(ctrl.Traductor("Frm_Message_Title_Warning"), ctrl.Traductor("Frm_Change_Text_to_Var_IS_VAR"), 2, singleClick: true, autoSize: false, "", 0, "");
+						frmMensajeUnicoOk frmMensajeUnicoOk = new frmMensajeUnicoOk(ctrl.Traductor("Frm_Message_Title_Warning"), ctrl.Traductor("Frm_Change_Text_to_Var_IS_VAR"), 2, verBotonOk: true, verNoMostrarMas: false, "", 0, "");
 						frmMensajeUnicoOk.ShowDialog();
 					}
 					else
@@ -530,7 +530,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 							text = ctrl.Traductor("Frm_Main_Turn");
 							break;
 						}
-						frmMensajeUnicoOk frmMensajeUnicoOk = new frmMensajeUnicoOk(ctrl.Traductor("Frm_Message_Title_Info"), string.Format(ctrl.Traductor("Frm_Change_Text_to_Var_No_Change"), text), 2, singleClick: true, autoSize: false, "", 0, "");
+						frmMensajeUnicoOk frmMensajeUnicoOk = new frmMensajeUnicoOk(ctrl.Traductor("Frm_Message_Title_Info"), string.Format(ctrl.Traductor("Frm_Change_Text_to_Var_No_Change"), text), 2, verBotonOk: true, verNoMostrarMas: false, "", 0, "");
 						frmMensajeUnicoOk.ShowDialog();
 					}
 					refrescarArbolObjetosTree();

@@ -86,7 +86,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 			catch
 			{
 				Programini.Log.Error(MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name + "\nError checking instance");
-				frmMensajeUnicoOk frm = new frmMensajeUnicoOk("ERROR", "BRIRITOR DESIGNER: Error checking instance", 1, show2Buttons: true, isPrint: false, "", 0)
+				frmMensajeUnicoOk frm = new frmMensajeUnicoOk("ERROR", "BRIRITOR DESIGNER: Error checking instance", 1, verBotonOk: true, verNoMostrarMas: false, "", 0)
 				{
 					StartPosition = FormStartPosition.CenterScreen
 				};
@@ -142,7 +142,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 			}
 			catch
 			{
-				new frmMensajeUnicoOk("Initial error", "Fatal error in application start E-001.", 1, show2Buttons: true, isPrint: false, "", 0).ShowDialog();
+				new frmMensajeUnicoOk("Initial error", "Fatal error in application start E-001.", 1, verBotonOk: true, verNoMostrarMas: false, "", 0).ShowDialog();
 			}
 			string rootpath = string.Empty;
 			string rootPathOld = string.Empty;
@@ -177,7 +177,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 							Programini.Log.Error(MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name + "\n[ERROR] Error al gestionar directorio antiguo");
 							ClearFolder(rootPathOld);
 							Directory.Delete(rootPathOld);
-							new frmMensajeUnicoOk("", ex.Message.ToString(), 1, show2Buttons: true, isPrint: false, "", 0).ShowDialog();
+							new frmMensajeUnicoOk("", ex.Message.ToString(), 1, verBotonOk: true, verNoMostrarMas: false, "", 0).ShowDialog();
 						}
 					}
 				}
@@ -185,7 +185,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 			catch
 			{
 				Programini.Log.Error(MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name + "\n[ERROR] Error al gestionar directorio antiguo");
-				new frmMensajeUnicoOk("Initial error", "Fatal error in application start E-002.", 1, show2Buttons: true, isPrint: false, "", 0).ShowDialog();
+				new frmMensajeUnicoOk("Initial error", "Fatal error in application start E-002.", 1, verBotonOk: true, verNoMostrarMas: false, "", 0).ShowDialog();
 			}
 			try
 			{
@@ -219,7 +219,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 			catch
 			{
 				Programini.Log.Error(MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name + "\n[ERROR] Al crear los pictogramas");
-				new frmMensajeUnicoOk("Initial error", "Fatal error in application start E-003.", 1, show2Buttons: true, isPrint: false, "", 0).ShowDialog();
+				new frmMensajeUnicoOk("Initial error", "Fatal error in application start E-003.", 1, verBotonOk: true, verNoMostrarMas: false, "", 0).ShowDialog();
 			}
 			try
 			{
@@ -243,7 +243,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 			catch
 			{
 				Programini.Log.Error(MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name + "\n[ERROR] Al crear los pictogramas _ 2");
-				new frmMensajeUnicoOk("Initial error", "Fatal error in application start E-004.", 1, show2Buttons: true, isPrint: false, "", 0).ShowDialog();
+				new frmMensajeUnicoOk("Initial error", "Fatal error in application start E-004.", 1, verBotonOk: true, verNoMostrarMas: false, "", 0).ShowDialog();
 			}
 			try
 			{
@@ -310,7 +310,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 					catch
 					{
 						Programini.Log.Error(MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name + "\n[ERROR] Al controlar varias instancias.");
-						new frmMensajeUnicoOk("Initial error", "Fatal error in application start E-005.", 1, show2Buttons: true, isPrint: false, "", 0).ShowDialog();
+						new frmMensajeUnicoOk("Initial error", "Fatal error in application start E-005.", 1, verBotonOk: true, verNoMostrarMas: false, "", 0).ShowDialog();
 					}
 					// With another instance running, this process never opens a window. If the
 					// Process folder already existed and a file was passed, that file is copied
@@ -340,7 +340,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 						catch
 						{
 							Programini.Log.Error(MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name + "\n[ERROR] Se mira de cerrar si hay dos instancias del Designer");
-							new frmMensajeUnicoOk("Initial error", "Fatal error in application start E-006.", 1, show2Buttons: true, isPrint: false, "", 0).ShowDialog();
+							new frmMensajeUnicoOk("Initial error", "Fatal error in application start E-006.", 1, verBotonOk: true, verNoMostrarMas: false, "", 0).ShowDialog();
 						}
 					}
 					else
@@ -386,7 +386,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 							}
 							catch
 							{
-								new frmMensajeUnicoOk("Initial error", "Fatal error in application start E-007.", 1, show2Buttons: true, isPrint: false, "", 0).ShowDialog();
+								new frmMensajeUnicoOk("Initial error", "Fatal error in application start E-007.", 1, verBotonOk: true, verNoMostrarMas: false, "", 0).ShowDialog();
 							}
 							try
 							{
@@ -399,7 +399,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 								Programini.Log.Error(MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name + "\n" + ex4.ToString());
 								if (ex4 != null && ex4.Message != null && ex4.Message.ToString() != string.Empty)
 								{
-									new frmMensajeUnicoOk("ERROR", ex4.Message.ToString(), 1, show2Buttons: true, isPrint: false, "", 0)
+									new frmMensajeUnicoOk("ERROR", ex4.Message.ToString(), 1, verBotonOk: true, verNoMostrarMas: false, "", 0)
 									{
 										StartPosition = FormStartPosition.CenterScreen
 									}.ShowDialog();
@@ -407,7 +407,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 								}
 								else
 								{
-									new frmMensajeUnicoOk("ERROR", "BRIRITOR DESIGNER: Fatal Error ocurred", 1, show2Buttons: true, isPrint: false, "", 0)
+									new frmMensajeUnicoOk("ERROR", "BRIRITOR DESIGNER: Fatal Error ocurred", 1, verBotonOk: true, verNoMostrarMas: false, "", 0)
 									{
 										StartPosition = FormStartPosition.CenterScreen
 									}.ShowDialog();
@@ -439,7 +439,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 				try
 				{
 					Programini.Log.Error(MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name + "\nError iniciando BRIRITOR Designer " + ex5.Message.ToString());
-					new frmMensajeUnicoOk("Warning", ex5.Message + "\nThe program will be stopped.", 3, show2Buttons: true, isPrint: false, "", 0)
+					new frmMensajeUnicoOk("Warning", ex5.Message + "\nThe program will be stopped.", 3, verBotonOk: true, verNoMostrarMas: false, "", 0)
 					{
 						StartPosition = FormStartPosition.CenterScreen
 					}.ShowDialog();
@@ -561,7 +561,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 				}
 				catch
 				{
-					new frmMensajeUnicoOk("Initial error", "Fatal error in application start E-001.", 1, show2Buttons: true, isPrint: false, "", 0).ShowDialog();
+					new frmMensajeUnicoOk("Initial error", "Fatal error in application start E-001.", 1, verBotonOk: true, verNoMostrarMas: false, "", 0).ShowDialog();
 				}
 			}
 			catch (Exception)

@@ -51,7 +51,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Messages
         /// Empty noMostrarMas keeps the checkbox hidden. formulario is stored only when info is
         /// true, so without info the info button stays hidden and does nothing.
         /// </summary>
-        public frmMensajePreguntaSioNo(string titulo, string cuerpo, bool verBotonCancelar, Image iconoAceptar =null, string noMostrarMas = "", bool info = false, Form formulario = null)
+        public frmMensajePreguntaSioNo(string titulo, string cuerpo, bool verBotonCancelar = false, Image iconoAceptar =null, string noMostrarMas = "", bool info = false, Form formulario = null)
         {
             InitializeComponent();
             // Lets the form's KeyDown see Escape and Return before the focused child control does.

@@ -8,6 +8,12 @@ using BRIRITOR.Editor.Interface.Desktop.Properties;
 
 namespace BRIRITOR.Editor.Interface.Desktop.Forms_Messages
 {
+	/// <summary>Icon names passed straight to frmMensajeUnicoOk (same numbers as its tipo).</summary>
+	public enum MensajeIconoMostrar { Error = 1, Info = 2, Warning = 3 }
+
+	/// <summary>Icon names passed straight to frmMensajeUnicoOk (same numbers as its tipo).</summary>
+	public enum Frm_Message_Image { Hand_Error = 1, Hand_Ok = 2, Hand_Warning = 3 }
+
 	/// <summary>
 	/// Borderless message dialog. It closes the same way whether the user clicks accept, presses
 	/// Esc or Enter, or the optional timer fires.
@@ -62,7 +68,34 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Messages
 			set;
 		}
 
-		public frmMensajeUnicoOk(string titulo, string cuerpo, int tipo, bool verBotonOk = true, bool verNoMostrarMas = false, string textoNomostrarMas = "", int tiempoEnMilisegundos = 0, string MensajeAdicional = "")
+		/// <summary>
+		/// Icon kinds that callers pass by name; each value is the tipo that cambiarIocnoSegunTipo
+		/// reads (1 cancel, 2 info, 3 warning).
+		/// </summary>
+		public enum MessageFormType { Error = 1, InformationOK = 2, Warning = 3 }
+
+		public enum IconList { iError = 1, iInformaction = 2 }
+
+		public enum MessageIconType { ERROR = 1, WARNING = 3 }
+
+		public enum TipoInformacionMensaje { INFO = 2, WARNING = 3 }
+
+		public enum TipoMensaje { Warning = 3 }
+
+		public enum MessageType { Error = 1, Info = 2 }
+
+		public enum tipoIcono { aviso = 3 }
+
+		/// <summary>
+		/// Takes the icon as any of the enums above (or MensajeIconoMostrar, Frm_Message_Image)
+		/// and shows it as its number.
+		/// </summary>
+		public frmMensajeUnicoOk(string titulo, string cuerpo, Enum tipo, bool verBotonOk = true, bool verNoMostrarMas = false, string textoNomostrarMas = "", int tiempoEnMilisegundos = 0, string MensajeAdicional = "")
+			: this(titulo, cuerpo, Convert.ToInt32(tipo), verBotonOk, verNoMostrarMas, textoNomostrarMas, tiempoEnMilisegundos, MensajeAdicional)
+		{
+		}
+
+		public frmMensajeUnicoOk(string titulo, string cuerpo, int tipo = 0, bool verBotonOk = true, bool verNoMostrarMas = false, string textoNomostrarMas = "", int tiempoEnMilisegundos = 0, string MensajeAdicional = "")
 		{
 			try
 			{

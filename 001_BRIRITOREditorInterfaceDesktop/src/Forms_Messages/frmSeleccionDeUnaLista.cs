@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using BRIRITOR.Editor.Control;
 using BRIRITOR.Editor.Domain;
 using BRIRITOR.Editor.Interface.Desktop.Properties;
-using BRIRITOR.Editor.Library;
 
 namespace BRIRITOR.Editor.Interface.Desktop.Forms_Messages
 {

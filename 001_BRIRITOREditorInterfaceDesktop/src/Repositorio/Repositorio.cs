@@ -160,7 +160,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Repositorio
 			getRepositorioGuardado();
 			if (!ComprobarConexion())
 			{
-				frmMensajeUnicoOk frm = new frmMensajeUnicoOk(ctrl.Traductor("Frm_Message_Title_Error"), ctrl.Traductor("Frm_Message_Error_TCP_Repository"), 1, show2Buttons: true, isPrint: false, "", 0);
+				frmMensajeUnicoOk frm = new frmMensajeUnicoOk(ctrl.Traductor("Frm_Message_Title_Error"), ctrl.Traductor("Frm_Message_Error_TCP_Repository"), 1, verBotonOk: true, verNoMostrarMas: false, "", 0);
 				frm.ShowDialog();
 				return false;
 			}

@@ -349,7 +349,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                             frmMensajeUnicoOk _frmAviso = new frmMensajeUnicoOk(
                                 ctrl.Traductor("Frm_Message_Title_Warning"),
                                 ctrl.Traductor("Frm_New_Printer_WarningFont"),
-                                MessageType: 3, HasCancel: true);
+                                tipo: 3, verBotonOk: true);
                             _frmAviso.ShowDialog();
                         }
                     }
@@ -534,7 +534,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                     {
                         frmMensajeUnicoOk mensajeNoSePuedeBorrarSinCerrarFormatos = new frmMensajeUnicoOk(
                                                             ctrl.Traductor("Frm_Message_Title_Warning"), ctrl.Traductor("Frm_Print_No_Delete_Format_Open")
-                                                            , MessageType: 3, HasCancel: true);
+                                                            , tipo: 3, verBotonOk: true);
                         mensajeNoSePuedeBorrarSinCerrarFormatos.ShowDialog();
 
                         return;

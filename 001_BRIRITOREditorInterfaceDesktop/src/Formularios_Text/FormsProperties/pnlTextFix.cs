@@ -1218,7 +1218,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
 
     private void picTexto_Click(object sender, EventArgs e)
     {
-      frmKeyboard frmKeyboard = new frmKeyboard(this.ctrl, this.ctrl.Traductor("Frm_Text_Fix_Text"), this.txtValorTextValue.Text, false, (KeyboardReceiverBase) null, 0);
+      frmKeyboard frmKeyboard = new frmKeyboard(this.ctrl, this.ctrl.Traductor("Frm_Text_Fix_Text"), this.txtValorTextValue.Text, false, null, 0);
       frmKeyboard.ShowDialog();
       if (!frmKeyboard.SalirYGuardar)
         return;
