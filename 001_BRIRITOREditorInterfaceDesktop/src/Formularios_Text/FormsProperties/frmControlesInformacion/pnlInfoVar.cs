@@ -94,13 +94,13 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties.frm
                     // The Tag string is the switch state read later. The image and the property
                     // must be set with it.
                     this.picPreguntarVariableAlImprimir.Tag = "on";
-                    this.picPreguntarVariableAlImprimir.BackgroundImage = Properties.Resources.switch_ok;
+                    this.picPreguntarVariableAlImprimir.BackgroundImage = Desktop.Properties.Resources.switch_ok;
                     this.pPreguntarValorAlImprimir = true;
                 }
                 else
                 {
                     this.picPreguntarVariableAlImprimir.Tag = "off";
-                    this.picPreguntarVariableAlImprimir.BackgroundImage = Properties.Resources.switch_x;
+                    this.picPreguntarVariableAlImprimir.BackgroundImage = Desktop.Properties.Resources.switch_x;
                     this.pPreguntarValorAlImprimir = false;
                 }
 
@@ -218,13 +218,13 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties.frm
             if (this.picPreguntarVariableAlImprimir.Tag.Equals("on"))
             {
                 this.picPreguntarVariableAlImprimir.Tag = "off";
-                this.picPreguntarVariableAlImprimir.BackgroundImage = Properties.Resources.switch_x;
+                this.picPreguntarVariableAlImprimir.BackgroundImage = Desktop.Properties.Resources.switch_x;
                 this.pPreguntarValorAlImprimir = false;
             }
             else
             {
                 this.picPreguntarVariableAlImprimir.Tag = "on";
-                this.picPreguntarVariableAlImprimir.BackgroundImage = Properties.Resources.switch_ok;
+                this.picPreguntarVariableAlImprimir.BackgroundImage = Desktop.Properties.Resources.switch_ok;
                 this.pPreguntarValorAlImprimir = true;
             }
         }
