@@ -403,7 +403,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 									{
 										StartPosition = FormStartPosition.CenterScreen
 									}.ShowDialog();
-									formulario.Handle_SaveLabel(showSaveDialog: false, false);
+									formulario.Handle_SaveLabel(guardarParaExportar: false, false);
 								}
 								else
 								{
@@ -411,7 +411,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 									{
 										StartPosition = FormStartPosition.CenterScreen
 									}.ShowDialog();
-									formulario.Handle_SaveLabel(showSaveDialog: false, false);
+									formulario.Handle_SaveLabel(guardarParaExportar: false, false);
 								}
 								Application.Exit();
 							}
