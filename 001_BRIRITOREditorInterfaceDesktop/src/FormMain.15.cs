@@ -7,7 +7,6 @@ using BRIRITOR.Editor.Interface.Desktop.General;
 using GenericCanvas;
 using System.IO;
 using System.Reflection;
-using BRIRITOR.Editor.Resources;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion;
 using BRIRITOR.Editor.Persistance;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Actualizaciones;

@@ -28,7 +28,6 @@ using System.Diagnostics;
 using BRIRITOR.Editor.Printers;
 using BRIRITOR.Editor.Printers.PrinterBitmap;
 using System.IO;
-using BRIRITOR.Editor.Interface.Desktop.Resources;
 using BriritorDesigner.SAP;
 using BRIRITOR.HR.Control;
 

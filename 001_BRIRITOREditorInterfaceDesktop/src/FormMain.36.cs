@@ -206,7 +206,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         a.ShowDialog();
                         //Se ajustan las propiedades para que existan valores.
                         canvas_widthCanvas(0, true);
-                        Handle_SaveLabel();
+                        Handle_SaveLabel(false, false);
                     }
                 }
                 // This is set whether or not the .ubc file existed.
