@@ -41,19 +41,6 @@ using Resources = BRIRITOR.Editor.Interface.Desktop.Properties.Resources;
 namespace BRIRITOR.Editor.Interface.Desktop {
     public partial class FormMain : Form {
 
-        /// <summary>
-        /// These are the baseline width and location of the panel. verParametrosFormato restores
-        /// them on every call, and the slide-in animation measures from them.
-        /// </summary>
-        private int pnlConfiguracionFormatoWidthInicial;
-        private Point posConfiguracionFormatoInicial;
-
-        public LecturaEscrituraFicheroConfiguacionVersionEscritorio configuracion { get; set; }
-
-        public ctrlPrincipal ctrl;
-        private string strNombreFormato;
-        private BriritorCanvas canvas;
-
         #region verParametrosFormato
         /// <summary>
         /// Fills the slide-in panel that compares the print settings stored in the format file at
@@ -515,35 +502,6 @@ namespace BRIRITOR.Editor.Interface.Desktop {
         }
         #endregion VisualitzacioDispositiuImpressio
 
-        #region Declarations
-        private Panel pnlDatasource;
-        private Panel pnlConfiguracionFormato;
-        /// <summary>
-        /// The logger is named after the declaring type, taken through reflection when the static
-        /// field is initialised.
-        /// </summary>
-        private static readonly ILog Log = LogManager.GetLogger(MethodBase.GetCurrentMethod().ReflectedType);
-        private Label lblParametrosFormatoRotarImagen;
-        private Label lblParametrosFormatoFotocelula;
-        private PictureBox picParametrosFormatoRotarImagenValue;
-        private PictureBox picParametrosFormatoEncoderValue;
-        private PictureBox picParametrosFormatoDireccionValue;
-        private Label lblParametrosFormatoFotocelulaValor;
-        private Label lblParametrosFormatoRetrasoValue;
-        private Label lblParametrosFormatoVelocidadValue;
-        private PictureBox picNoVerParametrosImpresoraFormato;
-        private PictureBox picParametrosImpresoraRotarImagenValue;
-        private PictureBox picParametrosImpresoraEncoderValue;
-        private PictureBox picParametrosImpresoraDireccionValue;
-        private Label lblParametrosImpresoraFotocelulaValor;
-        private Label lblParametrosImpresoraRetrasoValue;
-        private Label lblParametrosImpresoraVelocidadValue;
-        private Label lblTituloImpresora;
-        private Label lblTituloFormato;
-        private PictureBox picParametrosFormatoImagenImpresora;
-        private PictureBox picSacarparametrosFormato;
-        private Label lblMessageConfiguration;
-        #endregion Declarations
 
     }
 }

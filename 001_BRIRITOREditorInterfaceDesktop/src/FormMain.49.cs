@@ -25,12 +25,5 @@ namespace BRIRITOR.Editor.Interface.Desktop
 		private static ILog log = LogManager.GetLogger("DesignerLog");
 
 		private delegate void SetDemoModeInvoker();
-
-		private enum ZoomType
-		{
-			In,
-			Out,
-			Reset,
-		}
 	}
 }
