@@ -9,6 +9,7 @@ using BRIRITOR.TJX.Control;
 
 namespace BRIRITOR.Editor.Control
 {
+    using Printer = BRIRITOR.Editor.Domain.Base_Objects.Printer;
     public partial class ctrlPrincipal
     {
         #region CONFIGURACION GENERAL <<
@@ -32,7 +33,7 @@ namespace BRIRITOR.Editor.Control
             if (pPrinter != null)
             {
                 #region TJX
-                TJXControl_1 tjxcontrol = new TJXControl_1(pPrinter.PRINTER_IP.ToString(), 9900, "");
+                TJXControl tjxcontrol = new TJXControl(pPrinter.PRINTER_IP.ToString(), 9900, "");
                 ArrayList arrayle;
                 int error = tjxcontrol.instancia.TraerConfigNew(pPrinter.PRINTER_IP.ToString(), out arrayle);
                 if (error == 0)
