@@ -31,6 +31,7 @@ using log4net.Layout;
 using log4net.Repository.Hierarchy;
 using System.Drawing.Design;
 using BRIRITOR.Printer.API;
+using File = System.IO.File;
 using BRIRITOR.Util;
 using BRIRITOR.Util.AES;
 using BRIRITOR.Util.Encoding;
@@ -287,11 +288,11 @@ namespace BRIRITOR.Editor.Interface.Desktop
 
                 if (ctrl.machine.PMAQUINA.TYPE.ToString().ToUpper().Contains("DRASANEX"))
                 {
-                    this.canvas.EsDRASANEX = true;
+                    this.canvas.EsTJX = true;
                 }
                 else
                 {
-                    this.canvas.EsDRASANEX = false;
+                    this.canvas.EsTJX = false;
                 }
 
 

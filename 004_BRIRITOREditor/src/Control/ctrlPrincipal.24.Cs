@@ -16,7 +16,6 @@ using log4net;
 using BRIRITOR.Editor.Domain.Base_Objects;
 using ObriDex;
 using BRIRITOR.HR.Control;
-using BRIRITOR.DRASANEX.Control;
 using System.IO.Compression;
 using System.Dynamic;
 namespace BRIRITOR.Editor.Control
@@ -36,7 +35,7 @@ namespace BRIRITOR.Editor.Control
         {
             Externo,
             Aplink,
-            DRASANEX, HR
+            TJX, HR
         }
 
         public enum FieldTypes
@@ -146,7 +145,7 @@ namespace BRIRITOR.Editor.Control
                             if (versionP.Equals("1"))
                             {
                                 LineAplink linea = (LineAplink)ColeccionDeObjetosParaExportarAEvnoria.getObject(key);
-                                if (linea.Rotation == Domain.LabelObject.Rotations.NoRotation)
+                                if (linea.Rotation == RotationAngle.Rotate_0)
                                 {
                                     heigthAux = linea.PositionX;
                                 }
@@ -340,7 +339,7 @@ namespace BRIRITOR.Editor.Control
             {
                 ILecturaEscrituraHRUBF FHR = FachadaHR.getControlLecturaEscritura(-1);
                 string error = string.Empty;
-                ZipFile = FHR.DevolverJsonCompleto(Path.Combine("C:/BRIRITOR/FORMAT/", nombreArchivo), out error, true);
+                ZipFile = FHR.DevolverJsonCompleto(Path.Combine("C:/BRIRITOR/FORMAT/", nombreArchivo), ref error, true);
                 if (ZipFile != null)
                 {
                     json = error;

@@ -13,6 +13,7 @@ using log4net;
 using System.IO;
 using System.Reflection;
 using BRIRITOR.Printer.API;
+using File = System.IO.File;
 using BRIRITOR.Editor.Control;
 using Brushes = System.Drawing.Brushes;
 using System.IO.Compression;
@@ -2740,7 +2741,7 @@ namespace BRIRITOR.Editor.Persistance
                             }
                             else if (objeto is BarcodeFormulaAplink)
                             {
-                                if (((iBarcodeObject)(object)objeto).Symbology == Symbology.CODABAR)
+                                if (((iBarcodeObject)(object)objeto).Symbology == Symbology.Codabar)
                                 {
                                     nodoNCampo.AppendChild(crearNodo(doc, StartStopChar, "YES"));
                                 }
