@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using BRIRITOR.Editor.Domain.BusinessObjects;
-using BRIRITOR.Editor.Seguridad;
 using System.Drawing;
 using BRIRITOR.Editor.Interface.Desktop.Properties;
 

@@ -16,27 +16,15 @@ using System.Text;
 using System.Xml;
 
 using BRIRITOR.Editor.Domain.Barcodes;
-using BRIRITOR.Editor.Domain.Textos;
 using BRIRITOR.Editor.Control;
 using BRIRITOR.Editor.Domain;
-using BRIRITOR.Editor.Domain.ICommand;
-using BRIRITOR.Editor.Listeners;
-using BRIRITOR.Editor.Commands.Commands;
 using BRIRITOR.Editor.Canvas;
-using BRIRITOR.Editor.Control.Groups;
-using BRIRITOR.Editor.Domain.ImageProcessing;
-using BRIRITOR.Editor.Control.Threading;
-using BRIRITOR.Editor.Printers;
 using BRIRITOR.Editor.Persistance;
 using BRIRITOR.Editor.Persistance.TJXFormatC;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
 using BRIRITOR.TJX.Control;
-using UBSFC.LayoutPanels;
 
 using Neodynamic.WinControls.BarcodeProfessional;
-using UBSFC.CommonControls;
-using BRIRITOR.Editor.Domain.BarraProceso;
-using UBSFC.CarouselControl;
 
 
 namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion {

@@ -22,7 +22,6 @@ using log4net;
 using BRIRITOR.Editor.Control.Control;
 using BRIRITOR.Editor.Core.Control;
 using BRIRITOR.Editor.Domain.Base_Objects;
-using BRIRITOR.Editor.Persistance.Fonts;
 
 namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
 {

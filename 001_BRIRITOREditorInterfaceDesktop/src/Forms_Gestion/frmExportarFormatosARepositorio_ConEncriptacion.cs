@@ -11,8 +11,6 @@ using System.Xml;
 using System.Xml.Linq;
 using BRIRITOR.Editor.Control;
 using BRIRITOR.Editor.Domain.Base_Objects;
-using BRIRITOR.Editor.Domain.Base_Objects.Forms;
-using BRIRITOR.Editor.Domain.Logic;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
 using BRIRITOR.Editor.Interface.Desktop.Properties;
 using BRIRITOR.Editor.Interface.Desktop.Repositorio;

@@ -12,7 +12,6 @@ using BRIRITOR.Editor.Control;
 using BRIRITOR.Editor.Domain.Base_Objects;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
 using BRIRITOR.Editor.Interface.Desktop.Repositorio;
-using BRIRITOR.Editor.LoadSave;
 using BRIRITOR.Editor.Persistance;
 using System.Xml;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages.FrmLongProcess;

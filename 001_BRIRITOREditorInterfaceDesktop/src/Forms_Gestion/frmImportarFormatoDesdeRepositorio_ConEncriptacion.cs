@@ -20,20 +20,11 @@ using System.Resources;
 using BRIRITOR.Editor.Control;
 
 using BRIRITOR.Editor.Domain.Base_Objects;
-using BRIRITOR.Editor.Domain.Base_Objects.Element;
 
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
 using BRIRITOR.Editor.Persistance;
-using BRIRITOR.Util.General;
 using BRIRITOR.Editor.Core.Control.FCPictureBox;
-using BRIRITOR.Editor.Printers.PrinterLCX.LCX;
-using BRIRITOR.Editor.Printers.Models.LCX;
 
-using BRIRITOR.Editor.Persistance.Utils;
-using BRIRITOR.Editor.Printers.Resolution;
-using BRIRITOR.Desktop.LoginRepositorio;
-using BRIRITOR.Repository.Core.Objects;
-using BRIRITOR.Repository.Core.Crypto.SHA512CryptoServiceProvider;
 using BRIRITOR.Editor.Control.ColorComboBox;
 using log4net;
 using BRIRITOR.Editor.Interface.Desktop.Repositorio;

@@ -12,12 +12,8 @@ using System.Windows.Forms;
 using System.Xml;
 using BRIRITOR.Aplink.API;
 using BRIRITOR.Editor.Control;
-using BRIRITOR.Editor.Core.Helper;
 using BRIRITOR.Editor.Core;
-using BRIRITOR.Editor.Core.SqlServer;
-using BRIRITOR.Editor.Interface.Desktop.Forms;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
-using BRIRITOR.Editor.Interface.FormMapeados;
 using BRIRITOR.Editor.Persistance;
 using BrivoVo;
 

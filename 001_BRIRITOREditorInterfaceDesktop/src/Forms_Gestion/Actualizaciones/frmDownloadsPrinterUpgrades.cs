@@ -11,14 +11,12 @@ using Rebex.Net;
 using log4net;
 using BRIRITOR.Aplink.API;
 using BRIRITOR.Printer.API;
-using BRIRITOR.Editor.Domain.Printer_objects;
 using BRIRITOR.Editor.Persistance;
 using BRIRITOR.Editor.Domain.Base_Objects;
 using BRIRITOR.Editor.Control;
 using BRIRITOR.Editor.Domain;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages.FrmLongProcess;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Impresoras;
 using BRIRITOR.Editor.Interface.Desktop.Properties;
 
 namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Actualizaciones

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.IO;
 using BRIRITOR.Editor.Control.ColoresTextBox;
-using BRIRITOR.Editor.Interface.Desktop.Classes;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
 using BRIRITOR.Editor.Interface.Desktop.Properties;
 

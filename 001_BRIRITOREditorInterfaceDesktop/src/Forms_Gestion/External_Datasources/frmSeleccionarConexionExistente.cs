@@ -8,7 +8,6 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using BRIRITOR.Editor.Control;
-using BRIRITOR.Editor.Interface.Desktop.Forms_General;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
 using BRIRITOR.Editor.Interface.Desktop.Properties;
 using ClosedXML.Excel;

@@ -11,7 +11,6 @@ using BRIRITOR.Editor.Domain;
 using BRIRITOR.Editor.Domain.Barcodes;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
 using BRIRITOR.Editor.Interface.Desktop.Properties;
-using BRIRITOR.Editor.Printers.Consumibles;
 
 #endregion
 

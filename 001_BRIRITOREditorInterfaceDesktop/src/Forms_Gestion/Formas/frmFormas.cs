@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using BRIRITOR.Editor.Core.Control.FCPictureBox;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
 using BRIRITOR.Editor.Interface.Desktop.Properties;
-using BRIRITOR.Util.Logging;
 using Label = BRIRITOR.Editor.Core.Control.CLabel;
 using BRIRITOR.Editor.Control;
 

@@ -1,12 +1,9 @@
 using System;
 using System.Windows.Forms;
 using BRIRITOR.Editor.Control;
-using BRIRITOR.Editor.Core.Domain.Permisos;
 
 using log4net;
-using BRIRITOR.Editor.Core.Utils;
 using BRIRITOR.Editor.Domain.Permisos;
-using BRIRITOR.Editor.Domain.Printer;
 using BRIRITOR.Editor.Interface.Desktop.Properties;
 
 namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.PermisosUsuarios

@@ -3,12 +3,9 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using BRIRITOR.Editor.Control;
-using BRIRITOR.Editor.Core.Helpers;
-using BRIRITOR.Editor.Core.Designer;
 using System.Resources;
 using System.Reflection;
 using BRIRITOR.Editor.Interface.Desktop.Properties;
-using BRIRITOR.Editor.Core.ImageUtils;
 using log4net;
 
 

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Neodynamic.BarcodeProfessional;
 using BRIRITOR.Editor.Control;
 using BRIRITOR.Editor.Control.ColoresTextBox;
 using BRIRITOR.Editor.Interface.Desktop.Properties;

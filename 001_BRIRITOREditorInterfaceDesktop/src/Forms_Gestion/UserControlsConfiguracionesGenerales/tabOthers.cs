@@ -5,8 +5,6 @@ using System.Text;
 using System.Windows.Forms;
 using BRIRITOR.Editor.Control;
 using BRIRITOR.Editor.Interface.Desktop.Properties;
-using BRIRITOR.Editor.Core.Utilidades;
-using BRIRITOR.Editor.Printers.Clases;
 
 namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.UserControlsConfiguracionesGenerales
 {

@@ -8,8 +8,6 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Actualizaciones.Centro
     using System.Collections.Generic;
     using BRIRITOR.Editor.Interface.Desktop.Properties;
     using System.Drawing;
-    using BRIRITOR.Editor.Control.FixBugs;
-    using BRIRITOR.Editor.Control.Gestion;
     using log4net;
     using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
     #endregion

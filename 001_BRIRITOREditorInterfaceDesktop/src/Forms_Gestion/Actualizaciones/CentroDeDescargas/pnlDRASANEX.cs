@@ -2,9 +2,7 @@ using System;
 using System.Windows.Forms;
 using BRIRITOR.Editor.Control;
 using BRIRITOR.Editor.Interface.Desktop.Properties;
-using BRIRITOR.Editor.Interface.Desktop.DataSetBRIRITOR;
 using ClaseImagenes;
-using BRIRITOR.Editor.Core.Utilities;
 
 namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Actualizaciones.CentroDeDescargas
 {
