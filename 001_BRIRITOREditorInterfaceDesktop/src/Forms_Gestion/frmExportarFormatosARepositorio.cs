@@ -19,7 +19,6 @@ using BRIRITOR.Editor.Domain;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
 using log4net;
-using BRIRITOR.Editor.Control.Control;
 using BRIRITOR.Editor.Core.Control;
 using BRIRITOR.Editor.Domain.Base_Objects;
 

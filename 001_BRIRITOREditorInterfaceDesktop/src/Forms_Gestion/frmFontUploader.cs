@@ -16,6 +16,9 @@ using BRIRITOR.Aplink.API.Commands;
 
 namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
 {
+    // BRIRITOR.Printer (part 006) is a namespace; the machine record is this class.
+    using Printer = BRIRITOR.Editor.Domain.Base_Objects.Printer;
+
     public partial class frmFontUploader : Form
     {
         private static readonly ILog Log = LogManager.GetLogger("DesignerLog");

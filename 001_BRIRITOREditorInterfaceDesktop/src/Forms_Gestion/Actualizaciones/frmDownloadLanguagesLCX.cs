@@ -23,6 +23,9 @@ using BRIRITOR.Editor.Persistance;
 
 namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Actualizaciones
 {
+    // BRIRITOR.Printer (part 006) is a namespace; the machine record is this class.
+    using Printer = BRIRITOR.Editor.Domain.Base_Objects.Printer;
+
     public partial class frmDownloadLanguagesLCX : Form
     {
         #region Log

@@ -5,7 +5,6 @@ using System.IO;
 using System.Windows.Forms;
 using BRIRITOR.Editor.Control;
 using BRIRITOR.Editor.Domain;
-using BRIRITOR.Editor.Utils;
 using BRIRITOR.Editor.Interface.Desktop.Properties;
 
 namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.External_Datasources

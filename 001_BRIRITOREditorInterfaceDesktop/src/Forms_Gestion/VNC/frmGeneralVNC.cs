@@ -12,6 +12,9 @@ using VncSharp;
 
 namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.VNC
 {
+    // BRIRITOR.Printer (part 006) is a namespace; the machine record is this class.
+    using Printer = BRIRITOR.Editor.Domain.Base_Objects.Printer;
+
     public partial class frmGeneralVNC : Form
     {
         #region "Atributos e instancias"
