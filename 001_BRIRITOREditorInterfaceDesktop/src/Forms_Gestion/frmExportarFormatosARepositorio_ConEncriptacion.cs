@@ -20,6 +20,9 @@ using BRIRITOR.Editor.Persistance;
 
 namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
 {
+    // BRIRITOR.Printer (part 006) is a namespace; the machine record is this class.
+    using Printer = BRIRITOR.Editor.Domain.Base_Objects.Printer;
+
     /// <summary>
     /// Form that sends local print formats of one head height to a repository group, encrypting
     /// each file on the way. It can also delete formats locally or in the repository. Two switches
