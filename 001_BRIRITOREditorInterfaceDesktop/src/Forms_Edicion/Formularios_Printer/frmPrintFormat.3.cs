@@ -39,7 +39,6 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 {
     public partial class frmPrintFormat : Form
     {
-        private static readonly ILog Log = LogManager.GetLogger(typeof(frmPrintFormat));
 
 
         private void recargarColeccion(string formatoSeleccionado)
