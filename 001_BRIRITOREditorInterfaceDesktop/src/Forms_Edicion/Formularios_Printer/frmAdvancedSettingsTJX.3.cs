@@ -13,7 +13,6 @@ using System.Net;
 using System.Net.NetworkInformation;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
-using BRIRITOR.Editor.Printers;
 using System.Globalization;
 using System.Media;
 

@@ -8,8 +8,6 @@ using BRIRITOR.Editor.Control.ColorComboBox;
 using BRIRITOR.Editor.Control.ColoresTextBox;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
 using BRIRITOR.Editor.Interface.Desktop.Properties;
-using BRIRITOR.Util.Dongle;
-using BRIRITOR.Util.Dongle.Enums;
 
 #endregion "Librerias"
 

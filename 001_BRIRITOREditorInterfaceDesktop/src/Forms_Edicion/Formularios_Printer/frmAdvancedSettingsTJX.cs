@@ -12,6 +12,7 @@ using BRIRITOR.TJX.Control;
 
 namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 {
+	using Printer = BRIRITOR.Editor.Domain.Base_Objects.Printer;
 	public partial class frmAdvancedSettingsTJX : Form
 	{
 		public bool cerradoPorConexion;
@@ -20,7 +21,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 
 		public Printer pPrinter;
 
-		public int pTijBaseTimeMode;
+		public double pTijBaseTimeMode;
 
 		public double pTijBasetimeSpeedBaseTime;
 
@@ -28,19 +29,19 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 
 		public double pTijBasetimeWheel_pulses;
 
-		public int pTijCellCell;
+		public double pTijCellCell;
 
 		public double pTijCellPeriod;
 
 		public double pTijCellDistance;
 
-		public int pTijLampEnabled;
+		public double pTijLampEnabled;
 
 		public int pTijLampDistance;
 
 		public int pTijLampOffset;
 
-		public int pTijLampPWM;
+		public double pTijLampPWM;
 
 		public double pTijPrintDirection;
 
@@ -62,7 +63,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 
 		public double pTijFiringFrequency;
 
-		public int pTijFiringSpitting;
+		public double pTijFiringSpitting;
 
 		public bool cargadoSerial { get; set; }
 

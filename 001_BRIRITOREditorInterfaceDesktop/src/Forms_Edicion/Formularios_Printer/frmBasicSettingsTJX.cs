@@ -21,6 +21,7 @@ using BRIRITOR.TJX.Control;
 
 namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 {
+    using Printer = BRIRITOR.Editor.Domain.Base_Objects.Printer;
     public partial class frmBasicSettingsTJX : Form
     {
         private static readonly ILog Log = LogManager.GetLogger("DesignerLog");

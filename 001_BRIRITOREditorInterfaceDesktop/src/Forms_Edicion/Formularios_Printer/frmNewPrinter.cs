@@ -16,7 +16,6 @@ using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.frmMod
 using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.frmModularPrinterX;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages.FrmLongProcess;
-using BRIRITOR.Editor.Interface.Desktop.Forms;
 using System.Reflection;
 using BRIRITOR.Editor.Interface.Desktop.Properties;
 using System.Text.RegularExpressions;
@@ -25,11 +24,11 @@ using System.IO;
 using System.Net.NetworkInformation;
 using BRIRITOR.TJX.Control;
 using BRIRITOR.Editor.Persistance;
-using BRIRITOR.Editor.Control.ctr;
 using ClosedXML.Excel;
 
 namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 {
+    using Printer = BRIRITOR.Editor.Domain.Base_Objects.Printer;
     /// <summary>
     /// Pantalla para la creación de una nueva impresora
     /// </summary>

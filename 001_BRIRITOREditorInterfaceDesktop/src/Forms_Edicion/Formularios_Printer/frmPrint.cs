@@ -13,7 +13,6 @@ using System.Windows.Forms;
 using System.Reflection;
 using BRIRITOR.Editor.Control;
 using BRIRITOR.Editor.Control.ColorComboBox;
-using BRIRITOR.Editor.Control.ColorComboBox.ColorControlClass;
 using BRIRITOR.Editor.Domain;
 using BRIRITOR.Editor.Domain.Base_Objects;
 using System.Text;
@@ -25,6 +24,7 @@ using log4net;
 
 namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 {
+	using Printer = BRIRITOR.Editor.Domain.Base_Objects.Printer;
 	/// <summary>
 	/// Print dialog that picks a printer and head, then runs up to four switchable steps: send the
 	/// configuration, send the format, send fonts and images, and activate and print. Each step has

@@ -12,6 +12,7 @@ using System.Windows.Forms;
 
 namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 {
+    using Printer = BRIRITOR.Editor.Domain.Base_Objects.Printer;
     public partial class frmPrintFormat : Form
     {
         /// <summary>

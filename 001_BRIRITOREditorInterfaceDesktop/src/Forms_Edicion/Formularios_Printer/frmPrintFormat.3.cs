@@ -15,25 +15,11 @@ using BRIRITOR.Aplink.API;
 using BRIRITOR.Editor.Control;
 using BRIRITOR.Editor.Core;
 using BRIRITOR.Editor.Domain;
-using BRIRITOR.Editor.Domain.Design;
-using BRIRITOR.Editor.Domain.Design.Database;
-using BRIRITOR.Editor.Domain.Design.DrawToTable;
-using BRIRITOR.Editor.Domain.Design.DynamicFlow;
-using BRIRITOR.Editor.Domain.Design.RulesSystem;
-using BRIRITOR.Editor.Domain.IfModule;
-using BRIRITOR.Editor.Domain.Validacion;
-using BRIRITOR.Editor.Domain.Validacion.Etiquetas;
-using BRIRITOR.Editor.Domain.Validacion.Documentos;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
 using BRIRITOR.Editor.Interface.Desktop.Properties;
-using BRIRITOR.Editor.Printers;
-using BRIRITOR.Editor.Tools.WMPFunctions;
 using BRIRITOR.Printer.API;
 using File = System.IO.File;
-using BRIRITOR.Util.Cryptography;
 using static BRIRITOR.Editor.Control.ctrlPrincipal;
-using static BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Propiedades.DataConstant;
-using static BRIRITOR.Editor.Printers.PrinterColumns;
 
 namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 {

@@ -11,7 +11,6 @@ using System.Threading;
 using System.Windows.Forms;
 using BRIRITOR.Aplink.API;
 using BRIRITOR.Aplink.API.Commands;
-using BRIRITOR.Editor.Canvas.Objects;
 using BRIRITOR.Editor.Control;
 using BRIRITOR.Editor.Domain.Base_Objects;
 using BRIRITOR.Editor.Interface.Desktop.Properties;
@@ -21,12 +20,10 @@ using System.Text;
 using System.Xml.Serialization;
 using log4net;
 using Rebex.Net;
-using Rebex.Security.Certificates;
-using BRIRITOR.Editor.Canvas.Constants;
-using Printer = BRIRITOR.Editor.Domain.Base_Objects.Printer;
 
 namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 {
+    using Printer = BRIRITOR.Editor.Domain.Base_Objects.Printer;
     public partial class frmPrintFormat : Form
     {
  

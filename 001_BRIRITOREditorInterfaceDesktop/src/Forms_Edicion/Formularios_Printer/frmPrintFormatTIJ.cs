@@ -24,6 +24,7 @@ using BRIRITOR.TJX.Control.Funciones_Versiones_TJX;
 
 namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 {
+	using Printer = BRIRITOR.Editor.Domain.Base_Objects.Printer;
 	public partial class frmPrintFormatTIJ : System.Windows.Forms.Form
     {
         #region variables locales

@@ -8,7 +8,6 @@ using System.Text;
 using System.Windows.Forms;
 using BRIRITOR.Editor.Control;
 using BRIRITOR.Editor.Domain.Base_Objects;
-using BRIRITOR.Editor.Domain.Base_Objects.Manager;
 using System.Reflection;
 using System.Collections;
 using System.Timers;
@@ -17,7 +16,6 @@ using System.Runtime.InteropServices;
 using BRIRITOR.Editor.Domain;
 using System.Threading;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages.FrmLongProcess;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Database;
 using BRIRITOR.Aplink.API;
 using Rebex.Net;
 using System.Net.NetworkInformation;
@@ -27,13 +25,11 @@ using System.Management;
 using BRIRITOR.Editor.Persistance;
 using BRIRITOR.Aplink.API.Commands;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
-using BRIRITOR.Editor.Domain.Base_Objects.Codebar;
-using BRIRITOR.Printer.API.Peripheries;
 using aplink = BRIRITOR.Aplink.API;
-using Printer = BRIRITOR.Editor.Domain.Base_Objects.Printer;
 
 namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 {
+    using Printer = BRIRITOR.Editor.Domain.Base_Objects.Printer;
     //CLASE QUE CONTIENE EL FUNCIONAMIENTO DEDICADO DEL FORMULARIO...
     public partial class frmPrintFormat : Form
     {

@@ -7,18 +7,13 @@ using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using BRIRITOR.Editor.Control;
-using BRIRITOR.Editor.Controllers;
 using BRIRITOR.Editor.Domain.Base_Objects;
-using BRIRITOR.Editor.Domain.Base_Objects.Canvas.StyleModels;
-using BRIRITOR.Editor.Domain.Base_Objects.Fonts;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Licencias;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Printer;
-using BRIRITOR.Editor.Interface.Desktop.ResourcesTraslate;
 using BRIRITOR.Editor.Persistance;
 
 namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 {
+    using Printer = BRIRITOR.Editor.Domain.Base_Objects.Printer;
     public partial class frmSelectExistingPrinter : Form
     {
         ctrlPrincipal ctrl;

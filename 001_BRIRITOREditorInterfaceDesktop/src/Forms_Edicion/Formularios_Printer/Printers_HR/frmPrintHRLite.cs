@@ -7,11 +7,8 @@ using System.Net.NetworkInformation;
 using System.Windows.Forms;
 using BRIRITOR.Editor;
 using BRIRITOR.Editor.Domain;
-using BRIRITOR.Editor.Domain.Graphics;
 using BRIRITOR.Editor.Persistance;
 using BRIRITOR.Editor.Control;
-using BRIRITOR.Util.Dongle;
-using BRIRITOR.Editor.Printers;
 using BRIRITOR.Printer.API;
 using File = System.IO.File;
 

@@ -5,10 +5,7 @@ using BRIRITOR.Editor.Domain.Base_Objects;
 using BRIRITOR.Editor.Domain.Base_Objects.ClassesPrintTIJ;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.TJXAdvancedSettings.panelesDeConfiguracion;
 using System.Windows.Forms;
-using BRIRITOR.Editor.Domain.Contracts.OutSide;
-using BRIRITOR.Editor.Services.HardwareMachine;
 using BRIRITOR.Editor.Control;
-using BRIRITOR.Editor.Data.OutSide;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
 using BRIRITOR.TJX.Control;
 

@@ -4,13 +4,13 @@ using System.Drawing;
 using System.Windows.Forms;
 using BRIRITOR.Editor.Control;
 using BRIRITOR.Editor.Domain.Base_Objects;
-using BRIRITOR.Editor.Domain.Configuration_Files;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
 using log4net;
 using BRIRITOR.Editor.Interface.Desktop.Properties;
 
 namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.frmModularPrinter
 {
+    using Printer = BRIRITOR.Editor.Domain.Base_Objects.Printer;
     public partial class frmModularPrinter : Form
     {
         #region Declarations

@@ -6,6 +6,7 @@ using System.Drawing;
 
 namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.frmModularPrinterX
 {
+    using Printer = BRIRITOR.Editor.Domain.Base_Objects.Printer;
     public partial class frmModularPrinterXOrganizacion : Form
     {
         public ctrlPrincipal ctrl;

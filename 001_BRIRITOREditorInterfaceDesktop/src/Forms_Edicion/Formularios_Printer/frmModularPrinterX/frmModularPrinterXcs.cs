@@ -13,6 +13,7 @@ using BRIRITOR.Editor.Interface.Desktop.Configuration_Files;
 
 namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.frmModularPrinterX
 {
+    using Printer = BRIRITOR.Editor.Domain.Base_Objects.Printer;
     public partial class frmModularPrinterXcs : Form
     {
         /// <summary>

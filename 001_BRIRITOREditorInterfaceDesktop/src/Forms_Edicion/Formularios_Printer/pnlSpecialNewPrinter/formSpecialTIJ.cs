@@ -16,6 +16,7 @@ using System.Windows.Forms;
 
 namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.pnlSpecialNewPrinter
 {
+    using Printer = BRIRITOR.Editor.Domain.Base_Objects.Printer;
     public partial class formSpecialTIJ : UserControl
     {
         #region Conf. de LOG 4net

@@ -2,14 +2,11 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using BRIRITOR.TJX.Data.Base_Objects;
 using BRIRITOR.Editor.Domain.Base_Objects.ClassesPrintTIJ;
 using BRIRITOR.Editor.Control;
 using BRIRITOR.Editor.Interface.Desktop.Properties;
 using BRIRITOR.TJX.Control;
-using BRIRITOR.Editor.Core.Interface_Device.Printer;
 using BRIRITOR.Editor.Control.ColoresTextBox;
-using BRIRITOR.Enumerados;
 
 namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.TJXAdvancedSettings.panelesDeConfiguracion
 {
