@@ -2462,12 +2462,176 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             // true.
             if (recibe == 0)
             {
-                var returna = CargarParametrosYCrearFormatosIndexTJX(p.PRINTER_IP, rutaLocal, c);
+                var returna = CargarParametrosYCrearFormatosIndexTJX(p.PRINTER_IP, rutaLocal, c, p);
                 if (returna)
                 {
                     c.instancia.EnviarFicheroRutasCompletas(p.PRINTER_IP, rutaLocal, "0:\\" + "FormatsIndexTJX.ini");
                 }
             }
+        }
+
+        /// <summary>
+        /// Rewrites the downloaded FormatsIndexTJX.ini with the job just sent, as frmPrintTJX
+        /// does: rutaImpresion names the job folder (its key) and the .ubf, and p gives the
+        /// resolution stored with it. Here rutaImpresion stays null until a format has been sent.
+        /// </summary>
+        private bool CargarParametrosYCrearFormatosIndexTJX(string ip, string rutaFicheroFormatsIndex, TJXControl cTJX, Printer p)
+        {
+
+            bool ok = false;
+
+            string swVersion = string.Empty;
+            string hwVersion = string.Empty;
+            string optionsVersion = string.Empty;
+            int returnOptions = cTJX.instancia.getVersionDeLaMaquina(p.PRINTER_IP, out swVersion, out hwVersion, out optionsVersion, true);
+
+            // swVersion is parsed with the current culture's decimal separator, so "2.1" becomes
+            // 2.1 on any locale. A version string that is not a number throws out of this method.
+            double versionFW = Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(swVersion));
+
+            Dictionary<string, string> listaRutaYnombreDeFormats = new Dictionary<string, string>();
+
+            // Leer para tener los mismos formatos.
+
+            string lineaAbstract;
+
+            System.IO.StreamReader file = System.IO.File.OpenText(rutaFicheroFormatsIndex);
+
+            do
+            {
+                lineaAbstract = file.ReadLine();
+                if (lineaAbstract != null)
+                {
+                    try
+                    {
+                        // An empty line throws on [0], and a one-field line throws on [1]. Either
+                        // is logged and skipped, and reading goes on.
+                        if (!lineaAbstract[0].ToString().Equals("#"))
+                        {
+                            char[] delimiterChars = { '=' };
+                            string[] fieldFormat = lineaAbstract.ToString().Split(delimiterChars);
+                            // Lines are "key=name" or "key=name=resolution", and '#' lines are
+                            // comments. For "004=Label1=300", firmware 2 or later keeps
+                            // "Label1=300". Below 2 this first branch also takes 3-field lines and
+                            // keeps only "Label1". For duplicate keys the first line wins.
+                            if (fieldFormat.Length == 2 || versionFW < 2)
+                            {
+                                if (!listaRutaYnombreDeFormats.ContainsKey(fieldFormat[0]))
+                                {
+                                    listaRutaYnombreDeFormats.Add(fieldFormat[0], fieldFormat[1]);
+                                }
+                            }
+
+                            if (fieldFormat.Length == 3)
+                            {
+                                if (!listaRutaYnombreDeFormats.ContainsKey(fieldFormat[0]))
+                                {
+                                    listaRutaYnombreDeFormats.Add(fieldFormat[0], fieldFormat[1] + "=" + fieldFormat[2]);
+                                }
+                            }
+                        }
+                    }
+                    catch (Exception exe)
+                    {
+                        Log.Error(System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.FullName + "."
+                                   + System.Reflection.MethodBase.GetCurrentMethod().Name + "\n" + exe.ToString());
+                    }
+
+                }
+            } while (lineaAbstract != null);
+
+
+            file.Close();
+
+
+            if (listaRutaYnombreDeFormats != null)
+            {
+                if (!string.IsNullOrEmpty(rutaImpresion))
+                {
+                    string[] items = rutaImpresion.Split('/');
+                    // rutaImpresion has the form "0:/root/jobs/004/Label1.ubf". Splitting on '/'
+                    // gives "0:", "root", "jobs", "004" and "Label1.ubf", so items[3] is the job
+                    // folder name, which is the key in FormatsIndexTJX.ini. A path with fewer than
+                    // four segments throws here.
+                    string pathFormat = items[3].ToString(); // tenemos el path de nuestro formato actual.
+
+                    if (!listaRutaYnombreDeFormats.ContainsKey(pathFormat))
+                    {
+                        // This placeholder is kept when rutaImpresion has no segment ending in
+                        // ".ubf".
+                        string ubfFormat = "?????????";
+
+                        for (int i = 0; i < items.Length; i++)
+                        {
+                            if (items[i].ToString().EndsWith(".ubf"))
+                            {
+                                ubfFormat = Path.GetFileNameWithoutExtension(items[i].ToString());
+                            }
+                        }
+
+                        // A new entry stores the name without ".ubf", for example "004=Label1=300"
+                        // at 300 dpi.
+                        listaRutaYnombreDeFormats.Add(pathFormat, ubfFormat + "=" + p.PMAQUINA.RESOLUCION_VERTICAL);
+                    }
+                    else
+                    {
+
+                        string ubfFormat = "?????????";
+
+                        for (int i = 0; i < items.Length; i++)
+                        {
+                            if (items[i].ToString().EndsWith(".ubf"))
+                            {
+                                ubfFormat = items[i].ToString();
+                            }
+                        }
+
+                        // An existing entry is replaced with the name including ".ubf", for
+                        // example "Label1.ubf=300".
+                        listaRutaYnombreDeFormats[pathFormat] = ubfFormat + "=" + p.PMAQUINA.RESOLUCION_VERTICAL;
+
+                    }
+
+                }
+
+                string fwTemp = Path.Combine("C:/BRIRITOR/CONFIGURATION", "FormatsIndexTJX.ini");
+
+                if (File.Exists(fwTemp))
+                {
+                    File.Delete(fwTemp);
+                }
+
+                // The file was deleted just above, so opening it for append still writes it from
+                // scratch. Entries with empty values are left out.
+                using (StreamWriter escritura = new StreamWriter(fwTemp, true))
+                {
+                    foreach (KeyValuePair<string, string> f2 in listaRutaYnombreDeFormats)
+                    {
+                        if (f2.Value != null && f2.Value != string.Empty)
+                        {
+                            string valueFormatJson = f2.Value.ToString();
+
+                            // Below firmware 2 only the text before the first '=' is written, so
+                            // "Label1=300" becomes "Label1".
+                            if (versionFW < 2)
+                            {
+                                valueFormatJson = f2.Value.ToString().Split('=')[0].ToString();
+                            }
+
+                            escritura.WriteLine(f2.Key.ToString() + "=" + valueFormatJson.ToString());
+                        }
+                       
+
+                    }
+
+                    ok = true;
+
+                    escritura.Close();
+                }
+            }
+
+            return ok;
+
         }
 
         /// <summary>
