@@ -1418,6 +1418,106 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
         }
 
         /// <summary>
+        /// Acepta la impresora: the boxes are copied to the machine, the fields are checked, and
+        /// a new printer is added to printers.xml with the next free ID, or an edited one is
+        /// saved over its ID. A new printer, or the current one when edited, becomes ctrl.machine.
+        /// TJX printers first take the values of their formSpecialTIJ panel.
+        /// </summary>
+        private void picAccept_Click(object sender, EventArgs e)
+        {
+            // No model selected yet.
+            if (pMaquina == null)
+            {
+                return;
+            }
+            pMaquina.HEIGHT = ctrl.CambiarElSeparadorDeDecimalesPorElCulture(this.txtValueAltura.Text);
+            pMaquina.WIDTH = ctrl.CambiarElSeparadorDeDecimalesPorElCulture(this.txtValueAnchura.Text);
+            if (!ComprobarCampos())
+            {
+                return;
+            }
+            // Only a new name is compared, so an edited printer keeps its own.
+            if ((!modificarImpresora || pprinter == null || !this.txtNamePrinter.Text.Equals(pprinter.PRINTER_NAME)) && nombreDeImpresoraRepetido())
+            {
+                frmMensajeUnicoOk frm = new frmMensajeUnicoOk(ctrl.Traductor("Frm_New_Printer_Error"), ctrl.Traductor("Frm_New_Printer_Printer_Name") + ": " + this.txtNamePrinter.Text, 1, true);
+                frm.ShowDialog();
+                return;
+            }
+            // Only warns when the address is the gateway's or this computer's.
+            noCoincideNingunaConLaPuertaDeEnlace();
+            try
+            {
+                // A modular printer configured before Accept already lives in pprinter.
+                Printer p = pprinter != null ? pprinter : new Printer();
+                p.PRINTER_NAME = this.txtNamePrinter.Text;
+                p.PRINTER_IP = this.txtIPAdress.Text;
+                p.PRINTER_PORT = Convert.ToInt32(this.txtPortAdress.Text);
+                if (p.modalsPrinters != null && p.modalsPrinters.Count > 0 && p.PMAQUINA != null)
+                {
+                    pMaquina.HEADS = p.PMAQUINA.HEADS;
+                }
+                else if (this.cmbMultiplicarCabezales.SelectedItem != null)
+                {
+                    pMaquina.HEADS = Convert.ToInt32(this.cmbMultiplicarCabezales.SelectedItem.ToString());
+                }
+                if (string.IsNullOrEmpty(p.PRINTER_MODEL))
+                {
+                    p.PRINTER_MODEL = pMaquina.NAME;
+                }
+                p.PMAQUINA = pMaquina;
+                ctrlPrincipal.MachineTypes tipo;
+                if (pMaquina.TYPE != null && Enum.TryParse(pMaquina.TYPE, true, out tipo))
+                {
+                    p.PRINTER_TYPE = tipo;
+                }
+                if (pMaquina.TYPE != null && pMaquina.TYPE.ToUpper().Equals("TJX"))
+                {
+                    CargarParametrosPorDefectoTIJ(p);
+                }
+
+                if (modificarImpresora)
+                {
+                    ctrl.GuardarImpresora(p.ID, p);
+                    if (ctrl.machine != null && ctrl.machine.ID == p.ID)
+                    {
+                        ctrl.setMachine(p);
+                    }
+                }
+                else
+                {
+                    PrinterList lista = ctrl.DevolverImpresoras();
+                    if (lista == null)
+                    {
+                        lista = new PrinterList();
+                    }
+                    int id = 0;
+                    foreach (Printer guardada in lista.listPrinters)
+                    {
+                        id = Math.Max(id, guardada.ID);
+                    }
+                    p.ID = id + 1;
+                    lista.listPrinters.Add(p);
+                    LecturaEscriturArchivoPrintersXML escritura = new LecturaEscriturArchivoPrintersXML();
+                    escritura.setListaDeImpresoras(lista.listPrinters);
+                    escritura.Save(ctrl.AppName);
+                    ctrl.setMachine(p);
+                    // HR printers print with their own fonts; the caller warns about them.
+                    MostrarAvisoFuenteHR = pMaquina.TYPE != null && pMaquina.TYPE.ToUpper().Equals("HR");
+                }
+                ctrl.MachineType = p.PRINTER_TYPE;
+                pprinter = p;
+                SalirYGuardar = true;
+                this.Close();
+            }
+            catch (Exception ex)
+            {
+                Log.Error(MethodInfo.GetCurrentMethod().ReflectedType.FullName + "." + MethodInfo.GetCurrentMethod().Name + "\n" + ex.ToString());
+                frmMensajeUnicoOk frm = new frmMensajeUnicoOk(ctrl.Traductor("Frm_New_Printer_Error"), ex.Message, 1, true);
+                frm.ShowDialog();
+            }
+        }
+
+        /// <summary>
         /// Que el valor del textbox de la anchura sólo permita numeros enteros
         /// </summary>
         private void txtValueAnchura_KeyPress(object sender, KeyPressEventArgs e)
