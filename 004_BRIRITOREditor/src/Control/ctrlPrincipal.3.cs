@@ -62,7 +62,7 @@ namespace BRIRITOR.Editor.Control
                 TextObject textObject = null;
                 textObject = objeto as TextObject;
                 //literal o secuencial
-                Font objectFont = TraerFuenteDelObjeto(FieldTypes.FixedText, textObject, true);
+                Font objectFont = TraerFuenteDelObjetoBMP(FieldTypes.FixedText, textObject);
                 SizeF measString;
                 if (objectFont != null)
                 {
@@ -183,7 +183,7 @@ namespace BRIRITOR.Editor.Control
                             // Auto-size removes espacioMultilinea and every CRLF pair, so the text
                             // reflows freely inside the layout rectangle. Plain multiline removes
                             // only espacioMultilinea and keeps the line breaks.
-                            objectFont = TraerFuenteDelObjeto(FieldTypes.FixedText, textObject, true);
+                            objectFont = TraerFuenteDelObjetoBMP(FieldTypes.FixedText, textObject);
                             string textToPrint = textObject.text.Replace(espacioMultilinea, "");
                             textToPrint = textToPrint.Replace("\r\n", "");
                             g.DrawString(textToPrint, objectFont, new SolidBrush(C_COLOR_OBJECTS_TO_DRAW), Textlayout, myFormat);
@@ -191,7 +191,7 @@ namespace BRIRITOR.Editor.Control
                         }
                         else if (textObject.Multilinea)
                         {
-                            objectFont = TraerFuenteDelObjeto(FieldTypes.FixedText, textObject, true);
+                            objectFont = TraerFuenteDelObjetoBMP(FieldTypes.FixedText, textObject);
                             string textToPrint = textObject.text.Replace(espacioMultilinea, "");
 
                             g.DrawString(textToPrint, objectFont, new SolidBrush(C_COLOR_OBJECTS_TO_DRAW), Textlayout, myFormat);
@@ -313,12 +313,12 @@ namespace BRIRITOR.Editor.Control
                         {
                             textObject.tamano = 10;
                         }
-                        Font objectFont = TraerFuenteDelObjeto(FieldTypes.FixedText, textObject, true);
+                        Font objectFont = TraerFuenteDelObjetoBMP(FieldTypes.FixedText, textObject);
                         Domain.Barcodes.iBarcodeObject pThead = (Domain.Barcodes.iBarcodeObject)objeto;
                         Neodynamic.WinControls.BarcodeProfessional.BarcodeProfessional barcode = new Neodynamic.WinControls.BarcodeProfessional.BarcodeProfessional();
 
                         // All barcode sizes set below are in millimetres.
-                        barcode.BarcodeUnit = Neodynamic.WinControls.BarcodeProfessional.BarcodeUnit.Mm;
+                        barcode.BarcodeUnit = Neodynamic.WinControls.BarcodeProfessional.BarcodeUnit.Millimeter;
 
                         barcode.Symbology = pThead.Symbology;
                         barcode.Font = objectFont;
@@ -435,13 +435,13 @@ namespace BRIRITOR.Editor.Control
                                         {
                                             string nuevoCodigoConvertido = pThead.code.Substring(0, 12);
                                             barcode.Code = nuevoCodigoConvertido;
-                                            barcode.EanUpcSupplement = Neodynamic.WinControls.BarcodeProfessional.Supplement.Supplement5digits;
+                                            barcode.EanUpcSupplement = Neodynamic.WinControls.BarcodeProfessional.Supplement.Digits5;
                                             barcode.EanUpcSupplementCode = pThead.eanSupplyCode;
                                         }
                                         else
                                         {
                                             barcode.Code = pThead.code;
-                                            barcode.EanUpcSupplement = Neodynamic.WinControls.BarcodeProfessional.Supplement.Supplement5digits;
+                                            barcode.EanUpcSupplement = Neodynamic.WinControls.BarcodeProfessional.Supplement.Digits5;
                                             barcode.EanUpcSupplementCode = pThead.eanSupplyCode;
                                         }
                                     }
@@ -555,10 +555,10 @@ namespace BRIRITOR.Editor.Control
                         switch (pThead.BearerBarStyle.ToString())
                         {
                             case "0":
-                                barcode.BearerBarStyle = Neodynamic.WinControls.BarcodeProfessional.BearerBarStyle.NoBearerBar;
+                                barcode.BearerBarStyle = Neodynamic.WinControls.BarcodeProfessional.BearerBarStyle.None;
                                 break;
                             case "1":
-                                barcode.BearerBarStyle = Neodynamic.WinControls.BarcodeProfessional.BearerBarStyle.RectangleBar;
+                                barcode.BearerBarStyle = Neodynamic.WinControls.BarcodeProfessional.BearerBarStyle.Frame;
                                 break;
                             case "2":
                                 barcode.BearerBarStyle = Neodynamic.WinControls.BarcodeProfessional.BearerBarStyle.TriangleBar;
@@ -622,16 +622,16 @@ namespace BRIRITOR.Editor.Control
                                 barcode.DisplayCode = false;
                                 break;
                             case Domain.Barcodes.PosicionDelCodigo.Arriba:
-                                barcode.CodeAlignment = Neodynamic.WinControls.BarcodeProfessional.Alignment.TopCenter;
+                                barcode.CodeAlignment = Neodynamic.WinControls.BarcodeProfessional.Alignment.AboveCenter;
                                 break;
                             case Domain.Barcodes.PosicionDelCodigo.Debajo:
-                                barcode.CodeAlignment = Neodynamic.WinControls.BarcodeProfessional.Alignment.BottomCenter;
+                                barcode.CodeAlignment = Neodynamic.WinControls.BarcodeProfessional.Alignment.BelowCenter;
                                 break;
                         }
                         if (pThead.Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.DataMatrix || pThead.Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.GS1DataMatrix)
                         {
 
-                            barcode.DataMatrixEncoding = Neodynamic.WinControls.BarcodeProfessional.DataMatrixEncoding.Auto;
+                            barcode.DataMatrixEncoding = Neodynamic.WinControls.BarcodeProfessional.DataMatrixEncoding.AutoSelect;
                             if (pThead.formatDatamatrix != null && pThead.formatDatamatrix != string.Empty)
                             {
                                 // Names outside this list keep the library's current DataMatrix
@@ -645,19 +645,19 @@ namespace BRIRITOR.Editor.Control
                                         barcode.DataMatrixFormat = Neodynamic.WinControls.BarcodeProfessional.DataMatrixFormat.C8x18;
                                         break;
                                     case "C8x32":
-                                        barcode.DataMatrixFormat = Neodynamic.WinControls.BarcodeProfessional.DataMatrixFormat.C8x32;
+                                        barcode.DataMatrixFormat = Neodynamic.WinControls.BarcodeProfessional.DataMatrixFormat.Size8x32;
                                         break;
                                     case "C12x26":
-                                        barcode.DataMatrixFormat = Neodynamic.WinControls.BarcodeProfessional.DataMatrixFormat.C12x26;
+                                        barcode.DataMatrixFormat = Neodynamic.WinControls.BarcodeProfessional.DataMatrixFormat.Size12x26;
                                         break;
                                     case "C12x36":
-                                        barcode.DataMatrixFormat = Neodynamic.WinControls.BarcodeProfessional.DataMatrixFormat.C12x36;
+                                        barcode.DataMatrixFormat = Neodynamic.WinControls.BarcodeProfessional.DataMatrixFormat.Size12x36;
                                         break;
                                     case "C16x36":
-                                        barcode.DataMatrixFormat = Neodynamic.WinControls.BarcodeProfessional.DataMatrixFormat.C16x36;
+                                        barcode.DataMatrixFormat = Neodynamic.WinControls.BarcodeProfessional.DataMatrixFormat.Size16x36;
                                         break;
                                     case "C16x48":
-                                        barcode.DataMatrixFormat = Neodynamic.WinControls.BarcodeProfessional.DataMatrixFormat.C16x48;
+                                        barcode.DataMatrixFormat = Neodynamic.WinControls.BarcodeProfessional.DataMatrixFormat.Size16x48;
                                         break;
                                 }
                             }
@@ -683,11 +683,11 @@ namespace BRIRITOR.Editor.Control
                         {
                             // The encoding is set twice, and the final Auto is what the library
                             // uses. The "utf-8" byte encoding is replaced when CodePage is set.
-                            barcode.QRCodeEncoding = Neodynamic.WinControls.BarcodeProfessional.QRCodeEncoding.UTF8;
+                            barcode.QRCodeEncoding = Neodynamic.WinControls.BarcodeProfessional.QRCodeEncoding.ExtendedChannelInterpretationUTF8;
                             barcode.QRCodeByteEncodingName = "utf-8";
-                            barcode.QRCodeVersion = Neodynamic.WinControls.BarcodeProfessional.QRCodeVersion.Auto;
+                            barcode.QRCodeVersion = Neodynamic.WinControls.BarcodeProfessional.QRCodeVersion.Automatic;
                             barcode.QRCodeErrorCorrectionLevel = pThead.QRErrorLevel;
-                            barcode.QRCodeEncoding = Neodynamic.WinControls.BarcodeProfessional.QRCodeEncoding.Auto;
+                            barcode.QRCodeEncoding = Neodynamic.WinControls.BarcodeProfessional.QRCodeEncoding.Automatic;
                             if (pThead.QRModuleSize == 0)
                             {
                                 pThead.QRModuleSize = 10.0;
@@ -709,7 +709,7 @@ namespace BRIRITOR.Editor.Control
                                 barcode.QRCodeByteEncodingName = pThead.CodePage.ToString();
                             }
                         }
-                        else if (pThead.Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.Aztec)
+                        else if (pThead.Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.AztecCode)
                         {
                             // Without an explicit Aztec module size, BarWidth is converted and
                             // stored on the element, so later renders take the first branch. If
@@ -747,13 +747,13 @@ namespace BRIRITOR.Editor.Control
                                 {
                                     string nuevoCodigoConvertido = pThead.code.Substring(0, 12);
                                     barcode.Code = nuevoCodigoConvertido;
-                                    barcode.EanUpcSupplement = Neodynamic.WinControls.BarcodeProfessional.Supplement.Supplement5digits;
+                                    barcode.EanUpcSupplement = Neodynamic.WinControls.BarcodeProfessional.Supplement.Digits5;
                                     barcode.EanUpcSupplementCode = pThead.eanSupplyCode;
                                 }
                                 else
                                 {
                                     barcode.Code = pThead.code;
-                                    barcode.EanUpcSupplement = Neodynamic.WinControls.BarcodeProfessional.Supplement.Supplement5digits;
+                                    barcode.EanUpcSupplement = Neodynamic.WinControls.BarcodeProfessional.Supplement.Digits5;
                                     barcode.EanUpcSupplementCode = pThead.eanSupplyCode;
                                 }
                                 (pThead as TextObject).text = barcode.Code;
@@ -1006,7 +1006,7 @@ namespace BRIRITOR.Editor.Control
                         barcodeTIJ.imagenBitmapBarcodeTIJ = recortarTextoBarcodeTIJ(barcodeTIJ.imagenBitmapBarcodeTIJ, Convert.ToInt32(barcodeTIJ.barWidthTIJ));
                     }
                     Bitmap imagenRotada;
-                    // Rotate_Normal and any other value leave the image as it is. This path does
+                    // Rotate_0 and any other value leave the image as it is. This path does
                     // not update objectWidth or objectHeight.
                     switch (barcodeTIJ.Rotation)
                     {
@@ -1163,7 +1163,7 @@ namespace BRIRITOR.Editor.Control
                                     // The end point is stored in millimetres: horizontal for
                                     // normal and 180, vertical for 90 and 270. For example, start
                                     // (10, 5), length 30 and Rotate_90 give an end of (10, 35).
-                                    if (pLinea.Rotation == RotationAngle.Rotate_Normal || pLinea.Rotation == RotationAngle.Rotate_180)
+                                    if (pLinea.Rotation == RotationAngle.Rotate_0 || pLinea.Rotation == RotationAngle.Rotate_180)
                                     {
                                         pLinea.posicionYFinal = Convert.ToSingle(pLinea.PositionY);
                                         pLinea.posicionXFinal = Convert.ToSingle(pLinea.PositionX + pLinea.LineLength);
@@ -1307,7 +1307,7 @@ namespace BRIRITOR.Editor.Control
                     {
                         TextTurnoAplink textObject = null;
                         textObject = objeto as TextTurnoAplink;
-                        Font objectFont = TraerFuenteDelObjeto(FieldTypes.FixedText, textObject, true);
+                        Font objectFont = TraerFuenteDelObjetoBMP(FieldTypes.FixedText, textObject);
                         SizeF measString;
 
                         // Shift entries rebuild NombreVariable as a Shift( call with the colons
@@ -1378,7 +1378,7 @@ namespace BRIRITOR.Editor.Control
                     {
                         TextFormulaAplink textObject = null;
                         textObject = objeto as TextFormulaAplink;
-                        Font objectFont = TraerFuenteDelObjeto(FieldTypes.FixedText, textObject, true);
+                        Font objectFont = TraerFuenteDelObjetoBMP(FieldTypes.FixedText, textObject);
                         // The formula result is recomputed on every render. An empty result is
                         // replaced by a space for the same zero-width reason as shift text.
                         textObject.FormulaResult = valorDeUnaFormula(textObject);
