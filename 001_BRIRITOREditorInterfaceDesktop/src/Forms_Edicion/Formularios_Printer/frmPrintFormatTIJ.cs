@@ -1580,7 +1580,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                                                         nombreFuente = nombreFuente + "_" + System.IO.Path.GetFileNameWithoutExtension(nombreFormato)+"_Cirilico";
                                                     }
                                                     
-                                                    if (c.instancia.GenerarFuentes(ctrl.machine.PRINTER_IP, fonttt.Name, cadena, (double)anchoRealDeLaCadena, Path.Combine(sourceFonts, nombreTTF + ".ttf"), pathFuentes + "/" + nombreFuente + ".fnt", text.tamano, ctrl.machine.PMAQUINA.RESOLUCION_HORIZONTAL, ctrl.machine.PMAQUINA.RESOLUCION_VERTICAL,false,cirilico))
+                                                    if (c.instancia.GenerarFuentes(ctrl.machine.PRINTER_IP, fonttt.Name, cadena, anchoRealDeLaCadena, Path.Combine(sourceFonts, nombreTTF + ".ttf"), pathFuentes + "/" + nombreFuente + ".fnt", text.tamano, ctrl.machine.PMAQUINA.RESOLUCION_HORIZONTAL, ctrl.machine.PMAQUINA.RESOLUCION_VERTICAL,false,cirilico))
                                                     {
                                                         c.instancia.EnviarFicheroRutasCompletas(ctrl.machine.PRINTER_IP, pathFuentes + "/" + nombreFuente + ".fnt", "0:/root/fonts/" + nombreFuente + ".fnt");
                                                         if (cirilico != true)
@@ -1599,7 +1599,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                                             {
                                                     nombreFuente = nombreFuente + "_" + System.IO.Path.GetFileNameWithoutExtension(nombreFormato);
 
-                                                    if (c.instancia.GenerarFuentes(ctrl.machine.PRINTER_IP, fonttt.Name, cadena, (double)anchoRealDeLaCadena, Path.Combine(sourceFonts, nombreTTF + ".ttf"), pathFuentes + "/" + nombreFuente + ".fnt", text.tamano, ctrl.machine.PMAQUINA.RESOLUCION_HORIZONTAL, ctrl.machine.PMAQUINA.RESOLUCION_VERTICAL,true,cirilico))
+                                                    if (c.instancia.GenerarFuentes(ctrl.machine.PRINTER_IP, fonttt.Name, cadena, anchoRealDeLaCadena, Path.Combine(sourceFonts, nombreTTF + ".ttf"), pathFuentes + "/" + nombreFuente + ".fnt", text.tamano, ctrl.machine.PMAQUINA.RESOLUCION_HORIZONTAL, ctrl.machine.PMAQUINA.RESOLUCION_VERTICAL,true,cirilico))
                                                     {
                                                         c.instancia.EnviarFicheroRutasCompletas(ctrl.machine.PRINTER_IP, pathFuentes + "/" + nombreFuente + ".fnt", "0:/root/fonts/" + nombreFuente + ".fnt");
                                                         try
@@ -1804,7 +1804,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                                             nombreFuente = nombreFuente + "_" + System.IO.Path.GetFileNameWithoutExtension(nombreFormato) + "_Cirilico";
                                         }
 
-                                        if (c.instancia.GenerarFuentes(p.PRINTER_IP, fonttt.Name, cadena, (double)anchoRealDeLaCadena, Path.Combine(sourceFonts, nombreTTF + ".ttf"), pathFuentes + "/" + nombreFuente + ".fnt", text.tamano, p.PMAQUINA.RESOLUCION_HORIZONTAL, p.PMAQUINA.RESOLUCION_VERTICAL, false, cirilico))
+                                        if (c.instancia.GenerarFuentes(p.PRINTER_IP, fonttt.Name, cadena, anchoRealDeLaCadena, Path.Combine(sourceFonts, nombreTTF + ".ttf"), pathFuentes + "/" + nombreFuente + ".fnt", text.tamano, p.PMAQUINA.RESOLUCION_HORIZONTAL, p.PMAQUINA.RESOLUCION_VERTICAL, false, cirilico))
                                         {
                                             // The printer is asked again after generation, and the
                                             // file is uploaded only if the printer still lacks it
@@ -1835,7 +1835,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                                     // named from fontPrinterName.
                                     nombreFuente = nombreFuente + "_" + System.IO.Path.GetFileNameWithoutExtension(nombreFormato);
 
-                                    if (c.instancia.GenerarFuentes(p.PRINTER_IP, fonttt.Name, cadena, (double)anchoRealDeLaCadena, Path.Combine(sourceFonts, nombreTTF + ".ttf"), pathFuentes + "/" + nombreFuente + ".fnt", text.tamano, p.PMAQUINA.RESOLUCION_HORIZONTAL, p.PMAQUINA.RESOLUCION_VERTICAL, true, cirilico))
+                                    if (c.instancia.GenerarFuentes(p.PRINTER_IP, fonttt.Name, cadena, anchoRealDeLaCadena, Path.Combine(sourceFonts, nombreTTF + ".ttf"), pathFuentes + "/" + nombreFuente + ".fnt", text.tamano, p.PMAQUINA.RESOLUCION_HORIZONTAL, p.PMAQUINA.RESOLUCION_VERTICAL, true, cirilico))
                                     {
                                         c.instancia.EnviarFicheroRutasCompletas(p.PRINTER_IP, pathFuentes + "/" + nombreFuente + ".fnt", "0:/root/fonts/" + fontPrinterName + ".fnt");
                                         try

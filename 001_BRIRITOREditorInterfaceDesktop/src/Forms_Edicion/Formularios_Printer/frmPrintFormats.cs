@@ -202,7 +202,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                                             string name = temp.Name.Replace("t", "");
                                             name = name.Replace("d", "");
                                             string pathPictograma = Path.Combine("C:/BRIRITOR/IMAGES/", name + ".bmp");
-                                            string[] aFileRoutes = getImagenesFileNames(((ImageObject)temp), pathPictograma);
+                                            ArrayList aFileRoutes = getImagenesFileNames(((ImageObject)temp), pathPictograma);
                                             foreach (string s in aFileRoutes)
                                             {
                                                 if (!images.Contains(s))
@@ -216,7 +216,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                                         }
                                         else
                                         {
-                                            string[] aFileRoutes = getImagenesFileNames(((ImageObject)temp), ((ImageObject)temp).Path);
+                                            ArrayList aFileRoutes = getImagenesFileNames(((ImageObject)temp), ((ImageObject)temp).Path);
                                             foreach (string s in aFileRoutes)
                                             {
                                                 if (!images.Contains(s))
@@ -286,7 +286,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                                     }
                                     else
                                     {
-                                        string[] aFileRoutes = getImagenesFileNames(((ImageObject)temp), ((ImageObject)temp).Path);
+                                        ArrayList aFileRoutes = getImagenesFileNames(((ImageObject)temp), ((ImageObject)temp).Path);
                                         foreach (string s in aFileRoutes)
                                         {
                                             if (!images.Contains(s))

@@ -11,6 +11,7 @@ using BRIRITOR.Editor.Interface.Desktop.Properties;
 namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.frmModularPrinter
 {
     using Printer = BRIRITOR.Editor.Domain.Base_Objects.Printer;
+    using ColorComboBox = BRIRITOR.Editor.Control.ColorComboBox;
     public partial class frmModularPrinter : Form
     {
         #region Declarations
