@@ -466,7 +466,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             this.lblEncoderYesoNo.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(58)))), ((int)(((byte)(58)))), ((int)(((byte)(58)))));
             this.lblEncoderYesoNo.Location = new System.Drawing.Point(15, 50);
             this.lblEncoderYesoNo.Name = "lblEncoderYesoNo";
-            this.lblEncoderYesoNo.Size = new System.Drawing.Size(200, 22);
+            this.lblEncoderYesoNo.Size = new System.Drawing.Size(190, 22);
             this.lblEncoderYesoNo.TabIndex = 11;
             this.lblEncoderYesoNo.Text = "lblEncoderYesoNo";
             // 
@@ -474,7 +474,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             // 
             this.picEncoder.BackgroundImage = global::BRIRITOR.Editor.Interface.Desktop.Properties.Resources.switch_x;
             this.picEncoder.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
-            this.picEncoder.Location = new System.Drawing.Point(225, 50);
+            this.picEncoder.Location = new System.Drawing.Point(215, 50);
             this.picEncoder.Name = "picEncoder";
             this.picEncoder.Size = new System.Drawing.Size(50, 24);
             this.picEncoder.TabIndex = 12;
@@ -496,14 +496,14 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             this.lblBasetimeSetupWheelPulses.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(58)))), ((int)(((byte)(58)))), ((int)(((byte)(58)))));
             this.lblBasetimeSetupWheelPulses.Location = new System.Drawing.Point(15, 82);
             this.lblBasetimeSetupWheelPulses.Name = "lblBasetimeSetupWheelPulses";
-            this.lblBasetimeSetupWheelPulses.Size = new System.Drawing.Size(200, 22);
+            this.lblBasetimeSetupWheelPulses.Size = new System.Drawing.Size(190, 22);
             this.lblBasetimeSetupWheelPulses.TabIndex = 14;
             this.lblBasetimeSetupWheelPulses.Text = "lblBasetimeSetupWheelPulses";
             // 
             // txtBasetimeWheelPulses
             // 
             this.txtBasetimeWheelPulses.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.txtBasetimeWheelPulses.Location = new System.Drawing.Point(225, 82);
+            this.txtBasetimeWheelPulses.Location = new System.Drawing.Point(215, 82);
             this.txtBasetimeWheelPulses.Name = "txtBasetimeWheelPulses";
             this.txtBasetimeWheelPulses.Size = new System.Drawing.Size(120, 22);
             this.txtBasetimeWheelPulses.TabIndex = 15;
@@ -517,14 +517,14 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             this.lblBasetimeSetupWheelLength.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(58)))), ((int)(((byte)(58)))), ((int)(((byte)(58)))));
             this.lblBasetimeSetupWheelLength.Location = new System.Drawing.Point(15, 114);
             this.lblBasetimeSetupWheelLength.Name = "lblBasetimeSetupWheelLength";
-            this.lblBasetimeSetupWheelLength.Size = new System.Drawing.Size(200, 22);
+            this.lblBasetimeSetupWheelLength.Size = new System.Drawing.Size(190, 22);
             this.lblBasetimeSetupWheelLength.TabIndex = 16;
             this.lblBasetimeSetupWheelLength.Text = "lblBasetimeSetupWheelLength";
             // 
             // txtBasetimeWheellength
             // 
             this.txtBasetimeWheellength.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.txtBasetimeWheellength.Location = new System.Drawing.Point(225, 114);
+            this.txtBasetimeWheellength.Location = new System.Drawing.Point(215, 114);
             this.txtBasetimeWheellength.Name = "txtBasetimeWheellength";
             this.txtBasetimeWheellength.Size = new System.Drawing.Size(120, 22);
             this.txtBasetimeWheellength.TabIndex = 17;
@@ -556,7 +556,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             this.lblPrintHeadSetupCellmode.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(58)))), ((int)(((byte)(58)))), ((int)(((byte)(58)))));
             this.lblPrintHeadSetupCellmode.Location = new System.Drawing.Point(15, 188);
             this.lblPrintHeadSetupCellmode.Name = "lblPrintHeadSetupCellmode";
-            this.lblPrintHeadSetupCellmode.Size = new System.Drawing.Size(200, 22);
+            this.lblPrintHeadSetupCellmode.Size = new System.Drawing.Size(190, 22);
             this.lblPrintHeadSetupCellmode.TabIndex = 20;
             this.lblPrintHeadSetupCellmode.Text = "lblPrintHeadSetupCellmode";
             // 
@@ -564,9 +564,9 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             // 
             this.cmbPrintHeadSetupCellMode.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbPrintHeadSetupCellMode.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.cmbPrintHeadSetupCellMode.Location = new System.Drawing.Point(225, 188);
+            this.cmbPrintHeadSetupCellMode.Location = new System.Drawing.Point(215, 188);
             this.cmbPrintHeadSetupCellMode.Name = "cmbPrintHeadSetupCellMode";
-            this.cmbPrintHeadSetupCellMode.Size = new System.Drawing.Size(220, 24);
+            this.cmbPrintHeadSetupCellMode.Size = new System.Drawing.Size(170, 24);
             this.cmbPrintHeadSetupCellMode.TabIndex = 21;
             this.cmbPrintHeadSetupCellMode.SelectedIndexChanged += new System.EventHandler(this.cmbPrintHeadSetupCellMode_SelectedIndexChanged);
             // 
@@ -576,14 +576,14 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             this.lblDelayFromStarttoStart.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(58)))), ((int)(((byte)(58)))), ((int)(((byte)(58)))));
             this.lblDelayFromStarttoStart.Location = new System.Drawing.Point(15, 220);
             this.lblDelayFromStarttoStart.Name = "lblDelayFromStarttoStart";
-            this.lblDelayFromStarttoStart.Size = new System.Drawing.Size(200, 22);
+            this.lblDelayFromStarttoStart.Size = new System.Drawing.Size(190, 22);
             this.lblDelayFromStarttoStart.TabIndex = 22;
             this.lblDelayFromStarttoStart.Text = "lblDelayFromStarttoStart";
             // 
             // txtValueDistancePeriod
             // 
             this.txtValueDistancePeriod.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.txtValueDistancePeriod.Location = new System.Drawing.Point(225, 220);
+            this.txtValueDistancePeriod.Location = new System.Drawing.Point(215, 220);
             this.txtValueDistancePeriod.Name = "txtValueDistancePeriod";
             this.txtValueDistancePeriod.Size = new System.Drawing.Size(120, 22);
             this.txtValueDistancePeriod.TabIndex = 23;
@@ -594,7 +594,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             // 
             this.lblTipoValue.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblTipoValue.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(58)))), ((int)(((byte)(58)))), ((int)(((byte)(58)))));
-            this.lblTipoValue.Location = new System.Drawing.Point(355, 220);
+            this.lblTipoValue.Location = new System.Drawing.Point(345, 220);
             this.lblTipoValue.Name = "lblTipoValue";
             this.lblTipoValue.Size = new System.Drawing.Size(60, 22);
             this.lblTipoValue.TabIndex = 24;
@@ -604,7 +604,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             // 
             this.lblTitleTTL.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblTitleTTL.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(32)))), ((int)(((byte)(91)))));
-            this.lblTitleTTL.Location = new System.Drawing.Point(395, 8);
+            this.lblTitleTTL.Location = new System.Drawing.Point(405, 8);
             this.lblTitleTTL.Name = "lblTitleTTL";
             this.lblTitleTTL.Size = new System.Drawing.Size(340, 24);
             this.lblTitleTTL.TabIndex = 25;
@@ -613,7 +613,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             // panel8
             // 
             this.panel8.BackColor = System.Drawing.Color.DarkGray;
-            this.panel8.Location = new System.Drawing.Point(395, 35);
+            this.panel8.Location = new System.Drawing.Point(405, 35);
             this.panel8.Name = "panel8";
             this.panel8.Size = new System.Drawing.Size(340, 1);
             this.panel8.TabIndex = 26;
@@ -622,9 +622,9 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             // 
             this.lblTTLEnabled.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblTTLEnabled.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(58)))), ((int)(((byte)(58)))), ((int)(((byte)(58)))));
-            this.lblTTLEnabled.Location = new System.Drawing.Point(395, 50);
+            this.lblTTLEnabled.Location = new System.Drawing.Point(405, 50);
             this.lblTTLEnabled.Name = "lblTTLEnabled";
-            this.lblTTLEnabled.Size = new System.Drawing.Size(200, 22);
+            this.lblTTLEnabled.Size = new System.Drawing.Size(190, 22);
             this.lblTTLEnabled.TabIndex = 27;
             this.lblTTLEnabled.Text = "lblTTLEnabled";
             // 
@@ -643,7 +643,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             // pnlLineaLampara
             // 
             this.pnlLineaLampara.BackColor = System.Drawing.Color.DarkGray;
-            this.pnlLineaLampara.Location = new System.Drawing.Point(388, 82);
+            this.pnlLineaLampara.Location = new System.Drawing.Point(398, 82);
             this.pnlLineaLampara.Name = "pnlLineaLampara";
             this.pnlLineaLampara.Size = new System.Drawing.Size(1, 56);
             this.pnlLineaLampara.TabIndex = 29;
@@ -652,9 +652,9 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             // 
             this.lblTTLDistance.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblTTLDistance.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(58)))), ((int)(((byte)(58)))), ((int)(((byte)(58)))));
-            this.lblTTLDistance.Location = new System.Drawing.Point(395, 82);
+            this.lblTTLDistance.Location = new System.Drawing.Point(405, 82);
             this.lblTTLDistance.Name = "lblTTLDistance";
-            this.lblTTLDistance.Size = new System.Drawing.Size(200, 22);
+            this.lblTTLDistance.Size = new System.Drawing.Size(190, 22);
             this.lblTTLDistance.TabIndex = 30;
             this.lblTTLDistance.Text = "lblTTLDistance";
             // 
@@ -673,9 +673,9 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             // 
             this.lblTTLOffset.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblTTLOffset.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(58)))), ((int)(((byte)(58)))), ((int)(((byte)(58)))));
-            this.lblTTLOffset.Location = new System.Drawing.Point(395, 114);
+            this.lblTTLOffset.Location = new System.Drawing.Point(405, 114);
             this.lblTTLOffset.Name = "lblTTLOffset";
-            this.lblTTLOffset.Size = new System.Drawing.Size(200, 22);
+            this.lblTTLOffset.Size = new System.Drawing.Size(190, 22);
             this.lblTTLOffset.TabIndex = 32;
             this.lblTTLOffset.Text = "lblTTLOffset";
             // 
@@ -694,7 +694,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             // 
             this.lblTitlePWM.Font = new System.Drawing.Font("Arial", 14.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblTitlePWM.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(32)))), ((int)(((byte)(91)))));
-            this.lblTitlePWM.Location = new System.Drawing.Point(395, 146);
+            this.lblTitlePWM.Location = new System.Drawing.Point(405, 146);
             this.lblTitlePWM.Name = "lblTitlePWM";
             this.lblTitlePWM.Size = new System.Drawing.Size(340, 24);
             this.lblTitlePWM.TabIndex = 34;
@@ -703,7 +703,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             // panel10
             // 
             this.panel10.BackColor = System.Drawing.Color.DarkGray;
-            this.panel10.Location = new System.Drawing.Point(395, 173);
+            this.panel10.Location = new System.Drawing.Point(405, 173);
             this.panel10.Name = "panel10";
             this.panel10.Size = new System.Drawing.Size(340, 1);
             this.panel10.TabIndex = 35;
@@ -712,9 +712,9 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             // 
             this.lblPWMEnabled.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblPWMEnabled.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(58)))), ((int)(((byte)(58)))), ((int)(((byte)(58)))));
-            this.lblPWMEnabled.Location = new System.Drawing.Point(395, 188);
+            this.lblPWMEnabled.Location = new System.Drawing.Point(405, 188);
             this.lblPWMEnabled.Name = "lblPWMEnabled";
-            this.lblPWMEnabled.Size = new System.Drawing.Size(200, 22);
+            this.lblPWMEnabled.Size = new System.Drawing.Size(190, 22);
             this.lblPWMEnabled.TabIndex = 36;
             this.lblPWMEnabled.Text = "lblPWMEnabled";
             // 
@@ -754,7 +754,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             this.lblPrintParameters300dpi.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(58)))), ((int)(((byte)(58)))), ((int)(((byte)(58)))));
             this.lblPrintParameters300dpi.Location = new System.Drawing.Point(15, 50);
             this.lblPrintParameters300dpi.Name = "lblPrintParameters300dpi";
-            this.lblPrintParameters300dpi.Size = new System.Drawing.Size(200, 22);
+            this.lblPrintParameters300dpi.Size = new System.Drawing.Size(190, 22);
             this.lblPrintParameters300dpi.TabIndex = 40;
             this.lblPrintParameters300dpi.Text = "lblPrintParameters300dpi";
             // 
@@ -762,9 +762,9 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             // 
             this.cmbPrintParameters300dpi.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbPrintParameters300dpi.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.cmbPrintParameters300dpi.Location = new System.Drawing.Point(225, 50);
+            this.cmbPrintParameters300dpi.Location = new System.Drawing.Point(215, 50);
             this.cmbPrintParameters300dpi.Name = "cmbPrintParameters300dpi";
-            this.cmbPrintParameters300dpi.Size = new System.Drawing.Size(220, 24);
+            this.cmbPrintParameters300dpi.Size = new System.Drawing.Size(170, 24);
             this.cmbPrintParameters300dpi.TabIndex = 41;
             // 
             // lblPrintParametersHighSpeed
@@ -773,7 +773,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             this.lblPrintParametersHighSpeed.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(58)))), ((int)(((byte)(58)))), ((int)(((byte)(58)))));
             this.lblPrintParametersHighSpeed.Location = new System.Drawing.Point(15, 82);
             this.lblPrintParametersHighSpeed.Name = "lblPrintParametersHighSpeed";
-            this.lblPrintParametersHighSpeed.Size = new System.Drawing.Size(200, 22);
+            this.lblPrintParametersHighSpeed.Size = new System.Drawing.Size(190, 22);
             this.lblPrintParametersHighSpeed.TabIndex = 42;
             this.lblPrintParametersHighSpeed.Text = "lblPrintParametersHighSpeed";
             // 
@@ -781,7 +781,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             // 
             this.picPrintParametersHightSpeed.BackgroundImage = global::BRIRITOR.Editor.Interface.Desktop.Properties.Resources.switch_x;
             this.picPrintParametersHightSpeed.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
-            this.picPrintParametersHightSpeed.Location = new System.Drawing.Point(225, 82);
+            this.picPrintParametersHightSpeed.Location = new System.Drawing.Point(215, 82);
             this.picPrintParametersHightSpeed.Name = "picPrintParametersHightSpeed";
             this.picPrintParametersHightSpeed.Size = new System.Drawing.Size(50, 24);
             this.picPrintParametersHightSpeed.TabIndex = 43;
@@ -812,7 +812,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             this.lblActiveSpitting.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(58)))), ((int)(((byte)(58)))), ((int)(((byte)(58)))));
             this.lblActiveSpitting.Location = new System.Drawing.Point(15, 156);
             this.lblActiveSpitting.Name = "lblActiveSpitting";
-            this.lblActiveSpitting.Size = new System.Drawing.Size(200, 22);
+            this.lblActiveSpitting.Size = new System.Drawing.Size(190, 22);
             this.lblActiveSpitting.TabIndex = 46;
             this.lblActiveSpitting.Text = "lblActiveSpitting";
             // 
@@ -820,7 +820,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             // 
             this.picSpitting.BackgroundImage = global::BRIRITOR.Editor.Interface.Desktop.Properties.Resources.switch_x;
             this.picSpitting.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
-            this.picSpitting.Location = new System.Drawing.Point(225, 156);
+            this.picSpitting.Location = new System.Drawing.Point(215, 156);
             this.picSpitting.Name = "picSpitting";
             this.picSpitting.Size = new System.Drawing.Size(50, 24);
             this.picSpitting.TabIndex = 47;
@@ -872,14 +872,14 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             this.lblFecha.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(58)))), ((int)(((byte)(58)))), ((int)(((byte)(58)))));
             this.lblFecha.Location = new System.Drawing.Point(15, 50);
             this.lblFecha.Name = "lblFecha";
-            this.lblFecha.Size = new System.Drawing.Size(200, 22);
+            this.lblFecha.Size = new System.Drawing.Size(190, 22);
             this.lblFecha.TabIndex = 52;
             this.lblFecha.Text = "lblFecha";
             // 
             // txtFecha
             // 
             this.txtFecha.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.txtFecha.Location = new System.Drawing.Point(225, 50);
+            this.txtFecha.Location = new System.Drawing.Point(215, 50);
             this.txtFecha.Name = "txtFecha";
             this.txtFecha.Size = new System.Drawing.Size(120, 22);
             this.txtFecha.TabIndex = 53;
@@ -889,7 +889,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             // 
             this.picVerCalendar.BackgroundImage = global::BRIRITOR.Editor.Interface.Desktop.Properties.Resources.Sidebar_DateTime;
             this.picVerCalendar.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
-            this.picVerCalendar.Location = new System.Drawing.Point(355, 50);
+            this.picVerCalendar.Location = new System.Drawing.Point(345, 50);
             this.picVerCalendar.Name = "picVerCalendar";
             this.picVerCalendar.Size = new System.Drawing.Size(24, 24);
             this.picVerCalendar.TabIndex = 54;
@@ -902,14 +902,14 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             this.lblHora.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(58)))), ((int)(((byte)(58)))), ((int)(((byte)(58)))));
             this.lblHora.Location = new System.Drawing.Point(15, 82);
             this.lblHora.Name = "lblHora";
-            this.lblHora.Size = new System.Drawing.Size(200, 22);
+            this.lblHora.Size = new System.Drawing.Size(190, 22);
             this.lblHora.TabIndex = 55;
             this.lblHora.Text = "lblHora";
             // 
             // txtTime
             // 
             this.txtTime.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.txtTime.Location = new System.Drawing.Point(225, 82);
+            this.txtTime.Location = new System.Drawing.Point(215, 82);
             this.txtTime.Name = "txtTime";
             this.txtTime.Size = new System.Drawing.Size(120, 22);
             this.txtTime.TabIndex = 56;
@@ -919,7 +919,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             // 
             this.picTime.BackgroundImage = global::BRIRITOR.Editor.Interface.Desktop.Properties.Resources.reloj;
             this.picTime.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
-            this.picTime.Location = new System.Drawing.Point(355, 82);
+            this.picTime.Location = new System.Drawing.Point(345, 82);
             this.picTime.Name = "picTime";
             this.picTime.Size = new System.Drawing.Size(24, 24);
             this.picTime.TabIndex = 57;
@@ -950,7 +950,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             this.lblDHCP.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(58)))), ((int)(((byte)(58)))), ((int)(((byte)(58)))));
             this.lblDHCP.Location = new System.Drawing.Point(15, 156);
             this.lblDHCP.Name = "lblDHCP";
-            this.lblDHCP.Size = new System.Drawing.Size(200, 22);
+            this.lblDHCP.Size = new System.Drawing.Size(190, 22);
             this.lblDHCP.TabIndex = 60;
             this.lblDHCP.Text = "lblDHCP";
             // 
@@ -958,7 +958,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             // 
             this.picDHCP.BackgroundImage = global::BRIRITOR.Editor.Interface.Desktop.Properties.Resources.switch_x;
             this.picDHCP.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
-            this.picDHCP.Location = new System.Drawing.Point(225, 156);
+            this.picDHCP.Location = new System.Drawing.Point(215, 156);
             this.picDHCP.Name = "picDHCP";
             this.picDHCP.Size = new System.Drawing.Size(50, 24);
             this.picDHCP.TabIndex = 61;
@@ -971,14 +971,14 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             this.lblIpAddress.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(58)))), ((int)(((byte)(58)))), ((int)(((byte)(58)))));
             this.lblIpAddress.Location = new System.Drawing.Point(15, 188);
             this.lblIpAddress.Name = "lblIpAddress";
-            this.lblIpAddress.Size = new System.Drawing.Size(200, 22);
+            this.lblIpAddress.Size = new System.Drawing.Size(190, 22);
             this.lblIpAddress.TabIndex = 62;
             this.lblIpAddress.Text = "lblIpAddress";
             // 
             // txtIP
             // 
             this.txtIP.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.txtIP.Location = new System.Drawing.Point(225, 188);
+            this.txtIP.Location = new System.Drawing.Point(215, 188);
             this.txtIP.Name = "txtIP";
             this.txtIP.Size = new System.Drawing.Size(120, 22);
             this.txtIP.TabIndex = 63;
@@ -990,14 +990,14 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             this.lblMask.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(58)))), ((int)(((byte)(58)))), ((int)(((byte)(58)))));
             this.lblMask.Location = new System.Drawing.Point(15, 220);
             this.lblMask.Name = "lblMask";
-            this.lblMask.Size = new System.Drawing.Size(200, 22);
+            this.lblMask.Size = new System.Drawing.Size(190, 22);
             this.lblMask.TabIndex = 64;
             this.lblMask.Text = "lblMask";
             // 
             // txtMask
             // 
             this.txtMask.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.txtMask.Location = new System.Drawing.Point(225, 220);
+            this.txtMask.Location = new System.Drawing.Point(215, 220);
             this.txtMask.Name = "txtMask";
             this.txtMask.Size = new System.Drawing.Size(120, 22);
             this.txtMask.TabIndex = 65;
@@ -1009,14 +1009,14 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             this.lblGateway.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(58)))), ((int)(((byte)(58)))), ((int)(((byte)(58)))));
             this.lblGateway.Location = new System.Drawing.Point(15, 252);
             this.lblGateway.Name = "lblGateway";
-            this.lblGateway.Size = new System.Drawing.Size(200, 22);
+            this.lblGateway.Size = new System.Drawing.Size(190, 22);
             this.lblGateway.TabIndex = 66;
             this.lblGateway.Text = "lblGateway";
             // 
             // txtGateway
             // 
             this.txtGateway.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.txtGateway.Location = new System.Drawing.Point(225, 252);
+            this.txtGateway.Location = new System.Drawing.Point(215, 252);
             this.txtGateway.Name = "txtGateway";
             this.txtGateway.Size = new System.Drawing.Size(120, 22);
             this.txtGateway.TabIndex = 67;
@@ -1050,7 +1050,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             this.pnlConexionHardware.Controls.Add(this.txtInfoHardwareVersion);
             this.pnlConexionHardware.Location = new System.Drawing.Point(0, 50);
             this.pnlConexionHardware.Name = "pnlConexionHardware";
-            this.pnlConexionHardware.Size = new System.Drawing.Size(370, 100);
+            this.pnlConexionHardware.Size = new System.Drawing.Size(380, 100);
             this.pnlConexionHardware.TabIndex = 70;
             // 
             // lblConectionRead
@@ -1059,13 +1059,13 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             this.lblConectionRead.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(58)))), ((int)(((byte)(58)))), ((int)(((byte)(58)))));
             this.lblConectionRead.Location = new System.Drawing.Point(15, 2);
             this.lblConectionRead.Name = "lblConectionRead";
-            this.lblConectionRead.Size = new System.Drawing.Size(200, 22);
+            this.lblConectionRead.Size = new System.Drawing.Size(190, 22);
             this.lblConectionRead.TabIndex = 71;
             this.lblConectionRead.Text = "lblConectionRead";
             // 
             // prgBarConectandoSerial
             // 
-            this.prgBarConectandoSerial.Location = new System.Drawing.Point(225, 2);
+            this.prgBarConectandoSerial.Location = new System.Drawing.Point(215, 2);
             this.prgBarConectandoSerial.Name = "prgBarConectandoSerial";
             this.prgBarConectandoSerial.Size = new System.Drawing.Size(150, 18);
             this.prgBarConectandoSerial.TabIndex = 72;
@@ -1076,14 +1076,14 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             this.lblInfoFirmwareVersion.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(58)))), ((int)(((byte)(58)))), ((int)(((byte)(58)))));
             this.lblInfoFirmwareVersion.Location = new System.Drawing.Point(15, 34);
             this.lblInfoFirmwareVersion.Name = "lblInfoFirmwareVersion";
-            this.lblInfoFirmwareVersion.Size = new System.Drawing.Size(200, 22);
+            this.lblInfoFirmwareVersion.Size = new System.Drawing.Size(190, 22);
             this.lblInfoFirmwareVersion.TabIndex = 73;
             this.lblInfoFirmwareVersion.Text = "lblInfoFirmwareVersion";
             // 
             // txtInfoFirmwareVersion
             // 
             this.txtInfoFirmwareVersion.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.txtInfoFirmwareVersion.Location = new System.Drawing.Point(225, 34);
+            this.txtInfoFirmwareVersion.Location = new System.Drawing.Point(215, 34);
             this.txtInfoFirmwareVersion.Name = "txtInfoFirmwareVersion";
             this.txtInfoFirmwareVersion.Size = new System.Drawing.Size(120, 22);
             this.txtInfoFirmwareVersion.TabIndex = 74;
@@ -1095,14 +1095,14 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             this.lblInfoHardwareVersionPrinter.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(58)))), ((int)(((byte)(58)))), ((int)(((byte)(58)))));
             this.lblInfoHardwareVersionPrinter.Location = new System.Drawing.Point(15, 66);
             this.lblInfoHardwareVersionPrinter.Name = "lblInfoHardwareVersionPrinter";
-            this.lblInfoHardwareVersionPrinter.Size = new System.Drawing.Size(200, 22);
+            this.lblInfoHardwareVersionPrinter.Size = new System.Drawing.Size(190, 22);
             this.lblInfoHardwareVersionPrinter.TabIndex = 75;
             this.lblInfoHardwareVersionPrinter.Text = "lblInfoHardwareVersionPrinter";
             // 
             // txtInfoHardwareVersion
             // 
             this.txtInfoHardwareVersion.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.txtInfoHardwareVersion.Location = new System.Drawing.Point(225, 66);
+            this.txtInfoHardwareVersion.Location = new System.Drawing.Point(215, 66);
             this.txtInfoHardwareVersion.Name = "txtInfoHardwareVersion";
             this.txtInfoHardwareVersion.Size = new System.Drawing.Size(120, 22);
             this.txtInfoHardwareVersion.TabIndex = 76;
@@ -1122,7 +1122,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             this.lblInkType.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(58)))), ((int)(((byte)(58)))), ((int)(((byte)(58)))));
             this.lblInkType.Location = new System.Drawing.Point(15, 162);
             this.lblInkType.Name = "lblInkType";
-            this.lblInkType.Size = new System.Drawing.Size(200, 22);
+            this.lblInkType.Size = new System.Drawing.Size(190, 22);
             this.lblInkType.TabIndex = 78;
             this.lblInkType.Text = "lblInkType";
             // 
@@ -1131,9 +1131,9 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             this.cmbInkType.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
             this.cmbInkType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbInkType.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.cmbInkType.Location = new System.Drawing.Point(225, 162);
+            this.cmbInkType.Location = new System.Drawing.Point(215, 162);
             this.cmbInkType.Name = "cmbInkType";
-            this.cmbInkType.Size = new System.Drawing.Size(220, 24);
+            this.cmbInkType.Size = new System.Drawing.Size(170, 24);
             this.cmbInkType.TabIndex = 79;
             this.cmbInkType.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.cmbInkType_DrawItem);
             this.cmbInkType.SelectedIndexChanged += new System.EventHandler(this.cmbInkType_SelectedIndexChanged);
@@ -1144,14 +1144,14 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             this.lblInfoWarming.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(58)))), ((int)(((byte)(58)))), ((int)(((byte)(58)))));
             this.lblInfoWarming.Location = new System.Drawing.Point(15, 194);
             this.lblInfoWarming.Name = "lblInfoWarming";
-            this.lblInfoWarming.Size = new System.Drawing.Size(200, 22);
+            this.lblInfoWarming.Size = new System.Drawing.Size(190, 22);
             this.lblInfoWarming.TabIndex = 80;
             this.lblInfoWarming.Text = "lblInfoWarming";
             // 
             // txtInfoWarming
             // 
             this.txtInfoWarming.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.txtInfoWarming.Location = new System.Drawing.Point(225, 194);
+            this.txtInfoWarming.Location = new System.Drawing.Point(215, 194);
             this.txtInfoWarming.Name = "txtInfoWarming";
             this.txtInfoWarming.Size = new System.Drawing.Size(120, 22);
             this.txtInfoWarming.TabIndex = 81;
@@ -1164,14 +1164,14 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             this.lblInfoPrewarmingPulse.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(58)))), ((int)(((byte)(58)))), ((int)(((byte)(58)))));
             this.lblInfoPrewarmingPulse.Location = new System.Drawing.Point(15, 226);
             this.lblInfoPrewarmingPulse.Name = "lblInfoPrewarmingPulse";
-            this.lblInfoPrewarmingPulse.Size = new System.Drawing.Size(200, 22);
+            this.lblInfoPrewarmingPulse.Size = new System.Drawing.Size(190, 22);
             this.lblInfoPrewarmingPulse.TabIndex = 82;
             this.lblInfoPrewarmingPulse.Text = "lblInfoPrewarmingPulse";
             // 
             // txtInfoPrewarmingPulse
             // 
             this.txtInfoPrewarmingPulse.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.txtInfoPrewarmingPulse.Location = new System.Drawing.Point(225, 226);
+            this.txtInfoPrewarmingPulse.Location = new System.Drawing.Point(215, 226);
             this.txtInfoPrewarmingPulse.Name = "txtInfoPrewarmingPulse";
             this.txtInfoPrewarmingPulse.Size = new System.Drawing.Size(120, 22);
             this.txtInfoPrewarmingPulse.TabIndex = 83;
@@ -1184,14 +1184,14 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             this.lblInfoPulseWidth.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(58)))), ((int)(((byte)(58)))), ((int)(((byte)(58)))));
             this.lblInfoPulseWidth.Location = new System.Drawing.Point(15, 258);
             this.lblInfoPulseWidth.Name = "lblInfoPulseWidth";
-            this.lblInfoPulseWidth.Size = new System.Drawing.Size(200, 22);
+            this.lblInfoPulseWidth.Size = new System.Drawing.Size(190, 22);
             this.lblInfoPulseWidth.TabIndex = 84;
             this.lblInfoPulseWidth.Text = "lblInfoPulseWidth";
             // 
             // txtInfoPulseWidth
             // 
             this.txtInfoPulseWidth.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.txtInfoPulseWidth.Location = new System.Drawing.Point(225, 258);
+            this.txtInfoPulseWidth.Location = new System.Drawing.Point(215, 258);
             this.txtInfoPulseWidth.Name = "txtInfoPulseWidth";
             this.txtInfoPulseWidth.Size = new System.Drawing.Size(120, 22);
             this.txtInfoPulseWidth.TabIndex = 85;
@@ -1204,14 +1204,14 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             this.lblInfoFiringVoltage.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(58)))), ((int)(((byte)(58)))), ((int)(((byte)(58)))));
             this.lblInfoFiringVoltage.Location = new System.Drawing.Point(15, 290);
             this.lblInfoFiringVoltage.Name = "lblInfoFiringVoltage";
-            this.lblInfoFiringVoltage.Size = new System.Drawing.Size(200, 22);
+            this.lblInfoFiringVoltage.Size = new System.Drawing.Size(190, 22);
             this.lblInfoFiringVoltage.TabIndex = 86;
             this.lblInfoFiringVoltage.Text = "lblInfoFiringVoltage";
             // 
             // txtInfoFiringVoltage
             // 
             this.txtInfoFiringVoltage.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.txtInfoFiringVoltage.Location = new System.Drawing.Point(225, 290);
+            this.txtInfoFiringVoltage.Location = new System.Drawing.Point(215, 290);
             this.txtInfoFiringVoltage.Name = "txtInfoFiringVoltage";
             this.txtInfoFiringVoltage.Size = new System.Drawing.Size(120, 22);
             this.txtInfoFiringVoltage.TabIndex = 87;
@@ -1224,14 +1224,14 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             this.lblInfoMaxFrecuency.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(58)))), ((int)(((byte)(58)))), ((int)(((byte)(58)))));
             this.lblInfoMaxFrecuency.Location = new System.Drawing.Point(15, 322);
             this.lblInfoMaxFrecuency.Name = "lblInfoMaxFrecuency";
-            this.lblInfoMaxFrecuency.Size = new System.Drawing.Size(200, 22);
+            this.lblInfoMaxFrecuency.Size = new System.Drawing.Size(190, 22);
             this.lblInfoMaxFrecuency.TabIndex = 88;
             this.lblInfoMaxFrecuency.Text = "lblInfoMaxFrecuency";
             // 
             // txtInfoMaxFrecuency
             // 
             this.txtInfoMaxFrecuency.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.txtInfoMaxFrecuency.Location = new System.Drawing.Point(225, 322);
+            this.txtInfoMaxFrecuency.Location = new System.Drawing.Point(215, 322);
             this.txtInfoMaxFrecuency.Name = "txtInfoMaxFrecuency";
             this.txtInfoMaxFrecuency.Size = new System.Drawing.Size(120, 22);
             this.txtInfoMaxFrecuency.TabIndex = 89;
@@ -1316,7 +1316,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             this.pnlParametrosUno.Controls.Add(this.lblCurrentCartridgePorcientoDeNivelTinta);
             this.pnlParametrosUno.Location = new System.Drawing.Point(0, 150);
             this.pnlParametrosUno.Name = "pnlParametrosUno";
-            this.pnlParametrosUno.Size = new System.Drawing.Size(370, 260);
+            this.pnlParametrosUno.Size = new System.Drawing.Size(380, 260);
             this.pnlParametrosUno.TabIndex = 96;
             // 
             // lblCurrentCartridgeProductionBatch
@@ -1325,14 +1325,14 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             this.lblCurrentCartridgeProductionBatch.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(58)))), ((int)(((byte)(58)))), ((int)(((byte)(58)))));
             this.lblCurrentCartridgeProductionBatch.Location = new System.Drawing.Point(15, 2);
             this.lblCurrentCartridgeProductionBatch.Name = "lblCurrentCartridgeProductionBatch";
-            this.lblCurrentCartridgeProductionBatch.Size = new System.Drawing.Size(200, 22);
+            this.lblCurrentCartridgeProductionBatch.Size = new System.Drawing.Size(190, 22);
             this.lblCurrentCartridgeProductionBatch.TabIndex = 97;
             this.lblCurrentCartridgeProductionBatch.Text = "lblCurrentCartridgeProductionBatch";
             // 
             // txtCurrentCartridgeProductionBatch
             // 
             this.txtCurrentCartridgeProductionBatch.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.txtCurrentCartridgeProductionBatch.Location = new System.Drawing.Point(225, 2);
+            this.txtCurrentCartridgeProductionBatch.Location = new System.Drawing.Point(215, 2);
             this.txtCurrentCartridgeProductionBatch.Name = "txtCurrentCartridgeProductionBatch";
             this.txtCurrentCartridgeProductionBatch.Size = new System.Drawing.Size(120, 22);
             this.txtCurrentCartridgeProductionBatch.TabIndex = 98;
@@ -1344,14 +1344,14 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             this.lblCurrentCartridgeManufactureCode.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(58)))), ((int)(((byte)(58)))), ((int)(((byte)(58)))));
             this.lblCurrentCartridgeManufactureCode.Location = new System.Drawing.Point(15, 34);
             this.lblCurrentCartridgeManufactureCode.Name = "lblCurrentCartridgeManufactureCode";
-            this.lblCurrentCartridgeManufactureCode.Size = new System.Drawing.Size(200, 22);
+            this.lblCurrentCartridgeManufactureCode.Size = new System.Drawing.Size(190, 22);
             this.lblCurrentCartridgeManufactureCode.TabIndex = 99;
             this.lblCurrentCartridgeManufactureCode.Text = "lblCurrentCartridgeManufactureCode";
             // 
             // txtCurrentCartridgeManufactureCode
             // 
             this.txtCurrentCartridgeManufactureCode.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.txtCurrentCartridgeManufactureCode.Location = new System.Drawing.Point(225, 34);
+            this.txtCurrentCartridgeManufactureCode.Location = new System.Drawing.Point(215, 34);
             this.txtCurrentCartridgeManufactureCode.Name = "txtCurrentCartridgeManufactureCode";
             this.txtCurrentCartridgeManufactureCode.Size = new System.Drawing.Size(120, 22);
             this.txtCurrentCartridgeManufactureCode.TabIndex = 100;
@@ -1363,14 +1363,14 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             this.lblCurrentCartridgeFillDate.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(58)))), ((int)(((byte)(58)))), ((int)(((byte)(58)))));
             this.lblCurrentCartridgeFillDate.Location = new System.Drawing.Point(15, 66);
             this.lblCurrentCartridgeFillDate.Name = "lblCurrentCartridgeFillDate";
-            this.lblCurrentCartridgeFillDate.Size = new System.Drawing.Size(200, 22);
+            this.lblCurrentCartridgeFillDate.Size = new System.Drawing.Size(190, 22);
             this.lblCurrentCartridgeFillDate.TabIndex = 101;
             this.lblCurrentCartridgeFillDate.Text = "lblCurrentCartridgeFillDate";
             // 
             // txtCurrentCartridgeFillDate
             // 
             this.txtCurrentCartridgeFillDate.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.txtCurrentCartridgeFillDate.Location = new System.Drawing.Point(225, 66);
+            this.txtCurrentCartridgeFillDate.Location = new System.Drawing.Point(215, 66);
             this.txtCurrentCartridgeFillDate.Name = "txtCurrentCartridgeFillDate";
             this.txtCurrentCartridgeFillDate.Size = new System.Drawing.Size(120, 22);
             this.txtCurrentCartridgeFillDate.TabIndex = 102;
@@ -1382,14 +1382,14 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             this.lblCurrentCartridgeExpiryDate.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(58)))), ((int)(((byte)(58)))), ((int)(((byte)(58)))));
             this.lblCurrentCartridgeExpiryDate.Location = new System.Drawing.Point(15, 98);
             this.lblCurrentCartridgeExpiryDate.Name = "lblCurrentCartridgeExpiryDate";
-            this.lblCurrentCartridgeExpiryDate.Size = new System.Drawing.Size(200, 22);
+            this.lblCurrentCartridgeExpiryDate.Size = new System.Drawing.Size(190, 22);
             this.lblCurrentCartridgeExpiryDate.TabIndex = 103;
             this.lblCurrentCartridgeExpiryDate.Text = "lblCurrentCartridgeExpiryDate";
             // 
             // txtCurrentCartridgeExpiryDate
             // 
             this.txtCurrentCartridgeExpiryDate.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.txtCurrentCartridgeExpiryDate.Location = new System.Drawing.Point(225, 98);
+            this.txtCurrentCartridgeExpiryDate.Location = new System.Drawing.Point(215, 98);
             this.txtCurrentCartridgeExpiryDate.Name = "txtCurrentCartridgeExpiryDate";
             this.txtCurrentCartridgeExpiryDate.Size = new System.Drawing.Size(120, 22);
             this.txtCurrentCartridgeExpiryDate.TabIndex = 104;
@@ -1401,14 +1401,14 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             this.lblCurrentCartridgeSerialNumber.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(58)))), ((int)(((byte)(58)))), ((int)(((byte)(58)))));
             this.lblCurrentCartridgeSerialNumber.Location = new System.Drawing.Point(15, 130);
             this.lblCurrentCartridgeSerialNumber.Name = "lblCurrentCartridgeSerialNumber";
-            this.lblCurrentCartridgeSerialNumber.Size = new System.Drawing.Size(200, 22);
+            this.lblCurrentCartridgeSerialNumber.Size = new System.Drawing.Size(190, 22);
             this.lblCurrentCartridgeSerialNumber.TabIndex = 105;
             this.lblCurrentCartridgeSerialNumber.Text = "lblCurrentCartridgeSerialNumber";
             // 
             // txtCurrentCartridgeSerialNumber
             // 
             this.txtCurrentCartridgeSerialNumber.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.txtCurrentCartridgeSerialNumber.Location = new System.Drawing.Point(225, 130);
+            this.txtCurrentCartridgeSerialNumber.Location = new System.Drawing.Point(215, 130);
             this.txtCurrentCartridgeSerialNumber.Name = "txtCurrentCartridgeSerialNumber";
             this.txtCurrentCartridgeSerialNumber.Size = new System.Drawing.Size(120, 22);
             this.txtCurrentCartridgeSerialNumber.TabIndex = 106;
@@ -1420,14 +1420,14 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             this.lblCurrentCartridgeInkType.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(58)))), ((int)(((byte)(58)))), ((int)(((byte)(58)))));
             this.lblCurrentCartridgeInkType.Location = new System.Drawing.Point(15, 162);
             this.lblCurrentCartridgeInkType.Name = "lblCurrentCartridgeInkType";
-            this.lblCurrentCartridgeInkType.Size = new System.Drawing.Size(200, 22);
+            this.lblCurrentCartridgeInkType.Size = new System.Drawing.Size(190, 22);
             this.lblCurrentCartridgeInkType.TabIndex = 107;
             this.lblCurrentCartridgeInkType.Text = "lblCurrentCartridgeInkType";
             // 
             // txtCurrentCartridgeInkType
             // 
             this.txtCurrentCartridgeInkType.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.txtCurrentCartridgeInkType.Location = new System.Drawing.Point(225, 162);
+            this.txtCurrentCartridgeInkType.Location = new System.Drawing.Point(215, 162);
             this.txtCurrentCartridgeInkType.Name = "txtCurrentCartridgeInkType";
             this.txtCurrentCartridgeInkType.Size = new System.Drawing.Size(120, 22);
             this.txtCurrentCartridgeInkType.TabIndex = 108;
@@ -1439,14 +1439,14 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             this.lblCurrentCartridgeInkColor.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(58)))), ((int)(((byte)(58)))), ((int)(((byte)(58)))));
             this.lblCurrentCartridgeInkColor.Location = new System.Drawing.Point(15, 194);
             this.lblCurrentCartridgeInkColor.Name = "lblCurrentCartridgeInkColor";
-            this.lblCurrentCartridgeInkColor.Size = new System.Drawing.Size(200, 22);
+            this.lblCurrentCartridgeInkColor.Size = new System.Drawing.Size(190, 22);
             this.lblCurrentCartridgeInkColor.TabIndex = 109;
             this.lblCurrentCartridgeInkColor.Text = "lblCurrentCartridgeInkColor";
             // 
             // txtCurrentCartridgeInkcolor
             // 
             this.txtCurrentCartridgeInkcolor.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.txtCurrentCartridgeInkcolor.Location = new System.Drawing.Point(225, 194);
+            this.txtCurrentCartridgeInkcolor.Location = new System.Drawing.Point(215, 194);
             this.txtCurrentCartridgeInkcolor.Name = "txtCurrentCartridgeInkcolor";
             this.txtCurrentCartridgeInkcolor.Size = new System.Drawing.Size(120, 22);
             this.txtCurrentCartridgeInkcolor.TabIndex = 110;
@@ -1458,22 +1458,22 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             this.lblCurrentCartridgeInkLevel.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(58)))), ((int)(((byte)(58)))), ((int)(((byte)(58)))));
             this.lblCurrentCartridgeInkLevel.Location = new System.Drawing.Point(15, 226);
             this.lblCurrentCartridgeInkLevel.Name = "lblCurrentCartridgeInkLevel";
-            this.lblCurrentCartridgeInkLevel.Size = new System.Drawing.Size(200, 22);
+            this.lblCurrentCartridgeInkLevel.Size = new System.Drawing.Size(190, 22);
             this.lblCurrentCartridgeInkLevel.TabIndex = 111;
             this.lblCurrentCartridgeInkLevel.Text = "lblCurrentCartridgeInkLevel";
             // 
             // prgBarCurrentCartridgeInkLevel
             // 
-            this.prgBarCurrentCartridgeInkLevel.Location = new System.Drawing.Point(225, 226);
+            this.prgBarCurrentCartridgeInkLevel.Location = new System.Drawing.Point(215, 226);
             this.prgBarCurrentCartridgeInkLevel.Name = "prgBarCurrentCartridgeInkLevel";
-            this.prgBarCurrentCartridgeInkLevel.Size = new System.Drawing.Size(150, 18);
+            this.prgBarCurrentCartridgeInkLevel.Size = new System.Drawing.Size(90, 18);
             this.prgBarCurrentCartridgeInkLevel.TabIndex = 112;
             // 
             // lblCurrentCartridgePorcientoDeNivelTinta
             // 
             this.lblCurrentCartridgePorcientoDeNivelTinta.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblCurrentCartridgePorcientoDeNivelTinta.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(58)))), ((int)(((byte)(58)))), ((int)(((byte)(58)))));
-            this.lblCurrentCartridgePorcientoDeNivelTinta.Location = new System.Drawing.Point(385, 226);
+            this.lblCurrentCartridgePorcientoDeNivelTinta.Location = new System.Drawing.Point(315, 226);
             this.lblCurrentCartridgePorcientoDeNivelTinta.Name = "lblCurrentCartridgePorcientoDeNivelTinta";
             this.lblCurrentCartridgePorcientoDeNivelTinta.Size = new System.Drawing.Size(60, 22);
             this.lblCurrentCartridgePorcientoDeNivelTinta.TabIndex = 113;
@@ -1497,9 +1497,9 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             this.pnlParametrosDos.Controls.Add(this.txtCurrentCartridgeMaxFrecuency);
             this.pnlParametrosDos.Controls.Add(this.lblCurrentCartridgeTurOnenergy);
             this.pnlParametrosDos.Controls.Add(this.txtCurrentCartridgeTurnOnEnergy);
-            this.pnlParametrosDos.Location = new System.Drawing.Point(380, 104);
+            this.pnlParametrosDos.Location = new System.Drawing.Point(390, 150);
             this.pnlParametrosDos.Name = "pnlParametrosDos";
-            this.pnlParametrosDos.Size = new System.Drawing.Size(370, 260);
+            this.pnlParametrosDos.Size = new System.Drawing.Size(380, 260);
             this.pnlParametrosDos.TabIndex = 114;
             // 
             // lblInkVolume
@@ -1508,14 +1508,14 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             this.lblInkVolume.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(58)))), ((int)(((byte)(58)))), ((int)(((byte)(58)))));
             this.lblInkVolume.Location = new System.Drawing.Point(15, 2);
             this.lblInkVolume.Name = "lblInkVolume";
-            this.lblInkVolume.Size = new System.Drawing.Size(200, 22);
+            this.lblInkVolume.Size = new System.Drawing.Size(190, 22);
             this.lblInkVolume.TabIndex = 115;
             this.lblInkVolume.Text = "lblInkVolume";
             // 
             // txtValueInkValume
             // 
             this.txtValueInkValume.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.txtValueInkValume.Location = new System.Drawing.Point(225, 2);
+            this.txtValueInkValume.Location = new System.Drawing.Point(215, 2);
             this.txtValueInkValume.Name = "txtValueInkValume";
             this.txtValueInkValume.Size = new System.Drawing.Size(120, 22);
             this.txtValueInkValume.TabIndex = 116;
@@ -1527,14 +1527,14 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             this.lblCurrentCartridgeDropVolume.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(58)))), ((int)(((byte)(58)))), ((int)(((byte)(58)))));
             this.lblCurrentCartridgeDropVolume.Location = new System.Drawing.Point(15, 34);
             this.lblCurrentCartridgeDropVolume.Name = "lblCurrentCartridgeDropVolume";
-            this.lblCurrentCartridgeDropVolume.Size = new System.Drawing.Size(200, 22);
+            this.lblCurrentCartridgeDropVolume.Size = new System.Drawing.Size(190, 22);
             this.lblCurrentCartridgeDropVolume.TabIndex = 117;
             this.lblCurrentCartridgeDropVolume.Text = "lblCurrentCartridgeDropVolume";
             // 
             // txtCurrentCartridgeDropVolume
             // 
             this.txtCurrentCartridgeDropVolume.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.txtCurrentCartridgeDropVolume.Location = new System.Drawing.Point(225, 34);
+            this.txtCurrentCartridgeDropVolume.Location = new System.Drawing.Point(215, 34);
             this.txtCurrentCartridgeDropVolume.Name = "txtCurrentCartridgeDropVolume";
             this.txtCurrentCartridgeDropVolume.Size = new System.Drawing.Size(120, 22);
             this.txtCurrentCartridgeDropVolume.TabIndex = 118;
@@ -1546,14 +1546,14 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             this.lblCorrectorVolume.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(58)))), ((int)(((byte)(58)))), ((int)(((byte)(58)))));
             this.lblCorrectorVolume.Location = new System.Drawing.Point(15, 66);
             this.lblCorrectorVolume.Name = "lblCorrectorVolume";
-            this.lblCorrectorVolume.Size = new System.Drawing.Size(200, 22);
+            this.lblCorrectorVolume.Size = new System.Drawing.Size(190, 22);
             this.lblCorrectorVolume.TabIndex = 119;
             this.lblCorrectorVolume.Text = "lblCorrectorVolume";
             // 
             // txtCurrentCartridgeValuecorrectorVolume
             // 
             this.txtCurrentCartridgeValuecorrectorVolume.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.txtCurrentCartridgeValuecorrectorVolume.Location = new System.Drawing.Point(225, 66);
+            this.txtCurrentCartridgeValuecorrectorVolume.Location = new System.Drawing.Point(215, 66);
             this.txtCurrentCartridgeValuecorrectorVolume.Name = "txtCurrentCartridgeValuecorrectorVolume";
             this.txtCurrentCartridgeValuecorrectorVolume.Size = new System.Drawing.Size(120, 22);
             this.txtCurrentCartridgeValuecorrectorVolume.TabIndex = 120;
@@ -1565,14 +1565,14 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             this.lblCurrentCartridgeHeadVoltage.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(58)))), ((int)(((byte)(58)))), ((int)(((byte)(58)))));
             this.lblCurrentCartridgeHeadVoltage.Location = new System.Drawing.Point(15, 98);
             this.lblCurrentCartridgeHeadVoltage.Name = "lblCurrentCartridgeHeadVoltage";
-            this.lblCurrentCartridgeHeadVoltage.Size = new System.Drawing.Size(200, 22);
+            this.lblCurrentCartridgeHeadVoltage.Size = new System.Drawing.Size(190, 22);
             this.lblCurrentCartridgeHeadVoltage.TabIndex = 121;
             this.lblCurrentCartridgeHeadVoltage.Text = "lblCurrentCartridgeHeadVoltage";
             // 
             // txtCurrentCartridgeHeadVoltage
             // 
             this.txtCurrentCartridgeHeadVoltage.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.txtCurrentCartridgeHeadVoltage.Location = new System.Drawing.Point(225, 98);
+            this.txtCurrentCartridgeHeadVoltage.Location = new System.Drawing.Point(215, 98);
             this.txtCurrentCartridgeHeadVoltage.Name = "txtCurrentCartridgeHeadVoltage";
             this.txtCurrentCartridgeHeadVoltage.Size = new System.Drawing.Size(120, 22);
             this.txtCurrentCartridgeHeadVoltage.TabIndex = 122;
@@ -1584,14 +1584,14 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             this.lblCurrentCartridgePrewarmingPulse.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(58)))), ((int)(((byte)(58)))), ((int)(((byte)(58)))));
             this.lblCurrentCartridgePrewarmingPulse.Location = new System.Drawing.Point(15, 130);
             this.lblCurrentCartridgePrewarmingPulse.Name = "lblCurrentCartridgePrewarmingPulse";
-            this.lblCurrentCartridgePrewarmingPulse.Size = new System.Drawing.Size(200, 22);
+            this.lblCurrentCartridgePrewarmingPulse.Size = new System.Drawing.Size(190, 22);
             this.lblCurrentCartridgePrewarmingPulse.TabIndex = 123;
             this.lblCurrentCartridgePrewarmingPulse.Text = "lblCurrentCartridgePrewarmingPulse";
             // 
             // txtCurrentCartridgePrewarmingPulse
             // 
             this.txtCurrentCartridgePrewarmingPulse.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.txtCurrentCartridgePrewarmingPulse.Location = new System.Drawing.Point(225, 130);
+            this.txtCurrentCartridgePrewarmingPulse.Location = new System.Drawing.Point(215, 130);
             this.txtCurrentCartridgePrewarmingPulse.Name = "txtCurrentCartridgePrewarmingPulse";
             this.txtCurrentCartridgePrewarmingPulse.Size = new System.Drawing.Size(120, 22);
             this.txtCurrentCartridgePrewarmingPulse.TabIndex = 124;
@@ -1603,14 +1603,14 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             this.lblCurrentCartridgePulseWidth.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(58)))), ((int)(((byte)(58)))), ((int)(((byte)(58)))));
             this.lblCurrentCartridgePulseWidth.Location = new System.Drawing.Point(15, 162);
             this.lblCurrentCartridgePulseWidth.Name = "lblCurrentCartridgePulseWidth";
-            this.lblCurrentCartridgePulseWidth.Size = new System.Drawing.Size(200, 22);
+            this.lblCurrentCartridgePulseWidth.Size = new System.Drawing.Size(190, 22);
             this.lblCurrentCartridgePulseWidth.TabIndex = 125;
             this.lblCurrentCartridgePulseWidth.Text = "lblCurrentCartridgePulseWidth";
             // 
             // txtCurrentCartridgePulseWidth
             // 
             this.txtCurrentCartridgePulseWidth.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.txtCurrentCartridgePulseWidth.Location = new System.Drawing.Point(225, 162);
+            this.txtCurrentCartridgePulseWidth.Location = new System.Drawing.Point(215, 162);
             this.txtCurrentCartridgePulseWidth.Name = "txtCurrentCartridgePulseWidth";
             this.txtCurrentCartridgePulseWidth.Size = new System.Drawing.Size(120, 22);
             this.txtCurrentCartridgePulseWidth.TabIndex = 126;
@@ -1622,14 +1622,14 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             this.lblCurrentCartridgeMaxFrecuency.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(58)))), ((int)(((byte)(58)))), ((int)(((byte)(58)))));
             this.lblCurrentCartridgeMaxFrecuency.Location = new System.Drawing.Point(15, 194);
             this.lblCurrentCartridgeMaxFrecuency.Name = "lblCurrentCartridgeMaxFrecuency";
-            this.lblCurrentCartridgeMaxFrecuency.Size = new System.Drawing.Size(200, 22);
+            this.lblCurrentCartridgeMaxFrecuency.Size = new System.Drawing.Size(190, 22);
             this.lblCurrentCartridgeMaxFrecuency.TabIndex = 127;
             this.lblCurrentCartridgeMaxFrecuency.Text = "lblCurrentCartridgeMaxFrecuency";
             // 
             // txtCurrentCartridgeMaxFrecuency
             // 
             this.txtCurrentCartridgeMaxFrecuency.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.txtCurrentCartridgeMaxFrecuency.Location = new System.Drawing.Point(225, 194);
+            this.txtCurrentCartridgeMaxFrecuency.Location = new System.Drawing.Point(215, 194);
             this.txtCurrentCartridgeMaxFrecuency.Name = "txtCurrentCartridgeMaxFrecuency";
             this.txtCurrentCartridgeMaxFrecuency.Size = new System.Drawing.Size(120, 22);
             this.txtCurrentCartridgeMaxFrecuency.TabIndex = 128;
@@ -1641,14 +1641,14 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             this.lblCurrentCartridgeTurOnenergy.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(58)))), ((int)(((byte)(58)))), ((int)(((byte)(58)))));
             this.lblCurrentCartridgeTurOnenergy.Location = new System.Drawing.Point(15, 226);
             this.lblCurrentCartridgeTurOnenergy.Name = "lblCurrentCartridgeTurOnenergy";
-            this.lblCurrentCartridgeTurOnenergy.Size = new System.Drawing.Size(200, 22);
+            this.lblCurrentCartridgeTurOnenergy.Size = new System.Drawing.Size(190, 22);
             this.lblCurrentCartridgeTurOnenergy.TabIndex = 129;
             this.lblCurrentCartridgeTurOnenergy.Text = "lblCurrentCartridgeTurOnenergy";
             // 
             // txtCurrentCartridgeTurnOnEnergy
             // 
             this.txtCurrentCartridgeTurnOnEnergy.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.txtCurrentCartridgeTurnOnEnergy.Location = new System.Drawing.Point(225, 226);
+            this.txtCurrentCartridgeTurnOnEnergy.Location = new System.Drawing.Point(215, 226);
             this.txtCurrentCartridgeTurnOnEnergy.Name = "txtCurrentCartridgeTurnOnEnergy";
             this.txtCurrentCartridgeTurnOnEnergy.Size = new System.Drawing.Size(120, 22);
             this.txtCurrentCartridgeTurnOnEnergy.TabIndex = 130;
