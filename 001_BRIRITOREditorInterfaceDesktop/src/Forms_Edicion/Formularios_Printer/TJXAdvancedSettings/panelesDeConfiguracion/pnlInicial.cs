@@ -11,8 +11,9 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.TJ
     /// Summary tab of frmAdvancedContainer: one box per settings panel with the values of the
     /// copies it edits (print, lamp, line, cartridge). Clicking a box raises verPanel with the id
     /// cambiarPanel_click expects: 0 print, 1 lamp, 2 line, 3 cartridge. Below them the printer's
-    /// date, time and network are read once per container (IpYFechaLeidaunaVez false) when the
-    /// printer answered its version; LeerValoresNetworkYDate(true) asks for another read when
+    /// date, time and network are read on the first summary (IpYFechaLeidaunaVez false) when the
+    /// printer answered its version; a click on them reads them again, and
+    /// LeerValoresNetworkYDate(true) asks the container to read them on the next summary when
     /// that read failed.
     /// </summary>
     public class pnlInicial : UserControl
@@ -94,11 +95,24 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.TJ
 
             if (!IpYFechaLeidaunaVez && tjx != null && !string.IsNullOrEmpty(tjx.versionAlCrear))
             {
-                bool leido = pnlFechaYRed.LeerFechaYRed();
-                if (LeerValoresNetworkYDate != null)
-                {
-                    LeerValoresNetworkYDate(!leido);
-                }
+                pnlFechaYRed.LeerFechaYRed();
+            }
+        }
+
+        /// <summary>
+        /// A click on the date and network box reads them again now; when that read fails the
+        /// container is asked to read them on the next summary.
+        /// </summary>
+        private void pnlFechaYRed_Click(object sender, EventArgs e)
+        {
+            if (tjx == null || string.IsNullOrEmpty(tjx.versionAlCrear))
+            {
+                return;
+            }
+            bool leido = pnlFechaYRed.LeerFechaYRed();
+            if (LeerValoresNetworkYDate != null)
+            {
+                LeerValoresNetworkYDate(!leido);
             }
         }
 
@@ -182,6 +196,12 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.TJ
             // 
             this.pnlFechaYRed.Location = new System.Drawing.Point(10, 348);
             this.pnlFechaYRed.Name = "pnlFechaYRed";
+            this.pnlFechaYRed.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.pnlFechaYRed.Click += new System.EventHandler(this.pnlFechaYRed_Click);
+            foreach (System.Windows.Forms.Control hijo in this.pnlFechaYRed.Controls)
+            {
+                hijo.Click += new System.EventHandler(this.pnlFechaYRed_Click);
+            }
             // 
             // pnlInicial
             // 
