@@ -686,7 +686,6 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
             this.AdvancedParameters.EnviarImgFija = this.enviarComoImagenFija;
             this.ControlRatioITF14(this.enviarComoImagenFija);
         }
-        private static readonly ILog Log = LogManager.GetLogger(MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name);
         private void ControlRatioITF14(bool imgFija)
         {
             Log.Debug("INI: " + System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + System.Reflection.MethodBase.GetCurrentMethod().Name);

@@ -57,7 +57,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
         internal System.Windows.Forms.Label lblBarHeight;
         private System.Windows.Forms.Panel pnlLineBarWidth;
         private System.Windows.Forms.Panel pnlLineBarHeight;
-        private System.Windows.Forms.ColumnHeader Symbology;
+        private System.Windows.Forms.ColumnHeader colSymbology;
         private BRIRITOR.Editor.Control.ColoresTextBox.TextBoxCustomize txtValueBarHeight;
         private System.Windows.Forms.Panel pnlLineCodePosition;
         internal System.Windows.Forms.Label lblCodePosition;

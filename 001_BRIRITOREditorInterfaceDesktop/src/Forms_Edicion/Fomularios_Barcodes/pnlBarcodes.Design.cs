@@ -16,8 +16,6 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
 {
     public partial class pnlBarcode : UserControl
     {
-        private static readonly ILog Log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
-
         private void CargarValoresComunesParaBarcodes(ref BarcodeProfessional barcode)
         {
             try

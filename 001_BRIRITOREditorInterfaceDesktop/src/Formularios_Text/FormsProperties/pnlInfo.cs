@@ -28,14 +28,14 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
         /// and a mismatch throws InvalidCastException. verConfiguracion is only passed on for the
         /// Configuration type.
         /// </summary>
-        public pnlinfo(object objeto, BRIRITOR.Editor.Control.ctrlPrincipal ctrl, Properties.frmPropertiesBase.FieldTypes tipo, bool verConfiguracion = false)
+        public pnlinfo(object objeto, BRIRITOR.Editor.Control.ctrlPrincipal ctrl, BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes tipo, bool verConfiguracion = false)
 		{
 			// Runs first so the scale mode and design size are set before any child panel is added
 			// and docked.
 			InitializeComponent();
             this.ctrl = ctrl;
 
-            if (tipo == BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties.frmPropertiesBase.FieldTypes.VariableText)
+            if (tipo == BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.VariableText)
             {
                 frmControlesInformacion.pnlInfoVar newCtrl = new frmControlesInformacion.pnlInfoVar((BRIRITOR.Editor.Domain.TextObject)objeto, this.ctrl);
                 this.Controls.Add(newCtrl);
@@ -44,21 +44,21 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
                 newCtrl.Dock = DockStyle.Fill;
             }
 
-            if (tipo == BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties.frmPropertiesBase.FieldTypes.Counter)
+            if (tipo == BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.Counter)
             {
                 frmControlesInformacion.pnlInfoCounter newCtrl = new frmControlesInformacion.pnlInfoCounter((BRIRITOR.Editor.Domain.TextObject)objeto, ctrl);
                 this.Controls.Add(newCtrl);
                 newCtrl.Dock = DockStyle.Fill;
             }
 
-            if (tipo == BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties.frmPropertiesBase.FieldTypes.Datetime)
+            if (tipo == BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.Datetime)
             {
                 frmControlesInformacion.pnlInfoData newCtrl = new frmControlesInformacion.pnlInfoData((BRIRITOR.Editor.Domain.TextObject)objeto, this.ctrl);
                 this.Controls.Add(newCtrl);
                 newCtrl.Dock = DockStyle.Fill;
             }
 
-            if (tipo == BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties.frmPropertiesBase.FieldTypes.Configuration)
+            if (tipo == BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.Configuration)
             {
                 // Unlike the text panels, this cast is to TextLiteralLaser, so a different object
                 // type is required here.
@@ -67,7 +67,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
                 newCtrl.Dock = DockStyle.Fill;
             }
 
-            if (tipo == BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties.frmPropertiesBase.FieldTypes.Barcode)
+            if (tipo == BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.Barcode)
             {
                 BRIRITOR.Editor.Domain.Barcodes.BarcodeFormulaAplink barcodeObject = (BRIRITOR.Editor.Domain.Barcodes.BarcodeFormulaAplink)objeto;
 
@@ -88,21 +88,21 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
                 }
             }
 
-            if (tipo == BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties.frmPropertiesBase.FieldTypes.Line)
+            if (tipo == BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.Line)
             {
                 Forms_Edicion.Formularios_Text.FormsProperties.frmControlesInformacion.pnlInfoLine newCtrl = new Forms_Edicion.Formularios_Text.FormsProperties.frmControlesInformacion.pnlInfoLine((BRIRITOR.Editor.Domain.LineAplink)objeto, ctrl);
                 this.Controls.Add(newCtrl);
                 newCtrl.Dock = DockStyle.Fill;
             }
 
-            if (tipo == BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties.frmPropertiesBase.FieldTypes.Frame)
+            if (tipo == BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.Frame)
             {
                 Forms_Edicion.Formularios_Text.FormsProperties.frmControlesInformacion.pnlInfoFrame newCtrl = new Forms_Edicion.Formularios_Text.FormsProperties.frmControlesInformacion.pnlInfoFrame((BRIRITOR.Editor.Domain.FrameAplink)objeto, ctrl);
                 this.Controls.Add(newCtrl);
                 newCtrl.Dock = DockStyle.Fill;
             }
 
-            if (tipo == BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties.frmPropertiesBase.FieldTypes.Cercle)
+            if (tipo == BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.Cercle)
             {
                 Forms_Edicion.Formularios_Text.FormsProperties.frmControlesInformacion.pnlInfoCercle newCtrl = new Forms_Edicion.Formularios_Text.FormsProperties.frmControlesInformacion.pnlInfoCercle((BRIRITOR.Editor.Domain.CercleAplink)objeto, ctrl);
                 this.Controls.Add(newCtrl);
@@ -111,20 +111,20 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
 
             // Turno and Formula share one if/else chain, so only one of these two panels can ever
             // be added.
-            if (tipo == BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties.frmPropertiesBase.FieldTypes.Turno)
+            if (tipo == BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.Turno)
             {
                 Forms_Edicion.Formularios_Text.FormsProperties.frmControlesInformacion.pnlInfoTurnos newCtrl = new Forms_Edicion.Formularios_Text.FormsProperties.frmControlesInformacion.pnlInfoTurnos(ctrl, (BRIRITOR.Editor.Domain.TextTurnoAplink)objeto);
                 this.Controls.Add(newCtrl);
                 newCtrl.Dock = DockStyle.Fill;
             }
-            else if ((tipo == BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties.frmPropertiesBase.FieldTypes.Formula))
+            else if ((tipo == BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.Formula))
             {
                 FormsProperties.frmControlesInformacion.pnlFormula newCtrl = new frmControlesInformacion.pnlFormula((BRIRITOR.Editor.Domain.TextFormulaAplink)objeto, ctrl);
                 this.Controls.Add(newCtrl);
                 newCtrl.Dock = DockStyle.Fill;
             }
 
-            if ((tipo == BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties.frmPropertiesBase.FieldTypes.Image))
+            if ((tipo == BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.Image))
             {
 
                 // An image whose Path is set gets pnlInfoImageConsulta. A null or empty Path gets

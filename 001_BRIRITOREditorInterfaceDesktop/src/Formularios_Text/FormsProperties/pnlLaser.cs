@@ -10,7 +10,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
 
         public pnlLaser(object objeto,
             BRIRITOR.Editor.Control.ctrlPrincipal ctrl, 
-            BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties.frmPropertiesBase.FieldTypes tipo)
+            BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes tipo)
         {
             // Must run before CargarValoresIniciales, which writes into the text boxes created
             // here.

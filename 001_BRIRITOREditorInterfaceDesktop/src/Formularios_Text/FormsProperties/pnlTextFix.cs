@@ -34,7 +34,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
     private bool verConfiguracion;
     private BaseObject objeto;
     private IDictionary<string, string> dictionary;
-    private frmPropertiesBase.FieldTypes fieldTypes;
+    private ctrlPrincipal.FieldTypes fieldTypes;
     /// <summary>
     /// Fonts at these list indexes hide the style buttons when selected.
     /// </summary>
@@ -109,7 +109,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
     public pnlTextFix(
       object objeto,
       ctrlPrincipal ctrl,
-      frmPropertiesBase.FieldTypes tipo,
+      ctrlPrincipal.FieldTypes tipo,
       bool verConfiguracion = false)
     {
       this.InitializeComponent();
@@ -673,7 +673,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
 
     private void InitialitzarFonts(
       object objeto,
-      frmPropertiesBase.FieldTypes tipo)
+      ctrlPrincipal.FieldTypes tipo)
     {
       // The font-type combo is shown only in thermal mode.
       this.cmbFontType.Visible = false;
@@ -682,7 +682,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
         this.InicializarFuenteImpresoraHR();
       // Formula fields load through the text loader here. They load again through
       // CargarValoresInicialesFormula further down, which runs last.
-      if (tipo == frmPropertiesBase.FieldTypes.Formula)
+      if (tipo == ctrlPrincipal.FieldTypes.Formula)
       {
         this.verMultlineaYAlineaciones(true);
         TextObject obj = (TextObject) objeto;
@@ -694,7 +694,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
         this.lblTextValue.Visible = true;
         this.pnlLineVistaPrevia.Visible = true;
       }
-      if (tipo == frmPropertiesBase.FieldTypes.Literal)
+      if (tipo == ctrlPrincipal.FieldTypes.FixedText)
       {
         this.verMultlineaYAlineaciones(true);
         if (objeto is TextLiteralAplink)
@@ -704,7 +704,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
         TextObject obj = (TextObject) objeto;
         this.CargarValoresInicialesObjetoTextFix(obj);
       }
-      else if (tipo == frmPropertiesBase.FieldTypes.VariableText)
+      else if (tipo == ctrlPrincipal.FieldTypes.VariableText)
       {
         this.verMultlineaYAlineaciones(false);
         TextObject obj = objeto.GetType().Name.ToLower().Contains("laser") ? (TextObject) new TextVariableLaser() : (TextObject) new TextVariableAplink();
@@ -721,7 +721,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
         }
         this.CargarValoresInicialesObjetoVarFix(objeto1);
       }
-      else if (tipo == frmPropertiesBase.FieldTypes.Counter)
+      else if (tipo == ctrlPrincipal.FieldTypes.Counter)
       {
         this.verMultlineaYAlineaciones(false);
         TextObject objeto2 = objeto.GetType().Name.ToLower().Contains("laser") ? (TextObject) new TextCounterLaser() : (TextObject) new TextCounterAplink();
@@ -734,7 +734,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
         }
         this.CargarValoresInicialesObjetoCounterFix(obj);
       }
-      else if (tipo == frmPropertiesBase.FieldTypes.Datetime)
+      else if (tipo == ctrlPrincipal.FieldTypes.Datetime)
       {
         this.verMultlineaYAlineaciones(false);
         TextObject obj = objeto.GetType().Name.ToLower().Contains("laser") ? (TextObject) new TextDateTimeLaser() : (TextObject) new TextDateTimeAplink();
@@ -747,7 +747,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
         }
         this.CargarValoresInicialesObjetoDateTime(objeto1);
       }
-      else if (tipo == frmPropertiesBase.FieldTypes.Barcode)
+      else if (tipo == ctrlPrincipal.FieldTypes.Barcode)
       {
         this.verMultlineaYAlineaciones(false);
         BaseObject baseObject = (BaseObject) objeto;
@@ -759,7 +759,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
         }
         this.CargarValoresInicialesBarcodes(baseObject);
       }
-      else if (tipo == frmPropertiesBase.FieldTypes.Formula)
+      else if (tipo == ctrlPrincipal.FieldTypes.Formula)
       {
         this.verMultlineaYAlineaciones(false);
         TextObject obj = objeto.GetType().Name.ToLower().Contains("laser") ? (TextObject) new TextFormulaLaser() : (TextObject) new TextFormulaAplink();
@@ -772,7 +772,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
         }
         this.CargarValoresInicialesFormula(objeto1);
       }
-      else if (tipo == frmPropertiesBase.FieldTypes.Turno)
+      else if (tipo == ctrlPrincipal.FieldTypes.Turno)
       {
         this.verMultlineaYAlineaciones(false);
         TextObject obj = objeto.GetType().Name.ToLower().Contains("laser") ? (TextObject) new TextVariableLaser() : (TextObject) new TextTurnoAplink();
@@ -2358,14 +2358,6 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
             this.ResumeLayout(false);
             this.PerformLayout();
 
-    }
-
-    public enum FontStyleButton
-    {
-      bold,
-      italic,
-      boldItalic,
-      normal,
     }
   }
 }

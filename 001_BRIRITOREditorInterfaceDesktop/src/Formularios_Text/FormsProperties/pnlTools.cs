@@ -22,7 +22,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
         /// ConfigurarSegunMaquina and the multiline check run last, so their hiding overrides what
         /// the earlier steps showed.
         /// </summary>
-        public pnlTools(object objeto, ctrlPrincipal ctrl, Properties.frmPropertiesBase.FieldTypes tipo, bool EsConfiguracionGeneral = false)
+        public pnlTools(object objeto, ctrlPrincipal ctrl, BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes tipo, bool EsConfiguracionGeneral = false)
         {
             InitializeComponent();
             this.ctrl = ctrl;
@@ -192,11 +192,11 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
         /// InvalidCastException. Only the Aplink branches show the anchor buttons and set the
         /// printable switch and the colour.
         /// </summary>
-        private void LlenarValoresDelPanel(object objeto, Properties.frmPropertiesBase.FieldTypes tipo)
+        private void LlenarValoresDelPanel(object objeto, BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes tipo)
         {
             switch (tipo)
             {
-                case Properties.frmPropertiesBase.FieldTypes.Text:
+                case BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.FixedText:
                     if (objeto.GetType().Name.ToLower().Contains("laser"))
                     {
                         TextLiteralLaser textObject = (TextLiteralLaser)objeto;
@@ -225,7 +225,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
                     }
                     break;
 
-                case Properties.frmPropertiesBase.FieldTypes.VariableText:
+                case BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.VariableText:
 
                     if (objeto.GetType().Name.ToLower().Contains("laser"))
                     {
@@ -255,7 +255,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
                     }
                     break;
 
-                case Properties.frmPropertiesBase.FieldTypes.Turno:
+                case BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.Turno:
                     {
                         Domain.TextTurnoAplink textObject = (Domain.TextTurnoAplink)objeto;
                         RotationAngle rotation;
@@ -271,7 +271,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
                     }
                     break;
 
-                case Properties.frmPropertiesBase.FieldTypes.Datetime:
+                case BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.Datetime:
                     if (objeto.GetType().Name.ToLower().Contains("laser"))
                     {
                         Domain.TextDateTimeLaser textObject = (Domain.TextDateTimeLaser)objeto;
@@ -300,7 +300,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
                     }
                     break;
 
-                case Properties.frmPropertiesBase.FieldTypes.Counter:
+                case BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.Counter:
                     if (objeto.GetType().Name.ToLower().Contains("laser"))
                     {
                         Domain.TextCounterLaser textObject = (Domain.TextCounterLaser)objeto;
@@ -329,7 +329,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
                     }
                     break;
 
-                case Properties.frmPropertiesBase.FieldTypes.Barcode:
+                case BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.Barcode:
 
                     if (objeto.GetType().Name.ToLower().Contains("laser"))
                     {
@@ -369,7 +369,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
 
                 // Lines hide the position panel and the anchors. Where getMaquinaNuevaV2 returns
                 // true, rotation is hidden as well.
-                case Properties.frmPropertiesBase.FieldTypes.Line:
+                case BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.Line:
                     if (ctrl.getMaquinaNuevaV2())
                     {
                         pnlRotacion.Visible = false;
@@ -394,7 +394,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
 
                 // Frames and circles hide both rotation and anchors. Images keep rotation and
                 // formulas keep anchors.
-                case Properties.frmPropertiesBase.FieldTypes.Frame:
+                case BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.Frame:
                     Domain.BaseObject frameObject = (Domain.FrameAplink)objeto;
                     verAnchorsDeAplink();
                     RotationAngle rotationFrame;
@@ -412,7 +412,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
                     }
                     break;
 
-                case Properties.frmPropertiesBase.FieldTypes.Cercle:
+                case BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.Cercle:
                     Domain.BaseObject cercleObject = (Domain.CercleAplink)objeto;
                     verAnchorsDeAplink();
                     RotationAngle rotationCercle;
@@ -429,7 +429,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
                     }
                     break;
 
-                case Properties.frmPropertiesBase.FieldTypes.Image:
+                case BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.Image:
                     Domain.BaseObject imageObject = (Domain.ImageAplink)objeto;
                     verAnchorsDeAplink();
                     RotationAngle rotationImage;
@@ -444,7 +444,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
                         this.pnlAnclaje.Visible = false;
                     }
                     break;
-                case Properties.frmPropertiesBase.FieldTypes.Formula:
+                case BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.Formula:
 
                     Domain.BaseObject textFormulaObject = (Domain.TextFormulaAplink)objeto;
                     verAnchorsDeAplink();

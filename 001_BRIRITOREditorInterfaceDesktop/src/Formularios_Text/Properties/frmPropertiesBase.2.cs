@@ -40,7 +40,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
 
                         Forms_Edicion.Fomularios_Barcodes.pnlBarcodeAdvanced.advanced_barcode_parameters advanced_barcode_parameters = new pnlBarcodeAdvanced.advanced_barcode_parameters();
                         bool StartStopChar = false;
-                        if (tipo == FieldTypes.Barcode)
+                        if (tipo == ctrlPrincipal.FieldTypes.Barcode)
                         {
                             picInfo.BackgroundImage = Desktop.Properties.Resources.BarcodeEnabled;
                             picInfo.BackgroundImageLayout = ImageLayout.Stretch;
@@ -54,7 +54,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
                             advanced_barcode_parameters = pnlBarcodeAdvanced.parameters;
                             StartStopChar = pnlBarcodeAdvanced.StartStopChar;
                         }
-                        else if (tipo == FieldTypes.Formula)
+                        else if (tipo == ctrlPrincipal.FieldTypes.Formula)
                         {
                             picInfo.BackgroundImage = Desktop.Properties.Resources.FormulaEnabled;
                             picInfo.BackgroundImageLayout = ImageLayout.Stretch;
@@ -79,7 +79,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
                                 // to the front makes the Fill dock take only the space left by the
                                 // other docked controls.
                                 Controls[i].BringToFront();
-                                if (tipo == FieldTypes.Barcode && Controls[i].Controls[0] is Forms_Edicion.Fomularios_Barcodes.pnlBarcode)
+                                if (tipo == ctrlPrincipal.FieldTypes.Barcode && Controls[i].Controls[0] is Forms_Edicion.Fomularios_Barcodes.pnlBarcode)
                                 {
                                     // This must run before the pfuente, pInverted, pitalic,
                                     // pnegrita, psize and psubrallat values are read on the next
@@ -108,7 +108,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
 
                         Forms_Edicion.Fomularios_Barcodes.pnlBarcodeAdvanced.advanced_barcode_parameters advanced_barcode_parameters = new pnlBarcodeAdvanced.advanced_barcode_parameters();
                         bool StartStopChar = false;
-                        if (tipo == FieldTypes.Barcode)
+                        if (tipo == ctrlPrincipal.FieldTypes.Barcode)
                         {
                             picInfo.BackgroundImage = Desktop.Properties.Resources.BarcodeEnabled;
                             picInfo.BackgroundImageLayout = ImageLayout.Stretch;
@@ -119,7 +119,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
                             advanced_barcode_parameters = pnlBarcodeAdvanced.parameters;
                             StartStopChar = pnlBarcodeAdvanced.StartStopChar;
                         }
-                        else if (tipo == FieldTypes.Formula)
+                        else if (tipo == ctrlPrincipal.FieldTypes.Formula)
                         {
                             picInfo.BackgroundImage = Desktop.Properties.Resources.FormulaEnabled;
                             picInfo.BackgroundImageLayout = ImageLayout.Stretch;
@@ -141,7 +141,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
                                 // Here the first child is expected to be a pnlBarcodeTJX rather
                                 // than a pnlBarcode. If it is some other type, the panel is still
                                 // shown but nothing is copied into it.
-                                if (tipo == FieldTypes.Barcode && Controls[i].Controls[0] is Forms_Edicion.Fomularios_Barcodes.pnlBarcodeTJX)
+                                if (tipo == ctrlPrincipal.FieldTypes.Barcode && Controls[i].Controls[0] is Forms_Edicion.Fomularios_Barcodes.pnlBarcodeTJX)
                                 {
                                     pnlText.PonerValoresEnLasPropiedades();
                                     Forms_Edicion.Fomularios_Barcodes.pnlBarcodeTJX pan = (Forms_Edicion.Fomularios_Barcodes.pnlBarcodeTJX)Controls[i].Controls[0];
@@ -167,7 +167,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
             Forms_Edicion.Fomularios_Barcodes.pnlBarcodeAdvanced.advanced_barcode_parameters advanced_barcode_parameters = new pnlBarcodeAdvanced.advanced_barcode_parameters();
             DisabledAllsPics();
             picInfoExtra.Tag = "on";
-            if (tipo == FieldTypes.Barcode)
+            if (tipo == ctrlPrincipal.FieldTypes.Barcode)
             {
                 // Codebrush and Printronix keep a pnlBarcode in pnlInfo, and TJX keeps a
                 // pnlBarcodeTJX. For any other printer type, the icon stays as DisabledAllsPics
@@ -195,7 +195,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
 
                 }
             }
-            else if (tipo == FieldTypes.Image)
+            else if (tipo == ctrlPrincipal.FieldTypes.Image)
             {
                 picInfoExtra.BackgroundImage = Desktop.Properties.Resources.PctogramaEnabled;
                 picInfoExtra.BackgroundImageLayout = ImageLayout.Stretch;
@@ -217,7 +217,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
 
                     // Only barcode fields push parameters into the advanced panel, and its first
                     // child must then be a pnlBarcodeAdvanced.
-                    if (tipo == FieldTypes.Barcode)
+                    if (tipo == ctrlPrincipal.FieldTypes.Barcode)
                     {
                         ((pnlBarcodeAdvanced)Controls[i].Controls[0]).setParameters(advanced_barcode_parameters);
                     }
@@ -309,7 +309,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
         {            
             switch (tipo)
             {
-                case FieldTypes.Barcode:
+                case ctrlPrincipal.FieldTypes.Barcode:
                     {
                         picTools.BackgroundImage = Desktop.Properties.Resources.toolsDisabled;
                         picTools.BackgroundImageLayout = ImageLayout.Stretch;
@@ -332,7 +332,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
                         picInfoExtra.Tag = "off";
                         break;
                     }
-                case FieldTypes.Formula:
+                case ctrlPrincipal.FieldTypes.Formula:
                     {
                         picTools.BackgroundImage = Desktop.Properties.Resources.toolsDisabled;
                         picTools.BackgroundImageLayout = ImageLayout.Stretch;
@@ -351,7 +351,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
                         picInfo.Tag = "off";
                         break;
                     }
-                case FieldTypes.Image:
+                case ctrlPrincipal.FieldTypes.Image:
                     {
                         picTools.BackgroundImage = Desktop.Properties.Resources.toolsDisabled;
                         picTools.BackgroundImageLayout = ImageLayout.Stretch;
@@ -431,7 +431,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
             {
                 switch (tipo)  //Para saber cual es el tipo de campo. En el caso que sea de texto, código de barras...
                 {
-                    case FieldTypes.Text: // Es un texto.
+                    case ctrlPrincipal.FieldTypes.FixedText: // Es un texto.
                         {
                             // One text case covers two uses of this form. If pnlTools is present,
                             // a text field is being edited; otherwise the editor's own display
@@ -446,47 +446,47 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
                             }
                             break;
                         }
-                    case FieldTypes.VariableText: // Es una variable.
+                    case ctrlPrincipal.FieldTypes.VariableText: // Es una variable.
                         {
                             guardarCambiosObjetoVar();
                             break;
                         }
-                    case FieldTypes.Counter: // Es un contador.
+                    case ctrlPrincipal.FieldTypes.Counter: // Es un contador.
                         {
                             guardarCambiosObjetoCounter();
                             break;
                         }
-                    case FieldTypes.Datetime: // Es un date time.
+                    case ctrlPrincipal.FieldTypes.Datetime: // Es un date time.
                         {
                             guardarCambiosObjetoDateTime();
                             break;
                         }
-                    case FieldTypes.Formula: // Es una formula.
+                    case ctrlPrincipal.FieldTypes.Formula: // Es una formula.
                         {
                             guardarCambiosObjetoFormula();
                             break;
                         }
-                    case FieldTypes.Barcode: // Es un código de barras
+                    case ctrlPrincipal.FieldTypes.Barcode: // Es un código de barras
                         {
                             guardarCambiosObjetoBarcode();
                             break;
                         }
-                    case FieldTypes.Line: // Es una línea
+                    case ctrlPrincipal.FieldTypes.Line: // Es una línea
                         {
                             guardarCambiosObjetoLine();
                             break;
                         }
-                    case FieldTypes.Frame: // Es un rectangulo
+                    case ctrlPrincipal.FieldTypes.Frame: // Es un rectangulo
                         {
                             guardarCambiosObjetoFrame();
                             break;
                         }
-                    case FieldTypes.Cercle: // Es un circulo
+                    case ctrlPrincipal.FieldTypes.Cercle: // Es un circulo
                         {
                             guardarCambiosObjetoCercle();
                             break;
                         }
-                    case FieldTypes.Image: // Es una imagen
+                    case ctrlPrincipal.FieldTypes.Image: // Es una imagen
                         {
                             // Printronix image fields are saved through the HR variant, and every
                             // other printer type uses the plain image save.
@@ -500,14 +500,14 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
                             }
                             break;
                         }
-                    case FieldTypes.Bitmap: // Es un bitmap
+                    case ctrlPrincipal.FieldTypes.Bitmap: // Es un bitmap
                         {
                             // Bitmap fields have nothing to save, so the form closes as if
                             // cancelled.
                             salirSinGuardar = true;
                             this.Close();
                             break;
-                        }case FieldTypes.Turno: // Es un turno
+                        }case ctrlPrincipal.FieldTypes.Turno: // Es un turno
                         {
                             guardarCambiosObjetoTurno();
                             break;

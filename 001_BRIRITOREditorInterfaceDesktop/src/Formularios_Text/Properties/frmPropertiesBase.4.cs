@@ -13,17 +13,6 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
 {
     public partial class frmPropertiesBase : Form
     {
-        public ctrlPrincipal ctrl;
-        private pnlTools pnlTools;
-        private pnlTextFix pnlText;
-        private pnlinfo pnlInfo;
-        private pnlInfoSpecial pnlInfoSpecial;
-        private pnlLaser pnlLaser;
-
-        TextObject objForm;
-        iBarcodeObject objBarcode;
-        private Object obj;
-
         private void guardarCambiosObjetoBarcode()
         {
             // Printer types are compared by their upper-cased names. CLP and J7000 share the first

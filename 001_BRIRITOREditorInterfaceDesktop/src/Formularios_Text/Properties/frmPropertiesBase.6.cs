@@ -24,22 +24,6 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties {
   public partial class frmPropertiesBase : Form {
     private static readonly log4net.ILog Log = log4net.LogManager.GetLogger("DesignerLog");
 
-    public enum FieldTypes {
-      FixedText = 0,
-      VariableText = 1,
-      Datetime = 2,
-      Barcode = 3,
-      Counter = 4,
-      Line = 5,
-      Frame = 6,
-      Cercle = 7,
-      Configuration = 8,
-      Formula = 9,
-      Image = 10,
-      Bitmap = 11,
-      Turno = 12
-    };
-
     /// <summary>
     /// Comprueba los datos del panel para el contador
     /// </summary>

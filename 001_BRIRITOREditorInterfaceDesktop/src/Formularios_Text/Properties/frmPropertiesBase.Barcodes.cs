@@ -72,12 +72,12 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
             //Creacio dels panells del formulari de propietats
 
             //Tools
-            pnlTools = new pnlTools(objetoBarcode, ctrl, FieldTypes.Barcode, false);
+            pnlTools = new pnlTools(objetoBarcode, ctrl, ctrlPrincipal.FieldTypes.Barcode, false);
             //Text
-            pnlText = new pnlTextFix(objetoBarcode, ctrl, FieldTypes.Barcode, false);
+            pnlText = new pnlTextFix(objetoBarcode, ctrl, ctrlPrincipal.FieldTypes.Barcode, false);
             //Info
            
-            pnlInfo = new pnlinfo(barcodeTemp, ctrl, FieldTypes.Barcode, false);           
+            pnlInfo = new pnlinfo(barcodeTemp, ctrl, ctrlPrincipal.FieldTypes.Barcode, false);           
             
             //Info Extra
             if (ctrl.machine.PRINTER_TYPE.ToString().ToUpper().Equals(Control.ctrlPrincipal.MachineTypes.BcpPro.ToString().ToUpper()) || ctrl.machine.PRINTER_TYPE.ToString().ToUpper().Equals(Control.ctrlPrincipal.MachineTypes.BcpBriritor.ToString().ToUpper()))
@@ -85,13 +85,13 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
                 // This panel is built and added under the same printer check. The two checks must
                 // stay identical, or the add step would use a panel that was never built for this
                 // element.
-                pnlInfoSpecial = new pnlInfoSpecial(barcodeTemp, ctrl, FieldTypes.Barcode, false);
+                pnlInfoSpecial = new pnlInfoSpecial(barcodeTemp, ctrl, ctrlPrincipal.FieldTypes.Barcode, false);
             }
             
             //Laser
             if (objetoBarcode.GetType().Name.ToLower().Contains("laser"))
             {
-                pnlLaser = new pnlLaser(objetoBarcode, ctrl, FieldTypes.Barcode);
+                pnlLaser = new pnlLaser(objetoBarcode, ctrl, ctrlPrincipal.FieldTypes.Barcode);
             }
 
             //Agregamos los paneles al form
@@ -121,7 +121,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
                 picInfoExtra.BringToFront();
                 picInfoExtra.Dock = System.Windows.Forms.DockStyle.Top;
 
-                pnlInfoSpecial = new pnlInfoSpecial(barcodeTemp, ctrl, FieldTypes.Barcode, false);
+                pnlInfoSpecial = new pnlInfoSpecial(barcodeTemp, ctrl, ctrlPrincipal.FieldTypes.Barcode, false);
                 this.Controls.Add(pnlInfoSpecial);
                 pnlInfoSpecial.Location = new System.Drawing.Point(115, 0);
             }
@@ -208,16 +208,16 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
             //Creacio de los panels del formulario de propiedades
 
             //Tools
-            pnlTools = new pnlTools(objForm, ctrl, FieldTypes.Formula, false);
+            pnlTools = new pnlTools(objForm, ctrl, ctrlPrincipal.FieldTypes.Formula, false);
             //Text
-            pnlText = new pnlTextFix(objForm, ctrl, FieldTypes.Formula, false);
+            pnlText = new pnlTextFix(objForm, ctrl, ctrlPrincipal.FieldTypes.Formula, false);
             //Info            
-            pnlInfo = new pnlinfo(objForm, ctrl, FieldTypes.Formula, false);
+            pnlInfo = new pnlinfo(objForm, ctrl, ctrlPrincipal.FieldTypes.Formula, false);
 
             //Laser
             if (this.objForm.GetType().Name.ToLower().Contains("laser"))
             {
-                pnlLaser = new pnlLaser(objForm, ctrl, FieldTypes.Formula);
+                pnlLaser = new pnlLaser(objForm, ctrl, ctrlPrincipal.FieldTypes.Formula);
             }
 
             ///////////////////
@@ -277,15 +277,15 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
 
             //Creacio dels panells del formulari de propietats
             //Tools
-            pnlTools = new pnlTools(objLine, ctrl, FieldTypes.Line, false);
+            pnlTools = new pnlTools(objLine, ctrl, ctrlPrincipal.FieldTypes.Line, false);
 
             //Info
-            pnlInfo = new pnlinfo(objLine, ctrl, FieldTypes.Line, false);
+            pnlInfo = new pnlinfo(objLine, ctrl, ctrlPrincipal.FieldTypes.Line, false);
 
             //Laser
             if (this.objLine.GetType().Name.ToLower().Contains("laser"))
             {
-                pnlLaser = new pnlLaser(objLine, ctrl, FieldTypes.Line);
+                pnlLaser = new pnlLaser(objLine, ctrl, ctrlPrincipal.FieldTypes.Line);
             }
 
             ////////
@@ -348,14 +348,14 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
             //Creacio dels panells del formulari de propietats
 
             //Tools
-            pnlTools = new pnlTools(objFrame, ctrl, FieldTypes.Frame, false);
+            pnlTools = new pnlTools(objFrame, ctrl, ctrlPrincipal.FieldTypes.Frame, false);
             //Info
-            pnlInfo = new pnlinfo(objFrame, ctrl, FieldTypes.Frame, false);
+            pnlInfo = new pnlinfo(objFrame, ctrl, ctrlPrincipal.FieldTypes.Frame, false);
 
             //Laser
             if (this.objFrame.GetType().Name.ToLower().Contains("laser"))
             {
-                pnlLaser = new pnlLaser(objFrame, ctrl, FieldTypes.Frame);
+                pnlLaser = new pnlLaser(objFrame, ctrl, ctrlPrincipal.FieldTypes.Frame);
             }
             ////////
 
@@ -411,15 +411,15 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
             //Creacio dels panells del formulari de propietats
 
             //Tools
-            pnlTools = new pnlTools(objCercle, ctrl, FieldTypes.Cercle, false);
+            pnlTools = new pnlTools(objCercle, ctrl, ctrlPrincipal.FieldTypes.Cercle, false);
 
             //Info
-            pnlInfo = new pnlinfo(objCercle, ctrl, FieldTypes.Cercle, false);
+            pnlInfo = new pnlinfo(objCercle, ctrl, ctrlPrincipal.FieldTypes.Cercle, false);
 
             //Laser
             if (this.objCercle.GetType().Name.ToLower().Contains("laser"))
             {
-                pnlLaser = new pnlLaser(objCercle, ctrl, FieldTypes.Cercle);
+                pnlLaser = new pnlLaser(objCercle, ctrl, ctrlPrincipal.FieldTypes.Cercle);
             }
             ////////
 
@@ -498,10 +498,10 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
             //Creacio dels panells del formulari de propietats
 
             //Tools
-            pnlTools = new pnlTools(objImage, ctrl, FieldTypes.Image, false);
+            pnlTools = new pnlTools(objImage, ctrl, ctrlPrincipal.FieldTypes.Image, false);
 
             //Info
-            pnlInfo = new pnlinfo(objImage, ctrl, FieldTypes.Image, false);
+            pnlInfo = new pnlinfo(objImage, ctrl, ctrlPrincipal.FieldTypes.Image, false);
 
             //Nomes en el cas de no tenir Dongle
             if (ctrl.getNoDongle(false) == false)
@@ -517,7 +517,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
             //Laser
             if (this.objImage.GetType().Name.ToLower().Contains("laser"))
             {
-                pnlLaser = new pnlLaser(objImage, ctrl, FieldTypes.Image);
+                pnlLaser = new pnlLaser(objImage, ctrl, ctrlPrincipal.FieldTypes.Image);
             }
             ////////
 
@@ -596,18 +596,18 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
             //Panels visibles del formulari de propietts
 
             //Panel de les tools
-            pnlTools = new pnlTools(objForm, ctrl, FieldTypes.Turno, false);
+            pnlTools = new pnlTools(objForm, ctrl, ctrlPrincipal.FieldTypes.Turno, false);
 
             //Panel de propietats
-            pnlText = new pnlTextFix(objForm, ctrl, FieldTypes.Turno, false);
+            pnlText = new pnlTextFix(objForm, ctrl, ctrlPrincipal.FieldTypes.Turno, false);
 
             //Panel text info
-            pnlInfo = new pnlinfo(objForm, ctrl, FieldTypes.Turno, false);
+            pnlInfo = new pnlinfo(objForm, ctrl, ctrlPrincipal.FieldTypes.Turno, false);
 
             //Panel Laser
             if (objForm.GetType().Name.ToLower().Contains("laser"))
             {
-                pnlLaser = new pnlLaser(objForm, ctrl, FieldTypes.Formula);
+                pnlLaser = new pnlLaser(objForm, ctrl, ctrlPrincipal.FieldTypes.Formula);
             }
             //Posarlos visibles
             this.Controls.Add(pnlTools);            
@@ -650,10 +650,10 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
 
 
             //Panel d'informacio (panel on es veura el evnoria)
-            pnlInfo = new pnlinfo(bitmap, ctrl, FieldTypes.Bitmap, false);
+            pnlInfo = new pnlinfo(bitmap, ctrl, ctrlPrincipal.FieldTypes.Bitmap, false);
             // picFont_MouseDown branches on tipo. With Bitmap it takes the non-image branch, finds
             // no pnlTextFix, and hides every panel.
-            tipo = FieldTypes.Bitmap;
+            tipo = ctrlPrincipal.FieldTypes.Bitmap;
 
             // This is the only panel added here, so the Tools and Font handlers find nothing of
             // their own type to show.
@@ -716,7 +716,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
 
             // For images the font button is reused as the image-list button, so it gets the list
             // image instead of the font image.
-            if (tipo == FieldTypes.Image)
+            if (tipo == ctrlPrincipal.FieldTypes.Image)
             {
                 picFont.BackgroundImage = Resources.ImagenesListaEnabled;
                 picFont.BackgroundImageLayout = ImageLayout.Stretch;
@@ -724,7 +724,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
 
             for (int i = 0; i < Controls.Count; i++)
             {
-                if (tipo == FieldTypes.Image)
+                if (tipo == ctrlPrincipal.FieldTypes.Image)
                 {
                     // For images this button shows the image list, which exists only when the
                     // dongle check passed. Without it every non-Panel control is hidden and

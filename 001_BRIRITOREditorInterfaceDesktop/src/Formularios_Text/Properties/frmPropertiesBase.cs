@@ -19,7 +19,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
     {
         public bool salirSinGuardar = true;
 
-        private FieldTypes tipo;
+        private ctrlPrincipal.FieldTypes tipo;
         private object obj = new object();
 
         public bool verPropiedades;
@@ -90,7 +90,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
                 // InvalidCastException out of the constructor. ComprobarTipoObjeto, by contrast,
                 // logs and swallows its errors.
                 objText = (TextLiteralLaser)objeto; // Ok because conf will always be a literal
-                tipo = FieldTypes.FixedText;
+                tipo = ctrlPrincipal.FieldTypes.FixedText;
                 this.verPropiedades = verPropiedades;
                 cargarPanelesConfiguracion((TextLiteralLaser)objText, verPropiedades);
             }
@@ -194,7 +194,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
 
                 if (objeto is iBarcodeObject)
                 {
-                    tipo = FieldTypes.Barcode;
+                    tipo = ctrlPrincipal.FieldTypes.Barcode;
                     objBarcode = (iBarcodeObject)objeto;                   
                     cargarPanelesBarcode(objBarcode);
                 }
@@ -203,7 +203,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
                 {
                     // This default stays in place when the runtime type name matches no case
                     // below. In that case tipo is Formula but no panels are loaded.
-                    tipo = FieldTypes.Formula;
+                    tipo = ctrlPrincipal.FieldTypes.Formula;
                     // The match is on the exact lowercased runtime type name. A subclass such as
                     // one derived from TextFormulaAplink falls through every case and loads
                     // nothing. The same holds for the literal, variable, date and counter
@@ -212,17 +212,17 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
                     {
                         case "textformulalaser":
                             objForm = (TextFormulaLaser)objeto;
-                            tipo = FieldTypes.Formula;
+                            tipo = ctrlPrincipal.FieldTypes.Formula;
                             cargarPanelesFormula(objForm);
                             break;
                         case "textformulaaplink":
                             objForm = (TextFormulaAplink)objeto;
-                            tipo = FieldTypes.Formula;
+                            tipo = ctrlPrincipal.FieldTypes.Formula;
                             cargarPanelesFormula(objForm);
                             break;
                         case "textturnoaplink":
                             objForm = (TextTurnoAplink)objeto;
-                            tipo = FieldTypes.Turno;
+                            tipo = ctrlPrincipal.FieldTypes.Turno;
                             cargarPanelesTurno((TextTurnoAplink)objForm);
                             break;
                     }
@@ -234,12 +234,12 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
                     {
                         case "textliterallaser":
                             objText = (TextLiteralLaser)objeto;
-                            tipo = FieldTypes.FixedText;
+                            tipo = ctrlPrincipal.FieldTypes.FixedText;
                             cargarPanelesTexto(objText);
                             break;
                         case "textliteralaplink":
                             objText = (TextLiteralAplink)objeto;
-                            tipo = FieldTypes.FixedText;
+                            tipo = ctrlPrincipal.FieldTypes.FixedText;
                             cargarPanelesTexto(objText);
                             break;
                     }
@@ -251,12 +251,12 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
                     {
                         case "textvariablelaser":
                             objVar = (TextVariableLaser)objeto;
-                            tipo = FieldTypes.VariableText;
+                            tipo = ctrlPrincipal.FieldTypes.VariableText;
                             cargarPanelesVar(objVar);
                             break;
                         case "textvariableaplink":
                             objVar = (TextVariableAplink)objeto;
-                            tipo = FieldTypes.VariableText;
+                            tipo = ctrlPrincipal.FieldTypes.VariableText;
                             cargarPanelesVar(objVar);
                             break;
                     }
@@ -268,12 +268,12 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
                     {
                         case "textdatetimelaser":
                             objDate = (TextDateTimeLaser)objeto;
-                            tipo = FieldTypes.Datetime;
+                            tipo = ctrlPrincipal.FieldTypes.Datetime;
                             cargarPanelesData(objDate);
                             break;
                         case "textdatetimeaplink":
                             objDate = (TextDateTimeAplink)objeto;
-                            tipo = FieldTypes.Datetime;
+                            tipo = ctrlPrincipal.FieldTypes.Datetime;
                             cargarPanelesData(objDate);
                             break;
                     }
@@ -285,12 +285,12 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
                     {
                         case "textcounterlaser":
                             objCounter = (TextCounterLaser)objeto;
-                            tipo = FieldTypes.Counter;
+                            tipo = ctrlPrincipal.FieldTypes.Counter;
                             cargarPanelesCounter(objCounter);
                             break;
                         case "textcounteraplink":
                             objCounter = (TextCounterAplink)objeto;
-                            tipo = FieldTypes.Counter;
+                            tipo = ctrlPrincipal.FieldTypes.Counter;
                             cargarPanelesCounter(objCounter);
                             break;
                     }
@@ -299,28 +299,28 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
                 else if (objeto.GetType() == typeof(LineAplink))
                 {
                     objLine = (LineAplink)objeto;
-                    tipo = FieldTypes.Line;
+                    tipo = ctrlPrincipal.FieldTypes.Line;
                     cargarPanelesLine(objLine);
                 }
 
                 else if (objeto.GetType() == typeof(FrameAplink))
                 {
                     objFrame = (FrameAplink)objeto;
-                    tipo = FieldTypes.Frame;
+                    tipo = ctrlPrincipal.FieldTypes.Frame;
                     cargarPanelesFrame(objFrame);
                 }
 
                 else if (objeto.GetType() == typeof(CercleAplink))
                 {
                     objCercle = (CercleAplink)objeto;
-                    tipo = FieldTypes.Cercle;
+                    tipo = ctrlPrincipal.FieldTypes.Cercle;
                     cargarPanelesCercle(objCercle);
                 }
 
                 else if (objeto.GetType() == typeof(ImageAplink))
                 {
                     objImage = (ImageAplink)objeto;
-                    tipo = FieldTypes.Image;
+                    tipo = ctrlPrincipal.FieldTypes.Image;
                     cargarPanelesImage(objImage);
                 }     
 
@@ -345,17 +345,17 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
             picFont.BackgroundImage = global::BRIRITOR.Editor.Interface.Desktop.Properties.Resources.fontDisabled;
             picFont.Visible = true;
             picFont.Dock = DockStyle.Top;
-            pnlText = new pnlTextFix(objeto, ctrl, FieldTypes.FixedText, true);
+            pnlText = new pnlTextFix(objeto, ctrl, ctrlPrincipal.FieldTypes.FixedText, true);
 
             picInfo.BackgroundImage = global::BRIRITOR.Editor.Interface.Desktop.Properties.Resources.infoDisabled;
             picInfo.Visible = true;
             picInfo.Dock = DockStyle.Top;
-            pnlInfo = new pnlinfo(objText, ctrl, FieldTypes.Configuration, verConfiguracion);
+            pnlInfo = new pnlinfo(objText, ctrl, ctrlPrincipal.FieldTypes.Configuration, verConfiguracion);
 
             picLaser.BackgroundImage = global::BRIRITOR.Editor.Interface.Desktop.Properties.Resources.laserEnabled;
             picLaser.Visible = true;
             picLaser.Dock = DockStyle.Top;
-            pnlLaser = new pnlLaser(objeto, ctrl, FieldTypes.FixedText);
+            pnlLaser = new pnlLaser(objeto, ctrl, ctrlPrincipal.FieldTypes.FixedText);
 
             this.Controls.Add(pnlLaser);
             this.Controls.Add(pnlInfo);
@@ -416,12 +416,12 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
                 picLaser.BringToFront();
             }
 
-            pnlTools = new pnlTools(obText, ctrl, FieldTypes.FixedText);
+            pnlTools = new pnlTools(obText, ctrl, ctrlPrincipal.FieldTypes.FixedText);
 
-            pnlText = new pnlTextFix(obText, ctrl, FieldTypes.FixedText);
+            pnlText = new pnlTextFix(obText, ctrl, ctrlPrincipal.FieldTypes.FixedText);
             if (objText.GetType().Name.ToLower().Contains("laser"))
             {
-                pnlLaser = new pnlLaser(obText, ctrl, FieldTypes.FixedText);
+                pnlLaser = new pnlLaser(obText, ctrl, ctrlPrincipal.FieldTypes.FixedText);
             }
 
             Controls.Add(pnlTools);
@@ -470,12 +470,12 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
                 picLaser.BringToFront();
             }
 
-            pnlTools = new pnlTools(objvar, ctrl, FieldTypes.VariableText);
-            pnlText = new pnlTextFix(objvar, ctrl, FieldTypes.VariableText);
-            pnlInfo = new pnlinfo(objvar, ctrl, FieldTypes.VariableText);
+            pnlTools = new pnlTools(objvar, ctrl, ctrlPrincipal.FieldTypes.VariableText);
+            pnlText = new pnlTextFix(objvar, ctrl, ctrlPrincipal.FieldTypes.VariableText);
+            pnlInfo = new pnlinfo(objvar, ctrl, ctrlPrincipal.FieldTypes.VariableText);
             if (objvar.GetType().Name.ToLower().Contains("laser"))
             {
-                pnlLaser = new pnlLaser(objvar, ctrl, FieldTypes.VariableText);
+                pnlLaser = new pnlLaser(objvar, ctrl, ctrlPrincipal.FieldTypes.VariableText);
             }
 
             Controls.Add(pnlTools);
@@ -522,12 +522,12 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
                 picLaser.BringToFront();
             }
 
-            pnlTools = new pnlTools(objcount, ctrl, FieldTypes.Counter);
-            pnlText = new pnlTextFix(objcount, ctrl, FieldTypes.Counter);
-            pnlInfo = new pnlinfo(objcount, ctrl, FieldTypes.Counter);
+            pnlTools = new pnlTools(objcount, ctrl, ctrlPrincipal.FieldTypes.Counter);
+            pnlText = new pnlTextFix(objcount, ctrl, ctrlPrincipal.FieldTypes.Counter);
+            pnlInfo = new pnlinfo(objcount, ctrl, ctrlPrincipal.FieldTypes.Counter);
             if (objcount.GetType().Name.ToLower().Contains("laser"))
             {
-                pnlLaser = new pnlLaser(objcount, ctrl, FieldTypes.Counter);
+                pnlLaser = new pnlLaser(objcount, ctrl, ctrlPrincipal.FieldTypes.Counter);
             }
 
             Controls.Add(pnlTools);
@@ -572,12 +572,12 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
                 picLaser.BringToFront();
             }
 
-            pnlTools = new pnlTools(objData, ctrl, FieldTypes.Datetime);
-            pnlText = new pnlTextFix(objData, ctrl, FieldTypes.Datetime);
-            pnlInfo = new pnlinfo(objData, ctrl, FieldTypes.Datetime);
+            pnlTools = new pnlTools(objData, ctrl, ctrlPrincipal.FieldTypes.Datetime);
+            pnlText = new pnlTextFix(objData, ctrl, ctrlPrincipal.FieldTypes.Datetime);
+            pnlInfo = new pnlinfo(objData, ctrl, ctrlPrincipal.FieldTypes.Datetime);
             if (objData.GetType().Name.ToLower().Contains("laser"))
             {
-                pnlLaser = new pnlLaser(objData, ctrl, FieldTypes.Datetime);
+                pnlLaser = new pnlLaser(objData, ctrl, ctrlPrincipal.FieldTypes.Datetime);
             }
 
             Controls.Add(pnlTools);
