@@ -3,9 +3,7 @@ using System.Windows.Forms;
 using BRIRITOR.Editor.Control;
 using BRIRITOR.Editor.Control.ColoresTextBox;
 using BRIRITOR.Editor.Domain.Barcodes;
-using BRIRITOR.Plugin;
 using Neodynamic.WinControls.BarcodeProfessional;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes.Barcodes_common;
 using BRIRITOR.Editor.Control.ColorComboBox;
 
 namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes

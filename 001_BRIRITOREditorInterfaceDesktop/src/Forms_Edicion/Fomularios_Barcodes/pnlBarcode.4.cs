@@ -11,7 +11,6 @@ using BRIRITOR.Editor.Control.ColorComboBox;
 using BRIRITOR.HR.Control;
 using BRIRITOR.Editor.Interface.Desktop.Properties;
 using BRIRITOR.Editor.Persistance;
-using BRIRITOR.Editor.Core.Dibujo_Canvas.Class_Wrappers;
 using BarcodeSymbology = Neodynamic.WinControls.BarcodeProfessional.Symbology;
 namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
 {
@@ -242,7 +241,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
 
                     if (obj != null)
                     {
-                        posByte = obj.posicionDelCodigo;
+                        posByte = obj.posicionDelCodigo.ToString();
                     }
 
                     if (obj.tipoDeCodigoVariableOFijo == TipoDeCodigoVariableOFijo.Variable)

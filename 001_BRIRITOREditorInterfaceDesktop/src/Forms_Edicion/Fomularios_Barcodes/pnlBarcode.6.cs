@@ -2,38 +2,19 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Component = Neodynamic.WinControls.BarcodeProfessional.Component;
 using System.Security.Cryptography.X509Certificates;
 using Rebex.Net;
 using Neodynamic.WinControls.BarcodeProfessional;
 using BRIRITOR.Editor.Core;
 using Font = System.Drawing.Font;
-using Bar = Neodynamic.WinControls.BarcodeProfessional.Bar;
-using Error = Neodynamic.WinControls.BarcodeProfessional.Error;
 using ErrorEventArgs = System.IO.ErrorEventArgs;
 using System.IO;
 using System.Runtime;
-using BRIRITOR.Printer.Data;
 using System.Data.SqlTypes;
 using System.IO;
 using System.Windows.Forms;
 using ClosedXML.Excel;
 using BRIRITOR.Editor.Core;
-using BRIRITOR.Editor.Core.Codigo;
-using BRIRITOR.Editor.Core.Entitdades;
-using BRIRITOR.Editor.Core.Puentes;
-using BRIRITOR.Editor.Core.Puentes.Excepciones;
-using BRIRITOR.Editor.Core.Utilitarios;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formulario_Util;
-using BRIRITOR.Editor.Interface.Desktop.Configuracion;
-using Clases.Control;
-using BRIRITOR.Editor.Control.Dispensadores.Modelo;
-using BRIRITOR.Editor.Interface.Desktop.Util;
-using BRIRITOR.TJX.Control.Data;
-using BRIRITOR.Editor.Interface.Desktop.Designs.Common;
-using BRIRITOR.Editor.Interface.Desktop.Generated.Localization;
-using BRIRITOR.Editor.Util.General;
-using BRIRITOR.Editor.Util.General.Ficheros;
 
 namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
 {

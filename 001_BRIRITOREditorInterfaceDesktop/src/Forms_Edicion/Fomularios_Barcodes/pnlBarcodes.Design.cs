@@ -7,9 +7,7 @@ using System.Linq;
 using System.Diagnostics;
 using Neodynamic.WinControls.BarcodeProfessional;
 using BRIRITOR.Editor.Domain.Barcodes;
-using pnlBarcodeAdvanced;
 using BRIRITOR.Editor.Domain;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Og_Control;
 using BarcodeSymbology = Neodynamic.WinControls.BarcodeProfessional.Symbology;
 
 namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes

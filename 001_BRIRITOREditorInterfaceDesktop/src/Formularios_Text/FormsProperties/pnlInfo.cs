@@ -72,11 +72,11 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
                 BRIRITOR.Editor.Domain.Barcodes.BarcodeFormulaAplink barcodeObject = (BRIRITOR.Editor.Domain.Barcodes.BarcodeFormulaAplink)objeto;
 
                 // Both names are upper-cased before comparing, so a difference only in letter case
-                // still selects the DRASANEX barcode panel. Every other printer type gets the
-                // general barcode panel.
-                if (ctrl.machine.PRINTER_TYPE.ToString().ToUpper().Equals(BRIRITOR.Editor.Control.ctrlPrincipal.MachineTypes.DRASANEX_ImageCapture.ToString().ToUpper()))
+                // still selects the TJX barcode panel, the one frmPropertiesBase expects on TJX
+                // printers. Every other printer type gets the general barcode panel.
+                if (ctrl.machine.PRINTER_TYPE.ToString().ToUpper().Equals(BRIRITOR.Editor.Control.ctrlPrincipal.MachineTypes.TJX.ToString().ToUpper()))
                 {
-                    Forms_Edicion.Fomularios_Barcodes.pnlBarcodeDRASANEX newCtrl = new pnlBarcodeDRASANEX(barcodeObject, ctrl);
+                    Forms_Edicion.Fomularios_Barcodes.pnlBarcodeTJX newCtrl = new pnlBarcodeTJX(barcodeObject, ctrl);
                     this.Controls.Add(newCtrl);
                     newCtrl.Dock = DockStyle.Fill;
                 }

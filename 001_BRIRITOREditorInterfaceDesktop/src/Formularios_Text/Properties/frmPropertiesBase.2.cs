@@ -7,17 +7,11 @@ using BRIRITOR.Editor.Core.Control.FCPictureBox;
 using BRIRITOR.Editor.Domain;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.FormsProperties.frmControlesInformacion;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Dialogos_Propias;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Lineas;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
 using BRIRITOR.Editor.Interface.Desktop.Formularios_Text;
 using BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties;
 using BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties.frmControlesInformacion;
-using BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Lines;
 using BRIRITOR.Editor.Interface.Desktop.Properties;
-using BRIRITOR.Editor.InterfaceCommon;
-using BRIRITOR.Editor.Model.Machines;
-using BRIRITOR.Editor.Printers.Common;
 using ClaseImagenes;
 
 

@@ -6,8 +6,6 @@ using BRIRITOR.Editor.Canvas;
 using BRIRITOR.Editor.Control;
 using BRIRITOR.Editor.Domain;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion;
-using BRIRITOR.Editor.Interface.Desktop.Formularios_Edicion;
-using BRIRITOR.Editor.Interface.Desktop.Formularios_Edicion.Calendario;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
 using BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties;
@@ -265,7 +263,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
                 // throws InvalidCastException, and an empty Controls collection throws
                 // ArgumentOutOfRangeException. Either way the common properties above are already
                 // written.
-                frmControlesInformacion.pnlInfoVar pnlDatosVariables = (frmControlesInformacion.pnlInfoVar)this.pnlInfo.Controls[0];
+                FormsProperties.frmControlesInformacion.pnlInfoVar pnlDatosVariables = (FormsProperties.frmControlesInformacion.pnlInfoVar)this.pnlInfo.Controls[0];
                 // Must run before ComprobarValoresVariables so the check sees the values just
                 // loaded from the panel.
                 pnlDatosVariables.PonerValoresEnLasPropiedades();
@@ -357,7 +355,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
 
                 // The first control of pnlInfo must be a pnlInfoCounter, or the cast throws before
                 // any counter value is checked.
-                frmControlesInformacion.pnlInfoCounter pnlDatosVariables = (frmControlesInformacion.pnlInfoCounter)this.pnlInfo.Controls[0];
+                FormsProperties.frmControlesInformacion.pnlInfoCounter pnlDatosVariables = (FormsProperties.frmControlesInformacion.pnlInfoCounter)this.pnlInfo.Controls[0];
                 // Loads the panel values into its properties before ComprobarValoresContador reads
                 // them.
                 pnlDatosVariables.cargarValoresEnPropiedades();
@@ -447,7 +445,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
 
                 // The first control of pnlInfo must be a pnlInfoData, or the cast throws and the
                 // dialog stays open.
-                frmControlesInformacion.pnlInfoData pnlDatosVariables = (frmControlesInformacion.pnlInfoData)this.pnlInfo.Controls[0];
+                FormsProperties.frmControlesInformacion.pnlInfoData pnlDatosVariables = (FormsProperties.frmControlesInformacion.pnlInfoData)this.pnlInfo.Controls[0];
                 ComprobarValoresFecha(pnlDatosVariables);
 
                 // Reached only after the laser parses and the date check succeed.

@@ -7,7 +7,6 @@ using BRIRITOR.Editor.Domain.Barcodes;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes;
 using BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties;
 using BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties.frmControlesInformacion;
-using BRIRITOR.Editor.Printers;
 
 namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
 {

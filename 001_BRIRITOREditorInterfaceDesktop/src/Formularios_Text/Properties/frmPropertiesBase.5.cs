@@ -8,14 +8,12 @@ using BRIRITOR.Editor.Control;
 using BRIRITOR.Editor.Core.Control;
 using BRIRITOR.Editor.Core.Control.FCPictureBox;
 using BRIRITOR.Editor.Domain;
-using BRIRITOR.Editor.Enum;
 using BRIRITOR.Editor.Interface.Desktop.Formularios_Text;
 using BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties;
 using BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties.frmControlesInformacion;
 using BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.FormsProperties.frmControlesInformacion;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
-using BRIRITOR.Editor.LogManager;
 using BRIRITOR.Editor.Persistance;
 
 namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties

@@ -11,14 +11,8 @@ using BRIRITOR.TJX.Control;
 using System.IO.Ports;
 using VncSharp;
 
-using BRIRITOR.GeneralClass;
-using BRIRITOR.Editor.Control.BBDD;
 using BRIRITOR.Editor.Domain;
-using BRIRITOR.Editor.Interface.Desktop.Formularios_Aplink;
-using BRIRITOR.Editor.Log;
 using BRIRITOR.Editor.Persistance;
-using BRIRITOR.Editor.Translation;
-using BRIRITOR.Editor.Util;
 
 namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties {
   public partial class frmPropertiesBase : Form {

@@ -8,7 +8,6 @@ using Neodynamic.WinControls.BarcodeProfessional;
 using BRIRITOR.Editor.Domain;
 using BRIRITOR.Editor.Domain.Barcodes;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
-using BRIRITOR.Editor.Interface.Languaje;
 using BRIRITOR.Editor.Interface.Desktop.Keyboards;
 using BRIRITOR.Editor.Control;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages.FrmLongProcess;

@@ -11,7 +11,6 @@ using BRIRITOR.Editor.Control.ColoresTextBox;
 using BRIRITOR.Editor.Core.Control.VoicePickCode;
 using BRIRITOR.Editor.Domain;
 using BRIRITOR.Editor.Domain.Barcodes;
-using BRIRITOR.Editor.Domain.Code39;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
 using BRIRITOR.Editor.Interface.Desktop.Properties;
 using static BRIRITOR.Editor.Control.ctrlPrincipal;

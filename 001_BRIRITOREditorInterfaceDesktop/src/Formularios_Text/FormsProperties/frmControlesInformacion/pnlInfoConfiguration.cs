@@ -37,12 +37,12 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties.frm
             pverGrid = Convert.ToBoolean(ctrlPrincipal.DevolverUnUnicoValorDeUnaEtiquetaLAserCFG("Grid",ctrl.AppName));
             if (pverGrid)
             {
-                picEnseñarCuadricula.BackgroundImage = Properties.Resources.switch_ok;
+                picEnseñarCuadricula.BackgroundImage = global::BRIRITOR.Editor.Interface.Desktop.Properties.Resources.switch_ok;
                 picEnseñarCuadricula.Tag = "on";
             }
             else
             {
-                picEnseñarCuadricula.BackgroundImage = Properties.Resources.switch_x;
+                picEnseñarCuadricula.BackgroundImage = global::BRIRITOR.Editor.Interface.Desktop.Properties.Resources.switch_x;
                 picEnseñarCuadricula.Tag = "off";
             }
 
@@ -50,13 +50,13 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties.frm
             // configuration file.
             if (verConfiguracion)
             {
-                picEnseñarPropiedades.BackgroundImage = Properties.Resources.switch_ok;
+                picEnseñarPropiedades.BackgroundImage = global::BRIRITOR.Editor.Interface.Desktop.Properties.Resources.switch_ok;
                 picEnseñarPropiedades.Tag = "on";
                 pverPropiedades = true;
             }
             else
             {
-                picEnseñarPropiedades.BackgroundImage = Properties.Resources.switch_x;
+                picEnseñarPropiedades.BackgroundImage = global::BRIRITOR.Editor.Interface.Desktop.Properties.Resources.switch_x;
                 picEnseñarPropiedades.Tag = "off";
                 pverPropiedades = false;
             }
@@ -98,13 +98,13 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties.frm
                                 verGrid = Convert.ToBoolean(textReader.Value);
                                 if (verGrid)
                                 {
-                                    picEnseñarCuadricula.BackgroundImage = Properties.Resources.switch_ok;
+                                    picEnseñarCuadricula.BackgroundImage = global::BRIRITOR.Editor.Interface.Desktop.Properties.Resources.switch_ok;
                                     picEnseñarCuadricula.Tag = "on";
                                     pverGrid = false;
                                 }
                                 else
                                 {
-                                    picEnseñarCuadricula.BackgroundImage = Properties.Resources.switch_x;
+                                    picEnseñarCuadricula.BackgroundImage = global::BRIRITOR.Editor.Interface.Desktop.Properties.Resources.switch_x;
                                     picEnseñarCuadricula.Tag = "off";
                                     pverGrid = true;
                                 }

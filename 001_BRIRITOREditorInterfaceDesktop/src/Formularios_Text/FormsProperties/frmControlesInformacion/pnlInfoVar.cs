@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows.Forms;
 using BRIRITOR.Editor.Control;
 using BRIRITOR.Editor.Control.ColoresTextBox;
-using BRIRITOR.Editor.Core.Control.Util;
 using BRIRITOR.Editor.Domain;
 using BRIRITOR.Editor.Interface.Desktop.Keyboards;
 
@@ -94,13 +93,13 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties.frm
                     // The Tag string is the switch state read later. The image and the property
                     // must be set with it.
                     this.picPreguntarVariableAlImprimir.Tag = "on";
-                    this.picPreguntarVariableAlImprimir.BackgroundImage = Properties.Resources.switch_ok;
+                    this.picPreguntarVariableAlImprimir.BackgroundImage = global::BRIRITOR.Editor.Interface.Desktop.Properties.Resources.switch_ok;
                     this.pPreguntarValorAlImprimir = true;
                 }
                 else
                 {
                     this.picPreguntarVariableAlImprimir.Tag = "off";
-                    this.picPreguntarVariableAlImprimir.BackgroundImage = Properties.Resources.switch_x;
+                    this.picPreguntarVariableAlImprimir.BackgroundImage = global::BRIRITOR.Editor.Interface.Desktop.Properties.Resources.switch_x;
                     this.pPreguntarValorAlImprimir = false;
                 }
 
@@ -218,13 +217,13 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties.frm
             if (this.picPreguntarVariableAlImprimir.Tag.Equals("on"))
             {
                 this.picPreguntarVariableAlImprimir.Tag = "off";
-                this.picPreguntarVariableAlImprimir.BackgroundImage = Properties.Resources.switch_x;
+                this.picPreguntarVariableAlImprimir.BackgroundImage = global::BRIRITOR.Editor.Interface.Desktop.Properties.Resources.switch_x;
                 this.pPreguntarValorAlImprimir = false;
             }
             else
             {
                 this.picPreguntarVariableAlImprimir.Tag = "on";
-                this.picPreguntarVariableAlImprimir.BackgroundImage = Properties.Resources.switch_ok;
+                this.picPreguntarVariableAlImprimir.BackgroundImage = global::BRIRITOR.Editor.Interface.Desktop.Properties.Resources.switch_ok;
                 this.pPreguntarValorAlImprimir = true;
             }
         }
