@@ -410,9 +410,10 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                     BRIRITOR.Editor.Persistance.ILecturaEscrituraHRUBF controlHR = BRIRITOR.Editor.Persistance.FachadaHR.getControlLecturaEscritura(-1);
                     string xCode = string.Empty;
                     string yCode = string.Empty;
-                    li.Add(this.obj);
-                    bool imageOk = controlHR.SaveObjectHR(li, this.obj.objectWidth, this.obj.objectHeight, 3, ctrl.machine, ctrl, true, ref xCode, ref yCode);
-                    string json = controlHR.DevolverJson(this.obj.Name, xCode, yCode, this.obj.ObjectType, this.obj.objectWidth, this.obj.objectHeight, false);
+                    BaseObject objBase = (BaseObject)this.obj;
+                    li.Add(objBase);
+                    bool imageOk = controlHR.SaveObjectHR(li, objBase.objectWidth, objBase.objectHeight, 3, ctrl.machine, ctrl, true, ref xCode, ref yCode);
+                    string json = controlHR.DevolverJson(objBase.Name, xCode, yCode, objBase.ObjectType, objBase.objectWidth, objBase.objectHeight, false);
                     // The render service on the local machine is used only for this printer type.
                     // The order matters: clear its memory, send this one object as JSON, ask it to
                     // render, then fetch the image. If the object could not be saved or the

@@ -288,6 +288,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
             this.cmbBarWidth.TabIndex = 22;
             this.cmbBarWidth.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.cmbBarWidth.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(58)))), ((int)(((byte)(58)))), ((int)(((byte)(58)))));
+            this.cmbBarWidth.Items.AddRange(new object[] { "1", "2", "3", "4", "5", "6", "7", "8", "9", "10" });
             this.cmbBarWidth.TextChanged += new System.EventHandler(this.cmbBarWidth_TextChanged);
             this.cmbBarWidth.SelectedIndexChanged += new System.EventHandler(this.cmbBarWidth_SelectedIndexChanged);
             this.cmbBarWidth.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.cmbBarWidth_KeyPress);
