@@ -20,7 +20,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
             // The four PDF417 branches are identical. Bar height is calculated, so its input, line
             // and unit are hidden, while the label stays visible to show the translated
             // "calculated" text. The readable-text position is hidden too.
-            if (simbologia == Symbology.Pdf417)
+            if (simbologia == Symbology.PDF417)
             {
                 lblCodePosition.Visible = false;
                 pnlLineCodePosition.Visible = false;
@@ -34,7 +34,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                 lblBarHeight.Text = ctrl.Traductor("Frm_sms_Bcode_bar_Height_Calculated");
 
             }
-            else if (simbologia == Symbology.MacroPdf417)
+            else if (simbologia == Symbology.MacroPDF417)
             {
                 lblCodePosition.Visible = false;
                 pnlLineCodePosition.Visible = false;
@@ -48,7 +48,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                 lblBarHeight.Text = ctrl.Traductor("Frm_sms_Bcode_bar_Height_Calculated");
 
             }
-            else if (simbologia == Symbology.MicroPdf417)
+            else if (simbologia == Symbology.MicroPDF417)
             {
                 lblCodePosition.Visible = false;
                 pnlLineCodePosition.Visible = false;
@@ -62,7 +62,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                 lblBarHeight.Text = ctrl.Traductor("Frm_sms_Bcode_bar_Height_Calculated");
 
             }
-            else if (simbologia == Symbology.CompactPdf417)
+            else if (simbologia == Symbology.CompactPDF417)
             {
                 lblCodePosition.Visible = false;
                 pnlLineCodePosition.Visible = false;
@@ -251,7 +251,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                 else if (simbologia.Equals("QR-CODE"))
                 {
                     obj.codigosMaximosEnCodigoDeBarras = 2000;
-                    this.pSimbologia = Symbology.QR;
+                    this.pSimbologia = Symbology.QRCode;
                     this.minDigits = 1;
                     this.maxDigits = 2000;
                     CodigoNoVariable(false);
@@ -259,7 +259,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                 else if (simbologia.Equals("PDF-417"))
                 {
                     obj.codigosMaximosEnCodigoDeBarras = 1800;
-                    this.pSimbologia = Symbology.Pdf417;
+                    this.pSimbologia = Symbology.PDF417;
                     this.minDigits = 1;
                     this.maxDigits = 1800;
                     CodigoNoVariable(false);
@@ -267,7 +267,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                 else if (simbologia.Equals("MACRO PDF-417"))
                 {
                     obj.codigosMaximosEnCodigoDeBarras = 1800;
-                    this.pSimbologia = Symbology.MacroPdf417;
+                    this.pSimbologia = Symbology.MacroPDF417;
                     this.minDigits = 1;
                     this.maxDigits = 1800;
                     CodigoNoVariable(false);
@@ -275,7 +275,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                 else if (simbologia.Equals("MICRO PDF-417"))
                 {
                     obj.codigosMaximosEnCodigoDeBarras = 1800;
-                    this.pSimbologia = Symbology.MicroPdf417;
+                    this.pSimbologia = Symbology.MicroPDF417;
                     this.minDigits = 1;
                     this.maxDigits = 1800;
                     CodigoNoVariable(false);
@@ -283,7 +283,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                 else if (simbologia.Equals("COMPACT PDF-417"))
                 {
                     obj.codigosMaximosEnCodigoDeBarras = 1800;
-                    this.pSimbologia = Symbology.CompactPdf417;
+                    this.pSimbologia = Symbology.CompactPDF417;
                     this.minDigits = 1;
                     this.maxDigits = 1800;
                     CodigoNoVariable(false);
@@ -291,7 +291,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                 else if (simbologia.Equals("AZTEC CODE"))
                 {
                     obj.codigosMaximosEnCodigoDeBarras = 1800;
-                    this.pSimbologia = Symbology.Aztec;
+                    this.pSimbologia = Symbology.AztecCode;
                     this.minDigits = 1;
                     this.maxDigits = 1800;
                     CodigoNoVariable(false);
@@ -392,14 +392,14 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                 else if (simbologia.Equals("DATABAR EXP. STACKED"))
                 {
                     obj.codigosMaximosEnCodigoDeBarras = 2000;
-                    this.pSimbologia = Symbology.DataBarExpandedStacked;
+                    this.pSimbologia = Symbology.GS1DataBarExpandedStacked;
                     this.minDigits = 1;
                     this.maxDigits = 2000;
                     CodigoNoVariable(false);
                 }
                 else if (simbologia.Equals(ctrl.Traductor("Gs1NotVariableGS1DatabarExpanded")))
                 {
-                    this.pSimbologia = Symbology.DataBarExpanded;
+                    this.pSimbologia = Symbology.GS1DataBarExpanded;
                     obj.codigosMaximosEnCodigoDeBarras = 70;
                     this.minDigits = 1;
                     this.maxDigits = 2000;
@@ -407,7 +407,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                 }
                 else if (simbologia.Equals(ctrl.Traductor("Gs1NotVariableGS1DatabarExpandedCCA")))
                 {
-                    this.pSimbologia = Symbology.DataBarExpandedComposite;
+                    this.pSimbologia = Symbology.GS1DataBarExpandedComposite;
                     obj.codigosMaximosEnCodigoDeBarras = 70;
                     this.minDigits = 1;
                     this.maxDigits = 2000;
@@ -471,7 +471,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                 // if that call changes the symbology, the new value is the one that drives the
                 // preview layout, AdvancedParameters and the sample object below.
                 this.pSimbologia = obj.Symbology;
-                if (pSimbologia == Symbology.DataBarExpandedStacked)
+                if (pSimbologia == Symbology.GS1DataBarExpandedStacked)
                 {
                   // Only the DataBar Expanded Stacked preview is zoomed to fit the panel; every
                   // other symbology is centred at its own size.
@@ -514,14 +514,14 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                 if (simbologia.Equals("GS1Datamatrix") || simbologia.Equals("DATAMATRIX"))
                 {
                     obj.codigosMaximosEnCodigoDeBarras = 2000;
-                    this.pSimbologia = Symbology.Gs1Datamatrix;
+                    this.pSimbologia = Symbology.GS1DataMatrix;
                     this.minDigits = 1;
                     this.maxDigits = 2000;
                 }
                 else if (simbologia.Equals("DATABAR EXP. STACKED"))
                 {
                     obj.codigosMaximosEnCodigoDeBarras = 2000;
-                    this.pSimbologia = Symbology.DataBarExpandedStacked;
+                    this.pSimbologia = Symbology.GS1DataBarExpandedStacked;
                     this.minDigits = 1;
                     this.maxDigits = 2000;
                     CodigoNoVariable(false);
@@ -529,7 +529,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                 }
                 else if (simbologia.Equals(ctrl.Traductor("Gs1NotVariableGS1DatabarExpanded")))
                 {
-                    this.pSimbologia = Symbology.DataBarExpanded;
+                    this.pSimbologia = Symbology.GS1DataBarExpanded;
                     obj.codigosMaximosEnCodigoDeBarras = 2000;
                     this.minDigits = 1;
                     this.maxDigits = 2000;
@@ -537,7 +537,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                 }
                 else if (simbologia.Equals(ctrl.Traductor("Gs1NotVariableGS1DatabarExpandedCCA")))
                 {
-                    this.pSimbologia = Symbology.DataBarExpandedComposite;
+                    this.pSimbologia = Symbology.GS1DataBarExpandedComposite;
                     obj.codigosMaximosEnCodigoDeBarras = 2000;
                     this.minDigits = 1;
                     this.maxDigits = 2000;
