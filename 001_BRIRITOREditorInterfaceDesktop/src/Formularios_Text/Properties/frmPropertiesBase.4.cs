@@ -206,18 +206,19 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
                 if (objBarcode.Symbology != Neodynamic.WinControls.BarcodeProfessional.Symbology.GS1DataMatrix ||
                     objBarcode.Symbology != Neodynamic.WinControls.BarcodeProfessional.Symbology.UccEan128)
                 {
-                    // Only these three styles are mapped. Any other value leaves the element's
-                    // bearer bar style unchanged.
+                    // Only these three styles are mapped, to the stored numbers 0 none, 1 frame and
+                    // 2 horizontal bars. Any other value leaves the element's bearer bar style
+                    // unchanged.
                     switch (pnlBarcodeAdvanced.BearerBarStyle)
                     {
                         case Neodynamic.WinControls.BarcodeProfessional.BearerBarStyle.None:
-                            objBarcode.BearerBarStyle = BearerBarStyle.NONE;
+                            objBarcode.BearerBarStyle = 0;
                             break;
                         case Neodynamic.WinControls.BarcodeProfessional.BearerBarStyle.HorizontalBars:
-                            objBarcode.BearerBarStyle = BearerBarStyle.HORIZONTAL_BARS;
+                            objBarcode.BearerBarStyle = 2;
                             break;
                         case Neodynamic.WinControls.BarcodeProfessional.BearerBarStyle.Frame:
-                            objBarcode.BearerBarStyle = BearerBarStyle.BOX;
+                            objBarcode.BearerBarStyle = 1;
                             break;
                     }
                 }

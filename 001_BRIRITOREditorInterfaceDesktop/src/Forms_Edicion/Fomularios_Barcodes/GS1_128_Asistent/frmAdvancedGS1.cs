@@ -101,7 +101,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes.GS
         public void CargarImagenPrevia()
         {
             barcode = new BarcodeProfessional();
-            barcode.Symbology = Symbology.EAN128;
+            barcode.Symbology = Symbology.UccEan128;
             barcode.BarcodeUnit = BarcodeUnit.MilliMeter;
             barcode.Code = codigo;
             barcode.BarHeight = pBarHeigth;
