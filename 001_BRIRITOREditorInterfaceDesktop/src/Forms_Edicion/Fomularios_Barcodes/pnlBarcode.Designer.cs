@@ -155,6 +155,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
             this.picGS1Asisstente.Name = "picGS1Asisstente";
             this.picGS1Asisstente.Size = new System.Drawing.Size(50, 50);
             this.picGS1Asisstente.TabIndex = 9;
+            this.picGS1Asisstente.BackgroundImage = global::BRIRITOR.Editor.Interface.Desktop.Properties.Resources.MnuWizardGS1;
             this.picGS1Asisstente.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
             this.picGS1Asisstente.Cursor = System.Windows.Forms.Cursors.Hand;
             this.picGS1Asisstente.TabStop = false;
