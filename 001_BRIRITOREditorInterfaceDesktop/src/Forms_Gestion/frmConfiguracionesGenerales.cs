@@ -131,12 +131,12 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion {
             objText.tamano = Convert.ToInt32(configuracion.getSizeFuenteGuardada());
             objText.text = String.Empty;
 
-            pnlFont = new BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties.pnlTextFix(objText, ctrl, frmPropertiesBase.FieldTypes.VariableText, false);
+            pnlFont = new BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties.pnlTextFix(objText, ctrl, ctrlPrincipal.FieldTypes.VariableText, false);
             this.Controls.Add(pnlFont);
             pnlFont.Visible = false;
             pnlFont.Location = new System.Drawing.Point(115, 0);
 
-            pnlTools = new BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties.pnlTools(objText, ctrl, frmPropertiesBase.FieldTypes.VariableText, true);
+            pnlTools = new BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties.pnlTools(objText, ctrl, ctrlPrincipal.FieldTypes.VariableText, true);
             // Without a dongle the tools panel is built but never added to the form, and its icon
             // is hidden.
             if (!ctrl.getNoDongle()) {
@@ -175,12 +175,12 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion {
             TextVariableAplink objText = new TextVariableAplink();
             cargarPropiedadesGuardadas(objText);
             
-            pnlFont = new BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties.pnlTextFix(objText, ctrl, frmPropertiesBase.FieldTypes.VariableText, true);
+            pnlFont = new BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties.pnlTextFix(objText, ctrl, ctrlPrincipal.FieldTypes.VariableText, true);
             this.Controls.Add(pnlFont);
             pnlFont.Visible = false;
             pnlFont.Location = new System.Drawing.Point(115, 0);
             
-            pnlTools = new BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties.pnlTools( objText, ctrl, frmPropertiesBase.FieldTypes.VariableText, true);
+            pnlTools = new BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties.pnlTools( objText, ctrl, ctrlPrincipal.FieldTypes.VariableText, true);
 
             if (!ctrl.getNoDongle()) {
                 pnlTools.Dock = DockStyle.Fill;
