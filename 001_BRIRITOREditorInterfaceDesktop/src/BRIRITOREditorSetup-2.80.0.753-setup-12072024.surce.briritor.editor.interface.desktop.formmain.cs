@@ -7,10 +7,8 @@ using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
 using log4net;
 using System.Threading;
 using BRIRITOR.Editor.Control;
-using BRIRITOR.Util.Dongle;
 using System.Diagnostics;
 using System.Reflection;
-using BRIRITOR.Editor.Control.MessageBoxes;
 
 namespace BRIRITOR.Editor.Interface.Desktop {
     public partial class FormMain : Form {

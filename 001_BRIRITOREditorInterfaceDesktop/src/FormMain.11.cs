@@ -11,18 +11,10 @@ using System.Windows.Forms;
 using System.Xml.Linq;
 using System.Xml.Serialization;
 using GenericCanvas;
-using GenericCanvas.Objects;
-using BRIRITOR.Aplink.Control;
-using BRIRITOR.Aplink.DACL;
 using BRIRITOR.Editor.Control;
 using BRIRITOR.Editor.Domain;
 using BRIRITOR.Editor.Domain.Barcodes;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Configuration;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Configuration_Hr;
-using BRIRITOR.Editor.Interface.Desktop.Forms_DataSources;
-using BRIRITOR.Editor.Interface.Desktop.Forms_DataSourcesHr;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Presets;
 using BRIRITOR.Printer.API;
 
 namespace BRIRITOR.Editor.Interface.Desktop

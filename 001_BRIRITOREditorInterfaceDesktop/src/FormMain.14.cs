@@ -3,7 +3,6 @@ namespace BRIRITOR.Editor.Interface.Desktop
     using BRIRITOR.Editor.Control;
     using BRIRITOR.Editor.Domain;
     using BRIRITOR.Editor.Domain.Barcodes;
-    using BRIRITOR.Editor.Interface.Desktop.Forms_Configuration;
     using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes.GS1_128_Asistent;
     using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Actualizaciones.CentroDeDescargas;
     using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
@@ -12,7 +11,6 @@ namespace BRIRITOR.Editor.Interface.Desktop
     using BRIRITOR.Editor.Persistance;
     using BRIRITOR.Printer.API;
     using File = System.IO.File;
-    using BRIRITOR.Printer.API.Printers.Bluetooth;
     using GenericCanvas;
     using log4net;
     using Neodynamic.WinControls.BarcodeProfessional;

@@ -17,13 +17,9 @@ using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
 
 using DraggableTabControl;
 using BRIRITOR.Editor.Persistance;
-using BRIRITOR.Editor.Persistance.Export;
 using BRIRITOR.Editor.Domain;
 using Point = System.Drawing.Point;
-using BRIRITOR.Editor.Interface.Desktop.Login_Controls.FormatArticulo_Controls;
-using BRIRITOR.Editor.Interface.Desktop.Generic_Controls.PrintPreview;
 using System.Data.SqlClient;
-using BRIRITOR.Editor.Interface.Desktop.BasesDeDatos;
 using log4net;
 using log4net.Appender;
 using log4net.Core;
@@ -33,16 +29,11 @@ using System.Drawing.Design;
 using BRIRITOR.Printer.API;
 using File = System.IO.File;
 using BRIRITOR.Util;
-using BRIRITOR.Util.AES;
-using BRIRITOR.Util.Encoding;
-using BRIRITOR.Util.Dongle;
 
 
 
 
 
-using BRIRITOR.Editor.Interface.Desktop.Generic_Controls.Prediseñadas;
-using BRIRITOR.Editor.Interface.Desktop.Login_Controls.frmCondicion;
 namespace BRIRITOR.Editor.Interface.Desktop
 {
 	// Inicio de la aplicacion Designer
@@ -286,7 +277,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
             }
 
 
-                if (ctrl.machine.PMAQUINA.TYPE.ToString().ToUpper().Contains("DRASANEX"))
+                if (ctrl.machine.PMAQUINA.TYPE.ToString().ToUpper().Contains("TJX"))
                 {
                     this.canvas.EsTJX = true;
                 }
@@ -365,7 +356,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
             this.toolMainToolbar.Renderer = new ToolStripProfessionalRenderer(new BRIRITOR.Editor.Control.Colores.ColoresMenusStrips());
             this.toolMainOpcionesEspeciales.Renderer = new ToolStripProfessionalRenderer(new BRIRITOR.Editor.Control.Colores.ColoresMenusStrips());
             this.toolTextToolbar.Renderer = new ToolStripProfessionalRenderer(new BRIRITOR.Editor.Control.Colores.ColoresMenusStrips());
-            this.toolMainDRASANEX.Renderer = new ToolStripProfessionalRenderer(new BRIRITOR.Editor.Control.Colores.ColoresMenusStrips());
+            this.toolMainTJX.Renderer = new ToolStripProfessionalRenderer(new BRIRITOR.Editor.Control.Colores.ColoresMenusStrips());
             this.toolTipBloqueoformas.Renderer = new ToolStripProfessionalRenderer(new BRIRITOR.Editor.Control.Colores.ColoresMenusStrips());
 
             this.treeObjects.DrawMode = TreeViewDrawMode.OwnerDrawText;

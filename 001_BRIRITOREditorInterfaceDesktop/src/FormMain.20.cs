@@ -568,10 +568,10 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                             else if (!((Domain.ImageObject)item.CanvasObject).bolPictograma)
                                             {
                                                 // Non-pictograms use the Manual conversion. On a
-                                                // DRASANEX machine the resized bitmap is kept
+                                                // TJX machine the resized bitmap is kept
                                                 // unconverted.
                                                 System.Drawing.Bitmap bitmapMono = BitmapConverter.ConvertBitmap(bitmapSet, BitmapConverter.ConversionAlgorithm.Manual);
-                                                if (ctrl.machine.PMAQUINA.NAME.Equals("DRASANEX"))
+                                                if (ctrl.machine.PMAQUINA.NAME.Equals("TJX"))
                                                 {
                                                     bitmapMono = bitmapSet;
                                                 }

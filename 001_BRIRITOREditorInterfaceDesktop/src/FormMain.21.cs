@@ -1,9 +1,7 @@
 using DraggableTabControl;
 using GenericCanvas;
-using GenericCanvas.CanvasObjects;
 using log4net;
 using Rebex.Net;
-using Rebex.Security.Certificates;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -17,28 +15,19 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using BRIRITOR.Aplink.API;
-using BRIRITOR.Aplink.API.Repository;
 using BRIRITOR.Editor.Control;
 using BRIRITOR.Editor.Domain;
 using BRIRITOR.Editor.Domain.Base_Objects;
-using BRIRITOR.Editor.Domain.ColorPalette;
-using BRIRITOR.Editor.Domain.Conexiones;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Messages;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Selecciones;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.EvnoriaHR;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Register;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages.FrmLongProcess;
 using BRIRITOR.Editor.Interface.Desktop.Keyboards;
-using BRIRITOR.Editor.Interface.Desktop.Lectores;
 using BRIRITOR.Editor.Interface.Desktop.Properties;
 using BRIRITOR.Editor.Persistance;
-using BRIRITOR.Editor.Domain.Base_Objects.Modals;
 using BRIRITOR.HR.Control;
 using System.Xml.Serialization;
-using PrintLib;
 using static BRIRITOR.Editor.Control.ctrlPrincipal;
 
 namespace BRIRITOR.Editor.Interface.Desktop

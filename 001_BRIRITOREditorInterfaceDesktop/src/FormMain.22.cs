@@ -7,19 +7,13 @@ using System.Windows.Forms;
 using DraggableTabControl;
 using log4net;
 using BRIRITOR.Editor.Control;
-using BRIRITOR.Editor.Control.Domain;
-using BRIRITOR.Editor.Control.Printers;
 using BRIRITOR.Editor.Core;
-using BRIRITOR.Editor.Core.DockPanel;
-using BRIRITOR.Editor.Core.GS1parser;
 using BRIRITOR.Editor.Domain;
 using BRIRITOR.Editor.Domain.Barcodes;
-using BRIRITOR.Editor.Domain.Printers;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes.Voice_Pick_Code;
 using BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties;
 using BRIRITOR.Editor.Interface.Desktop.RichTextBox;
-using BRIRITOR.Util.Helper;
 
 namespace BRIRITOR.Editor.Interface.Desktop
 {

@@ -14,24 +14,13 @@ namespace BRIRITOR.Editor.Interface.Desktop
     using System.Reflection;
     using GenericCanvas;
     using BRIRITOR.Editor.Domain;
-    using BRIRITOR.Editor.Interface.Desktop.Forms_Files;
     using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion;
     using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
-    using BRIRITOR.Editor.Interface.Desktop.Forms_Periferics;
-    using BRIRITOR.Editor.Interface.Desktop.Forms_Tools;
     using BRIRITOR.Editor.Persistance;
-    using BRIRITOR.Editor.Printers;
     using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Tratamiento_de_imagenes;
     using BRIRITOR.Editor.Domain.Barcodes;
     using System.Runtime.InteropServices.Expando;
-    using BRIRITOR.Editor.Domain.Enums;
-    using BRIRITOR.Editor.Domain.Interfaces;
-    using BRIRITOR.Editor.Multiformatos;
-    using BRIRITOR.Editor.Payloads;
     using BRIRITOR.Editor.Control;
-    using BRIRITOR.Editor.Interface.Desktop.Services;
-    using BRIRITOR.Editor.Interface.Desktop.Plugins.BaseasenLanguage;
-    using BRIRITOR.Editor.Control.Utilidades.Extentions;
     using System.Runtime.InteropServices.WindowsRuntime;
     using System.Runtime.ExceptionServices;
 

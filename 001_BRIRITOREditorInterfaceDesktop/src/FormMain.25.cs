@@ -1,5 +1,4 @@
 using GenericCanvas;
-using PtrToImage;
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -9,87 +8,31 @@ using System.Diagnostics;
 using BRIRITOR.Aplink.API;
 using BRIRITOR.Editor.Control;
 using BRIRITOR.Editor.Domain;
-using BRIRITOR.Editor.Domain.Formulas;
-using BRIRITOR.Editor.Domain.Renders;
 using BRIRITOR.Util;
-using BRIRITOR.Util.Dongle;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion;
 using BRIRITOR.Editor.Interface.Desktop.Formularios_Text;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.FormsObjects;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
 using System.Data.SqlClient;
-using BRIRITORImport.UfpToXls;
-using ClaseSerializar;
-using BRIRITOR.Editor.Domain.FuentesExternas;
 using BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties;
-using BRIRITOR.Editor.LogicForms.Language;
 using AxWMPLib;
-using BRIRITOR.Editor.Domain.Printers;
-using BRIRITOR.Editor.Domain.Printers.TarjetaRFID.TCP;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_TCP;
-using BRIRITOR.Editor.Domain.Printers.TarjetaRFID.Serial;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Serial;
-using BRIRITOR.Editor.Domain.Printers.TarjetaRFID.WIFI;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_WIFI;
 using VncSharp;
-using BRIRITOR.Proveidors;
 using ClosedXML.Excel;
-using BarcodeLib;
 using System.Reflection;
-using GenericParsing;
-using BRIRITOR.LabelDesing.Properties;
-using PrintArguments = M2PL.PrintArguments;
-using BRIRITOR.Editor.Printers;
-using BRIRITOR.Editor.Domain.Renders.BilbaoRender;
-using BRIRITOR.Editor.Domain.Decoradores;
-using BRIRITOR.Antares2SQL;
-using BRIRITOR.Editor.Domain.CaracteresEspeciales;
 using BRIRITOR.Editor.Domain.Barcodes;
-using BRIRITOR.Editor.Domain.Aplink;
 using Microsoft.Win32;
-using ClaseImagenes;
-using BRIRITOR.Editor.Domain.WavShape;
-using BRIRITOR.Editor.Domain.WavShape.Sound;
-using BRIRITOR.Editor.Domain.Proveedores;
-using BRIRITOR.Editor.Domain.Encryptor;
-using BRIRITOR.Editor.Control.ControlEditor.Transference;
-using System.Net.FtpClient;
 using System.Xml.Linq;
-using BRIRITOR.UCP6;
 using System.Xml.Serialization;
-using BRIRITOR.Editor.Domain.Printers.NAVIPRINT;
-using BRIRITOR.Editor.Domain.Printers.NAVIPRINT.DALs.v400;
-using BRIRITOR.Editor.Domain.Stock;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Forms_LanguajesMultiples;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Forms_Messages;
-using BRIRITOR.Editor.Domain.CodificacionCaracteresRFID;
 using BRIRITOR.Editor.Persistance;
-using BRIRITOR.Editor.Domain.TCPIP;
-using BRIRITOR.Editor.Domain.Printers.Registre;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Forms_Interface;
 using BRIRITOR.HR.Control;
 using System.Drawing.Printing;
-using BRIRITOR.Editor.Interface.Desktop.Die;
-using BRIRITOR.Editor.Domain.Printers.NAVIPRINT.MachineControl;
-using BRIRITOR.Plugins.Encryption;
 using Interop.WMPLib;
 using BrivoVo;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Master.Serie;
-using BRIRITOR.Editor.Domain.Printers.NavigatorADV_Print.Ficheros;
-using BRIRITOR.Editor.Interface.Desktop.DesignBasico;
-using BRIRITOR.Editor.Interface.Desktop.Formularios;
 using Rebex.Net;
 using System.Net.Mail;
 using System.Net.Sockets;
-using Rebex.Security.Cryptography;
 using System.Security.Cryptography;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Forms_BDLink;
-using BRIRITOR.Editor.Control.ControlEditor.Import;
-using Rebex.Mail;
 using log4net;
-using BRIRITOR.DRASANEX.Control;
-using BRIRITOR.Editor.Domain.GS1128;
 
 namespace BRIRITOR.Editor.Interface.Desktop
 {
@@ -439,11 +382,11 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     objeto.inverso = "No";
                     objeto.tamano = Convert.ToInt32(configuracion.getSizeFuenteGuardada());
 
-                    // The DRASANEX check here is an exact match on NAME, while the canvas call
+                    // The TJX check here is an exact match on NAME, while the canvas call
                     // below matches TYPE case-insensitively by substring. The two can disagree for
                     // the same machine. On a NAME match, the font is not taken from the settings
                     // and all styles are forced to "No".
-                    if (ctrl.machine.PMAQUINA.NAME.ToString().Equals("DRASANEX"))
+                    if (ctrl.machine.PMAQUINA.NAME.ToString().Equals("TJX"))
                     {
                         objeto.negrita = "No";
                         objeto.subrayado = "No";
@@ -548,8 +491,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     objeto.Multilinea_Ancho_Origen = objeto.Multilinea_Ancho;
 
                     // The only difference between the two calls is the eighth argument, which is
-                    // true for DRASANEX machine types.
-                    if (ctrl.machine.PMAQUINA.TYPE.ToString().ToUpper().Contains("DRASANEX"))
+                    // true for TJX machine types.
+                    if (ctrl.machine.PMAQUINA.TYPE.ToString().ToUpper().Contains("TJX"))
                     {
                         canvas.AddItem(l, bmpItem, x, y, objeto.Alignment, objeto.Rotation.ToString(), CanvasItem.FieldTypes.FIELD_TEXT, true, false, objeto.Multilinea, 0d, 0d);
                     }

@@ -11,45 +11,20 @@ using BRIRITOR.Editor.Control;
 using BRIRITOR.Editor.Domain;
 using BRIRITOR.Editor.Interface.Desktop;
 using BRIRITOR.Editor.Interface.Desktop.RichTextBox;
-using BRIRITOR.Editor.Preview;
-using BRIRITOR.Editor.Control.Services;
-using BRIRITOR.Editor.Generic;
 using BRIRITOR.Editor.Persistance;
-using BRIRITOR.Editor.Interface.Desktop.Versions;
 using BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties;
-using BRIRITOR.Editor.Interface.Desktop.Settings;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
-using BRIRITOR.Editor.Interface.Desktop.Browser;
-using BRIRITOR.Editor.Interface.Desktop.Printers;
 using Microsoft.Win32;
 using GenericCanvas;
 using BRIRITOR.Editor.Interface.Desktop.Formularios_Text;
-using BRIRITOR.Editor.Interface.Desktop.Forms_DataSource;
 using System.Resources;
 using System.IO.Ports;
 using DraggableTabControl;
-using BarcodeProfessional;
-using BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Propertiess;
-using BririTor.Editor.Plugin.Desktop;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Printers;
-using BRIRITOR.Editor.Interface.Code;
-using BRIRITOR.Editor.Interface.Desktop.Who_Cares;
 using System.Xml.Schema;
 using System.Xml.Serialization;
 using System.Xml.Linq;
 using System.Linq;
-using BRIRITOR.Editor.Interface.Remoto.PanelDataView;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Messages.Version36;
-using BRIRITOR.Editor.Control.Data_Collection;
-using BRIRITOR.Editor.Domain.Messages;
-using BRIRITOR.Editor.Domain.Information;
-using BRIRITOR.Editor.Domain.Versions;
-using BRIRITOR.Editor.Domain.Information.DataBase;
-using BRIRITOR.Editor.Domain.Data_Management;
-using BRIRITOR.Editor.Control.Machine;
 
-using BRIRITOR.Editor.Control.Dongle;
-using BRIRITOR.Editor.Persistance.Dongle;
 
 namespace BRIRITOR.Editor.Interface.Desktop
 {

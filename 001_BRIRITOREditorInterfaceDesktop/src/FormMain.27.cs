@@ -14,16 +14,11 @@ using BRIRITOR.Editor.Interface.Desktop.Properties;
 using System.Data.SqlClient;
 using BRIRITOR.Editor.Persistance;
 
-using BRIRITOR.Editor.Aplink.Correo;
-using BRIRITOR.Editor.Control.Dialog;
 using System.Drawing.Drawing2D;
-using Aplink.Correo.DominiIntegracio.Domain;
-using BRIRITOR.Logging;
 using BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties;
 using log4net;
 using System.Drawing.Imaging;
 using BrivoVo;
-using DataModelAppletHdtraduit;
 
 namespace BRIRITOR.Editor.Interface.Desktop{
     public partial class FormMain : Form{

@@ -16,7 +16,6 @@ using BRIRITOR.Editor.Control;
 using BRIRITOR.Editor.Domain;
 using BRIRITOR.Editor.Domain.Base_Objects;
 using BRIRITOR.Editor.Canvas;
-using BRIRITOR.Editor.Interface.Desktop.Commands;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
 using BRIRITOR.Util;
 using System.Drawing.Text;
@@ -26,18 +25,11 @@ using System.Collections.Concurrent;
 using System.Data.SqlClient;
 using System.Security.Cryptography;
 
-using BRIRITOR.Util.Tools;
 using System.Diagnostics;
 using Rebex.Net;
 using System.IO.Compression;
-using BRIRITOR.Printer.API.UV_Functions;
-using BRIRITOR.Printer.API.Operations;
-using BRIRITOR.Printer.API.Enums;
-using BRIRITOR.Printer.API.Objects;
-using BRIRITOR.Printer.API.Constants;
 
 
-using BRIRITOR.Editor.Device_Configuration;
 using System.Net.NetworkInformation;
 using AxWMPLib;
 using BRIRITOR.Editor.Persistance;

@@ -9,28 +9,17 @@ using Microsoft.Win32;
 
 using log4net;
 using BRIRITOR.Util;
-using BRIRITOR.Util.Conversiones_y_Calculos;
 using BRIRITOR.Editor.Domain;
-using BRIRITOR.Aplink.Client;
 using BRIRITOR.Editor.Control;
 using BRIRITOR.Editor.Domain.Barcodes;
-using BRIRITOR.Editor.Control.Aplink;
-using BRIRITOR.Editor.Control.Aplink.ImageGeneration;
-using BRIRITOR.Editor.Printers;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
 using BRIRITOR.Editor.Printers.Datamax;
 
 using DraggableTabControl;
 using GenericCanvas;
 using System.Data.SqlClient;
-using BRIRITOR.Util.Dongle;
 using System.Drawing.Drawing2D;
 using BRIRITOR.Aplink.API;
-using BRIRITOR.Editor.Control.BRIRITORImage;
-using BRIRITOR.Editor.Control.BRIRITORImagesIntelaris;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Messages.fontSelection_frmfontCapacity;
-using BRIRITOR.Editor.interfaces;
-using BRIRITOR.Editor.Core.Barcodes;
 
 namespace BRIRITOR.Editor.Interface.Desktop
 {

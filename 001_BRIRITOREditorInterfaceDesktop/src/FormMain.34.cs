@@ -11,34 +11,20 @@ using System.Diagnostics;
 using Rebex;
 using Rebex.Net;
 using System.Xml.XPath;
-using BRIRITOR.Transversal;
 using BRIRITOR.Editor.Control;
 using BRIRITOR.Editor.Domain.Base_Objects;
 using BRIRITOR.Editor.Persistance;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
-using BRIRITOR.Editor.Interface.Desktop.Forms_HR;
-using BRIRITOR.Editor.Interface.Desktop.Launch;
 using BRIRITOR.Editor.Interface.Desktop.Properties;
 using GenericCanvas;
-using Canvas;
-using BRIRITOR.Editor.Control.Execution;
-using BRIRITOR.Editor.Domain.Base_Objects.Printer;
 using DraggableTabControl;
-using ClaseImagenes;
 using ClosedXML.Excel;
-using BRIRITOREncription;
 using Image = System.Drawing.Image;
 using AxWMPLib;
 using log4net;
 using log4net.Appender;
-using BRIRITOR.Editor.Control.Validators;
-using BRIRITOR.Aplink.API.Connections.MQTT;
-using BRIRITOR.Aplink.API.Entities;
-using BriritorKeyLock;
-using DesignerEditor.Domain.MachinesHR;
 using System.Security.Cryptography.X509Certificates;
 #if !NO_BARCODE_PROFESSLIONAL_SUPPORT
-using Neodynamic.SDK.Barcode;
 #endif
 
 namespace BRIRITOR.Editor.Interface.Desktop

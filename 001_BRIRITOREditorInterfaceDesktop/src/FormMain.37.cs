@@ -9,26 +9,19 @@ using System.IO.Compression;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Diagnostics;
-using BRIRITOR.Core;
 using BRIRITOR.Printer;
-using BRIRITOR.Comms;
 using BRIRITOR.Editor.Control;
 using BRIRITOR.Editor.Domain;
 using GenericCanvas;
 using log4net;
-using Neodynamic.WinControls.Barcode;
-using BRIRITOR.TransmitFiles;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
 
-using EMA.Ftp;
 using System.Security.Cryptography.X509Certificates;
 using BrivoVo;
 using System.Security;
 using DraggableTabControl;
-using Alridex.Debug;
 using BRIRITOR.HR.Control;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.External_Datasources;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Import_Export;
 using BRIRITOR.Editor.Domain.Barcodes;
 
 namespace BRIRITOR.Editor.Interface.Desktop

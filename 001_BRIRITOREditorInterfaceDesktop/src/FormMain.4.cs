@@ -6,80 +6,21 @@ using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using BRIRITOR.Editor.Control;
-using BRIRITOR.Editor.Control.Controles_Graficos;
-using BRIRITOR.Editor.Control.Elementos_Graficos.Draggable_Tabs;
-using BRIRITOR.Editor.Control.Herramientas.Herramientas_Capturado.Comunicacions;
-using BRIRITOR.Editor.Control.Otros;
-using BRIRITOR.Editor.Control.Tipos_de_Letra;
-using BRIRITOR.Editor.Control.Utilidades_de_Controles;
-using BRIRITOR.Editor.Control.Utilidades_de_Controles.Otros;
-using BRIRITOR.Editor.Control.ObjectEditor;
 using BRIRITOR.Editor.Domain;
 using BRIRITOR.Editor.Domain.Base_Objects;
 using BRIRITOR.Editor.Domain.Barcodes;
-using BRIRITOR.Editor.Domain.Bases_De_Datos;
-using BRIRITOR.Editor.Domain.GS1.Wizard.ASL;
-using BRIRITOR.Editor.Domain.Ejes_Impresora;
-using BRIRITOR.Editor.Domain.Etiquet_Base;
-using BRIRITOR.Editor.Domain.HR;
-using BRIRITOR.Editor.Domain.Props;
-using BRIRITOR.Editor.Domain.Tablas;
-using BRIRITOR.Editor.Domain.DRASANEX;
-using BRIRITOR.Editor.Interface.Desktop.Forms_DonwloadFonts;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Barcodes;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Fixed_Texts;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Variables;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Variables.Formularios_DRASANEX;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_WebService;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_WebService.Formularios_DataBases;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Xml;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Initials;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Login;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Printing;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Shape;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Version_Buttons.Formularios_Botones_Version_1;
 using BRIRITOR.Editor.Interface.Desktop.Properties;
-using BRIRITOR.Editor.Interface.Desktop.Tabs.Forms_Calendar;
-using BRIRITOR.Editor.Interface.Desktop.Tabs.Formularios_Application;
-using BRIRITOR.Editor.Interface.DesktopTabSearchOptionsGS1;
 using BRIRITOR.Editor.Persistance;
-using BRIRITOR.Editor.Persistance.GS1Syntax;
-using Forms_Messages;
 using BRIRITOR.Editor.Canvas;
-using BRIRITOR.Editor.Control.Controles_Graficos.Canvas;
-using BRIRITOR.Editor.Control.Utilidades_de_Controles.Mensajes;
-using Forms_Variables;
-using Window_Main_Panels;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_PatternDatamatrix;
-using BRIRITOR.Editor.Domain.PatternDatamatrix;
-using BRIRITOR.Editor.Persistance.PatternDatamatrx;
-using TemplatePackLib.Dtos;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Initials.Template_Pack;
-using BRIRITOR.Editor.Interface.Desktop.TemplatePackConfiguration.Dto;
-using BRIRITOR.Editor.Interface.Desktop.TemplatePackConfiguration.Forms;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Printing.Formularios_Nuevo;
 using System.IO.Compression;
 using Rebex.Net;
-using BRIRITOR.Editor.Domain.HDD;
-using BRIRITOR.Editor.Control.Controles_Graficos.Editor;
-using BRIRITOR.Editor.Interface.Desktop.DrasanexFormularises;
 using BRIRITOR.Printer.API;
 using File = System.IO.File;
-using BRIRITOR.Util.Dongle;
-using BRIRITOR.Editor.Control.ObjectEditor.Creators;
-using HRLib;
 using BRIRITOR.Aplink.API;
-using Converter;
-using BRIRITOR.Editor.Control.ObjectEditor.Swtchers;
-using BRIRITOR.Editor.Domain.Voucher;
-using BRIRITOR.Editor.Domain.Bandejas;
-using BRIRITOR.Editor.Interface.Desktop.Forms_FileHeader;
-using BRIRITOR.Editor.Domain.FileHeader;
-using BRIRITOR.Editor.Domain.DropDown;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Version_Buttons.Formularios_Botones_Version_2.BarcodeToolBars;
 namespace BRIRITOR.Editor.Interface.Desktop
 {
     public partial class FormMain : Form
@@ -541,7 +482,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 
         #region Public Methods
         /// <summary>
-        /// Visibility and enablement follow PMAQUINA.TYPE (DRASANEX, HR or anything else) and
+        /// Visibility and enablement follow PMAQUINA.TYPE (TJX, HR or anything else) and
         /// DongleNotFound. Later assignments override earlier ones, so each control ends in the
         /// state set by the last line that touched it. For example, the default case disables
         /// btnAddCercle, and only a new-version MRX with a dongle enables it again.
@@ -563,12 +504,12 @@ namespace BRIRITOR.Editor.Interface.Desktop
                 Gs1NotVariable.Visible = true;
                 //Desactivamos en todas las máquinas el botón para eliminar objetos innecesarios
                 btnCleanFiles.Visible = false;
-                // TYPE is upper-cased, so the match ignores case; any value other than DRASANEX or
+                // TYPE is upper-cased, so the match ignores case; any value other than TJX or
                 // HR gets the default set.
                 switch (ctrl.machine.PMAQUINA.TYPE.ToUpper())
                 {
-                    case "DRASANEX":
-                        toolMainDRASANEX.Visible = true;
+                    case "TJX":
+                        toolMainTJX.Visible = true;
                         btnAddFormula.Enabled = false;
                         btnAddFrame.Enabled = false;
                         btnAddShape.Enabled = false;
@@ -601,7 +542,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                             pnlConfiguracionFormato.Visible = false;
                             btnCleanFiles.Visible = false;
                         }
-                        // These stay hidden on DRASANEX whatever the dongle state.
+                        // These stay hidden on TJX whatever the dongle state.
                         Gs1NotVariable.Visible = false;
                         Gs1_LineaSeparadora.Visible = false;
                         voicePickCodeToolStripMenuItem.Visible = false;
@@ -617,7 +558,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         break;
                     case "HR":
                         btnAddShapes.Enabled = true;
-                        toolMainDRASANEX.Visible = false;
+                        toolMainTJX.Visible = false;
                         btnAddFormula.Enabled = true;
                         btnAddBarcode.Enabled = true;
                         btnAddFormula.Visible = true;
@@ -663,7 +604,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         break;
                     default:
                         btnAddShapes.Enabled = true;
-                        toolMainDRASANEX.Visible = false;
+                        toolMainTJX.Visible = false;
                         btnAddFormula.Enabled = true;
                         btnAddBarcode.Enabled = true;
                         btnAddFrame.Enabled = true;

@@ -8,7 +8,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using ClosedXML.Excel;
 using BRIRITOR.Editor.Control;
-using BRIRITOR.Editor.Control.Enums;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.External_Datasources;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages.FrmLongProcess;

@@ -10,18 +10,7 @@ using BRIRITOR.Editor.Domain;
 using BRIRITOR.Editor.Domain.Barcodes;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.External_Datasources;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Formulas;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Fuentes;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Plantillas;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.PrinterProduct;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Productos;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Producto_Imagenes;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Producto_Textos;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Revision;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Security;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Security.Users;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Variables;
 
 namespace BRIRITOR.Editor.Interface.Desktop
 {

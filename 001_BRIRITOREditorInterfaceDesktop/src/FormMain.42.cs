@@ -9,14 +9,10 @@ using System.Windows.Forms;
 using System.Net.NetworkInformation;
 using BRIRITOR.Editor.Control;
 using BRIRITOR.Editor.Domain;
-using BRIRITOR.Editor.Enum;
-using BRIRITOR.Editor.Exceptions;
-using BRIRITOR.Editor.HelpWindow;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
 using BRIRITOR.Editor.Persistance;
 using System.Net;
 using System.IO.Compression;
-using BRIRITOR.Util.Dongle;
 using Rebex.Net;
 
 using System.Reflection;
@@ -26,22 +22,17 @@ using BRIRITOR.Editor.Interface.Desktop.Properties;
 
 using BRIRITOR.Aplink.API;
 
-using BRIRITOR.Editor.Printers;
 using System.Threading;
 using AxWMPLib;
 
 using System.Timers;
 using BRIRITOR.Editor.Interface.Desktop;
 
-using BRIRITOR.Encryptor.Control;
 
 using DraggableTabControl;
 using GenericCanvas;
 
 
-using BRIRITOR.Aplink.API.Fields;
-using BRIRITOR.Aplink.API.Identificators.Entities;
-using BRIRITOR.Aplink.API.Layout;
 using log4net;
 
 namespace BRIRITOR.Editor.Interface.Desktop

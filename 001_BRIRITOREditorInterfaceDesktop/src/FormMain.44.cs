@@ -23,39 +23,18 @@ using Rebex.Net;
 
 using BRIRITOR.Aplink.API;
 
-using BRIRITOR.Editor.Common;
 using BRIRITOR.Editor.Control;
-using BRIRITOR.Editor.Core.ExportImport;
-using BRIRITOR.Editor.Core.Keyboard.Domain;
 using BRIRITOR.Editor.Domain;
-using BRIRITOR.Editor.Core.Domain;
 using BRIRITOR.Editor.Core.Domain.Formas;
-using BRIRITOR.Editor.Domain.Entities;
-using BRIRITOR.Editor.Domain.Formas;
 using BRIRITOR.Editor.Persistance;
-using BRIRITOR.Editor.Printers;
-using BRIRITOR.Editor.Utils;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Barcodes;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Configuration;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Desktop;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Keyboard;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Formas;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Actualizaciones;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Control;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.ImagenBRIRITOR;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Informacion;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Tables;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Javascript;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
 
-using BRIRITOR.General;
 using VncSharp;
 using Point = System.Drawing.Point;
 using Size = System.Drawing.Size;
-using BRIRITOR.Editor.Persistance.Cache;
-using BRIRITOR.Editor.Persistance.Requests;
 using BRIRITOR.Editor.Printers.Factory;
-using BRIRITOR.Editor.Domain.Entities.LabelStructure;
 
 using BRIRITOR.HR.Control;
 

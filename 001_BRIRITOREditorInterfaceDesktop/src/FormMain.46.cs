@@ -6,53 +6,20 @@ using System.Reflection;
 using System.Windows.Forms;
 using GenericCanvas;
 using BRIRITOR.Editor.Control;
-using BRIRITOR.Editor.Core.Printers;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.FileComunication.Plugman_;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.MrX;
 using BRIRITOR.Editor.Persistance;
-using BRIRITOR.Util.Functions;
-using DraggableTabControl.Events;
 using log4net;
 using Neodynamic.WinControls.BarcodeProfessional;
-using BRIRITOR.Aplink.API.Enums;
 using BRIRITOR.Editor.Core;
-using BRIRITOR.Editor.Core.Printers.Enums;
-using BRIRITOR.Editor.Core.Printers.Printer;
-using BRIRITOR.Editor.Core.Printers.Printer.Types;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Editor;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.CommentsAndCorrections;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.FileComunication;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.FileComunication.Plugman;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.MrX.Counters;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.MrX.EditGraph;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.MrX.PortPaths;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.SearchPrinters;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Plugman.XmlPlugmanStructure;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Properties;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Projector;
 using BRIRITOR.Editor.Interface.Desktop.Properties;
-using BRIRITOR.Editor.Interface.Desktop.Utils.Export_Excel;
 using BRIRITOR.Printer.API;
 using BRIRITOR.TJX.Control;
 using Resources = BRIRITOR.Editor.Interface.Desktop.Properties.Resources;
 
 namespace BRIRITOR.Editor.Interface.Desktop {
     public partial class FormMain : Form {
-
-        /// <summary>
-        /// These are the baseline width and location of the panel. verParametrosFormato restores
-        /// them on every call, and the slide-in animation measures from them.
-        /// </summary>
-        private int pnlConfiguracionFormatoWidthInicial;
-        private Point posConfiguracionFormatoInicial;
-
-        public LecturaEscrituraFicheroConfiguacionVersionEscritorio configuracion { get; set; }
-
-        public ctrlPrincipal ctrl;
-        private string strNombreFormato;
-        private BriritorCanvas canvas;
 
         #region verParametrosFormato
         /// <summary>
@@ -514,36 +481,6 @@ namespace BRIRITOR.Editor.Interface.Desktop {
             Log.Debug("FIN: " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name);
         }
         #endregion VisualitzacioDispositiuImpressio
-
-        #region Declarations
-        private Panel pnlDatasource;
-        private Panel pnlConfiguracionFormato;
-        /// <summary>
-        /// The logger is named after the declaring type, taken through reflection when the static
-        /// field is initialised.
-        /// </summary>
-        private static readonly ILog Log = LogManager.GetLogger(MethodBase.GetCurrentMethod().ReflectedType);
-        private Label lblParametrosFormatoRotarImagen;
-        private Label lblParametrosFormatoFotocelula;
-        private PictureBox picParametrosFormatoRotarImagenValue;
-        private PictureBox picParametrosFormatoEncoderValue;
-        private PictureBox picParametrosFormatoDireccionValue;
-        private Label lblParametrosFormatoFotocelulaValor;
-        private Label lblParametrosFormatoRetrasoValue;
-        private Label lblParametrosFormatoVelocidadValue;
-        private PictureBox picNoVerParametrosImpresoraFormato;
-        private PictureBox picParametrosImpresoraRotarImagenValue;
-        private PictureBox picParametrosImpresoraEncoderValue;
-        private PictureBox picParametrosImpresoraDireccionValue;
-        private Label lblParametrosImpresoraFotocelulaValor;
-        private Label lblParametrosImpresoraRetrasoValue;
-        private Label lblParametrosImpresoraVelocidadValue;
-        private Label lblTituloImpresora;
-        private Label lblTituloFormato;
-        private PictureBox picParametrosFormatoImagenImpresora;
-        private PictureBox picSacarparametrosFormato;
-        private Label lblMessageConfiguration;
-        #endregion Declarations
 
     }
 }

@@ -17,43 +17,16 @@ using System.Xml;
 using GenericCanvas;
 using log4net;
 using BRIRITOR.Aplink.API;
-using BRIRITOR.Aplink.API.Finishers;
-using BRIRITOR.Aplink.API.StaticData;
-using BRIRITOR.Editor.Control_temporales.BarCodePerfile;
 using BRIRITOR.Editor.Control;
-using BRIRITOR.Editor.Core.Domain.enumerators;
 
 using BRIRITOR.Editor.Domain;
-using BRIRITOR.Editor.Interface.Desktop.Aleatoriedad;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Ayuda_de_manguera;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.CodeGenerator;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.CustomDates;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Desempilar;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.DisenyoEspecializado.Fecha_Caducidad;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.HRControl.Fonts.forms;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.NewPlayer;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.OpcionesPrincipales;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Pagina;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.PortabilidadLIC;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Predefinidos;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Predisenyos;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Predisenyos.Cabecera;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Publicidad;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.PublicidadMejorada;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.RecoverPC;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.VNC;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.WebConectarImpresoraMRX;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.WebConectarImpresoraMRXV2;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Messages.FrmVideosYoutube;
-using BRIRITOR.Editor.Interface.Desktop.Printers;
-using BRIRITOR.Editor.Modulo_Exportacion.Lcx_220;
 
 using BRIRITOR.Editor.Persistance;
-using BRIRITOR.Editor.Tratamiento.Frames;
-using BRIRITOR.HR.StaticData;
-using BRIRITOR.TemporalPdf.AD;
 using BRIRITOR.Util;
 
 namespace BRIRITOR.Editor.Interface.Desktop

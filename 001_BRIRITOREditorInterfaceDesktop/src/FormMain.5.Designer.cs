@@ -8,32 +8,20 @@ using System.Xml.XPath;
 using System.Net.NetworkInformation;
 
 
-using DraggableTabControl4;
 
 using Microsoft.Win32;
 
 using GenericCanvas;
 
 using BRIRITOR.Editor;
-using Printer.API;
-using Printer.API.BRIRITOR;
-using Printer.API.OPOS;
 using BRIRITOR.Aplink.API;
 
 using Rebex.Net;
 
 
 using BRIRITOR.HR.Control;
-using BRIRITOR.Wf;
-using BRIRITOR.Wf.Classes.JSON;
-using BRIRITOR.Wf.Classes;
-using BRIRITOR.EditorStudio;
 
-using BRIRITOR.DRASANEX.Control;
-using BRIRITOR.Editor.EditorStudio;
 
-using BRIRITOR.Editor.Intermec;
-using BRIRITOR.Editor.Printers;
 
 namespace BRIRITOR.Editor.Interface.Desktop
 {
@@ -632,7 +620,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 			this.tableLayoutPanel1.Controls.Add(this.toolStripRotacion, 1, 1);
 			this.tableLayoutPanel1.Controls.Add(this.toolMainOpcionesEspeciales, 1, 0);
 			this.tableLayoutPanel1.Controls.Add(this.toolTipBloqueoformas, 2, 1);
-			this.tableLayoutPanel1.Controls.Add(this.toolMainDRASANEX, 3, 1);
+			this.tableLayoutPanel1.Controls.Add(this.toolMainTJX, 3, 1);
 			this.tableLayoutPanel1.Controls.Add(this.userToolStrip, 2, 0);
 			this.tableLayoutPanel1.Dock = System.Windows.Forms.DockStyle.Top;
 			this.tableLayoutPanel1.Location = new System.Drawing.Point(0, 0);

@@ -12,10 +12,6 @@ namespace BRIRITOR.Editor.Interface.Desktop
     using BRIRITOR.Editor.Domain.Base_Objects;
     using BRIRITOR.Editor.Control;
     using DraggableTabControl;
-    using BRIRITOR.Editor.ImportExport;
-    using BRIRITOR.Editor.Interface.Desktop.Common;
-    using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Comun;
-    using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Exportar;
 
     using log4net;
     using System.Diagnostics;

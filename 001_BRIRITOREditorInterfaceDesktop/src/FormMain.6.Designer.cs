@@ -562,24 +562,24 @@ void InitializeComponentPart4() {
                                     this.toolStripTocarTextos.Tag = "true";
                                     this.toolStripTocarTextos.Click += new System.EventHandler(this.toolStripTocarTextos_Click);
                                     // 
-                                    // toolMainDRASANEX
+                                    // toolMainTJX
                                     // 
-                                    this.toolMainDRASANEX.BackColor = System.Drawing.Color.FromArgb(((int) (((byte) (249)))),
+                                    this.toolMainTJX.BackColor = System.Drawing.Color.FromArgb(((int) (((byte) (249)))),
                                                                                                ((int) (((byte) (249)))),
                                                                                                ((int) (((byte) (249)))));
-                                    this.toolMainDRASANEX.Dock = System.Windows.Forms.DockStyle.None;
-                                    this.toolMainDRASANEX.ImageScalingSize = new System.Drawing.Size(20, 20);
-                                    this.toolMainDRASANEX.Items.AddRange(
+                                    this.toolMainTJX.Dock = System.Windows.Forms.DockStyle.None;
+                                    this.toolMainTJX.ImageScalingSize = new System.Drawing.Size(20, 20);
+                                    this.toolMainTJX.Items.AddRange(
                                         new System.Windows.Forms.ToolStripItem[] {
                                                                                      this.btnTIJFormatos,
                                                                                      this.btnTIJAvanzado,
                                                                                      this.toolStripSeparator24
                                                                                  });
-                                    this.toolMainDRASANEX.Location = new System.Drawing.Point(1017, 42);
-                                    this.toolMainDRASANEX.Name = "toolMainDRASANEX";
-                                    this.toolMainDRASANEX.Size = new System.Drawing.Size(90, 39);
-                                    this.toolMainDRASANEX.TabIndex = 6;
-                                    this.toolMainDRASANEX.Text = "DRASANEX";
+                                    this.toolMainTJX.Location = new System.Drawing.Point(1017, 42);
+                                    this.toolMainTJX.Name = "toolMainTJX";
+                                    this.toolMainTJX.Size = new System.Drawing.Size(90, 39);
+                                    this.toolMainTJX.TabIndex = 6;
+                                    this.toolMainTJX.Text = "TJX";
                                     // 
                                     // btnTIJFormatos
                                     // 
@@ -592,7 +592,7 @@ void InitializeComponentPart4() {
                                     this.btnTIJFormatos.ImageTransparentColor = System.Drawing.Color.Magenta;
                                     this.btnTIJFormatos.Name = "btnTIJFormatos";
                                     this.btnTIJFormatos.Size = new System.Drawing.Size(36, 36);
-                                    this.btnTIJFormatos.Text = "DRASANEX";
+                                    this.btnTIJFormatos.Text = "TJX";
                                     this.btnTIJFormatos.Click += new System.EventHandler(this.btnTIJFormatos_Click);
                                     // 
                                     // btnTIJAvanzado
@@ -606,7 +606,7 @@ void InitializeComponentPart4() {
                                     this.btnTIJAvanzado.ImageTransparentColor = System.Drawing.Color.Magenta;
                                     this.btnTIJAvanzado.Name = "btnTIJAvanzado";
                                     this.btnTIJAvanzado.Size = new System.Drawing.Size(36, 36);
-                                    this.btnTIJAvanzado.Text = "DRASANEX";
+                                    this.btnTIJAvanzado.Text = "TJX";
                                     this.btnTIJAvanzado.Click += new System.EventHandler(this.btnTIJAvanzado_Click);
                                     // 
                                     // toolStripSeparator24
@@ -824,8 +824,8 @@ void InitializeComponentPart4() {
                                     this.toolMainOpcionesEspeciales.PerformLayout();
                                     this.toolTipBloqueoformas.ResumeLayout(false);
                                     this.toolTipBloqueoformas.PerformLayout();
-                                    this.toolMainDRASANEX.ResumeLayout(false);
-                                    this.toolMainDRASANEX.PerformLayout();
+                                    this.toolMainTJX.ResumeLayout(false);
+                                    this.toolMainTJX.PerformLayout();
                                     this.userToolStrip.ResumeLayout(false);
                                     this.userToolStrip.PerformLayout();
                                     this.toolStripContainer1.ContentPanel.ResumeLayout(false);

@@ -6,9 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using BRIRITOR.Editor.CargarControles_PlataformaDesktop;
 using BRIRITOR.Printer.API;
-using BRIRITOR.Util.Dongle;
 using System.Security.Cryptography;
 using System.Dynamic;
 

@@ -1,15 +1,11 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using BRIRITOR.Util.Dongle;
 using System.IO;
 using System.Reflection;
 using System.Diagnostics;
-using BRIRITOR.Aplink.API.Util;
-using BRIRITOR.Editor.Domain.Objetos.Repositorio.Fuentes;
 using BRIRITOR.Util;
 using BRIRITOR.Editor.Domain.Barcodes;
-using BRIRITOR.Editor.Persistance.FtpBaseDatos;
 using BRIRITOR.Editor.Persistance;
 using BRIRITOR.Editor.Control;
 using System.Drawing;
@@ -18,25 +14,13 @@ using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.Printers_HR;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Reporting;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
-using BRIRITOR.Editor.Persistance.Repositorio;
 using System.Xml.Xsl;
 using System.Xml.XPath;
 using log4net;
-using BRIRITOR.Editor.Domain.Objetos.Repositorio;
-using BRIRITOR.Editor.Domain.Objetos.Repositorio.Tablas;
-using BRIRITOR.Editor.Interface.Desktop.Util;
-using BRIRITOR.Editor.Persistance.Repositorio.WS;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Messages.Loader;
 using BRIRITOR.Aplink.API;
-using BRIRITOR.Editor.Persistance.RFID;
-using BRIRITOR.Editor.Persistance.FS;
 using System.Configuration;
-using BRIRITOR.Editor.Domain.Objetos.HR;
 using BRIRITOR.TJX.Control;
-using BRIRITOR.TJX.Control.PrintDTOs;
-using BRIRITOR.Editor.Domain.Objetos.TIJ;
 using System.Security.AccessControl;
 using System.Security.Permissions;
 namespace BRIRITOR.Editor.Interface.Desktop
@@ -714,16 +698,6 @@ namespace BRIRITOR.Editor.Interface.Desktop
 
             Log.Debug("FIN: " + MethodInfo.GetCurrentMethod().ReflectedType.FullName + "." + MethodInfo.GetCurrentMethod().Name);
 
-        }
-
-        /// <summary>
-        /// Actions handled by Handle_Zoom.
-        /// </summary>
-        enum ZoomType
-        {
-            In,
-            Out,
-            Reset
         }
 
         private void Handle_Zoom(ZoomType type)

@@ -3,13 +3,7 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using BRIRITOR.Editor.Control;
-using BRIRITOR.Editor.Control.Briritor_Class;
 using BRIRITOR.Editor.Domain;
-using BRIRITOR.Editor.Domain.Extensions;
-using BRIRITOR.Editor.Domain.HRObject;
-using BRIRITOR.Editor.Domain.Patch;
-using BRIRITOR.Editor.Interface.Desktop.WebDownloadAndUpdate;
-using ListControlInterface = BRIRITOR.Editor.Control.ListControlInterface;
 using GenericCanvas;
 using System.Reflection;
 using System.Drawing.Printing;
@@ -19,18 +13,8 @@ using System.Data.SqlClient;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages.FrmLongProcess;
 using System.IO.Compression;
 using System.Timers;
-using BRIRITOR.Editor.Domain.NOTAMS;
-using BRIRITOR.Editor.Control.Json_Class;
-using BRIRITOR.Editor.Control.WebService_Class;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages.FrmColorAImportarSoloBicolor;
-using BRIRITOR.Editor.Persistance.Barcodes.BarcodeEngine;
-using BRIRITOR.Editor.Persistance.Localization;
-using BRIRITOR.Printers.API;
-using BRIRITOR.Utilities;
 using System.Reflection.Emit;
-using Neodynamic.SDK.Barcode;
-using BRIRITOR.Editor.Persistance.BRIRITORStyleControls;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.BRIRITORHistory;
 
 
 
@@ -358,7 +342,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 									bool esGrandeLaImagen = false;
 									// The decimal separator is adapted to the current culture
 									// before parsing. The height is then reduced by 10 for APLINK
-									// and by 2 for DRASANEX; other types keep the full height.
+									// and by 2 for TJX; other types keep the full height.
 									double altoMaxSoportado = Convert.ToDouble( ctrl.CambiarElSeparadorDeDecimalesPorElCulture( ctrl.machine.PMAQUINA.HEIGHT ) );
 									// The clone is taken while Path is still the dropped file; it
 									// becomes the colour layer object.
@@ -367,7 +351,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 									if(ctrl.machine.PMAQUINA.TYPE.ToString().ToUpper().Equals("APLINK"))
 									{
 										altoMaxSoportado -= 10;
-									}else if(ctrl.machine.PMAQUINA.TYPE.ToString().ToUpper().Equals("DRASANEX"))
+									}else if(ctrl.machine.PMAQUINA.TYPE.ToString().ToUpper().Equals("TJX"))
 									{
 										altoMaxSoportado -= 2;
 									}

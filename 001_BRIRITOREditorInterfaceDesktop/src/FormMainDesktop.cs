@@ -11,18 +11,12 @@ using BRIRITOR.Editor.Persistance;
 using BRIRITOR.Editor.Domain;
 using BRIRITOR.Printer.API;
 using GenericCanvas;
-using BRIRITOR.Editor.Plugins;
 using System.IO;
 using System.Diagnostics;
 using BRIRITOR.Editor.Domain.Barcodes;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
-using BRIRITOR.Editor.Interface.Desktop.UserControls;
 using Rebex.Net;
-using BRIRITOR.Editor.Plugins.Impact;
-using BRIRITOR.Editor.Plugins.PCV;
-using BRIRITOR.Editor.Interface.Shared;
 using BRIRITOR.TJX.Control;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Messages.PPN;
 
 
 namespace BRIRITOR.Editor.Interface.Desktop

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using BRIRITOR.Editor.Domain.Base_Objects;
-using BRIRITOR.Editor.Domain.Canvas;
-using BRIRITOR.Editor.Printing.Base_Objects;
 
 namespace BRIRITOR.Editor.Interface.Desktop.Configuration_Files
 {
