@@ -472,7 +472,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
             #endregion
             string path = Path.Combine(@"C:/BRIRITOR/FORMAT", Path.GetFileNameWithoutExtension(strNombreFormato) + ".ubf");
             frmPropertiesBase frmBarcodeProperties = new frmPropertiesBase(BitmapConverter.ConvertBitmap(ctrl.getBitmapEvnoria(Convert.ToInt32(Canvas_ancho),
-                Convert.ToInt32(Canvas_alto), path, null, null), BitmapConverter.ConversionAlgorithm.ClosestPalette), ctrl, null, false);
+                Convert.ToInt32(Canvas_alto), path, null, null), BitmapConverter.ConversionAlgorithm.None), ctrl, null, false);
             frmBarcodeProperties.ShowDialog();
             #region log
             Log.Debug("FIN: " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name);

@@ -227,7 +227,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                             }
                             else
                             {
-                                System.Drawing.Bitmap defaultImgConverter = BitmapConverter.ConvertBitmap(newbmp, BitmapConverter.ConversionAlgorithm.StuckiDiffusion);
+                                System.Drawing.Bitmap defaultImgConverter = BitmapConverter.ConvertBitmap(newbmp, BitmapConverter.ConversionAlgorithm.FloydSteinberg);
                                 defaultImgConverter.SetResolution(180, 180);
 
                                 Graphics StringCode1 = CreateGraphics();
@@ -396,22 +396,22 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     {
                         case "0":
                             {
-                                objeto.Rotation = BRIRITOR.Editor.Domain.RotationAngle.Top;
+                                objeto.Rotation = BRIRITOR.Editor.Domain.RotationAngle.Rotate_0;
                                 break;
                             }
                         case "90":
                             {
-                                objeto.Rotation = BRIRITOR.Editor.Domain.RotationAngle.Right;
+                                objeto.Rotation = BRIRITOR.Editor.Domain.RotationAngle.Rotate_90;
                                 break;
                             }
                         case "180":
                             {
-                                objeto.Rotation = BRIRITOR.Editor.Domain.RotationAngle.Down;
+                                objeto.Rotation = BRIRITOR.Editor.Domain.RotationAngle.Rotate_180;
                                 break;
                             }
                         case "270":
                             {
-                                objeto.Rotation = BRIRITOR.Editor.Domain.RotationAngle.Left;
+                                objeto.Rotation = BRIRITOR.Editor.Domain.RotationAngle.Rotate_270;
                                 break;
                             }
                     }

@@ -112,7 +112,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     Bitmap bmp = this.ctrl.getListObjectsBitmap(listObjectID, null);
                     if (this.ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.USBAplink)
                     {
-                        this.canvas.AddItem(CanvasItem.FieldTypes.Barcode, listObjectID, bmp, xAxis, yAxis, AnchorPoint.NorthWest, BarcodeObject.Rotation.ToString(), false, false, true, true, false);
+                        this.canvas.AddItem(CanvasItem.FieldTypes.Barcode, listObjectID, bmp, xAxis, yAxis, AnchorPoint.TopLeft, BarcodeObject.Rotation.ToString(), false, false, true, true, false);
                     }
                     else
                     {

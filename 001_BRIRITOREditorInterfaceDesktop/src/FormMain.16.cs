@@ -46,22 +46,22 @@ namespace BRIRITOR.Editor.Interface.Desktop
                             /////////////////////////////////SACO EL ÁNGULO DE ROTACIÓN/////////////////////////////////
                             //CAMBIO ROTACIÓN EN EL ENTORNO GRÁFICO
                             RotationAngle rotacion = ((BaseObject)objeto).Rotation;
-                            // Moves one step forward: NONE → STR_90 → STR_180 → STR_270 → NONE.
+                            // Moves one step forward: Rotate_0 → Rotate_90 → Rotate_180 → Rotate_270 → Rotate_0.
                             // Any other value is left unchanged. Four clicks bring an object back
                             // to its starting angle.
                             switch (rotacion)
                             {
-                                case RotationAngle.NONE:
-                                    rotacion = RotationAngle.STR_90;
+                                case RotationAngle.Rotate_0:
+                                    rotacion = RotationAngle.Rotate_90;
                                     break;
-                                case RotationAngle.STR_90:
-                                    rotacion = RotationAngle.STR_180;
+                                case RotationAngle.Rotate_90:
+                                    rotacion = RotationAngle.Rotate_180;
                                     break;
-                                case RotationAngle.STR_180:
-                                    rotacion = RotationAngle.STR_270;
+                                case RotationAngle.Rotate_180:
+                                    rotacion = RotationAngle.Rotate_270;
                                     break;
-                                case RotationAngle.STR_270:
-                                    rotacion = RotationAngle.NONE;
+                                case RotationAngle.Rotate_270:
+                                    rotacion = RotationAngle.Rotate_0;
                                     break;
                                 default:
                                     break;
@@ -217,22 +217,22 @@ namespace BRIRITOR.Editor.Interface.Desktop
                             /////////////////////////////////SACO EL ÁNGULO DE ROTACIÓN/////////////////////////////////
                             //CAMBIO ROTACIÓN EN EL ENTORNO GRÁFICO
                             RotationAngle rotacion = ((BaseObject)objeto).Rotation;
-                            // This is the inverse of the cycle in btnSumar90_Click: NONE → STR_270
-                            // → STR_180 → STR_90 → NONE. One click here undoes one click there,
-                            // for example STR_90 → NONE.
+                            // This is the inverse of the cycle in btnSumar90_Click: Rotate_0 → Rotate_270
+                            // → Rotate_180 → Rotate_90 → Rotate_0. One click here undoes one click there,
+                            // for example Rotate_90 → Rotate_0.
                             switch (rotacion)
                             {
-                                case RotationAngle.NONE:
-                                    rotacion = RotationAngle.STR_270;
+                                case RotationAngle.Rotate_0:
+                                    rotacion = RotationAngle.Rotate_270;
                                     break;
-                                case RotationAngle.STR_90:
-                                    rotacion = RotationAngle.NONE;
+                                case RotationAngle.Rotate_90:
+                                    rotacion = RotationAngle.Rotate_0;
                                     break;
-                                case RotationAngle.STR_180:
-                                    rotacion = RotationAngle.STR_90;
+                                case RotationAngle.Rotate_180:
+                                    rotacion = RotationAngle.Rotate_90;
                                     break;
-                                case RotationAngle.STR_270:
-                                    rotacion = RotationAngle.STR_180;
+                                case RotationAngle.Rotate_270:
+                                    rotacion = RotationAngle.Rotate_180;
                                     break;
                                 default:
                                     break;

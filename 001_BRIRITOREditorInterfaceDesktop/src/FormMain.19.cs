@@ -501,16 +501,16 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     {
                                         switch (lb.CanvasObject.Rotation)
                                         {
-                                            case RotationAngle.Rotation0:
+                                            case RotationAngle.Rotate_0:
                                                 break;
-                                            case RotationAngle.Rotation90:
+                                            case RotationAngle.Rotate_90:
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX + lb.CanvasObject.WidthBitmapRecortado;
                                                 break;
-                                            case RotationAngle.Rotation180:
+                                            case RotationAngle.Rotate_180:
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX + lb.CanvasObject.WidthBitmapRecortado;
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado;
                                                 break;
-                                            case RotationAngle.Rotation270:
+                                            case RotationAngle.Rotate_270:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado;
                                                 break;
                                         }
@@ -522,17 +522,17 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     {
                                         switch (lb.CanvasObject.Rotation)
                                         {
-                                            case RotationAngle.Rotation0:
+                                            case RotationAngle.Rotate_0:
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX + lb.CanvasObject.WidthBitmapRecortado / 2;
                                                 break;
-                                            case RotationAngle.Rotation90:
+                                            case RotationAngle.Rotate_90:
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX + lb.CanvasObject.WidthBitmapRecortado / 2;
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado / 2;
                                                 break;
-                                            case RotationAngle.Rotation180:
+                                            case RotationAngle.Rotate_180:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado / 2;
                                                 break;
-                                            case RotationAngle.Rotation270:
+                                            case RotationAngle.Rotate_270:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado / 2;
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX + lb.CanvasObject.WidthBitmapRecortado / 2;
                                                 break;
@@ -545,16 +545,16 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     {
                                         switch (lb.CanvasObject.Rotation)
                                         {
-                                            case RotationAngle.Rotation0:
+                                            case RotationAngle.Rotate_0:
                                                 break;
-                                            case RotationAngle.Rotation90:
+                                            case RotationAngle.Rotate_90:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado;
                                                 break;
-                                            case RotationAngle.Rotation180:
+                                            case RotationAngle.Rotate_180:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado;
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX - lb.CanvasObject.WidthBitmapRecortado;
                                                 break;
-                                            case RotationAngle.Rotation270:
+                                            case RotationAngle.Rotate_270:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + 0;
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX - lb.CanvasObject.WidthBitmapRecortado;
                                                 break;
@@ -591,16 +591,16 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     {
                                         switch (lb.CanvasObject.Rotation)
                                         {
-                                            case RotationAngle.Rotation0:
+                                            case RotationAngle.Rotate_0:
                                                 break;
-                                            case RotationAngle.Rotation90:
+                                            case RotationAngle.Rotate_90:
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX + lb.CanvasObject.WidthBitmapRecortado;
                                                 break;
-                                            case RotationAngle.Rotation180:
+                                            case RotationAngle.Rotate_180:
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX + lb.CanvasObject.WidthBitmapRecortado;
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado;
                                                 break;
-                                            case RotationAngle.Rotation270:
+                                            case RotationAngle.Rotate_270:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado;
                                                 break;
                                         }
@@ -610,17 +610,17 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     {
                                         switch (lb.CanvasObject.Rotation)
                                         {
-                                            case RotationAngle.Rotation0:
+                                            case RotationAngle.Rotate_0:
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX + lb.CanvasObject.WidthBitmapRecortado / 2;
                                                 break;
-                                            case RotationAngle.Rotation90:
+                                            case RotationAngle.Rotate_90:
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX + lb.CanvasObject.WidthBitmapRecortado / 2;
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado / 2;
                                                 break;
-                                            case RotationAngle.Rotation180:
+                                            case RotationAngle.Rotate_180:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado / 2;
                                                 break;
-                                            case RotationAngle.Rotation270:
+                                            case RotationAngle.Rotate_270:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado / 2;
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX + lb.CanvasObject.WidthBitmapRecortado / 2;
                                                 break;
@@ -630,16 +630,16 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     {
                                         switch (lb.CanvasObject.Rotation)
                                         {
-                                            case RotationAngle.Rotation0:
+                                            case RotationAngle.Rotate_0:
                                                 break;
-                                            case RotationAngle.Rotation90:
+                                            case RotationAngle.Rotate_90:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado;
                                                 break;
-                                            case RotationAngle.Rotation180:
+                                            case RotationAngle.Rotate_180:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado;
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX - lb.CanvasObject.WidthBitmapRecortado;
                                                 break;
-                                            case RotationAngle.Rotation270:
+                                            case RotationAngle.Rotate_270:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + 0;
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX - lb.CanvasObject.WidthBitmapRecortado;
                                                 break;
@@ -667,16 +667,16 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     {
                                         switch (lb.CanvasObject.Rotation)
                                         {
-                                            case RotationAngle.Rotation0:
+                                            case RotationAngle.Rotate_0:
                                                 break;
-                                            case RotationAngle.Rotation90:
+                                            case RotationAngle.Rotate_90:
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX + lb.CanvasObject.WidthBitmapRecortado;
                                                 break;
-                                            case RotationAngle.Rotation180:
+                                            case RotationAngle.Rotate_180:
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX + lb.CanvasObject.WidthBitmapRecortado;
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado;
                                                 break;
-                                            case RotationAngle.Rotation270:
+                                            case RotationAngle.Rotate_270:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado;
                                                 break;
                                         }
@@ -686,17 +686,17 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     {
                                         switch (lb.CanvasObject.Rotation)
                                         {
-                                            case RotationAngle.Rotation0:
+                                            case RotationAngle.Rotate_0:
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX + lb.CanvasObject.WidthBitmapRecortado / 2;
                                                 break;
-                                            case RotationAngle.Rotation90:
+                                            case RotationAngle.Rotate_90:
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX + lb.CanvasObject.WidthBitmapRecortado / 2;
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado / 2;
                                                 break;
-                                            case RotationAngle.Rotation180:
+                                            case RotationAngle.Rotate_180:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado / 2;
                                                 break;
-                                            case RotationAngle.Rotation270:
+                                            case RotationAngle.Rotate_270:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado / 2;
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX + lb.CanvasObject.WidthBitmapRecortado / 2;
                                                 break;
@@ -706,16 +706,16 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     {
                                         switch (lb.CanvasObject.Rotation)
                                         {
-                                            case RotationAngle.Rotation0:
+                                            case RotationAngle.Rotate_0:
                                                 break;
-                                            case RotationAngle.Rotation90:
+                                            case RotationAngle.Rotate_90:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado;
                                                 break;
-                                            case RotationAngle.Rotation180:
+                                            case RotationAngle.Rotate_180:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado;
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX - lb.CanvasObject.WidthBitmapRecortado;
                                                 break;
-                                            case RotationAngle.Rotation270:
+                                            case RotationAngle.Rotate_270:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + 0;
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX - lb.CanvasObject.WidthBitmapRecortado;
                                                 break;
@@ -742,16 +742,16 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     {
                                         switch (lb.CanvasObject.Rotation)
                                         {
-                                            case RotationAngle.Rotation0:
+                                            case RotationAngle.Rotate_0:
                                                 break;
-                                            case RotationAngle.Rotation90:
+                                            case RotationAngle.Rotate_90:
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX + lb.CanvasObject.WidthBitmapRecortado;
                                                 break;
-                                            case RotationAngle.Rotation180:
+                                            case RotationAngle.Rotate_180:
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX + lb.CanvasObject.WidthBitmapRecortado;
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado;
                                                 break;
-                                            case RotationAngle.Rotation270:
+                                            case RotationAngle.Rotate_270:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado;
                                                 break;
                                         }
@@ -761,17 +761,17 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     {
                                         switch (lb.CanvasObject.Rotation)
                                         {
-                                            case RotationAngle.Rotation0:
+                                            case RotationAngle.Rotate_0:
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX + lb.CanvasObject.WidthBitmapRecortado / 2;
                                                 break;
-                                            case RotationAngle.Rotation90:
+                                            case RotationAngle.Rotate_90:
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX + lb.CanvasObject.WidthBitmapRecortado / 2;
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado / 2;
                                                 break;
-                                            case RotationAngle.Rotation180:
+                                            case RotationAngle.Rotate_180:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado / 2;
                                                 break;
-                                            case RotationAngle.Rotation270:
+                                            case RotationAngle.Rotate_270:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado / 2;
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX + lb.CanvasObject.WidthBitmapRecortado / 2;
                                                 break;
@@ -781,16 +781,16 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     {
                                         switch (lb.CanvasObject.Rotation)
                                         {
-                                            case RotationAngle.Rotation0:
+                                            case RotationAngle.Rotate_0:
                                                 break;
-                                            case RotationAngle.Rotation90:
+                                            case RotationAngle.Rotate_90:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado;
                                                 break;
-                                            case RotationAngle.Rotation180:
+                                            case RotationAngle.Rotate_180:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado;
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX - lb.CanvasObject.WidthBitmapRecortado;
                                                 break;
-                                            case RotationAngle.Rotation270:
+                                            case RotationAngle.Rotate_270:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + 0;
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX - lb.CanvasObject.WidthBitmapRecortado;
                                                 break;

@@ -447,19 +447,19 @@ namespace BRIRITOR.Editor.Interface.Desktop
             	            String nombreImage = DateTime.Now.ToString("ddMMyyHHmmssfff") + ".bmp"; //por si en el mismo minuto mete 2 imágenes 
 
             	            img.Name = nombreImage;
-            	            System.Drawing.Bitmap bit = BitmapConverter.ConvertBitmap(new System.Drawing.Bitmap(System.Drawing.Image.FromFile(archivo)), BitmapConverter.ConversionAlgorithm.Dithering);
+            	            System.Drawing.Bitmap bit = BitmapConverter.ConvertBitmap(new System.Drawing.Bitmap(System.Drawing.Image.FromFile(archivo)), BitmapConverter.ConversionAlgorithm.FloydSteinberg);
 
 
                             // Images whose path contains "dangerous goods" are passed once more
                             // through the Copy conversion after dithering.
                             if (archivo.Contains("dangerous goods"))
                             {
-                                bit = new Bitmap(BitmapConverter.ConvertBitmap(bit, BitmapConverter.ConversionAlgorithm.Copy));
+                                bit = new Bitmap(BitmapConverter.ConvertBitmap(bit, BitmapConverter.ConversionAlgorithm.None));
                             }
 
                             // Se coloca en el directorio de Imagenes de APLINK
             	            img.Path = Path.Combine("C:/BRIRITOR/IMAGES/", nombreImage);
-            	            img.Rotation = RotationAngle.Rotate0;
+            	            img.Rotation = RotationAngle.Rotate_0;
 
             	            // This is 12 divided by 25.4 and multiplied by 180, which is 85.04 and
             	            // rounds to 85. The image is therefore stretched to an 85 by 85 square
@@ -505,12 +505,12 @@ namespace BRIRITOR.Editor.Interface.Desktop
             	            String nombreImage = DateTime.Now.ToString("ddMMyyHHmmssfff") + ".bmp"; //por si en el mismo minuto mete 2 imágenes 
 
             	            img.Name = nombreImage;
-            	            System.Drawing.Bitmap bit = BitmapConverter.ConvertBitmap(new System.Drawing.Bitmap(System.Drawing.Image.FromFile(archivo)), BitmapConverter.ConversionAlgorithm.Dithering);
+            	            System.Drawing.Bitmap bit = BitmapConverter.ConvertBitmap(new System.Drawing.Bitmap(System.Drawing.Image.FromFile(archivo)), BitmapConverter.ConversionAlgorithm.FloydSteinberg);
 
 
                             if (archivo.Contains("dangerous goods"))
                             {
-                                bit = new Bitmap(BitmapConverter.ConvertBitmap(bit, BitmapConverter.ConversionAlgorithm.Copy));
+                                bit = new Bitmap(BitmapConverter.ConvertBitmap(bit, BitmapConverter.ConversionAlgorithm.None));
                             }
 
 
@@ -530,7 +530,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 
                             bit.Dispose();
 
-                            img.Rotation = RotationAngle.Rotate0;
+                            img.Rotation = RotationAngle.Rotate_0;
 
             	            x = (x * 100) / canvas.ZoomPct;
             	            y = (y * 100) / canvas.ZoomPct;

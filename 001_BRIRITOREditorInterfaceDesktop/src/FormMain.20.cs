@@ -503,7 +503,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                             // high.
                                             if (((Domain.ImageObject)item.CanvasObject).RedimensionadaDesdeMenuPrincipal)
                                             {
-                                                if (((Domain.ImageObject)item.CanvasObject).Rotation == Domain.RotationAngle.TurnAngle0 || ((Domain.ImageObject)item.CanvasObject).Rotation == Domain.RotationAngle.TurnAngle180)
+                                                if (((Domain.ImageObject)item.CanvasObject).Rotation == Domain.RotationAngle.Rotate_0 || ((Domain.ImageObject)item.CanvasObject).Rotation == Domain.RotationAngle.Rotate_180)
                                                 {
                                                     imageWidthSet = ((Domain.ImageObject)item.CanvasObject).ImgWidthManual;
                                                     imageHeightSet = ((Domain.ImageObject)item.CanvasObject).ImgHeightManual;
@@ -545,7 +545,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                                 {
                                                     bitmapSet = BitmapConverter.ConvertirDeUnColorAOtro(ctrl, bitmapSet, 1, color, Color.Black, true);
                                                 }
-                                                System.Drawing.Bitmap bitmapMono = BitmapConverter.ConvertBitmap(bitmapSet, BitmapConverter.ConversionAlgorithm.FSDithering);
+                                                System.Drawing.Bitmap bitmapMono = BitmapConverter.ConvertBitmap(bitmapSet, BitmapConverter.ConversionAlgorithm.FloydSteinberg);
                                                 string newPath = ((Domain.ImageObject)item.CanvasObject).Path;
                                                 if (newPath == null || newPath == string.Empty)
                                                 {
@@ -567,10 +567,10 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                             }
                                             else if (!((Domain.ImageObject)item.CanvasObject).bolPictograma)
                                             {
-                                                // Non-pictograms use the Manual conversion. On a
+                                                // Non-pictograms use the None conversion (CopyToBpp). On a
                                                 // TJX machine the resized bitmap is kept
                                                 // unconverted.
-                                                System.Drawing.Bitmap bitmapMono = BitmapConverter.ConvertBitmap(bitmapSet, BitmapConverter.ConversionAlgorithm.Manual);
+                                                System.Drawing.Bitmap bitmapMono = BitmapConverter.ConvertBitmap(bitmapSet, BitmapConverter.ConversionAlgorithm.None);
                                                 if (ctrl.machine.PMAQUINA.NAME.Equals("TJX"))
                                                 {
                                                     bitmapMono = bitmapSet;

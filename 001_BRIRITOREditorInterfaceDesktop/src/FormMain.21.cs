@@ -479,7 +479,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     }
                     else
                     {
-                        bitmapConsumhr = new Bitmap(Persistance.BitmapConverter.ConvertBitmap(bitmap, Persistance.BitmapConverter.ConversionAlgorithm.Error_Diffusion));
+                        bitmapConsumhr = new Bitmap(Persistance.BitmapConverter.ConvertBitmap(bitmap, Persistance.BitmapConverter.ConversionAlgorithm.FloydSteinberg));
                     }
 
                     //Restauramos los dpis para que al cambiar los dpis, si están configurados los dpis EnBit, se mantengan.

@@ -98,7 +98,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         // are anchored Left regardless of barra.Alignment.
                         if (ctrl.machine.PMAQUINA.TYPE.ToString().ToUpper().Contains("TJX"))
                         {
-                            canvas.AddItem(GenericCanvas.CanvasItem.FieldTypes.BarCode, codigo, bmp, (float)barra.PositionX, (float)barra.PositionY, GenericCanvas.AnchorPoint.Left, barra.Rotation.ToString(), false, false, false, true, false);
+                            canvas.AddItem(GenericCanvas.CanvasItem.FieldTypes.BarCode, codigo, bmp, (float)barra.PositionX, (float)barra.PositionY, GenericCanvas.AnchorPoint.MiddleLeft, barra.Rotation.ToString(), false, false, false, true, false);
                         }
                         else
                         {
@@ -255,7 +255,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     imagen.ImgHeight = myBitmap.Height;
                     imagen.ImgWidthManual = myBitmap.Width;
                     imagen.ImgHeightManual = myBitmap.Height;
-                    imagen.Rotation = Domain.RotationAngle.Half_Turn_None;
+                    imagen.Rotation = Domain.RotationAngle.Rotate_0;
 
                     long codigo = ctrl.addListObject(imagen, this.CreateGraphics(), ctrlPrincipal.FieldTypes.Image, true);
                     Bitmap bmp = ctrl.getListObjectsBitmap(codigo, null);
@@ -314,7 +314,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 
                         // With no rotation the stored start and end swap roles. For example, start
                         // (10,20) and length 30 become end (10,20) and start (40,20).
-                        if (linea.Rotation == RotationAngle.Half_Turn_None)
+                        if (linea.Rotation == RotationAngle.Rotate_0)
                         {
                             if (linea.LineLength <= 0)
                             {
@@ -327,7 +327,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         }
                         // Same as the unrotated case but along Y. Start (10,20) with length 30
                         // becomes end (10,20) and start (10,50).
-                        if (linea.Rotation == RotationAngle.One_Quarter_Clockwise)
+                        if (linea.Rotation == RotationAngle.Rotate_90)
                         {
                             if (linea.LineLength <= 0)
                             {
@@ -340,7 +340,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         }
                         // Here the start stays put and the end moves right. Start (10,20) with
                         // length 30 gives end (40,20).
-                        if (linea.Rotation == RotationAngle.Half_Turn_Clockwise)
+                        if (linea.Rotation == RotationAngle.Rotate_180)
                         {
                             if (linea.LineLength <= 0)
                             {
@@ -352,7 +352,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         }
                         // The start stays put and the end moves down. Start (10,20) with length 30
                         // gives end (10,50).
-                        if (linea.Rotation == RotationAngle.Three_Quarter_Clockwise)
+                        if (linea.Rotation == RotationAngle.Rotate_270)
                         {
                             if (linea.LineLength <= 0)
                             {
@@ -363,7 +363,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                             linea.posicionXFinal = (float)linea.PositionX;
                         }
                     }
-                    canvas.AddLine(GenericCanvas.CanvasItem.FieldTypes.Line, codigo, bmp, (float)linea.PositionX, (float)linea.PositionY, (float)linea.posicionXFinal, (float)linea.posicionYFinal, (float)linea.LineWidth, c, GenericCanvas.AnchorPoint.Left, linea.Rotation.ToString(), false, false, true, false);
+                    canvas.AddLine(GenericCanvas.CanvasItem.FieldTypes.Line, codigo, bmp, (float)linea.PositionX, (float)linea.PositionY, (float)linea.posicionXFinal, (float)linea.posicionYFinal, (float)linea.LineWidth, c, GenericCanvas.AnchorPoint.MiddleLeft, linea.Rotation.ToString(), false, false, true, false);
 
                     // Guarded lookup, since indexing a missing id would throw
                     // KeyNotFoundException.
@@ -492,7 +492,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         canvas.AddItem(GenericCanvas.CanvasItem.FieldTypes.Image, codigo,
                             ctrl.getColeccionDeObjetos().getBitmap(codigo),
                             (float)imagen.PositionX, (float)imagen.PositionY,
-                            GenericCanvas.AnchorPoint.Left, imagen.Rotation.ToString(),
+                            GenericCanvas.AnchorPoint.MiddleLeft, imagen.Rotation.ToString(),
                             false, false, true, true, false);
                     }
 

@@ -162,7 +162,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                         bmp,
                                         (float)item_nuevo.PositionX,
                                         (float)item_nuevo.PositionY,
-                                        AnchorPoint.TOP_LEFT,
+                                        AnchorPoint.TopLeft,
                                         item_nuevo.Rotation.ToString(),
                                         true,
                                         false,
@@ -237,7 +237,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                             bmp,
                                             (float)item_nuevo.PositionX,
                                             (float)item_nuevo.PositionY,
-                                            AnchorPoint.TOP_LEFT,
+                                            AnchorPoint.TopLeft,
                                             item_nuevo.Rotation.ToString(),
                                             true,
                                             false,
@@ -252,7 +252,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                                    bmp,
                                                    (float)item_nuevo.PositionX,
                                                    (float)item_nuevo.PositionY,
-                                                   AnchorPoint.TOP_LEFT.ToString(),
+                                                   AnchorPoint.TopLeft.ToString(),
                                                    item_nuevo.Rotation.ToString(),
                                                    CanvasItem.FieldTypes.TextVariable,
                                                    false,
@@ -319,7 +319,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                         bmp,
                                         (float)item_nuevo.PositionX,
                                         (float)item_nuevo.PositionY,
-                                        AnchorPoint.TOP_LEFT,
+                                        AnchorPoint.TopLeft,
                                         item_nuevo.Rotation.ToString(),
                                         true,
                                         false,
@@ -383,7 +383,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                         bmp,
                                         (float)item_nuevo.PositionX,
                                         (float)item_nuevo.PositionY,
-                                        AnchorPoint.TOP_LEFT,
+                                        AnchorPoint.TopLeft,
                                         item_nuevo.Rotation.ToString(),
                                         false,
                                         false,
@@ -448,7 +448,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                         bmp,
                                         (float)item_nuevo.PositionX,
                                         (float)item_nuevo.PositionY,
-                                        AnchorPoint.TOP_LEFT,
+                                        AnchorPoint.TopLeft,
                                         item_nuevo.Rotation.ToString(),
                                         false,
                                         false,
@@ -546,7 +546,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                         (float)Convert.ToSingle(item_nuevo.posicionYFinal),
                                         item_nuevo.LineWidth,
                                         item_nuevo.Color,
-                                        AnchorPoint.TOP_LEFT,
+                                        AnchorPoint.TopLeft,
                                         item_nuevo.Rotation.ToString(),
                                         false,
                                         false,
@@ -617,7 +617,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                         bmp,
                                         (float)item_nuevo.PositionX,
                                         (float)item_nuevo.PositionY,
-                                        AnchorPoint.TOP_LEFT,
+                                        AnchorPoint.TopLeft,
                                         item_nuevo.Rotation.ToString(),
                                         false,
                                         false,
@@ -678,7 +678,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                         bmp,
                                         (float)item_nuevo.PositionX,
                                         (float)item_nuevo.PositionY,
-                                        AnchorPoint.TOP_LEFT,
+                                        AnchorPoint.TopLeft,
                                         item_nuevo.Rotation.ToString(),
                                         false,
                                         false,
@@ -780,17 +780,17 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     // bmpTemp unrotated.
                                     switch (item_nuevo.Rotation)
                                     {
-                                        case RotationAngle.Degrees90:
+                                        case RotationAngle.Rotate_90:
                                             Bitmap bmpCopy90 = new Bitmap(bmpTemp);
                                             bmpCopy90.RotateFlip(RotateFlipType.Rotate90FlipNone);
                                             bmpTemp = bmpCopy90;
                                             break;
-                                        case RotationAngle.Degrees180:
+                                        case RotationAngle.Rotate_180:
                                             Bitmap bmpCopy180 = new Bitmap(bmpTemp);
                                             bmpCopy180.RotateFlip(RotateFlipType.Rotate180FlipNone);
                                             bmpTemp = bmpCopy180;
                                             break;
-                                        case RotationAngle.Degrees270:
+                                        case RotationAngle.Rotate_270:
                                             Bitmap bmpCopy270 = new Bitmap(bmpTemp);
                                             bmpCopy270.RotateFlip(RotateFlipType.Rotate270FlipNone);
                                             bmpTemp = bmpCopy270;
@@ -808,7 +808,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                         bmpTemp,
                                         (float)item_nuevo.PositionX,
                                         (float)item_nuevo.PositionY,
-                                        AnchorPoint.TOP_LEFT,
+                                        AnchorPoint.TopLeft,
                                         item_nuevo.Rotation.ToString(),
                                         true,
                                         false,
@@ -868,7 +868,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                         bmp,
                                         (float)item_nuevo.PositionX,
                                         (float)item_nuevo.PositionY,
-                                        AnchorPoint.TOP_LEFT,
+                                        AnchorPoint.TopLeft,
                                         item_nuevo.Rotation.ToString(),
                                         true,
                                         false,
@@ -1113,7 +1113,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     ctrl.getColeccionDeObjetos().getBitmap(id_imagen),
                                     (float)cp_x,
                                     (float)cp_y,
-                                    AnchorPoint.TOP_LEFT,
+                                    AnchorPoint.TopLeft,
                                     item_imagen.Rotation.ToString(),
                                     false,
                                     false,
@@ -1417,7 +1417,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                                 ctrl.getColeccionDeObjetos().getBitmap(id_imagen),
                                                 (float)cp_x,
                                                 (float)cp_y,
-                                                AnchorPoint.TOP_LEFT,
+                                                AnchorPoint.TopLeft,
                                                 item_imagen.Rotation.ToString(),
                                                 false,
                                                 false,

@@ -193,7 +193,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     else
                                     {
                                         Bitmap imgBlackAndWhite;
-                                        imgBlackAndWhite = BitmapConverter.ConvertBitmap(imgNext, BitmapConverter.ConversionAlgorithm.PHOTOSHOP);
+                                        imgBlackAndWhite = BitmapConverter.ConvertBitmap(imgNext, BitmapConverter.ConversionAlgorithm.None);
                                         imgBlackAndWhite.SetResolution(96, 96);
                                         imgBlackAndWhite.Save(strPathImagenRichText, ImageFormat.Bmp);
                                         objeto.Path = strPathImagenRichText;
@@ -329,7 +329,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         long index = ctrl.addListObject(objeto, g, ctrlPrincipal.FieldTypes.Text, true);
                         Bitmap bitmap = ctrl.getListObjectsBitmap(index, null);
                         // No tenemos las propiedades de rotacion y alineamiento del objeto definitivas al crearlas porque this.canvas el form propiedades aún no nos ha sobreescrito las propiedades. Las cargamos en el método siguiente de refrescar objetos.
-                        canvas.AddItem(CanvasItem.FieldTypes.Text, index, bitmap, X, Y, AnchorPoint.Center, objeto.Rotation.ToString(), true, false, true, false, false);
+                        canvas.AddItem(CanvasItem.FieldTypes.Text, index, bitmap, X, Y, AnchorPoint.MiddleCenter, objeto.Rotation.ToString(), true, false, true, false, false);
                         canvas.UnselectAllItems();
                         canvas.SelectItem(index);
                         this.VerBotonesSegunObjeto(this.canvas.SelectedObjects);
@@ -426,16 +426,16 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         switch (configuracion.getRotacionGuardada())
                         {
                             case "0":
-                                ((BaseObject)objeto).Rotation = RotationAngle.DegreeAngle_0;
+                                ((BaseObject)objeto).Rotation = RotationAngle.Rotate_0;
                                 break;
                             case "90":
-                                ((BaseObject)objeto).Rotation = RotationAngle.DegreeAngle_90;
+                                ((BaseObject)objeto).Rotation = RotationAngle.Rotate_90;
                                 break;
                             case "180":
-                                ((BaseObject)objeto).Rotation = RotationAngle.DegreeAngle_180;
+                                ((BaseObject)objeto).Rotation = RotationAngle.Rotate_180;
                                 break;
                             case "270":
-                                ((BaseObject)objeto).Rotation = RotationAngle.DegreeAngle_270;
+                                ((BaseObject)objeto).Rotation = RotationAngle.Rotate_270;
                                 break;
                             default:
                                 break;
@@ -623,16 +623,16 @@ namespace BRIRITOR.Editor.Interface.Desktop
                 switch (configuracion.getRotacionGuardada())
                 {
                     case "0":
-                        ((BaseObject)objeto).Rotation = RotationAngle.DegreeAngle_0;
+                        ((BaseObject)objeto).Rotation = RotationAngle.Rotate_0;
                         break;
                     case "90":
-                        ((BaseObject)objeto).Rotation = RotationAngle.DegreeAngle_90;
+                        ((BaseObject)objeto).Rotation = RotationAngle.Rotate_90;
                         break;
                     case "180":
-                        ((BaseObject)objeto).Rotation = RotationAngle.DegreeAngle_180;
+                        ((BaseObject)objeto).Rotation = RotationAngle.Rotate_180;
                         break;
                     case "270":
-                        ((BaseObject)objeto).Rotation = RotationAngle.DegreeAngle_270;
+                        ((BaseObject)objeto).Rotation = RotationAngle.Rotate_270;
                         break;
                     default:
                         break;

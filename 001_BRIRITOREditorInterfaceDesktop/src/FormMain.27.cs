@@ -66,16 +66,16 @@ namespace BRIRITOR.Editor.Interface.Desktop{
                     switch (configuracion.getRotacionGuardada())
                     {
                         case "0":
-                             objeto.Rotation = RotationAngle.rot0;
+                             objeto.Rotation = RotationAngle.Rotate_0;
                             break;
                         case "90":
-                            objeto.Rotation = RotationAngle.rot90;
+                            objeto.Rotation = RotationAngle.Rotate_90;
                             break;
                         case "180":
-                            objeto.Rotation = RotationAngle.rot180;
+                            objeto.Rotation = RotationAngle.Rotate_180;
                             break;
                         case "270":
-                            objeto.Rotation = RotationAngle.rot270;
+                            objeto.Rotation = RotationAngle.Rotate_270;
                             break;                       
                     }
                 }
@@ -306,16 +306,16 @@ namespace BRIRITOR.Editor.Interface.Desktop{
                         switch (configuracion.getRotacionGuardada())
                         {
                             case "0":
-                                    objeto.Rotation = RotationAngle.rot0;
+                                    objeto.Rotation = RotationAngle.Rotate_0;
                                 break;
                             case "90":
-                                objeto.Rotation = RotationAngle.rot90;
+                                objeto.Rotation = RotationAngle.Rotate_90;
                                 break;
                             case "180":
-                                objeto.Rotation = RotationAngle.rot180;
+                                objeto.Rotation = RotationAngle.Rotate_180;
                                 break;
                             case "270":
-                                objeto.Rotation = RotationAngle.rot270;
+                                objeto.Rotation = RotationAngle.Rotate_270;
                                 break;
                         }
                   }
@@ -463,16 +463,16 @@ namespace BRIRITOR.Editor.Interface.Desktop{
                         switch (configuracion.getRotacionGuardada())
                         {
                             case "0":
-                                    objeto.Rotation = RotationAngle.rot0;
+                                    objeto.Rotation = RotationAngle.Rotate_0;
                                 break;
                             case "90":
-                                objeto.Rotation = RotationAngle.rot90;
+                                objeto.Rotation = RotationAngle.Rotate_90;
                                 break;
                             case "180":
-                                objeto.Rotation = RotationAngle.rot180;
+                                objeto.Rotation = RotationAngle.Rotate_180;
                                 break;
                             case "270":
-                                objeto.Rotation = RotationAngle.rot270;
+                                objeto.Rotation = RotationAngle.Rotate_270;
                                 break;
                         }
                   }

@@ -608,12 +608,12 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                                         {
                                                             if (Path.GetDirectoryName(objeto.Path).ToUpper().Equals(@"C:\BRIRITOR\IMAGES"))
                                                             {
-                                                                Bitmap bitmap = BitmapConverter.ConvertBitmap(bmpImageOriginal, BitmapConverter.ConversionAlgorithm.Outline);
+                                                                Bitmap bitmap = BitmapConverter.ConvertBitmap(bmpImageOriginal, BitmapConverter.ConversionAlgorithm.outline);
                                                                 try
                                                                 {
                                                                     if (objeto.imgOriginal64 != null)
                                                                     {
-                                                                        Bitmap bitmapOriginal = BitmapConverter.ConvertBitmap(ctrl.Base64ABitmap(objeto.imgOriginal64), BitmapConverter.ConversionAlgorithm.Outline);
+                                                                        Bitmap bitmapOriginal = BitmapConverter.ConvertBitmap(ctrl.Base64ABitmap(objeto.imgOriginal64), BitmapConverter.ConversionAlgorithm.outline);
                                                                         objeto.imgOriginal64 = ctrl.ImagenABase64(bitmapOriginal);
                                                                         bitmapOriginal = new Bitmap(bitmapOriginal, imgWidth, imgHeight);
                                                                         bitmap = bitmapOriginal;
@@ -632,12 +632,12 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                                             }
                                                             else
                                                             {
-                                                                Bitmap bitmap = BitmapConverter.ConvertBitmap(bmpImageOriginal, BitmapConverter.ConversionAlgorithm.Outline);
+                                                                Bitmap bitmap = BitmapConverter.ConvertBitmap(bmpImageOriginal, BitmapConverter.ConversionAlgorithm.outline);
                                                                 try
                                                                 {
                                                                     if (objeto.imgOriginal64 != null)
                                                                     {
-                                                                        Bitmap bitmapOriginal = BitmapConverter.ConvertBitmap(ctrl.Base64ABitmap(objeto.imgOriginal64), BitmapConverter.ConversionAlgorithm.Outline);
+                                                                        Bitmap bitmapOriginal = BitmapConverter.ConvertBitmap(ctrl.Base64ABitmap(objeto.imgOriginal64), BitmapConverter.ConversionAlgorithm.outline);
                                                                         objeto.imgOriginal64 = ctrl.ImagenABase64(bitmapOriginal);
                                                                         bitmapOriginal = new Bitmap(bitmapOriginal, imgWidth, imgHeight);
                                                                         bitmap = bitmapOriginal;
@@ -889,12 +889,12 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                                         string strPath = "C:/BRIRITOR/IMAGES/" + objeto.Name + ".bmp";
                                                         if (Path.GetDirectoryName(objeto.Path).ToUpper().Equals(@"C:\BRIRITOR\IMAGES"))
                                                         {
-                                                            Bitmap bitmap = BitmapConverter.ConvertBitmap(bmpImageOriginal, BitmapConverter.ConversionAlgorithm.Outline);
+                                                            Bitmap bitmap = BitmapConverter.ConvertBitmap(bmpImageOriginal, BitmapConverter.ConversionAlgorithm.outline);
                                                             try
                                                             {
                                                                 if (objeto.imgOriginal64 != null)
                                                                 {
-                                                                    Bitmap bitmapOriginal = BitmapConverter.ConvertBitmap(ctrl.Base64ABitmap(objeto.imgOriginal64), BitmapConverter.ConversionAlgorithm.Outline);
+                                                                    Bitmap bitmapOriginal = BitmapConverter.ConvertBitmap(ctrl.Base64ABitmap(objeto.imgOriginal64), BitmapConverter.ConversionAlgorithm.outline);
                                                                     objeto.imgOriginal64 = ctrl.ImagenABase64(bitmapOriginal);
                                                                     bitmapOriginal = new Bitmap(bitmapOriginal, imgWidth, imgHeight);
                                                                     bitmap = bitmapOriginal;
@@ -912,12 +912,12 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                                         }
                                                         else
                                                         {
-                                                            Bitmap bitmap = BitmapConverter.ConvertBitmap(bmpImageOriginal, BitmapConverter.ConversionAlgorithm.Outline);
+                                                            Bitmap bitmap = BitmapConverter.ConvertBitmap(bmpImageOriginal, BitmapConverter.ConversionAlgorithm.outline);
                                                             try
                                                             {
                                                                 if (objeto.imgOriginal64 != null)
                                                                 {
-                                                                    Bitmap bitmapOriginal = BitmapConverter.ConvertBitmap(ctrl.Base64ABitmap(objeto.imgOriginal64), BitmapConverter.ConversionAlgorithm.Outline);
+                                                                    Bitmap bitmapOriginal = BitmapConverter.ConvertBitmap(ctrl.Base64ABitmap(objeto.imgOriginal64), BitmapConverter.ConversionAlgorithm.outline);
                                                                     objeto.imgOriginal64 = ctrl.ImagenABase64(bitmapOriginal);
                                                                     bitmapOriginal = new Bitmap(bitmapOriginal, imgWidth, imgHeight);
                                                                     bitmap = bitmapOriginal;
@@ -1282,7 +1282,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                             }
                                             else
                                             {
-                                                Bitmap bitmap = BitmapConverter.ConvertBitmap(bitmapOriginal, BitmapConverter.ConversionAlgorithm.Outline);
+                                                Bitmap bitmap = BitmapConverter.ConvertBitmap(bitmapOriginal, BitmapConverter.ConversionAlgorithm.outline);
                                                 bitmap.SetResolution(96, 96);
                                                 bitmap.Save(strPath, ImageFormat.Bmp);
                                                 objeto.Path = strPath;
@@ -1291,7 +1291,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                                 bitmap.Dispose();
                                                 bolOriginalImageAdjustedCreated = true;
 
-                                                Bitmap bitmap2 = BitmapConverter.ConvertBitmap(bitmapSeleccionado, BitmapConverter.ConversionAlgorithm.Outline);
+                                                Bitmap bitmap2 = BitmapConverter.ConvertBitmap(bitmapSeleccionado, BitmapConverter.ConversionAlgorithm.outline);
                                                 bitmap2.SetResolution(96, 96);
                                                 bitmap2 = BitmapConverter.ConvertirDeUnColorAOtro(ctrl, bitmap2, 1, Color.Black, colorSeleccionado, true);
                                                 bitmap2.Save(strPath2, ImageFormat.Bmp);
@@ -1421,7 +1421,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                                 }
                                                 else
                                                 {
-                                                    Bitmap bitmap = BitmapConverter.ConvertBitmap(bitmapOriginal, BitmapConverter.ConversionAlgorithm.Outline);
+                                                    Bitmap bitmap = BitmapConverter.ConvertBitmap(bitmapOriginal, BitmapConverter.ConversionAlgorithm.outline);
                                                     bitmap.SetResolution(96, 96);
                                                     bitmap.Save(strPath, ImageFormat.Bmp);
                                                     objeto.Path = strPath;
@@ -1430,7 +1430,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                                     bitmap.Dispose();
                                                     bolOriginalImageAdjustedCreated = true;
 
-                                                    Bitmap bitmap2 = BitmapConverter.ConvertBitmap(bitmapSeleccionado, BitmapConverter.ConversionAlgorithm.Outline);
+                                                    Bitmap bitmap2 = BitmapConverter.ConvertBitmap(bitmapSeleccionado, BitmapConverter.ConversionAlgorithm.outline);
                                                     bitmap2.SetResolution(96, 96);
                                                     bitmap2 = BitmapConverter.ConvertirDeUnColorAOtro(ctrl, bitmap2, 1, Color.Black, colorSeleccionado, true);
                                                     bitmap2.Save(strPath2, ImageFormat.Bmp);
@@ -1556,7 +1556,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                         }
                                         else
                                         {
-                                            Bitmap bitmap = BitmapConverter.ConvertBitmap(bitmapOriginal, BitmapConverter.ConversionAlgorithm.Outline);
+                                            Bitmap bitmap = BitmapConverter.ConvertBitmap(bitmapOriginal, BitmapConverter.ConversionAlgorithm.outline);
                                             bitmap.SetResolution(96, 96);
                                             bitmap.Save(strPath, ImageFormat.Bmp);
                                             bitmapOriginal = new Bitmap(bitmap);
@@ -1565,7 +1565,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 
                                             objeto.Color = queColorEsLAImagen(bitmapOriginal);
 
-                                            Bitmap bitmap2 = BitmapConverter.ConvertBitmap(bitmapSeleccionado, BitmapConverter.ConversionAlgorithm.Outline);
+                                            Bitmap bitmap2 = BitmapConverter.ConvertBitmap(bitmapSeleccionado, BitmapConverter.ConversionAlgorithm.outline);
                                             bitmap2 = BitmapConverter.ConvertirDeUnColorAOtro(ctrl, bitmap2, 1, Color.Black, colorSeleccionado, true);
                                             bitmap2.SetResolution(96, 96);
                                             bitmap2.Save(strPath2, ImageFormat.Bmp);

@@ -673,7 +673,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                 long key = ctrl.addListObject(dashRect, graphics, ctrlPrincipal.FieldTypes.IMAGE, true);
                 if (ctrl.machine.PMAQUINA.TYPE.ToString().ToUpper().Equals("TJX"))
                 {
-                    canvas.AddItem(GenericCanvas.CanvasItem.FieldTypes.IMAGE, key, ctrl.getColeccionDeObjetos().getBitmap(key), larg, ancho, GenericCanvas.AnchorPoint.Center, dashRect.Rotation.ToString(), false, false, true, true, false);
+                    canvas.AddItem(GenericCanvas.CanvasItem.FieldTypes.IMAGE, key, ctrl.getColeccionDeObjetos().getBitmap(key), larg, ancho, GenericCanvas.AnchorPoint.MiddleCenter, dashRect.Rotation.ToString(), false, false, true, true, false);
                 }
                 else
                 {

@@ -84,7 +84,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     imagenaplink.ImgHeight = bmp.Height;
                     imagenaplink.ImgWidthManual = bmp.Width;
                     imagenaplink.ImgHeightManual = bmp.Height;
-                    imagenaplink.Rotation = RotationAngle.deg0;
+                    imagenaplink.Rotation = RotationAngle.Rotate_0;
 
                     long id = ctrl.addListObject(imagenaplink, this.CreateGraphics(), Control.ctrlPrincipal.FieldTypes.Image);
 
@@ -191,7 +191,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     imagenaplink.ImgHeight = bmp.Height;
                     imagenaplink.ImgWidthManual = bmp.Width;
                     imagenaplink.ImgHeightManual = bmp.Height;
-                    imagenaplink.Rotation = RotationAngle.deg0;
+                    imagenaplink.Rotation = RotationAngle.Rotate_0;
 
                     long id = ctrl.addListObject(imagenaplink, this.CreateGraphics(), Control.ctrlPrincipal.FieldTypes.Image);
 
@@ -453,13 +453,13 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     string name = DateTime.Now.ToString("ddMMyyHHmmssfff") + ".bmp";
                     imagenaplink.Name = name;
 
-                    Bitmap bmp = BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap(new Bitmap(Image.FromFile(path)), BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.RGB);
+                    Bitmap bmp = BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap(new Bitmap(Image.FromFile(path)), BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.None);
                     if (frm.pPasarPorProcesoBW)
                     {
-                        bmp = new Bitmap(BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap(bmp, BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.BnW));
+                        bmp = new Bitmap(BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap(bmp, BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.None));
                     }
                     imagenaplink.Path = Path.Combine("C:/BRIRITOR/IMAGES/", name);
-                    imagenaplink.Rotation = RotationAngle.deg0;
+                    imagenaplink.Rotation = RotationAngle.Rotate_0;
                     // 12 mm at 180 dpi gives 12 / 25.4 * 180 = 85.04, which rounds to 85 px. The
                     // shape is always forced to an 85 x 85 square whatever its source size.
                     int height = Convert.ToInt32((Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture("12")) / 25.4) * 180);
@@ -498,10 +498,10 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     string name = DateTime.Now.ToString("ddMMyyHHmmssfff") + ".bmp";
                     imagenaplink.Name = name;
 
-                    Bitmap bmp = BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap(new Bitmap(Image.FromFile(path)), BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.RGB);
+                    Bitmap bmp = BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap(new Bitmap(Image.FromFile(path)), BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.None);
                     if (frm.pPasarPorProcesoBW)
                     {
-                        bmp = new Bitmap(BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap(bmp, BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.BnW));
+                        bmp = new Bitmap(BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap(bmp, BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.None));
                     }
 
                     imagenaplink.Path = Path.Combine("C:/BRIRITOR/IMAGES/", name);
@@ -513,7 +513,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     imagenaplink.ImgWidthManual = bmp.Width;
                     imagenaplink.ImgHeightManual = bmp.Height;
                     bmp.Dispose();
-                    imagenaplink.Rotation = RotationAngle.deg0;
+                    imagenaplink.Rotation = RotationAngle.Rotate_0;
 
                     //adaptamos la posicion medida por el boton de la pantalla a la del label     
                     x = ((x * 100) / canvas.ZoomPct);

@@ -740,7 +740,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     mycuadradito.posicionYFinal,
                     mycuadradito.LineWidth,
                     aux2,
-                    GenericCanvas.AnchorPoint.Center,
+                    GenericCanvas.AnchorPoint.MiddleCenter,
                     mycuadradito.Rotation.ToString(), false, false, true, false);
                 // The rotation is copied to the canvas item only if AddLine registered it, which
                 // avoids a KeyNotFoundException from the indexer.

@@ -194,7 +194,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 									#region RESOLUCIÓN DE 96X96 MODIFICADO
 									res.SetResolution( 180.00F, 180.00F );
 									#endregion
-									Bitmap bmpFloydSte = BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap( res, BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.floydsteinberg );
+									Bitmap bmpFloydSte = BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap( res, BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.FloydSteinberg );
 
 									#region RESOLUCIÓN DE 96X96 MODIFICADO
 									bmpFloydSte.SetResolution( 96.00F, 96.00F );
@@ -244,7 +244,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 								else {
 									// The maxbrigth path converts a copy and saves it at 96 per
 									// inch without the 180 step.
-									Bitmap resW1 = BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap( new Bitmap( bitmap ), BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.maxbrigth );
+									Bitmap resW1 = BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap( new Bitmap( bitmap ), BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.None );
 									#region RESOLUCIÓN DE 96X96 NO MODIFICADO
 									resW1.SetResolution( 96.00F, 96.00F );
 									#endregion
@@ -418,7 +418,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 												imgBase.Color = queColorEsLAImagen( aBiColor );
 											} else
 											{
-												Bitmap NuBi = BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap( aBiColor, BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.floydsteinberg );
+												Bitmap NuBi = BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap( aBiColor, BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.FloydSteinberg );
 												#region RESOLUCIÓN DE 96X96 MODIFICADO
 												NuBi.SetResolution( 96.00F, 96.00F );
 												#endregion
@@ -427,7 +427,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 												aBiColor = new Bitmap( NuBi );
 												NuBi.Dispose();
 												esGrandeLaImagen = true;
-												Bitmap binaria = BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap( aImColor, BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.floydsteinberg );
+												Bitmap binaria = BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap( aImColor, BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.FloydSteinberg );
 												#region RESOLUCIÓN DE 96X96 MODIFICADO
 												binaria.SetResolution( 96.00F, 96.00F );
 												#endregion
@@ -452,7 +452,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 												esGrandeLaImagen = true;
 												imgBase.Color = queColorEsLAImagen( aBiColor );
 											} else {
-												Bitmap NuBi = BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap( aBiColor, BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.maxbrigth );
+												Bitmap NuBi = BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap( aBiColor, BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.None );
 												#region RESOLUCIÓN DE 96X96 MODIFICADO
 												NuBi.SetResolution( 96.00F, 96.00F );
 												#endregion
@@ -461,7 +461,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 												imgBase.Path = pathBio;
 												NuBi.Dispose();
 												esGrandeLaImagen = true;
-												Bitmap binaria = BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap( aImColor, BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.maxbrigth );
+												Bitmap binaria = BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap( aImColor, BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.None );
 												#region RESOLUCIÓN DE 96X96 MODIFICADO
 												binaria.SetResolution( 96.00F, 96.00F );
 												#endregion
@@ -496,7 +496,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 												a.Dispose();
 												imgBase.Color = queColorEsLAImagen( aBiColor );
 											} else {
-												Bitmap NuBi = BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap( aBiColor, BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.floydsteinberg );
+												Bitmap NuBi = BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap( aBiColor, BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.FloydSteinberg );
 												#region RESOLUCIÓN DE 96X96 MODIFICADO
 												NuBi.SetResolution( 96.00F, 96.00F );
 												#endregion
@@ -505,7 +505,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 												aBiColor = new Bitmap( NuBi );
 												NuBi.Dispose();
 												imgBase.Color = queColorEsLAImagen( aBiColor );
-												Bitmap binaria = BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap( aImColor, BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.floydsteinberg );
+												Bitmap binaria = BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap( aImColor, BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.FloydSteinberg );
 												binaria = BRIRITOR.Editor.Persistance.BitmapConverter.ConvertirDeUnColorAOtro( ctrl, binaria, 1, Color.Black, colorSeleccionado, true );
 												#region RESOLUCIÓN DE 96X96 MODIFICADO
 												binaria.SetResolution( 96.00F, 96.00F );
@@ -531,7 +531,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 												gg.Dispose();
 											}
 											else {
-												Bitmap NuBi = BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap( aBiColor, BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.maxbrigth );
+												Bitmap NuBi = BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap( aBiColor, BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.None );
 												#region RESOLUCIÓN DE 96X96 MODIFICADO
 												NuBi.SetResolution( 96.00F, 96.00F );
 												#endregion
@@ -539,7 +539,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 												aBiColor = new Bitmap( NuBi );
 												imgBase.Path = pathBio;
 												NuBi.Dispose();
-												Bitmap binaria = BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap( aImColor, BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.maxbrigth );
+												Bitmap binaria = BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap( aImColor, BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.None );
 												binaria = BRIRITOR.Editor.Persistance.BitmapConverter.ConvertirDeUnColorAOtro( ctrl, binaria, 1, Color.Black, colorSeleccionado, true );
 												#region RESOLUCIÓN DE 96X96 MODIFICADO
 												binaria.SetResolution( 96.00F, 96.00F );
