@@ -4,6 +4,8 @@ using System.Windows.Forms;
 using BRIRITOR.Aplink.API;
 using BRIRITOR.Editor.Control;
 using BRIRITOR.Editor.Core;
+using BRIRITOR.Editor.Core.Helper;
+using BRIRITOR.Editor.Core.Zpl;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
 using BRIRITOR.Editor.Interface.Desktop.Repositorio;
 using BRIRITOR.Editor.Persistance;
@@ -23,15 +25,5 @@ namespace BRIRITOR.Editor.Interface.Desktop
 		private static ILog log = LogManager.GetLogger("DesignerLog");
 
 		private delegate void SetDemoModeInvoker();
-
-		/// <summary>
-		/// Actions handled by Handle_Zoom.
-		/// </summary>
-		private enum ZoomType
-		{
-			In,
-			Out,
-			Reset,
-		}
 	}
 }

@@ -700,6 +700,16 @@ namespace BRIRITOR.Editor.Interface.Desktop
 
         }
 
+        /// <summary>
+        /// Actions handled by Handle_Zoom.
+        /// </summary>
+        enum ZoomType
+        {
+            In,
+            Out,
+            Reset
+        }
+
         private void Handle_Zoom(ZoomType type)
         {
             Log.Debug("INI: " + MethodInfo.GetCurrentMethod().ReflectedType.FullName + "." + MethodInfo.GetCurrentMethod().Name);
@@ -745,7 +755,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
             Log.Debug("INI: " + MethodInfo.GetCurrentMethod().ReflectedType.FullName + "." + MethodInfo.GetCurrentMethod().Name);
 
             BarcodeFormulaAplink myfmbarcod = new BarcodeFormulaAplink();
-            myfmbarcod.Symbology = Neodynamic.WinControls.BarcodeProfessional.Symbology.EAN128;
+            myfmbarcod.Symbology = Neodynamic.WinControls.BarcodeProfessional.Symbology.UccEan128;
             myfmbarcod.PositionX = X;
             myfmbarcod.PositionY = Y;
             EnviarAPropieadadesBarcodes(myfmbarcod);
