@@ -39,7 +39,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 						
 						this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
 						EnablarTodaLaPantallaMenosCanvas( true );
-						VerBotonesSegunObjeto();
+						VerBotonesSegunObjeto(canvas.SelectedObjects);
 						
 						break;
 
@@ -61,7 +61,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 								
 								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
 								EnablarTodaLaPantallaMenosCanvas( true );
-								VerBotonesSegunObjeto();
+								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								
 								break;
 								
@@ -74,7 +74,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 								
 								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
 								EnablarTodaLaPantallaMenosCanvas( true );
-								VerBotonesSegunObjeto();
+								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								
 								break;
 								
@@ -87,7 +87,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 								
 								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
 								EnablarTodaLaPantallaMenosCanvas( true );
-								VerBotonesSegunObjeto();
+								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								
 								break;
 								
@@ -111,7 +111,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 								
 								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
 								EnablarTodaLaPantallaMenosCanvas( true );
-								VerBotonesSegunObjeto();
+								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								
 								break;
 								
@@ -125,7 +125,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 								
 								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
 								EnablarTodaLaPantallaMenosCanvas( true );
-								VerBotonesSegunObjeto();
+								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								break;
 								
 							case "TJX":
@@ -138,7 +138,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 								
 								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
 								EnablarTodaLaPantallaMenosCanvas( true );
-								VerBotonesSegunObjeto();
+								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								break;
 								
 						}
@@ -160,7 +160,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 								
 								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
 								EnablarTodaLaPantallaMenosCanvas( true );
-								VerBotonesSegunObjeto();
+								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								
 								break;
 								
@@ -172,7 +172,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 
 								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
 								EnablarTodaLaPantallaMenosCanvas( true );
-								VerBotonesSegunObjeto();
+								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								
 								break;
 								
@@ -184,7 +184,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 
 								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
 								EnablarTodaLaPantallaMenosCanvas( true );
-								VerBotonesSegunObjeto();
+								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								
 								break;
 								
@@ -207,7 +207,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 								
 								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
 								EnablarTodaLaPantallaMenosCanvas( true );
-								VerBotonesSegunObjeto();
+								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								
 								break;
 								
@@ -218,7 +218,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 								
 								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
 								EnablarTodaLaPantallaMenosCanvas( true );
-								VerBotonesSegunObjeto();
+								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								
 								break;
 								
@@ -229,7 +229,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 								
 								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
 								EnablarTodaLaPantallaMenosCanvas( true );
-								VerBotonesSegunObjeto();
+								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								
 								break;
 								
@@ -253,7 +253,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 								
 								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
 								EnablarTodaLaPantallaMenosCanvas( true );
-								VerBotonesSegunObjeto();
+								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								
 								break;
 								
@@ -268,7 +268,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 								
 								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
 								EnablarTodaLaPantallaMenosCanvas( true );
-								VerBotonesSegunObjeto();
+								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								
 								break;
 								
@@ -284,7 +284,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 								
 								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
 								EnablarTodaLaPantallaMenosCanvas( true );
-								VerBotonesSegunObjeto();
+								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								
 								break;
 								
@@ -307,7 +307,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 								
 								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
 								EnablarTodaLaPantallaMenosCanvas( true );
-								VerBotonesSegunObjeto();
+								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								
 								break;
 								
@@ -318,7 +318,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 								
 								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
 								EnablarTodaLaPantallaMenosCanvas( true );
-								VerBotonesSegunObjeto();
+								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								
 								break;
 								
@@ -329,7 +329,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 								
 								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
 								EnablarTodaLaPantallaMenosCanvas( true );
-								VerBotonesSegunObjeto();
+								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								
 								break;
 						}
@@ -343,7 +343,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 
 						this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
 						EnablarTodaLaPantallaMenosCanvas( true );
-						VerBotonesSegunObjeto();
+						VerBotonesSegunObjeto(canvas.SelectedObjects);
 						
 						break;
 
@@ -361,7 +361,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 								
 								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
 								EnablarTodaLaPantallaMenosCanvas( true );
-								VerBotonesSegunObjeto();
+								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								
 								break;
 								
@@ -372,7 +372,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 								
 								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
 								EnablarTodaLaPantallaMenosCanvas( true );
-								VerBotonesSegunObjeto();
+								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								
 								break;
 								
@@ -385,7 +385,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 								
 								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
 								EnablarTodaLaPantallaMenosCanvas( true );
-								VerBotonesSegunObjeto();
+								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								
 								break;
 								
@@ -408,7 +408,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 								
 								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
 								EnablarTodaLaPantallaMenosCanvas( true );
-								VerBotonesSegunObjeto();
+								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								
 								break;
 								
@@ -421,7 +421,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 								
 								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
 								EnablarTodaLaPantallaMenosCanvas( true );
-								VerBotonesSegunObjeto();
+								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								
 								break;
 								
@@ -434,7 +434,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 								
 								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
 								EnablarTodaLaPantallaMenosCanvas( true );
-								VerBotonesSegunObjeto();
+								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								
 								break;
 								
@@ -454,7 +454,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 								
 						this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
 						EnablarTodaLaPantallaMenosCanvas( true );
-						VerBotonesSegunObjeto();
+						VerBotonesSegunObjeto(canvas.SelectedObjects);
 
 						break;
 						
@@ -469,7 +469,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 								
 						this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
 						EnablarTodaLaPantallaMenosCanvas( true );
-						VerBotonesSegunObjeto();
+						VerBotonesSegunObjeto(canvas.SelectedObjects);
 
 						break;
 				
@@ -480,7 +480,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 			
 				// With something already selected a click never adds an object; only the button
 				// state is refreshed.
-				VerBotonesSegunObjeto();
+				VerBotonesSegunObjeto(canvas.SelectedObjects);
 			
 			}
 			

@@ -456,7 +456,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                 System.Drawing.Graphics g = this.CreateGraphics();
                 this.setColorObjetoSegunCabezal(objeto);
                 System.Drawing.Size sizeMultilinea = new System.Drawing.Size(Convert.ToInt32((((((BRIRITOR.Editor.Domain.TextLiteralAplink)objeto).Multilinea_Ancho) / 102.25) * 25.4)), Convert.ToInt32((((((BRIRITOR.Editor.Domain.TextLiteralAplink)objeto).Multilinea_Alto) / 102.25) * 25.4)));
-                System.Drawing.Font afuente = this.ctrl.TraerFuenteDelObjetoSinAumentar(ctrlPrincipal.FieldTypes.Text, objeto, true);
+                System.Drawing.Font afuente = this.ctrl.TraerFuenteDelObjetoBMP(ctrlPrincipal.FieldTypes.Text, objeto);
                 // A width or height of 0 means the stored Multilinea size is used. Given values
                 // override it. After rounding, each must be at least 1, or the Bitmap constructor
                 // throws.
@@ -483,7 +483,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                 System.Drawing.Rectangle r = new System.Drawing.Rectangle(0, 0, Convert.ToInt32(canvasWidth), Convert.ToInt32(canvasHeight));
                 string[] words = objeto.text.Split(' ');
 
-                using (Font font = this.ctrl.TraerFuenteDelObjeto(ctrlPrincipal.FieldTypes.Text, objeto, true))
+                using (Font font = this.ctrl.TraerFuenteDelObjetoBMP(ctrlPrincipal.FieldTypes.Text, objeto))
                 {
                     string currentFormat = words[0];
                     ArrayList aLvalores = new ArrayList();

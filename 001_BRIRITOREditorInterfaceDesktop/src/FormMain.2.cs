@@ -558,7 +558,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 			try
             {
             	
-                Bienvenida bienvenida = new Bienvenida();
+                frmBienvenidaVideo bienvenida = new frmBienvenidaVideo();
 				bienvenida.ShowDialog(); 
             }
             catch (Exception)

@@ -245,7 +245,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
             #endregion
 
             #region Enviamos el fichero de formato
-            string jsonFile = HRControl.EnviarJsonCompleto("'" + Path.GetFileName(rutaStrJson) + "'");
+            byte[] jsonFile = HRControl.EnviarJsonCompleto("'" + Path.GetFileName(rutaStrJson) + "'");
             HRControl.EnviarTCPARender(jsonFile);
             #endregion
 

@@ -308,7 +308,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     if (objeto.Multilinea)
                     {
                         System.Drawing.Font miTipo;
-                        miTipo = ctrl.TraerFuenteDelObjeto(ctrlPrincipal.FieldTypes.FIELD_TEXT, objeto, true);
+                        miTipo = ctrl.TraerFuenteDelObjetoBMP(ctrlPrincipal.FieldTypes.FIELD_TEXT, objeto);
                         System.Drawing.Size resultado = TextRenderer.MeasureText(forn.pText, miTipo);
                         objeto.Multilinea_Alto = forn.pmultilineaAlto;
                         objeto.Multilinea_Ancho = forn.pmultilineaAncho;

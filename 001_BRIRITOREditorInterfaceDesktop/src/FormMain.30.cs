@@ -419,7 +419,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 					LabelObject @object = ctrl.getObject(idObject);
 					if (@object.CanvasObject != null && @object.CanvasObject is TextVariableAplink)
 					{
-						TextLiteralAplink textLiteralAplink = ctrl.VariableObjectClone((TextObject)@object.CanvasObject);
+						TextLiteralAplink textLiteralAplink = ((TextObject)@object.CanvasObject).CloneText();
 						int num = ctrl.contarPorTiposDeObjetos(((object)textLiteralAplink).GetType());
 						((BaseObject)textLiteralAplink).Name = "Text" + num;
 						((TextObject)textLiteralAplink).text = ((TextObject)textLiteralAplink).text;
@@ -491,7 +491,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 					LabelObject @object = ctrl.getObject(idObject);
 					if (@object.CanvasObject != null && @object.CanvasObject is TextLiteralAplink)
 					{
-						TextVariableAplink textVariableAplink = ctrl.TextObjectClone((TextObject)@object.CanvasObject);
+						TextVariableAplink textVariableAplink = ((TextObject)@object.CanvasObject).CloneVariable();
 						int num = ctrl.contarPorTiposDeObjetos(((object)textVariableAplink).GetType());
 						((BaseObject)textVariableAplink).Name = "Var" + num;
 						textVariableAplink.NombreVariable = "Var" + num;

@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using BRIRITOR.Aplink.API;
 using BRIRITOR.Editor.Control;
 using BRIRITOR.Editor.Core;
-using BRIRITOR.Editor.Core.Helper;
-using BRIRITOR.Editor.Core.Zpl;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
 using BRIRITOR.Editor.Interface.Desktop.Repositorio;
 using BRIRITOR.Editor.Persistance;

@@ -30,7 +30,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
             string texto = string.Empty;
             string texto_a_tratar = obj.text;
 
-            Font newfont = ctrl.TraerFuenteDelObjeto(0, obj, true);
+            Font newfont = ctrl.TraerFuenteDelObjetoBMP(0, obj);
 
             Size originalSize = TextRenderer.MeasureText(texto_a_tratar, newfont);
 
