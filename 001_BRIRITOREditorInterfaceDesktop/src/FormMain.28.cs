@@ -1132,7 +1132,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                             // Image.FromStream need their stream.
                             using (FileStream fs = new FileStream(@objeto.Path, FileMode.Open, FileAccess.Read))
                             {
-                                FrmColorAImportarSoloBicolor.frmSeleccionarColorBicolor frm = new FrmColorAImportarSoloBicolor.frmSeleccionarColorBicolor(ctrl);
+                                frmSeleccionarColorBicolor frm = new frmSeleccionarColorBicolor(ctrl);
                                 frm.ShowDialog();
                                 // Red is the default. It is replaced only when the colour dialog
                                 // is closed with save.
