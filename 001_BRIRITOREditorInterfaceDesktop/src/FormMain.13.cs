@@ -55,7 +55,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
             // The long-process form is created before any work starts and closed at the end of the
             // method on every path. The dithering branch closes it early, before the image is
             // processed.
-            FrmLongProcess.clsLongProcess clsRecalcularLongProcess = new FrmLongProcess.clsLongProcess(this.ctrl, "", "");
+            Forms_Messages.FrmLongProcess.clsLongProcess clsRecalcularLongProcess = new Forms_Messages.FrmLongProcess.clsLongProcess(this.ctrl, "", "");
             BRIRITOR.Editor.Domain.ImageAplink image = objeto;
             int posX = Convert.ToInt32(image.PositionX);
             int posY = Convert.ToInt32(image.PositionY);

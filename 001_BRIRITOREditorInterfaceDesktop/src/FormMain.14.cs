@@ -132,7 +132,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
             string sVersion = "";
             string sFileName = "";
             string sRevision = "";
-            FrmLongProcess.clsLongProcess loStatus = new FrmLongProcess.clsLongProcess(this.ctrl, "", "");
+            Forms_Messages.FrmLongProcess.clsLongProcess loStatus = new Forms_Messages.FrmLongProcess.clsLongProcess(this.ctrl, "", "");
             try
             {
                 string txtPath = string.Empty;

@@ -19,7 +19,6 @@ using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer;
 using System.Windows.Media.Imaging;
 using ClosedXML.Excel;
 using System.Data.SqlClient;
-using Interop.WMPLib;
 using System.Data.OleDb;
 using DraggableTabControl;
 using Rebex.Net;

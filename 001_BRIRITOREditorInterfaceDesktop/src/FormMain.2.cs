@@ -405,7 +405,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
             {
                 string[] subsubDirectorios = Directory.GetFiles(((ToolStripMenuItem)sender).Tag.ToString());
 
-                FrmLongProcess.clsLongProcess mostrarCargando = new FrmLongProcess.clsLongProcess(ctrl,"","");
+                Forms_Messages.FrmLongProcess.clsLongProcess mostrarCargando = new Forms_Messages.FrmLongProcess.clsLongProcess(ctrl,"","");
 
                 for (int i = 0; i < subsubDirectorios.Length; i++)
                 {

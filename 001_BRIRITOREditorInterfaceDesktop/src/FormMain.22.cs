@@ -232,7 +232,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         fw.pGtin, fw.pLote, fw.pDT);
 
                     Bitmap myBitmap = BRIRITOR.Editor.Core.Control.VoicePickCode.VoicePickCode.getBitmap(
-                        (int)Convert.ToInt16(fw.pAltura), barsCode);
+                        Convert.ToInt16(fw.pAltura), barsCode);
 
                     // Scales the generated bitmap by 180/102.25 (about 1.76). For example, a 409
                     // px wide bitmap becomes 409 * 180 / 102.25 = 720 px. Convert.ToInt16 rounds

@@ -26,7 +26,6 @@ using System.Xml.Serialization;
 using BRIRITOR.Editor.Persistance;
 using BRIRITOR.HR.Control;
 using System.Drawing.Printing;
-using Interop.WMPLib;
 using BrivoVo;
 using Rebex.Net;
 using System.Net.Mail;

@@ -567,11 +567,11 @@ namespace BRIRITOR.Editor.Interface.Desktop
 				// value above 32767 throws OverflowException, which the catch below logs, and
 				// nothing is deleted.
 				long idObject = Convert.ToInt16(treeObjects.SelectedNode.Tag);
-				// The object is removed from the controller list before the canvas. The canvas
-				// call uses shiftOrd: true, and the tree is rebuilt from scratch afterwards so
-				// node Tags match the new order values.
+				// The object is removed from the controller list before the canvas, which is
+				// redrawn, and the tree is rebuilt from scratch afterwards so node Tags match the
+				// new order values.
 				ctrl.deleteObjectToList(idObject);
-				canvas.RemoveItem(idObject, shiftOrd: true);
+				canvas.RemoveItem(idObject, true);
 				refrescarArbolObjetosTree();
 			}
 			catch (Exception ex)

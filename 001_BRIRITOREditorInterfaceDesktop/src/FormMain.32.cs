@@ -13,7 +13,6 @@ using BRIRITOR.Editor.Domain;
 using BRIRITOR.Editor.Control;
 using BRIRITOR.Editor.Domain.Barcodes;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
-using BRIRITOR.Editor.Printers.Datamax;
 
 using DraggableTabControl;
 using GenericCanvas;

@@ -19,7 +19,6 @@ using log4net.Config;
 using BRIRITOR.TJX.Control;
 using VncSharp;
 using System.Diagnostics;
-using BRIRITOR.Editor.Printers.PrinterBitmap;
 using System.IO;
 using BRIRITOR.HR.Control;
 

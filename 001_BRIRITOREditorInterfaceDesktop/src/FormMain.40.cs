@@ -18,6 +18,17 @@ namespace BRIRITOR.Editor.Interface.Desktop
     public partial class FormMain : Form
     {
         #region External Datasources
+        /// <summary>
+        /// Índices de las imágenes de treeDataSources, en el orden en que se añaden a su
+        /// ImageList: inactiva (azul), verde (columna enlazada al documento), naranja (seleccionada).
+        /// </summary>
+        private enum baliza_externalDatasources
+        {
+            baliza_color_azulEmpresa = 0,
+            baliza_color_verde = 1,
+            baliza_color_taronja = 2
+        }
+
         private void cargarTablasSQL(string conexion, string nomBBDD)
         {
             Log.Debug("INI: " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name);

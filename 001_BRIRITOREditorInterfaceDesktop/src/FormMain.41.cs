@@ -510,14 +510,14 @@ namespace BRIRITOR.Editor.Interface.Desktop
 
             for (int j = 0; j < treeDataSources.Nodes.Count; j++)
             {
-                treeDataSources.Nodes[j].ImageIndex = (int)ImgTree.IMG_TREEVIEW_INACTIVO;
+                treeDataSources.Nodes[j].ImageIndex = (int)baliza_externalDatasources.baliza_color_azulEmpresa;
             }
             // Update paints the reset images before the scan starts.
             treeDataSources.Update();
 
             for (int i = 0; i < treeDataSources.Nodes.Count; i++)
             {
-                treeDataSources.Nodes[i].SelectedImageIndex = (int)ImgTree.IMG_TREEVIEW_ACTIVO;
+                treeDataSources.Nodes[i].SelectedImageIndex = (int)baliza_externalDatasources.baliza_color_taronja;
                 for (int i2 = 0; i2 < ctrl.getColeccionDeObjetos().getObjectCollection().Count; i2++)
                 {
 
@@ -530,7 +530,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         string nombreExcel_ = treeDataSources.Nodes[i].Text.Replace(" ", "_");
                         if (nombreObject.ToString().ToLower().Equals(nombreExcell.ToString().ToLower()) || nombreObject_.ToString().ToLower().Equals(nombreExcel_.ToString().ToLower()))
                         {
-                            treeDataSources.Nodes[i].ImageIndex = (int)ImgTree.IMG_TREEVIEW_LINKEDTODOCUMENT;
+                            treeDataSources.Nodes[i].ImageIndex = (int)baliza_externalDatasources.baliza_color_verde;
                             // The first matching object is enough to mark the node, so the scan
                             // stops there.
                             break;
@@ -549,7 +549,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                             string nombreExcel_ = treeDataSources.Nodes[i].Text.Replace(" ", "_");
                             if (nombreObject.ToString().ToLower().Equals(nombreExcell.ToString().ToLower()) || nombreObject_.ToString().ToLower().Equals(nombreExcel_.ToString().ToLower()))
                             {
-                                treeDataSources.Nodes[i].ImageIndex = (int)ImgTree.IMG_TREEVIEW_LINKEDTODOCUMENT;
+                                treeDataSources.Nodes[i].ImageIndex = (int)baliza_externalDatasources.baliza_color_verde;
                                 break;
                             }
                         }
@@ -566,7 +566,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                             string nombreExcel_ = treeDataSources.Nodes[i].Text.Replace(" ", "_");
                             if (nombreObject.ToString().ToLower().Equals(nombreExcell.ToString().ToLower()) || nombreObject_.ToString().ToLower().Equals(nombreExcel_.ToString().ToLower()))
                             {
-                                treeDataSources.Nodes[i].ImageIndex = (int)ImgTree.IMG_TREEVIEW_LINKEDTODOCUMENT;
+                                treeDataSources.Nodes[i].ImageIndex = (int)baliza_externalDatasources.baliza_color_verde;
                                 break;
                             }
                         }
@@ -586,7 +586,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
         {
             if (e != null)
             {
-                if (((TreeNode)e.Item).ImageIndex == (int)ImgTree.IMG_TREEVIEW_INACTIVO)
+                if (((TreeNode)e.Item).ImageIndex == (int)baliza_externalDatasources.baliza_color_azulEmpresa)
                 {
                     nombreCampoDataSourcesDrapDrop = ((TreeNode)e.Item).Text.ToString();
                     Cursor.Current = Cursors.Hand;
@@ -650,7 +650,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                 for (int i = 0; i < treeDataSources.Nodes.Count; i++)
                 {
                     treeDataSources.SelectedNode = null;
-                    treeDataSources.Nodes[i].ImageIndex = (int)ImgTree.IMG_TREEVIEW_INACTIVO;
+                    treeDataSources.Nodes[i].ImageIndex = (int)baliza_externalDatasources.baliza_color_azulEmpresa;
                 }
 
             }

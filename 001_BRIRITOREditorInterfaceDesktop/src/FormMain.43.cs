@@ -680,7 +680,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                 double vlAltura = vlLecturaZPL.altura;
                 // The loop walks the whole collection after the import is added. So every object
                 // in it is measured and passed to the canvas, not only the ones from this file.
-                foreach (LabelObject my in collection)
+                foreach (BRIRITOR.Editor.Control.LabelObject my in collection)
                 {
                     // Only X and Y positions grow the bounds. The widths and heights of texts and
                     // codes are not added.

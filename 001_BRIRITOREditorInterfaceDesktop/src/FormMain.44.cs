@@ -34,7 +34,6 @@ using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
 using VncSharp;
 using Point = System.Drawing.Point;
 using Size = System.Drawing.Size;
-using BRIRITOR.Editor.Printers.Factory;
 
 using BRIRITOR.HR.Control;
 

@@ -16,7 +16,6 @@ using BRIRITOR.Printer;
 using BRIRITOR.Aplink.API;
 using Microsoft.Win32;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer;
-using BRIRITOR.Editor.Printers.Aplink;
 using log4net;
 using System.Reflection;
 using log4net.Core;

@@ -278,7 +278,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
             Cursor.Current = System.Windows.Forms.Cursors.Default;
             Codigo.Color = System.Drawing.Color.Tomato;
             Codigo.EsDeExternalDatasource = true;
-            Codigo.posicionDelCodigo = PosicionDelCodigo.Abajo;
+            Codigo.posicionDelCodigo = PosicionDelCodigo.Debajo;
             EnviarAPropieadadesBarcodes(Codigo);
             // Name is assigned after EnviarAPropieadadesBarcodes, so that call receives the
             // barcode without it. Moving this line changes what the call sees.
