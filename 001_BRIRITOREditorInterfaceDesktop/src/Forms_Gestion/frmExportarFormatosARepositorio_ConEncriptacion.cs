@@ -11,8 +11,6 @@ using System.Xml;
 using System.Xml.Linq;
 using BRIRITOR.Editor.Control;
 using BRIRITOR.Editor.Domain.Base_Objects;
-using BRIRITOR.Editor.Domain.Base_Objects.Forms;
-using BRIRITOR.Editor.Domain.Logic;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
 using BRIRITOR.Editor.Interface.Desktop.Properties;
 using BRIRITOR.Editor.Interface.Desktop.Repositorio;
@@ -22,6 +20,9 @@ using BRIRITOR.Editor.Persistance;
 
 namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
 {
+    // BRIRITOR.Printer (part 006) is a namespace; the machine record is this class.
+    using Printer = BRIRITOR.Editor.Domain.Base_Objects.Printer;
+
     /// <summary>
     /// Form that sends local print formats of one head height to a repository group, encrypting
     /// each file on the way. It can also delete formats locally or in the repository. Two switches
@@ -117,7 +118,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
         public frmExportarFormatosARepositorio_ConEncriptacion(ctrlPrincipal ctrl, string currentFormat, bool guardarFormatosConfiguracion, FormMain fmMain, Repositorio.Repositorio rep)
         {
             Log.Debug("INI: " + System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + System.Reflection.MethodBase.GetCurrentMethod().Name);
-            p = new FrmLongProcess.clsLongProcess(ctrl, "", "");
+            p = new Forms_Messages.FrmLongProcess.clsLongProcess(ctrl, "", "");
             // Any exception during set-up is swallowed. The long-process window is still closed,
             // and the form may show partly initialised.
             try

@@ -11,34 +11,12 @@ using BRIRITOR.TJX.Control;
 using System.IO.Ports;
 using VncSharp;
 
-using BRIRITOR.GeneralClass;
-using BRIRITOR.Editor.Control.BBDD;
 using BRIRITOR.Editor.Domain;
-using BRIRITOR.Editor.Interface.Desktop.Formularios_Aplink;
-using BRIRITOR.Editor.Log;
 using BRIRITOR.Editor.Persistance;
-using BRIRITOR.Editor.Translation;
-using BRIRITOR.Editor.Util;
 
 namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties {
   public partial class frmPropertiesBase : Form {
     private static readonly log4net.ILog Log = log4net.LogManager.GetLogger("DesignerLog");
-
-    public enum FieldTypes {
-      FixedText = 0,
-      VariableText = 1,
-      Datetime = 2,
-      Barcode = 3,
-      Counter = 4,
-      Line = 5,
-      Frame = 6,
-      Cercle = 7,
-      Configuration = 8,
-      Formula = 9,
-      Image = 10,
-      Bitmap = 11,
-      Turno = 12
-    };
 
     /// <summary>
     /// Comprueba los datos del panel para el contador
