@@ -230,8 +230,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
 									this.enviarACanvasDespuesDeCrecer((BRIRITOR.Editor.Domain.FrameAplink)objOriginal, 0, 0, false);
 								}
 							}else if(this.EsUnObjetoBarcode(objOriginal)){
-								if(((BRIRITOR.Editor.Domain.BaseObject)objOriginal).Rotation == BRIRITOR.Editor.Domain.RotationAngle.Rotate_90
-								   || ((BRIRITOR.Editor.Domain.BaseObject)objOriginal).Rotation == BRIRITOR.Editor.Domain.RotationAngle.Rotate_0)
+								if(((BRIRITOR.Editor.Domain.Barcodes.iBarcodeObject)objOriginal).Rotation == BRIRITOR.Editor.Domain.RotationAngle.Rotate_90
+								   || ((BRIRITOR.Editor.Domain.Barcodes.iBarcodeObject)objOriginal).Rotation == BRIRITOR.Editor.Domain.RotationAngle.Rotate_0)
 								{
 									double nuevoTamanio = ((BRIRITOR.Editor.Domain.Barcodes.iBarcodeObject)objOriginal).BarWidth - 1;
 									if(nuevoTamanio > 0){
@@ -395,8 +395,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
 									this.enviarACanvasDespuesDeCrecer((BRIRITOR.Editor.Domain.FrameAplink)objOriginal, 0, 0, false);
 								}
 							}else if(this.EsUnObjetoBarcode(objOriginal)){
-								if(((BRIRITOR.Editor.Domain.BaseObject)objOriginal).Rotation == BRIRITOR.Editor.Domain.RotationAngle.Rotate_90
-								   || ((BRIRITOR.Editor.Domain.BaseObject)objOriginal).Rotation == BRIRITOR.Editor.Domain.RotationAngle.Rotate_0)
+								if(((BRIRITOR.Editor.Domain.Barcodes.iBarcodeObject)objOriginal).Rotation == BRIRITOR.Editor.Domain.RotationAngle.Rotate_90
+								   || ((BRIRITOR.Editor.Domain.Barcodes.iBarcodeObject)objOriginal).Rotation == BRIRITOR.Editor.Domain.RotationAngle.Rotate_0)
 								{
 									double nuevoTamanio = ((BRIRITOR.Editor.Domain.Barcodes.iBarcodeObject)objOriginal).BarWidth + 1;
 									if(nuevoTamanio > 0){
@@ -536,8 +536,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
 							this.enviarACanvasDespuesDeCrecer((BRIRITOR.Editor.Domain.FrameAplink)objOriginal, 0, 0, false);
 						}
 					}else if(this.EsUnObjetoBarcode(objOriginal)){
-						if(((BRIRITOR.Editor.Domain.BaseObject)objOriginal).Rotation == BRIRITOR.Editor.Domain.RotationAngle.Rotate_90
-						   || ((BRIRITOR.Editor.Domain.BaseObject)objOriginal).Rotation == BRIRITOR.Editor.Domain.RotationAngle.Rotate_0)
+						if(((BRIRITOR.Editor.Domain.Barcodes.iBarcodeObject)objOriginal).Rotation == BRIRITOR.Editor.Domain.RotationAngle.Rotate_90
+						   || ((BRIRITOR.Editor.Domain.Barcodes.iBarcodeObject)objOriginal).Rotation == BRIRITOR.Editor.Domain.RotationAngle.Rotate_0)
 						{
 							double nuevoTamanio = ((BRIRITOR.Editor.Domain.Barcodes.iBarcodeObject)objOriginal).BarHeight - 1;
 							if(nuevoTamanio > 0){
