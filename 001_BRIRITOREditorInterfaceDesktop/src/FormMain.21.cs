@@ -32,6 +32,9 @@ using static BRIRITOR.Editor.Control.ctrlPrincipal;
 
 namespace BRIRITOR.Editor.Interface.Desktop
 {
+    // BRIRITOR.Printer (part 006) is a namespace; the machine record is this class.
+    using Printer = BRIRITOR.Editor.Domain.Base_Objects.Printer;
+
     /// <summary>
     /// Main windows form for the user interface
     /// </summary>
