@@ -20,6 +20,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
             mnuFileExportarFormatoAUnPen = new System.Windows.Forms.ToolStripMenuItem();
             mnuFileExportarFormatoAUnidadRed = new System.Windows.Forms.ToolStripMenuItem();
             mnuFileExportarFormatoARepositorio = new System.Windows.Forms.ToolStripMenuItem();
+            mnuFileConfigurarRepositorio = new System.Windows.Forms.ToolStripMenuItem();
             toolStripSeparator16 = new System.Windows.Forms.ToolStripSeparator();
             mnuFileImportarFormatoDesdePen = new System.Windows.Forms.ToolStripMenuItem();
             mnuFileImportFormatFromRepository = new System.Windows.Forms.ToolStripMenuItem();
@@ -437,7 +438,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
             // 
             // mnuFileExport
             // 
-            mnuFileExport.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { mnuFileExportBMP, mnuFileExportarFormatoAUnPen, mnuFileExportarFormatoAUnidadRed, mnuFileExportarFormatoARepositorio, toolStripSeparator16, mnuFileImportarFormatoDesdePen, mnuFileImportFormatFromRepository });
+            mnuFileExport.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { mnuFileExportBMP, mnuFileExportarFormatoAUnPen, mnuFileExportarFormatoAUnidadRed, mnuFileExportarFormatoARepositorio, toolStripSeparator16, mnuFileImportarFormatoDesdePen, mnuFileImportFormatFromRepository, mnuFileConfigurarRepositorio });
             mnuFileExport.Image = Properties.Resources.Mnuusb;
             mnuFileExport.Name = "mnuFileExport";
             mnuFileExport.Size = new System.Drawing.Size(227, 22);
@@ -475,6 +476,14 @@ namespace BRIRITOR.Editor.Interface.Desktop
             mnuFileExportarFormatoARepositorio.Text = "Export formats to repository";
             mnuFileExportarFormatoARepositorio.Click += mnuFileExportarFormatoARepositorio_Click;
             mnuFileExportarFormatoARepositorio.MouseEnter += EntrarEnUnMenuDeLaBarraPrincipal_MouseEnter;
+            // 
+            // mnuFileConfigurarRepositorio
+            // 
+            mnuFileConfigurarRepositorio.Name = "mnuFileConfigurarRepositorio";
+            mnuFileConfigurarRepositorio.Size = new System.Drawing.Size(270, 22);
+            mnuFileConfigurarRepositorio.Text = "Configure repository";
+            mnuFileConfigurarRepositorio.Click += mnuFileConfigurarRepositorio_Click;
+            mnuFileConfigurarRepositorio.MouseEnter += EntrarEnUnMenuDeLaBarraPrincipal_MouseEnter;
             // 
             // toolStripSeparator16
             // 

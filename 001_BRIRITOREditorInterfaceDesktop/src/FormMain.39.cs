@@ -36,7 +36,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
             int linea = Convert.ToInt32(lblNumberRegisterConnectionDataBase.Text);
             // The balloon receives the record number currently shown, in its 1-based form.
             Forms_Messages.frmBallonEntradaTextoDataBaseConnections idBallon = new Forms_Messages.frmBallonEntradaTextoDataBaseConnections(ctrl, linea);
-            idBallon.Location = new Point(this.panCentralArea.Location.X + 55, this.panCentralArea.Location.X + this.panCentralArea.Height + 55);
+            idBallon.Location = new Point(this.panCentralArea.Location.X + 55, this.panCentralArea.Location.Y + this.panCentralArea.Height + 55);
             idBallon.ShowDialog();
 
             if (idBallon.SaliryGuardar)
