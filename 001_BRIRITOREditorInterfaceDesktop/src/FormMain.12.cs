@@ -11,96 +11,31 @@ using System.Reflection.Emit;
 using BRIRITOR.Aplink.API;
 using BRIRITOR.Editor.Domain;
 using BRIRITOR.Editor.Domain.Barcodes;
-using BRIRITOR.Editor.Core.BarcodeGenerator;
 using BRIRITOR.Editor.Core;
 using BRIRITOR.Editor.Control;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion;
 using BRIRITOR.Editor.Persistance;
-using BRIRITOR.Editor.Persistance.PascalTags;
 using GenericCanvas;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.BRIRITORGesDll;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.BorrarPlanificador;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Messages.frmArrangeObjects;
-using BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Counter;
-using BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Literal;
-using BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Literal_Variabl_List;
-using BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Variable;
-using BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Datetime;
-using BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Datetime.Dates;
-using BRIRITOR.Editor.Interface.Desktop.Formularios_V4_02;
-using BRIRITOR.Editor.Interface.Desktop.Formularios_Barcodes;
-using BRIRITOR.Editor.Interface.Desktop.Formularios_Shape;
-using BRIRITOR.Editor.Interface.Desktop.Formularios_Trigger;
-using BRIRITOR.Editor.Interface.Desktop.Formularios_Picture;
-using BRIRITOR.Editor.Interface.Desktop.General;
-using BRIRITOR.Editor.Persistance.PascalSecureData;
 using BRIRITOR.Editor.Interface.Desktop.Repositorio;
-using BRIRITOR.Editor.Persistance.PascalSecureData.BrivoVoDll.briritorStructures;
 using BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties;
-using BRIRITOR.Editor.Persistance.PascalSecureData.BrivoVo_Ssl.BrivoVoSslDll.briritorStructures;
-using BRIRITOR.Editor.Control.Properties;
-using BRIRITOR.Editor.Persistance.PascalSecureData.BrivoVo_Ssl.BrivoVoSslDll;
 using Brush = System.Drawing.Brush;
 using Color = System.Windows.Media.Color;
 using Pen = System.Drawing.Pen;
-using BRIRITOR.Editor.Persistance.PascalSecureDataTools;
-using BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties_Logo;
 using BRIRITOR.Aplink.API.Commands;
-using BRIRITOR.Printer.API.Config;
 using Rebex.Net;
 using ClosedXML.Excel;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.ConfigurarPluginWeb;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.ConfigurarLlenado;
-using notFinishedFeatures = BRIRITOR.Editor.Persistance.PascalSecureDataTools.notFinishedFeatures;
 using System.IO.Compression;
 using System.Net;
 using System.Net.Mail;
-using BRIRITOR.Printer.API.Enum;
 using BRIRITOR.Printer.API;
 #if (uselibnobarcode && !uselibbarcodeprofessional)
 using libNoBarCode;
 #elif (!uselibnobarcode)
 using Neodynamic.WinControls.BarcodeProfessional;
 #endif
-using BRIRITOR.Editor.Domain.Logicas.PastoralesNoUse;
-using BRIRITOR.Editor.Interface.Desktop.Opciones;
-using BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Counter.Varios;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.ConfigurarPastoral;
-using BRIRITOR.Editor.Persistance.PascalSecureDataTools.exceptions;
 using log4net;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Llenado;
-using BRIRITOR.Editor.Persistance.PascalSecureDataTools.enums;
-using BRIRITOR.Editor.Persistance.PascalSecureDataTools.activations_v2;
-using BRIRITOR.Editor.Interface.Desktop.Formularios_DBIO;
-using ChartsLib;
-using BRIRITOR.Editor.Control.DBIO;
 using System.Text;
-using BRIRITOR.Editor.Domain.DBIO.Database;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.WorkflowTeclas;
-using BRIRITOR.Editor.Logica.DBIO.DATAMODEL.DATA;
-using BRIRITOR.Editor.Domain.DBIO;
-using MySql.Data.MySqlClient;
-using BRIRITOR.Editor.Domain.DBIO.Database.Enums;
-using BRIRITOR.Editor.Logica.DBIO.SQL;
-using BRIRITOR.Editor.Domain.DBIO.Database.Integrations;
-using ChartsLib.Enums;
-using ChartsLib.Logic;
-using ChartsLib.GraphicObjects;
-using BRIRITOR.Editor.Interface.Desktop.Formularios_Text.ConexionExterna;
-using BRIRITOR.Editor.Domain.Licensing;
-using BRIRITOR.Editor.Domain.DBIO.VGL;
-using BRIRITOR.Editor.Domain.DBIO.Database.TextFile;
-using BRIRITOR.Editor.Interface.Desktop.Formularios_Huffman;
-using static BRIRITOR.Editor.Domain.Barcodes.BarcodeAztec;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Messages.ReiniciarCalendario;
-using BRIRITOR.Editor.Control.properties;
-using BRIRITOR.Editor.Logica.HUB;
-using BRIRITOR.Editor.Interface.Desktop.Formularios_HUB;
-using BRIRITOR.Editor.Domain.HUB;
-using BRIRITOR.Editor.Persistance.PascalSecureDataTools.XmlManager;
-using BRIRITOR.Editor.Core.HUB;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.GestionarPlugin;
 
 namespace BRIRITOR.Editor.Interface.Desktop
 {
@@ -537,7 +472,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
             #endregion
             string path = Path.Combine(@"C:/BRIRITOR/FORMAT", Path.GetFileNameWithoutExtension(strNombreFormato) + ".ubf");
             frmPropertiesBase frmBarcodeProperties = new frmPropertiesBase(BitmapConverter.ConvertBitmap(ctrl.getBitmapEvnoria(Convert.ToInt32(Canvas_ancho),
-                Convert.ToInt32(Canvas_alto), path, null, null), BitmapConverter.ConversionAlgorithm.ClosestPalette), ctrl, null, false);
+                Convert.ToInt32(Canvas_alto), path, null, null), BitmapConverter.ConversionAlgorithm.None), ctrl, null, false);
             frmBarcodeProperties.ShowDialog();
             #region log
             Log.Debug("FIN: " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name);

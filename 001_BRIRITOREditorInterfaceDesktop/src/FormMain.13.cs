@@ -11,18 +11,14 @@ using log4net;
 using BRIRITOR.Editor.Control;
 using BRIRITOR.Editor.Domain;
 using BRIRITOR.Editor.Domain.Barcodes;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Desing;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
-using BRIRITOR.Editor.Misc;
 using BRIRITOR.Editor.Persistance;
 using static BRIRITOR.Editor.Control.ctrlPrincipal;
 using System.Security.Cryptography.X509Certificates;
 using System.Diagnostics;
 using System.Net.NetworkInformation;
 using System.Security.Cryptography;
-using BRIRITORConfiguratorRunner;
 using System.Xml.Linq;
-using DraggableTab;
 using System.Drawing.Drawing2D;
 using System.Security.Policy;
 using BRIRITOR.Printer.API;
@@ -59,7 +55,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
             // The long-process form is created before any work starts and closed at the end of the
             // method on every path. The dithering branch closes it early, before the image is
             // processed.
-            FrmLongProcess.clsLongProcess clsRecalcularLongProcess = new FrmLongProcess.clsLongProcess(this.ctrl, "", "");
+            Forms_Messages.FrmLongProcess.clsLongProcess clsRecalcularLongProcess = new Forms_Messages.FrmLongProcess.clsLongProcess(this.ctrl, "", "");
             BRIRITOR.Editor.Domain.ImageAplink image = objeto;
             int posX = Convert.ToInt32(image.PositionX);
             int posY = Convert.ToInt32(image.PositionY);
@@ -231,7 +227,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                             }
                             else
                             {
-                                System.Drawing.Bitmap defaultImgConverter = BitmapConverter.ConvertBitmap(newbmp, BitmapConverter.ConversionAlgorithm.StuckiDiffusion);
+                                System.Drawing.Bitmap defaultImgConverter = BitmapConverter.ConvertBitmap(newbmp, BitmapConverter.ConversionAlgorithm.FloydSteinberg);
                                 defaultImgConverter.SetResolution(180, 180);
 
                                 Graphics StringCode1 = CreateGraphics();
@@ -400,22 +396,22 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     {
                         case "0":
                             {
-                                objeto.Rotation = BRIRITOR.Editor.Domain.RotationAngle.Top;
+                                objeto.Rotation = BRIRITOR.Editor.Domain.RotationAngle.Rotate_0;
                                 break;
                             }
                         case "90":
                             {
-                                objeto.Rotation = BRIRITOR.Editor.Domain.RotationAngle.Right;
+                                objeto.Rotation = BRIRITOR.Editor.Domain.RotationAngle.Rotate_90;
                                 break;
                             }
                         case "180":
                             {
-                                objeto.Rotation = BRIRITOR.Editor.Domain.RotationAngle.Down;
+                                objeto.Rotation = BRIRITOR.Editor.Domain.RotationAngle.Rotate_180;
                                 break;
                             }
                         case "270":
                             {
-                                objeto.Rotation = BRIRITOR.Editor.Domain.RotationAngle.Left;
+                                objeto.Rotation = BRIRITOR.Editor.Domain.RotationAngle.Rotate_270;
                                 break;
                             }
                     }
@@ -460,7 +456,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                 System.Drawing.Graphics g = this.CreateGraphics();
                 this.setColorObjetoSegunCabezal(objeto);
                 System.Drawing.Size sizeMultilinea = new System.Drawing.Size(Convert.ToInt32((((((BRIRITOR.Editor.Domain.TextLiteralAplink)objeto).Multilinea_Ancho) / 102.25) * 25.4)), Convert.ToInt32((((((BRIRITOR.Editor.Domain.TextLiteralAplink)objeto).Multilinea_Alto) / 102.25) * 25.4)));
-                System.Drawing.Font afuente = this.ctrl.TraerFuenteDelObjetoSinAumentar(ctrlPrincipal.FieldTypes.Text, objeto, true);
+                System.Drawing.Font afuente = this.ctrl.TraerFuenteDelObjetoBMP(ctrlPrincipal.FieldTypes.Text, objeto);
                 // A width or height of 0 means the stored Multilinea size is used. Given values
                 // override it. After rounding, each must be at least 1, or the Bitmap constructor
                 // throws.
@@ -487,7 +483,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                 System.Drawing.Rectangle r = new System.Drawing.Rectangle(0, 0, Convert.ToInt32(canvasWidth), Convert.ToInt32(canvasHeight));
                 string[] words = objeto.text.Split(' ');
 
-                using (Font font = this.ctrl.TraerFuenteDelObjeto(ctrlPrincipal.FieldTypes.Text, objeto, true))
+                using (Font font = this.ctrl.TraerFuenteDelObjetoBMP(ctrlPrincipal.FieldTypes.Text, objeto))
                 {
                     string currentFormat = words[0];
                     ArrayList aLvalores = new ArrayList();

@@ -6,158 +6,38 @@ using BRIRITOR.Editor.Domain;
 using GenericCanvas;
 using System.Collections.Generic;
 using BRIRITOR.Editor.Persistance;
-using BRIRITOR.Editor.Library.Classes;
 using BRIRITOR.Editor.Domain.Barcodes;
-using BRIRITOR.Editor.Interface.Desktop.Class;
 using Neodynamic.WinControls.BarcodeProfessional;
 using System.Drawing;
-using BRIRITOR.Editor.Library.Classes.ClasesAux;
 using System.Linq;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion;
 using System.IO;
-using BRIRITOR.Editor.Interface.Desktop.Class.HandlerImagenes;
 using System.Security;
 using BRIRITOR.Util;
-using BRIRITOR.Editor.Domain.Properties;
-using BRIRITOR.Editor.Domain.Fonts;
-using BRIRITOR.Editor.Library.Classes.Excepcion;
-using BRIRITOR.Editor.Library.Classes.UDP;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer;
-using BRIRITOR.Util.Dongle;
-using BRIRITOR.Aplink.API.Server.ClientServices;
-using BRIRITOR.Printer.API.Server.ClientServices;
-using BRIRITOR.Editor.Library.Classes.BaseDatosLocales;
-using BRIRITOR.Editor.Library.Classes.BRIRITORPrinter;
-using BRIRITOR.Editor.Library.Classes.BRIRITORPrinter.Clases;
-using LaYumba.Functional;
-using Log = BRIRITOR.Editor.Interface.Desktop.Class.HandlerImagenes.Log;
-using BRIRITOR.Aplink.API.Desktop.ClientServices;
-using BRIRITOR.Editor.Printers;
-using BRIRITOR.Aplink.API.Plugins;
 using System.Windows.Media.Imaging;
-using BRIRITOR.Aplink.API.Database;
-using BRIRITOR.Aplink.API.TerminalReports;
-using BRIRITOR.Editor.Domain.SegundaGeneracion;
-using BRIRITOR.Editor.Interface.Desktop.Class.Encoders;
-using Rebex.Security.Cryptography;
 using ClosedXML.Excel;
 using System.Data.SqlClient;
-using Interop.WMPLib;
-using BRIRITOR.Editor.Interface.Desktop.Controles.ApliTicketListaSecciones.Clases;
-using BRIRITOR.Editor.Library.Bitmaps.Transformations;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Printer.Clases;
-using BRIRITOR.Editor.Library.Classes.BRIRITORPrinterDriver;
-using BRIRITOR.Editor.Library.Classes.Json;
-using BRIRITOR.Editor.Codes;
 using System.Data.OleDb;
-using BRIRITOR.Editor.Interface.Desktop.Class.KeyboardGlobalHooks;
-using BRIRITOR.Editor.Library.Bitmaps.Transformations.ColorPlanes;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Modal;
-using BRIRITOR.Editor.Library.Classes.PrintFormat135;
 using DraggableTabControl;
 using Rebex.Net;
 using System.Reflection;
-using System.Windows.Forms.Integration;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_PostIt;
-using BRIRITOR.Editor.Interface.Desktop.Class.BRIRITORDragDrop;
 using BRIRITOR.Editor.Canvas;
-using BRIRITOR.Editor.Canvas.PreviewFormulas;
-using BRIRITOR.Editor.Plugins.Droop;
 using System.Windows.Media;
 using System.Media;
-using BRIRITOR.Editor.Canvas.Interpreter.UBL;
-using BRIRITOR.Editor.Interface.Desktop.Controles.ApliTicketListaSecciones;
 using System.Runtime.CompilerServices;
-using BRIRITOR.Qr;
 using AxWMPLib;
-using ClaseImagenes;
-using BRIRITOR.Editor.Interface.Desktop.RamonTest;
 using Microsoft.VisualBasic;
-using FormsFechasHoras = BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_VariablesLibres.FormsFechasHoras;
-using GenericCanvas.CanvasItem;
 using System.ServiceModel.Configuration;
 using System.Web;
-using BRIRITOR.Editor.Interface.Desktop.Class.BarcodeGS1;
-using BRIRITOR.Editor.Interface.Desktop.Clases.ValidadorFormato;
-using System.Json;
-using static Neodynamic.WinControls.BarcodeProfessional.BarcodeProfessional;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Searches;
-using BRIRITOR.Editor.Canvas.Interpreter.UBL.Evaluator;
-using BRIRITOR.Editor.Canvas.Interpreter.UBL.Evaluator.EvaluatorAST;
 using BrivoVo;
 using ClosedXML.Attributes;
-using BRIRITOR.Editor.Canvas.Interpreter.UBL.Lexer;
-using BRIRITOR.Editor.Canvas.Interpreter.UBL.Lexer.AST;
-using BRIRITOR.Editor.Canvas.PreviewFormulas.UBLs;
-using BRIRITOR.Editor.Canvas.PreviewFormulas.UBLs.GenericUBL;
-using BRIRITOR.Editor.Canvas.PreviewFormulas.Utils;
-using BRIRITOR.Editor.Domain.Skins;
-using BRIRITOR.Editor.Interface.Desktop.Class.BarCode;
-using BRIRITOR.Editor.Interface.Desktop.Class.GenericUBL;
-using BRIRITOR.Editor.Interface.Desktop.Controles;
-using BRIRITOR.Editor.Interface.Desktop.Controles.DataBase;
-using BRIRITOR.Editor.Interface.Desktop.Controles.DataBase.Clases;
-using BRIRITOR.Editor.Interface.Desktop.Controles.MultiFormlulas;
-using BRIRITOR.Editor.Interface.Desktop.FormCPCL;
-using BRIRITOR.Editor.Interface.Desktop.Forms_About;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Actualization;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Fonts;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_GS1;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_HRI;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_HRImage;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Images;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_MirrorPage;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Variables;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_VariablesLibres;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Errores;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Librery;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Librery.Funciones;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Librery.Funciones.Librerias.BRIRITOR_Basic_Input;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Librery.Funciones.Librerias.BRIRITOR_Barcode;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Librery.Funciones.Librerias.BRIRITOR_xTrackTMS;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Librery.Varibles_Funciones;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Librery.Varibles_Funciones.Valores_Libreria;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages.FrmLongProcess;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Printer;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Printer.Tree_PrinterInformation;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Searches.FormSearchLog;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Settings;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Signature;
-using BRIRITOR.Editor.Interface.Desktop.Interface;
-using BRIRITOR.Editor.Interface.Desktop.Utils.SkinsPreview;
-using BRIRITOR.Editor.Library.Bitmaps.Threhold;
-using BRIRITOR.Editor.Library.Bitmaps.Transformations.ImagenCaras;
-using BRIRITOR.Editor.Library.Classes.BaseDatosLocales.Entity;
-using BRIRITOR.Editor.Library.Classes.GS1;
-using BRIRITOR.Editor.Library.Classes.Registro;
-using BRIRITOR.Editor.Library.Classes.XToPCP;
 using BRIRITOR.HR.Control;
 using BRIRITOR.TJX.Control;
-using BRIRITOR.Util.BarcodesGS1;
-using BRIRITOR.Util.Barcodes1;
-using BRIRITOR.Editor.Library.Plugins;
-using BRIRITOR.Editor.Plugins.Formularios.PluginManager;
-using BRIRITOR.Editor.Interface.Desktop.Class.AplusProtocol;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.DataBaseConnection;
-using BRIRITOR.Editor.Interface.Desktop.Controles.CanvasColor;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_CanvasColor;
-using BRIRITOR.Editor.Library.BaseDatos.APlusPrintingSystem.Database.Controller;
-using BRIRITOR.Editor.Library.BaseDatos.APlusPrintingSystem.Database;
-using BRIRITOR.Editor.Library.Classes.TemplatesManager;
-using BRIRITOR.Editor.Library.Classes.MirrorPage.Clases;
 using System.ServiceModel;
-using BRIRITOR.Editor.Domain.Interface;
-using BRIRITOR.Editor.Library.Classes.MirrorPage.Interface;
-using BRIRITOR.Editor.Library.Classes.MirrorPage.Entity;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_MirrorPage.Controles;
-using AutocompleteMenuNS;
-using BRIRITOR.Util.SQLServer;
 using System.Data.SqlTypes;
-using BRIRITOR.Editor.Library.Classes.Callbacks;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.ParticularImageSection.Finder;
-using Base = BRIRITOR.Editor.Library.Classes.BaseDatosLocales.Entity.Base;
-using Log4NetWrapper;
 
 namespace BRIRITOR.Editor.Interface.Desktop
 {
@@ -620,16 +500,16 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     {
                                         switch (lb.CanvasObject.Rotation)
                                         {
-                                            case RotationAngle.Rotation0:
+                                            case RotationAngle.Rotate_0:
                                                 break;
-                                            case RotationAngle.Rotation90:
+                                            case RotationAngle.Rotate_90:
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX + lb.CanvasObject.WidthBitmapRecortado;
                                                 break;
-                                            case RotationAngle.Rotation180:
+                                            case RotationAngle.Rotate_180:
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX + lb.CanvasObject.WidthBitmapRecortado;
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado;
                                                 break;
-                                            case RotationAngle.Rotation270:
+                                            case RotationAngle.Rotate_270:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado;
                                                 break;
                                         }
@@ -641,17 +521,17 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     {
                                         switch (lb.CanvasObject.Rotation)
                                         {
-                                            case RotationAngle.Rotation0:
+                                            case RotationAngle.Rotate_0:
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX + lb.CanvasObject.WidthBitmapRecortado / 2;
                                                 break;
-                                            case RotationAngle.Rotation90:
+                                            case RotationAngle.Rotate_90:
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX + lb.CanvasObject.WidthBitmapRecortado / 2;
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado / 2;
                                                 break;
-                                            case RotationAngle.Rotation180:
+                                            case RotationAngle.Rotate_180:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado / 2;
                                                 break;
-                                            case RotationAngle.Rotation270:
+                                            case RotationAngle.Rotate_270:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado / 2;
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX + lb.CanvasObject.WidthBitmapRecortado / 2;
                                                 break;
@@ -664,16 +544,16 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     {
                                         switch (lb.CanvasObject.Rotation)
                                         {
-                                            case RotationAngle.Rotation0:
+                                            case RotationAngle.Rotate_0:
                                                 break;
-                                            case RotationAngle.Rotation90:
+                                            case RotationAngle.Rotate_90:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado;
                                                 break;
-                                            case RotationAngle.Rotation180:
+                                            case RotationAngle.Rotate_180:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado;
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX - lb.CanvasObject.WidthBitmapRecortado;
                                                 break;
-                                            case RotationAngle.Rotation270:
+                                            case RotationAngle.Rotate_270:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + 0;
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX - lb.CanvasObject.WidthBitmapRecortado;
                                                 break;
@@ -710,16 +590,16 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     {
                                         switch (lb.CanvasObject.Rotation)
                                         {
-                                            case RotationAngle.Rotation0:
+                                            case RotationAngle.Rotate_0:
                                                 break;
-                                            case RotationAngle.Rotation90:
+                                            case RotationAngle.Rotate_90:
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX + lb.CanvasObject.WidthBitmapRecortado;
                                                 break;
-                                            case RotationAngle.Rotation180:
+                                            case RotationAngle.Rotate_180:
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX + lb.CanvasObject.WidthBitmapRecortado;
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado;
                                                 break;
-                                            case RotationAngle.Rotation270:
+                                            case RotationAngle.Rotate_270:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado;
                                                 break;
                                         }
@@ -729,17 +609,17 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     {
                                         switch (lb.CanvasObject.Rotation)
                                         {
-                                            case RotationAngle.Rotation0:
+                                            case RotationAngle.Rotate_0:
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX + lb.CanvasObject.WidthBitmapRecortado / 2;
                                                 break;
-                                            case RotationAngle.Rotation90:
+                                            case RotationAngle.Rotate_90:
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX + lb.CanvasObject.WidthBitmapRecortado / 2;
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado / 2;
                                                 break;
-                                            case RotationAngle.Rotation180:
+                                            case RotationAngle.Rotate_180:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado / 2;
                                                 break;
-                                            case RotationAngle.Rotation270:
+                                            case RotationAngle.Rotate_270:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado / 2;
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX + lb.CanvasObject.WidthBitmapRecortado / 2;
                                                 break;
@@ -749,16 +629,16 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     {
                                         switch (lb.CanvasObject.Rotation)
                                         {
-                                            case RotationAngle.Rotation0:
+                                            case RotationAngle.Rotate_0:
                                                 break;
-                                            case RotationAngle.Rotation90:
+                                            case RotationAngle.Rotate_90:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado;
                                                 break;
-                                            case RotationAngle.Rotation180:
+                                            case RotationAngle.Rotate_180:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado;
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX - lb.CanvasObject.WidthBitmapRecortado;
                                                 break;
-                                            case RotationAngle.Rotation270:
+                                            case RotationAngle.Rotate_270:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + 0;
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX - lb.CanvasObject.WidthBitmapRecortado;
                                                 break;
@@ -786,16 +666,16 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     {
                                         switch (lb.CanvasObject.Rotation)
                                         {
-                                            case RotationAngle.Rotation0:
+                                            case RotationAngle.Rotate_0:
                                                 break;
-                                            case RotationAngle.Rotation90:
+                                            case RotationAngle.Rotate_90:
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX + lb.CanvasObject.WidthBitmapRecortado;
                                                 break;
-                                            case RotationAngle.Rotation180:
+                                            case RotationAngle.Rotate_180:
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX + lb.CanvasObject.WidthBitmapRecortado;
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado;
                                                 break;
-                                            case RotationAngle.Rotation270:
+                                            case RotationAngle.Rotate_270:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado;
                                                 break;
                                         }
@@ -805,17 +685,17 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     {
                                         switch (lb.CanvasObject.Rotation)
                                         {
-                                            case RotationAngle.Rotation0:
+                                            case RotationAngle.Rotate_0:
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX + lb.CanvasObject.WidthBitmapRecortado / 2;
                                                 break;
-                                            case RotationAngle.Rotation90:
+                                            case RotationAngle.Rotate_90:
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX + lb.CanvasObject.WidthBitmapRecortado / 2;
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado / 2;
                                                 break;
-                                            case RotationAngle.Rotation180:
+                                            case RotationAngle.Rotate_180:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado / 2;
                                                 break;
-                                            case RotationAngle.Rotation270:
+                                            case RotationAngle.Rotate_270:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado / 2;
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX + lb.CanvasObject.WidthBitmapRecortado / 2;
                                                 break;
@@ -825,16 +705,16 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     {
                                         switch (lb.CanvasObject.Rotation)
                                         {
-                                            case RotationAngle.Rotation0:
+                                            case RotationAngle.Rotate_0:
                                                 break;
-                                            case RotationAngle.Rotation90:
+                                            case RotationAngle.Rotate_90:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado;
                                                 break;
-                                            case RotationAngle.Rotation180:
+                                            case RotationAngle.Rotate_180:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado;
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX - lb.CanvasObject.WidthBitmapRecortado;
                                                 break;
-                                            case RotationAngle.Rotation270:
+                                            case RotationAngle.Rotate_270:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + 0;
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX - lb.CanvasObject.WidthBitmapRecortado;
                                                 break;
@@ -861,16 +741,16 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     {
                                         switch (lb.CanvasObject.Rotation)
                                         {
-                                            case RotationAngle.Rotation0:
+                                            case RotationAngle.Rotate_0:
                                                 break;
-                                            case RotationAngle.Rotation90:
+                                            case RotationAngle.Rotate_90:
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX + lb.CanvasObject.WidthBitmapRecortado;
                                                 break;
-                                            case RotationAngle.Rotation180:
+                                            case RotationAngle.Rotate_180:
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX + lb.CanvasObject.WidthBitmapRecortado;
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado;
                                                 break;
-                                            case RotationAngle.Rotation270:
+                                            case RotationAngle.Rotate_270:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado;
                                                 break;
                                         }
@@ -880,17 +760,17 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     {
                                         switch (lb.CanvasObject.Rotation)
                                         {
-                                            case RotationAngle.Rotation0:
+                                            case RotationAngle.Rotate_0:
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX + lb.CanvasObject.WidthBitmapRecortado / 2;
                                                 break;
-                                            case RotationAngle.Rotation90:
+                                            case RotationAngle.Rotate_90:
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX + lb.CanvasObject.WidthBitmapRecortado / 2;
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado / 2;
                                                 break;
-                                            case RotationAngle.Rotation180:
+                                            case RotationAngle.Rotate_180:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado / 2;
                                                 break;
-                                            case RotationAngle.Rotation270:
+                                            case RotationAngle.Rotate_270:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado / 2;
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX + lb.CanvasObject.WidthBitmapRecortado / 2;
                                                 break;
@@ -900,16 +780,16 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     {
                                         switch (lb.CanvasObject.Rotation)
                                         {
-                                            case RotationAngle.Rotation0:
+                                            case RotationAngle.Rotate_0:
                                                 break;
-                                            case RotationAngle.Rotation90:
+                                            case RotationAngle.Rotate_90:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado;
                                                 break;
-                                            case RotationAngle.Rotation180:
+                                            case RotationAngle.Rotate_180:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado;
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX - lb.CanvasObject.WidthBitmapRecortado;
                                                 break;
-                                            case RotationAngle.Rotation270:
+                                            case RotationAngle.Rotate_270:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + 0;
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX - lb.CanvasObject.WidthBitmapRecortado;
                                                 break;

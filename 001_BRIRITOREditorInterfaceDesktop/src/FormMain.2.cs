@@ -17,13 +17,9 @@ using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
 
 using DraggableTabControl;
 using BRIRITOR.Editor.Persistance;
-using BRIRITOR.Editor.Persistance.Export;
 using BRIRITOR.Editor.Domain;
 using Point = System.Drawing.Point;
-using BRIRITOR.Editor.Interface.Desktop.Login_Controls.FormatArticulo_Controls;
-using BRIRITOR.Editor.Interface.Desktop.Generic_Controls.PrintPreview;
 using System.Data.SqlClient;
-using BRIRITOR.Editor.Interface.Desktop.BasesDeDatos;
 using log4net;
 using log4net.Appender;
 using log4net.Core;
@@ -33,16 +29,11 @@ using System.Drawing.Design;
 using BRIRITOR.Printer.API;
 using File = System.IO.File;
 using BRIRITOR.Util;
-using BRIRITOR.Util.AES;
-using BRIRITOR.Util.Encoding;
-using BRIRITOR.Util.Dongle;
 
 
 
 
 
-using BRIRITOR.Editor.Interface.Desktop.Generic_Controls.Prediseñadas;
-using BRIRITOR.Editor.Interface.Desktop.Login_Controls.frmCondicion;
 namespace BRIRITOR.Editor.Interface.Desktop
 {
 	// Inicio de la aplicacion Designer
@@ -286,7 +277,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
             }
 
 
-                if (ctrl.machine.PMAQUINA.TYPE.ToString().ToUpper().Contains("DRASANEX"))
+                if (ctrl.machine.PMAQUINA.TYPE.ToString().ToUpper().Contains("TJX"))
                 {
                     this.canvas.EsTJX = true;
                 }
@@ -365,7 +356,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
             this.toolMainToolbar.Renderer = new ToolStripProfessionalRenderer(new BRIRITOR.Editor.Control.Colores.ColoresMenusStrips());
             this.toolMainOpcionesEspeciales.Renderer = new ToolStripProfessionalRenderer(new BRIRITOR.Editor.Control.Colores.ColoresMenusStrips());
             this.toolTextToolbar.Renderer = new ToolStripProfessionalRenderer(new BRIRITOR.Editor.Control.Colores.ColoresMenusStrips());
-            this.toolMainDRASANEX.Renderer = new ToolStripProfessionalRenderer(new BRIRITOR.Editor.Control.Colores.ColoresMenusStrips());
+            this.toolMainTJX.Renderer = new ToolStripProfessionalRenderer(new BRIRITOR.Editor.Control.Colores.ColoresMenusStrips());
             this.toolTipBloqueoformas.Renderer = new ToolStripProfessionalRenderer(new BRIRITOR.Editor.Control.Colores.ColoresMenusStrips());
 
             this.treeObjects.DrawMode = TreeViewDrawMode.OwnerDrawText;
@@ -414,7 +405,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
             {
                 string[] subsubDirectorios = Directory.GetFiles(((ToolStripMenuItem)sender).Tag.ToString());
 
-                FrmLongProcess.clsLongProcess mostrarCargando = new FrmLongProcess.clsLongProcess(ctrl,"","");
+                Forms_Messages.FrmLongProcess.clsLongProcess mostrarCargando = new Forms_Messages.FrmLongProcess.clsLongProcess(ctrl,"","");
 
                 for (int i = 0; i < subsubDirectorios.Length; i++)
                 {
@@ -456,19 +447,19 @@ namespace BRIRITOR.Editor.Interface.Desktop
             	            String nombreImage = DateTime.Now.ToString("ddMMyyHHmmssfff") + ".bmp"; //por si en el mismo minuto mete 2 imágenes 
 
             	            img.Name = nombreImage;
-            	            System.Drawing.Bitmap bit = BitmapConverter.ConvertBitmap(new System.Drawing.Bitmap(System.Drawing.Image.FromFile(archivo)), BitmapConverter.ConversionAlgorithm.Dithering);
+            	            System.Drawing.Bitmap bit = BitmapConverter.ConvertBitmap(new System.Drawing.Bitmap(System.Drawing.Image.FromFile(archivo)), BitmapConverter.ConversionAlgorithm.FloydSteinberg);
 
 
                             // Images whose path contains "dangerous goods" are passed once more
                             // through the Copy conversion after dithering.
                             if (archivo.Contains("dangerous goods"))
                             {
-                                bit = new Bitmap(BitmapConverter.ConvertBitmap(bit, BitmapConverter.ConversionAlgorithm.Copy));
+                                bit = new Bitmap(BitmapConverter.ConvertBitmap(bit, BitmapConverter.ConversionAlgorithm.None));
                             }
 
                             // Se coloca en el directorio de Imagenes de APLINK
             	            img.Path = Path.Combine("C:/BRIRITOR/IMAGES/", nombreImage);
-            	            img.Rotation = RotationAngle.Rotate0;
+            	            img.Rotation = RotationAngle.Rotate_0;
 
             	            // This is 12 divided by 25.4 and multiplied by 180, which is 85.04 and
             	            // rounds to 85. The image is therefore stretched to an 85 by 85 square
@@ -514,12 +505,12 @@ namespace BRIRITOR.Editor.Interface.Desktop
             	            String nombreImage = DateTime.Now.ToString("ddMMyyHHmmssfff") + ".bmp"; //por si en el mismo minuto mete 2 imágenes 
 
             	            img.Name = nombreImage;
-            	            System.Drawing.Bitmap bit = BitmapConverter.ConvertBitmap(new System.Drawing.Bitmap(System.Drawing.Image.FromFile(archivo)), BitmapConverter.ConversionAlgorithm.Dithering);
+            	            System.Drawing.Bitmap bit = BitmapConverter.ConvertBitmap(new System.Drawing.Bitmap(System.Drawing.Image.FromFile(archivo)), BitmapConverter.ConversionAlgorithm.FloydSteinberg);
 
 
                             if (archivo.Contains("dangerous goods"))
                             {
-                                bit = new Bitmap(BitmapConverter.ConvertBitmap(bit, BitmapConverter.ConversionAlgorithm.Copy));
+                                bit = new Bitmap(BitmapConverter.ConvertBitmap(bit, BitmapConverter.ConversionAlgorithm.None));
                             }
 
 
@@ -539,7 +530,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 
                             bit.Dispose();
 
-                            img.Rotation = RotationAngle.Rotate0;
+                            img.Rotation = RotationAngle.Rotate_0;
 
             	            x = (x * 100) / canvas.ZoomPct;
             	            y = (y * 100) / canvas.ZoomPct;
@@ -567,7 +558,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 			try
             {
             	
-                Bienvenida bienvenida = new Bienvenida();
+                frmBienvenidaVideo bienvenida = new frmBienvenidaVideo();
 				bienvenida.ShowDialog(); 
             }
             catch (Exception)

@@ -16,13 +16,9 @@ using System.Windows.Forms;
 using BRIRITOR.Editor.Control;
 using BRIRITOR.Editor.Domain;
 using BRIRITOR.Editor.Domain.Barcodes;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Editor;
-using BRIRITOR.Editor.Interface.Desktop.Forms_File;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
-using BRIRITOR.Editor.Interface.Desktop.Forms_printing;
 using BRIRITOR.Editor.Persistance;
 using BRIRITOR.Printer;
-using BRIRITOR.Util.Dongle;
 using Font = System.Drawing.Font;
 using Point = System.Drawing.Point;
 using log4net;
@@ -251,7 +247,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 				if (ctrl.getColeccionDeObjetos().getObjectCollection()[i] is BarcodeFormulaAplink)
 				{
 					var objeto = (BarcodeFormulaAplink)ctrl.getColeccionDeObjetos().getObjectCollection()[i];
-					if (objeto.tipoDeCodigoVariableOFijo == TipoDeCodigoVariableOFijo.VARIABLE)
+					if (objeto.tipoDeCodigoVariableOFijo == TipoDeCodigoVariableOFijo.Variable)
 						if (objeto.FormulaName.Contains(objFormula.FormulaName))
 						{
 							// Cloned before removal because the original is deleted from both

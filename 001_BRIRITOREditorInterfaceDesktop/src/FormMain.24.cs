@@ -14,24 +14,13 @@ namespace BRIRITOR.Editor.Interface.Desktop
     using System.Reflection;
     using GenericCanvas;
     using BRIRITOR.Editor.Domain;
-    using BRIRITOR.Editor.Interface.Desktop.Forms_Files;
     using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion;
     using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
-    using BRIRITOR.Editor.Interface.Desktop.Forms_Periferics;
-    using BRIRITOR.Editor.Interface.Desktop.Forms_Tools;
     using BRIRITOR.Editor.Persistance;
-    using BRIRITOR.Editor.Printers;
     using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Tratamiento_de_imagenes;
     using BRIRITOR.Editor.Domain.Barcodes;
     using System.Runtime.InteropServices.Expando;
-    using BRIRITOR.Editor.Domain.Enums;
-    using BRIRITOR.Editor.Domain.Interfaces;
-    using BRIRITOR.Editor.Multiformatos;
-    using BRIRITOR.Editor.Payloads;
     using BRIRITOR.Editor.Control;
-    using BRIRITOR.Editor.Interface.Desktop.Services;
-    using BRIRITOR.Editor.Interface.Desktop.Plugins.BaseasenLanguage;
-    using BRIRITOR.Editor.Control.Utilidades.Extentions;
     using System.Runtime.InteropServices.WindowsRuntime;
     using System.Runtime.ExceptionServices;
 
@@ -173,7 +162,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                         bmp,
                                         (float)item_nuevo.PositionX,
                                         (float)item_nuevo.PositionY,
-                                        AnchorPoint.TOP_LEFT,
+                                        AnchorPoint.TopLeft,
                                         item_nuevo.Rotation.ToString(),
                                         true,
                                         false,
@@ -248,7 +237,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                             bmp,
                                             (float)item_nuevo.PositionX,
                                             (float)item_nuevo.PositionY,
-                                            AnchorPoint.TOP_LEFT,
+                                            AnchorPoint.TopLeft,
                                             item_nuevo.Rotation.ToString(),
                                             true,
                                             false,
@@ -263,7 +252,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                                    bmp,
                                                    (float)item_nuevo.PositionX,
                                                    (float)item_nuevo.PositionY,
-                                                   AnchorPoint.TOP_LEFT.ToString(),
+                                                   AnchorPoint.TopLeft.ToString(),
                                                    item_nuevo.Rotation.ToString(),
                                                    CanvasItem.FieldTypes.TextVariable,
                                                    false,
@@ -330,7 +319,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                         bmp,
                                         (float)item_nuevo.PositionX,
                                         (float)item_nuevo.PositionY,
-                                        AnchorPoint.TOP_LEFT,
+                                        AnchorPoint.TopLeft,
                                         item_nuevo.Rotation.ToString(),
                                         true,
                                         false,
@@ -394,7 +383,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                         bmp,
                                         (float)item_nuevo.PositionX,
                                         (float)item_nuevo.PositionY,
-                                        AnchorPoint.TOP_LEFT,
+                                        AnchorPoint.TopLeft,
                                         item_nuevo.Rotation.ToString(),
                                         false,
                                         false,
@@ -459,7 +448,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                         bmp,
                                         (float)item_nuevo.PositionX,
                                         (float)item_nuevo.PositionY,
-                                        AnchorPoint.TOP_LEFT,
+                                        AnchorPoint.TopLeft,
                                         item_nuevo.Rotation.ToString(),
                                         false,
                                         false,
@@ -557,7 +546,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                         (float)Convert.ToSingle(item_nuevo.posicionYFinal),
                                         item_nuevo.LineWidth,
                                         item_nuevo.Color,
-                                        AnchorPoint.TOP_LEFT,
+                                        AnchorPoint.TopLeft,
                                         item_nuevo.Rotation.ToString(),
                                         false,
                                         false,
@@ -628,7 +617,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                         bmp,
                                         (float)item_nuevo.PositionX,
                                         (float)item_nuevo.PositionY,
-                                        AnchorPoint.TOP_LEFT,
+                                        AnchorPoint.TopLeft,
                                         item_nuevo.Rotation.ToString(),
                                         false,
                                         false,
@@ -689,7 +678,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                         bmp,
                                         (float)item_nuevo.PositionX,
                                         (float)item_nuevo.PositionY,
-                                        AnchorPoint.TOP_LEFT,
+                                        AnchorPoint.TopLeft,
                                         item_nuevo.Rotation.ToString(),
                                         false,
                                         false,
@@ -791,17 +780,17 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     // bmpTemp unrotated.
                                     switch (item_nuevo.Rotation)
                                     {
-                                        case RotationAngle.Degrees90:
+                                        case RotationAngle.Rotate_90:
                                             Bitmap bmpCopy90 = new Bitmap(bmpTemp);
                                             bmpCopy90.RotateFlip(RotateFlipType.Rotate90FlipNone);
                                             bmpTemp = bmpCopy90;
                                             break;
-                                        case RotationAngle.Degrees180:
+                                        case RotationAngle.Rotate_180:
                                             Bitmap bmpCopy180 = new Bitmap(bmpTemp);
                                             bmpCopy180.RotateFlip(RotateFlipType.Rotate180FlipNone);
                                             bmpTemp = bmpCopy180;
                                             break;
-                                        case RotationAngle.Degrees270:
+                                        case RotationAngle.Rotate_270:
                                             Bitmap bmpCopy270 = new Bitmap(bmpTemp);
                                             bmpCopy270.RotateFlip(RotateFlipType.Rotate270FlipNone);
                                             bmpTemp = bmpCopy270;
@@ -819,7 +808,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                         bmpTemp,
                                         (float)item_nuevo.PositionX,
                                         (float)item_nuevo.PositionY,
-                                        AnchorPoint.TOP_LEFT,
+                                        AnchorPoint.TopLeft,
                                         item_nuevo.Rotation.ToString(),
                                         true,
                                         false,
@@ -879,7 +868,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                         bmp,
                                         (float)item_nuevo.PositionX,
                                         (float)item_nuevo.PositionY,
-                                        AnchorPoint.TOP_LEFT,
+                                        AnchorPoint.TopLeft,
                                         item_nuevo.Rotation.ToString(),
                                         true,
                                         false,
@@ -1124,7 +1113,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     ctrl.getColeccionDeObjetos().getBitmap(id_imagen),
                                     (float)cp_x,
                                     (float)cp_y,
-                                    AnchorPoint.TOP_LEFT,
+                                    AnchorPoint.TopLeft,
                                     item_imagen.Rotation.ToString(),
                                     false,
                                     false,
@@ -1428,7 +1417,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                                 ctrl.getColeccionDeObjetos().getBitmap(id_imagen),
                                                 (float)cp_x,
                                                 (float)cp_y,
-                                                AnchorPoint.TOP_LEFT,
+                                                AnchorPoint.TopLeft,
                                                 item_imagen.Rotation.ToString(),
                                                 false,
                                                 false,

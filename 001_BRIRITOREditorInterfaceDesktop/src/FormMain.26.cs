@@ -11,45 +11,20 @@ using BRIRITOR.Editor.Control;
 using BRIRITOR.Editor.Domain;
 using BRIRITOR.Editor.Interface.Desktop;
 using BRIRITOR.Editor.Interface.Desktop.RichTextBox;
-using BRIRITOR.Editor.Preview;
-using BRIRITOR.Editor.Control.Services;
-using BRIRITOR.Editor.Generic;
 using BRIRITOR.Editor.Persistance;
-using BRIRITOR.Editor.Interface.Desktop.Versions;
 using BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties;
-using BRIRITOR.Editor.Interface.Desktop.Settings;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
-using BRIRITOR.Editor.Interface.Desktop.Browser;
-using BRIRITOR.Editor.Interface.Desktop.Printers;
 using Microsoft.Win32;
 using GenericCanvas;
 using BRIRITOR.Editor.Interface.Desktop.Formularios_Text;
-using BRIRITOR.Editor.Interface.Desktop.Forms_DataSource;
 using System.Resources;
 using System.IO.Ports;
 using DraggableTabControl;
-using BarcodeProfessional;
-using BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Propertiess;
-using BririTor.Editor.Plugin.Desktop;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Printers;
-using BRIRITOR.Editor.Interface.Code;
-using BRIRITOR.Editor.Interface.Desktop.Who_Cares;
 using System.Xml.Schema;
 using System.Xml.Serialization;
 using System.Xml.Linq;
 using System.Linq;
-using BRIRITOR.Editor.Interface.Remoto.PanelDataView;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Messages.Version36;
-using BRIRITOR.Editor.Control.Data_Collection;
-using BRIRITOR.Editor.Domain.Messages;
-using BRIRITOR.Editor.Domain.Information;
-using BRIRITOR.Editor.Domain.Versions;
-using BRIRITOR.Editor.Domain.Information.DataBase;
-using BRIRITOR.Editor.Domain.Data_Management;
-using BRIRITOR.Editor.Control.Machine;
 
-using BRIRITOR.Editor.Control.Dongle;
-using BRIRITOR.Editor.Persistance.Dongle;
 
 namespace BRIRITOR.Editor.Interface.Desktop
 {
@@ -218,7 +193,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     else
                                     {
                                         Bitmap imgBlackAndWhite;
-                                        imgBlackAndWhite = BitmapConverter.ConvertBitmap(imgNext, BitmapConverter.ConversionAlgorithm.PHOTOSHOP);
+                                        imgBlackAndWhite = BitmapConverter.ConvertBitmap(imgNext, BitmapConverter.ConversionAlgorithm.None);
                                         imgBlackAndWhite.SetResolution(96, 96);
                                         imgBlackAndWhite.Save(strPathImagenRichText, ImageFormat.Bmp);
                                         objeto.Path = strPathImagenRichText;
@@ -354,7 +329,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         long index = ctrl.addListObject(objeto, g, ctrlPrincipal.FieldTypes.Text, true);
                         Bitmap bitmap = ctrl.getListObjectsBitmap(index, null);
                         // No tenemos las propiedades de rotacion y alineamiento del objeto definitivas al crearlas porque this.canvas el form propiedades aún no nos ha sobreescrito las propiedades. Las cargamos en el método siguiente de refrescar objetos.
-                        canvas.AddItem(CanvasItem.FieldTypes.Text, index, bitmap, X, Y, AnchorPoint.Center, objeto.Rotation.ToString(), true, false, true, false, false);
+                        canvas.AddItem(CanvasItem.FieldTypes.Text, index, bitmap, X, Y, AnchorPoint.MiddleCenter, objeto.Rotation.ToString(), true, false, true, false, false);
                         canvas.UnselectAllItems();
                         canvas.SelectItem(index);
                         this.VerBotonesSegunObjeto(this.canvas.SelectedObjects);
@@ -451,16 +426,16 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         switch (configuracion.getRotacionGuardada())
                         {
                             case "0":
-                                ((BaseObject)objeto).Rotation = RotationAngle.DegreeAngle_0;
+                                ((BaseObject)objeto).Rotation = RotationAngle.Rotate_0;
                                 break;
                             case "90":
-                                ((BaseObject)objeto).Rotation = RotationAngle.DegreeAngle_90;
+                                ((BaseObject)objeto).Rotation = RotationAngle.Rotate_90;
                                 break;
                             case "180":
-                                ((BaseObject)objeto).Rotation = RotationAngle.DegreeAngle_180;
+                                ((BaseObject)objeto).Rotation = RotationAngle.Rotate_180;
                                 break;
                             case "270":
-                                ((BaseObject)objeto).Rotation = RotationAngle.DegreeAngle_270;
+                                ((BaseObject)objeto).Rotation = RotationAngle.Rotate_270;
                                 break;
                             default:
                                 break;
@@ -648,16 +623,16 @@ namespace BRIRITOR.Editor.Interface.Desktop
                 switch (configuracion.getRotacionGuardada())
                 {
                     case "0":
-                        ((BaseObject)objeto).Rotation = RotationAngle.DegreeAngle_0;
+                        ((BaseObject)objeto).Rotation = RotationAngle.Rotate_0;
                         break;
                     case "90":
-                        ((BaseObject)objeto).Rotation = RotationAngle.DegreeAngle_90;
+                        ((BaseObject)objeto).Rotation = RotationAngle.Rotate_90;
                         break;
                     case "180":
-                        ((BaseObject)objeto).Rotation = RotationAngle.DegreeAngle_180;
+                        ((BaseObject)objeto).Rotation = RotationAngle.Rotate_180;
                         break;
                     case "270":
-                        ((BaseObject)objeto).Rotation = RotationAngle.DegreeAngle_270;
+                        ((BaseObject)objeto).Rotation = RotationAngle.Rotate_270;
                         break;
                     default:
                         break;

@@ -14,16 +14,11 @@ using BRIRITOR.Editor.Interface.Desktop.Properties;
 using System.Data.SqlClient;
 using BRIRITOR.Editor.Persistance;
 
-using BRIRITOR.Editor.Aplink.Correo;
-using BRIRITOR.Editor.Control.Dialog;
 using System.Drawing.Drawing2D;
-using Aplink.Correo.DominiIntegracio.Domain;
-using BRIRITOR.Logging;
 using BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties;
 using log4net;
 using System.Drawing.Imaging;
 using BrivoVo;
-using DataModelAppletHdtraduit;
 
 namespace BRIRITOR.Editor.Interface.Desktop{
     public partial class FormMain : Form{
@@ -71,16 +66,16 @@ namespace BRIRITOR.Editor.Interface.Desktop{
                     switch (configuracion.getRotacionGuardada())
                     {
                         case "0":
-                             objeto.Rotation = RotationAngle.rot0;
+                             objeto.Rotation = RotationAngle.Rotate_0;
                             break;
                         case "90":
-                            objeto.Rotation = RotationAngle.rot90;
+                            objeto.Rotation = RotationAngle.Rotate_90;
                             break;
                         case "180":
-                            objeto.Rotation = RotationAngle.rot180;
+                            objeto.Rotation = RotationAngle.Rotate_180;
                             break;
                         case "270":
-                            objeto.Rotation = RotationAngle.rot270;
+                            objeto.Rotation = RotationAngle.Rotate_270;
                             break;                       
                     }
                 }
@@ -311,16 +306,16 @@ namespace BRIRITOR.Editor.Interface.Desktop{
                         switch (configuracion.getRotacionGuardada())
                         {
                             case "0":
-                                    objeto.Rotation = RotationAngle.rot0;
+                                    objeto.Rotation = RotationAngle.Rotate_0;
                                 break;
                             case "90":
-                                objeto.Rotation = RotationAngle.rot90;
+                                objeto.Rotation = RotationAngle.Rotate_90;
                                 break;
                             case "180":
-                                objeto.Rotation = RotationAngle.rot180;
+                                objeto.Rotation = RotationAngle.Rotate_180;
                                 break;
                             case "270":
-                                objeto.Rotation = RotationAngle.rot270;
+                                objeto.Rotation = RotationAngle.Rotate_270;
                                 break;
                         }
                   }
@@ -468,16 +463,16 @@ namespace BRIRITOR.Editor.Interface.Desktop{
                         switch (configuracion.getRotacionGuardada())
                         {
                             case "0":
-                                    objeto.Rotation = RotationAngle.rot0;
+                                    objeto.Rotation = RotationAngle.Rotate_0;
                                 break;
                             case "90":
-                                objeto.Rotation = RotationAngle.rot90;
+                                objeto.Rotation = RotationAngle.Rotate_90;
                                 break;
                             case "180":
-                                objeto.Rotation = RotationAngle.rot180;
+                                objeto.Rotation = RotationAngle.Rotate_180;
                                 break;
                             case "270":
-                                objeto.Rotation = RotationAngle.rot270;
+                                objeto.Rotation = RotationAngle.Rotate_270;
                                 break;
                         }
                   }

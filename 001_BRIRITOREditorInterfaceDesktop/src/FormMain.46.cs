@@ -6,34 +6,14 @@ using System.Reflection;
 using System.Windows.Forms;
 using GenericCanvas;
 using BRIRITOR.Editor.Control;
-using BRIRITOR.Editor.Core.Printers;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.FileComunication.Plugman_;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.MrX;
 using BRIRITOR.Editor.Persistance;
-using BRIRITOR.Util.Functions;
-using DraggableTabControl.Events;
 using log4net;
 using Neodynamic.WinControls.BarcodeProfessional;
-using BRIRITOR.Aplink.API.Enums;
 using BRIRITOR.Editor.Core;
-using BRIRITOR.Editor.Core.Printers.Enums;
-using BRIRITOR.Editor.Core.Printers.Printer;
-using BRIRITOR.Editor.Core.Printers.Printer.Types;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Editor;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.CommentsAndCorrections;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.FileComunication;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.FileComunication.Plugman;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.MrX.Counters;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.MrX.EditGraph;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.MrX.PortPaths;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.SearchPrinters;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Plugman.XmlPlugmanStructure;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Properties;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Projector;
 using BRIRITOR.Editor.Interface.Desktop.Properties;
-using BRIRITOR.Editor.Interface.Desktop.Utils.Export_Excel;
 using BRIRITOR.Printer.API;
 using BRIRITOR.TJX.Control;
 using Resources = BRIRITOR.Editor.Interface.Desktop.Properties.Resources;
@@ -501,7 +481,6 @@ namespace BRIRITOR.Editor.Interface.Desktop {
             Log.Debug("FIN: " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name);
         }
         #endregion VisualitzacioDispositiuImpressio
-
 
     }
 }
