@@ -1,5 +1,4 @@
 using System;
-using BRIRITOR.Editor.Domain.Ctes;
 
 
 namespace BRIRITOR.Editor.Domain

@@ -118,4 +118,23 @@ namespace BRIRITOR.Editor.Domain
         int LoffDelay { get; set; }
 
     }
+
+    /// <summary>
+    /// Interfaces marca: solo sirven para saber de que tipo y clase es un objeto (ver BaseObject.ObjectType y ObjectClass).
+    /// </summary>
+    public interface iLiteralObject
+    {
+    }
+
+    public interface iLineObject
+    {
+    }
+
+    public interface iFrameObject
+    {
+    }
+
+    public interface iCercleObject
+    {
+    }
 }

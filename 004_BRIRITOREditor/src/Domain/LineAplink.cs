@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using BRIRITOR.Editor.Domain.Interfaces;
 
 namespace BRIRITOR.Editor.Domain
 {

@@ -1,4 +1,3 @@
-using BRIRITOR.TJX.Control.Printer;
 using BRIRITOR.Editor.Domain;
 
 #region " Librerías "

@@ -8,9 +8,7 @@ using System.Drawing.Imaging;
 using System.IO;
 using BRIRITOR.Editor.Control;
 using System.Xml;
-using BRIRITOR.Editor.Util;
 using BRIRITOR.Util;
-using BRIRITOR.Editor.Core.Util;
 using log4net;
 using System.Reflection;
 

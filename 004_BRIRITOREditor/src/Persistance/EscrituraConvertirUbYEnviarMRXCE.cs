@@ -17,6 +17,8 @@ using BRIRITOR.Aplink.API;
 
 namespace BRIRITOR.Editor.Persistance
 {
+    using Printer = BRIRITOR.Editor.Domain.Base_Objects.Printer;
+
     /// <summary>
     /// Miembros para la clase EscrituraConvertirUbYEnviarMRX (singleton)
     /// </summary>

@@ -13,6 +13,8 @@ using log4net;
 
 namespace BRIRITOR.Editor.Persistance
 {
+    using Printer = BRIRITOR.Editor.Domain.Base_Objects.Printer;
+
     /// <summary>
     /// Interfaz para escribir formatos convertidos de para Aplink modelo MRX CE
     /// </summary>

@@ -14,6 +14,8 @@ using System.Xml.XPath;
 
 namespace BRIRITOR.Editor.Persistance
 {
+    using Printer = BRIRITOR.Editor.Domain.Base_Objects.Printer;
+
     /// <summary>
     /// Converts .ubf layouts into printer XML, sends them over TCP and reads the reply. It also
     /// turns layouts received from the printer back into .ubf files with their pictures saved on

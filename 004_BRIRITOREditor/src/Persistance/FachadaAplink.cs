@@ -3,6 +3,8 @@ using BRIRITOR.Editor.Domain;
 
 namespace BRIRITOR.Editor.Persistance
 {
+    using Printer = BRIRITOR.Editor.Domain.Base_Objects.Printer;
+
     public static class FachadaAplink
     {
         public static ILecturaEscrituraAplinkUBF getControlLecturaEscritura(int version = -1)

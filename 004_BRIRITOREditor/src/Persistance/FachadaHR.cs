@@ -6,6 +6,8 @@ using BRIRITOR.Editor.Domain.Base_Objects;
 
 namespace BRIRITOR.Editor.Persistance
 {
+    using Printer = BRIRITOR.Editor.Domain.Base_Objects.Printer;
+
     public static class FachadaHR
     {
         /// <summary>

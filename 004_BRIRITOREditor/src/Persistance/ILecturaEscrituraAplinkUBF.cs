@@ -6,10 +6,11 @@ using BRIRITOR.Editor.Core.Domain.Other_Classes;
 using BRIRITOR.Editor.Domain;
 using BRIRITOR.Editor.Domain.Base_Objects;
 using log4net;
-using Printer = BRIRITOR.Editor.Domain.Base_Objects.Printer;
 
 namespace BRIRITOR.Editor.Persistance
 {
+    using Printer = BRIRITOR.Editor.Domain.Base_Objects.Printer;
+
     /// <summary>
     /// Reads, writes and edits label and configuration files. Most members take a file path and
     /// read or change one setting in it.

@@ -9,6 +9,8 @@ using log4net;
 
 namespace BRIRITOR.Editor.Persistance
 {
+    using Printer = BRIRITOR.Editor.Domain.Base_Objects.Printer;
+
     /// <summary>
     /// Loads and saves printers.xml in the per-user folder. Load and Save each call
     /// CrearArchivoPrinterXML first because it is what sets file.

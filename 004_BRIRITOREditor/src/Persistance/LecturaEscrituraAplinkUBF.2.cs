@@ -1,13 +1,10 @@
 using BRIRITOR.Editor.Domain;
-using BRIRITOR.Editor.Util;
 using System.Xml;
 using System;
 using System.IO;
 using System.Collections.Generic;
 using BRIRITOR.Editor.Control;
 using BRIRITOR.Util;
-using BRIRITOR.Editor.Exceptions;
-using BRIRITOR.Editor.Logic;
 
 
 namespace BRIRITOR.Editor.Persistance {

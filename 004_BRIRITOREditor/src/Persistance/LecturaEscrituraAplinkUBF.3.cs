@@ -7,25 +7,14 @@ using System.Xml;
 using Neodynamic.WinControls.BarcodeProfessional;
 using BRIRITOR.Editor.Domain;
 using BRIRITOR.Editor.Domain.Barcodes;
-using BRIRITOR.Editor.Printer;
-using BRIRITOR.Editor.Printer.Generic;
-using BRIRITOR.Editor.Utils;
-using BRIRITOR.Editor.View;
 using System.Linq;
 using System.Linq.Expressions;
-using BRIRITOR.Logic.NetWork;
 using System.Windows.Media.Imaging;
 using System.Drawing;
 using System.Net.Sockets;
-using BRIRITOR.Logic.Machine;
-using Rebex;
-using Rebex.Net;
-using BRIRITOR.Editor.UI.Common;
-using BRIRITOR.Logic.Error;
 using log4net;
 using System.Reflection;
 using System.ComponentModel;
-using BRIRITOR.Aplink.API.Common.Editor;
 
 namespace BRIRITOR.Editor.Persistance
 {

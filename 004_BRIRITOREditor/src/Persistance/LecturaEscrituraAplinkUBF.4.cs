@@ -4,7 +4,6 @@ using System.Drawing;
 using Neodynamic.WinControls.BarcodeProfessional;
 using System.Collections.Generic;
 using System.Xml;
-using BRIRITOR.Utilities;
 using BRIRITOR.Editor.Domain;
 using BRIRITOR.Editor.Domain.Base_Objects;
 using BRIRITOR.Editor.Control;
@@ -13,6 +12,8 @@ using BRIRITOR.Util;
 
 namespace BRIRITOR.Editor.Persistance
 {
+    using Printer = BRIRITOR.Editor.Domain.Base_Objects.Printer;
+
     /// <summary>
     /// Summary description for Reading_Writing.
     /// </summary>

@@ -16,8 +16,6 @@ using BRIRITOR.Printer.API;
 using BRIRITOR.Editor.Control;
 using Brushes = System.Drawing.Brushes;
 using System.IO.Compression;
-using Rebex.Net;
-using Rebex.IO.Compression;
 using System.Drawing.Drawing2D;
 using Point = System.Drawing.Point;
 #endregion

@@ -12,7 +12,6 @@ using BRIRITOR.Editor.Control;
 using BRIRITOR.Editor.Domain;
 using BRIRITOR.Editor.Domain.Barcodes;
 using BRIRITOR.Printer.API;
-using BriritorUtil;
 
 namespace BRIRITOR.Editor.Persistance
 {

@@ -1,33 +1,22 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using BRIRITOR.Editor.Aplicacion.Commands;
-using BRIRITOR.Editor.Aplicacion.Repository;
-using BRIRITOR.Editor.Application.Services;
-using BRIRITOR.Editor.Bussines;
 using BRIRITOR.Editor.Control;
-using BRIRITOR.Editor.Data;
 using BRIRITOR.Editor.Domain;
 using BRIRITOR.Editor.Domain.Other_Classes;
-using BRIRITOR.Editor.Framework;
 using System.IO;
-using BRIRITOR.Editor.Data.XML;
 using System.Drawing;
 using System.Windows;
-using BRIRITOR.Editor.Control.Dialogos;
 using System.Xml.Serialization;
 using log4net;
 using System.Reflection;
 using BRIRITOR.Editor.Core.Domain.Other_Classes;
-using BRIRITOR.Editor.Core.Util;
-using BRIRITOR.Editor.Core.Data;
 using BRIRITOR.Editor.Domain.Barcodes;
 
 namespace BRIRITOR.Editor.Persistance
 {
     public partial class LecturaEscrituraAplinkUBF : ILecturaEscrituraAplinkUBF
     {
-        private static readonly log4net.ILog Log = log4net.LogManager.GetLogger("DesignerLog");
 
         /// <summary>
         /// Collects the file names of images used by every file in the format folder. A missing

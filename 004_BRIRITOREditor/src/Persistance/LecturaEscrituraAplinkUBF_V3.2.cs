@@ -9,16 +9,6 @@ using System.Xml;
 using BRIRITOR.Aplink.API;
 using BRIRITOR.Editor.Control;
 using BRIRITOR.Editor.Domain;
-using BRIRITOR.Editor.Domain.ATCore.Services;
-using BRIRITOR.Editor.Domain.Aplink;
-using BRIRITOR.Editor.Domain.Aplink.Datalogic.Communication;
-using BRIRITOR.Editor.Domain.Aplink.Datalogic.Communication.Native;
-using BRIRITOR.Editor.Domain.Aplink.Datalogic.Device.Api;
-using BRIRITOR.Editor.Domain.Aplink.Service;
-using BRIRITOR.Editor.Services;
-using BRIRITOR.Editor.Thread;
-using BRIRITOR.Editor.View;
-using BRIRITOR.Printer.API.Aplink;
 
 using log4net;
 

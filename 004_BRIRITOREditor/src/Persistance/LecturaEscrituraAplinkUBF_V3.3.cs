@@ -15,9 +15,6 @@ using BRIRITOR.Editor.Domain.Barcodes;
 
 
 using BRIRITOR.Editor.Persistance;
-using BRIRITOR.Editor.Persistance.Util;
-using BRIRITOR.Editor.Persistance.Util.File;
-using BRIRITOR.Editor.Util;
 
 using Domain = BRIRITOR.Editor.Domain;
 

@@ -8,32 +8,17 @@ using BRIRITOR.Editor.Domain;
 using Neodynamic.WinControls.BarcodeProfessional;
 using BRIRITOR.Editor.Domain.Base_Objects;
 using BRIRITOR.Editor.Control;
-using CLI.API;
-using BRIRITOR.Serigrafia.General;
 using System.Windows.Forms;
-using BRIRITOR.Editor.Resources;
-using BRIRITOR.Editor.Util;
-using BRIRITOR.Editor.Log;
-using BRIRITOR.Editor.Domain.Helpers;
-using BRIRITOR.Editor.Domain.Base_Objects.TIJ;
 using BRIRITOR.HR.Control;
-using BRIRITOR.Editor.Domain.Base_Objects.UVX;
-using BRIRITOR.Editor.Domain.Base_Objects.HR;
-using BRIRITOR.Editor.Domain.Base_Objects.ALX;
-using BRIRITOR.Editor.Domain.Base_Objects.LCM;
-using BRIRITOR.Editor.Domain.Base_Objects.TJX;
 using BRIRITOR.Aplink.API;
 #region LEXIA IMPORTS
-using BRIRITOR.Editor.LXAPI.CliApi;
 using System.ComponentModel;
-using BRIRITOR.Editor.Domain.FieldTansform;
-using BRIRITOR.Editor.Domain.Base_Objects.LEIA;
-using BRIRITOR.Editor.Domain.Factures;
-using BRIRITOR.Editor.Domain.Base_Objects.HotFolder;
 #endregion
 
 namespace BRIRITOR.Editor.Persistance
 {
+    using Printer = BRIRITOR.Editor.Domain.Base_Objects.Printer;
+
     public partial class LecturaEscrituraAplinkUBF_V3 : ILecturaEscrituraAplinkUBF
     {
         private string ObtenerAtributo(string claseCampoAttribute, XmlNode node)

@@ -4,7 +4,6 @@ using BRIRITOR.Editor.Domain;
 using System.Xml;
 using System.Drawing;
 using BRIRITOR.Editor.Domain.Barcodes;
-using BRIRITOR.Editor.Control.DB;
 using Neodynamic.WinControls.BarcodeProfessional;
 using System.IO;
 using BRIRITOR.TJX.Control;
@@ -72,6 +71,16 @@ namespace BRIRITOR.Editor.Persistance
             return objCampo;
         }
         
+        /// <summary>
+        /// Forma con controlador (la del interface, la que llaman SaveLabel y SaveLabelToExport): guarda ctrl y
+        /// escribe el formato V3, que no depende del modelo de maquina.
+        /// </summary>
+        public bool SaveLabel_ver(string fileName, List<BaseObject> objectList, double formatWidth, double formatHeight, BRIRITOR.Editor.Control.ctrlPrincipal ctrl, string modeloMaquina = "")
+        {
+            this.ctrl = ctrl;
+            return SaveLabel_ver(fileName, objectList, formatWidth, formatHeight);
+        }
+
         public bool SaveLabel_ver(string fileName, System.Collections.Generic.List<BRIRITOR.Editor.Domain.BaseObject> objectList, double formatWidth, double formatHeight)
         {
             pictogramas = new List<ImageAplink>();

@@ -9,18 +9,12 @@ using System.IO;
 using BRIRITOR.Util;
 using log4net;
 using System.Reflection;
-using BRIRITOR.Editor.CommonControl.Enumeraciones;
 using BRIRITOR.Editor.Core.Domain.Other_Classes;
 
 namespace BRIRITOR.Editor.Persistance
 {
     public partial class LecturaEscrituraAplinkUBF_V3 : ILecturaEscrituraAplinkUBF
     {
-        /// <summary>
-        /// All instances log through the shared "DesignerLog" logger.
-        /// </summary>
-        private static readonly ILog Log = LogManager.GetLogger("DesignerLog");
-
         private List<Image> GetAllPages(BRIRITOR.Editor.Domain.ImageAplink item)
         {
             string gifPath = item.pathPictogramaGif;

@@ -9,8 +9,6 @@ using BRIRITOR.Editor.Domain;
 using BRIRITOR.Editor.Control;
 
 using log4net;
-using logcategories;
-using BRIRITOR.Editor.FileSystem;
 using System.Linq;
 using System.Reflection;
 using System.IO.Compression;
@@ -21,7 +19,7 @@ using System.IO.Compression;
 
 namespace BRIRITOR.Editor.Persistance
 {
-    public class LecturaEscrituraAplinkUBF_V3 : ILecturaEscrituraAplinkUBF
+    public partial class LecturaEscrituraAplinkUBF_V3 : ILecturaEscrituraAplinkUBF
     {
         private static LecturaEscrituraAplinkUBF_V3 _instance;
 

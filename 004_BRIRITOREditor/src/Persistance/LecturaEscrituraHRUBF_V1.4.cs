@@ -7,8 +7,6 @@ using System.IO.Compression;
 using System.Reflection;
 using System.Xml;
 using Neodynamic.WinControls.BarcodeProfessional;
-using BRIRITOR.Editor.Core.Versiones;
-using BRIRITOR.Editor.Presentation;
 using BRIRITOR.Editor.Domain;
 using BRIRITOR.Editor.Domain.Barcodes;
 

@@ -1,4 +1,3 @@
-using Aplink.Types;
 using Neodynamic.WinControls.BarcodeProfessional;
 using System;
 using System.Collections;
@@ -14,12 +13,7 @@ using System.Xml;
 using BRIRITOR.Editor.Control;
 using BRIRITOR.Editor.Domain;
 using BRIRITOR.Editor.Domain.Barcodes;
-using BRIRITOR.Editor.Sequence;
-using BRIRITOR.Editor.TemplateEngine;
-using BRIRITOR.Generic;
-using BRIRITOR.Log;
 using ObriDex;
-using PosicionV = BRIRITOR.Editor.Domain.PosicionV;
 
 namespace BRIRITOR.Editor.Persistance
 {

@@ -13,8 +13,6 @@ namespace BRIRITOR.Editor.Persistance
 {
     public partial class LecturaEscrituraHRUBF_V1 : ILecturaEscrituraHRUBF
     {
-        private const string Multilinea = "MULTILINEA";
-        public ctrlPrincipal ctrl { get; set; }
         private readonly static log4net.ILog Log = log4net.LogManager.GetLogger("DesignerLog");
 
         /// <summary>

@@ -3,24 +3,20 @@ using System.Collections.Generic;
 using BRIRITOR.Editor.Domain.Base_Objects;
 using BRIRITOR.Editor.Domain;
 using BRIRITOR.Editor.Control;
-using BRIRITOR.Editor.Types;
 using System.Xml;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Xml.Serialization;
 using log4net;
-using BRIRITOR.Editor.Metodos2d;
-using BRIRITOR.Editor.Windows;
 
-using BRIRITOR.Editor.Serializacion;
-using BRIRITOR.Aplink.API.Utils;
-using BRIRITOR.Util.Classes;
 using System.Linq;
 
 
 
 namespace BRIRITOR.Editor.Persistance
 {
+    using Printer = BRIRITOR.Editor.Domain.Base_Objects.Printer;
+
     public partial class LecturaEscrituraHRUBF_V1 : ILecturaEscrituraHRUBF
     {
         public BRIRITOR.Editor.Control.ctrlPrincipal ctrl { get; set; }

@@ -4,6 +4,8 @@ using BRIRITOR.Editor.Domain.Base_Objects;
 
 namespace BRIRITOR.Editor.Persistance
 {
+    using Printer = BRIRITOR.Editor.Domain.Base_Objects.Printer;
+
     [System.Serializable]    
     public class PrinterList
     {

@@ -12,10 +12,6 @@ using System.Runtime.InteropServices;
 using BRIRITOR.Editor.Persistance;
 using BRIRITOR.Editor.Domain;
 using BRIRITOR.Editor.Control;
-using BRIRITOR.Editor.Printing;
-using BRIRITOR.Editor.Domain.ExceptionCustom;
-using BRIRITOR.Editor.Application;
-using BRIRITOR.BarcodeDriver;
 
 namespace BRIRITOR.Editor.Core.Persistance.InterpretarZPL
 {

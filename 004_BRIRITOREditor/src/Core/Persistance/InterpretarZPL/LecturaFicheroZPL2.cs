@@ -19,6 +19,8 @@ using System.Threading;
 
 namespace BRIRITOR.Editor.Core.Persistance.InterpretarZPL
 {
+    using Printer = BRIRITOR.Editor.Domain.Base_Objects.Printer;
+
     public class LecturaFicheroZPL2
     {
         #region "variables"

@@ -5,15 +5,12 @@ using System.Drawing;
 using System.Text;
 using System.Runtime.InteropServices;
 using System.ComponentModel;
-using Neodynamic.SDK.Barcode;
 using BRIRITOR.Editor.Domain;
 using BRIRITOR.Editor.Domain.Barcodes;
 using BRIRITOR.Editor.Persistance.TJXFormatC;
 using BRIRITOR.Editor.Persistance;
 using BRIRITOR.TJX.Control;
 using BRIRITOR.Aplink.API;
-using BRIRITOR.Editor.Persistance.TJXFormatC.GestorDeObjetos;
-using BRIRITOR.Editor.Printer.API;
 using BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc;
 
 namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
