@@ -9,6 +9,7 @@ using System.IO;
 using BRIRITOR.Editor.Control;
 using System.Xml;
 using BRIRITOR.Util;
+using BRIRITOR.Editor.Core.Util;
 using log4net;
 using System.Reflection;
 

@@ -1037,7 +1037,7 @@ namespace BRIRITOR.Editor.Persistance
                 {
                     File.Delete(fich);
                 }
-                BRIRITOR.Util.ILecturaEscrituraAplinkUBF c = FachadaAplink.getControlLecturaEscritura(ctrl.ComprobarVersionDeUnFormato("C:/BRIRITOR/FORMAT/" + Path.GetFileNameWithoutExtension(nameAndPath) + i.ToString() + ".ubf", ctrl.machine));
+                ILecturaEscrituraAplinkUBF c = FachadaAplink.getControlLecturaEscritura(ctrl.ComprobarVersionDeUnFormato("C:/BRIRITOR/FORMAT/" + Path.GetFileNameWithoutExtension(nameAndPath) + i.ToString() + ".ubf", ctrl.machine));
                 c.ctrl = ctrl;
                 c.SaveUbc_ver("C:/BRIRITOR/FORMAT/" + Path.GetFileNameWithoutExtension(nameAndPath) + i.ToString() + ".ubf", ctrl.machine, Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(fLength.ToString())));
                 return "C:/BRIRITOR/FORMAT/" + Path.GetFileNameWithoutExtension(nameAndPath) + i.ToString() + ".ubf";
@@ -1051,7 +1051,7 @@ namespace BRIRITOR.Editor.Persistance
                 {
                     File.Delete(fich);
                 }
-                BRIRITOR.Util.ILecturaEscrituraAplinkUBF c = FachadaAplink.getControlLecturaEscritura(ctrl.ComprobarVersionDeUnFormato("C:/BRIRITOR/FORMAT/" + Path.GetFileName(nameAndPath), ctrl.machine));
+                ILecturaEscrituraAplinkUBF c = FachadaAplink.getControlLecturaEscritura(ctrl.ComprobarVersionDeUnFormato("C:/BRIRITOR/FORMAT/" + Path.GetFileName(nameAndPath), ctrl.machine));
                 c.ctrl = ctrl;
                 c.SaveUbc_ver("C:/BRIRITOR/FORMAT/" + Path.GetFileName(nameAndPath), ctrl.machine, Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(fLength.ToString())));
                 return "C:/BRIRITOR/FORMAT/" + Path.GetFileName(nameAndPath);

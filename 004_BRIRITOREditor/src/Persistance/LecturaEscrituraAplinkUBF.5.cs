@@ -731,7 +731,7 @@ namespace BRIRITOR.Editor.Persistance
                                     // per inch. A 0.5 mm line gives 0.5 / 25.4 × 180 ≈ 3.54, which
                                     // becomes 4. Convert.ToInt16 throws OverflowException for
                                     // coordinates past 32767 dots, about 4623 mm.
-                                    Pen myPen = new Pen(Color.Black, Convert.ToInt32((lineAplink.LineWidth / 25.4) * 180));
+                                    Pen myPen = new Pen(System.Drawing.Color.Black, Convert.ToInt32((lineAplink.LineWidth / 25.4) * 180));
                                     System.Drawing.Point myPoint1 = new System.Drawing.Point(Convert.ToInt16((lineAplink.PositionX / 25.4) * 180), Convert.ToInt16((lineAplink.PositionY / 25.4) * 180));
                                     System.Drawing.Point myPoint2 = new System.Drawing.Point(Convert.ToInt16((lineAplink.posicionXFinal / 25.4) * 180), Convert.ToInt32((lineAplink.posicionYFinal / 25.4) * 180));
 
@@ -2513,7 +2513,7 @@ namespace BRIRITOR.Editor.Persistance
                                     // barcode runs the same flattening again. It appends a second
                                     // GS1DiccionarioMaster and GS1DiccionarioObjetos pair to this
                                     // field, after the pair written above.
-                                    if (ctrl.machine.PRINTER_TYPE != ctrlPrincipal.MachineTypes.TJX)
+                                    if (ctrl.machine.PRINTER_TYPE != ctrlPrincipal.MachineTypes.DRASANEX)
                                     {
                                         if (dummyobj.WizardGS1 == true)
                                         {
@@ -2592,7 +2592,7 @@ namespace BRIRITOR.Editor.Persistance
                                 {
                                     // QR wizard barcodes on printers other than TJX likewise get a
                                     // second pair of GS1 dictionary nodes.
-                                    if (ctrl.machine.PRINTER_TYPE != ctrlPrincipal.MachineTypes.TJX)
+                                    if (ctrl.machine.PRINTER_TYPE != ctrlPrincipal.MachineTypes.DRASANEX)
                                     {
                                         if (dummyobj.WizardGS1 == true)
                                         {
@@ -3011,7 +3011,7 @@ namespace BRIRITOR.Editor.Persistance
                                 {
                                     nodoNCampo.AppendChild(crearNodo(doc, NombreVariable, "\"" + (((TextObject)objeto).text) + (((BarcodeFormulaAplink)(object)objeto).eanSupplyCode + "\"")));
                                 }
-                                else if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.TJX)
+                                else if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.DRASANEX)
                                 {
                                     nodoNCampo.AppendChild(crearNodo(doc, NombreVariable, ((TextObject)objeto).text));
                                 }
@@ -3060,13 +3060,13 @@ namespace BRIRITOR.Editor.Persistance
                                 if (ctrl.textoDeLaFormulaPorNombreFormula(((iFormulaObject)(object)objeto).FormulaName) != string.Empty)
                                 {
 
-                                    if (ctrl.machine.PRINTER_TYPE != ctrlPrincipal.MachineTypes.TJX)
+                                    if (ctrl.machine.PRINTER_TYPE != ctrlPrincipal.MachineTypes.DRASANEX)
                                     {
                                         nodoNCampo.AppendChild(crearNodo(doc, NombreVariable, (ctrl.textoDeLaFormulaPorNombreFormula(((iFormulaObject)(object)objeto).FormulaName))));
                                     }
                                     else
                                     {
-                                        if ((objeto is BarcodeFormulaAplink) && ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.TJX)
+                                        if ((objeto is BarcodeFormulaAplink) && ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.DRASANEX)
                                         {
                                             if (((BarcodeFormulaAplink)objeto).tipoDeCodigoVariableOFijo == TipoDeCodigoVariableOFijo.Variable && ((BarcodeFormulaAplink)objeto).FormulaName != null && ((BarcodeFormulaAplink)objeto).FormulaName != string.Empty)
                                             {

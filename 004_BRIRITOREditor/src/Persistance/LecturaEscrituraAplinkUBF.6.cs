@@ -11,7 +11,6 @@ using System.Xml;
 using BRIRITOR.Editor.Control;
 using BRIRITOR.Editor.Domain;
 using BRIRITOR.Editor.Domain.Barcodes;
-using BRIRITOR.Printer.API;
 
 namespace BRIRITOR.Editor.Persistance
 {
@@ -640,13 +639,13 @@ namespace BRIRITOR.Editor.Persistance
             // Only exact red, blue and green map. System.Drawing.Color equality also compares the
             // colour's name, so Color.FromArgb(255, 0, 0) is not equal to Color.Red and comes out
             // as "000000".
-            if (color == Color.Red)
+            if (color == System.Drawing.Color.Red)
                 return "FF0000";
 
-            else if (color == Color.Blue)
+            else if (color == System.Drawing.Color.Blue)
                 return "0000FF";
 
-            else if (color == Color.Green)
+            else if (color == System.Drawing.Color.Green)
                 return "00FF00";
 
             else
@@ -660,16 +659,16 @@ namespace BRIRITOR.Editor.Persistance
             // The comparison is case-sensitive, so "ff0000" reads back as black. Every unknown
             // string maps to black.
             if (strColor == "FF0000")
-                return Color.Red;
+                return System.Drawing.Color.Red;
 
             else if (strColor == "0000FF")
-                return Color.Blue;
+                return System.Drawing.Color.Blue;
 
             else if (strColor == "00FF00")
-                return Color.Green;
+                return System.Drawing.Color.Green;
 
             else
-                return Color.Black;
+                return System.Drawing.Color.Black;
         }
 
         /// <summary>

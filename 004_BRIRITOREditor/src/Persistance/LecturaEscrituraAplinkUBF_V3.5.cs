@@ -682,15 +682,15 @@ namespace BRIRITOR.Editor.Persistance
         /// </summary>
         private string ColorToHex(Color color)
         {
-            if (color == Color.Red)
+            if (color == System.Drawing.Color.Red)
             {
                 return "FF0000";
             }
-            if (color == Color.Blue)
+            if (color == System.Drawing.Color.Blue)
             {
                 return "0000FF";
             }
-            if (color == Color.Green)
+            if (color == System.Drawing.Color.Green)
             {
                 return "00FF00";
             }
@@ -703,17 +703,17 @@ namespace BRIRITOR.Editor.Persistance
         {
             if (strColor == "FF0000")
             {
-                return Color.Red;
+                return System.Drawing.Color.Red;
             }
             if (strColor == "0000FF")
             {
-                return Color.Blue;
+                return System.Drawing.Color.Blue;
             }
             if (strColor == "00FF00")
             {
-                return Color.Green;
+                return System.Drawing.Color.Green;
             }
-            return Color.Black;
+            return System.Drawing.Color.Black;
         }
 
         /// <summary>
@@ -866,8 +866,8 @@ namespace BRIRITOR.Editor.Persistance
                     t.Path = "C:/BRIRITOR/IMAGES/" + t.Name + ".bmp";
                     d.Path = "C:/BRIRITOR/IMAGES/" + d.Name + ".bmp";
                     // Page 1 becomes the red t layer and page 0 the black d layer.
-                    t.Color = Color.Red;
-                    d.Color = Color.Black;
+                    t.Color = System.Drawing.Color.Red;
+                    d.Color = System.Drawing.Color.Black;
 
                     // The t layer is always added before the d layer.
                     pictogramas.Add(t);

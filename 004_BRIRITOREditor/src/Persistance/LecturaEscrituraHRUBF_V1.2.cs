@@ -432,7 +432,7 @@ namespace BRIRITOR.Editor.Persistance
                             // The pen width uses the /25.40 × 180 scale, and Convert.ToInt32
                             // rounds to the nearest whole value: LineWidth 0.5 gives 3.54, so a
                             // pen of 4.
-                            Pen myPen = new Pen(Color.FromArgb(0, 0, 0), Convert.ToInt32((line.LineWidth / 25.40) * 180));
+                            Pen myPen = new Pen(System.Drawing.Color.FromArgb(0, 0, 0), Convert.ToInt32((line.LineWidth / 25.40) * 180));
                             Bitmap canvasBitmap = null;
                             // Convert.ToInt16 throws OverflowException when a scaled coordinate
                             // goes past 32767, which is a position beyond about 4623 before
@@ -2169,7 +2169,7 @@ namespace BRIRITOR.Editor.Persistance
                         // that follows.
                         if (tempBarcodeObject.Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.GS1DataMatrix || tempBarcodeObject.Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.DataMatrix)
                         {
-                            if (ctrl.machine.PRINTER_TYPE != ctrlPrincipal.MachineTypes.TJX && tempBarcodeObject.WizardGS1 == true)
+                            if (ctrl.machine.PRINTER_TYPE != ctrlPrincipal.MachineTypes.DRASANEX && tempBarcodeObject.WizardGS1 == true)
                             {
                                 string diccionarioMaster = string.Empty;
                                 if (((BarcodeFormulaAplink)tempBarcodeObject).diccodigoMasterGS1 != null)
@@ -2235,7 +2235,7 @@ namespace BRIRITOR.Editor.Persistance
                         }
                         if (tempBarcodeObject.Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.QRCode)
                         {
-                            if (ctrl.machine.PRINTER_TYPE != ctrlPrincipal.MachineTypes.TJX && tempBarcodeObject.WizardGS1 == true)
+                            if (ctrl.machine.PRINTER_TYPE != ctrlPrincipal.MachineTypes.DRASANEX && tempBarcodeObject.WizardGS1 == true)
                             {
                                 string diccionarioMaster = string.Empty;
                                 if (((BarcodeFormulaAplink)tempBarcodeObject).diccodigoMasterGS1 != null)
@@ -2627,7 +2627,7 @@ namespace BRIRITOR.Editor.Persistance
                             {
                                 // Every other fixed code sends its text as it is, whatever the
                                 // printer and whether or not the text is blank.
-                                if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.TJX)//Es una fija que tendra las comillas dobles al principio y al final.
+                                if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.DRASANEX)//Es una fija que tendra las comillas dobles al principio y al final.
                                 {
                                     if (bCodigo1DConFormateo == false)
                                     {
@@ -2668,7 +2668,7 @@ namespace BRIRITOR.Editor.Persistance
                                     // Non-TJX printers send the resolved formula text; TJX
                                     // printers resolve the formula through the object's text
                                     // instead, with DataMatrix codes handled apart.
-                                    if (ctrl.machine.PRINTER_TYPE != ctrlPrincipal.MachineTypes.TJX)
+                                    if (ctrl.machine.PRINTER_TYPE != ctrlPrincipal.MachineTypes.DRASANEX)
                                     {
                                         if (bCodigo1DConFormateo == false)
                                         {
@@ -2682,7 +2682,7 @@ namespace BRIRITOR.Editor.Persistance
                                         {
                                             if (((BarcodeFormulaAplink)obj).Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.GS1DataMatrix || ((BarcodeFormulaAplink)obj).Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.DataMatrix)
                                             {
-                                                if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.TJX)
+                                                if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.DRASANEX)
                                                 {
                                                     //Comparamos si el campo FormulaName
                                                     if (((BarcodeFormulaAplink)obj).tipoDeCodigoVariableOFijo == TipoDeCodigoVariableOFijo.Fijo && ((BarcodeFormulaAplink)obj).FormulaName != null && ((BarcodeFormulaAplink)obj).FormulaName != string.Empty)

@@ -165,6 +165,12 @@ namespace BRIRITOR.Editor.Domain.Barcodes
         bool EsLaPrimeraVezQueLoCreo { get; set; }
 
         bool DisplayLightMarginIndicator { get; set; }
+
+        #region Propiedades del objeto (BaseObject) que se usan a traves del interface
+        string Name { get; set; }
+        bool EsDeExternalDatasource { get; set; }
+        bool EsDeExternalDatasourcePerdidaLAConexion { get; set; }
+        #endregion
     }
     /// <summary>
     /// POsicion del texto del codigo de barras
@@ -186,7 +192,11 @@ namespace BRIRITOR.Editor.Domain.Barcodes
         /// Variable is 0, so an unset TipoDeCodigoVariableOFijo field counts as variable.
         /// </summary>
         Variable,
-        Fijo
+        Fijo,
+        /// <summary>
+        /// Ni fijo ni variable todavia: al crear el format.c se pasa a Fijo salvo en DataMatrix y QRCode.
+        /// </summary>
+        Auto
     }
 
 }

@@ -119,7 +119,7 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC
                         // The preview image is tried first, then the bitmap already cached for
                         // this intIdOrden. Only then is the text rendered fresh, and that bitmap
                         // is stored back so later passes reuse it.
-                        if (ImgPreview != null) bitmap = this.ctrl.getImage(textObject, ImgPreview);
+                        if (g != null) bitmap = this.ctrl.getImage(textObject, g);
                         else if (ctrl.getObject(textObject.intIdOrden) != null && ctrl.getObject(textObject.intIdOrden).Bitmap != null)
                             bitmap = ctrl.getObject(textObject.intIdOrden).Bitmap;
                         else
@@ -265,7 +265,7 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC
 
                         // This is the same bitmap lookup as for counters: preview, then cached
                         // bitmap, then a new render stored back.
-                        if (ImgPreview != null) bitmap = this.ctrl.getImage(textObject, ImgPreview);
+                        if (g != null) bitmap = this.ctrl.getImage(textObject, g);
                         else if (ctrl.getObject(textObject.intIdOrden) != null && ctrl.getObject(textObject.intIdOrden).Bitmap != null)
                             bitmap = ctrl.getObject(textObject.intIdOrden).Bitmap;
                         else
@@ -378,7 +378,7 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC
                         System.Drawing.Bitmap bitmap = new Bitmap(20, 10);
 
                         // This is the same bitmap lookup as for counters.
-                        if (ImgPreview != null) bitmap = this.ctrl.getImage(textObject, ImgPreview);
+                        if (g != null) bitmap = this.ctrl.getImage(textObject, g);
                         else if (ctrl.getObject(textObject.intIdOrden) != null && ctrl.getObject(textObject.intIdOrden).Bitmap != null)
                             bitmap = ctrl.getObject(textObject.intIdOrden).Bitmap;
                         else
@@ -540,7 +540,7 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC
 
                         // Only fixed codes produce script lines here. Variable barcodes write
                         // nothing in this method.
-                        if (textObject.tipoDeCodigoVariableOFijo == TipoDeCodigoPersonalizado.Fijo)
+                        if (textObject.tipoDeCodigoVariableOFijo == TipoDeCodigoVariableOFijo.Fijo)
                         {
                             // Convert.ToInt16 throws OverflowException for a side above 32767
                             // pixels.

@@ -61,9 +61,10 @@ namespace BRIRITOR.Editor.Core.Persistance.InterpretarZPL
         public enum FieldClasses : int
         {
             /// <summary>
-            /// No member has value 0, so a record whose class was never set matches no branch in
-            /// getBaseObject.
+            /// None (0) is a record whose class was never set: it matches no branch in
+            /// getBaseObject, and the field-data pass turns it into variable text.
             /// </summary>
+            None = 0,
             Text = 1,
             Barcode = 2,
             Image = 3,

@@ -2396,7 +2396,7 @@ namespace BRIRITOR.Editor.Core.Persistance.InterpretarZPL
                 yaCoincide = true;
             }
 
-            if (obj.FieldClass == LabelObject.FieldClasses.Free)
+            if (obj.FieldClass == LabelObject.FieldClasses.None)
             {
                 obj.FieldType = LabelObject.FieldTypes.Variable;
                 obj.FieldClass = LabelObject.FieldClasses.Text;

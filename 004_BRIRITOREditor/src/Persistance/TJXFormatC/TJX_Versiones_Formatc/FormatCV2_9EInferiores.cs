@@ -2925,7 +2925,7 @@ int done;
                         StringBuilder st = new StringBuilder(barcodeaplink.text);
                         // The new bitmap replaces imagenBitmapBarcodeTIJ on the object, the field
                         // CargarStaticPart saves for fixed barcodes.
-                        barcodeaplink.imagenBitmapBarcodeTIJ = Funciones_Versiones_TJX.AtributosComunesITJX.SymbologiaBarcode(barcodeaplink.SymbologyTIJ, st, anchoenmm, barcodeaplink.pValorRotateTIJ, barcodeaplink.pValorModeTIJ, barcodeaplink.pValorBoxTIJ, barcodeaplink.scaleTIJ, barcodeaplink.pValorHrtTIJ);
+                        barcodeaplink.imagenBitmapBarcodeTIJ = BRIRITOR.TJX.Control.Funciones_Versiones_TJX.AtributosComunesITJX.SymbologiaBarcode(barcodeaplink.SymbologyTIJ, st, anchoenmm, barcodeaplink.pValorRotateTIJ, barcodeaplink.pValorModeTIJ, barcodeaplink.pValorBoxTIJ, barcodeaplink.scaleTIJ, barcodeaplink.pValorHrtTIJ);
                     }
                     barcodeaplink = (BarcodeFormulaAplink)this.coleccion[i];
                     if (barcodeaplink.tipoDeCodigoVariableOFijo == TipoDeCodigoVariableOFijo.Variable)

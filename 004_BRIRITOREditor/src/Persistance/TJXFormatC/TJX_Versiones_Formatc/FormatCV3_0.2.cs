@@ -78,11 +78,11 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                     double anchura = 0;
                     Bitmap imagen = new Bitmap(20, 10);
 
-                    // dicRotacionAlBitmap wins whenever it is set, even if the object already has
+                    // g wins whenever it is set, even if the object already has
                     // a bitmap. Next comes the bitmap from ctrl.getObject, and only then a fresh
                     // render.
-                    if (dicRotacionAlBitmap != null)
-                        imagen = ctrl.getImage(contador, dicRotacionAlBitmap);
+                    if (g != null)
+                        imagen = ctrl.getImage(contador, g);
                     else if (ctrl.getObject(contador.intIdOrden) != null && ctrl.getObject(contador.intIdOrden).Bitmap != null)
                         imagen = ctrl.getObject(contador.intIdOrden).Bitmap;
                     else {
@@ -205,8 +205,8 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                         double anchura = 0;
                         Bitmap imagen = new Bitmap(20, 10);
 
-                        if (dicRotacionAlBitmap != null)
-                            imagen = ctrl.getImage(variable, dicRotacionAlBitmap);
+                        if (g != null)
+                            imagen = ctrl.getImage(variable, g);
                         else if (ctrl.getObject(variable.intIdOrden) != null && ctrl.getObject(variable.intIdOrden).Bitmap != null)
                             imagen = ctrl.getObject(variable.intIdOrden).Bitmap;
                         else {
@@ -309,8 +309,8 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                             double anchura = 0;
                             Bitmap imagen = new Bitmap(20, 10);
 
-                            if (dicRotacionAlBitmap != null)
-                                imagen = ctrl.getImage(fecha, dicRotacionAlBitmap);
+                            if (g != null)
+                                imagen = ctrl.getImage(fecha, g);
                             else if (ctrl.getObject(fecha.intIdOrden) != null && ctrl.getObject(fecha.intIdOrden).Bitmap != null)
                                 imagen = ctrl.getObject(fecha.intIdOrden).Bitmap;
                             else {
@@ -452,7 +452,7 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                         Bitmap miImagen = ctrl.getImagenBarcodeTIJ((BarcodeFormulaAplink)coleccion[iden], null);
 
                         BarcodeFormulaAplink barcode = (BarcodeFormulaAplink)coleccion[iden];
-                        if (barcode.tipoDeCodigoVariableOFijo == TipoCodigo.CodigoFijo)
+                        if (barcode.tipoDeCodigoVariableOFijo == TipoDeCodigoVariableOFijo.Fijo)
                         {
                             Size tamanoImagen = new Size(Convert.ToInt16(miImagen.Width), Convert.ToInt16(miImagen.Height));
                             if (barcode.formatDatamatrix != null && barcode.formatDatamatrix == "Auto")
@@ -1090,8 +1090,8 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                     double anchura = 0;
                     Bitmap imagen = new Bitmap(20, 10);
 
-                    if (dicRotacionAlBitmap != null)
-                        imagen = ctrl.getImage(contador, dicRotacionAlBitmap);
+                    if (g != null)
+                        imagen = ctrl.getImage(contador, g);
                     else if (ctrl.getObject(contador.intIdOrden) != null && ctrl.getObject(contador.intIdOrden).Bitmap != null)
                         imagen = ctrl.getObject(contador.intIdOrden).Bitmap;
                     else {
@@ -1192,8 +1192,8 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                         double anchura = 0;
                         Bitmap imagen = new Bitmap(20, 10);
 
-                        if (dicRotacionAlBitmap != null)
-                            imagen = ctrl.getImage(variable, dicRotacionAlBitmap);
+                        if (g != null)
+                            imagen = ctrl.getImage(variable, g);
                         else if (ctrl.getObject(variable.intIdOrden) != null && ctrl.getObject(variable.intIdOrden).Bitmap != null)
                             imagen = ctrl.getObject(variable.intIdOrden).Bitmap;
                         else {
@@ -1293,8 +1293,8 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                             double anchura = 0;
                             Bitmap imagen = new Bitmap(20, 10);
 
-                            if (dicRotacionAlBitmap != null)
-                                imagen = ctrl.getImage(fecha, dicRotacionAlBitmap);
+                            if (g != null)
+                                imagen = ctrl.getImage(fecha, g);
                             else if (ctrl.getObject(fecha.intIdOrden) != null && ctrl.getObject(fecha.intIdOrden).Bitmap != null)
                                 imagen = ctrl.getObject(fecha.intIdOrden).Bitmap;
                             else {
@@ -1439,7 +1439,7 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                         }
 
                         BarcodeFormulaAplink barcode = (BarcodeFormulaAplink)coleccion[iden];
-                        if (barcode.tipoDeCodigoVariableOFijo == TipoCodigo.CodigoFijo)
+                        if (barcode.tipoDeCodigoVariableOFijo == TipoDeCodigoVariableOFijo.Fijo)
                         {
                             // In this pass the "Auto" factor 180 / 102.25 is applied inside the
                             // size arithmetic instead of resizing the bitmap. For 100 px at 96 dpi
@@ -2013,8 +2013,8 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                     double anchura = 0;
                     Bitmap imagen = new Bitmap(20, 10);
 
-                    if (dicRotacionAlBitmap != null)
-                        imagen = ctrl.getImage(contador, dicRotacionAlBitmap);
+                    if (g != null)
+                        imagen = ctrl.getImage(contador, g);
                     else if (ctrl.getObject(contador.intIdOrden) != null && ctrl.getObject(contador.intIdOrden).Bitmap != null)
                         imagen = ctrl.getObject(contador.intIdOrden).Bitmap;
                     else {
@@ -2111,8 +2111,8 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                             double anchura = 0;
                             Bitmap imagen = new Bitmap(20, 10);
 
-                            if (dicRotacionAlBitmap != null)
-                                imagen = ctrl.getImage(fecha, dicRotacionAlBitmap);
+                            if (g != null)
+                                imagen = ctrl.getImage(fecha, g);
                             else if (ctrl.getObject(fecha.intIdOrden) != null && ctrl.getObject(fecha.intIdOrden).Bitmap != null)
                                 imagen = ctrl.getObject(fecha.intIdOrden).Bitmap;
                             else {
@@ -2265,7 +2265,7 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                         }
 
                         BarcodeFormulaAplink barcode = (BarcodeFormulaAplink)coleccion[iden];
-                        if (barcode.tipoDeCodigoVariableOFijo == TipoCodigo.CodigoFijo)
+                        if (barcode.tipoDeCodigoVariableOFijo == TipoDeCodigoVariableOFijo.Fijo)
                         {
                             double valor = Convert.ToDouble(miImagen.Height) / Convert.ToDouble(miImagen.VerticalResolution);
                             if (barcode.formatDatamatrix != null && barcode.formatDatamatrix == "Auto")

@@ -11,7 +11,6 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
     using BRIRITOR.Editor.Control;
     using BRIRITOR.Editor.Domain;
     using BRIRITOR.Editor.Domain.Barcodes;
-    using BRIRITOR.Printer.API;
     using System.Linq;
 
     public partial class FormatCV3_0 : ITJX_ControlFormatc
