@@ -479,7 +479,7 @@ namespace BRIRITOR.Editor.Control
                             if (
                                 machine.PRINTER_TYPE.ToString()
                                     .ToUpper()
-                                    .Equals(ctrlPrincipal.MachineTypes.TJX.ToString())
+                                    .Equals(ctrlPrincipal.MachineTypes.DRASANEX.ToString())
                             )
                             {
                                 // A leading space keeps the bitmap as drawn. Any other text has
@@ -1268,7 +1268,7 @@ namespace BRIRITOR.Editor.Control
                             {
                                 barcode.QRModuleSize = 10;
                             }
-                            if (machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.TJX)
+                            if (machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.DRASANEX)
                             {
                                 Barcode.QRCodeModuleSize =
                                     (barcode.QRModuleSize / (double)300) * 25.4f;

@@ -218,7 +218,7 @@ namespace BRIRITOR.Editor.Control
                         {
                             LineAplink linea = (LineAplink)ColeccionDeObjetosParaExportarAEvnoria.getObject(imageKey);
 
-                            if (linea.Rotation == LineAplink.RotationEnum.Rotate_0)
+                            if (linea.Rotation == RotationAngle.Rotate_0)
                             {
                                 nueva_poxX = linea.PositionX;
                             }

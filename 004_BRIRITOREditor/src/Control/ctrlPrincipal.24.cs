@@ -146,7 +146,7 @@ namespace BRIRITOR.Editor.Control
                             if (versionP.Equals("1"))
                             {
                                 LineAplink linea = (LineAplink)ColeccionDeObjetosParaExportarAEvnoria.getObject(key);
-                                if (linea.Rotation == Domain.LabelObject.Rotations.NoRotation)
+                                if (linea.Rotation == Domain.RotationAngle.Rotate_0)
                                 {
                                     heigthAux = linea.PositionX;
                                 }

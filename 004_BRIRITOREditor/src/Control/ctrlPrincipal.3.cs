@@ -694,7 +694,7 @@ namespace BRIRITOR.Editor.Control
                             }
                             // TJX printers use a divisor of 300 instead of 180, so a module size
                             // of 10 gives about 0.85 mm instead of 1.41 mm.
-                            if (machine.PRINTER_TYPE == MachineTypes.TJX)
+                            if (machine.PRINTER_TYPE == MachineTypes.DRASANEX)
                             {
                                 barcode.QRCodeModuleSize = pThead.QRModuleSize / 300 * 25.4f;
 
@@ -1163,7 +1163,7 @@ namespace BRIRITOR.Editor.Control
                                     // The end point is stored in millimetres: horizontal for
                                     // normal and 180, vertical for 90 and 270. For example, start
                                     // (10, 5), length 30 and Rotate_90 give an end of (10, 35).
-                                    if (pLinea.Rotation == RotationAngle.Rotate_Normal || pLinea.Rotation == RotationAngle.Rotate_180)
+                                    if (pLinea.Rotation == RotationAngle.Rotate_0 || pLinea.Rotation == RotationAngle.Rotate_180)
                                     {
                                         pLinea.posicionYFinal = Convert.ToSingle(pLinea.PositionY);
                                         pLinea.posicionXFinal = Convert.ToSingle(pLinea.PositionX + pLinea.LineLength);

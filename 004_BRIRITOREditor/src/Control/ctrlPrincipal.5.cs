@@ -56,7 +56,7 @@ namespace BRIRITOR.Editor.Control
         {
             // Adds one design object to ColeccionDeObjetos together with the bitmap that shows it
             // on the canvas, and returns the index Add gave it, which is also stored in
-            // intIdOrden. On MachineTypes.Aplink and MachineTypes.TJX the bitmap is drawn here. On
+            // intIdOrden. On MachineTypes.Aplink and MachineTypes.DRASANEX the bitmap is drawn here. On
             // MachineTypes.HR it is fetched from the local render service. A result of -1 means
             // the render service or Add failed. 0 is returned when no branch returned earlier,
             // including every swallowed exception on the HR path.
@@ -68,7 +68,7 @@ namespace BRIRITOR.Editor.Control
                 case MachineTypes.Aplink:
                     aplink = true;
                     break;
-                case MachineTypes.TJX:
+                case MachineTypes.DRASANEX:
                     aplink = true;
                     break;
             }
@@ -518,7 +518,7 @@ namespace BRIRITOR.Editor.Control
                         // only when it does not start with a space, so a leading space keeps its
                         // width. Other machines crop all blank margins of single-line text, while
                         // multiline text keeps its full box.
-                        if (machine != null && machine.PRINTER_TYPE == MachineTypes.TJX)
+                        if (machine != null && machine.PRINTER_TYPE == MachineTypes.DRASANEX)
                         {
                             if (!textObj.text.StartsWith(" "))
                             {
@@ -1199,7 +1199,7 @@ namespace BRIRITOR.Editor.Control
                                     {
                                         (barcodeObj).QRModuleSize = 10;
                                     }
-                                    if (machine.PRINTER_TYPE == MachineTypes.TJX)
+                                    if (machine.PRINTER_TYPE == MachineTypes.DRASANEX)
                                     {
                                         barcode.QRCodeModuleSize = (barcodeObj).QRModuleSize / 300 * 25.4f;
                                     }
@@ -1567,7 +1567,7 @@ namespace BRIRITOR.Editor.Control
                                     }                                    
                                 }
                         }
-                        else if (machine.PRINTER_TYPE == MachineTypes.TJX || barcodeobj.creadoParaUnTJX)
+                        else if (machine.PRINTER_TYPE == MachineTypes.DRASANEX || barcodeobj.creadoParaUnTJX)
                         {
 
                                 // TJX branch, with the same structure as above and these
@@ -2003,7 +2003,7 @@ namespace BRIRITOR.Editor.Control
                                     {
                                         (barcodeObjTJX).QRModuleSize = 10;
                                     }
-                                    if (machine.PRINTER_TYPE == MachineTypes.TJX)
+                                    if (machine.PRINTER_TYPE == MachineTypes.DRASANEX)
                                     {
                                         barcodeTjx.QRCodeModuleSize = (barcodeObjTJX).QRModuleSize / 300 * 25.4f;
                                     }
@@ -2201,7 +2201,7 @@ namespace BRIRITOR.Editor.Control
                                                 barcodeTjx.BarWidth = (widthbarsum) / 180 * 25.4f;
                                                 if (barcodeObjTJX.Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.QRCode)
                                                 {
-                                                    if (machine.PRINTER_TYPE == MachineTypes.TJX)
+                                                    if (machine.PRINTER_TYPE == MachineTypes.DRASANEX)
                                                     {
                                                         barcodeTjx.QRCodeModuleSize = (widthbarsum) / 300 * 25.4;
                                                     }
@@ -2233,7 +2233,7 @@ namespace BRIRITOR.Editor.Control
                                             barcodeTjx.BarWidth = (barcodeObjTJX.BarWidth) / 180 * 25.4f;
                                             if (barcodeObjTJX.Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.QRCode)
                                             {
-                                                if (machine.PRINTER_TYPE == MachineTypes.TJX)
+                                                if (machine.PRINTER_TYPE == MachineTypes.DRASANEX)
                                                 {
                                                     barcodeTjx.QRCodeModuleSize = (barcodeObjTJX.BarWidth) / 300 * 25.4;
                                                 }

@@ -147,7 +147,7 @@ namespace BRIRITOR.Editor.Control
                 {
                     tipo = FieldTypes.Image;
                 }
-                else if (objeto.ObjectType == ObjectTypes.FreeText && objeto.ObjectClass == ObjectClasses.Text)
+                else if (objeto.ObjectType == ObjectTypes.Literal && objeto.ObjectClass == ObjectClasses.Text)
                 {
                     tipo = FieldTypes.FixedText;
                 }
@@ -405,7 +405,7 @@ namespace BRIRITOR.Editor.Control
 
                             }
                         }
-                        else if (lstObjetosFormato[i] is BarcodeFormulaAplink && tipo == MachineTypes.TJX)
+                        else if (lstObjetosFormato[i] is BarcodeFormulaAplink && tipo == MachineTypes.DRASANEX)
                         {
                             // For TJX a barcode image is only generated when the object has none
                             // yet.

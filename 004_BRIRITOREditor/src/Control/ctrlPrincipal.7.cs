@@ -691,7 +691,7 @@ namespace BRIRITOR.Editor.Control
                 // catch applies the upper-case form.
                 try
                 {
-                    if (this.machine.PRINTER_TYPE == MachineTypes.TJX)
+                    if (this.machine.PRINTER_TYPE == MachineTypes.DRASANEX)
                     {
                         format = format.Replace("MMM", "'" + fecha.ToString("MMM", culture) + "'");
                     }

@@ -739,7 +739,7 @@ namespace BRIRITOR.Editor.Control
 			{
 				p = machine;
 			}
-			if (p.PRINTER_TYPE == MachineTypes.TJX) //TJX
+			if (p.PRINTER_TYPE == MachineTypes.DRASANEX) //TJX
 			{
 				return 2;
 			}

@@ -23,7 +23,7 @@ namespace BRIRITOR.Editor.Control
         public MachineTypes getTypePrinter(string modelo)
         {
             if (modelo.ToUpper().Equals("TJX"))
-                return MachineTypes.TJX;
+                return MachineTypes.DRASANEX;
             if (modelo.ToUpper().Contains("HRX") || modelo.ToUpper().Contains("HRI"))
                 return MachineTypes.HR;
             else

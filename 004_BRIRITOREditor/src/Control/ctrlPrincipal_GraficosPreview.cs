@@ -166,7 +166,7 @@ namespace BRIRITOR.Editor.Control
                             // blocks. On printers other than TJX, both X and Y are anchored. The
                             // three checks are plain ifs, not else-if, so a later match overwrites
                             // these values.
-                            if (versionDesigner > 2.7 && machine.PRINTER_TYPE != MachineTypes.TJX)
+                            if (versionDesigner > 2.7 && machine.PRINTER_TYPE != MachineTypes.DRASANEX)
                                 {
                                     ll_posX1 = (getXSegunAncla(
                                           ColeccionDeObjetosParaExportarAEvnoria.getObject(bitmapID).PositionX//posicionX
@@ -184,7 +184,7 @@ namespace BRIRITOR.Editor.Control
                                 }
                                 // On TJX, text that is not a barcode anchors only X with the old
                                 // rule and keeps PositionY as stored.
-                                if (versionDesigner > 2.7 && machine.PRINTER_TYPE == MachineTypes.TJX &&
+                                if (versionDesigner > 2.7 && machine.PRINTER_TYPE == MachineTypes.DRASANEX &&
                                     ColeccionDeObjetosParaExportarAEvnoria.getObject(bitmapID) is TextObject && !(ColeccionDeObjetosParaExportarAEvnoria.getObject(bitmapID) is iBarcodeObject))//v.4.0.0.16 TJX solo con iTextObject(si son iBarcodeObject ira por else)
                                 {
                                     ll_posX1 = (getXSegunAnclaAntiguo(
@@ -199,7 +199,7 @@ namespace BRIRITOR.Editor.Control
 
                                 //4.5.1.0
                                 //Si la versiondesigner > 2.7 y TJX <> TextObject se hara este if
-                                if (versionDesigner > 2.7 && machine.PRINTER_TYPE == MachineTypes.TJX &&
+                                if (versionDesigner > 2.7 && machine.PRINTER_TYPE == MachineTypes.DRASANEX &&
                                     ColeccionDeObjetosParaExportarAEvnoria.getObject(bitmapID) is TextObject == false || ColeccionDeObjetosParaExportarAEvnoria.getObject(bitmapID) is iBarcodeObject)//v.4.0.0.16 TJX solo iBarcodeObject(pasan por TJX)
                                 {
 
@@ -272,7 +272,7 @@ namespace BRIRITOR.Editor.Control
                             {
                                 LineAplink linea = (LineAplink)ColeccionDeObjetosParaExportarAEvnoria.getObject(bitmapID);
                                 //v4.8.0.35
-                                if(linea.Rotation == RotationAngle.cero)
+                                if(linea.Rotation == RotationAngle.Rotate_0)
                                 {
                                     ll_posX1 = linea.PositionX;
                                 }
@@ -470,7 +470,7 @@ namespace BRIRITOR.Editor.Control
                             esMultilinea = (ColeccionDeObjetosParaExportarAEvnoria.getObject(bitmapID) as TextObject).Multilinea;
                             procesado = true;
                         }
-                        if (versionDesigner > 2.7 && machine.PRINTER_TYPE != MachineTypes.TJX)
+                        if (versionDesigner > 2.7 && machine.PRINTER_TYPE != MachineTypes.DRASANEX)
                         {
                             ll_posX1 = (getXSegunAncla(
                                   ColeccionDeObjetosParaExportarAEvnoria.getObject(bitmapID).PositionX//posicionX
@@ -486,7 +486,7 @@ namespace BRIRITOR.Editor.Control
                                   , esMultilinea));
                             procesado = true;
                         }
-                        if (versionDesigner > 2.7 && machine.PRINTER_TYPE == MachineTypes.TJX &&
+                        if (versionDesigner > 2.7 && machine.PRINTER_TYPE == MachineTypes.DRASANEX &&
                             ColeccionDeObjetosParaExportarAEvnoria.getObject(bitmapID) is TextObject && !(ColeccionDeObjetosParaExportarAEvnoria.getObject(bitmapID) is iBarcodeObject))//v.4.0.0.16 TJX solo con iTextObject(si son iBarcodeObject ira por else)
                         {
                             ll_posX1 = (getXSegunAnclaAntiguo(
@@ -501,7 +501,7 @@ namespace BRIRITOR.Editor.Control
 
                         //4.5.1.0
                         //Si la versiondesigner > 2.7 y TJX <> TextObject se hara este if
-                        if (versionDesigner > 2.7 && machine.PRINTER_TYPE == MachineTypes.TJX &&
+                        if (versionDesigner > 2.7 && machine.PRINTER_TYPE == MachineTypes.DRASANEX &&
                             ColeccionDeObjetosParaExportarAEvnoria.getObject(bitmapID) is TextObject == false || ColeccionDeObjetosParaExportarAEvnoria.getObject(bitmapID) is iBarcodeObject)//v.4.0.0.16 TJX solo iBarcodeObject(pasan por TJX)
                         {
 
@@ -565,7 +565,7 @@ namespace BRIRITOR.Editor.Control
                             LineAplink linea = (LineAplink)ColeccionDeObjetosParaExportarAEvnoria.getObject(bitmapID);
 
                             //v4.8.0.35
-                            if (linea.Rotation == RotationAngle.cero)
+                            if (linea.Rotation == RotationAngle.Rotate_0)
                             {
                                 ll_posX1 = linea.PositionX;
                             }

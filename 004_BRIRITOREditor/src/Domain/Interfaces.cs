@@ -38,7 +38,11 @@ namespace BRIRITOR.Editor.Domain
         DateTime,
         Image,
         Cercle,
-        None
+        None,
+        /// <summary>
+        /// Codigo de barras elegido como tipo de objeto (ObjectType nunca lo devuelve: un codigo es Formula).
+        /// </summary>
+        Barcode
     }
 
     /// <summary>

@@ -168,6 +168,7 @@ namespace BRIRITOR.Editor.Domain.Barcodes
 
         #region Propiedades del objeto (BaseObject) que se usan a traves del interface
         string Name { get; set; }
+        RotationAngle Rotation { get; set; }
         bool EsDeExternalDatasource { get; set; }
         bool EsDeExternalDatasourcePerdidaLAConexion { get; set; }
         #endregion

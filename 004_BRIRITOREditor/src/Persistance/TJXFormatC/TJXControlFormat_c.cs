@@ -33,7 +33,7 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC
         /// and "2.5" otherwise. Only a null control queries the network, and only that path sets
         /// IpAddress and TcpPort.
         /// </summary>
-        public TJXControlFormat_c(string ip, BRIRITOR.TJX.Control.TJXControl_1 control = null,int tcpport = 9900, bool forzarUltimaVersion = false)
+        public TJXControlFormat_c(string ip, BRIRITOR.TJX.Control.TJXControl control = null,int tcpport = 9900, bool forzarUltimaVersion = false)
         {
             if (forzarUltimaVersion == true)
             {
