@@ -400,22 +400,22 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     {
                         case "0":
                             {
-                                objeto.Rotation = BRIRITOR.Editor.Domain.RotationAngle.Top;
+                                objeto.Rotation = BRIRITOR.Editor.Domain.RotationAngle.Rotate_0;
                                 break;
                             }
                         case "90":
                             {
-                                objeto.Rotation = BRIRITOR.Editor.Domain.RotationAngle.Right;
+                                objeto.Rotation = BRIRITOR.Editor.Domain.RotationAngle.Rotate_90;
                                 break;
                             }
                         case "180":
                             {
-                                objeto.Rotation = BRIRITOR.Editor.Domain.RotationAngle.Down;
+                                objeto.Rotation = BRIRITOR.Editor.Domain.RotationAngle.Rotate_180;
                                 break;
                             }
                         case "270":
                             {
-                                objeto.Rotation = BRIRITOR.Editor.Domain.RotationAngle.Left;
+                                objeto.Rotation = BRIRITOR.Editor.Domain.RotationAngle.Rotate_270;
                                 break;
                             }
                     }

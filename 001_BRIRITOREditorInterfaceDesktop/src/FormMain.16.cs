@@ -53,17 +53,17 @@ namespace BRIRITOR.Editor.Interface.Desktop
                             // to its starting angle.
                             switch (rotacion)
                             {
-                                case RotationAngle.NONE:
-                                    rotacion = RotationAngle.STR_90;
+                                case RotationAngle.Rotate_0:
+                                    rotacion = RotationAngle.Rotate_90;
                                     break;
-                                case RotationAngle.STR_90:
-                                    rotacion = RotationAngle.STR_180;
+                                case RotationAngle.Rotate_90:
+                                    rotacion = RotationAngle.Rotate_180;
                                     break;
-                                case RotationAngle.STR_180:
-                                    rotacion = RotationAngle.STR_270;
+                                case RotationAngle.Rotate_180:
+                                    rotacion = RotationAngle.Rotate_270;
                                     break;
-                                case RotationAngle.STR_270:
-                                    rotacion = RotationAngle.NONE;
+                                case RotationAngle.Rotate_270:
+                                    rotacion = RotationAngle.Rotate_0;
                                     break;
                                 default:
                                     break;
@@ -224,17 +224,17 @@ namespace BRIRITOR.Editor.Interface.Desktop
                             // for example STR_90 → NONE.
                             switch (rotacion)
                             {
-                                case RotationAngle.NONE:
-                                    rotacion = RotationAngle.STR_270;
+                                case RotationAngle.Rotate_0:
+                                    rotacion = RotationAngle.Rotate_270;
                                     break;
-                                case RotationAngle.STR_90:
-                                    rotacion = RotationAngle.NONE;
+                                case RotationAngle.Rotate_90:
+                                    rotacion = RotationAngle.Rotate_0;
                                     break;
-                                case RotationAngle.STR_180:
-                                    rotacion = RotationAngle.STR_90;
+                                case RotationAngle.Rotate_180:
+                                    rotacion = RotationAngle.Rotate_90;
                                     break;
-                                case RotationAngle.STR_270:
-                                    rotacion = RotationAngle.STR_180;
+                                case RotationAngle.Rotate_270:
+                                    rotacion = RotationAngle.Rotate_180;
                                     break;
                                 default:
                                     break;

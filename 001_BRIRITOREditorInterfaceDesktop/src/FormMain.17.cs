@@ -197,8 +197,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
 									// LineLength, FrameWidth, BarWidth or ImgWidth, and any other
 									// rotation changes the other dimension (LineWidth,
 									// FrameHeight, BarHeight or ImgHeight).
-									if(((BRIRITOR.Editor.Domain.LineAplink)objOriginal).Rotation == BRIRITOR.Editor.Domain.RotationAngle.Deg_90
-									   || ((BRIRITOR.Editor.Domain.LineAplink)objOriginal).Rotation == BRIRITOR.Editor.Domain.RotationAngle.Deg_0)
+									if(((BRIRITOR.Editor.Domain.LineAplink)objOriginal).Rotation == BRIRITOR.Editor.Domain.RotationAngle.Rotate_90
+									   || ((BRIRITOR.Editor.Domain.LineAplink)objOriginal).Rotation == BRIRITOR.Editor.Domain.RotationAngle.Rotate_0)
 									{
 										double nuevoTamanio = ((BRIRITOR.Editor.Domain.LineAplink)objOriginal).LineLength - 1;
 										// A step that would reach 0 or below is refused, so a
@@ -214,8 +214,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
 									}
 									this.enviarACanvasDespuesDeCrecer((BRIRITOR.Editor.Domain.LineAplink)objOriginal, 0, 0, false);
 								}else if(objOriginal is BRIRITOR.Editor.Domain.FrameAplink){
-									if(((BRIRITOR.Editor.Domain.FrameAplink)objOriginal).Rotation == BRIRITOR.Editor.Domain.RotationAngle.Deg_90
-									   || ((BRIRITOR.Editor.Domain.FrameAplink)objOriginal).Rotation == BRIRITOR.Editor.Domain.RotationAngle.Deg_0)
+									if(((BRIRITOR.Editor.Domain.FrameAplink)objOriginal).Rotation == BRIRITOR.Editor.Domain.RotationAngle.Rotate_90
+									   || ((BRIRITOR.Editor.Domain.FrameAplink)objOriginal).Rotation == BRIRITOR.Editor.Domain.RotationAngle.Rotate_0)
 									{
 										double nuevoTamanio = ((BRIRITOR.Editor.Domain.FrameAplink)objOriginal).FrameWidth - 1;
 										if(nuevoTamanio > 0){
@@ -230,8 +230,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
 									this.enviarACanvasDespuesDeCrecer((BRIRITOR.Editor.Domain.FrameAplink)objOriginal, 0, 0, false);
 								}
 							}else if(this.EsUnObjetoBarcode(objOriginal)){
-								if(((BRIRITOR.Editor.Domain.Barcodes.iBarcodeObject)objOriginal).Rotation == BRIRITOR.Editor.Domain.RotationAngle.Deg_90
-								   || ((BRIRITOR.Editor.Domain.Barcodes.iBarcodeObject)objOriginal).Rotation == BRIRITOR.Editor.Domain.RotationAngle.Deg_0)
+								if(((BRIRITOR.Editor.Domain.Barcodes.iBarcodeObject)objOriginal).Rotation == BRIRITOR.Editor.Domain.RotationAngle.Rotate_90
+								   || ((BRIRITOR.Editor.Domain.Barcodes.iBarcodeObject)objOriginal).Rotation == BRIRITOR.Editor.Domain.RotationAngle.Rotate_0)
 								{
 									double nuevoTamanio = ((BRIRITOR.Editor.Domain.Barcodes.iBarcodeObject)objOriginal).BarWidth - 1;
 									if(nuevoTamanio > 0){
@@ -247,8 +247,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
 							}else if(this.EsUnObjetoImage(objOriginal)){ //AP2
 								int anchura = ((BRIRITOR.Editor.Domain.ImageObject)objOriginal).ImgWidth;
 								int altura = ((BRIRITOR.Editor.Domain.ImageObject)objOriginal).ImgHeight;
-								if(((BRIRITOR.Editor.Domain.ImageObject)objOriginal).Rotation == BRIRITOR.Editor.Domain.RotationAngle.Deg_90
-								   || ((BRIRITOR.Editor.Domain.ImageObject)objOriginal).Rotation == BRIRITOR.Editor.Domain.RotationAngle.Deg_0)
+								if(((BRIRITOR.Editor.Domain.ImageObject)objOriginal).Rotation == BRIRITOR.Editor.Domain.RotationAngle.Rotate_90
+								   || ((BRIRITOR.Editor.Domain.ImageObject)objOriginal).Rotation == BRIRITOR.Editor.Domain.RotationAngle.Rotate_0)
 								{
 									// Images change in steps of 10 pixels. A size of 10 or less is
 									// left as it is: 15 becomes 5, but 10 stays 10.
@@ -366,8 +366,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
 							
 							if(this.EsUnObjetoForma(objOriginal)){
 								if(objOriginal is BRIRITOR.Editor.Domain.LineAplink){
-									if(((BRIRITOR.Editor.Domain.LineAplink)objOriginal).Rotation== BRIRITOR.Editor.Domain.RotationAngle.Deg_90
-									   || ((BRIRITOR.Editor.Domain.LineAplink)objOriginal).Rotation==BRIRITOR.Editor.Domain.RotationAngle.Deg_0)
+									if(((BRIRITOR.Editor.Domain.LineAplink)objOriginal).Rotation== BRIRITOR.Editor.Domain.RotationAngle.Rotate_90
+									   || ((BRIRITOR.Editor.Domain.LineAplink)objOriginal).Rotation==BRIRITOR.Editor.Domain.RotationAngle.Rotate_0)
 									{
 										double nuevoTamanio = ((BRIRITOR.Editor.Domain.LineAplink)objOriginal).LineLength + 1;
 										((BRIRITOR.Editor.Domain.LineAplink)objOriginal).LineLength = nuevoTamanio;
@@ -379,8 +379,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
 									}
 									this.enviarACanvasDespuesDeCrecer((BRIRITOR.Editor.Domain.LineAplink)objOriginal, 0, 0, false);;
 								}else if(objOriginal is BRIRITOR.Editor.Domain.FrameAplink){
-									if(((BRIRITOR.Editor.Domain.FrameAplink)objOriginal).Rotation == BRIRITOR.Editor.Domain.RotationAngle.Deg_90
-									   || ((BRIRITOR.Editor.Domain.FrameAplink)objOriginal).Rotation == BRIRITOR.Editor.Domain.RotationAngle.Deg_0)
+									if(((BRIRITOR.Editor.Domain.FrameAplink)objOriginal).Rotation == BRIRITOR.Editor.Domain.RotationAngle.Rotate_90
+									   || ((BRIRITOR.Editor.Domain.FrameAplink)objOriginal).Rotation == BRIRITOR.Editor.Domain.RotationAngle.Rotate_0)
 									{
 										double nuevoTamanio = ((BRIRITOR.Editor.Domain.FrameAplink)objOriginal).FrameWidth + 1;
 										if(nuevoTamanio > 0){
@@ -395,8 +395,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
 									this.enviarACanvasDespuesDeCrecer((BRIRITOR.Editor.Domain.FrameAplink)objOriginal, 0, 0, false);
 								}
 							}else if(this.EsUnObjetoBarcode(objOriginal)){
-								if(((BRIRITOR.Editor.Domain.Barcodes.iBarcodeObject)objOriginal).Rotation == BRIRITOR.Editor.Domain.RotationAngle.Deg_90
-								   || ((BRIRITOR.Editor.Domain.Barcodes.iBarcodeObject)objOriginal).Rotation == BRIRITOR.Editor.Domain.RotationAngle.Deg_0)
+								if(((BRIRITOR.Editor.Domain.Barcodes.iBarcodeObject)objOriginal).Rotation == BRIRITOR.Editor.Domain.RotationAngle.Rotate_90
+								   || ((BRIRITOR.Editor.Domain.Barcodes.iBarcodeObject)objOriginal).Rotation == BRIRITOR.Editor.Domain.RotationAngle.Rotate_0)
 								{
 									double nuevoTamanio = ((BRIRITOR.Editor.Domain.Barcodes.iBarcodeObject)objOriginal).BarWidth + 1;
 									if(nuevoTamanio > 0){
@@ -412,8 +412,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
 							}else if(this.EsUnObjetoImage(objOriginal)){
 								int anchura = ((BRIRITOR.Editor.Domain.ImageObject)objOriginal).ImgWidth;
 								int altura = ((BRIRITOR.Editor.Domain.ImageObject)objOriginal).ImgHeight;
-								if(((BRIRITOR.Editor.Domain.ImageObject)objOriginal).Rotation == BRIRITOR.Editor.Domain.RotationAngle.Deg_90
-								   || ((BRIRITOR.Editor.Domain.ImageObject)objOriginal).Rotation == BRIRITOR.Editor.Domain.RotationAngle.Deg_0)
+								if(((BRIRITOR.Editor.Domain.ImageObject)objOriginal).Rotation == BRIRITOR.Editor.Domain.RotationAngle.Rotate_90
+								   || ((BRIRITOR.Editor.Domain.ImageObject)objOriginal).Rotation == BRIRITOR.Editor.Domain.RotationAngle.Rotate_0)
 								{
 									int nuevoTamanio = ((BRIRITOR.Editor.Domain.ImageObject)objOriginal).ImgWidth + 10;
 									if(nuevoTamanio > 0){
@@ -505,8 +505,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
 							// This mapping is the reverse of the horizontal buttons. Deg_0 and
 							// Deg_90 change LineWidth, FrameHeight, BarHeight or ImgHeight, and
 							// other rotations change LineLength, FrameWidth, BarWidth or ImgWidth.
-							if(((BRIRITOR.Editor.Domain.LineAplink)objOriginal).Rotation == BRIRITOR.Editor.Domain.RotationAngle.Deg_90
-							   || ((BRIRITOR.Editor.Domain.LineAplink)objOriginal).Rotation == BRIRITOR.Editor.Domain.RotationAngle.Deg_0)
+							if(((BRIRITOR.Editor.Domain.LineAplink)objOriginal).Rotation == BRIRITOR.Editor.Domain.RotationAngle.Rotate_90
+							   || ((BRIRITOR.Editor.Domain.LineAplink)objOriginal).Rotation == BRIRITOR.Editor.Domain.RotationAngle.Rotate_0)
 							{
 								double nuevoTamanio = ((BRIRITOR.Editor.Domain.LineAplink)objOriginal).LineWidth - 1;
 								if(nuevoTamanio > 0){
@@ -520,8 +520,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
 							}
 							this.enviarACanvasDespuesDeCrecer((BRIRITOR.Editor.Domain.LineAplink)objOriginal, 0, 0, false);
 						}else if(objOriginal is BRIRITOR.Editor.Domain.FrameAplink){
-							if(((BRIRITOR.Editor.Domain.FrameAplink)objOriginal).Rotation == BRIRITOR.Editor.Domain.RotationAngle.Deg_90
-							   || ((BRIRITOR.Editor.Domain.FrameAplink)objOriginal).Rotation == BRIRITOR.Editor.Domain.RotationAngle.Deg_0)
+							if(((BRIRITOR.Editor.Domain.FrameAplink)objOriginal).Rotation == BRIRITOR.Editor.Domain.RotationAngle.Rotate_90
+							   || ((BRIRITOR.Editor.Domain.FrameAplink)objOriginal).Rotation == BRIRITOR.Editor.Domain.RotationAngle.Rotate_0)
 							{
 								double nuevoTamanio = ((BRIRITOR.Editor.Domain.FrameAplink)objOriginal).FrameHeight - 1;
 								if(nuevoTamanio > 0){
@@ -536,8 +536,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
 							this.enviarACanvasDespuesDeCrecer((BRIRITOR.Editor.Domain.FrameAplink)objOriginal, 0, 0, false);
 						}
 					}else if(this.EsUnObjetoBarcode(objOriginal)){
-						if(((BRIRITOR.Editor.Domain.Barcodes.iBarcodeObject)objOriginal).Rotation == BRIRITOR.Editor.Domain.RotationAngle.Deg_90
-						   || ((BRIRITOR.Editor.Domain.Barcodes.iBarcodeObject)objOriginal).Rotation == BRIRITOR.Editor.Domain.RotationAngle.Deg_0)
+						if(((BRIRITOR.Editor.Domain.Barcodes.iBarcodeObject)objOriginal).Rotation == BRIRITOR.Editor.Domain.RotationAngle.Rotate_90
+						   || ((BRIRITOR.Editor.Domain.Barcodes.iBarcodeObject)objOriginal).Rotation == BRIRITOR.Editor.Domain.RotationAngle.Rotate_0)
 						{
 							double nuevoTamanio = ((BRIRITOR.Editor.Domain.Barcodes.iBarcodeObject)objOriginal).BarHeight - 1;
 							if(nuevoTamanio > 0){
@@ -555,8 +555,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
 					}else if(this.EsUnObjetoImage(objOriginal)){
 						int anchura = ((BRIRITOR.Editor.Domain.ImageObject)objOriginal).ImgWidth;
 						int altura = ((BRIRITOR.Editor.Domain.ImageObject)objOriginal).ImgHeight;
-						if(((BRIRITOR.Editor.Domain.ImageObject)objOriginal).Rotation == BRIRITOR.Editor.Domain.RotationAngle.Deg_90
-						   || ((BRIRITOR.Editor.Domain.ImageObject)objOriginal).Rotation == BRIRITOR.Editor.Domain.RotationAngle.Deg_0)
+						if(((BRIRITOR.Editor.Domain.ImageObject)objOriginal).Rotation == BRIRITOR.Editor.Domain.RotationAngle.Rotate_90
+						   || ((BRIRITOR.Editor.Domain.ImageObject)objOriginal).Rotation == BRIRITOR.Editor.Domain.RotationAngle.Rotate_0)
 						{
 							int nuevoTamanio = ((BRIRITOR.Editor.Domain.ImageObject)objOriginal).ImgHeight - 10;
 							if(nuevoTamanio > 0){

@@ -620,16 +620,16 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     {
                                         switch (lb.CanvasObject.Rotation)
                                         {
-                                            case RotationAngle.Rotation0:
+                                            case RotationAngle.Rotate_0:
                                                 break;
-                                            case RotationAngle.Rotation90:
+                                            case RotationAngle.Rotate_90:
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX + lb.CanvasObject.WidthBitmapRecortado;
                                                 break;
-                                            case RotationAngle.Rotation180:
+                                            case RotationAngle.Rotate_180:
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX + lb.CanvasObject.WidthBitmapRecortado;
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado;
                                                 break;
-                                            case RotationAngle.Rotation270:
+                                            case RotationAngle.Rotate_270:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado;
                                                 break;
                                         }
@@ -641,17 +641,17 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     {
                                         switch (lb.CanvasObject.Rotation)
                                         {
-                                            case RotationAngle.Rotation0:
+                                            case RotationAngle.Rotate_0:
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX + lb.CanvasObject.WidthBitmapRecortado / 2;
                                                 break;
-                                            case RotationAngle.Rotation90:
+                                            case RotationAngle.Rotate_90:
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX + lb.CanvasObject.WidthBitmapRecortado / 2;
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado / 2;
                                                 break;
-                                            case RotationAngle.Rotation180:
+                                            case RotationAngle.Rotate_180:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado / 2;
                                                 break;
-                                            case RotationAngle.Rotation270:
+                                            case RotationAngle.Rotate_270:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado / 2;
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX + lb.CanvasObject.WidthBitmapRecortado / 2;
                                                 break;
@@ -664,16 +664,16 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     {
                                         switch (lb.CanvasObject.Rotation)
                                         {
-                                            case RotationAngle.Rotation0:
+                                            case RotationAngle.Rotate_0:
                                                 break;
-                                            case RotationAngle.Rotation90:
+                                            case RotationAngle.Rotate_90:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado;
                                                 break;
-                                            case RotationAngle.Rotation180:
+                                            case RotationAngle.Rotate_180:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado;
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX - lb.CanvasObject.WidthBitmapRecortado;
                                                 break;
-                                            case RotationAngle.Rotation270:
+                                            case RotationAngle.Rotate_270:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + 0;
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX - lb.CanvasObject.WidthBitmapRecortado;
                                                 break;
@@ -710,16 +710,16 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     {
                                         switch (lb.CanvasObject.Rotation)
                                         {
-                                            case RotationAngle.Rotation0:
+                                            case RotationAngle.Rotate_0:
                                                 break;
-                                            case RotationAngle.Rotation90:
+                                            case RotationAngle.Rotate_90:
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX + lb.CanvasObject.WidthBitmapRecortado;
                                                 break;
-                                            case RotationAngle.Rotation180:
+                                            case RotationAngle.Rotate_180:
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX + lb.CanvasObject.WidthBitmapRecortado;
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado;
                                                 break;
-                                            case RotationAngle.Rotation270:
+                                            case RotationAngle.Rotate_270:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado;
                                                 break;
                                         }
@@ -729,17 +729,17 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     {
                                         switch (lb.CanvasObject.Rotation)
                                         {
-                                            case RotationAngle.Rotation0:
+                                            case RotationAngle.Rotate_0:
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX + lb.CanvasObject.WidthBitmapRecortado / 2;
                                                 break;
-                                            case RotationAngle.Rotation90:
+                                            case RotationAngle.Rotate_90:
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX + lb.CanvasObject.WidthBitmapRecortado / 2;
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado / 2;
                                                 break;
-                                            case RotationAngle.Rotation180:
+                                            case RotationAngle.Rotate_180:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado / 2;
                                                 break;
-                                            case RotationAngle.Rotation270:
+                                            case RotationAngle.Rotate_270:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado / 2;
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX + lb.CanvasObject.WidthBitmapRecortado / 2;
                                                 break;
@@ -749,16 +749,16 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     {
                                         switch (lb.CanvasObject.Rotation)
                                         {
-                                            case RotationAngle.Rotation0:
+                                            case RotationAngle.Rotate_0:
                                                 break;
-                                            case RotationAngle.Rotation90:
+                                            case RotationAngle.Rotate_90:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado;
                                                 break;
-                                            case RotationAngle.Rotation180:
+                                            case RotationAngle.Rotate_180:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado;
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX - lb.CanvasObject.WidthBitmapRecortado;
                                                 break;
-                                            case RotationAngle.Rotation270:
+                                            case RotationAngle.Rotate_270:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + 0;
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX - lb.CanvasObject.WidthBitmapRecortado;
                                                 break;
@@ -786,16 +786,16 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     {
                                         switch (lb.CanvasObject.Rotation)
                                         {
-                                            case RotationAngle.Rotation0:
+                                            case RotationAngle.Rotate_0:
                                                 break;
-                                            case RotationAngle.Rotation90:
+                                            case RotationAngle.Rotate_90:
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX + lb.CanvasObject.WidthBitmapRecortado;
                                                 break;
-                                            case RotationAngle.Rotation180:
+                                            case RotationAngle.Rotate_180:
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX + lb.CanvasObject.WidthBitmapRecortado;
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado;
                                                 break;
-                                            case RotationAngle.Rotation270:
+                                            case RotationAngle.Rotate_270:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado;
                                                 break;
                                         }
@@ -805,17 +805,17 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     {
                                         switch (lb.CanvasObject.Rotation)
                                         {
-                                            case RotationAngle.Rotation0:
+                                            case RotationAngle.Rotate_0:
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX + lb.CanvasObject.WidthBitmapRecortado / 2;
                                                 break;
-                                            case RotationAngle.Rotation90:
+                                            case RotationAngle.Rotate_90:
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX + lb.CanvasObject.WidthBitmapRecortado / 2;
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado / 2;
                                                 break;
-                                            case RotationAngle.Rotation180:
+                                            case RotationAngle.Rotate_180:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado / 2;
                                                 break;
-                                            case RotationAngle.Rotation270:
+                                            case RotationAngle.Rotate_270:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado / 2;
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX + lb.CanvasObject.WidthBitmapRecortado / 2;
                                                 break;
@@ -825,16 +825,16 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     {
                                         switch (lb.CanvasObject.Rotation)
                                         {
-                                            case RotationAngle.Rotation0:
+                                            case RotationAngle.Rotate_0:
                                                 break;
-                                            case RotationAngle.Rotation90:
+                                            case RotationAngle.Rotate_90:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado;
                                                 break;
-                                            case RotationAngle.Rotation180:
+                                            case RotationAngle.Rotate_180:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado;
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX - lb.CanvasObject.WidthBitmapRecortado;
                                                 break;
-                                            case RotationAngle.Rotation270:
+                                            case RotationAngle.Rotate_270:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + 0;
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX - lb.CanvasObject.WidthBitmapRecortado;
                                                 break;
@@ -861,16 +861,16 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     {
                                         switch (lb.CanvasObject.Rotation)
                                         {
-                                            case RotationAngle.Rotation0:
+                                            case RotationAngle.Rotate_0:
                                                 break;
-                                            case RotationAngle.Rotation90:
+                                            case RotationAngle.Rotate_90:
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX + lb.CanvasObject.WidthBitmapRecortado;
                                                 break;
-                                            case RotationAngle.Rotation180:
+                                            case RotationAngle.Rotate_180:
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX + lb.CanvasObject.WidthBitmapRecortado;
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado;
                                                 break;
-                                            case RotationAngle.Rotation270:
+                                            case RotationAngle.Rotate_270:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado;
                                                 break;
                                         }
@@ -880,17 +880,17 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     {
                                         switch (lb.CanvasObject.Rotation)
                                         {
-                                            case RotationAngle.Rotation0:
+                                            case RotationAngle.Rotate_0:
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX + lb.CanvasObject.WidthBitmapRecortado / 2;
                                                 break;
-                                            case RotationAngle.Rotation90:
+                                            case RotationAngle.Rotate_90:
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX + lb.CanvasObject.WidthBitmapRecortado / 2;
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado / 2;
                                                 break;
-                                            case RotationAngle.Rotation180:
+                                            case RotationAngle.Rotate_180:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado / 2;
                                                 break;
-                                            case RotationAngle.Rotation270:
+                                            case RotationAngle.Rotate_270:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado / 2;
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX + lb.CanvasObject.WidthBitmapRecortado / 2;
                                                 break;
@@ -900,16 +900,16 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     {
                                         switch (lb.CanvasObject.Rotation)
                                         {
-                                            case RotationAngle.Rotation0:
+                                            case RotationAngle.Rotate_0:
                                                 break;
-                                            case RotationAngle.Rotation90:
+                                            case RotationAngle.Rotate_90:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado;
                                                 break;
-                                            case RotationAngle.Rotation180:
+                                            case RotationAngle.Rotate_180:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + lb.CanvasObject.HeightBitmapRecortado;
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX - lb.CanvasObject.WidthBitmapRecortado;
                                                 break;
-                                            case RotationAngle.Rotation270:
+                                            case RotationAngle.Rotate_270:
                                                 lb.CanvasObject.PositionY = lb.CanvasObject.PositionY + 0;
                                                 lb.CanvasObject.PositionX = lb.CanvasObject.PositionX - lb.CanvasObject.WidthBitmapRecortado;
                                                 break;

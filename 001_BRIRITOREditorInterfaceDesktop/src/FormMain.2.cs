@@ -467,7 +467,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 
                             // Se coloca en el directorio de Imagenes de APLINK
             	            img.Path = Path.Combine("C:/BRIRITOR/IMAGES/", nombreImage);
-            	            img.Rotation = RotationAngle.Rotate0;
+            	            img.Rotation = RotationAngle.Rotate_0;
 
             	            // This is 12 divided by 25.4 and multiplied by 180, which is 85.04 and
             	            // rounds to 85. The image is therefore stretched to an 85 by 85 square
@@ -538,7 +538,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 
                             bit.Dispose();
 
-                            img.Rotation = RotationAngle.Rotate0;
+                            img.Rotation = RotationAngle.Rotate_0;
 
             	            x = (x * 100) / canvas.ZoomPct;
             	            y = (y * 100) / canvas.ZoomPct;

@@ -503,7 +503,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                             // high.
                                             if (((Domain.ImageObject)item.CanvasObject).RedimensionadaDesdeMenuPrincipal)
                                             {
-                                                if (((Domain.ImageObject)item.CanvasObject).Rotation == Domain.RotationAngle.TurnAngle0 || ((Domain.ImageObject)item.CanvasObject).Rotation == Domain.RotationAngle.TurnAngle180)
+                                                if (((Domain.ImageObject)item.CanvasObject).Rotation == Domain.RotationAngle.Rotate_0 || ((Domain.ImageObject)item.CanvasObject).Rotation == Domain.RotationAngle.Rotate_180)
                                                 {
                                                     imageWidthSet = ((Domain.ImageObject)item.CanvasObject).ImgWidthManual;
                                                     imageHeightSet = ((Domain.ImageObject)item.CanvasObject).ImgHeightManual;

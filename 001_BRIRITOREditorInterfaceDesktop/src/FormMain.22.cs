@@ -261,7 +261,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     imagen.ImgHeight = myBitmap.Height;
                     imagen.ImgWidthManual = myBitmap.Width;
                     imagen.ImgHeightManual = myBitmap.Height;
-                    imagen.Rotation = Domain.RotationAngle.Half_Turn_None;
+                    imagen.Rotation = Domain.RotationAngle.Rotate_0;
 
                     long codigo = ctrl.addListObject(imagen, this.CreateGraphics(), ctrlPrincipal.FieldTypes.Image, true);
                     Bitmap bmp = ctrl.getListObjectsBitmap(codigo, null);
@@ -320,7 +320,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 
                         // With no rotation the stored start and end swap roles. For example, start
                         // (10,20) and length 30 become end (10,20) and start (40,20).
-                        if (linea.Rotation == RotationAngle.Half_Turn_None)
+                        if (linea.Rotation == RotationAngle.Rotate_0)
                         {
                             if (linea.LineLength <= 0)
                             {
@@ -333,7 +333,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         }
                         // Same as the unrotated case but along Y. Start (10,20) with length 30
                         // becomes end (10,20) and start (10,50).
-                        if (linea.Rotation == RotationAngle.One_Quarter_Clockwise)
+                        if (linea.Rotation == RotationAngle.Rotate_90)
                         {
                             if (linea.LineLength <= 0)
                             {
@@ -346,7 +346,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         }
                         // Here the start stays put and the end moves right. Start (10,20) with
                         // length 30 gives end (40,20).
-                        if (linea.Rotation == RotationAngle.Half_Turn_Clockwise)
+                        if (linea.Rotation == RotationAngle.Rotate_180)
                         {
                             if (linea.LineLength <= 0)
                             {
@@ -358,7 +358,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         }
                         // The start stays put and the end moves down. Start (10,20) with length 30
                         // gives end (10,50).
-                        if (linea.Rotation == RotationAngle.Three_Quarter_Clockwise)
+                        if (linea.Rotation == RotationAngle.Rotate_270)
                         {
                             if (linea.LineLength <= 0)
                             {

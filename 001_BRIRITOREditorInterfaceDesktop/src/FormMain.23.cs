@@ -251,7 +251,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 				if (ctrl.getColeccionDeObjetos().getObjectCollection()[i] is BarcodeFormulaAplink)
 				{
 					var objeto = (BarcodeFormulaAplink)ctrl.getColeccionDeObjetos().getObjectCollection()[i];
-					if (objeto.tipoDeCodigoVariableOFijo == TipoDeCodigoVariableOFijo.VARIABLE)
+					if (objeto.tipoDeCodigoVariableOFijo == TipoDeCodigoVariableOFijo.Variable)
 						if (objeto.FormulaName.Contains(objFormula.FormulaName))
 						{
 							// Cloned before removal because the original is deleted from both

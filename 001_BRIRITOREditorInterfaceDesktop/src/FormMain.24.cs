@@ -791,17 +791,17 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     // bmpTemp unrotated.
                                     switch (item_nuevo.Rotation)
                                     {
-                                        case RotationAngle.Degrees90:
+                                        case RotationAngle.Rotate_90:
                                             Bitmap bmpCopy90 = new Bitmap(bmpTemp);
                                             bmpCopy90.RotateFlip(RotateFlipType.Rotate90FlipNone);
                                             bmpTemp = bmpCopy90;
                                             break;
-                                        case RotationAngle.Degrees180:
+                                        case RotationAngle.Rotate_180:
                                             Bitmap bmpCopy180 = new Bitmap(bmpTemp);
                                             bmpCopy180.RotateFlip(RotateFlipType.Rotate180FlipNone);
                                             bmpTemp = bmpCopy180;
                                             break;
-                                        case RotationAngle.Degrees270:
+                                        case RotationAngle.Rotate_270:
                                             Bitmap bmpCopy270 = new Bitmap(bmpTemp);
                                             bmpCopy270.RotateFlip(RotateFlipType.Rotate270FlipNone);
                                             bmpTemp = bmpCopy270;

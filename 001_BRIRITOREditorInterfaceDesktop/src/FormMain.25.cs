@@ -158,16 +158,16 @@ namespace BRIRITOR.Editor.Interface.Desktop
                 switch (configuracion.getRotacionGuardada())
                 {
                     case "0":
-                        objetoTexto.Rotation = RotationAngle.Degrees_0;
+                        objetoTexto.Rotation = RotationAngle.Rotate_0;
                         break;
                     case "90":
-                        objetoTexto.Rotation = RotationAngle.Degrees_90;
+                        objetoTexto.Rotation = RotationAngle.Rotate_90;
                         break;
                     case "180":
-                        objetoTexto.Rotation = RotationAngle.Degrees_180;
+                        objetoTexto.Rotation = RotationAngle.Rotate_180;
                         break;
                     case "270":
-                        objetoTexto.Rotation = RotationAngle.Degrees_270;
+                        objetoTexto.Rotation = RotationAngle.Rotate_270;
                         break;
                     default:
                         break;
@@ -496,16 +496,16 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         switch (configuracion.getRotacionGuardada())
                         {
                             case "0":
-                                objeto.Rotation = RotationAngle.Degrees_0;
+                                objeto.Rotation = RotationAngle.Rotate_0;
                                 break;
                             case "90":
-                                objeto.Rotation = RotationAngle.Degrees_90;
+                                objeto.Rotation = RotationAngle.Rotate_90;
                                 break;
                             case "180":
-                                objeto.Rotation = RotationAngle.Degrees_180;
+                                objeto.Rotation = RotationAngle.Rotate_180;
                                 break;
                             case "270":
-                                objeto.Rotation = RotationAngle.Degrees_270;
+                                objeto.Rotation = RotationAngle.Rotate_270;
                                 break;
                             default:
                                 break;

@@ -451,16 +451,16 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         switch (configuracion.getRotacionGuardada())
                         {
                             case "0":
-                                ((BaseObject)objeto).Rotation = RotationAngle.DegreeAngle_0;
+                                ((BaseObject)objeto).Rotation = RotationAngle.Rotate_0;
                                 break;
                             case "90":
-                                ((BaseObject)objeto).Rotation = RotationAngle.DegreeAngle_90;
+                                ((BaseObject)objeto).Rotation = RotationAngle.Rotate_90;
                                 break;
                             case "180":
-                                ((BaseObject)objeto).Rotation = RotationAngle.DegreeAngle_180;
+                                ((BaseObject)objeto).Rotation = RotationAngle.Rotate_180;
                                 break;
                             case "270":
-                                ((BaseObject)objeto).Rotation = RotationAngle.DegreeAngle_270;
+                                ((BaseObject)objeto).Rotation = RotationAngle.Rotate_270;
                                 break;
                             default:
                                 break;
@@ -648,16 +648,16 @@ namespace BRIRITOR.Editor.Interface.Desktop
                 switch (configuracion.getRotacionGuardada())
                 {
                     case "0":
-                        ((BaseObject)objeto).Rotation = RotationAngle.DegreeAngle_0;
+                        ((BaseObject)objeto).Rotation = RotationAngle.Rotate_0;
                         break;
                     case "90":
-                        ((BaseObject)objeto).Rotation = RotationAngle.DegreeAngle_90;
+                        ((BaseObject)objeto).Rotation = RotationAngle.Rotate_90;
                         break;
                     case "180":
-                        ((BaseObject)objeto).Rotation = RotationAngle.DegreeAngle_180;
+                        ((BaseObject)objeto).Rotation = RotationAngle.Rotate_180;
                         break;
                     case "270":
-                        ((BaseObject)objeto).Rotation = RotationAngle.DegreeAngle_270;
+                        ((BaseObject)objeto).Rotation = RotationAngle.Rotate_270;
                         break;
                     default:
                         break;

@@ -71,16 +71,16 @@ namespace BRIRITOR.Editor.Interface.Desktop{
                     switch (configuracion.getRotacionGuardada())
                     {
                         case "0":
-                             objeto.Rotation = RotationAngle.rot0;
+                             objeto.Rotation = RotationAngle.Rotate_0;
                             break;
                         case "90":
-                            objeto.Rotation = RotationAngle.rot90;
+                            objeto.Rotation = RotationAngle.Rotate_90;
                             break;
                         case "180":
-                            objeto.Rotation = RotationAngle.rot180;
+                            objeto.Rotation = RotationAngle.Rotate_180;
                             break;
                         case "270":
-                            objeto.Rotation = RotationAngle.rot270;
+                            objeto.Rotation = RotationAngle.Rotate_270;
                             break;                       
                     }
                 }
@@ -311,16 +311,16 @@ namespace BRIRITOR.Editor.Interface.Desktop{
                         switch (configuracion.getRotacionGuardada())
                         {
                             case "0":
-                                    objeto.Rotation = RotationAngle.rot0;
+                                    objeto.Rotation = RotationAngle.Rotate_0;
                                 break;
                             case "90":
-                                objeto.Rotation = RotationAngle.rot90;
+                                objeto.Rotation = RotationAngle.Rotate_90;
                                 break;
                             case "180":
-                                objeto.Rotation = RotationAngle.rot180;
+                                objeto.Rotation = RotationAngle.Rotate_180;
                                 break;
                             case "270":
-                                objeto.Rotation = RotationAngle.rot270;
+                                objeto.Rotation = RotationAngle.Rotate_270;
                                 break;
                         }
                   }
@@ -468,16 +468,16 @@ namespace BRIRITOR.Editor.Interface.Desktop{
                         switch (configuracion.getRotacionGuardada())
                         {
                             case "0":
-                                    objeto.Rotation = RotationAngle.rot0;
+                                    objeto.Rotation = RotationAngle.Rotate_0;
                                 break;
                             case "90":
-                                objeto.Rotation = RotationAngle.rot90;
+                                objeto.Rotation = RotationAngle.Rotate_90;
                                 break;
                             case "180":
-                                objeto.Rotation = RotationAngle.rot180;
+                                objeto.Rotation = RotationAngle.Rotate_180;
                                 break;
                             case "270":
-                                objeto.Rotation = RotationAngle.rot270;
+                                objeto.Rotation = RotationAngle.Rotate_270;
                                 break;
                         }
                   }

@@ -107,7 +107,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     imagenaplink.ImgHeight = bmp.Height;
                     imagenaplink.ImgWidthManual = bmp.Width;
                     imagenaplink.ImgHeightManual = bmp.Height;
-                    imagenaplink.Rotation = RotationAngle.deg0;
+                    imagenaplink.Rotation = RotationAngle.Rotate_0;
 
                     long id = ctrl.addListObject(imagenaplink, this.CreateGraphics(), Control.ctrlPrincipal.FieldTypes.Image);
 
@@ -214,7 +214,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     imagenaplink.ImgHeight = bmp.Height;
                     imagenaplink.ImgWidthManual = bmp.Width;
                     imagenaplink.ImgHeightManual = bmp.Height;
-                    imagenaplink.Rotation = RotationAngle.deg0;
+                    imagenaplink.Rotation = RotationAngle.Rotate_0;
 
                     long id = ctrl.addListObject(imagenaplink, this.CreateGraphics(), Control.ctrlPrincipal.FieldTypes.Image);
 
@@ -482,7 +482,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         bmp = new Bitmap(BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap(bmp, BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.BnW));
                     }
                     imagenaplink.Path = Path.Combine("C:/BRIRITOR/IMAGES/", name);
-                    imagenaplink.Rotation = RotationAngle.deg0;
+                    imagenaplink.Rotation = RotationAngle.Rotate_0;
                     // 12 mm at 180 dpi gives 12 / 25.4 * 180 = 85.04, which rounds to 85 px. The
                     // shape is always forced to an 85 x 85 square whatever its source size.
                     int height = Convert.ToInt32((Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture("12")) / 25.4) * 180);
@@ -536,7 +536,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     imagenaplink.ImgWidthManual = bmp.Width;
                     imagenaplink.ImgHeightManual = bmp.Height;
                     bmp.Dispose();
-                    imagenaplink.Rotation = RotationAngle.deg0;
+                    imagenaplink.Rotation = RotationAngle.Rotate_0;
 
                     //adaptamos la posicion medida por el boton de la pantalla a la del label     
                     x = ((x * 100) / canvas.ZoomPct);

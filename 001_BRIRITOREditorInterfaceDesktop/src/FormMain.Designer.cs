@@ -74,16 +74,16 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     switch (configuracion.getRotacionGuardada())
                     {
                         case "0":
-                            objeto.Rotation = Domain.RotationAngle.durotants0;
+                            objeto.Rotation = Domain.RotationAngle.Rotate_0;
                             break;
                         case "90":
-                            objeto.Rotation = Domain.RotationAngle.durotants90;
+                            objeto.Rotation = Domain.RotationAngle.Rotate_90;
                             break;
                         case "180":
-                            objeto.Rotation = Domain.RotationAngle.durotants180;
+                            objeto.Rotation = Domain.RotationAngle.Rotate_180;
                             break;
                         case "270":
-                            objeto.Rotation = Domain.RotationAngle.durotants270;
+                            objeto.Rotation = Domain.RotationAngle.Rotate_270;
                             break;
                         default:
                             break;
@@ -177,16 +177,16 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     switch (configuracion.getRotacionGuardada())
                     {
                         case "0":
-                            objeto.Rotation = Domain.RotationAngle.durotants0;
+                            objeto.Rotation = Domain.RotationAngle.Rotate_0;
                             break;
                         case "90":
-                            objeto.Rotation = Domain.RotationAngle.durotants90;
+                            objeto.Rotation = Domain.RotationAngle.Rotate_90;
                             break;
                         case "180":
-                            objeto.Rotation = Domain.RotationAngle.durotants180;
+                            objeto.Rotation = Domain.RotationAngle.Rotate_180;
                             break;
                         case "270":
-                            objeto.Rotation = Domain.RotationAngle.durotants270;
+                            objeto.Rotation = Domain.RotationAngle.Rotate_270;
                             break;
                         default:
                             break;
@@ -281,16 +281,16 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     switch (configuracion.getRotacionGuardada())
                     {
                         case "0":
-                            objeto.Rotation = Domain.RotationAngle.durotants0;
+                            objeto.Rotation = Domain.RotationAngle.Rotate_0;
                             break;
                         case "90":
-                            objeto.Rotation = Domain.RotationAngle.durotants90;
+                            objeto.Rotation = Domain.RotationAngle.Rotate_90;
                             break;
                         case "180":
-                            objeto.Rotation = Domain.RotationAngle.durotants180;
+                            objeto.Rotation = Domain.RotationAngle.Rotate_180;
                             break;
                         case "270":
-                            objeto.Rotation = Domain.RotationAngle.durotants270;
+                            objeto.Rotation = Domain.RotationAngle.Rotate_270;
                             break;
                         default:
                             break;

@@ -229,16 +229,16 @@ namespace BRIRITOR.Editor.Interface.Desktop
                             switch (configuracion.getRotacionGuardada())
                             {
                                 case "0":
-                                    objeto.Rotation = RotationAngle.Rotate0;
+                                    objeto.Rotation = RotationAngle.Rotate_0;
                                     break;
                                 case "90":
-                                    objeto.Rotation = RotationAngle.Rotate90;
+                                    objeto.Rotation = RotationAngle.Rotate_90;
                                     break;
                                 case "180":
-                                    objeto.Rotation = RotationAngle.Rotate180;
+                                    objeto.Rotation = RotationAngle.Rotate_180;
                                     break;
                                 case "270":
-                                    objeto.Rotation = RotationAngle.Rotate270;
+                                    objeto.Rotation = RotationAngle.Rotate_270;
                                     break;
                             }
                         }
@@ -421,16 +421,16 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     switch (configuracion.getRotacionGuardada())
                     {
                         case "0":
-                            objeto.Rotation = RotationAngle.Rotate0;
+                            objeto.Rotation = RotationAngle.Rotate_0;
                             break;
                         case "90":
-                            objeto.Rotation = RotationAngle.Rotate90;
+                            objeto.Rotation = RotationAngle.Rotate_90;
                             break;
                         case "180":
-                            objeto.Rotation = RotationAngle.Rotate180;
+                            objeto.Rotation = RotationAngle.Rotate_180;
                             break;
                         case "270":
-                            objeto.Rotation = RotationAngle.Rotate270;
+                            objeto.Rotation = RotationAngle.Rotate_270;
                             break;
                     }
                 }
@@ -640,16 +640,16 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         switch (configuracion.getRotacionGuardada())
                         {
                             case "0":
-                                objeto.Rotation = RotationAngle.Rotate0;
+                                objeto.Rotation = RotationAngle.Rotate_0;
                                 break;
                             case "90":
-                                objeto.Rotation = RotationAngle.Rotate90;
+                                objeto.Rotation = RotationAngle.Rotate_90;
                                 break;
                             case "180":
-                                objeto.Rotation = RotationAngle.Rotate180;
+                                objeto.Rotation = RotationAngle.Rotate_180;
                                 break;
                             case "270":
-                                objeto.Rotation = RotationAngle.Rotate270;
+                                objeto.Rotation = RotationAngle.Rotate_270;
                                 break;
                         }
                     }

@@ -54,7 +54,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                 // Rotations Zero and Ninety grow LineWidth. Any other rotation
                                 // grows LineLength instead. Frames, barcodes and images below use
                                 // the same split on rotation.
-                                if (((LineAplink)oFieldToPrint).Rotation == RotationAngle.Ninety || ((LineAplink)oFieldToPrint).Rotation == RotationAngle.Zero)
+                                if (((LineAplink)oFieldToPrint).Rotation == RotationAngle.Rotate_90 || ((LineAplink)oFieldToPrint).Rotation == RotationAngle.Rotate_0)
                                 {
                                     var nAltoLineaAnterior = (((LineAplink)oFieldToPrint).LineWidth) + 1;
                                     // The result is written back only when it is positive. After
@@ -78,7 +78,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                             }
                             else if (oFieldToPrint is FrameAplink)
                             {
-                                if (((FrameAplink)oFieldToPrint).Rotation == RotationAngle.Ninety || ((FrameAplink)oFieldToPrint).Rotation == RotationAngle.Zero)
+                                if (((FrameAplink)oFieldToPrint).Rotation == RotationAngle.Rotate_90 || ((FrameAplink)oFieldToPrint).Rotation == RotationAngle.Rotate_0)
                                 {
                                     double nlAltoCuadradoAnterior = (((FrameAplink)oFieldToPrint).FrameHeight) + 1;
                                     if (nlAltoCuadradoAnterior > 0)
@@ -99,7 +99,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         }
                         else if (EsUnObjetoBarcode(oFieldToPrint))
                         {
-                            if (((BaseObject)oFieldToPrint).Rotation == RotationAngle.Ninety || ((BaseObject)oFieldToPrint).Rotation == RotationAngle.Zero)
+                            if (((BaseObject)oFieldToPrint).Rotation == RotationAngle.Rotate_90 || ((BaseObject)oFieldToPrint).Rotation == RotationAngle.Rotate_0)
                             {
                                 // The bar height grows by 1 at rotations Zero and Ninety.
                                 double nBarHeight = (((iBarcodeObject)oFieldToPrint).BarHeight) + 1;
@@ -126,7 +126,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                             int nAnchoImagenAnterior = ((ImageObject)oFieldToPrint).ImgWidth;
                             int nAltoImagenAnterior = ((ImageObject)oFieldToPrint).ImgHeight;
 
-                            if (((ImageObject)oFieldToPrint).Rotation == RotationAngle.Ninety || ((ImageObject)oFieldToPrint).Rotation == RotationAngle.Zero)
+                            if (((ImageObject)oFieldToPrint).Rotation == RotationAngle.Rotate_90 || ((ImageObject)oFieldToPrint).Rotation == RotationAngle.Rotate_0)
                             {
                                 // Images grow in steps of 10. Example: a height of 120 becomes
                                 // 130.

@@ -256,16 +256,16 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion {
                 // default rotation.
                 switch (configuracion.getRotacionGuardada()) {
                     case "0":
-                        objText.Rotation = RotationAngle.Angle_0;
+                        objText.Rotation = RotationAngle.Rotate_0;
                         break;
                     case "90":
-                        objText.Rotation = RotationAngle.Angle_90;
+                        objText.Rotation = RotationAngle.Rotate_90;
                         break;
                     case "180":
-                        objText.Rotation = RotationAngle.Angle_180;
+                        objText.Rotation = RotationAngle.Rotate_180;
                         break;
                     case "270":
-                        objText.Rotation = RotationAngle.Angle_270;
+                        objText.Rotation = RotationAngle.Rotate_270;
                         break;
                 }
             }

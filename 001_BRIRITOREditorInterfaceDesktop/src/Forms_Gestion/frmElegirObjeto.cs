@@ -33,13 +33,13 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
 
         private void pnlFecha_MouseClick(object sender, MouseEventArgs e)
         {
-            pEleccion = Domain.ObjectTypes.Date ;             
+            pEleccion = Domain.ObjectTypes.DateTime ;             
             Close();
         }
 
         private void pnlCodigoDeBarras_MouseClick(object sender, MouseEventArgs e)
         {
-            pEleccion = Domain.ObjectTypes.BarcodeScanner;  
+            pEleccion = Domain.ObjectTypes.Barcode;  
             Close();
         }
 
@@ -57,7 +57,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
 
         private void pnlTextoFijo_MouseClick(object sender, MouseEventArgs e)
         {
-            pEleccion = Domain.ObjectTypes.FixedText;
+            pEleccion = Domain.ObjectTypes.Literal;
             Close();
         }
         #endregion
@@ -67,7 +67,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
             if (e.KeyCode == Keys.Escape)
             {
                 // Escape reports Cancel so the caller can tell that no element type was chosen.
-                pEleccion = Domain.ObjectTypes.Cancel;
+                pEleccion = Domain.ObjectTypes.None;
                 Close();
             }
         }

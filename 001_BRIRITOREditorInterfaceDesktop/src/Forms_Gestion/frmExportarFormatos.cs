@@ -1676,16 +1676,16 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion {
             RotateFlipType temp;
             // R360 and any unlisted angle mean no rotation. RotateFlip turns clockwise.
             switch (angulo) {
-                case RotationAngle.R90:
+                case RotationAngle.Rotate_90:
                     temp = RotateFlipType.Rotate90FlipNone;
                     break;
-                case RotationAngle.R180:
+                case RotationAngle.Rotate_180:
                     temp = RotateFlipType.Rotate180FlipNone;
                     break;
-                case RotationAngle.R270:
+                case RotationAngle.Rotate_270:
                     temp = RotateFlipType.Rotate270FlipNone;
                     break;
-                case RotationAngle.R360:
+                case RotationAngle.Rotate_0:
                     temp = RotateFlipType.RotateNoneFlipNone;
                     break;
                 default:

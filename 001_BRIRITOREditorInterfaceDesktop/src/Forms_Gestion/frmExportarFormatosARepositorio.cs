@@ -1530,16 +1530,16 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
             RotateFlipType angu;
             switch (angulo)
             {
-                case RotationAngle.Angle90:
+                case RotationAngle.Rotate_90:
                     angu = RotateFlipType.Rotate90FlipNone;
                     break;
-                case RotationAngle.Angle180:
+                case RotationAngle.Rotate_180:
                     angu = RotateFlipType.Rotate180FlipNone;
                     break;
-                case RotationAngle.Angle270:
+                case RotationAngle.Rotate_270:
                     angu = RotateFlipType.Rotate270FlipNone;
                     break;
-                case RotationAngle.Angle0:
+                case RotationAngle.Rotate_0:
                     angu = RotateFlipType.RotateNoneFlipNone;
                     break;
                 default:

@@ -70,7 +70,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                 }
                 else if (!bAutoSuggestBarcodeValue)
                 {
-                    if (obj.tipoDeCodigoVariableOFijo == TipoDeCodigoVariableOFijo.FIJO)
+                    if (obj.tipoDeCodigoVariableOFijo == TipoDeCodigoVariableOFijo.Fijo)
                     {
                         if (lstSymbolgy.SelectedItems.Count > 0 && lstSymbolgy.SelectedItems[0].Text.Equals("EAN - 13 ADD 5"))
                             cadenaFinal = dividirCodigoEnDos(12, 5, "")[0];
@@ -183,7 +183,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                 {
                     barcode.Code = cadenaFinal;
                 }
-                if (obj.tipoDeCodigoVariableOFijo == TipoDeCodigoVariableOFijo.FIJO)
+                if (obj.tipoDeCodigoVariableOFijo == TipoDeCodigoVariableOFijo.Fijo)
                 {
                     if ((lstSymbolgy.SelectedItems[0].Text.Equals("EAN - 13 ADD 5")))
                     {
@@ -513,7 +513,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                 var altomaximo = Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(ctrl.machine.PMAQUINA.HEIGHT));
                 var anchomaximo = Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(ctrl.machine.PMAQUINA.WIDTH));
                 BaseObject obj2 = (BaseObject)obj;
-                if (obj2.Rotation == RotationAngle.NoRot || obj2.Rotation == RotationAngle.Rot180)
+                if (obj2.Rotation == RotationAngle.Rotate_0 || obj2.Rotation == RotationAngle.Rotate_180)
                 {
                     if (losmm > altomaximo)
                     {
@@ -523,7 +523,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                     else
                         obj.BarHeight = losmm;
                 }
-                else if (obj2.Rotation == RotationAngle.Rot90 || obj2.Rotation == RotationAngle.Rot270)
+                else if (obj2.Rotation == RotationAngle.Rotate_90 || obj2.Rotation == RotationAngle.Rotate_270)
                 {
                     if (losmm > anchomaximo)
                     {

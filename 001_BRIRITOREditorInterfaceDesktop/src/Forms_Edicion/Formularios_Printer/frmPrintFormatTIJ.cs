@@ -2145,19 +2145,19 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             // Rotation table: Normal turns 90°, Derecha 180°, Efecto_espejo 270°, and
             // Imagen_invertida or any other value leaves the image unturned. Changing it changes
             // the orientation of every uploaded image and barcode.
-            if (barcode is TextLiteralAplink){ angulo = RotationAngle.Normal; }
+            if (barcode is TextLiteralAplink){ angulo = RotationAngle.Rotate_0; }
             switch (angulo)
             {
-                case RotationAngle.Normal:
+                case RotationAngle.Rotate_0:
                     newBitmap = ModifiedBitmap(populationbmp, RotateFlipType.Rotate90FlipNone);
                     break;
-                case RotationAngle.Derecha:
+                case RotationAngle.Rotate_90:
                     newBitmap = ModifiedBitmap(populationbmp, RotateFlipType.Rotate180FlipNone);
                     break;
-                case RotationAngle.Efecto_espejo:
+                case RotationAngle.Rotate_180:
                     newBitmap = ModifiedBitmap(populationbmp, RotateFlipType.Rotate270FlipNone);
                     break;
-                case RotationAngle.Imagen_invertida:
+                case RotationAngle.Rotate_270:
                     newBitmap = ModifiedBitmap(populationbmp, RotateFlipType.RotateNoneFlipNone);
                     break;
                 default:

@@ -1709,20 +1709,20 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 			// Literals are always sent rotated by 90 degrees.
 			if (barcode is TextLiteralAplink)
 			{
-				angulo = RotationAngle.deg90;
+				angulo = RotationAngle.Rotate_90;
 			}
 			switch (angulo)
 			{
-				case RotationAngle.deg90:
+				case RotationAngle.Rotate_90:
 					im = ModifiedBitmap(imagenRedimensinada, RotateFlipType.Rotate90FlipNone);
 					break;
-				case RotationAngle.deg180:
+				case RotationAngle.Rotate_180:
 					im = ModifiedBitmap(imagenRedimensinada, RotateFlipType.Rotate180FlipNone);
 					break;
-				case RotationAngle.deg270:
+				case RotationAngle.Rotate_270:
 					im = ModifiedBitmap(imagenRedimensinada, RotateFlipType.Rotate270FlipNone);
 					break;
-				case RotationAngle.deg0:
+				case RotationAngle.Rotate_0:
 					im = ModifiedBitmap(imagenRedimensinada, RotateFlipType.RotateNoneFlipNone);
 					break;
 				default:

@@ -121,7 +121,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
                 
                 if (pnlTools.protation == null) 
                 { 
-                    objText.Rotation = RotationAngle.Angle_0; 
+                    objText.Rotation = RotationAngle.Rotate_0; 
                 }
                 // A null rotation matches no case, so the Angle_0 set above stands. Any other
                 // string, such as "45", matches no case either and leaves the Rotation the object
@@ -129,16 +129,16 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
                 switch (pnlTools.protation)
                 {
                     case "0": 
-                        objText.Rotation = RotationAngle.Angle_0; 
+                        objText.Rotation = RotationAngle.Rotate_0; 
                         break;
                     case "90": 
-                        objText.Rotation = RotationAngle.Angle_90; 
+                        objText.Rotation = RotationAngle.Rotate_90; 
                         break;
                     case "180": 
-                        objText.Rotation = RotationAngle.Angle_180; 
+                        objText.Rotation = RotationAngle.Rotate_180; 
                         break;
                     case "270": 
-                        objText.Rotation = RotationAngle.Angle_270; 
+                        objText.Rotation = RotationAngle.Rotate_270; 
                         break;
                 } 
                 // On RULERPEN only the HR color fields and fuenteTipoGrafico are written, and
@@ -214,21 +214,21 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
 
                 if (pnlTools.protation == null) 
                 { 
-                    objVar.Rotation = RotationAngle.Angle_0; 
+                    objVar.Rotation = RotationAngle.Rotate_0; 
                 } 
                 switch (pnlTools.protation) 
                 { 
                     case "0": 
-                        objVar.Rotation = RotationAngle.Angle_0; 
+                        objVar.Rotation = RotationAngle.Rotate_0; 
                         break; 
                     case "90": 
-                        objVar.Rotation = RotationAngle.Angle_90; 
+                        objVar.Rotation = RotationAngle.Rotate_90; 
                         break; 
                     case "180":
-                        objVar.Rotation = RotationAngle.Angle_180; 
+                        objVar.Rotation = RotationAngle.Rotate_180; 
                         break; 
                     case "270": 
-                        objVar.Rotation = RotationAngle.Angle_270; 
+                        objVar.Rotation = RotationAngle.Rotate_270; 
                         break; 
                 } 
                 if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.RULERPEN)
@@ -305,23 +305,23 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
 
                 if (pnlTools.protation == null) 
                 { 
-                    objCounter.Rotation = RotationAngle.Angle_0; 
+                    objCounter.Rotation = RotationAngle.Rotate_0; 
                 } 
                 // Null or any unlisted angle matches no case. After null, Rotation is Angle_0;
                 // after an unlisted string, the previous Rotation remains.
                 switch (pnlTools.protation) 
                 { 
                     case "0": 
-                        objCounter.Rotation = RotationAngle.Angle_0; 
+                        objCounter.Rotation = RotationAngle.Rotate_0; 
                         break; 
                     case "90":
-                        objCounter.Rotation = RotationAngle.Angle_90; 
+                        objCounter.Rotation = RotationAngle.Rotate_90; 
                         break; 
                     case "180": 
-                        objCounter.Rotation = RotationAngle.Angle_180; 
+                        objCounter.Rotation = RotationAngle.Rotate_180; 
                         break;
                     case "270": 
-                        objCounter.Rotation = RotationAngle.Angle_270; 
+                        objCounter.Rotation = RotationAngle.Rotate_270; 
                         break; 
                 } 
                 // On RULERPEN, Color is not written; elsewhere HRColor and Color receive the same
@@ -396,23 +396,23 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
 
                 if (pnlTools.protation == null) 
                 { 
-                    objDate.Rotation = RotationAngle.Angle_0; 
+                    objDate.Rotation = RotationAngle.Rotate_0; 
                 } 
                 // Null or an unlisted angle matches no case, so Rotation stays Angle_0 or its
                 // earlier value.
                 switch (pnlTools.protation) 
                 { 
                     case "0": 
-                        objDate.Rotation = RotationAngle.Angle_0; 
+                        objDate.Rotation = RotationAngle.Rotate_0; 
                         break; 
                     case "90":
-                        objDate.Rotation = RotationAngle.Angle_90; 
+                        objDate.Rotation = RotationAngle.Rotate_90; 
                         break; 
                     case "180": 
-                        objDate.Rotation = RotationAngle.Angle_180; 
+                        objDate.Rotation = RotationAngle.Rotate_180; 
                         break;
                     case "270": 
-                        objDate.Rotation = RotationAngle.Angle_270; 
+                        objDate.Rotation = RotationAngle.Rotate_270; 
                         break; 
                 } 
                 // On RULERPEN, Color is not written; elsewhere HRColor and Color share pcolor.

@@ -57,21 +57,21 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
                     // value leaves the rotation unchanged.
                     if (pnlTools.protation == null)
                     {
-                        (objBarcode as TextObject).Rotation = RotationAngle.DEG_0;
+                        (objBarcode as TextObject).Rotation = RotationAngle.Rotate_0;
                     }
                     switch (pnlTools.protation)
                     {
                         case "0":
-                            (objBarcode as TextObject).Rotation = RotationAngle.DEG_0;
+                            (objBarcode as TextObject).Rotation = RotationAngle.Rotate_0;
                             break;
                         case "90":
-                            (objBarcode as TextObject).Rotation = RotationAngle.DEG_90;
+                            (objBarcode as TextObject).Rotation = RotationAngle.Rotate_90;
                             break;
                         case "180":
-                            (objBarcode as TextObject).Rotation = RotationAngle.DEG_180;
+                            (objBarcode as TextObject).Rotation = RotationAngle.Rotate_180;
                             break;
                         case "270":
-                            (objBarcode as TextObject).Rotation = RotationAngle.DEG_270;
+                            (objBarcode as TextObject).Rotation = RotationAngle.Rotate_270;
                             break;
                     }
                     
@@ -314,7 +314,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
 
                     if (pnlTools.protation == null)
                     {
-                        (objBarcode as TextObject).Rotation = RotationAngle.DEG_0;
+                        (objBarcode as TextObject).Rotation = RotationAngle.Rotate_0;
                     }
 
                     // SymbologyTIJ is worked out from the symbology the element had before this
@@ -324,16 +324,16 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
                     switch (pnlTools.protation)
                     {
                         case "0":
-                            (objBarcode as TextObject).Rotation = RotationAngle.DEG_0;
+                            (objBarcode as TextObject).Rotation = RotationAngle.Rotate_0;
                             break;
                         case "90":
-                            (objBarcode as TextObject).Rotation = RotationAngle.DEG_90;
+                            (objBarcode as TextObject).Rotation = RotationAngle.Rotate_90;
                             break;
                         case "180":
-                            (objBarcode as TextObject).Rotation = RotationAngle.DEG_180;
+                            (objBarcode as TextObject).Rotation = RotationAngle.Rotate_180;
                             break;
                         case "270":
-                            (objBarcode as TextObject).Rotation = RotationAngle.DEG_270;
+                            (objBarcode as TextObject).Rotation = RotationAngle.Rotate_270;
                             break;
                     }
 
@@ -462,7 +462,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
 
                 // The TIJ path compares the enum directly, while the CLP path compares its
                 // lowercased text with "fijo".
-                if (objBarcode.tipoDeCodigoVariableOFijo == Editor.Domain.Barcodes.TipoDeCodigoVariableOFijo.FIJO)
+                if (objBarcode.tipoDeCodigoVariableOFijo == Editor.Domain.Barcodes.TipoDeCodigoVariableOFijo.Fijo)
                 {
                     (objBarcode as BarcodeFormulaAplink).FormulaName = pnlBarcode.muestraBarcode.Code;
                     (objBarcode as BarcodeFormulaAplink).FormulaValue = pnlBarcode.muestraBarcode.Code;
@@ -503,7 +503,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
             // anchor from pnlTools.
             if (pnlTools.protation == null)
             {
-                (objForm as TextObject).Rotation = RotationAngle.DEG_0;
+                (objForm as TextObject).Rotation = RotationAngle.Rotate_0;
             }
             // For 90, 180 and 270 the anchor read from pnlTools is replaced by a fixed alignment
             // code. Only "0" keeps it. Unmatched strings leave both rotation and alignment
@@ -511,18 +511,18 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
             switch (pnlTools.protation)
             {
                 case "0":
-                    objForm.Rotation = RotationAngle.DEG_0;
+                    objForm.Rotation = RotationAngle.Rotate_0;
                     break;
                 case "90":
-                    objForm.Rotation = RotationAngle.DEG_90;
+                    objForm.Rotation = RotationAngle.Rotate_90;
                     objForm.Alignment = "4";
                     break;
                 case "180":
-                    objForm.Rotation = RotationAngle.DEG_180;
+                    objForm.Rotation = RotationAngle.Rotate_180;
                     objForm.Alignment = "9";
                     break;
                 case "270":
-                    objForm.Rotation = RotationAngle.DEG_270;
+                    objForm.Rotation = RotationAngle.Rotate_270;
                     objForm.Alignment = "3";
                     break;
             }

@@ -45,25 +45,25 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
                 // unknown string leaves Rotation unchanged.
                 if (pnlTools.protation == null)
                 {
-                    objImage.Rotation = RotationAngle._0Sexagesimals;
+                    objImage.Rotation = RotationAngle.Rotate_0;
                 }
 
                 switch (pnlTools.protation)
                 {
                     case "0":
-                        objImage.Rotation = RotationAngle._0Sexagesimals;
+                        objImage.Rotation = RotationAngle.Rotate_0;
                         break;
                     // Any non-zero rotation forces Alignment "1", overriding the anchor set above.
                     case "90":
-                        objImage.Rotation = RotationAngle._90Sexagesimals;
+                        objImage.Rotation = RotationAngle.Rotate_90;
                         objImage.Alignment = "1";
                         break;
                     case "180":
-                        objImage.Rotation = RotationAngle._180Sexagesimals;
+                        objImage.Rotation = RotationAngle.Rotate_180;
                         objImage.Alignment = "1";
                         break;
                     case "270":
-                        objImage.Rotation = RotationAngle._270Sexagesimals;
+                        objImage.Rotation = RotationAngle.Rotate_270;
                         objImage.Alignment = "1";
                         break;
                     default:
@@ -409,7 +409,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
                                 Bitmap redimesionada = new Bitmap(imgorg1, anchodestino, altodestino);
                                 // At 90 and 270 degrees the original is scaled with width and
                                 // height swapped. A 300x100 target becomes a 100x300 bitmap.
-                                if (objImage.Rotation == RotationAngle._90Sexagesimals || objImage.Rotation == RotationAngle._270Sexagesimals)
+                                if (objImage.Rotation == RotationAngle.Rotate_90 || objImage.Rotation == RotationAngle.Rotate_270)
                                 {
                                     redimesionada = new Bitmap(imgorg1, altodestino, anchodestino);
                                 }
@@ -524,26 +524,26 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
 
             if (pnlTools.protation == null)
             {
-                objForm.Rotation = RotationAngle._0Sexagesimals;
+                objForm.Rotation = RotationAngle.Rotate_0;
             }
 
             switch (pnlTools.protation)
             {
                 case "0":
-                    objForm.Rotation = RotationAngle._0Sexagesimals;
+                    objForm.Rotation = RotationAngle.Rotate_0;
                     break;
                 // Each rotation sets its own alignment: 90 gives "4", 180 gives "9", 270 gives
                 // "3".
                 case "90":
-                    objForm.Rotation = RotationAngle._90Sexagesimals;
+                    objForm.Rotation = RotationAngle.Rotate_90;
                     objForm.Alignment = "4";
                     break;
                 case "180":
-                    objForm.Rotation = RotationAngle._180Sexagesimals;
+                    objForm.Rotation = RotationAngle.Rotate_180;
                     objForm.Alignment = "9";
                     break;
                 case "270":
-                    objForm.Rotation = RotationAngle._270Sexagesimals;
+                    objForm.Rotation = RotationAngle.Rotate_270;
                     objForm.Alignment = "3";
                     break;
                 default:

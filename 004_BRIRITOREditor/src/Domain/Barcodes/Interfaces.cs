@@ -183,7 +183,11 @@ namespace BRIRITOR.Editor.Domain.Barcodes
         /// </summary>
         NoVisible,
         Arriba,
-        Debajo
+        Debajo,
+        /// <summary>
+        /// Texto a la derecha del codigo (asistente GS1)
+        /// </summary>
+        Derecha
     }
 
     [Serializable]
@@ -197,7 +201,11 @@ namespace BRIRITOR.Editor.Domain.Barcodes
         /// <summary>
         /// Ni fijo ni variable todavia: al crear el format.c se pasa a Fijo salvo en DataMatrix y QRCode.
         /// </summary>
-        Auto
+        Auto,
+        /// <summary>
+        /// Formula GS1 que hace referencia al codigo de otro objeto
+        /// </summary>
+        HACE_REFERENCIA_AL_CODIGO
     }
 
 }

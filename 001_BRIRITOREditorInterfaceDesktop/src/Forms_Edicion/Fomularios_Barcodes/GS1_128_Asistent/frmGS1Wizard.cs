@@ -354,19 +354,19 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes.GS
                 {
                     if (!(lista[i] is TextTurnoAplink))
                     {
-                        if (lista[i].ObjectType == ObjectTypes.OT_COUNTER)
+                        if (lista[i].ObjectType == ObjectTypes.Counter)
                         {
                             cmbVariables.Items.Add(((TextCounterAplink)lista[i]).NombreVariable + "-" + ((TextCounterAplink)lista[i]).text.ToString());
                         }
-                        else if (lista[i].ObjectType == ObjectTypes.OT_DATE_TIME)
+                        else if (lista[i].ObjectType == ObjectTypes.DateTime)
                         {
                             cmbVariables.Items.Add(((TextDateTimeAplink)lista[i]).NombreVariable + "-" + ((TextDateTimeAplink)lista[i]).text.ToString());
                         }
-                        else if (lista[i].ObjectType == ObjectTypes.OT_TEXT_V)
+                        else if (lista[i].ObjectType == ObjectTypes.Variable)
                         {
                             cmbVariables.Items.Add(((TextVariableAplink)lista[i]).NombreVariable + "-" + ((TextVariableAplink)lista[i]).text.ToString());
                         }
-                        else if (lista[i].ObjectType == ObjectTypes.OT_FORMULA)
+                        else if (lista[i].ObjectType == ObjectTypes.Formula)
                         {
                             if (lista[i] is TextFormulaAplink)
                             {
@@ -1113,7 +1113,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes.GS
             for (int i = 0; i < baseobject.Count; i++)
             {
 
-                if (baseobject[i].ObjectType == ObjectTypes.OT_LITERAL)
+                if (baseobject[i].ObjectType == ObjectTypes.Literal)
                 {
                     if (baseobject[i].Name.Equals(valor))
                     {                        
@@ -1121,7 +1121,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes.GS
                         objeto = (TextLiteralAplink)baseobject[i];                        
                     }
                 }
-                else if (baseobject[i].ObjectType == ObjectTypes.OT_COUNTER)
+                else if (baseobject[i].ObjectType == ObjectTypes.Counter)
                 {
                     if (((TextCounterAplink)baseobject[i]).NombreVariable.Equals(valor))
                     {                        
@@ -1129,7 +1129,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes.GS
                         objeto = (TextCounterAplink)baseobject[i];
                     }
                 }
-                else if (baseobject[i].ObjectType == ObjectTypes.OT_DATE_TIME)
+                else if (baseobject[i].ObjectType == ObjectTypes.DateTime)
                 {
                     if (((TextDateTimeAplink)baseobject[i]).NombreVariable.Equals(valor))
                     {                        
@@ -1138,7 +1138,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes.GS
                         texto = ComprobarFecha((TextDateTimeAplink)objeto);
                     }
                 }
-                else if (baseobject[i].ObjectType == ObjectTypes.OT_FORMULA)
+                else if (baseobject[i].ObjectType == ObjectTypes.Formula)
                 {
                     if (((TextFormulaAplink)baseobject[i]).FormulaName.Equals(valor))
                     {                        
@@ -1146,7 +1146,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes.GS
                         objeto = (TextFormulaAplink)baseobject[i];                        
                     }
                 }
-                else if (baseobject[i].ObjectType == ObjectTypes.OT_TEXT_V)
+                else if (baseobject[i].ObjectType == ObjectTypes.Variable)
                 {
                     if (((TextVariableAplink)baseobject[i]).NombreVariable.Equals(valor))
                     {                        
@@ -1661,9 +1661,9 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes.GS
                 List<BaseObject> lista = ctrl.getColeccionDeObjetos().getObjectCollection();
                 for (int i = 0; i < lista.Count; i++)
                 {
-                    if (lista[i].ObjectType != ObjectTypes.OT_BARCODE)
+                    if (lista[i].ObjectType != ObjectTypes.Barcode)
                     {
-                        if (lista[i].ObjectType == ObjectTypes.OT_COUNTER)
+                        if (lista[i].ObjectType == ObjectTypes.Counter)
                         {
                             try 
                             {
@@ -1681,7 +1681,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes.GS
                             {
                             }
                         }
-                        else if (lista[i].ObjectType == ObjectTypes.OT_DATE_TIME)
+                        else if (lista[i].ObjectType == ObjectTypes.DateTime)
                         {
                             try 
                             {
@@ -1716,7 +1716,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes.GS
                             {
                             }
                         }
-                        else if (lista[i].ObjectType == ObjectTypes.OT_LITERAL)
+                        else if (lista[i].ObjectType == ObjectTypes.Literal)
                         {
                             try 
                             {
@@ -1736,7 +1736,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes.GS
                             {
                             }
                         }
-                        else if (lista[i].ObjectType == ObjectTypes.OT_TEXT_V)
+                        else if (lista[i].ObjectType == ObjectTypes.Variable)
                         {
                             try
                             {
@@ -1754,7 +1754,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes.GS
                             {
                             }                            
                         }
-                        else if (lista[i].ObjectType == ObjectTypes.OT_FORMULA)
+                        else if (lista[i].ObjectType == ObjectTypes.Formula)
                         {
                             try 
                             {

@@ -180,7 +180,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.Forms
                 // For rotations 0 and 180 the end Y is copied from the start Y, so the line is
                 // shown as horizontal. For the other rotations the start X is reused, so it is
                 // shown as vertical.
-                if (objline.Rotation == RotationAngle.RotationAngle0 || objline.Rotation == RotationAngle.RotationAngle180)
+                if (objline.Rotation == RotationAngle.Rotate_0 || objline.Rotation == RotationAngle.Rotate_180)
                 {
                     IPosX = Convert.ToDouble(position1X * 25.4 / 102.25);
                     IPosY = Convert.ToDouble(position1Y * 25.4 / 102.25);
@@ -206,7 +206,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.Forms
                 txtValuePosX.Text = Convert.ToInt32(IPosX).ToString();
                 txtValuePosY.Text = Convert.ToInt32(IPosY).ToString();
                 double _lon;
-                if (objline.Rotation == RotationAngle.RotationAngle0 || objline.Rotation == RotationAngle.RotationAngle180)
+                if (objline.Rotation == RotationAngle.Rotate_0 || objline.Rotation == RotationAngle.Rotate_180)
                 {
                     // The length is rounded to two decimals and then to one, and its sign is
                     // dropped. For example, start 10.0 and end 35.46 give 35.5 - 10.0 = 25.5.
@@ -308,14 +308,14 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.Forms
                     objline.PositionY = Convert.ToSingle(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(txtInitialY.Text));
                     objline.posicionXFinal = Convert.ToSingle(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(txtEndX.Text));
                     objline.posicionYFinal = Convert.ToSingle(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(txtEndY.Text));
-                    if (objline.Rotation == RotationAngle.RotationAngle0 || objline.Rotation == RotationAngle.RotationAngle180)
+                    if (objline.Rotation == RotationAngle.Rotate_0 || objline.Rotation == RotationAngle.Rotate_180)
                     {
                         // In this layout the stored length comes from the coordinates, not from
                         // the length box. For a rotation outside the four listed, the value parsed
                         // from the box is kept.
                         pLineLength = objline.posicionXFinal - objline.PositionX;
                     }
-                    else if (objline.Rotation == RotationAngle.RotationAngle90 || objline.Rotation == RotationAngle.RotationAngle270)
+                    else if (objline.Rotation == RotationAngle.Rotate_90 || objline.Rotation == RotationAngle.Rotate_270)
                     {
                         pLineLength = objline.posicionYFinal - objline.PositionY;
                     }
@@ -346,7 +346,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.Forms
                     }
                     pXinitial = Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(txtValuePosX.Text));
                     pYinitial = Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(txtValuePosY.Text));
-                    if (objline.Rotation == RotationAngle.RotationAngle0 || objline.Rotation == RotationAngle.RotationAngle180)
+                    if (objline.Rotation == RotationAngle.Rotate_0 || objline.Rotation == RotationAngle.Rotate_180)
                     {
                         // For example, a start X of 10 and a length of 25 give an end X of 35 with
                         // Y unchanged. The vertical case works the same way along Y.
