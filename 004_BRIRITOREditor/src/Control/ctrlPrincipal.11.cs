@@ -129,11 +129,7 @@ namespace BRIRITOR.Editor.Control
                     textObject = objetoGUI as BRIRITOR.Editor.Domain.TextObject;
                     // A null font sends measuring and drawing to a Verdana fallback built from
                     // tamano.
-                    System.Drawing.Font fuente = TraerFuenteDelObjeto(
-                        ctrlPrincipal.FieldTypes.FixedText,
-                        textObject,
-                        true
-                    );
+                    System.Drawing.Font fuente = TraerFuenteDelObjetoBMP(ctrlPrincipal.FieldTypes.FixedText, textObject);
                     SizeF SizeTexto;
                     if (fuente != null)
                     {
@@ -333,11 +329,7 @@ namespace BRIRITOR.Editor.Control
                             // flows as one run, wrapped only by the width of rect.
                             if (textObject.Multilinea_AutoSize)
                             {
-                                fuente = TraerFuenteDelObjeto(
-                                    ctrlPrincipal.FieldTypes.FixedText,
-                                    textObject,
-                                    true
-                                );
+                                fuente = TraerFuenteDelObjetoBMP(ctrlPrincipal.FieldTypes.FixedText, textObject);
                                 string textoSinSaltoLinea = textObject.text.Replace(
                                     espacioMultilinea,
                                     ""
@@ -358,11 +350,7 @@ namespace BRIRITOR.Editor.Control
                             {
                                 // Multiline text keeps its own line breaks and drops only
                                 // espacioMultilinea.
-                                fuente = TraerFuenteDelObjeto(
-                                    ctrlPrincipal.FieldTypes.FixedText,
-                                    textObject,
-                                    true
-                                );
+                                fuente = TraerFuenteDelObjetoBMP(ctrlPrincipal.FieldTypes.FixedText, textObject);
                                 string textoConSaltoLinea = textObject.text.Replace(
                                     espacioMultilinea,
                                     ""
@@ -601,11 +589,7 @@ namespace BRIRITOR.Editor.Control
                         {
                             textObject.tamano = 10;
                         }
-                        System.Drawing.Font fuente = TraerFuenteDelObjeto(
-                            ctrlPrincipal.FieldTypes.FixedText,
-                            textObject,
-                            true
-                        );
+                        System.Drawing.Font fuente = TraerFuenteDelObjetoBMP(ctrlPrincipal.FieldTypes.FixedText, textObject);
                         BRIRITOR.Editor.Domain.Barcodes.iBarcodeObject barcode =
                             (BRIRITOR.Editor.Domain.Barcodes.iBarcodeObject)objetoGUI;
                         Neodynamic.WinControls.BarcodeProfessional.BarcodeProfessional Barcode =
@@ -722,13 +706,13 @@ namespace BRIRITOR.Editor.Control
                                                 .WinControls
                                                 .BarcodeProfessional
                                                 .Symbology
-                                                .Code25NonInterleaved
+                                                .Industrial2of5
                                         || barcode.Symbology
                                             == Neodynamic
                                                 .WinControls
                                                 .BarcodeProfessional
                                                 .Symbology
-                                                .Code25Interleaved
+                                                .Interleaved2of5
                                     )
                                     {
                                         Barcode.DisplayStartStopChar = barcode.StartStopChar;
@@ -775,7 +759,7 @@ namespace BRIRITOR.Editor.Control
                                                     .WinControls
                                                     .BarcodeProfessional
                                                     .Supplement
-                                                    .Code5Digits;
+                                                    .Digits5;
                                             Barcode.EanUpcSupplementCode =
                                                 barcode.eanSupplyCode;
                                         }
@@ -787,7 +771,7 @@ namespace BRIRITOR.Editor.Control
                                                     .WinControls
                                                     .BarcodeProfessional
                                                     .Supplement
-                                                    .Code5Digits;
+                                                    .Digits5;
                                             Barcode.EanUpcSupplementCode =
                                                 barcode.eanSupplyCode;
                                             Barcode.TopMargin = 3;
@@ -820,7 +804,6 @@ namespace BRIRITOR.Editor.Control
                                     )
                                 )
                                 {
-                                    (
                                         (
                                             (
                                                 objetoGUI
@@ -830,7 +813,7 @@ namespace BRIRITOR.Editor.Control
                                             objetoGUI
                                                 as BRIRITOR.Editor.Domain.Barcodes.BarcodeFormulaAplink
                                         )
-                                    );
+                                    ;
                                     formulaName = (
                                         (
                                             objetoGUI
@@ -865,7 +848,6 @@ namespace BRIRITOR.Editor.Control
                                     )
                                 )
                                 {
-                                    (
                                         (
                                             (
                                                 objetoGUI
@@ -875,7 +857,7 @@ namespace BRIRITOR.Editor.Control
                                             objetoGUI
                                                 as BRIRITOR.Editor.Domain.Barcodes.BarcodeFormulaAplink
                                         )
-                                    );
+                                    ;
                                     formulaName = (
                                         (
                                             objetoGUI
@@ -1029,7 +1011,7 @@ namespace BRIRITOR.Editor.Control
                                 break;
                             case 1:
                                 Barcode.BearerBarStyle =
-                                    Neodynamic.WinControls.BarcodeProfessional.BearerBarStyle.Bar;
+                                    Neodynamic.WinControls.BarcodeProfessional.BearerBarStyle.HorizontalBars;
                                 break;
                             case 2:
                                 Barcode.BearerBarStyle =
@@ -1037,7 +1019,7 @@ namespace BRIRITOR.Editor.Control
                                         .WinControls
                                         .BarcodeProfessional
                                         .BearerBarStyle
-                                        .TopAndBottomBars;
+                                        .HorizontalBars;
                                 break;
                             default:
                                 break;
@@ -1148,7 +1130,7 @@ namespace BRIRITOR.Editor.Control
                         )
                         {
                             Barcode.DataMatrixEncoding =
-                                Neodynamic.WinControls.BarcodeProfessional.DataMatrixEncoding.Auto;
+                                Neodynamic.WinControls.BarcodeProfessional.DataMatrixEncoding.AutoSelect;
                             // Unknown format strings leave the library's current format. An empty
                             // or null string selects automatic size.
                             if (
@@ -1164,7 +1146,7 @@ namespace BRIRITOR.Editor.Control
                                                 .WinControls
                                                 .BarcodeProfessional
                                                 .DataMatrixFormat
-                                                .DmAuto;
+                                                .Auto;
                                         break;
                                     case "C8x18":
                                         Barcode.DataMatrixFormat =
@@ -1172,7 +1154,7 @@ namespace BRIRITOR.Editor.Control
                                                 .WinControls
                                                 .BarcodeProfessional
                                                 .DataMatrixFormat
-                                                .EcC8X18;
+                                                .C8x18;
                                         break;
                                     case "C8x32":
                                         Barcode.DataMatrixFormat =
@@ -1180,7 +1162,7 @@ namespace BRIRITOR.Editor.Control
                                                 .WinControls
                                                 .BarcodeProfessional
                                                 .DataMatrixFormat
-                                                .EcC8X32;
+                                                .Size8x32;
                                         break;
                                     case "C12x26":
                                         Barcode.DataMatrixFormat =
@@ -1188,7 +1170,7 @@ namespace BRIRITOR.Editor.Control
                                                 .WinControls
                                                 .BarcodeProfessional
                                                 .DataMatrixFormat
-                                                .EcC12X26;
+                                                .Size12x26;
                                         break;
                                     case "C12x36":
                                         Barcode.DataMatrixFormat =
@@ -1196,7 +1178,7 @@ namespace BRIRITOR.Editor.Control
                                                 .WinControls
                                                 .BarcodeProfessional
                                                 .DataMatrixFormat
-                                                .EcC12X36;
+                                                .Size12x36;
                                         break;
                                     case "C16x36":
                                         Barcode.DataMatrixFormat =
@@ -1204,7 +1186,7 @@ namespace BRIRITOR.Editor.Control
                                                 .WinControls
                                                 .BarcodeProfessional
                                                 .DataMatrixFormat
-                                                .EcC16X36;
+                                                .Size16x36;
                                         break;
                                     case "C16x48":
                                         Barcode.DataMatrixFormat =
@@ -1212,7 +1194,7 @@ namespace BRIRITOR.Editor.Control
                                                 .WinControls
                                                 .BarcodeProfessional
                                                 .DataMatrixFormat
-                                                .EcC16X48;
+                                                .Size16x48;
                                         break;
                                     default:
                                         break;
@@ -1225,7 +1207,7 @@ namespace BRIRITOR.Editor.Control
                                         .WinControls
                                         .BarcodeProfessional
                                         .DataMatrixFormat
-                                        .DmAuto;
+                                        .Auto;
                             }
                             // A module size of 0 is stored back as 10, and 10 becomes 10/180*25.4
                             // = 1.411 mm.
@@ -1254,14 +1236,14 @@ namespace BRIRITOR.Editor.Control
                                     .ExtendedChannelInterpretationUTF8;
                             Barcode.QRCodeByteEncodingName = "utf-8";
                             Barcode.QRCodeVersion =
-                                Neodynamic.WinControls.BarcodeProfessional.QRCodeVersion.Auto;
+                                Neodynamic.WinControls.BarcodeProfessional.QRCodeVersion.Automatic;
                             Barcode.QRCodeErrorCorrectionLevel = barcode.QRErrorLevel;
                             Barcode.QRCodeEncoding =
                                 Neodynamic
                                     .WinControls
                                     .BarcodeProfessional
                                     .QRCodeEncoding
-                                    .Auto;
+                                    .Automatic;
                             // A QR module size of 0 is stored back as 10. TJX machines divide by
                             // 300 and others by 180, so 10 gives 0.847 mm or 1.411 mm.
                             if (barcode.QRModuleSize == 0)
@@ -1335,7 +1317,7 @@ namespace BRIRITOR.Editor.Control
                                         .WinControls
                                         .BarcodeProfessional
                                         .Supplement
-                                        .Code5Digits;
+                                        .Digits5;
                                 Barcode.EanUpcSupplementCode = barcode.eanSupplyCode;
                             }
                             else
@@ -1346,7 +1328,7 @@ namespace BRIRITOR.Editor.Control
                                         .WinControls
                                         .BarcodeProfessional
                                         .Supplement
-                                        .Code5Digits;
+                                        .Digits5;
                                 Barcode.EanUpcSupplementCode = barcode.eanSupplyCode;
                             }
                             (barcode as BRIRITOR.Editor.Domain.TextObject).text = Barcode.Code;
@@ -2383,11 +2365,7 @@ namespace BRIRITOR.Editor.Control
                 {
                     BRIRITOR.Editor.Domain.TextTurnoAplink TextoTurno = null;
                     TextoTurno = objetoGUI as BRIRITOR.Editor.Domain.TextTurnoAplink;
-                    System.Drawing.Font fuente = TraerFuenteDelObjeto(
-                        ctrlPrincipal.FieldTypes.FixedText,
-                        TextoTurno,
-                        true
-                    );
+                    System.Drawing.Font fuente = TraerFuenteDelObjetoBMP(ctrlPrincipal.FieldTypes.FixedText, TextoTurno);
                     // The shift table is turned into a formula: each entry becomes "hhmm;id" in
                     // quotes, joined by commas. Keys 06:00 and 14:00 mapped to A and B give
                     // Shift("0600;A","1400;B"). An empty or null table leaves NombreVariable as it
@@ -2503,11 +2481,7 @@ namespace BRIRITOR.Editor.Control
                 {
                     BRIRITOR.Editor.Domain.TextFormulaAplink Textoformula = null;
                     Textoformula = objetoGUI as BRIRITOR.Editor.Domain.TextFormulaAplink;
-                    System.Drawing.Font fuente = TraerFuenteDelObjeto(
-                        ctrlPrincipal.FieldTypes.FixedText,
-                        Textoformula,
-                        true
-                    );
+                    System.Drawing.Font fuente = TraerFuenteDelObjetoBMP(ctrlPrincipal.FieldTypes.FixedText, Textoformula);
                     // The formula result is recomputed on every render and kept on the object; an
                     // empty result becomes a single space.
                     Textoformula.FormulaResult = valorDeUnaFormula(Textoformula);

@@ -6,12 +6,8 @@ using System.Drawing.Imaging;
 using System.Drawing.Text;
 using BRIRITOR.Editor.Domain;
 using BRIRITOR.Editor.Domain.Barcodes;
-using Code128Rendering;
 using System.Windows.Forms;
 using log4net;
-using BRIRITOR.Util.CKN;
-using GS1_Lib;
-using BRIRITOR.Editor.Control.Serie600;
 
 namespace BRIRITOR.Editor.Control
 {

@@ -40,7 +40,7 @@ namespace BRIRITOR.Editor.Persistance
                 case "4":
                     return QRCodeEncoding.Numeric;
                 default:
-                    return QRCodeEncoding.Auto;
+                    return QRCodeEncoding.Automatic;
             }
         }
 
@@ -48,7 +48,7 @@ namespace BRIRITOR.Editor.Persistance
         /// </summary>
         private DataMatrixEncoding getDatamatrixEncoding(string value)
         {
-            return DataMatrixEncoding.Auto;
+            return DataMatrixEncoding.AutoSelect;
         }
 
         /// <summary>Convert measurement units
