@@ -722,13 +722,8 @@ namespace BRIRITOR.Editor.Control
                                 // The width adjustment is computed from the bar width in
                                 // millimetres. It is applied only to symbologies other than
                                 // PDF417, QR and both DataMatrix kinds.
-<<<<<<< HEAD
-                                if (b.Symbology != Symbology.Pdf417 && b.Symbology != Symbology.QRCode && b.Symbology != Symbology.DataMatrix && b.Symbology != Symbology.GS1DataMatrix)
-                                    b.BarWidthAdjustment = CalcularBarWidthAdjustment(b.BarWidth, iBarcode.BarWidthAdjust);
-=======
                                 if (b.Symbology != Symbology.PDF417 && b.Symbology != Symbology.QRCode && b.Symbology != Symbology.DataMatrix && b.Symbology != Symbology.GS1DataMatrix)
-                                    b.BarWidthAdjustment = CalcularBarWidthAdjustmentDRASANEX(b.BarWidth, iBarcode.BarWidthAdjust);
->>>>>>> neo-010
+                                    b.BarWidthAdjustment = CalcularBarWidthAdjustment(b.BarWidth, iBarcode.BarWidthAdjust);
 
                                 if (iBarcode.AddCheckDigit)
                                     b.AddChecksum = true;
@@ -1291,13 +1286,8 @@ namespace BRIRITOR.Editor.Control
                                 // here.
                                 b.BearerBarWidth = iBarcode.BearerBarWidth;
 
-<<<<<<< HEAD
-                                if (b.Symbology != Symbology.Pdf417 && b.Symbology != Symbology.QRCode && b.Symbology != Symbology.DataMatrix && b.Symbology != Symbology.GS1DataMatrix)
-                                    b.BarWidthAdjustment = CalcularBarWidthAdjustment(b.BarWidth, iBarcode.BarWidthAdjust);
-=======
                                 if (b.Symbology != Symbology.PDF417 && b.Symbology != Symbology.QRCode && b.Symbology != Symbology.DataMatrix && b.Symbology != Symbology.GS1DataMatrix)
-                                    b.BarWidthAdjustment = CalcularBarWidthAdjustmentDRASANEX(b.BarWidth, iBarcode.BarWidthAdjust);
->>>>>>> neo-010
+                                    b.BarWidthAdjustment = CalcularBarWidthAdjustment(b.BarWidth, iBarcode.BarWidthAdjust);
 
                                 if (iBarcode.AddCheckDigit)
                                     b.AddChecksum = true;

@@ -467,7 +467,7 @@ namespace BRIRITOR.Editor.Control
                             if (
                                 machine.PRINTER_TYPE.ToString()
                                     .ToUpper()
-                                    .Equals(ctrlPrincipal.MachineTypes.DRASANEX.ToString())
+                                    .Equals(ctrlPrincipal.MachineTypes.TJX.ToString())
                             )
                             {
                                 // A leading space keeps the bitmap as drawn. Any other text has
@@ -1250,7 +1250,7 @@ namespace BRIRITOR.Editor.Control
                             {
                                 barcode.QRModuleSize = 10;
                             }
-                            if (machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.DRASANEX)
+                            if (machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.TJX)
                             {
                                 Barcode.QRCodeModuleSize =
                                     (barcode.QRModuleSize / (double)300) * 25.4f;

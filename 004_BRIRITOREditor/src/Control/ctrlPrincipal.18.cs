@@ -260,17 +260,17 @@ namespace BRIRITOR.Editor.Control
             Log.Debug("INI: " + System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + System.Reflection.MethodBase.GetCurrentMethod().Name);
             if (machine.PMAQUINA.RESOLUCION_HORIZONTAL >= 600 && machine.PMAQUINA.RESOLUCION_VERTICAL == 600)
             {
-                this.ColeccionDeObjetos.resolucionHorizontalFormatoDRASANEX = 600;
+                this.ColeccionDeObjetos.resolucionHorizontalFormatoTJX = 600;
                 machine.PMAQUINA.RESOLUCION_HORIZONTAL = 600;//YO TENÍA DOS MAQUINA SKI
             }
             else if (machine.tijPrint.nozzle_col == 3 && machine.PMAQUINA.RESOLUCION_VERTICAL == 300)//SKIP_MULTI_HD
             {
-                this.ColeccionDeObjetos.resolucionHorizontalFormatoDRASANEX = 300;
+                this.ColeccionDeObjetos.resolucionHorizontalFormatoTJX = 300;
                 machine.PMAQUINA.RESOLUCION_HORIZONTAL = 300;//YO TENÍA DOS MAQUINA SKI
             }
             else if (machine.tijBasetime.mode == 1)//QW Y QX ENTRAN AQUI
             {
-                this.ColeccionDeObjetos.resolucionHorizontalFormatoDRASANEX = machine.PMAQUINA.RESOLUCION_VERTICAL;
+                this.ColeccionDeObjetos.resolucionHorizontalFormatoTJX = machine.PMAQUINA.RESOLUCION_VERTICAL;
                 machine.PMAQUINA.RESOLUCION_HORIZONTAL = machine.PMAQUINA.RESOLUCION_VERTICAL;//YO TENÍA DOS MAQUINA SKI                
             }
             Log.Debug("FIN: " + System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + System.Reflection.MethodBase.GetCurrentMethod().Name);
@@ -378,7 +378,7 @@ namespace BRIRITOR.Editor.Control
                 // 300, and with vertical 600 the horizontal value is capped at 600.
                 if (p.PMAQUINA.RESOLUCION_HORIZONTAL == 0) { p.PMAQUINA.RESOLUCION_HORIZONTAL = 300; }
                 if (p.PMAQUINA.RESOLUCION_VERTICAL == 0) { p.PMAQUINA.RESOLUCION_VERTICAL = 300; }
-                if (getColeccionDeObjetos().resolucionHorizontalFormatoDRASANEX == 0)
+                if (getColeccionDeObjetos().resolucionHorizontalFormatoTJX == 0)
                 {
                     if (p.PMAQUINA.RESOLUCION_VERTICAL == 600 && p.PMAQUINA.RESOLUCION_HORIZONTAL > 600)
                     {
@@ -388,9 +388,9 @@ namespace BRIRITOR.Editor.Control
                 }
                 else
                 {
-                    if (p.PMAQUINA.RESOLUCION_VERTICAL == 600 && getColeccionDeObjetos().resolucionHorizontalFormatoDRASANEX > 600)
+                    if (p.PMAQUINA.RESOLUCION_VERTICAL == 600 && getColeccionDeObjetos().resolucionHorizontalFormatoTJX > 600)
                     {
-                        getColeccionDeObjetos().resolucionHorizontalFormatoDRASANEX = 600;
+                        getColeccionDeObjetos().resolucionHorizontalFormatoTJX = 600;
                     }
                     sw.WriteLine("dpi=" + p.PMAQUINA.RESOLUCION_HORIZONTAL.ToString() + "," + p.PMAQUINA.RESOLUCION_VERTICAL.ToString());//UBJ
                 }
@@ -598,7 +598,7 @@ namespace BRIRITOR.Editor.Control
                 {
                 }
             }
-            else if (getColeccionDeObjetos().resolucionHorizontalFormatoDRASANEX == 0)
+            else if (getColeccionDeObjetos().resolucionHorizontalFormatoTJX == 0)
             {
                 if (p.PMAQUINA.RESOLUCION_VERTICAL == 600 && p.PMAQUINA.RESOLUCION_HORIZONTAL > 600)
                 {
@@ -608,9 +608,9 @@ namespace BRIRITOR.Editor.Control
             }
             else
             {
-                if (p.PMAQUINA.RESOLUCION_VERTICAL == 600 && getColeccionDeObjetos().resolucionHorizontalFormatoDRASANEX > 600)
+                if (p.PMAQUINA.RESOLUCION_VERTICAL == 600 && getColeccionDeObjetos().resolucionHorizontalFormatoTJX > 600)
                 {
-                    getColeccionDeObjetos().resolucionHorizontalFormatoDRASANEX = 600;
+                    getColeccionDeObjetos().resolucionHorizontalFormatoTJX = 600;
                 }
                 sw.WriteLine("dpi=" + p.PMAQUINA.RESOLUCION_HORIZONTAL.ToString() + "," + p.PMAQUINA.RESOLUCION_VERTICAL.ToString());
             }

@@ -694,7 +694,7 @@ namespace BRIRITOR.Editor.Control
                             }
                             // TJX printers use a divisor of 300 instead of 180, so a module size
                             // of 10 gives about 0.85 mm instead of 1.41 mm.
-                            if (machine.PRINTER_TYPE == MachineTypes.DRASANEX)
+                            if (machine.PRINTER_TYPE == MachineTypes.TJX)
                             {
                                 barcode.QRCodeModuleSize = pThead.QRModuleSize / 300 * 25.4f;
 

@@ -35,7 +35,7 @@ namespace BRIRITOR.Editor.Control
         {
             // Adds one design object to ColeccionDeObjetos together with the bitmap that shows it
             // on the canvas, and returns the index Add gave it, which is also stored in
-            // intIdOrden. On MachineTypes.Aplink and MachineTypes.DRASANEX the bitmap is drawn here. On
+            // intIdOrden. On MachineTypes.Aplink and MachineTypes.TJX the bitmap is drawn here. On
             // MachineTypes.HR it is fetched from the local render service. A result of -1 means
             // the render service or Add failed. 0 is returned when no branch returned earlier,
             // including every swallowed exception on the HR path.
@@ -47,7 +47,7 @@ namespace BRIRITOR.Editor.Control
                 case MachineTypes.Aplink:
                     aplink = true;
                     break;
-                case MachineTypes.DRASANEX:
+                case MachineTypes.TJX:
                     aplink = true;
                     break;
             }
@@ -497,7 +497,7 @@ namespace BRIRITOR.Editor.Control
                         // only when it does not start with a space, so a leading space keeps its
                         // width. Other machines crop all blank margins of single-line text, while
                         // multiline text keeps its full box.
-                        if (machine != null && machine.PRINTER_TYPE == MachineTypes.DRASANEX)
+                        if (machine != null && machine.PRINTER_TYPE == MachineTypes.TJX)
                         {
                             if (!textObj.text.StartsWith(" "))
                             {
@@ -1178,7 +1178,7 @@ namespace BRIRITOR.Editor.Control
                                     {
                                         (barcodeObj).QRModuleSize = 10;
                                     }
-                                    if (machine.PRINTER_TYPE == MachineTypes.DRASANEX)
+                                    if (machine.PRINTER_TYPE == MachineTypes.TJX)
                                     {
                                         barcode.QRCodeModuleSize = (barcodeObj).QRModuleSize / 300 * 25.4f;
                                     }
@@ -1546,7 +1546,7 @@ namespace BRIRITOR.Editor.Control
                                     }                                    
                                 }
                         }
-                        else if (machine.PRINTER_TYPE == MachineTypes.DRASANEX || barcodeobj.creadoParaUnTJX)
+                        else if (machine.PRINTER_TYPE == MachineTypes.TJX || barcodeobj.creadoParaUnTJX)
                         {
 
                                 // TJX branch, with the same structure as above and these
@@ -1980,7 +1980,7 @@ namespace BRIRITOR.Editor.Control
                                     {
                                         (barcodeObjTJX).QRModuleSize = 10;
                                     }
-                                    if (machine.PRINTER_TYPE == MachineTypes.DRASANEX)
+                                    if (machine.PRINTER_TYPE == MachineTypes.TJX)
                                     {
                                         barcodeTjx.QRCodeModuleSize = (barcodeObjTJX).QRModuleSize / 300 * 25.4f;
                                     }
@@ -2178,7 +2178,7 @@ namespace BRIRITOR.Editor.Control
                                                 barcodeTjx.BarWidth = (widthbarsum) / 180 * 25.4f;
                                                 if (barcodeObjTJX.Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.QRCode)
                                                 {
-                                                    if (machine.PRINTER_TYPE == MachineTypes.DRASANEX)
+                                                    if (machine.PRINTER_TYPE == MachineTypes.TJX)
                                                     {
                                                         barcodeTjx.QRCodeModuleSize = (widthbarsum) / 300 * 25.4;
                                                     }
@@ -2210,7 +2210,7 @@ namespace BRIRITOR.Editor.Control
                                             barcodeTjx.BarWidth = (barcodeObjTJX.BarWidth) / 180 * 25.4f;
                                             if (barcodeObjTJX.Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.QRCode)
                                             {
-                                                if (machine.PRINTER_TYPE == MachineTypes.DRASANEX)
+                                                if (machine.PRINTER_TYPE == MachineTypes.TJX)
                                                 {
                                                     barcodeTjx.QRCodeModuleSize = (barcodeObjTJX.BarWidth) / 300 * 25.4;
                                                 }

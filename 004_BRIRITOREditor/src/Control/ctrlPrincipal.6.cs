@@ -406,7 +406,7 @@ namespace BRIRITOR.Editor.Control
 
                             }
                         }
-                        else if (lstObjetosFormato[i] is BarcodeFormulaAplink && tipo == MachineTypes.DRASANEX)
+                        else if (lstObjetosFormato[i] is BarcodeFormulaAplink && tipo == MachineTypes.TJX)
                         {
                             // For TJX a barcode image is only generated when the object has none
                             // yet.

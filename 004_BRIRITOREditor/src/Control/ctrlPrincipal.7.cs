@@ -690,7 +690,7 @@ namespace BRIRITOR.Editor.Control
                 // catch applies the upper-case form.
                 try
                 {
-                    if (this.machine.PRINTER_TYPE == MachineTypes.DRASANEX)
+                    if (this.machine.PRINTER_TYPE == MachineTypes.TJX)
                     {
                         format = format.Replace("MMM", "'" + fecha.ToString("MMM", culture) + "'");
                     }

@@ -735,7 +735,7 @@ namespace BRIRITOR.Editor.Control
 			{
 				p = machine;
 			}
-			if (p.PRINTER_TYPE == MachineTypes.DRASANEX) //TJX
+			if (p.PRINTER_TYPE == MachineTypes.TJX) //TJX
 			{
 				return 2;
 			}

@@ -22,7 +22,7 @@ namespace BRIRITOR.Editor.Control
         public MachineTypes getTypePrinter(string modelo)
         {
             if (modelo.ToUpper().Equals("TJX"))
-                return MachineTypes.DRASANEX;
+                return MachineTypes.TJX;
             if (modelo.ToUpper().Contains("HRX") || modelo.ToUpper().Contains("HRI"))
                 return MachineTypes.HR;
             else

@@ -162,7 +162,7 @@ namespace BRIRITOR.Editor.Control
                             // blocks. On printers other than TJX, both X and Y are anchored. The
                             // three checks are plain ifs, not else-if, so a later match overwrites
                             // these values.
-                            if (versionDesigner > 2.7 && machine.PRINTER_TYPE != MachineTypes.DRASANEX)
+                            if (versionDesigner > 2.7 && machine.PRINTER_TYPE != MachineTypes.TJX)
                                 {
                                     ll_posX1 = (getXSegunAncla(
                                           ColeccionDeObjetosParaExportarAEvnoria.getObject(bitmapID).PositionX//posicionX
@@ -180,7 +180,7 @@ namespace BRIRITOR.Editor.Control
                                 }
                                 // On TJX, text that is not a barcode anchors only X with the old
                                 // rule and keeps PositionY as stored.
-                                if (versionDesigner > 2.7 && machine.PRINTER_TYPE == MachineTypes.DRASANEX &&
+                                if (versionDesigner > 2.7 && machine.PRINTER_TYPE == MachineTypes.TJX &&
                                     ColeccionDeObjetosParaExportarAEvnoria.getObject(bitmapID) is TextObject && !(ColeccionDeObjetosParaExportarAEvnoria.getObject(bitmapID) is iBarcodeObject))//v.4.0.0.16 TJX solo con iTextObject(si son iBarcodeObject ira por else)
                                 {
                                     ll_posX1 = (getXSegunAnclaAntiguo(
@@ -195,7 +195,7 @@ namespace BRIRITOR.Editor.Control
 
                                 //4.5.1.0
                                 //Si la versiondesigner > 2.7 y TJX <> TextObject se hara este if
-                                if (versionDesigner > 2.7 && machine.PRINTER_TYPE == MachineTypes.DRASANEX &&
+                                if (versionDesigner > 2.7 && machine.PRINTER_TYPE == MachineTypes.TJX &&
                                     ColeccionDeObjetosParaExportarAEvnoria.getObject(bitmapID) is TextObject == false || ColeccionDeObjetosParaExportarAEvnoria.getObject(bitmapID) is iBarcodeObject)//v.4.0.0.16 TJX solo iBarcodeObject(pasan por TJX)
                                 {
 
@@ -466,7 +466,7 @@ namespace BRIRITOR.Editor.Control
                             esMultilinea = (ColeccionDeObjetosParaExportarAEvnoria.getObject(bitmapID) as TextObject).Multilinea;
                             procesado = true;
                         }
-                        if (versionDesigner > 2.7 && machine.PRINTER_TYPE != MachineTypes.DRASANEX)
+                        if (versionDesigner > 2.7 && machine.PRINTER_TYPE != MachineTypes.TJX)
                         {
                             ll_posX1 = (getXSegunAncla(
                                   ColeccionDeObjetosParaExportarAEvnoria.getObject(bitmapID).PositionX//posicionX
@@ -482,7 +482,7 @@ namespace BRIRITOR.Editor.Control
                                   , esMultilinea));
                             procesado = true;
                         }
-                        if (versionDesigner > 2.7 && machine.PRINTER_TYPE == MachineTypes.DRASANEX &&
+                        if (versionDesigner > 2.7 && machine.PRINTER_TYPE == MachineTypes.TJX &&
                             ColeccionDeObjetosParaExportarAEvnoria.getObject(bitmapID) is TextObject && !(ColeccionDeObjetosParaExportarAEvnoria.getObject(bitmapID) is iBarcodeObject))//v.4.0.0.16 TJX solo con iTextObject(si son iBarcodeObject ira por else)
                         {
                             ll_posX1 = (getXSegunAnclaAntiguo(
@@ -497,7 +497,7 @@ namespace BRIRITOR.Editor.Control
 
                         //4.5.1.0
                         //Si la versiondesigner > 2.7 y TJX <> TextObject se hara este if
-                        if (versionDesigner > 2.7 && machine.PRINTER_TYPE == MachineTypes.DRASANEX &&
+                        if (versionDesigner > 2.7 && machine.PRINTER_TYPE == MachineTypes.TJX &&
                             ColeccionDeObjetosParaExportarAEvnoria.getObject(bitmapID) is TextObject == false || ColeccionDeObjetosParaExportarAEvnoria.getObject(bitmapID) is iBarcodeObject)//v.4.0.0.16 TJX solo iBarcodeObject(pasan por TJX)
                         {
 

@@ -177,7 +177,7 @@ namespace BRIRITOR.Editor.Persistance {
                                 ctrl.machine.PMAQUINA.RESOLUCION_HORIZONTAL = 300;
 
                             if (ctrl.getColeccionDeObjetos() != null)
-                                ctrl.getColeccionDeObjetos().resolucionHorizontalFormatoDRASANEX = System.Convert.ToInt32(node.InnerXml.ToString());
+                                ctrl.getColeccionDeObjetos().resolucionHorizontalFormatoTJX = System.Convert.ToInt32(node.InnerXml.ToString());
                         }
                         node = configUbc.SelectSingleNode("/CONFIGURACION/MODELO/RESOLUCION_VERTICAL");
                         if (node != null && node.InnerText != string.Empty && ctrl != null && ctrl.machine != null)

@@ -415,7 +415,7 @@ namespace BRIRITOR.Editor.Persistance
                 // in the multihead block.
                 if (maquina.PMAQUINA.PRINT_SPEED == 0)
                     maquina.PMAQUINA.PRINT_SPEED = 10;
-                if (maquina.PRINTER_TYPE == ctrlPrincipal.MachineTypes.DRASANEX)
+                if (maquina.PRINTER_TYPE == ctrlPrincipal.MachineTypes.TJX)
                 {
                     // TJX speed is written divided by 10, e.g. 1234 becomes 123.
                     long velocidad = Convert.ToInt64(maquina.tijBasetime.speed / 10);
@@ -427,7 +427,7 @@ namespace BRIRITOR.Editor.Persistance
                 }
 
                 xmlMaquina.AppendChild(crearNodo(xmlDoc, "ORIENTACION", "00"));
-                if (maquina.PRINTER_TYPE == ctrlPrincipal.MachineTypes.DRASANEX)
+                if (maquina.PRINTER_TYPE == ctrlPrincipal.MachineTypes.TJX)
                 {
                     xmlMaquina.AppendChild(crearNodo(xmlDoc, "DIRECCION_IMPRESION", maquina.tijPrint.rev_print.ToString()));
                 }
@@ -470,9 +470,9 @@ namespace BRIRITOR.Editor.Persistance
                 xmlMaquina.AppendChild(crearNodo(xmlDoc, "RETARDO_CURADO", "0.00"));
                 xmlMaquina.AppendChild(crearNodo(xmlDoc, TIJBITMAP, "format.png"));
                 xmlMaquina.AppendChild(crearNodo(xmlDoc, TIJCONSUMPTION, maquina.PMAQUINA.CONSUMPTION));
-                if (ctrl.getColeccionDeObjetos() != null && ctrl.getColeccionDeObjetos().resolucionHorizontalFormatoDRASANEX != 0)
+                if (ctrl.getColeccionDeObjetos() != null && ctrl.getColeccionDeObjetos().resolucionHorizontalFormatoTJX != 0)
                 {
-                    xmlMaquina.AppendChild(crearNodo(xmlDoc, TIJRESOLUCION_HOTIZONTAL, ctrl.getColeccionDeObjetos().resolucionHorizontalFormatoDRASANEX.ToString()));
+                    xmlMaquina.AppendChild(crearNodo(xmlDoc, TIJRESOLUCION_HOTIZONTAL, ctrl.getColeccionDeObjetos().resolucionHorizontalFormatoTJX.ToString()));
                 }
                 else
                 {

@@ -2034,7 +2034,7 @@ namespace BRIRITOR.Editor.Persistance
                                             {
 
 
-                                                System.Drawing.Font f = ctrl.TraerFuenteDelObjeto(ctrlPrincipal.FieldTypes.FixedText, objeto, true);
+                                                System.Drawing.Font f = ctrl.TraerFuenteDelObjetoBMP(ctrlPrincipal.FieldTypes.FixedText, objeto);
                                                 // This test uses the configured machine, not
                                                 // modeloMaquina, so it can disagree with
                                                 // MaquinaNueva for the same field.
@@ -2514,7 +2514,7 @@ namespace BRIRITOR.Editor.Persistance
                                     // barcode runs the same flattening again. It appends a second
                                     // GS1DiccionarioMaster and GS1DiccionarioObjetos pair to this
                                     // field, after the pair written above.
-                                    if (ctrl.machine.PRINTER_TYPE != ctrlPrincipal.MachineTypes.DRASANEX)
+                                    if (ctrl.machine.PRINTER_TYPE != ctrlPrincipal.MachineTypes.TJX)
                                     {
                                         if (dummyobj.WizardGS1 == true)
                                         {
@@ -2593,7 +2593,7 @@ namespace BRIRITOR.Editor.Persistance
                                 {
                                     // QR wizard barcodes on printers other than TJX likewise get a
                                     // second pair of GS1 dictionary nodes.
-                                    if (ctrl.machine.PRINTER_TYPE != ctrlPrincipal.MachineTypes.DRASANEX)
+                                    if (ctrl.machine.PRINTER_TYPE != ctrlPrincipal.MachineTypes.TJX)
                                     {
                                         if (dummyobj.WizardGS1 == true)
                                         {
@@ -3012,7 +3012,7 @@ namespace BRIRITOR.Editor.Persistance
                                 {
                                     nodoNCampo.AppendChild(crearNodo(doc, NombreVariable, "\"" + (((TextObject)objeto).text) + (((BarcodeFormulaAplink)(object)objeto).eanSupplyCode + "\"")));
                                 }
-                                else if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.DRASANEX)
+                                else if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.TJX)
                                 {
                                     nodoNCampo.AppendChild(crearNodo(doc, NombreVariable, ((TextObject)objeto).text));
                                 }
@@ -3061,13 +3061,13 @@ namespace BRIRITOR.Editor.Persistance
                                 if (ctrl.textoDeLaFormulaPorNombreFormula(((iFormulaObject)(object)objeto).FormulaName) != string.Empty)
                                 {
 
-                                    if (ctrl.machine.PRINTER_TYPE != ctrlPrincipal.MachineTypes.DRASANEX)
+                                    if (ctrl.machine.PRINTER_TYPE != ctrlPrincipal.MachineTypes.TJX)
                                     {
                                         nodoNCampo.AppendChild(crearNodo(doc, NombreVariable, (ctrl.textoDeLaFormulaPorNombreFormula(((iFormulaObject)(object)objeto).FormulaName))));
                                     }
                                     else
                                     {
-                                        if ((objeto is BarcodeFormulaAplink) && ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.DRASANEX)
+                                        if ((objeto is BarcodeFormulaAplink) && ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.TJX)
                                         {
                                             if (((BarcodeFormulaAplink)objeto).tipoDeCodigoVariableOFijo == TipoDeCodigoVariableOFijo.Variable && ((BarcodeFormulaAplink)objeto).FormulaName != null && ((BarcodeFormulaAplink)objeto).FormulaName != string.Empty)
                                             {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using BRIRITOR.Editor.Control;
 using BRIRITOR.Editor.Domain;
-using BRIRITOR.Editor.Domain.Other_Classes;
 using System.IO;
 using System.Drawing;
 using System.Windows;

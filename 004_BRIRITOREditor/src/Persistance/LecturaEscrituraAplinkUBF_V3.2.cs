@@ -200,7 +200,7 @@ namespace BRIRITOR.Editor.Persistance
                                 // applied. A file value of 200 leaves the machine at 300 and the
                                 // collection at 200.
                                 if (ctrl.getColeccionDeObjetos() != null)
-                                    ctrl.getColeccionDeObjetos().resolucionHorizontalFormatoDRASANEX = Convert.ToInt32(node.InnerXml.ToString());
+                                    ctrl.getColeccionDeObjetos().resolucionHorizontalFormatoTJX = Convert.ToInt32(node.InnerXml.ToString());
                             }
                             node = configDocument.SelectSingleNode("/CONFIGURACION/MODELO/RESOLUCION_VERTICAL");
                             if (node != null && node.InnerText != string.Empty && ctrl != null && ctrl.machine != null)

@@ -490,7 +490,7 @@ namespace BRIRITOR.Editor.Persistance
                 {
                     maquina.PMAQUINA.PRINT_SPEED = 10;
                 }
-                if (maquina.PRINTER_TYPE == ctrlPrincipal.MachineTypes.DRASANEX)
+                if (maquina.PRINTER_TYPE == ctrlPrincipal.MachineTypes.TJX)
                 {
                     // Speed 250 is written as 25.
                     long speedTjx = System.Convert.ToInt64(maquina.tijBasetime.speed / 10);
@@ -503,7 +503,7 @@ namespace BRIRITOR.Editor.Persistance
 
                 elementoMaquina.AppendChild(this.crearNodo(doc, "ORIENTACION", "00"));
 
-                if (maquina.PRINTER_TYPE == ctrlPrincipal.MachineTypes.DRASANEX)
+                if (maquina.PRINTER_TYPE == ctrlPrincipal.MachineTypes.TJX)
                 {
                     elementoMaquina.AppendChild(this.crearNodo(doc, "DIRECCION_IMPRESION", maquina.tijPrint.rev_print.ToString()));
                 }
@@ -555,15 +555,15 @@ namespace BRIRITOR.Editor.Persistance
                 elementoMaquina.AppendChild(this.crearNodo(doc, "RETARDO_CURADO", "0.00"));
                 try
                 {
-                    if (maquina.PRINTER_TYPE == ctrlPrincipal.MachineTypes.DRASANEX)
+                    if (maquina.PRINTER_TYPE == ctrlPrincipal.MachineTypes.TJX)
                     {
                         elementoMaquina.AppendChild(this.crearNodo(doc, TIJBITMAP, "format.png"));
                         elementoMaquina.AppendChild(this.crearNodo(doc, TIJCONSUMPTION, maquina.PMAQUINA.CONSUMPTION));
                         // A non-zero horizontal resolution stored on the object collection takes
                         // precedence over the machine's own value.
-                        if (ctrl.getColeccionDeObjetos() != null && ctrl.getColeccionDeObjetos().resolucionHorizontalFormatoDRASANEX != 0)
+                        if (ctrl.getColeccionDeObjetos() != null && ctrl.getColeccionDeObjetos().resolucionHorizontalFormatoTJX != 0)
                         {
-                            elementoMaquina.AppendChild(this.crearNodo(doc, TIJRESOLUCION_HOTIZONTAL, ctrl.getColeccionDeObjetos().resolucionHorizontalFormatoDRASANEX.ToString()));
+                            elementoMaquina.AppendChild(this.crearNodo(doc, TIJRESOLUCION_HOTIZONTAL, ctrl.getColeccionDeObjetos().resolucionHorizontalFormatoTJX.ToString()));
                         }
                         else
                         {

@@ -1667,7 +1667,7 @@ namespace BRIRITOR.Editor.Persistance
                                             // getTextoMultilinea using the size TextRenderer
                                             // measures with the object's font.
                                             str = "enviar como imagen fija es igual a false 35";
-                                            Font fuenteTextMulti = ctrl.TraerFuenteDelObjeto(ctrlPrincipal.FieldTypes.FixedText, obj, true);
+                                            Font fuenteTextMulti = ctrl.TraerFuenteDelObjetoBMP(ctrlPrincipal.FieldTypes.FixedText, obj);
                                             if (ctrl.getMaquinaNuevaV2() == false)
                                             {
                                                 str = "enviar como imagen fija es igual a false 36";
@@ -2169,7 +2169,7 @@ namespace BRIRITOR.Editor.Persistance
                         // that follows.
                         if (tempBarcodeObject.Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.GS1DataMatrix || tempBarcodeObject.Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.DataMatrix)
                         {
-                            if (ctrl.machine.PRINTER_TYPE != ctrlPrincipal.MachineTypes.DRASANEX && tempBarcodeObject.WizardGS1 == true)
+                            if (ctrl.machine.PRINTER_TYPE != ctrlPrincipal.MachineTypes.TJX && tempBarcodeObject.WizardGS1 == true)
                             {
                                 string diccionarioMaster = string.Empty;
                                 if (((BarcodeFormulaAplink)tempBarcodeObject).diccodigoMasterGS1 != null)
@@ -2235,7 +2235,7 @@ namespace BRIRITOR.Editor.Persistance
                         }
                         if (tempBarcodeObject.Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.QRCode)
                         {
-                            if (ctrl.machine.PRINTER_TYPE != ctrlPrincipal.MachineTypes.DRASANEX && tempBarcodeObject.WizardGS1 == true)
+                            if (ctrl.machine.PRINTER_TYPE != ctrlPrincipal.MachineTypes.TJX && tempBarcodeObject.WizardGS1 == true)
                             {
                                 string diccionarioMaster = string.Empty;
                                 if (((BarcodeFormulaAplink)tempBarcodeObject).diccodigoMasterGS1 != null)
@@ -2627,7 +2627,7 @@ namespace BRIRITOR.Editor.Persistance
                             {
                                 // Every other fixed code sends its text as it is, whatever the
                                 // printer and whether or not the text is blank.
-                                if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.DRASANEX)//Es una fija que tendra las comillas dobles al principio y al final.
+                                if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.TJX)//Es una fija que tendra las comillas dobles al principio y al final.
                                 {
                                     if (bCodigo1DConFormateo == false)
                                     {
@@ -2668,7 +2668,7 @@ namespace BRIRITOR.Editor.Persistance
                                     // Non-TJX printers send the resolved formula text; TJX
                                     // printers resolve the formula through the object's text
                                     // instead, with DataMatrix codes handled apart.
-                                    if (ctrl.machine.PRINTER_TYPE != ctrlPrincipal.MachineTypes.DRASANEX)
+                                    if (ctrl.machine.PRINTER_TYPE != ctrlPrincipal.MachineTypes.TJX)
                                     {
                                         if (bCodigo1DConFormateo == false)
                                         {
@@ -2682,7 +2682,7 @@ namespace BRIRITOR.Editor.Persistance
                                         {
                                             if (((BarcodeFormulaAplink)obj).Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.GS1DataMatrix || ((BarcodeFormulaAplink)obj).Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.DataMatrix)
                                             {
-                                                if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.DRASANEX)
+                                                if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.TJX)
                                                 {
                                                     //Comparamos si el campo FormulaName
                                                     if (((BarcodeFormulaAplink)obj).tipoDeCodigoVariableOFijo == TipoDeCodigoVariableOFijo.Fijo && ((BarcodeFormulaAplink)obj).FormulaName != null && ((BarcodeFormulaAplink)obj).FormulaName != string.Empty)

@@ -296,7 +296,7 @@ namespace BRIRITOR.Editor.Persistance
                             }
                             if (ctrl.getColeccionDeObjetos() != null)
                             {
-                                ctrl.getColeccionDeObjetos().resolucionHorizontalFormatoDRASANEX = Convert.ToInt32(node.InnerXml.ToString());
+                                ctrl.getColeccionDeObjetos().resolucionHorizontalFormatoTJX = Convert.ToInt32(node.InnerXml.ToString());
                             }
 						}
 

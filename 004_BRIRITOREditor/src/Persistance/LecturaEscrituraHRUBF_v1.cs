@@ -465,7 +465,7 @@ namespace BRIRITOR.Editor.Persistance
                 // the default persists after this call.
                 if (maquina.PMAQUINA.PRINT_SPEED == 0)
                     maquina.PMAQUINA.PRINT_SPEED = 10;
-                if (maquina.PRINTER_TYPE == ctrlPrincipal.MachineTypes.DRASANEX)
+                if (maquina.PRINTER_TYPE == ctrlPrincipal.MachineTypes.TJX)
                 {
 
                     // The TJX base-time speed is divided by 10 before it is written, so 250
@@ -483,7 +483,7 @@ namespace BRIRITOR.Editor.Persistance
                 // ones read from PMAQUINA vary.
                 modeloNode.AppendChild(crearNodo(doc, "ORIENTACION", "00"));
 
-                if (maquina.PRINTER_TYPE == ctrlPrincipal.MachineTypes.DRASANEX)
+                if (maquina.PRINTER_TYPE == ctrlPrincipal.MachineTypes.TJX)
                 {
                     // TJX takes its direction from the tijPrint settings. Other printers take it
                     // from PRINT_DIRECTION.
@@ -561,9 +561,9 @@ namespace BRIRITOR.Editor.Persistance
                 {
                     // A non-zero horizontal resolution stored on the format's object collection
                     // takes precedence over the printer's own value.
-                    if (ctrl.getColeccionDeObjetos() != null && ctrl.getColeccionDeObjetos().resolucionHorizontalFormatoDRASANEX != 0)
+                    if (ctrl.getColeccionDeObjetos() != null && ctrl.getColeccionDeObjetos().resolucionHorizontalFormatoTJX != 0)
                     {
-                        modeloNode.AppendChild(crearNodo(doc, TIJRESOLUCION_HOTIZONTAL, ctrl.getColeccionDeObjetos().resolucionHorizontalFormatoDRASANEX.ToString()));
+                        modeloNode.AppendChild(crearNodo(doc, TIJRESOLUCION_HOTIZONTAL, ctrl.getColeccionDeObjetos().resolucionHorizontalFormatoTJX.ToString()));
                     }
                     else
                     {

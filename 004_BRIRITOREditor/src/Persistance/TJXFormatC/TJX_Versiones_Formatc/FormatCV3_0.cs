@@ -532,7 +532,7 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                         this.PasarDeMilimetrosAPixels(num5, Convert.ToInt32(this.printer.PMAQUINA.RESOLUCION_VERTICAL));
                         // Unlike literals, image positions are shifted by their anchor (Alignment)
                         // before conversion.
-                        double[] numArray = this.ctrl.getXYSegunAnclaAdverso(aplink2.PositionX, aplink2.PositionY, aplink2.Alignment.ToString(), aplink2.objectWidth, aplink2.objectHeight, aplink2, "");
+                        double[] numArray = new double[] { this.ctrl.getXSegunAnclaAdverso(aplink2.PositionX, aplink2.Alignment.ToString(), aplink2.Rotation.ToString(), aplink2.objectWidth, false), this.ctrl.getYSegunAnclaAdverso(aplink2.PositionY, aplink2.Alignment.ToString(), aplink2.Rotation.ToString(), aplink2.objectHeight, false) };
                         this.GuardarEnArchivo("tijvm_draw_image_file(\"" + str2 + "\"," + this.PasarDeMilimetrosAPixels(numArray[0], this.dpis) + "," + this.PasarDeMilimetrosAPixels(numArray[1], this.dpis) + "," + this.PasarDeMilimetrosAPixels(num, this.dpis) + "," + this.PasarDeMilimetrosAPixels(num2, this.dpis) + ",0);");
                     }
                     catch
@@ -621,7 +621,7 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                         double num10 = Convert.ToDouble(this.ctrl.CambiarElSeparadorDeDecimalesPorElCulture((Convert.ToDouble(bitmap3.Width) / 6.7).ToString()));
                         int width = this.PasarDeMilimetrosAPixels(num10, Convert.ToInt32(this.printer.PMAQUINA.RESOLUCION_VERTICAL));
                         int height = this.PasarDeMilimetrosAPixels(num9, Convert.ToInt32(this.printer.PMAQUINA.RESOLUCION_VERTICAL));
-                        double[] numArray2 = this.ctrl.getXYSegunAnclaAdverso(objeto.PositionX, objeto.PositionY, objeto.Alignment.ToString(), width, height, objeto, str3);
+                        double[] numArray2 = new double[] { this.ctrl.getXSegunAnclaAdverso(objeto.PositionX, objeto.Alignment.ToString(), objeto.Rotation.ToString(), width, false), this.ctrl.getYSegunAnclaAdverso(objeto.PositionY, objeto.Alignment.ToString(), objeto.Rotation.ToString(), height, false) };
                         this.GuardarEnArchivo("tijvm_draw_image_file(\"" + fname + "\"," + this.PasarDeMilimetrosAPixels(Convert.ToDouble(numArray2[0]), this.dpis) + "," + this.PasarDeMilimetrosAPixels(Convert.ToDouble(numArray2[1]), this.dpis) + "," + this.PasarDeMilimetrosAPixels(num, this.dpis) + "," + this.PasarDeMilimetrosAPixels(num2, this.dpis) + ",0);");
                     }
                 }
