@@ -38,7 +38,11 @@ namespace BRIRITOR.Editor.Domain
         DateTime,
         Image,
         Cercle,
-        None
+        None,
+        /// <summary>
+        /// Codigo de barras elegido como tipo de objeto (ObjectType nunca lo devuelve: un codigo es Formula).
+        /// </summary>
+        Barcode
     }
 
     /// <summary>
@@ -117,5 +121,24 @@ namespace BRIRITOR.Editor.Domain
         int LonDelay { get; set; }
         int LoffDelay { get; set; }
 
+    }
+
+    /// <summary>
+    /// Interfaces marca: solo sirven para saber de que tipo y clase es un objeto (ver BaseObject.ObjectType y ObjectClass).
+    /// </summary>
+    public interface iLiteralObject
+    {
+    }
+
+    public interface iLineObject
+    {
+    }
+
+    public interface iFrameObject
+    {
+    }
+
+    public interface iCercleObject
+    {
     }
 }

@@ -14,6 +14,8 @@ using System.Xml.XPath;
 
 namespace BRIRITOR.Editor.Persistance
 {
+    using Printer = BRIRITOR.Editor.Domain.Base_Objects.Printer;
+
     /// <summary>
     /// Converts .ubf layouts into printer XML, sends them over TCP and reads the reply. It also
     /// turns layouts received from the printer back into .ubf files with their pictures saved on
@@ -1035,7 +1037,7 @@ namespace BRIRITOR.Editor.Persistance
                 {
                     File.Delete(fich);
                 }
-                BRIRITOR.Util.ILecturaEscrituraAplinkUBF c = FachadaAplink.getControlLecturaEscritura(ctrl.ComprobarVersionDeUnFormato("C:/BRIRITOR/FORMAT/" + Path.GetFileNameWithoutExtension(nameAndPath) + i.ToString() + ".ubf", ctrl.machine));
+                ILecturaEscrituraAplinkUBF c = FachadaAplink.getControlLecturaEscritura(ctrl.ComprobarVersionDeUnFormato("C:/BRIRITOR/FORMAT/" + Path.GetFileNameWithoutExtension(nameAndPath) + i.ToString() + ".ubf", ctrl.machine));
                 c.ctrl = ctrl;
                 c.SaveUbc_ver("C:/BRIRITOR/FORMAT/" + Path.GetFileNameWithoutExtension(nameAndPath) + i.ToString() + ".ubf", ctrl.machine, Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(fLength.ToString())));
                 return "C:/BRIRITOR/FORMAT/" + Path.GetFileNameWithoutExtension(nameAndPath) + i.ToString() + ".ubf";
@@ -1049,7 +1051,7 @@ namespace BRIRITOR.Editor.Persistance
                 {
                     File.Delete(fich);
                 }
-                BRIRITOR.Util.ILecturaEscrituraAplinkUBF c = FachadaAplink.getControlLecturaEscritura(ctrl.ComprobarVersionDeUnFormato("C:/BRIRITOR/FORMAT/" + Path.GetFileName(nameAndPath), ctrl.machine));
+                ILecturaEscrituraAplinkUBF c = FachadaAplink.getControlLecturaEscritura(ctrl.ComprobarVersionDeUnFormato("C:/BRIRITOR/FORMAT/" + Path.GetFileName(nameAndPath), ctrl.machine));
                 c.ctrl = ctrl;
                 c.SaveUbc_ver("C:/BRIRITOR/FORMAT/" + Path.GetFileName(nameAndPath), ctrl.machine, Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(fLength.ToString())));
                 return "C:/BRIRITOR/FORMAT/" + Path.GetFileName(nameAndPath);

@@ -17,8 +17,6 @@ using File = System.IO.File;
 using BRIRITOR.Editor.Control;
 using Brushes = System.Drawing.Brushes;
 using System.IO.Compression;
-using Rebex.Net;
-using Rebex.IO.Compression;
 using System.Drawing.Drawing2D;
 using Point = System.Drawing.Point;
 #endregion
@@ -734,7 +732,7 @@ namespace BRIRITOR.Editor.Persistance
                                     // per inch. A 0.5 mm line gives 0.5 / 25.4 × 180 ≈ 3.54, which
                                     // becomes 4. Convert.ToInt16 throws OverflowException for
                                     // coordinates past 32767 dots, about 4623 mm.
-                                    Pen myPen = new Pen(Color.Black, Convert.ToInt32((lineAplink.LineWidth / 25.4) * 180));
+                                    Pen myPen = new Pen(System.Drawing.Color.Black, Convert.ToInt32((lineAplink.LineWidth / 25.4) * 180));
                                     System.Drawing.Point myPoint1 = new System.Drawing.Point(Convert.ToInt16((lineAplink.PositionX / 25.4) * 180), Convert.ToInt16((lineAplink.PositionY / 25.4) * 180));
                                     System.Drawing.Point myPoint2 = new System.Drawing.Point(Convert.ToInt16((lineAplink.posicionXFinal / 25.4) * 180), Convert.ToInt32((lineAplink.posicionYFinal / 25.4) * 180));
 
@@ -2036,7 +2034,7 @@ namespace BRIRITOR.Editor.Persistance
                                             {
 
 
-                                                System.Drawing.Font f = ctrl.TraerFuenteDelObjeto(ctrlPrincipal.FieldTypes.FixedText, objeto, true);
+                                                System.Drawing.Font f = ctrl.TraerFuenteDelObjetoBMP(ctrlPrincipal.FieldTypes.FixedText, objeto);
                                                 // This test uses the configured machine, not
                                                 // modeloMaquina, so it can disagree with
                                                 // MaquinaNueva for the same field.

@@ -9,16 +9,6 @@ using System.Xml;
 using BRIRITOR.Aplink.API;
 using BRIRITOR.Editor.Control;
 using BRIRITOR.Editor.Domain;
-using BRIRITOR.Editor.Domain.ATCore.Services;
-using BRIRITOR.Editor.Domain.Aplink;
-using BRIRITOR.Editor.Domain.Aplink.Datalogic.Communication;
-using BRIRITOR.Editor.Domain.Aplink.Datalogic.Communication.Native;
-using BRIRITOR.Editor.Domain.Aplink.Datalogic.Device.Api;
-using BRIRITOR.Editor.Domain.Aplink.Service;
-using BRIRITOR.Editor.Services;
-using BRIRITOR.Editor.Thread;
-using BRIRITOR.Editor.View;
-using BRIRITOR.Printer.API.Aplink;
 
 using log4net;
 
@@ -210,7 +200,7 @@ namespace BRIRITOR.Editor.Persistance
                                 // applied. A file value of 200 leaves the machine at 300 and the
                                 // collection at 200.
                                 if (ctrl.getColeccionDeObjetos() != null)
-                                    ctrl.getColeccionDeObjetos().resolucionHorizontalFormatoDRASANEX = Convert.ToInt32(node.InnerXml.ToString());
+                                    ctrl.getColeccionDeObjetos().resolucionHorizontalFormatoTJX = Convert.ToInt32(node.InnerXml.ToString());
                             }
                             node = configDocument.SelectSingleNode("/CONFIGURACION/MODELO/RESOLUCION_VERTICAL");
                             if (node != null && node.InnerText != string.Empty && ctrl != null && ctrl.machine != null)

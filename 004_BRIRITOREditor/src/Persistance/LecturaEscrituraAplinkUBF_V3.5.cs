@@ -4,7 +4,6 @@ using BRIRITOR.Editor.Domain;
 using System.Xml;
 using System.Drawing;
 using BRIRITOR.Editor.Domain.Barcodes;
-using BRIRITOR.Editor.Control.DB;
 using Neodynamic.WinControls.BarcodeProfessional;
 using System.IO;
 using BRIRITOR.TJX.Control;
@@ -72,6 +71,16 @@ namespace BRIRITOR.Editor.Persistance
             return objCampo;
         }
         
+        /// <summary>
+        /// Forma con controlador (la del interface, la que llaman SaveLabel y SaveLabelToExport): guarda ctrl y
+        /// escribe el formato V3, que no depende del modelo de maquina.
+        /// </summary>
+        public bool SaveLabel_ver(string fileName, List<BaseObject> objectList, double formatWidth, double formatHeight, BRIRITOR.Editor.Control.ctrlPrincipal ctrl, string modeloMaquina = "")
+        {
+            this.ctrl = ctrl;
+            return SaveLabel_ver(fileName, objectList, formatWidth, formatHeight);
+        }
+
         public bool SaveLabel_ver(string fileName, System.Collections.Generic.List<BRIRITOR.Editor.Domain.BaseObject> objectList, double formatWidth, double formatHeight)
         {
             pictogramas = new List<ImageAplink>();
@@ -673,15 +682,15 @@ namespace BRIRITOR.Editor.Persistance
         /// </summary>
         private string ColorToHex(Color color)
         {
-            if (color == Color.Red)
+            if (color == System.Drawing.Color.Red)
             {
                 return "FF0000";
             }
-            if (color == Color.Blue)
+            if (color == System.Drawing.Color.Blue)
             {
                 return "0000FF";
             }
-            if (color == Color.Green)
+            if (color == System.Drawing.Color.Green)
             {
                 return "00FF00";
             }
@@ -694,17 +703,17 @@ namespace BRIRITOR.Editor.Persistance
         {
             if (strColor == "FF0000")
             {
-                return Color.Red;
+                return System.Drawing.Color.Red;
             }
             if (strColor == "0000FF")
             {
-                return Color.Blue;
+                return System.Drawing.Color.Blue;
             }
             if (strColor == "00FF00")
             {
-                return Color.Green;
+                return System.Drawing.Color.Green;
             }
-            return Color.Black;
+            return System.Drawing.Color.Black;
         }
 
         /// <summary>
@@ -857,8 +866,8 @@ namespace BRIRITOR.Editor.Persistance
                     t.Path = "C:/BRIRITOR/IMAGES/" + t.Name + ".bmp";
                     d.Path = "C:/BRIRITOR/IMAGES/" + d.Name + ".bmp";
                     // Page 1 becomes the red t layer and page 0 the black d layer.
-                    t.Color = Color.Red;
-                    d.Color = Color.Black;
+                    t.Color = System.Drawing.Color.Red;
+                    d.Color = System.Drawing.Color.Black;
 
                     // The t layer is always added before the d layer.
                     pictogramas.Add(t);

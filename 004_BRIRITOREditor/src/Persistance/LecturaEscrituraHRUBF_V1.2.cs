@@ -432,7 +432,7 @@ namespace BRIRITOR.Editor.Persistance
                             // The pen width uses the /25.40 × 180 scale, and Convert.ToInt32
                             // rounds to the nearest whole value: LineWidth 0.5 gives 3.54, so a
                             // pen of 4.
-                            Pen myPen = new Pen(Color.FromArgb(0, 0, 0), Convert.ToInt32((line.LineWidth / 25.40) * 180));
+                            Pen myPen = new Pen(System.Drawing.Color.FromArgb(0, 0, 0), Convert.ToInt32((line.LineWidth / 25.40) * 180));
                             Bitmap canvasBitmap = null;
                             // Convert.ToInt16 throws OverflowException when a scaled coordinate
                             // goes past 32767, which is a position beyond about 4623 before
@@ -1667,7 +1667,7 @@ namespace BRIRITOR.Editor.Persistance
                                             // getTextoMultilinea using the size TextRenderer
                                             // measures with the object's font.
                                             str = "enviar como imagen fija es igual a false 35";
-                                            Font fuenteTextMulti = ctrl.TraerFuenteDelObjeto(ctrlPrincipal.FieldTypes.FixedText, obj, true);
+                                            Font fuenteTextMulti = ctrl.TraerFuenteDelObjetoBMP(ctrlPrincipal.FieldTypes.FixedText, obj);
                                             if (ctrl.getMaquinaNuevaV2() == false)
                                             {
                                                 str = "enviar como imagen fija es igual a false 36";

@@ -165,6 +165,13 @@ namespace BRIRITOR.Editor.Domain.Barcodes
         bool EsLaPrimeraVezQueLoCreo { get; set; }
 
         bool DisplayLightMarginIndicator { get; set; }
+
+        #region Propiedades del objeto (BaseObject) que se usan a traves del interface
+        string Name { get; set; }
+        RotationAngle Rotation { get; set; }
+        bool EsDeExternalDatasource { get; set; }
+        bool EsDeExternalDatasourcePerdidaLAConexion { get; set; }
+        #endregion
     }
     /// <summary>
     /// POsicion del texto del codigo de barras
@@ -176,7 +183,11 @@ namespace BRIRITOR.Editor.Domain.Barcodes
         /// </summary>
         NoVisible,
         Arriba,
-        Debajo
+        Debajo,
+        /// <summary>
+        /// Texto a la derecha del codigo (asistente GS1)
+        /// </summary>
+        Derecha
     }
 
     [Serializable]
@@ -186,7 +197,15 @@ namespace BRIRITOR.Editor.Domain.Barcodes
         /// Variable is 0, so an unset TipoDeCodigoVariableOFijo field counts as variable.
         /// </summary>
         Variable,
-        Fijo
+        Fijo,
+        /// <summary>
+        /// Ni fijo ni variable todavia: al crear el format.c se pasa a Fijo salvo en DataMatrix y QRCode.
+        /// </summary>
+        Auto,
+        /// <summary>
+        /// Formula GS1 que hace referencia al codigo de otro objeto
+        /// </summary>
+        HACE_REFERENCIA_AL_CODIGO
     }
 
 }

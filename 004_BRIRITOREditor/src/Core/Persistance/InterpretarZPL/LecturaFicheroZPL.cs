@@ -12,10 +12,6 @@ using System.Runtime.InteropServices;
 using BRIRITOR.Editor.Persistance;
 using BRIRITOR.Editor.Domain;
 using BRIRITOR.Editor.Control;
-using BRIRITOR.Editor.Printing;
-using BRIRITOR.Editor.Domain.ExceptionCustom;
-using BRIRITOR.Editor.Application;
-using BRIRITOR.BarcodeDriver;
 
 namespace BRIRITOR.Editor.Core.Persistance.InterpretarZPL
 {
@@ -2400,7 +2396,7 @@ namespace BRIRITOR.Editor.Core.Persistance.InterpretarZPL
                 yaCoincide = true;
             }
 
-            if (obj.FieldClass == LabelObject.FieldClasses.Free)
+            if (obj.FieldClass == LabelObject.FieldClasses.None)
             {
                 obj.FieldType = LabelObject.FieldTypes.Variable;
                 obj.FieldClass = LabelObject.FieldClasses.Text;
