@@ -37,7 +37,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 						barcodeNuevo.PositionY = Y;
 						EnviarAPropieadadesBarcodes( barcodeNuevo );
 						
-						this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
+						this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.None;
 						EnablarTodaLaPantallaMenosCanvas( true );
 						VerBotonesSegunObjeto(canvas.SelectedObjects);
 						
@@ -59,7 +59,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 								counterNuevo.PositionY = Y;
 								EnviarAPropiedadesCounterAplink( (BRIRITOR.Editor.Domain.TextCounterAplink)counterNuevo );
 								
-								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
+								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.None;
 								EnablarTodaLaPantallaMenosCanvas( true );
 								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								
@@ -72,7 +72,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 
 								EnviarAPropiedadesCounterAplink( (BRIRITOR.Editor.Domain.TextCounterAplink)counterNuevo );
 								
-								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
+								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.None;
 								EnablarTodaLaPantallaMenosCanvas( true );
 								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								
@@ -85,7 +85,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 
 								EnviarAPropiedadesCounterAplink( (BRIRITOR.Editor.Domain.TextCounterAplink)counterNuevo );
 								
-								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
+								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.None;
 								EnablarTodaLaPantallaMenosCanvas( true );
 								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								
@@ -95,7 +95,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 
 						break;
 						
-					case BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.Date:
+					case BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.Datetime:
 						// DateTime
 						
 						BRIRITOR.Editor.Domain.TextObject DateTimeNuevo = ctrl.CrearObjetoCounter();
@@ -109,7 +109,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 
 								EnviarAPropiedadesDateTimeAplink( (BRIRITOR.Editor.Domain.TextDateTimeAplink)DateTimeNuevo );
 								
-								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
+								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.None;
 								EnablarTodaLaPantallaMenosCanvas( true );
 								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								
@@ -123,7 +123,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 
 								EnviarAPropiedadesDateTimeAplink( (BRIRITOR.Editor.Domain.TextDateTimeAplink)DateTimeNuevo );
 								
-								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
+								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.None;
 								EnablarTodaLaPantallaMenosCanvas( true );
 								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								break;
@@ -136,7 +136,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 
 								EnviarAPropiedadesDateTimeAplink( (BRIRITOR.Editor.Domain.TextDateTimeAplink)DateTimeNuevo );
 								
-								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
+								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.None;
 								EnablarTodaLaPantallaMenosCanvas( true );
 								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								break;
@@ -158,7 +158,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 								textNuevo.PositionX = X;
 								EnviarAPropiedadesTextAplink( (BRIRITOR.Editor.Domain.TextLiteralAplink)textNuevo );
 								
-								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
+								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.None;
 								EnablarTodaLaPantallaMenosCanvas( true );
 								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								
@@ -170,7 +170,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 								textNuevo.PositionX = X;
 								EnviarAPropiedadesTextAplink( (BRIRITOR.Editor.Domain.TextLiteralAplink)textNuevo );
 
-								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
+								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.None;
 								EnablarTodaLaPantallaMenosCanvas( true );
 								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								
@@ -182,7 +182,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 								textNuevo.PositionX = X;
 								EnviarAPropiedadesTextAplink( (BRIRITOR.Editor.Domain.TextLiteralAplink)textNuevo );
 
-								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
+								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.None;
 								EnablarTodaLaPantallaMenosCanvas( true );
 								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								
@@ -205,7 +205,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 								recuadroNuevo.PositionY = Y;
 								EnviarAPropiedadesFrameAplink( (BRIRITOR.Editor.Domain.FrameAplink)recuadroNuevo );
 								
-								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
+								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.None;
 								EnablarTodaLaPantallaMenosCanvas( true );
 								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								
@@ -216,7 +216,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 								recuadroNuevo.PositionY = Y;
 								EnviarAPropiedadesFrameAplink( (BRIRITOR.Editor.Domain.FrameAplink)recuadroNuevo );
 								
-								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
+								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.None;
 								EnablarTodaLaPantallaMenosCanvas( true );
 								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								
@@ -227,7 +227,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 								recuadroNuevo.PositionY = Y;
 								EnviarAPropiedadesFrameAplink( (BRIRITOR.Editor.Domain.FrameAplink)recuadroNuevo );
 								
-								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
+								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.None;
 								EnablarTodaLaPantallaMenosCanvas( true );
 								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								
@@ -237,7 +237,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 
 						break;
 						
-					case BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.Ellipse:
+					case BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.Cercle:
 						
 						BRIRITOR.Editor.Domain.BaseObject cercleNuevo = ctrl.CrearObjetoCirculo();
 						switch (ctrl.machine.PMAQUINA.TYPE.ToUpper()) {
@@ -251,7 +251,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 								( (BRIRITOR.Editor.Domain.CercleAplink)cercleNuevo ).LineWidth = 1;
 								EnviarAPropiedadesCercleAplink( (BRIRITOR.Editor.Domain.CercleAplink)cercleNuevo );
 								
-								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
+								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.None;
 								EnablarTodaLaPantallaMenosCanvas( true );
 								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								
@@ -266,7 +266,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 								( (BRIRITOR.Editor.Domain.CercleAplink)cercleNuevo ).LineWidth = 1;
 								EnviarAPropiedadesCercleAplink( (BRIRITOR.Editor.Domain.CercleAplink)cercleNuevo );
 								
-								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
+								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.None;
 								EnablarTodaLaPantallaMenosCanvas( true );
 								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								
@@ -282,7 +282,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 								( (BRIRITOR.Editor.Domain.CercleAplink)cercleNuevo ).LineWidth = 1;
 								EnviarAPropiedadesCercleAplink( (BRIRITOR.Editor.Domain.CercleAplink)cercleNuevo );
 								
-								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
+								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.None;
 								EnablarTodaLaPantallaMenosCanvas( true );
 								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								
@@ -305,7 +305,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 								// The cast requires CrearObjetoImagen to return an ImageAplink.
 								EnviarAPropiedadesImageAplink( (BRIRITOR.Editor.Domain.ImageAplink)imageNuevo );
 								
-								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
+								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.None;
 								EnablarTodaLaPantallaMenosCanvas( true );
 								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								
@@ -316,7 +316,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 								imageNuevo.PositionY = Y;
 								EnviarAPropiedadesImageAplink( (BRIRITOR.Editor.Domain.ImageAplink)imageNuevo );
 								
-								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
+								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.None;
 								EnablarTodaLaPantallaMenosCanvas( true );
 								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								
@@ -327,7 +327,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 								imageNuevo.PositionY = Y;
 								EnviarAPropiedadesImageAplink( (BRIRITOR.Editor.Domain.ImageAplink)imageNuevo );
 								
-								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
+								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.None;
 								EnablarTodaLaPantallaMenosCanvas( true );
 								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								
@@ -338,10 +338,10 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 
 					// The preset image is built by Handle_btnAddPredisenyImage at the clicked
 					// point. The mode is reset here even if that call places nothing.
-					case BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.Predisen://imagen predisen
+					case BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ImagePrediseny://imagen predisen
 						Handle_btnAddPredisenyImage(X, Y);
 
-						this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
+						this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.None;
 						EnablarTodaLaPantallaMenosCanvas( true );
 						VerBotonesSegunObjeto(canvas.SelectedObjects);
 						
@@ -359,7 +359,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 								// The cast requires CrearObjetoLinea to return a LineAplink.
 								EnviarAPropiedadesLineAplink( (BRIRITOR.Editor.Domain.LineAplink)lineNuevo, true );
 								
-								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
+								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.None;
 								EnablarTodaLaPantallaMenosCanvas( true );
 								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								
@@ -370,7 +370,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 								lineNuevo.PositionY = Y;
 								EnviarAPropiedadesLineAplink( (BRIRITOR.Editor.Domain.LineAplink)lineNuevo, true );
 								
-								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
+								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.None;
 								EnablarTodaLaPantallaMenosCanvas( true );
 								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								
@@ -383,7 +383,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 								// argument; HR and APLINK pass true.
 								EnviarAPropiedadesLineAplink( (BRIRITOR.Editor.Domain.LineAplink)lineNuevo, false );
 								
-								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
+								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.None;
 								EnablarTodaLaPantallaMenosCanvas( true );
 								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								
@@ -393,7 +393,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 
 						break;
 						
-					case BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.Variable://variable
+					case BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.VariableText://variable
 						
 						BRIRITOR.Editor.Domain.TextObject variableNuevo = ctrl.CrearObjetoVar();
 
@@ -406,7 +406,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 
 								EnviarAPropiedadesVaribaleAplink( (BRIRITOR.Editor.Domain.TextVariableAplink)variableNuevo );
 								
-								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
+								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.None;
 								EnablarTodaLaPantallaMenosCanvas( true );
 								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								
@@ -419,7 +419,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 
 								EnviarAPropiedadesVaribaleAplink( (BRIRITOR.Editor.Domain.TextVariableAplink)variableNuevo );
 								
-								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
+								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.None;
 								EnablarTodaLaPantallaMenosCanvas( true );
 								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								
@@ -432,7 +432,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 
 								EnviarAPropiedadesVaribaleAplink( (BRIRITOR.Editor.Domain.TextVariableAplink)variableNuevo );
 								
-								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
+								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.None;
 								EnablarTodaLaPantallaMenosCanvas( true );
 								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								
@@ -452,7 +452,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 
 						EnviarAPropiedadesFormulaAplink( CounterDateTimeNuevo );
 								
-						this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
+						this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.None;
 						EnablarTodaLaPantallaMenosCanvas( true );
 						VerBotonesSegunObjeto(canvas.SelectedObjects);
 
@@ -467,7 +467,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 						turnoNuevo.PositionY = Y;
 						EnviarAPropiedadesTextTurnoAplink( turnoNuevo );
 								
-						this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
+						this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.None;
 						EnablarTodaLaPantallaMenosCanvas( true );
 						VerBotonesSegunObjeto(canvas.SelectedObjects);
 

@@ -36,7 +36,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                             myFrame.dicCuadradPorCanvas = new Dictionary<string, string>();
                             System.Drawing.Graphics graph = this.CreateGraphics();
                             setColorObjetoSegunCabezal(myFrame);
-                            long order = ctrl.addListObject(myFrame, graph, ctrlPrincipal.FieldTypes.Rectangle, true);
+                            long order = ctrl.addListObject(myFrame, graph, ctrlPrincipal.FieldTypes.Frame, true);
                             System.Drawing.Bitmap bitmap = ctrl.getListObjectsBitmap(order);
                             myFrame.intIdOrden = order;
                             // The canvas point is scaled by 25.4 / 180 into the canvas item's
@@ -45,7 +45,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                             // down.
                             float positionX = System.Convert.ToSingle(System.Convert.ToSingle((System.Convert.ToDouble(canvas.puntoInicialCuadrado.X)*25.4)) / 180f);
                             float positionY = System.Convert.ToSingle(System.Convert.ToSingle((System.Convert.ToDouble(canvas.puntoInicialCuadrado.Y)*25.4)) / 180f);
-                            canvas.AddItem(order, bitmap, positionX, positionY, myFrame.Alignment, myFrame.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.FrameAplink);
+                            canvas.AddItem(order, bitmap, positionX, positionY, myFrame.Alignment, myFrame.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Frame);
                             refrescarArbolObjetos();
                             // The canvas's handle state is cleared so the next corner drag starts
                             // from empty values.
@@ -73,12 +73,12 @@ namespace BRIRITOR.Editor.Interface.Desktop
                             myCircle.dicCirculoPorCanvas = new Dictionary<string, string>();
                             System.Drawing.Graphics graph = this.CreateGraphics();
                             setColorObjetoSegunCabezal(myCircle);
-                            long order = ctrl.addListObject(myCircle, graph, ctrlPrincipal.FieldTypes.Elipsa, true);
+                            long order = ctrl.addListObject(myCircle, graph, ctrlPrincipal.FieldTypes.Cercle, true);
                             System.Drawing.Bitmap bitmap = ctrl.getListObjectsBitmap(order);
                             myCircle.intIdOrden = order;
                             float positionX = System.Convert.ToSingle(System.Convert.ToSingle((System.Convert.ToDouble(canvas.puntoInicialCirculo.X) * 25.4)) / 180f);
                             float positionY = System.Convert.ToSingle(System.Convert.ToSingle((System.Convert.ToDouble(canvas.puntoInicialCirculo.Y) * 25.4)) / 180f);
-                            canvas.AddItem(order, bitmap, positionX, positionY, myCircle.Alignment, myCircle.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Elipse);
+                            canvas.AddItem(order, bitmap, positionX, positionY, myCircle.Alignment, myCircle.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Cercle);
                             refrescarArbolObjetos();
                             canvas.dicCirculo = new Dictionary<string, string>();
                             canvas.puntoInicialCirculo = new System.Drawing.Point(0, 0);
@@ -104,12 +104,12 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         myLning.dicLinePorCanvas = new Dictionary<string, string>();
                         System.Drawing.Graphics graph = this.CreateGraphics();
                         setColorObjetoSegunCabezal(myLning);
-                        long order = ctrl.addListObject(myLning, graph, ctrlPrincipal.FieldTypes.LineAplink, true);
+                        long order = ctrl.addListObject(myLning, graph, ctrlPrincipal.FieldTypes.Line, true);
                         System.Drawing.Bitmap bitmap = ctrl.getListObjectsBitmap(order);
                         myLning.intIdOrden = order;
                         float positionX = System.Convert.ToSingle(System.Convert.ToSingle((System.Convert.ToDouble(canvas.puntoInicialLinea.X) * 25.4)) / 180f);
                         float positionY = System.Convert.ToSingle(System.Convert.ToSingle((System.Convert.ToDouble(canvas.puntoInicialLinea.Y) * 25.4)) / 180f);
-                        canvas.AddItem(order, bitmap, positionX, positionY, myLning.Alignment, myLning.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.LineAplink);
+                        canvas.AddItem(order, bitmap, positionX, positionY, myLning.Alignment, myLning.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Line);
                         refrescarArbolObjetos();
                         canvas.dicLinea = new Dictionary<string, string>();
                         canvas.puntoInicialLinea = new System.Drawing.Point(0, 0);

@@ -148,7 +148,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                             // On ZlinV machines, most objects only offer these four fonts.
                             // BarcodeFormulaAplink and TextLiteralAplink get the full list from
                             // CargarFonts(false).
-                            if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.ZlinV)
+                            if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Externo)
                             {
                                 if (!(ctrl.getColeccionDeObjetos().getObject(canvas.SelectedObjects[0]) is BarcodeFormulaAplink) && !(ctrl.getColeccionDeObjetos().getObject(canvas.SelectedObjects[0]) is TextLiteralAplink))
                                 {
@@ -276,11 +276,11 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         //Añadirlo al backend
                         Graphics gr = this.CreateGraphics();
                         setColorObjetoSegunCabezal(aux);
-                        long idAux = ctrl.addListObject(aux, gr, ctrlPrincipal.FieldTypes.Shape);
+                        long idAux = ctrl.addListObject(aux, gr, ctrlPrincipal.FieldTypes.Line);
                         Bitmap bitAux = ctrl.getListObjectsBitmap(idAux);
                         float lef = Convert.ToSingle(Convert.ToSingle(Convert.ToDouble(canvas.puntoInicialLinea.X) * 25.4) / 180);
                         float tope = Convert.ToSingle(Convert.ToSingle(Convert.ToDouble(canvas.puntoInicialLinea.Y) * 25.4) / 180);
-                        canvas.AddItem(idAux, bitAux, lef, tope, aux.Alignment, aux.Rotation.ToString(), CanvasItem.FieldTypes.Shape, true, false, false);
+                        canvas.AddItem(idAux, bitAux, lef, tope, aux.Alignment, aux.Rotation.ToString(), CanvasItem.FieldTypes.Line, true, false, false);
                         refrescarArbolObjetos();
                         canvas.dicLinea = new Dictionary<string, string>();
                         canvas.puntoInicialLinea = new Point(0, 0);
@@ -335,7 +335,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                             Handle_AddCounter(punto1, punto2);
                             EnablarTodaLaPantallaMenosCanvas(true);
                             break;
-                        case ctrlPrincipal.FieldTypes.Shape:
+                        case ctrlPrincipal.FieldTypes.Line:
                             Handle_AddShape(punto1, punto2);
                             EnablarTodaLaPantallaMenosCanvas(true);
                             break;
@@ -353,11 +353,6 @@ namespace BRIRITOR.Editor.Interface.Desktop
                             break;
                         case ctrlPrincipal.FieldTypes.Formula:
                             Handle_AddFormula(punto1,punto2);
-                            EnablarTodaLaPantallaMenosCanvas(true);
-                            break;
-                        // Clock objects are placed through the same handler as Shape.
-                        case ctrlPrincipal.FieldTypes.Clock:
-                            Handle_AddShape(punto1, punto2);
                             EnablarTodaLaPantallaMenosCanvas(true);
                             break;
 
@@ -428,7 +423,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                 break;
                             }
                         }
-                        if (ctrl.MachineType != ctrlPrincipal.MachineTypes.ZlinV)
+                        if (ctrl.MachineType != ctrlPrincipal.MachineTypes.Externo)
                         {
                             if (!turnoEncontrado)
                             {

@@ -433,10 +433,10 @@ namespace BRIRITOR.Editor.Interface.Desktop
             {
                 Graphics StringCode = CreateGraphics();
                 objeto.OverSimpling = true;
-                long intID = ctrl.addListObject(objeto, StringCode, ctrlPrincipal.FieldTypes.Text, true);
+                long intID = ctrl.addListObject(objeto, StringCode, ctrlPrincipal.FieldTypes.FixedText, true);
 
                 System.Drawing.Bitmap Bmp = ctrl.getListObjectsBitmap(intID);
-                canvas.AddItem(intID, Bmp, posX, posY, objeto.Alignment, objeto.Rotation.ToString(), CanvasItem.FieldTypes.Text, true, false, false, 0, 0);
+                canvas.AddItem(intID, Bmp, posX, posY, objeto.Alignment, objeto.Rotation.ToString(), CanvasItem.FieldTypes.FixedText, true, false, false, 0, 0);
                 // The selection is replaced by the new item before VerBotonesSegunObjeto runs, so
                 // the buttons reflect that item.
                 canvas.UnselectAllItems();
@@ -456,7 +456,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                 System.Drawing.Graphics g = this.CreateGraphics();
                 this.setColorObjetoSegunCabezal(objeto);
                 System.Drawing.Size sizeMultilinea = new System.Drawing.Size(Convert.ToInt32((((((BRIRITOR.Editor.Domain.TextLiteralAplink)objeto).Multilinea_Ancho) / 102.25) * 25.4)), Convert.ToInt32((((((BRIRITOR.Editor.Domain.TextLiteralAplink)objeto).Multilinea_Alto) / 102.25) * 25.4)));
-                System.Drawing.Font afuente = this.ctrl.TraerFuenteDelObjetoBMP(ctrlPrincipal.FieldTypes.Text, objeto);
+                System.Drawing.Font afuente = this.ctrl.TraerFuenteDelObjetoBMP(ctrlPrincipal.FieldTypes.FixedText, objeto);
                 // A width or height of 0 means the stored Multilinea size is used. Given values
                 // override it. After rounding, each must be at least 1, or the Bitmap constructor
                 // throws.
@@ -483,7 +483,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                 System.Drawing.Rectangle r = new System.Drawing.Rectangle(0, 0, Convert.ToInt32(canvasWidth), Convert.ToInt32(canvasHeight));
                 string[] words = objeto.text.Split(' ');
 
-                using (Font font = this.ctrl.TraerFuenteDelObjetoBMP(ctrlPrincipal.FieldTypes.Text, objeto))
+                using (Font font = this.ctrl.TraerFuenteDelObjetoBMP(ctrlPrincipal.FieldTypes.FixedText, objeto))
                 {
                     string currentFormat = words[0];
                     ArrayList aLvalores = new ArrayList();
@@ -525,9 +525,9 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         gfx.InterpolationMode = InterpolationMode.NearestNeighbor;
                         gfx.DrawString(objeto.text, font, blackPen.Brush, r);
                     }
-                    long intID = ctrl.addListObject(objeto, this.CreateGraphics(), ctrlPrincipal.FieldTypes.Text, true);
+                    long intID = ctrl.addListObject(objeto, this.CreateGraphics(), ctrlPrincipal.FieldTypes.FixedText, true);
                     System.Drawing.Bitmap Bmp = ctrl.getListObjectsBitmap(intID);
-                    canvas.AddItem(intID, Bmp, Convert.ToSingle(objeto.PositionX), Convert.ToSingle(objeto.PositionY), objeto.Alignment, objeto.Rotation.ToString(), CanvasItem.FieldTypes.Text, false, false, true, 0, 0);
+                    canvas.AddItem(intID, Bmp, Convert.ToSingle(objeto.PositionX), Convert.ToSingle(objeto.PositionY), objeto.Alignment, objeto.Rotation.ToString(), CanvasItem.FieldTypes.FixedText, false, false, true, 0, 0);
                     canvas.dicCuadrado = new Dictionary<string, string>();
                     canvas.puntoInicialCuadrado = new Point(0, 0);
                     canvas.UnselectAllItems();

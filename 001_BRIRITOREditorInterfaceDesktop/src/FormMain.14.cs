@@ -110,7 +110,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                 else
                 {
                     Bitmap bmp = this.ctrl.getListObjectsBitmap(listObjectID, null);
-                    if (this.ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.USBAplink)
+                    if (this.ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Aplink)
                     {
                         this.canvas.AddItem(CanvasItem.FieldTypes.Barcode, listObjectID, bmp, xAxis, yAxis, AnchorPoint.TopLeft, BarcodeObject.Rotation.ToString(), false, false, true, true, false);
                     }

@@ -137,11 +137,11 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     // getBitmap and AddItem. HR images are not added to the
                                     // reselection list, so they end up unselected after
                                     // UnselectAllItems.
-                                    long idImage = ctrl.addListObject(imgObj, this.CreateGraphics(), ctrlPrincipal.FieldTypes.UW, true);
+                                    long idImage = ctrl.addListObject(imgObj, this.CreateGraphics(), ctrlPrincipal.FieldTypes.Image, true);
                                     // The canvas item is placed at the clone's PositionX and
                                     // PositionY and gets its angle as text from
                                     // Rotation.ToString().
-                                    canvas.AddItem(idImage, ctrl.getColeccionDeObjetos().getBitmap(idImage), Convert.ToSingle(imgObj.PositionX), Convert.ToSingle(imgObj.PositionY), (imgObj).Alignment, (imgObj).Rotation.ToString(), CanvasItem.FieldTypes.UW, false, false, false, 0, 0);
+                                    canvas.AddItem(idImage, ctrl.getColeccionDeObjetos().getBitmap(idImage), Convert.ToSingle(imgObj.PositionX), Convert.ToSingle(imgObj.PositionY), (imgObj).Alignment, (imgObj).Rotation.ToString(), CanvasItem.FieldTypes.Image, false, false, false, 0, 0);
                                     ((ImageObject)objeto).RedimensionadaDesdeMenuPrincipal = true;
                                 }
                                 #endregion
@@ -282,8 +282,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     canvas.RemoveItem(((ImageObject)objeto).intIdOrden, true);
 
 
-                                    long idImage = ctrl.addListObject(imgObj, this.CreateGraphics(), ctrlPrincipal.FieldTypes.UW, true);
-                                    canvas.AddItem(idImage, ctrl.getColeccionDeObjetos().getBitmap(idImage), Convert.ToSingle(imgObj.PositionX), Convert.ToSingle(imgObj.PositionY), (imgObj).Alignment, (imgObj).Rotation.ToString(), CanvasItem.FieldTypes.UW, false, false, false, 0, 0);
+                                    long idImage = ctrl.addListObject(imgObj, this.CreateGraphics(), ctrlPrincipal.FieldTypes.Image, true);
+                                    canvas.AddItem(idImage, ctrl.getColeccionDeObjetos().getBitmap(idImage), Convert.ToSingle(imgObj.PositionX), Convert.ToSingle(imgObj.PositionY), (imgObj).Alignment, (imgObj).Rotation.ToString(), CanvasItem.FieldTypes.Image, false, false, false, 0, 0);
                                     ((ImageObject)objeto).RedimensionadaDesdeMenuPrincipal = true;
                                 }
                                 #endregion

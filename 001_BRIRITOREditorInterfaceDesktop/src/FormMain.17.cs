@@ -272,7 +272,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 								// redrawn with the new anchura and altura. For MachineTypes.Z, the
 								// image is rendered to a new file and the element is replaced, as
 								// below.
-								if(this.ctrl.machine.PRINTER_TYPE != ctrlPrincipal.MachineTypes.Z)
+								if(this.ctrl.machine.PRINTER_TYPE != ctrlPrincipal.MachineTypes.HR)
 								{
 									// Images pass their resulting width and height with true,
 									// while lines, frames and barcodes pass 0, 0, false.
@@ -430,7 +430,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 									anchura = ((BRIRITOR.Editor.Domain.ImageObject)objOriginal).ImgWidth;
 								}
 								((BRIRITOR.Editor.Domain.ImageObject)objOriginal).RedimensionadaDesdeMenuPrincipal = true;
-								if(this.ctrl.machine.PRINTER_TYPE != ctrlPrincipal.MachineTypes.Z)
+								if(this.ctrl.machine.PRINTER_TYPE != ctrlPrincipal.MachineTypes.HR)
 								{
 									this.enviarACanvasDespuesDeCrecer((BRIRITOR.Editor.Domain.BaseObject)objOriginal, anchura, altura, true); //AP2
 								}
@@ -574,7 +574,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 							altura = ((BRIRITOR.Editor.Domain.ImageObject)objOriginal).ImgHeight;
 						}
 						((BRIRITOR.Editor.Domain.ImageObject)objOriginal).RedimensionadaDesdeMenuPrincipal = true;
-						if(this.ctrl.machine.PRINTER_TYPE != ctrlPrincipal.MachineTypes.Z)
+						if(this.ctrl.machine.PRINTER_TYPE != ctrlPrincipal.MachineTypes.HR)
 						{
 							this.enviarACanvasDespuesDeCrecer((BRIRITOR.Editor.Domain.BaseObject)objOriginal, Convert.ToInt32(anchura), Convert.ToInt32(altura), true); //AP2
 						}

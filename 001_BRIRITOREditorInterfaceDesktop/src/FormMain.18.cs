@@ -272,7 +272,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
             Log.Debug("FIN: " + MethodInfo.GetCurrentMethod().ReflectedType.FullName + "." + MethodInfo.GetCurrentMethod().Name);
 
             // Only TJ printers hide and reset the progress bar, after a 100 ms pause.
-            if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.TJ)
+            if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.TJX)
             {
                 System.Threading.Thread.Sleep(100);
                 barraProgresoDelcontrol.Visible = false;
@@ -520,7 +520,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
                                         canvas.formatoDelCanvas = ctrlPrincipal.MachineTypes.TJX.ToString();
                                         Canvas_alto = Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(ctrl.machine.PMAQUINA.HEIGHT));
                                     } else {
-                                        canvas.formatoDelCanvas = ctrlPrincipal.MachineTypes.DIGITAL.ToString();
+                                        canvas.formatoDelCanvas = ctrlPrincipal.MachineTypes.Aplink.ToString();
                                         Canvas_alto = Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(ctrl.machine.PMAQUINA.HEIGHT));
                                     }
 

@@ -68,7 +68,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                 double formatoAncho, formatoAlto;
                 // Width and height come back as -1 when the file holds no size. The last argument
                 // loads the objects as a label-machine format.
-                List<BaseObject> objetos = ctrl.CargarUbf(formato, out formatoAncho, out formatoAlto,ctrlPrincipal.MachineTypes.Label);
+                List<BaseObject> objetos = ctrl.CargarUbf(formato, out formatoAncho, out formatoAlto,ctrlPrincipal.MachineTypes.Aplink);
                 // A null or empty list also skips the size fallback below, so the width returned
                 // at the end is then whatever CargarUbf put out.
                 if (objetos != null && objetos.Count > 0)
@@ -571,11 +571,11 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                 // multiline. Everything else is passed the same way in both calls.
                                 if (((TextLiteralAplink)(lb.CanvasObject as TextLiteralAplink)).Multilinea == false)
                                 {
-                                    canvas.AddItem(lb.Id, lb.Bitmap, (float)(lb.CanvasObject.PositionX), (float)lb.CanvasObject.PositionY, lb.CanvasObject.Alignment, lb.CanvasObject.Rotation.ToString(), CanvasItem.FieldTypes.CanvasCanvasField, true, false, false);
+                                    canvas.AddItem(lb.Id, lb.Bitmap, (float)(lb.CanvasObject.PositionX), (float)lb.CanvasObject.PositionY, lb.CanvasObject.Alignment, lb.CanvasObject.Rotation.ToString(), CanvasItem.FieldTypes.FixedText, true, false, false);
                                 }
                                 else
                                 {
-                                    canvas.AddItem(lb.Id, lb.Bitmap, (float)(lb.CanvasObject.PositionX), (float)lb.CanvasObject.PositionY, lb.CanvasObject.Alignment, lb.CanvasObject.Rotation.ToString(), CanvasItem.FieldTypes.CanvasCanvasField, true, false, true);
+                                    canvas.AddItem(lb.Id, lb.Bitmap, (float)(lb.CanvasObject.PositionX), (float)lb.CanvasObject.PositionY, lb.CanvasObject.Alignment, lb.CanvasObject.Rotation.ToString(), CanvasItem.FieldTypes.FixedText, true, false, true);
                                 }
                             }
                             else if (lb.CanvasObject is TextDateTimeAplink)
@@ -653,7 +653,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                 }
                                 // Date/time text is added as FechayHora. Unlike literal text, no
                                 // multiline flag is passed.
-                                canvas.AddItem(lb.Id, lb.Bitmap, (float)lb.CanvasObject.PositionX, (float)lb.CanvasObject.PositionY, lb.CanvasObject.Alignment, lb.CanvasObject.Rotation.ToString(), CanvasItem.FieldTypes.FechayHora, true);
+                                canvas.AddItem(lb.Id, lb.Bitmap, (float)lb.CanvasObject.PositionX, (float)lb.CanvasObject.PositionY, lb.CanvasObject.Alignment, lb.CanvasObject.Rotation.ToString(), CanvasItem.FieldTypes.Datetime, true);
                             }
                             else if (lb.CanvasObject is TextCounterAplink)
                             {
@@ -808,11 +808,11 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                 {
                                     canvas.AddItem(lb.Id, lb.Bitmap, (float)lb.CanvasObject.PositionX, (float)lb.CanvasObject.PositionY,
                                         AnchorPoint.TopLeft.ToString(), lb.CanvasObject.Rotation.ToString(),
-                                        CanvasItem.FieldTypes.VariableFormula, true, false, ((TextVariableAplink)(lb.CanvasObject as TextVariableAplink)).Multilinea, ((TextVariableAplink)(lb.CanvasObject as TextVariableAplink)).Multilinea_Ancho, ((TextVariableAplink)(lb.CanvasObject as TextVariableAplink)).Multilinea_Alto);
+                                        CanvasItem.FieldTypes.Formula, true, false, ((TextVariableAplink)(lb.CanvasObject as TextVariableAplink)).Multilinea, ((TextVariableAplink)(lb.CanvasObject as TextVariableAplink)).Multilinea_Ancho, ((TextVariableAplink)(lb.CanvasObject as TextVariableAplink)).Multilinea_Alto);
                                 }
                                 else
                                 {
-                                    canvas.AddItem(lb.Id, lb.Bitmap, (float)lb.CanvasObject.PositionX, (float)lb.CanvasObject.PositionY, lb.CanvasObject.Alignment, lb.CanvasObject.Rotation.ToString(), CanvasItem.FieldTypes.VariableFormula, true);
+                                    canvas.AddItem(lb.Id, lb.Bitmap, (float)lb.CanvasObject.PositionX, (float)lb.CanvasObject.PositionY, lb.CanvasObject.Alignment, lb.CanvasObject.Rotation.ToString(), CanvasItem.FieldTypes.Formula, true);
                                 }
                             }
                             else if (ctrl.machine.PMAQUINA.TYPE.ToString().ToUpper().Contains("TJX") && lb.CanvasObject is BarcodeFormulaAplink)
@@ -820,12 +820,12 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                 // On TJX machines only barcodes and images reach these two
                                 // branches, because the text types are matched first. Both are
                                 // anchored TopLeft.
-                                canvas.AddItem(CanvasItem.FieldTypes.BarCodeTXJ, lb.Id, lb.Bitmap, (float)(lb.CanvasObject.PositionX), (float)(lb.CanvasObject.PositionY), AnchorPoint.TopLeft, lb.CanvasObject.Rotation.ToString(), false, false, false, true);
+                                canvas.AddItem(CanvasItem.FieldTypes.Barcode, lb.Id, lb.Bitmap, (float)(lb.CanvasObject.PositionX), (float)(lb.CanvasObject.PositionY), AnchorPoint.TopLeft, lb.CanvasObject.Rotation.ToString(), false, false, false, true);
 
                             }
                             else if (ctrl.machine.PMAQUINA.TYPE.ToString().ToUpper().Contains("TJX") && lb.CanvasObject is ImageAplink)
                             {
-                                canvas.AddItem(CanvasItem.FieldTypes.ImagenTJX, lb.Id, lb.Bitmap, (float)(lb.CanvasObject.PositionX), (float)(lb.CanvasObject.PositionY), AnchorPoint.TopLeft, lb.CanvasObject.Rotation.ToString(), false, false, false, true);
+                                canvas.AddItem(CanvasItem.FieldTypes.Image, lb.Id, lb.Bitmap, (float)(lb.CanvasObject.PositionX), (float)(lb.CanvasObject.PositionY), AnchorPoint.TopLeft, lb.CanvasObject.Rotation.ToString(), false, false, false, true);
                             }
                             else if (lb.CanvasObject is LineAplink)
                             {
@@ -838,7 +838,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                 }
                                 // Both endpoints are passed, so the canvas draws from the start
                                 // point to posicionXFinal/posicionYFinal.
-                                canvas.AddLine(CanvasItem.FieldTypes.LineField, lb.Id, lb.Bitmap, Convert.ToSingle(((LineAplink)lb.CanvasObject).PositionX), Convert.ToSingle(((LineAplink)lb.CanvasObject).PositionY), Convert.ToSingle(((LineAplink)lb.CanvasObject).posicionXFinal), Convert.ToSingle(((LineAplink)lb.CanvasObject).posicionYFinal), Convert.ToSingle(((LineAplink)lb.CanvasObject).LineWidth), line, AnchorPoint.TopLeft, lb.CanvasObject.Rotation.ToString(), false, false, true, false);
+                                canvas.AddLine(CanvasItem.FieldTypes.Line, lb.Id, lb.Bitmap, Convert.ToSingle(((LineAplink)lb.CanvasObject).PositionX), Convert.ToSingle(((LineAplink)lb.CanvasObject).PositionY), Convert.ToSingle(((LineAplink)lb.CanvasObject).posicionXFinal), Convert.ToSingle(((LineAplink)lb.CanvasObject).posicionYFinal), Convert.ToSingle(((LineAplink)lb.CanvasObject).LineWidth), line, AnchorPoint.TopLeft, lb.CanvasObject.Rotation.ToString(), false, false, true, false);
                             }
                             else
                             {

@@ -191,7 +191,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 					canvas.ClickMode = configuracion.getPrimeroPosicionDelObjeto();
                     this.KeyPreview = true;    // Donde se hara el control de las teclas pulsadas
 
-                    this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.NONE;
+                    this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.None;
 
                     InsertarPrimerCanvas();
 
@@ -437,7 +437,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
             	
             	if (File.Exists(archivo))
             	{
-            		if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.APLINK) {
+            		if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Aplink) {
             				
             		    ImageAplink img = new ImageAplink();
             	            // The name carries the time down to milliseconds, so two images
@@ -495,7 +495,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
             	            img.PositionX = x;
             	            img.PositionY = y;
 
-                            long tmpID = ctrl.addListObject(img, this.CreateGraphics(), ctrlPrincipal.FieldTypes.IMAGE, true);
+                            long tmpID = ctrl.addListObject(img, this.CreateGraphics(), ctrlPrincipal.FieldTypes.Image, true);
                             Bitmap tmpBitmap = ctrl.getObject(tmpID).Bitmap;
                             canvas.AddItem(GenericCanvas.CanvasItem.FieldTypes.Image, tmpID, tmpBitmap, Convert.ToSingle(x), Convert.ToSingle(y), GenericCanvas.AnchorPoint.TopLeft, img.Rotation.ToString(), false, false, true, true, false);
             	        }
@@ -536,7 +536,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
             	            y = (y * 100) / canvas.ZoomPct;
 
             	            
-            	            long idImagen = ctrl.addListObject(img, this.CreateGraphics(), ctrlPrincipal.FieldTypes.IMAGE, true);
+            	            long idImagen = ctrl.addListObject(img, this.CreateGraphics(), ctrlPrincipal.FieldTypes.Image, true);
                             Bitmap tmpBitmap = ctrl.getListObjectsBitmap(idImagen);
                             canvas.AddItem(GenericCanvas.CanvasItem.FieldTypes.Image, idImagen, tmpBitmap, Convert.ToSingle(x), Convert.ToSingle(y), GenericCanvas.AnchorPoint.TopLeft, img.Rotation.ToString(), false, false, true, false, false);
             		}

@@ -121,7 +121,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 
                     // BATCHCOLOR printers skip image checking, so their images are saved
                     // unchanged.
-                    if (this.ctrl.machine.PRINTER_TYPE != BRIRITOR.Editor.Control.ctrlPrincipal.MachineTypes.FORMAT_TYPE_BATCHCOLOR)
+                    if (this.ctrl.machine.PRINTER_TYPE != BRIRITOR.Editor.Control.ctrlPrincipal.MachineTypes.HR)
                     {
                         this.ComprobarImagenesDeFormato(duplicarImagenes);
                     }

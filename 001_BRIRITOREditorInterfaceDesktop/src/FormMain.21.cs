@@ -593,7 +593,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
             // resized to the current machine.
             if (ctrl.machine != null)
             {
-                if (ctrl.machine.PRINTER_TYPE == MachineTypes.LP)
+                if (ctrl.machine.PRINTER_TYPE == MachineTypes.Externo)
                 {
                     // WIDTH and HEIGHT are strings; the separator is adapted to the culture before
                     // parsing.
@@ -679,10 +679,10 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     // The canvas takes the head count even when no modal list exists, in which
                     // case it is the count already held by the machine.
                     canvas.cabezales = ctrl.machine.PMAQUINA.HEADS;
-                    ctrl.MachineType = MachineTypes.LP;
+                    ctrl.MachineType = MachineTypes.Externo;
                 }
 
-                else if(ctrl.machine.PRINTER_TYPE == MachineTypes.GX)
+                else if(ctrl.machine.PRINTER_TYPE == MachineTypes.Externo)
                 {
                     double anchoVieneDeLaImpresora = Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(ctrl.machine.PMAQUINA.WIDTH));
                     double altoVieneDeLaImpresora = Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(ctrl.machine.PMAQUINA.HEIGHT));
@@ -691,7 +691,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     canvas.ZoomPct = 200;
                     canvas.Refresh();
                     canvas.formatoDelCanvas = ctrl.machine.PRINTER_TYPE.ToString();
-                    ctrl.MachineType = MachineTypes.GX;
+                    ctrl.MachineType = MachineTypes.Externo;
                 }
                 else if (ctrl.machine.PRINTER_TYPE == MachineTypes.HR)
                 {

@@ -60,10 +60,10 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     canvas.RemoveItem(objId, true);
                     ctrl.deleteObjectToList(objId);
                     Graphics fg = this.CreateGraphics();
-                    long codigo = ctrl.addListObject(barra, fg, ctrlPrincipal.FieldTypes.BarCode, true);
+                    long codigo = ctrl.addListObject(barra, fg, ctrlPrincipal.FieldTypes.Barcode, true);
                     Bitmap bmp = ctrl.getListObjectsBitmap(codigo, null);
 
-                    canvas.AddItem(codigo, bmp, (float)barra.PositionX, (float)barra.PositionY, barra.Alignment, barra.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.BarCode, false, false, false, 0.0, 0.0);
+                    canvas.AddItem(codigo, bmp, (float)barra.PositionX, (float)barra.PositionY, barra.Alignment, barra.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Barcode, false, false, false, 0.0, 0.0);
                     refrescarArbolObjetos();
                     modificado = true;
                     VerBotonesSegunObjeto(new long[] { codigo });
@@ -91,18 +91,18 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         ctrl.deleteObjectToList(objId);
                         Graphics fg = this.CreateGraphics();
 
-                        long codigo = ctrl.addListObject(barra, fg, ctrlPrincipal.FieldTypes.BarCode, true);
+                        long codigo = ctrl.addListObject(barra, fg, ctrlPrincipal.FieldTypes.Barcode, true);
                         Bitmap bmp = ctrl.getListObjectsBitmap(codigo, null);
 
                         // TJX is matched case-insensitively anywhere in the type text. TJX items
                         // are anchored Left regardless of barra.Alignment.
                         if (ctrl.machine.PMAQUINA.TYPE.ToString().ToUpper().Contains("TJX"))
                         {
-                            canvas.AddItem(GenericCanvas.CanvasItem.FieldTypes.BarCode, codigo, bmp, (float)barra.PositionX, (float)barra.PositionY, GenericCanvas.AnchorPoint.MiddleLeft, barra.Rotation.ToString(), false, false, false, true, false);
+                            canvas.AddItem(GenericCanvas.CanvasItem.FieldTypes.Barcode, codigo, bmp, (float)barra.PositionX, (float)barra.PositionY, GenericCanvas.AnchorPoint.MiddleLeft, barra.Rotation.ToString(), false, false, false, true, false);
                         }
                         else
                         {
-                            canvas.AddItem(codigo, bmp, (float)barra.PositionX, (float)barra.PositionY, barra.Alignment, barra.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.BarCode, false, false, false, 0.0, 0.0);
+                            canvas.AddItem(codigo, bmp, (float)barra.PositionX, (float)barra.PositionY, barra.Alignment, barra.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Barcode, false, false, false, 0.0, 0.0);
                         }
 
                         refrescarArbolObjetos();
@@ -128,10 +128,10 @@ namespace BRIRITOR.Editor.Interface.Desktop
                             ctrl.deleteObjectToList(objId);
                             Graphics fg = this.CreateGraphics();
 
-                            long codigo = ctrl.addListObject(barra, fg, ctrlPrincipal.FieldTypes.BarCode, true);
+                            long codigo = ctrl.addListObject(barra, fg, ctrlPrincipal.FieldTypes.Barcode, true);
                             Bitmap bmp = ctrl.getListObjectsBitmap(codigo, null);
 
-                            canvas.AddItem(codigo, bmp, (float)barra.PositionX, (float)barra.PositionY, barra.Alignment, barra.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.BarCode, false, false, false, 0.0, 0.0);
+                            canvas.AddItem(codigo, bmp, (float)barra.PositionX, (float)barra.PositionY, barra.Alignment, barra.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Barcode, false, false, false, 0.0, 0.0);
                             refrescarArbolObjetos();
                             modificado = true;
                             VerBotonesSegunObjeto(new long[] { codigo });
@@ -210,10 +210,10 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     ctrl.deleteObjectToList(objId);
                     Graphics fg = this.CreateGraphics();
 
-                    long codigo = ctrl.addListObject(barra, fg, ctrlPrincipal.FieldTypes.BarCode, true);
+                    long codigo = ctrl.addListObject(barra, fg, ctrlPrincipal.FieldTypes.Barcode, true);
                     Bitmap bmp = ctrl.getListObjectsBitmap(codigo, null);
 
-                    canvas.AddItem(codigo, bmp, (float)barra.PositionX, (float)barra.PositionY, barra.Alignment, barra.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.BarCode, false, false, false, 0.0, 0.0);
+                    canvas.AddItem(codigo, bmp, (float)barra.PositionX, (float)barra.PositionY, barra.Alignment, barra.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Barcode, false, false, false, 0.0, 0.0);
                     refrescarArbolObjetos();
                     modificado = true;
                 }
@@ -260,7 +260,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     long codigo = ctrl.addListObject(imagen, this.CreateGraphics(), ctrlPrincipal.FieldTypes.Image, true);
                     Bitmap bmp = ctrl.getListObjectsBitmap(codigo, null);
 
-                    canvas.AddItem(codigo, bmp, Convert.ToSingle(barra.PositionX), Convert.ToSingle(barra.PositionY), barra.Alignment, barra.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Date, false, false, false, 0, 0);
+                    canvas.AddItem(codigo, bmp, Convert.ToSingle(barra.PositionX), Convert.ToSingle(barra.PositionY), barra.Alignment, barra.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Datetime, false, false, false, 0, 0);
                 }
             }
 
@@ -552,10 +552,10 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     ctrl.deleteObjectToList(objId);
                     Graphics fg = this.CreateGraphics();
 
-                    long codigo = ctrl.addListObject(texto, fg, ctrlPrincipal.FieldTypes.TurnoFabricacion, true);
+                    long codigo = ctrl.addListObject(texto, fg, ctrlPrincipal.FieldTypes.Turno, true);
                     Bitmap bmp = ctrl.getListObjectsBitmap(codigo, null);
 
-                    canvas.AddItem(codigo, bmp, (float)texto.PositionX, (float)texto.PositionY, texto.Alignment, texto.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.TurnoFabricacion, false, false, false, 0.0, 0.0);
+                    canvas.AddItem(codigo, bmp, (float)texto.PositionX, (float)texto.PositionY, texto.Alignment, texto.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Turno, false, false, false, 0.0, 0.0);
                     refrescarArbolObjetos();
                     VerBotonesSegunObjeto(new long[] { codigo });
                 }
@@ -589,10 +589,10 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     ctrl.deleteObjectToList(objId);
                     Graphics fg = this.CreateGraphics();
 
-                    long codigo = ctrl.addListObject(texto, fg, ctrlPrincipal.FieldTypes.Text, true);
+                    long codigo = ctrl.addListObject(texto, fg, ctrlPrincipal.FieldTypes.FixedText, true);
                     Bitmap bmp = ctrl.getListObjectsBitmap(codigo, null);
 
-                    canvas.AddItem(codigo, bmp, (float)texto.PositionX, (float)texto.PositionY, texto.Alignment, texto.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Text, false, false, false, 0.0, 0.0);
+                    canvas.AddItem(codigo, bmp, (float)texto.PositionX, (float)texto.PositionY, texto.Alignment, texto.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.FixedText, false, false, false, 0.0, 0.0);
 
                     // Runs after the formula text is back on the canvas, with texto already
                     // updated.

@@ -100,7 +100,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 				if (ctrl != null)
 				{
 					// On COLOR machines rich text images are never treated as pictograms.
-					if (ctrl.MachineType == ctrlPrincipal.MachineTypes.COLOR)
+					if (ctrl.MachineType == ctrlPrincipal.MachineTypes.HR)
 					{
 						objeto.bolPictograma = false;
 					}
@@ -127,9 +127,9 @@ namespace BRIRITOR.Editor.Interface.Desktop
 							Bitmap b = new Bitmap(b1);
 							b1.Dispose();
 							Graphics g = CreateGraphics();
-							long idItems = ctrl.addListObject(objeto, g, ctrlPrincipal.FieldTypes.IMAGE, true);
+							long idItems = ctrl.addListObject(objeto, g, ctrlPrincipal.FieldTypes.Image, true);
 
-							canvas.AddItem(idItems, ctrl.getColeccionDeObjetos().getBitmap(idItems), x, y, objeto.Alignment, objeto.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.IMAGE, false, false, false, 0d, 0d);
+							canvas.AddItem(idItems, ctrl.getColeccionDeObjetos().getBitmap(idItems), x, y, objeto.Alignment, objeto.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Image, false, false, false, 0d, 0d);
 
 							// Pixel sizes come from the 96 DPI file and are set only after
 							// addListObject and canvas.AddItem have run, so those calls see the
@@ -168,7 +168,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 		private void comprobarValoresAdecuadosBarcode(iBarcodeObject objBarcode)
 		{
 			Log.Debug("INI: " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name);
-			if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.BN && objBarcode != null)
+			if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Aplink && objBarcode != null)
 			{
 				double valor;
 				//Aqui vamos a ver si hay algún barcode con un tamaño de barra tan alto que falle y si lo hay (COD128, MATRIXLINEAR, QR, GS1DATABAR) entonces le ponemos los valores recomendados.
@@ -259,9 +259,9 @@ namespace BRIRITOR.Editor.Interface.Desktop
 							Graphics g = CreateGraphics();
 							objTemp.code = ctrl.InterpretarFormula(objFormula.FormulaValue);
 							objTemp.text = objTemp.code;
-							long idItems = ctrl.addListObject(objTemp, g, ctrlPrincipal.FieldTypes.BARCODE, true);
+							long idItems = ctrl.addListObject(objTemp, g, ctrlPrincipal.FieldTypes.Barcode, true);
 							Bitmap b = ctrl.getListObjectsBitmap(idItems, null);
-							canvas.AddItem(GenericCanvas.CanvasItem.FieldTypes.BARCODE, idItems, b, (float)objTemp.PositionX, (float)objTemp.PositionY, default(AnchorPoint), objTemp.Rotation.ToString(), true, false, true, false, false);
+							canvas.AddItem(GenericCanvas.CanvasItem.FieldTypes.Barcode, idItems, b, (float)objTemp.PositionX, (float)objTemp.PositionY, default(AnchorPoint), objTemp.Rotation.ToString(), true, false, true, false, false);
 							refrescarArbolObjetos();
 						}
 				}

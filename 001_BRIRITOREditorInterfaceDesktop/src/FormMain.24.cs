@@ -99,7 +99,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                         // click converted with * 25.4 / 102.25. For example,
                                         // click.X 409 gives 409 * 25.4 / 102.25 = 101.6. A group
                                         // of several objects therefore lands stacked on one point.
-                                        if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.WIMOVIL)//si es WIMOVIL
+                                        if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Aplink)//si es WIMOVIL
                                         {
                                             item_nuevo.PositionX = (click.X * 25.4) / (102.25);
                                             item_nuevo.PositionY = (click.Y * 25.4) / (102.25);
@@ -147,7 +147,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                             ctrl.ListaDeColeccionDeObjetosParaMultiplesDocumentos[nombreFormatoDondeHeCortado].Delete(item.Id);
                                     }
                                     Graphics grahpics = this.CreateGraphics();
-                                    Int64 id_textliteral = ctrl.addListObject(item_nuevo, grahpics, ctrlPrincipal.FieldTypes.TextLiteral, true);
+                                    Int64 id_textliteral = ctrl.addListObject(item_nuevo, grahpics, ctrlPrincipal.FieldTypes.FixedText, true);
                                     // The name is recorded against the new id so the loop at the
                                     // end of the method can write it back after all objects are
                                     // added. Dictionary.Add throws ArgumentException if the same
@@ -157,7 +157,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     Bitmap bmp = ctrl.getListObjectsBitmap(id_textliteral);
 
                                     this.canvas.AddItem(
-                                        GenericCanvas.CanvasItem.FieldTypes.TextLiteral,
+                                        GenericCanvas.CanvasItem.FieldTypes.FixedText,
                                         id_textliteral,
                                         bmp,
                                         (float)item_nuevo.PositionX,
@@ -191,7 +191,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     #region CAMBIAR POSICIONES
                                     if (!pegarSegunElClick)
                                     {
-                                        if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.WIMOVIL)//si es WIMOVIL
+                                        if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Aplink)//si es WIMOVIL
                                         {
                                             item_nuevo.PositionX = (click.X * 25.4) / (102.25);
                                             item_nuevo.PositionY = (click.Y * 25.4) / (102.25);
@@ -222,7 +222,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                             ctrl.ListaDeColeccionDeObjetosParaMultiplesDocumentos[nombreFormatoDondeHeCortado].Delete(item.Id);
                                     }
                                     Graphics grahpics = this.CreateGraphics();
-                                    Int64 id_textovariable = ctrl.addListObject(item_nuevo, grahpics, ctrlPrincipal.FieldTypes.TextVariable, true);
+                                    Int64 id_textovariable = ctrl.addListObject(item_nuevo, grahpics, ctrlPrincipal.FieldTypes.VariableText, true);
                                     dicNameObjectToCreated.Add(id_textovariable, "Var" + cont);
                                     Bitmap bmp = ctrl.getListObjectsBitmap(id_textovariable);
 
@@ -232,7 +232,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     if (!item_nuevo.Multilinea)
                                     {
                                         this.canvas.AddItem(
-                                            GenericCanvas.CanvasItem.FieldTypes.TextVariable,
+                                            GenericCanvas.CanvasItem.FieldTypes.VariableText,
                                             id_textovariable,
                                             bmp,
                                             (float)item_nuevo.PositionX,
@@ -254,7 +254,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                                    (float)item_nuevo.PositionY,
                                                    AnchorPoint.TopLeft.ToString(),
                                                    item_nuevo.Rotation.ToString(),
-                                                   CanvasItem.FieldTypes.TextVariable,
+                                                   CanvasItem.FieldTypes.VariableText,
                                                    false,
                                                    false,
                                                    item_nuevo.Multilinea,
@@ -277,7 +277,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     #region CAMBIAR POSICIONES
                                     if (!pegarSegunElClick)
                                     {
-                                        if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.WIMOVIL)//si es WIMOVIL
+                                        if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Aplink)//si es WIMOVIL
                                         {
                                             item_nuevo.PositionX = (click.X * 25.4) / (102.25);
                                             item_nuevo.PositionY = (click.Y * 25.4) / (102.25);
@@ -341,7 +341,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     #region CAMBIAR POSICIONES
                                     if (!pegarSegunElClick)
                                     {
-                                        if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.WIMOVIL)//si es WIMOVIL
+                                        if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Aplink)//si es WIMOVIL
                                         {
                                             item_nuevo.PositionX = (click.X * 25.4) / (102.25);
                                             item_nuevo.PositionY = (click.Y * 25.4) / (102.25);
@@ -373,12 +373,12 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                             ctrl.ListaDeColeccionDeObjetosParaMultiplesDocumentos[nombreFormatoDondeHeCortado].Delete(item.Id);
                                     }
                                     Graphics grahpics = this.CreateGraphics();
-                                    Int64 id_fechayhora = ctrl.addListObject(item_nuevo, grahpics, ctrlPrincipal.FieldTypes.DateTime, true);
+                                    Int64 id_fechayhora = ctrl.addListObject(item_nuevo, grahpics, ctrlPrincipal.FieldTypes.Datetime, true);
                                     dicNameObjectToCreated.Add(id_fechayhora, "Date" + cont);
                                     Bitmap bmp = ctrl.getListObjectsBitmap(id_fechayhora);
 
                                     this.canvas.AddItem(
-                                        GenericCanvas.CanvasItem.FieldTypes.DateTime,
+                                        GenericCanvas.CanvasItem.FieldTypes.Datetime,
                                         id_fechayhora,
                                         bmp,
                                         (float)item_nuevo.PositionX,
@@ -408,7 +408,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     #region CAMBIAR POSICIONES
                                     if (!pegarSegunElClick)
                                     {
-                                        if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.WIMOVIL)//si es WIMOVIL
+                                        if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Aplink)//si es WIMOVIL
                                         {
                                             item_nuevo.PositionX = (click.X * 25.4) / (102.25);
                                             item_nuevo.PositionY = (click.Y * 25.4) / (102.25);
@@ -468,7 +468,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     #region CAMBIAR POSICIONES
                                     if (!pegarSegunElClick)
                                     {
-                                        if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.WIMOVIL)//si es WIMOVIL
+                                        if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Aplink)//si es WIMOVIL
                                         {
                                             item_nuevo.PositionX = (click.X * 25.4) / (102.25);
                                             item_nuevo.PositionY = (click.Y * 25.4) / (102.25);
@@ -577,7 +577,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     #region CAMBIAR POSICIONES
                                     if (!pegarSegunElClick)
                                     {
-                                        if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.WIMOVIL)//si es WIMOVIL
+                                        if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Aplink)//si es WIMOVIL
                                         {
                                             item_nuevo.PositionX = (click.X * 25.4) / (102.25);
                                             item_nuevo.PositionY = (click.Y * 25.4) / (102.25);
@@ -638,7 +638,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     #region CAMBIAR POSICIONES
                                     if (!pegarSegunElClick)
                                     {
-                                        if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.WIMOVIL)//si es WIMOVIL
+                                        if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Aplink)//si es WIMOVIL
                                         {
                                             item_nuevo.PositionX = (click.X * 25.4) / (102.25);
                                             item_nuevo.PositionY = (click.Y * 25.4) / (102.25);
@@ -708,7 +708,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     #region CAMBIAR POSICIONES
                                     if (!pegarSegunElClick)
                                     {
-                                        if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.WIMOVIL)//si es WIMOVIL
+                                        if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Aplink)//si es WIMOVIL
                                         {
                                             item_nuevo.PositionX = (click.X * 25.4) / (102.25);
                                             item_nuevo.PositionY = (click.Y * 25.4) / (102.25);
@@ -828,7 +828,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     #region CAMBIAR POSICIONES
                                     if (!pegarSegunElClick)
                                     {
-                                        if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.WIMOVIL)//si es WIMOVIL
+                                        if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Aplink)//si es WIMOVIL
                                         {
                                             item_nuevo.PositionX = (click.X * 25.4) / (102.25);
                                             item_nuevo.PositionY = (click.Y * 25.4) / (102.25);
@@ -897,7 +897,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         this.refrescarArbolObjetos();
                     }
                 }
-                else if (tipoMaquina != ctrlPrincipal.MachineTypes.NINGUNA)
+                else if (tipoMaquina != ctrlPrincipal.MachineTypes.Externo)
                 {
                     // Shown when objects were copied for another machine type, or when nothing was
                     // copied and tipoMaquina is not NINGUNA.
@@ -950,7 +950,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     item_texto.Name = "Text" + cont;
 
                     Graphics grahpics = this.CreateGraphics();
-                    Int64 id_texto = ctrl.addListObject(item_texto, grahpics, ctrlPrincipal.FieldTypes.TextLiteral, true);
+                    Int64 id_texto = ctrl.addListObject(item_texto, grahpics, ctrlPrincipal.FieldTypes.FixedText, true);
                     // The object is added first so the properties dialog can edit it by id. If the
                     // dialog returns false, the object is deleted again, but only if it is still
                     // in the collection.
@@ -1616,7 +1616,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                 item_texto.Name = "Text" + cont2;
 
                                 Graphics grahpics = this.CreateGraphics();
-                                Int64 id_texto = ctrl.addListObject(item_texto, grahpics, ctrlPrincipal.FieldTypes.TextLiteral, true);
+                                Int64 id_texto = ctrl.addListObject(item_texto, grahpics, ctrlPrincipal.FieldTypes.FixedText, true);
                                 if (this.PropiedadesTextoLiteral("textliteralaplink", item_texto, id_texto) == false)
                                 {
                                     if (ctrl.getColeccionDeObjetos().getObject(id_texto) != null)

@@ -171,7 +171,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                 // takes precedence.
                 setColorObjetoSegunCabezal(objetoTexto);
                 long l = -1;
-                l = ctrl.addListObject(objetoTexto, grafic, ctrlPrincipal.FieldTypes.FIELD_BARCODE, true);
+                l = ctrl.addListObject(objetoTexto, grafic, ctrlPrincipal.FieldTypes.Barcode, true);
                 // A negative id means the control could not build the barcode. The canvas still
                 // gets an item with that id, drawn with the error bitmap and anchored top-left, so
                 // the failed element stays visible and selectable.
@@ -180,7 +180,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     frmMensajeUnicoOk frn = new frmMensajeUnicoOk(ctrl.Traductor("Frm_Message_Title_Error"), ctrl.Traductor("Frm_Main_Error_Paint_Barcode"), 1, true, false, "", 0, "");
                     frn.ShowDialog();
                     Bitmap bit = BRIRITOR.Editor.Interface.Desktop.Properties.Resources.ErrorCreacionCodigoDeBarras;
-                    canvas.AddItem(CanvasItem.FieldTypes.FIELD_BARCODE, l, bit, x, y, AnchorPoint.TopLeft, objetoTexto.Rotation.ToString(), false, false, false, true, false);
+                    canvas.AddItem(CanvasItem.FieldTypes.Barcode, l, bit, x, y, AnchorPoint.TopLeft, objetoTexto.Rotation.ToString(), false, false, false, true, false);
                     ctrl.setError(false);
                     canvas.UnselectAllItems();
                     canvas.SelectItem(l);
@@ -192,10 +192,10 @@ namespace BRIRITOR.Editor.Interface.Desktop
                 {
                     // This branch and the final else branch do the same thing: both render through
                     // getListObjectsBitmap and anchor by the object's Alignment.
-                    if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.LP_ALIETIS)
+                    if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Externo)
                     {
                         System.Drawing.Bitmap bmpItem = ctrl.getListObjectsBitmap(l, null);
-                        canvas.AddItem(l, bmpItem, x, y, objetoTexto.Alignment, objetoTexto.Rotation.ToString(), CanvasItem.FieldTypes.FIELD_BARCODE, false, false, false, 0d, 0d);
+                        canvas.AddItem(l, bmpItem, x, y, objetoTexto.Alignment, objetoTexto.Rotation.ToString(), CanvasItem.FieldTypes.Barcode, false, false, false, 0d, 0d);
                         canvas.UnselectAllItems();
                         canvas.SelectItem(l);
                         VerBotonesSegunObjeto(canvas.SelectedObjects);
@@ -205,12 +205,12 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     else
                     {
 
-                        if (ctrl.MachineType == BRIRITOR.Editor.Control.ctrlPrincipal.MachineTypes.RFID)
+                        if (ctrl.MachineType == BRIRITOR.Editor.Control.ctrlPrincipal.MachineTypes.Externo)
                         {
                             // This branch requires a BarcodeFormulaAplink and uses its own stored
                             // bitmap instead of asking the control to render one. Any other object
                             // type throws InvalidCastException here.
-                            canvas.AddItem(CanvasItem.FieldTypes.FIELD_BARCODE, l, ((BarcodeFormulaAplink)objeto).imagenBitmapBarcodeTIJ, x, y, AnchorPoint.TopLeft, ((BarcodeFormulaAplink)objeto).Rotation.ToString(), false, false, false, true, false);
+                            canvas.AddItem(CanvasItem.FieldTypes.Barcode, l, ((BarcodeFormulaAplink)objeto).imagenBitmapBarcodeTIJ, x, y, AnchorPoint.TopLeft, ((BarcodeFormulaAplink)objeto).Rotation.ToString(), false, false, false, true, false);
                             canvas.UnselectAllItems();
                             canvas.SelectItem(l);
                             VerBotonesSegunObjeto(canvas.SelectedObjects);
@@ -221,7 +221,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         else
                         {
                             System.Drawing.Bitmap bmpItem = ctrl.getListObjectsBitmap(l, null);
-                            canvas.AddItem(l, bmpItem, x, y, objetoTexto.Alignment, objetoTexto.Rotation.ToString(), CanvasItem.FieldTypes.FIELD_BARCODE, false, false, false, 0d, 0d);
+                            canvas.AddItem(l, bmpItem, x, y, objetoTexto.Alignment, objetoTexto.Rotation.ToString(), CanvasItem.FieldTypes.Barcode, false, false, false, 0d, 0d);
                             canvas.UnselectAllItems();
                             canvas.SelectItem(l);
                             VerBotonesSegunObjeto(canvas.SelectedObjects);
@@ -307,7 +307,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     if (objeto.Multilinea)
                     {
                         System.Drawing.Font miTipo;
-                        miTipo = ctrl.TraerFuenteDelObjetoBMP(ctrlPrincipal.FieldTypes.FIELD_TEXT, objeto);
+                        miTipo = ctrl.TraerFuenteDelObjetoBMP(ctrlPrincipal.FieldTypes.FixedText, objeto);
                         System.Drawing.Size resultado = TextRenderer.MeasureText(forn.pText, miTipo);
                         objeto.Multilinea_Alto = forn.pmultilineaAlto;
                         objeto.Multilinea_Ancho = forn.pmultilineaAncho;
@@ -335,10 +335,10 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         Graphics grafic;
                         grafic = this.CreateGraphics();
                         objeto.OverSimpling = true;
-                        long l = ctrl.addListObject(objeto, grafic, ctrlPrincipal.FieldTypes.FIELD_TEXT, true);
+                        long l = ctrl.addListObject(objeto, grafic, ctrlPrincipal.FieldTypes.FixedText, true);
 
                         System.Drawing.Bitmap bmpItem = ctrl.getListObjectsBitmap(l, null);
-                        canvas.AddItem(CanvasItem.FieldTypes.FIELD_TEXT, l, bmpItem, x, y, AnchorPoint.TopLeft, objeto.Rotation.ToString(), objeto.OverSimpling, false, objeto.Multilinea, false, false);
+                        canvas.AddItem(CanvasItem.FieldTypes.FixedText, l, bmpItem, x, y, AnchorPoint.TopLeft, objeto.Rotation.ToString(), objeto.OverSimpling, false, objeto.Multilinea, false, false);
                         canvas.UnselectAllItems();
                         canvas.SelectItem(l);
                         VerBotonesSegunObjeto(canvas.SelectedObjects);
@@ -473,7 +473,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     grafic = this.CreateGraphics();
                     setColorObjetoSegunCabezal(objeto);
                     objeto.OverSimpling = true;
-                    long l = ctrl.addListObject(objeto, grafic, ctrlPrincipal.FieldTypes.FIELD_TEXT, true);
+                    long l = ctrl.addListObject(objeto, grafic, ctrlPrincipal.FieldTypes.FixedText, true);
                     // A negative id shows the error message, but execution continues. The bitmap
                     // is still requested and the canvas item is still added with that id.
                     if(l < 0)
@@ -493,11 +493,11 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     // true for TJX machine types.
                     if (ctrl.machine.PMAQUINA.TYPE.ToString().ToUpper().Contains("TJX"))
                     {
-                        canvas.AddItem(l, bmpItem, x, y, objeto.Alignment, objeto.Rotation.ToString(), CanvasItem.FieldTypes.FIELD_TEXT, true, false, objeto.Multilinea, 0d, 0d);
+                        canvas.AddItem(l, bmpItem, x, y, objeto.Alignment, objeto.Rotation.ToString(), CanvasItem.FieldTypes.FixedText, true, false, objeto.Multilinea, 0d, 0d);
                     }
                     else
                     {
-                        canvas.AddItem(l, bmpItem, x, y, objeto.Alignment, objeto.Rotation.ToString(), CanvasItem.FieldTypes.FIELD_TEXT, false, false, objeto.Multilinea, 0d, 0d);
+                        canvas.AddItem(l, bmpItem, x, y, objeto.Alignment, objeto.Rotation.ToString(), CanvasItem.FieldTypes.FixedText, false, false, objeto.Multilinea, 0d, 0d);
                     }
                     canvas.UnselectAllItems();
                     canvas.SelectItem(l);

@@ -134,7 +134,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     //SI la aplicación es de tipo APLINK, el los objetos imagenes pondremos por defecto a NO tratar como pictograma, OJO!!!!
                     if (ctrl != null)
                         if (ctrl.MachineType != null)
-                            if (ctrl.MachineType == ctrlPrincipal.MachineTypes.APLINK)
+                            if (ctrl.MachineType == ctrlPrincipal.MachineTypes.Aplink)
                                 ((ImageObject)objeto).bolPictograma = false;
 
                     //Dibujamos la imagen en winforms(problemática con la carga de imagenes que debe leerse a través de un stream...)
@@ -213,7 +213,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                 // The object is registered in the list as an Image field but goes
                                 // on the canvas as a RichText item. The canvas shows the bitmap
                                 // held by the collection, not imgNext.
-                                canvas.AddItem(index, ctrl.getColeccionDeObjetos().getBitmap(index), X, Y, objeto.Alignment, objeto.Rotation.ToString(), CanvasItem.FieldTypes.RichText, false, false, false, 0, 0);
+                                canvas.AddItem(index, ctrl.getColeccionDeObjetos().getBitmap(index), X, Y, objeto.Alignment, objeto.Rotation.ToString(), CanvasItem.FieldTypes.FixedText, false, false, false, 0, 0);
                                 ((ImageObject)objeto).ImgWidth = ctrl.getColeccionDeObjetos().getBitmap(index).Width;
                                 ((ImageObject)objeto).ImgHeight = ctrl.getColeccionDeObjetos().getBitmap(index).Height;
 
@@ -326,10 +326,10 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     {
                         // Dibujamos la imagen en winforms
                         Graphics g = this.CreateGraphics();
-                        long index = ctrl.addListObject(objeto, g, ctrlPrincipal.FieldTypes.Text, true);
+                        long index = ctrl.addListObject(objeto, g, ctrlPrincipal.FieldTypes.FixedText, true);
                         Bitmap bitmap = ctrl.getListObjectsBitmap(index, null);
                         // No tenemos las propiedades de rotacion y alineamiento del objeto definitivas al crearlas porque this.canvas el form propiedades aún no nos ha sobreescrito las propiedades. Las cargamos en el método siguiente de refrescar objetos.
-                        canvas.AddItem(CanvasItem.FieldTypes.Text, index, bitmap, X, Y, AnchorPoint.MiddleCenter, objeto.Rotation.ToString(), true, false, true, false, false);
+                        canvas.AddItem(CanvasItem.FieldTypes.FixedText, index, bitmap, X, Y, AnchorPoint.MiddleCenter, objeto.Rotation.ToString(), true, false, true, false, false);
                         canvas.UnselectAllItems();
                         canvas.SelectItem(index);
                         this.VerBotonesSegunObjeto(this.canvas.SelectedObjects);
@@ -451,9 +451,9 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     // This runs after the saved colour is set and before addListObject renders the
                     // bitmap, so its colour is the one drawn.
                     this.setColorObjetoSegunCabezal(objeto);
-                    long index = ctrl.addListObject(objeto, g, ctrlPrincipal.FieldTypes.Text, true);
+                    long index = ctrl.addListObject(objeto, g, ctrlPrincipal.FieldTypes.FixedText, true);
                     Bitmap bitmap = ctrl.getListObjectsBitmap(index, null);
-                    canvas.AddItem(index, bitmap, X, Y, objeto.Alignment, objeto.Rotation.ToString(), CanvasItem.FieldTypes.Text, false, false, false, 0, 0);
+                    canvas.AddItem(index, bitmap, X, Y, objeto.Alignment, objeto.Rotation.ToString(), CanvasItem.FieldTypes.FixedText, false, false, false, 0, 0);
                     canvas.UnselectAllItems();
                     canvas.SelectItem(index);
                     this.VerBotonesSegunObjeto(this.canvas.SelectedObjects);
@@ -538,7 +538,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
             Boolean admiteEnviarComoGrafico = false;
 
             // Only APLINK can answer true; every other machine type always gets false.
-            if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.APLINK)
+            if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Aplink)
             {
                 // These five code-based types are never sent as graphics. A null object fails
                 // every "is" test, falls through and returns false.

@@ -582,7 +582,7 @@ namespace BRIRITOR.Editor.Interface.Desktop{
                     Graphics g = this.CreateGraphics();
 
                     setColorObjetoSegunCabezal(objeto);
-                    long id = ctrl.addListObject(objeto, g, ctrlPrincipal.FieldTypes.Circle, true);
+                    long id = ctrl.addListObject(objeto, g, ctrlPrincipal.FieldTypes.Cercle, true);
                     Bitmap picture = ctrl.getListObjectsBitmap(id);
 
                     if (canvas.dicCirculo.Count == 0)
@@ -594,7 +594,7 @@ namespace BRIRITOR.Editor.Interface.Desktop{
                     x2 = System.Convert.ToSingle(objeto.PositionX);
                     y2 = System.Convert.ToSingle(objeto.PositionY);
 
-                    canvas.AddItem(id, picture, x2, y2, objeto.Alignment, objeto.Rotation.ToString(), CanvasItem.FieldTypes.Circle);
+                    canvas.AddItem(id, picture, x2, y2, objeto.Alignment, objeto.Rotation.ToString(), CanvasItem.FieldTypes.Cercle);
                     if (canvas.Items.ContainsKey(id) == true)
                     {
                         canvas.Items[id].rotacion = objeto.Rotation.ToString();

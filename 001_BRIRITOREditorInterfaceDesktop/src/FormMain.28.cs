@@ -106,7 +106,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 
                 // On a Brother PT9700PC the pictogram flag is cleared after the dialog. Such an
                 // image can therefore never reach the pictogram-only branch at the end.
-                if (ctrl != null && ctrl.MachineType == ctrlPrincipal.MachineTypes.BrotherPT9700PC)
+                if (ctrl != null && ctrl.MachineType == ctrlPrincipal.MachineTypes.Externo)
                 {
                     objeto.bolPictograma = false;
                 }

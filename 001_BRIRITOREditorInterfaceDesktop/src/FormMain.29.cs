@@ -149,7 +149,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                 // the loop has no visible effect.
                 TreeNode tnTurnText = new TreeNode();
 
-                if (ctrl.machine.PRINTER_TYPE != ctrlPrincipal.MachineTypes.CALRALIO80MM)
+                if (ctrl.machine.PRINTER_TYPE != ctrlPrincipal.MachineTypes.Externo)
                 {
                     tnTurnText = tnFormato.Nodes.Add("9", ctrl.Traductor("Frm_Main_Turn"));
                     tnTurnText.ImageIndex = 11;
@@ -287,7 +287,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         }
                     }
 
-                    if (ctrl.machine.PRINTER_TYPE != ctrlPrincipal.MachineTypes.CALRALIO80MM)
+                    if (ctrl.machine.PRINTER_TYPE != ctrlPrincipal.MachineTypes.Externo)
                     {
                         if (obj.CanvasObject is TextTurnoAplink)
                         {

@@ -731,7 +731,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     bool multilinea = false;
                     // Objects of any other type are added as non-multiline text. All four text
                     // types listed below are added as multiline.
-                    GenericCanvas.CanvasItem.FieldTypes tipo = GenericCanvas.CanvasItem.FieldTypes.Text;
+                    GenericCanvas.CanvasItem.FieldTypes tipo = GenericCanvas.CanvasItem.FieldTypes.FixedText;
                     if (objetoLabel.CanvasObject is TextCounterAplink)
                     {
                         multilinea = true;
@@ -741,19 +741,19 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     if (objetoLabel.CanvasObject is TextLiteralAplink)
                     {
                         multilinea = true;
-                        tipo = GenericCanvas.CanvasItem.FieldTypes.Text;
+                        tipo = GenericCanvas.CanvasItem.FieldTypes.FixedText;
                     }
 
                     if (objetoLabel.CanvasObject is TextDateTimeAplink)
                     {
                         multilinea = true;
-                        tipo = GenericCanvas.CanvasItem.FieldTypes.DateTime;
+                        tipo = GenericCanvas.CanvasItem.FieldTypes.Datetime;
                     }
 
                     if (objetoLabel.CanvasObject is TextVariableAplink)
                     {
                         multilinea = true;
-                        tipo = GenericCanvas.CanvasItem.FieldTypes.Variable;
+                        tipo = GenericCanvas.CanvasItem.FieldTypes.VariableText;
                     }
 
                     // The position is anchored at the top-left corner, and the rotation is passed

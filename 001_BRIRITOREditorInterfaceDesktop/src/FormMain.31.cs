@@ -454,9 +454,9 @@ namespace BRIRITOR.Editor.Interface.Desktop {
                 Graphics g = this.CreateGraphics();
                 long elId3 = ctrl.addListObject(obj, g, ctrlPrincipal.FieldTypes.Formula, true);
                 Bitmap bmp77 = ctrl.getListObjectsBitmap(elId3);
-                if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.DOT) {
+                if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Aplink) {
                     canvas.AddItem(CanvasItem.FieldTypes.Formula, elId3, bmp77, (int)obj.PositionX, (int)obj.PositionY, AnchorPoint.TopLeft, obj.Rotation.ToString(), false, false, true, false, false);
-                } else if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.ZEBRA) {
+                } else if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Externo) {
                     canvas.AddItem(CanvasItem.FieldTypes.Formula, elId3, bmp77, (float)obj.PositionX, (float)obj.PositionY, AnchorPoint.TopLeft, obj.Rotation.ToString(), true, false, true, false, false);
                 } else if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.TJX) {
                     switch (obj.Alignment) {
@@ -509,7 +509,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
                 Graphics g = this.CreateGraphics();
                 long elId3 = ctrl.addListObject(obj, g, ctrlPrincipal.FieldTypes.Barcode, true);
                 Bitmap bmp77 = ctrl.getListObjectsBitmap(elId3);
-                if (ctrl.machine.PRINTER_TYPE != ctrlPrincipal.MachineTypes.ZEBRA) {
+                if (ctrl.machine.PRINTER_TYPE != ctrlPrincipal.MachineTypes.Externo) {
                     AnchorPoint alignment = AnchorPoint.TopLeft;
                     switch (obj.Alignment) {
                         case "1":

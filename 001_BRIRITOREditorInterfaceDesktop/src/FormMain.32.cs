@@ -60,10 +60,10 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         //Añadimos el objeto tanto al árbol de objetos como al canvas
                         using (Graphics textoverG = CreateGraphics())
                         {
-                            idNew = ctrl.addListObject(obj, textoverG, ctrlPrincipal.FieldTypes.Literal, true);
+                            idNew = ctrl.addListObject(obj, textoverG, ctrlPrincipal.FieldTypes.FixedText, true);
                         }
                         Bitmap b = ctrl.getListObjectsBitmap(idNew);
-                        canvas.AddItem(idNew, b, X, Y, obj.Alignment, obj.Rotation.ToString(), (CanvasItem.FieldTypes)ctrlPrincipal.FieldTypes.Literal, true, false, false, 0, 0);
+                        canvas.AddItem(idNew, b, X, Y, obj.Alignment, obj.Rotation.ToString(), (CanvasItem.FieldTypes)ctrlPrincipal.FieldTypes.FixedText, true, false, false, 0, 0);
                         // The rotation string is set on the item only if AddItem actually
                         // registered idNew.
                         if (canvas.Items.ContainsKey(idNew))
@@ -82,10 +82,10 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         //Añadimos el objeto tanto al árbol de objetos como al canvas
                         using (Graphics textover2G = CreateGraphics())
                         {
-                            idNew = ctrl.addListObject(obj, textover2G, ctrlPrincipal.FieldTypes.Variable, true);
+                            idNew = ctrl.addListObject(obj, textover2G, ctrlPrincipal.FieldTypes.VariableText, true);
                         }
                         Bitmap b = ctrl.getListObjectsBitmap(idNew);
-                        canvas.AddItem(idNew, b, X, Y, obj.Alignment, obj.Rotation.ToString(), (CanvasItem.FieldTypes)ctrlPrincipal.FieldTypes.Variable, true, false, false, 0, 0);
+                        canvas.AddItem(idNew, b, X, Y, obj.Alignment, obj.Rotation.ToString(), (CanvasItem.FieldTypes)ctrlPrincipal.FieldTypes.VariableText, true, false, false, 0, 0);
                         if (canvas.Items.ContainsKey(idNew))
                         {
                             canvas.Items[idNew].rotacion = obj.Rotation.ToString();
@@ -127,7 +127,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                             idNew = ctrl.addListObject(obj, textoverG, ctrlPrincipal.FieldTypes.Counter, true);
                         }
                         Bitmap b = ctrl.getListObjectsBitmap(idNew);
-                        canvas.AddItem(idNew, b, X, Y, obj.Alignment, obj.Rotation.ToString(), (CanvasItem.FieldTypes)ctrlPrincipal.FieldTypes.DateTime, false, false, false, 0, 0);
+                        canvas.AddItem(idNew, b, X, Y, obj.Alignment, obj.Rotation.ToString(), (CanvasItem.FieldTypes)ctrlPrincipal.FieldTypes.Datetime, false, false, false, 0, 0);
                         if (canvas.Items.ContainsKey(idNew))
                         {
                             canvas.Items[idNew].rotacion = obj.Rotation.ToString();
@@ -145,10 +145,10 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         //Añadimos el objeto tanto al árbol de objetos como al canvas
                         using (Graphics lineoverG = CreateGraphics())
                         {
-                            idNew = ctrl.addListObject(obj, lineoverG, ctrlPrincipal.FieldTypes.linea, true);
+                            idNew = ctrl.addListObject(obj, lineoverG, ctrlPrincipal.FieldTypes.Line, true);
                         }
                         Bitmap b = ctrl.getListObjectsBitmap(idNew);
-                        canvas.AddItem(idNew, b, X, Y, obj.Alignment, obj.Rotation.ToString(), (CanvasItem.FieldTypes)ctrlPrincipal.FieldTypes.linea, false, false, false, 0, 0);
+                        canvas.AddItem(idNew, b, X, Y, obj.Alignment, obj.Rotation.ToString(), (CanvasItem.FieldTypes)ctrlPrincipal.FieldTypes.Line, false, false, false, 0, 0);
                         if (canvas.Items.ContainsKey(idNew))
                         {
                             canvas.Items[idNew].rotacion = obj.Rotation.ToString();
@@ -216,7 +216,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         Image img;
 
                         //Comprovamos si es la maquina de intellaris
-                        if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Intelaris)
+                        if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Externo)
                         {
                             //Extraemos la imagen de doble alto (de origen)
                             using (FileStream fileToSave = new FileStream((obj as ImageObject).ImagenOriginalHRPath, FileMode.Open, FileAccess.Read))
@@ -378,10 +378,10 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         //Añadimos el objeto tanto al árbol de objetos como al canvas
                         using (Graphics objectoverG = CreateGraphics())
                         {
-                            idNew = ctrl.addListObject(obj, objectoverG, ctrlPrincipal.FieldTypes.Literal, true);
+                            idNew = ctrl.addListObject(obj, objectoverG, ctrlPrincipal.FieldTypes.FixedText, true);
                         }
                         Bitmap b = ctrl.getListObjectsBitmap(idNew);
-                        canvas.AddItem(idNew, b, X, Y, obj.Alignment, obj.Rotation.ToString(), (CanvasItem.FieldTypes)ctrlPrincipal.FieldTypes.Literal, false, false, false, 0, 0);
+                        canvas.AddItem(idNew, b, X, Y, obj.Alignment, obj.Rotation.ToString(), (CanvasItem.FieldTypes)ctrlPrincipal.FieldTypes.FixedText, false, false, false, 0, 0);
                         if (canvas.Items.ContainsKey(idNew))
                         {
                             canvas.Items[idNew].rotacion = obj.Rotation.ToString();
@@ -770,7 +770,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
             // Escape while a click-to-insert mode is active leaves that mode, turns the screen
             // back on and stops the canvas from drawing the square or line preview. Other keys are
             // ignored.
-            if (TypeObjectClcikMode != ctrlPrincipal.FieldTypes.Ninguno && e.KeyCode == Keys.Escape)
+            if (TypeObjectClcikMode != ctrlPrincipal.FieldTypes.None && e.KeyCode == Keys.Escape)
             {
                 // Only ToolStripButton items are reset, all to the same background colour. Other
                 // item kinds keep theirs.
@@ -782,7 +782,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     }
                 }
 
-                TypeObjectClcikMode = ctrlPrincipal.FieldTypes.Ninguno;
+                TypeObjectClcikMode = ctrlPrincipal.FieldTypes.None;
                 EnablarTodaLaPantallaMenosCanvas(true);
                 canvas.OrdenDedibujarUnCuadradoDadoPorElMain = false;
                 canvas.OrdenDedibujarUnLineaDadoPorElMain = false;

@@ -128,7 +128,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                 switch (ctrl.machine.PMAQUINA.TYPE.ToString().ToUpper())
                                 {
                                     case "APLINK":
-                                        ctrl.MachineType = BRIRITOR.Editor.Control.ctrlPrincipal.MachineTypes.APLINK;
+                                        ctrl.MachineType = BRIRITOR.Editor.Control.ctrlPrincipal.MachineTypes.Aplink;
                                         CargarFonts(false);
                                         canvas.EsTJX = false;
                                         break;
@@ -143,7 +143,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                         canvas.EsTJX = false;
                                         break;
                                     default:                                        
-                                        ctrl.MachineType = BRIRITOR.Editor.Control.ctrlPrincipal.MachineTypes.APLINK;
+                                        ctrl.MachineType = BRIRITOR.Editor.Control.ctrlPrincipal.MachineTypes.Aplink;
                                         CargarFonts(false);
                                         break;
                                 }

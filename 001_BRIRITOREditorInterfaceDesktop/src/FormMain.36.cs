@@ -53,87 +53,87 @@ namespace BRIRITOR.Editor.Interface.Desktop
                 // models share a picture, such as UVX-V2 735 and MRX72, but keep their own Tag.
                 if ((modelo.ToString().Equals("MRX 735")) || (modelo.Equals("MRX 735")))
                 {
-                    ctrl.MachineType = ctrlPrincipal.MachineTypes.APLINK;
+                    ctrl.MachineType = ctrlPrincipal.MachineTypes.Aplink;
                     picFotoImpresora.BackgroundImage = BRIRITOR.Editor.Interface.Desktop.Properties.Resources.MRX;
                     picFotoImpresora.Tag = "MRX";
                 }
                 else if ((modelo.ToString().Equals("MR2 735")) || (modelo.Equals("MR2 735")))
                 {
-                    ctrl.MachineType = ctrlPrincipal.MachineTypes.APLINK;
+                    ctrl.MachineType = ctrlPrincipal.MachineTypes.Aplink;
                     picFotoImpresora.BackgroundImage = BRIRITOR.Editor.Interface.Desktop.Properties.Resources.MR2;
                     picFotoImpresora.Tag = "MR2";
                 }
                 else if ((modelo.ToString().Equals("UVX 735")) || (modelo.Equals("UVX 735")))
                 {
-                    ctrl.MachineType = ctrlPrincipal.MachineTypes.APLINK;
+                    ctrl.MachineType = ctrlPrincipal.MachineTypes.Aplink;
                     picFotoImpresora.BackgroundImage = BRIRITOR.Editor.Interface.Desktop.Properties.Resources.UVX;
                     picFotoImpresora.Tag = "UVX";
                 }
                 else if ((modelo.ToString().Equals("UVX-V2 735")) || (modelo.Equals("UVX-V2 735")))
                 {
-                    ctrl.MachineType = ctrlPrincipal.MachineTypes.APLINK;
+                    ctrl.MachineType = ctrlPrincipal.MachineTypes.Aplink;
                     picFotoImpresora.BackgroundImage = BRIRITOR.Editor.Interface.Desktop.Properties.Resources.Mrx_V2;
                     picFotoImpresora.Tag = "UVX-V2";
                 }
                 else if ((modelo.ToString().Equals("MRX 1435")) || (modelo.Equals("MRX 1435")))
                 {
-                    ctrl.MachineType = ctrlPrincipal.MachineTypes.APLINK;
+                    ctrl.MachineType = ctrlPrincipal.MachineTypes.Aplink;
                     picFotoImpresora.BackgroundImage = BRIRITOR.Editor.Interface.Desktop.Properties.Resources.MRX_1435;
                     picFotoImpresora.Tag = "MRX1435";
                 }
                 else if (modelo.ToString().ToUpper().Equals("BICOLOR MRX 72"))
                 {
-                    ctrl.MachineType = ctrlPrincipal.MachineTypes.APLINK;
+                    ctrl.MachineType = ctrlPrincipal.MachineTypes.Aplink;
                     picFotoImpresora.BackgroundImage = BRIRITOR.Editor.Interface.Desktop.Properties.Resources.MrxBicolor72;
                     picFotoImpresora.Tag = "BICOLOR MRX 72";
                 }
                 else if (modelo.ToString().ToUpper().Equals("BICOLOR MRX 735"))
                 {
-                    ctrl.MachineType = ctrlPrincipal.MachineTypes.APLINK;
+                    ctrl.MachineType = ctrlPrincipal.MachineTypes.Aplink;
                     picFotoImpresora.BackgroundImage = BRIRITOR.Editor.Interface.Desktop.Properties.Resources.mrxBicolor;
                     picFotoImpresora.Tag = "BICOLOR MRX 735";
                 }
                 else if (modelo.ToString().ToUpper().Contains("LC 735"))
                 {
-                    ctrl.MachineType = ctrlPrincipal.MachineTypes.APLINK;
+                    ctrl.MachineType = ctrlPrincipal.MachineTypes.Aplink;
                     picFotoImpresora.BackgroundImage = BRIRITOR.Editor.Interface.Desktop.Properties.Resources.MR_LC;
                     picFotoImpresora.Tag = "LC";
                 }
                 else if (modelo.ToString().ToUpper().Equals("LCX17"))
                 {
-                    ctrl.MachineType = ctrlPrincipal.MachineTypes.APLINK;
+                    ctrl.MachineType = ctrlPrincipal.MachineTypes.Aplink;
                     picFotoImpresora.BackgroundImage = BRIRITOR.Editor.Interface.Desktop.Properties.Resources.LCX_XAAR;
                     picFotoImpresora.Tag = "LCX17";
                 }
                 else if (modelo.ToString().ToUpper().Equals("LCX72"))
                 {
-                    ctrl.MachineType = ctrlPrincipal.MachineTypes.APLINK;
+                    ctrl.MachineType = ctrlPrincipal.MachineTypes.Aplink;
                     picFotoImpresora.BackgroundImage = BRIRITOR.Editor.Interface.Desktop.Properties.Resources.LCX_SEIKO;
                     picFotoImpresora.Tag = "LCX72";
                 }
                 else if (modelo.ToString().ToUpper().Equals("MRX72"))
                 {
-                    ctrl.MachineType = ctrlPrincipal.MachineTypes.APLINK;
+                    ctrl.MachineType = ctrlPrincipal.MachineTypes.Aplink;
                     picFotoImpresora.BackgroundImage = BRIRITOR.Editor.Interface.Desktop.Properties.Resources.Mrx_V2;
                     picFotoImpresora.Tag = "MRX72";
                 }
                 else if (modelo.ToString().ToUpper().Equals("MRX140"))
                 {
-                    ctrl.MachineType = ctrlPrincipal.MachineTypes.APLINK;
+                    ctrl.MachineType = ctrlPrincipal.MachineTypes.Aplink;
                     picFotoImpresora.BackgroundImage = BRIRITOR.Editor.Interface.Desktop.Properties.Resources.MRX140;
                     picFotoImpresora.Tag = "MRX140";
                 }
                 else if (modelo.ToString().ToUpper().Equals("MULTIHEAD PRINTER"))
                 {
 
-                    ctrl.MachineType = ctrlPrincipal.MachineTypes.APLINK;
+                    ctrl.MachineType = ctrlPrincipal.MachineTypes.Aplink;
                     picFotoImpresora.BackgroundImage = BRIRITOR.Editor.Interface.Desktop.Properties.Resources.Modular_BRIRITOR;
                     picFotoImpresora.Tag = "MULTIHEAD PRINTER";
 
                 }
                 else if (modelo.ToString().ToUpper().Equals("MULTIHEAD (X SERIE)"))
                 {
-                    ctrl.MachineType = ctrlPrincipal.MachineTypes.APLINK;
+                    ctrl.MachineType = ctrlPrincipal.MachineTypes.Aplink;
                     picFotoImpresora.BackgroundImage = BRIRITOR.Editor.Interface.Desktop.Properties.Resources.Modular_BRIRITOR_SeriesX;
                     picFotoImpresora.Tag = "MULTIHEAD (X SERIE)";
 
@@ -626,35 +626,35 @@ namespace BRIRITOR.Editor.Interface.Desktop
             // one in the list gets that earlier field type.
             if (objeto is TextLiteralAplink)
             {
-                nuevoBitmapEditado = ctrl.RefrescarBitmapDelObjecto(objeto, g, ctrlPrincipal.FieldTypes.LITERAL);
+                nuevoBitmapEditado = ctrl.RefrescarBitmapDelObjecto(objeto, g, ctrlPrincipal.FieldTypes.FixedText);
             }
             else if (objeto is TextCounterAplink)
             {
-                nuevoBitmapEditado = ctrl.RefrescarBitmapDelObjecto(objeto, g, ctrlPrincipal.FieldTypes.CONTADOR);
+                nuevoBitmapEditado = ctrl.RefrescarBitmapDelObjecto(objeto, g, ctrlPrincipal.FieldTypes.Counter);
             }
             else if (objeto is TextVariableAplink)
             {
-                nuevoBitmapEditado = ctrl.RefrescarBitmapDelObjecto(objeto, g, ctrlPrincipal.FieldTypes.VARIABLE);
+                nuevoBitmapEditado = ctrl.RefrescarBitmapDelObjecto(objeto, g, ctrlPrincipal.FieldTypes.VariableText);
             }
             else if (objeto is TextDateTimeAplink)
             {
-                nuevoBitmapEditado = ctrl.RefrescarBitmapDelObjecto(objeto, g, ctrlPrincipal.FieldTypes.FECHA);
+                nuevoBitmapEditado = ctrl.RefrescarBitmapDelObjecto(objeto, g, ctrlPrincipal.FieldTypes.Datetime);
             }
             else if (objeto is BarcodeFormulaAplink)
             {
-                nuevoBitmapEditado = ctrl.RefrescarBitmapDelObjecto(objeto, g, ctrlPrincipal.FieldTypes.CODIGOBARRAS);
+                nuevoBitmapEditado = ctrl.RefrescarBitmapDelObjecto(objeto, g, ctrlPrincipal.FieldTypes.Barcode);
             }
             else if (objeto is TextFormulaAplink)
             {
-                nuevoBitmapEditado = ctrl.RefrescarBitmapDelObjecto(objeto, g, ctrlPrincipal.FieldTypes.FORMULA);
+                nuevoBitmapEditado = ctrl.RefrescarBitmapDelObjecto(objeto, g, ctrlPrincipal.FieldTypes.Formula);
             }
             else if (objeto is LineAplink)
             {
-                nuevoBitmapEditado = ctrl.RefrescarBitmapDelObjecto(objeto, g, ctrlPrincipal.FieldTypes.LINE);
+                nuevoBitmapEditado = ctrl.RefrescarBitmapDelObjecto(objeto, g, ctrlPrincipal.FieldTypes.Line);
             }
             else if (objeto is FrameAplink)
             {
-                nuevoBitmapEditado = ctrl.RefrescarBitmapDelObjecto(objeto, g, ctrlPrincipal.FieldTypes.FRAME);
+                nuevoBitmapEditado = ctrl.RefrescarBitmapDelObjecto(objeto, g, ctrlPrincipal.FieldTypes.Frame);
             }
             Log.Debug("FIN: " + System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.FullName
               + "." + System.Reflection.MethodBase.GetCurrentMethod().Name);

@@ -270,14 +270,14 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     // addListObject hands out a new id. It is written back to
                                     // intIdOrden so that later removals in this method hit the
                                     // re-created item and not the deleted one.
-                                    long id2 = ctrl.addListObject(objeto, this.CreateGraphics(), ctrlPrincipal.FieldTypes.Literal, true);
+                                    long id2 = ctrl.addListObject(objeto, this.CreateGraphics(), ctrlPrincipal.FieldTypes.FixedText, true);
                                     Bitmap bImage2 = ctrl.getListObjectsBitmap(id2, null);
                                     canvas.AddItem(id2, bImage2,
                                         Convert.ToSingle(objeto.PositionX),
                                         Convert.ToSingle(objeto.PositionY),
                                         objeto.Alignment,
                                         objeto.Rotation.ToString(),
-                                        CanvasItem.FieldTypes.Literal,
+                                        CanvasItem.FieldTypes.FixedText,
                                         true);
 
                                     // Cambio el id por los nuevos que ha creado, pq sinó se cambia el id en la matriz
@@ -309,14 +309,14 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                 // DateTime
                                 case "briritor.editor.domain.textdatetimeaplink":
                                     objeto.EsDeExternalDatasource = true;
-                                    long id3 = ctrl.addListObject(objeto, this.CreateGraphics(), ctrlPrincipal.FieldTypes.DateTime, true);
+                                    long id3 = ctrl.addListObject(objeto, this.CreateGraphics(), ctrlPrincipal.FieldTypes.Datetime, true);
                                     Bitmap bImage3 = ctrl.getListObjectsBitmap(id3, null);
                                     canvas.AddItem(id3, bImage3,
                                         Convert.ToSingle(objeto.PositionX),
                                         Convert.ToSingle(objeto.PositionY),
                                         objeto.Alignment,
                                         objeto.Rotation.ToString(),
-                                        CanvasItem.FieldTypes.DateTime,
+                                        CanvasItem.FieldTypes.Datetime,
                                         true);
 
                                     // Cambio el id por los nuevos que ha creado, pq sinó se cambia el id en la matriz
@@ -329,14 +329,14 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                 // Variable
                                 case "briritor.editor.domain.textvariableaplink":
                                     objeto.EsDeExternalDatasource = true;
-                                    long id4 = ctrl.addListObject(objeto, this.CreateGraphics(), ctrlPrincipal.FieldTypes.Variable, true);
+                                    long id4 = ctrl.addListObject(objeto, this.CreateGraphics(), ctrlPrincipal.FieldTypes.VariableText, true);
                                     Bitmap bImage4 = ctrl.getListObjectsBitmap(id4, null);
                                     canvas.AddItem(id4, bImage4,
                                         Convert.ToSingle(objeto.PositionX),
                                         Convert.ToSingle(objeto.PositionY),
                                         objeto.Alignment,
                                         objeto.Rotation.ToString(),
-                                        CanvasItem.FieldTypes.Variable,
+                                        CanvasItem.FieldTypes.VariableText,
                                         true);
 
                                     // Cambio el id por los nuevos que ha creado, pq sinó se cambia el id en la matriz
@@ -492,12 +492,12 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     ctrlPrincipal.FieldTypes exTypeField = ctrlPrincipal.FieldTypes.None;
                     if (listaObjetosRestantes[k] is TextLiteralAplink)
                     {
-                        exTypeField = ctrlPrincipal.FieldTypes.Literal;
+                        exTypeField = ctrlPrincipal.FieldTypes.FixedText;
                         esDesdeExternalDatasource = true;
                     }
                     if (listaObjetosRestantes[k] is TextVariableAplink)
                     {
-                        exTypeField = ctrlPrincipal.FieldTypes.Variable;
+                        exTypeField = ctrlPrincipal.FieldTypes.VariableText;
                         esDesdeExternalDatasource = true;
                     }
                     if (listaObjetosRestantes[k] is TextCounterAplink)
@@ -507,7 +507,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     }
                     if (listaObjetosRestantes[k] is TextDateTimeAplink)
                     {
-                        exTypeField = ctrlPrincipal.FieldTypes.DateTime;
+                        exTypeField = ctrlPrincipal.FieldTypes.Datetime;
                         esDesdeExternalDatasource = true;
                     }
                     // Image and barcode objects do not set esDesdeExternalDatasource.

@@ -113,9 +113,9 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     // fetched with that id, so these two calls must stay in this
                                     // order. The item is placed at the object's stored position,
                                     // alignment and rotation.
-                                    long LObjectCollection = ctrl.addListObject((BaseObject)objeto, this.CreateGraphics(), ctrlPrincipal.FieldTypes.Label, true);
+                                    long LObjectCollection = ctrl.addListObject((BaseObject)objeto, this.CreateGraphics(), ctrlPrincipal.FieldTypes.Image, true);
                                     System.Drawing.Bitmap imgItem = ctrl.getListObjectsBitmap(LObjectCollection);
-                                    canvas.AddItem(LObjectCollection, imgItem, Convert.ToSingle(objeto.PositionX), Convert.ToSingle(objeto.PositionY), objeto.Alignment, objeto.Rotation.ToString(), CanvasItem.FieldTypes.Label);
+                                    canvas.AddItem(LObjectCollection, imgItem, Convert.ToSingle(objeto.PositionX), Convert.ToSingle(objeto.PositionY), objeto.Alignment, objeto.Rotation.ToString(), CanvasItem.FieldTypes.Image);
                                 }
                                 else
                                 {

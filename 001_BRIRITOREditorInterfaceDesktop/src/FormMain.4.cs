@@ -60,7 +60,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
             printer.PRINTER_MODEL = "MRX72";
             printer.PRINTER_NAME = "Line 1";
             printer.PRINTER_PORT = 9900;
-            printer.PRINTER_TYPE = BRIRITOR.Editor.Control.ctrlPrincipal.MachineTypes.BRIRITORXmarc;
+            printer.PRINTER_TYPE = BRIRITOR.Editor.Control.ctrlPrincipal.MachineTypes.Aplink;
             printer.PMAQUINA = new BaseMachine();
             printer.PMAQUINA.WIDTH = "200";
             // The height has a decimal point, so it goes through the culture conversion; the width
@@ -748,7 +748,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
             }
 
             //mostramos/ocultamos el boton de impresoras si la impresora es para jets o para grafica
-            if (ctrl.machine.PRINTER_TYPE == BRIRITOR.Editor.Control.ctrlPrincipal.MachineTypes.BRIRITORXlaser)
+            if (ctrl.machine.PRINTER_TYPE == BRIRITOR.Editor.Control.ctrlPrincipal.MachineTypes.Externo)
             {
                 btnFontType.Visible = true;
                 ctrl.mostrarPrinterFonts = true;

@@ -44,38 +44,38 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     bool esTexto = false;
                     if (msgExternalDatasourcesPerdidoConexion.RespuestaAfirmativa)
                     {
-                        ctrlPrincipal.FieldTypes tipo = ctrlPrincipal.FieldTypes.FIELD_NONE;
+                        ctrlPrincipal.FieldTypes tipo = ctrlPrincipal.FieldTypes.None;
 
                         // The type checks run in order, and a later match overrides an earlier
                         // one. An object of none of these kinds is re-added with FIELD_NONE.
                         // esTexto is true only for the four text kinds.
                         if (listaObject[i] is TextLiteralAplink)
                         {
-                            tipo = ctrlPrincipal.FieldTypes.FIELD_TEXT;
+                            tipo = ctrlPrincipal.FieldTypes.FixedText;
                             esTexto = true;
                         }
                         if (listaObject[i] is TextVariableAplink)
                         {
-                            tipo = ctrlPrincipal.FieldTypes.FIELD_VARIABLE;
+                            tipo = ctrlPrincipal.FieldTypes.VariableText;
                             esTexto = true;
                         }
                         if (listaObject[i] is TextCounterAplink)
                         {
-                            tipo = ctrlPrincipal.FieldTypes.FIELD_COUNTER;
+                            tipo = ctrlPrincipal.FieldTypes.Counter;
                             esTexto = true;
                         }
                         if (listaObject[i] is TextDateTimeAplink)
                         {
-                            tipo = ctrlPrincipal.FieldTypes.FIELD_DATE;
+                            tipo = ctrlPrincipal.FieldTypes.Datetime;
                             esTexto = true;
                         }
                         if (listaObject[i] is ImageAplink)
                         {
-                            tipo = ctrlPrincipal.FieldTypes.FIELD_IMAGE;
+                            tipo = ctrlPrincipal.FieldTypes.Image;
                         }
                         if (listaObject[i] is BarcodeFormulaAplink)
                         {
-                            tipo = ctrlPrincipal.FieldTypes.FIELD_BARCODEFORMULA;
+                            tipo = ctrlPrincipal.FieldTypes.Formula;
                         }
 
                         BaseObject objeto = listaObject[i];
@@ -246,9 +246,9 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                                 objeto.EsDeExternalDatasource = true;
                                                 ((TextLiteralAplink)objeto).text = entry.Value;
 
-                                                long intID = ctrl.addListObject(objeto, CreateGraphics(), ctrlPrincipal.FieldTypes.FIELD_TEXT, true);
+                                                long intID = ctrl.addListObject(objeto, CreateGraphics(), ctrlPrincipal.FieldTypes.FixedText, true);
                                                 Bitmap image = ctrl.getListObjectsBitmap(intID, null);
-                                                canvas.AddItem(intID, image, Convert.ToSingle(objeto.PositionX), Convert.ToSingle(objeto.PositionY), objeto.Alignment, objeto.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.FIELD_TEXT, true, false, false);
+                                                canvas.AddItem(intID, image, Convert.ToSingle(objeto.PositionX), Convert.ToSingle(objeto.PositionY), objeto.Alignment, objeto.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.FixedText, true, false, false);
                                                 canvas.UnselectAllItems();
                                             }
                                             else
@@ -276,18 +276,18 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                             {
                                                 Log.Error(System.Reflection.MethodInfo.GetCurrentMethod().ReflectedType.FullName + "." + System.Reflection.MethodInfo.GetCurrentMethod().Name + "\n" + e.ToString());
                                             }
-                                            long intID2 = ctrl.addListObject(objeto, CreateGraphics(), ctrlPrincipal.FieldTypes.FIELD_COUNTER, true);
+                                            long intID2 = ctrl.addListObject(objeto, CreateGraphics(), ctrlPrincipal.FieldTypes.Counter, true);
                                             Bitmap image2 = ctrl.getListObjectsBitmap(intID2, null);
-                                            canvas.AddItem(intID2, image2, Convert.ToSingle(objeto.PositionX), Convert.ToSingle(objeto.PositionY), objeto.Alignment, objeto.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.FIELD_COUNTER, true, false, false);
+                                            canvas.AddItem(intID2, image2, Convert.ToSingle(objeto.PositionX), Convert.ToSingle(objeto.PositionY), objeto.Alignment, objeto.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Counter, true, false, false);
                                             canvas.UnselectAllItems();
                                             ElementoModificado = true;
                                             break;
                                         case "briritor.editor.domain.textdatetimeaplink"://FECHA
                                             objeto.EsDeExternalDatasource = true;
                                             ((TextDateTimeAplink)objeto).text = entry.Value;
-                                            long intID3 = ctrl.addListObject(objeto, CreateGraphics(), ctrlPrincipal.FieldTypes.FIELD_DATE, true);
+                                            long intID3 = ctrl.addListObject(objeto, CreateGraphics(), ctrlPrincipal.FieldTypes.Datetime, true);
                                             Bitmap image3 = ctrl.getListObjectsBitmap(intID3, null);
-                                            canvas.AddItem(intID3, image3, Convert.ToSingle(objeto.PositionX), Convert.ToSingle(objeto.PositionY), objeto.Alignment, objeto.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.FIELD_DATE, true, false, false);
+                                            canvas.AddItem(intID3, image3, Convert.ToSingle(objeto.PositionX), Convert.ToSingle(objeto.PositionY), objeto.Alignment, objeto.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Datetime, true, false, false);
                                             canvas.UnselectAllItems();
                                             ElementoModificado = true;
                                             break;
@@ -295,12 +295,12 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                             objeto.EsDeExternalDatasource = true;
                                             ((TextVariableAplink)objeto).text = entry.Value;
                                             ((TextVariableAplink)objeto).ValueVariable = entry.Value;
-                                            long intID4 = ctrl.addListObject(objeto, CreateGraphics(), ctrlPrincipal.FieldTypes.FIELD_VARIABLE, true);
+                                            long intID4 = ctrl.addListObject(objeto, CreateGraphics(), ctrlPrincipal.FieldTypes.VariableText, true);
                                             // Only this case writes the new id back into
                                             // intIdOrden.
                                             objeto.intIdOrden = intID4;
                                             Bitmap image4 = ctrl.getListObjectsBitmap(intID4, null);
-                                            canvas.AddItem(intID4, image4, Convert.ToSingle(objeto.PositionX), Convert.ToSingle(objeto.PositionY), objeto.Alignment, objeto.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.FIELD_VARIABLE, false, false, false);
+                                            canvas.AddItem(intID4, image4, Convert.ToSingle(objeto.PositionX), Convert.ToSingle(objeto.PositionY), objeto.Alignment, objeto.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.VariableText, false, false, false);
                                             canvas.UnselectAllItems();
                                             ElementoModificado = true;
                                             break;
@@ -310,9 +310,9 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                             ((BarcodeFormulaAplink)objeto).code = entry.Value;
                                             ((BarcodeFormulaAplink)objeto).FormulaName = entry.Value;
                                             ((BarcodeFormulaAplink)objeto).FormulaValue = entry.Value;
-                                            long intID5 = ctrl.addListObject(objeto, CreateGraphics(), ctrlPrincipal.FieldTypes.FIELD_BARCODEFORMULA, true);
+                                            long intID5 = ctrl.addListObject(objeto, CreateGraphics(), ctrlPrincipal.FieldTypes.Formula, true);
                                             Bitmap image5 = ctrl.getListObjectsBitmap(intID5, null);
-                                            canvas.AddItem(intID5, image5, Convert.ToSingle(objeto.PositionX), Convert.ToSingle(objeto.PositionY), objeto.Alignment, objeto.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.FIELD_BARCODEFORMULA, false, false, false);
+                                            canvas.AddItem(intID5, image5, Convert.ToSingle(objeto.PositionX), Convert.ToSingle(objeto.PositionY), objeto.Alignment, objeto.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Formula, false, false, false);
                                             canvas.UnselectAllItems();
                                             ElementoModificado = true;
                                             break;
@@ -455,9 +455,9 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                         {
                                             Log.Error(System.Reflection.MethodInfo.GetCurrentMethod().ReflectedType.FullName + "." + System.Reflection.MethodInfo.GetCurrentMethod().Name + "\n" + e.ToString());
                                         }
-                                        long intID2 = ctrl.addListObject(objeto, CreateGraphics(), ctrlPrincipal.FieldTypes.FIELD_COUNTER, true);
+                                        long intID2 = ctrl.addListObject(objeto, CreateGraphics(), ctrlPrincipal.FieldTypes.Counter, true);
                                         Bitmap image2 = ctrl.getListObjectsBitmap(intID2, null);
-                                        canvas.AddItem(intID2, image2, Convert.ToSingle(objeto.PositionX), Convert.ToSingle(objeto.PositionY), objeto.Alignment, objeto.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.FIELD_COUNTER, true, false, false);
+                                        canvas.AddItem(intID2, image2, Convert.ToSingle(objeto.PositionX), Convert.ToSingle(objeto.PositionY), objeto.Alignment, objeto.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Counter, true, false, false);
                                         canvas.UnselectAllItems();
                                     }
                                 }

@@ -308,7 +308,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                 {
                 }
 
-                if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.BROTHER)
+                if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Externo)
                 {
                     if (configuracion.getFijosComoImagenesGuardada().ToString().ToUpper().Equals("NO"))
                     {

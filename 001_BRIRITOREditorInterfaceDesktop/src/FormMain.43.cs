@@ -711,7 +711,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         float cx = (float)vlLineSelected.posicionXFinal;
                         float cy = (float)vlLineSelected.posicionYFinal;
                         this.canvas.AddLine(
-                             GenericCanvas.CanvasItem.FieldTypes.líneafina
+                             GenericCanvas.CanvasItem.FieldTypes.Line
                             , my.Id
                             , my.Bitmap
                             , (float)vlLineSelected.PositionX

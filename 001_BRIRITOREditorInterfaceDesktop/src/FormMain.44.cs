@@ -669,14 +669,14 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     bitmap.Save(dashRect.Path);
                 }
                 dashRect.Name = format.Replace(".bmp", "");
-                long key = ctrl.addListObject(dashRect, graphics, ctrlPrincipal.FieldTypes.IMAGE, true);
+                long key = ctrl.addListObject(dashRect, graphics, ctrlPrincipal.FieldTypes.Image, true);
                 if (ctrl.machine.PMAQUINA.TYPE.ToString().ToUpper().Equals("TJX"))
                 {
-                    canvas.AddItem(GenericCanvas.CanvasItem.FieldTypes.IMAGE, key, ctrl.getColeccionDeObjetos().getBitmap(key), larg, ancho, GenericCanvas.AnchorPoint.MiddleCenter, dashRect.Rotation.ToString(), false, false, true, true, false);
+                    canvas.AddItem(GenericCanvas.CanvasItem.FieldTypes.Image, key, ctrl.getColeccionDeObjetos().getBitmap(key), larg, ancho, GenericCanvas.AnchorPoint.MiddleCenter, dashRect.Rotation.ToString(), false, false, true, true, false);
                 }
                 else
                 {
-                    canvas.AddItem(key, ctrl.getColeccionDeObjetos().getBitmap(key), larg, ancho, dashRect.Alignment, dashRect.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.IMAGE, false, false);
+                    canvas.AddItem(key, ctrl.getColeccionDeObjetos().getBitmap(key), larg, ancho, dashRect.Alignment, dashRect.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Image, false, false);
                 }
 
                 dashRect.ImgWidth = ctrl.getColeccionDeObjetos().getBitmap(key).Width;

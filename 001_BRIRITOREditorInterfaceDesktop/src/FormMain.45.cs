@@ -48,9 +48,9 @@ namespace BRIRITOR.Editor.Interface.Desktop
                 if (!frm.pEnviarComoImagen)
                 {
                     obj = frm.obj;
-                    long r2_1 = ctrl.addListObject(obj, this.CreateGraphics(), Control.ctrlPrincipal.FieldTypes.VoicePickCode);
+                    long r2_1 = ctrl.addListObject(obj, this.CreateGraphics(), Control.ctrlPrincipal.FieldTypes.Image);
                     Bitmap bmp2_1 = ctrl.getListObjectsBitmap(r2_1);
-                    canvas.AddItem(r2_1, bmp2_1, (float)Convert.ToSingle(obj.PositionX), (float)Convert.ToSingle(obj.PositionY), obj.Alignment, obj.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.VoicePickCode, false);
+                    canvas.AddItem(r2_1, bmp2_1, (float)Convert.ToSingle(obj.PositionX), (float)Convert.ToSingle(obj.PositionY), obj.Alignment, obj.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Image, false);
 
                 }
                 else
@@ -152,9 +152,9 @@ namespace BRIRITOR.Editor.Interface.Desktop
                 {
 
                     obj = frm.obj;
-                    long r2 = ctrl.addListObject(obj, this.CreateGraphics(), Control.ctrlPrincipal.FieldTypes.VoicePickCode);
+                    long r2 = ctrl.addListObject(obj, this.CreateGraphics(), Control.ctrlPrincipal.FieldTypes.Image);
                     Bitmap bmp2 = ctrl.getListObjectsBitmap(r2);
-                    canvas.AddItem(r2, bmp2, (float)Convert.ToSingle(obj.PositionX), (float)Convert.ToSingle(obj.PositionY), obj.Alignment, obj.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.VoicePickCode, false);
+                    canvas.AddItem(r2, bmp2, (float)Convert.ToSingle(obj.PositionX), (float)Convert.ToSingle(obj.PositionY), obj.Alignment, obj.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Image, false);
 
                 }
                 else
@@ -181,7 +181,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 
                     // Only for TSPL printers, the saved file is also recorded as the
                     // high-resolution original.
-                    if (ctrl.machine.PRINTER_TYPE == Control.ctrlPrincipal.MachineTypes.TSPL)
+                    if (ctrl.machine.PRINTER_TYPE == Control.ctrlPrincipal.MachineTypes.Externo)
                     {
                         imagenaplink.ImagenOriginalHRPath = imagenaplink.Path;
                     }
@@ -423,7 +423,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
             {
 
                 this.btnAddPredisenyImage.BackColor = Color.LightBlue;
-                this.TypeObjectClcikMode = Control.ctrlPrincipal.FieldTypes.PredisenyImage;
+                this.TypeObjectClcikMode = Control.ctrlPrincipal.FieldTypes.ImagePrediseny;
                 EnablarTodaLaPantallaMenosCanvas(false);
             }
             else

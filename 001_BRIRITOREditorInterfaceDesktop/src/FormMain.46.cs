@@ -31,7 +31,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
             Log.Debug("INI: " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name);
             Log.Info("verParametrosFormato");
             if (configuracion.getVerParametrosDeFormato() && !ctrl.getNoDongle(false)) {
-                if (ctrl.machine.PRINTER_TYPE != ctrlPrincipal.MachineTypes.Ink) {
+                if (ctrl.machine.PRINTER_TYPE != ctrlPrincipal.MachineTypes.Externo) {
                     //1.- Recuperamos los valores originales del panel de configuración
                     pnlConfiguracionFormato.Width = pnlConfiguracionFormatoWidthInicial;
                     pnlConfiguracionFormato.Location = posConfiguracionFormatoInicial;

@@ -191,7 +191,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 
 							if (ctrl.getMaquinaNuevaV2() == true && !ctrl.machine.PMAQUINA.NAME.Contains("TJX")) // Nueva maquina
 							{
-								if (ctrl.machine.PRINTER_TYPE != ctrlPrincipal.MachineTypes.UF_HR)
+								if (ctrl.machine.PRINTER_TYPE != ctrlPrincipal.MachineTypes.HR)
 								{
 									try
 									{
@@ -295,7 +295,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 							// only when exactly four items come back, and items 0, 2 and 3 are
 							// shown while item 1 is skipped. With any other count the label keeps
 							// its previous text but is still marked as connected.
-							if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.UF_HR)
+							if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.HR)
 							{
 								ctrl.lanzarRender();
 								BRIRITOR.Printer.API.BRIRITORVersion resultado = BRIRITOR.HR.Control.HRControl.HR_Version(ctrl.machine.PRINTER_IP, ctrl.machine.PRINTER_PORT);
@@ -479,18 +479,18 @@ namespace BRIRITOR.Editor.Interface.Desktop
 
 			// The first matching check wins, so reordering these lines changes the result for any
 			// object that matches more than one type.
-			if (o is BRIRITOR.Editor.Domain.TextDateTimeAplink) { return CanvasItem.FieldTypes.DATETIME; }
-			if (o is BRIRITOR.Editor.Domain.TextCounterAplink) { return CanvasItem.FieldTypes.COUNTER; }
-			if (o is BRIRITOR.Editor.Domain.TextVariableAplink) { return CanvasItem.FieldTypes.VARIABLE; }
-			if (o is BRIRITOR.Editor.Domain.TextLiteralAplink) { return CanvasItem.FieldTypes.TEXT; }
-			if (o is BRIRITOR.Editor.Domain.TextTurnoAplink) { return CanvasItem.FieldTypes.SHIFT; }
-			if (o is BRIRITOR.Editor.Domain.TextFormulaAplink) { return CanvasItem.FieldTypes.FORMULA; }
-			if (o is BRIRITOR.Editor.Domain.FrameAplink) { return CanvasItem.FieldTypes.FRAME; }
-			if (o is BRIRITOR.Editor.Domain.CercleAplink) { return CanvasItem.FieldTypes.CERCLE; }
-			if (o is BRIRITOR.Editor.Domain.LineAplink) { return CanvasItem.FieldTypes.LINE; }
-			if (o is BRIRITOR.Editor.Domain.ImageAplink) { return CanvasItem.FieldTypes.IMAGE; }
-			if (o is BRIRITOR.Editor.Domain.Barcodes.BarcodeFormulaAplink) { return CanvasItem.FieldTypes.BARCODE; }
-			return CanvasItem.FieldTypes.TEXT;
+			if (o is BRIRITOR.Editor.Domain.TextDateTimeAplink) { return CanvasItem.FieldTypes.Datetime; }
+			if (o is BRIRITOR.Editor.Domain.TextCounterAplink) { return CanvasItem.FieldTypes.Counter; }
+			if (o is BRIRITOR.Editor.Domain.TextVariableAplink) { return CanvasItem.FieldTypes.VariableText; }
+			if (o is BRIRITOR.Editor.Domain.TextLiteralAplink) { return CanvasItem.FieldTypes.FixedText; }
+			if (o is BRIRITOR.Editor.Domain.TextTurnoAplink) { return CanvasItem.FieldTypes.Turno; }
+			if (o is BRIRITOR.Editor.Domain.TextFormulaAplink) { return CanvasItem.FieldTypes.Formula; }
+			if (o is BRIRITOR.Editor.Domain.FrameAplink) { return CanvasItem.FieldTypes.Frame; }
+			if (o is BRIRITOR.Editor.Domain.CercleAplink) { return CanvasItem.FieldTypes.Cercle; }
+			if (o is BRIRITOR.Editor.Domain.LineAplink) { return CanvasItem.FieldTypes.Line; }
+			if (o is BRIRITOR.Editor.Domain.ImageAplink) { return CanvasItem.FieldTypes.Image; }
+			if (o is BRIRITOR.Editor.Domain.Barcodes.BarcodeFormulaAplink) { return CanvasItem.FieldTypes.Barcode; }
+			return CanvasItem.FieldTypes.FixedText;
 		}
 
 		#region Botón de Tocar o no los elementos

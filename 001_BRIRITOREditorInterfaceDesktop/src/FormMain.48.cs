@@ -252,7 +252,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
             if (configuracion.getPrimeroPosicionDelObjeto())
             {
                 btnAddPredisenyImage.BackColor = Color.LightBlue;
-                TypeObjectClcikMode = ctrlPrincipal.FieldTypes.PdfImage;
+                TypeObjectClcikMode = ctrlPrincipal.FieldTypes.ImagePrediseny;
                 EnablarTodaLaPantallaMenosCanvas(false);
             }
             else

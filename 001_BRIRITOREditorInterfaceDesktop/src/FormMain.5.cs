@@ -44,7 +44,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         switch (ctrl.machine.PMAQUINA.TYPE.ToUpper())
                         {
                             case "APLINK":
-                                ctrl.MachineType = ctrlPrincipal.MachineTypes.APLINK;
+                                ctrl.MachineType = ctrlPrincipal.MachineTypes.Aplink;
                                 break;
                             case "TJX":
                                 ctrl.MachineType = ctrlPrincipal.MachineTypes.TJX;
@@ -138,7 +138,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                 }
                 // Without a controller, one is created as APLINK. No machine is chosen and no type
                 // is mapped in this call.
-                ctrl = new ctrlPrincipal(ctrlPrincipal.MachineTypes.APLINK, nombreAplicacio);
+                ctrl = new ctrlPrincipal(ctrlPrincipal.MachineTypes.Aplink, nombreAplicacio);
             }
 
             Log.Debug("FIN: " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name);
@@ -427,7 +427,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
             {
                 // A missing type is stored as APLINK on the machine itself, so it stays after this
                 // call.
-                if (ctrl.machine.PMAQUINA.TYPE == null) ctrl.machine.PMAQUINA.TYPE = ctrlPrincipal.MachineTypes.APLINK.ToString();
+                if (ctrl.machine.PMAQUINA.TYPE == null) ctrl.machine.PMAQUINA.TYPE = ctrlPrincipal.MachineTypes.Aplink.ToString();
                 switch (ctrl.machine.PMAQUINA.TYPE.ToUpper())
                 {
                     case "APLINK":

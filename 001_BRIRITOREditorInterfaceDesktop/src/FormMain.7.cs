@@ -193,14 +193,14 @@ namespace BRIRITOR.Editor.Interface.Desktop
                 setColorObjetoSegunCabezal(mycuadradito);
 
                 long idCanvasItem = ctrl.addListObject(mycuadradito,
-                    g, ctrlPrincipal.FieldTypes.CUADRADO, true);
+                    g, ctrlPrincipal.FieldTypes.Frame, true);
 
                 // The bitmap is fetched with the new id, because the old canvas item has been
                 // disposed.
                 Bitmap bmp = ctrl.getListObjectsBitmap(idCanvasItem);
                 canvas.AddItem(idCanvasItem, bmp, Convert.ToSingle(mycuadradito.PositionX),
                     Convert.ToSingle(mycuadradito.PositionY),
-                    mycuadradito.Alignment, mycuadradito.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.CUADRADO, false, false, false);
+                    mycuadradito.Alignment, mycuadradito.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Frame, false, false, false);
 
                 ////////https://stackoverflow.com/questions/3099042/system-collections-generic-dictionary-clear-vs-new-dictionarystring-string
                 canvas.dicCuadrado = new System.Collections.Generic.Dictionary<string, string>();
@@ -370,12 +370,12 @@ namespace BRIRITOR.Editor.Interface.Desktop
                 setColorObjetoSegunCabezal(mycuadradito);
 
                 long idCanvasItem = ctrl.addListObject(mycuadradito,
-                    g, ctrlPrincipal.FieldTypes.CIRCULO, true);
+                    g, ctrlPrincipal.FieldTypes.Cercle, true);
 
                 Bitmap bmp = ctrl.getListObjectsBitmap(idCanvasItem);
                 canvas.AddItem(idCanvasItem, bmp, Convert.ToSingle(mycuadradito.PositionX),
                     Convert.ToSingle(mycuadradito.PositionY),
-                    mycuadradito.Alignment, mycuadradito.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.CIRCULO, false, false, false);
+                    mycuadradito.Alignment, mycuadradito.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Cercle, false, false, false);
 
                 refrescarArbolObjetos();
 
@@ -695,7 +695,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                 mycuadradito.posicionXFinal = wcuadradito / canvas.sngZoomFactor;
                 mycuadradito.posicionYFinal = hcuadradito / canvas.sngZoomFactor;
                 long idCanvasItem = ctrl.addListObject(mycuadradito,
-                    g, ctrlPrincipal.FieldTypes.LINE, true);
+                    g, ctrlPrincipal.FieldTypes.Line, true);
 
                 Bitmap bmp = ctrl.getListObjectsBitmap(idCanvasItem);
                 // Lines that are not printable are drawn grey. Printable counts only when its text
@@ -734,7 +734,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     mycuadradito.posicionYFinal = mycuadradito.posicionYFinal - flotadorMarcoPosY;
                 }
 
-                this.canvas.AddLine(GenericCanvas.CanvasItem.FieldTypes.LINE, idCanvasItem, bmp, Convert.ToSingle(mycuadradito.PositionX),
+                this.canvas.AddLine(GenericCanvas.CanvasItem.FieldTypes.Line, idCanvasItem, bmp, Convert.ToSingle(mycuadradito.PositionX),
                     Convert.ToSingle(mycuadradito.PositionY),
                     mycuadradito.posicionXFinal,
                     mycuadradito.posicionYFinal,
@@ -971,7 +971,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     //Espacio multilinea
 
                     long idCanvasItem = ctrl.addListObject(textlit, CreateGraphics(),
-                        ctrlPrincipal.FieldTypes.TEXTLITERAL, true);
+                        ctrlPrincipal.FieldTypes.FixedText, true);
                     //Espacio multilinea
                     Bitmap bmp = ctrl.getListObjectsBitmap(idCanvasItem);
 
@@ -980,7 +980,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     canvas.AddItem(idCanvasItem, bmp, Convert.ToSingle(textlit.PositionX),
                         Convert.ToSingle(textlit.PositionY),
                         textlit.Alignment, textlit.Rotation.ToString(),
-                        GenericCanvas.CanvasItem.FieldTypes.TEXTLITERAL,
+                        GenericCanvas.CanvasItem.FieldTypes.FixedText,
                         false, false, ((TextLiteralAplink)textlit).Multilinea, 0, 0);
                     //Espacio multilinea
 
@@ -1186,7 +1186,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     }
                     //Espacio multilinea
                     long idCanvasItem = ctrl.addListObject(textVar, CreateGraphics(),
-                        ctrlPrincipal.FieldTypes.TEXTVARIADO, true);
+                        ctrlPrincipal.FieldTypes.VariableText, true);
                     //Espacio multilinea
                     Bitmap bmp = ctrl.getListObjectsBitmap(idCanvasItem);
 
@@ -1194,7 +1194,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     canvas.AddItem(idCanvasItem, bmp, Convert.ToSingle(textVar.PositionX),
                         Convert.ToSingle(textVar.PositionY),
                         textVar.Alignment, textVar.Rotation.ToString(),
-                        GenericCanvas.CanvasItem.FieldTypes.TEXTVARIADO,
+                        GenericCanvas.CanvasItem.FieldTypes.VariableText,
                         false, false, ((TextVariableAplink)textVar).Multilinea, 0, 0);
 
                     ////////https://stackoverflow.com/questions/3099042/system-collections-generic-dictionary-clear-vs-new-dictionarystring-string

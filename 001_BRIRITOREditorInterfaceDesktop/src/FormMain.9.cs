@@ -306,7 +306,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 
                     if (!(listaNuevaPicBox2R[i] is LineAplink))
                     {
-                        canvas.AddItem(id1, nuevoObj1, Convert.ToSingle(left), Convert.ToSingle(top), listaNuevaPicBox2R[i].Alignment, listaNuevaPicBox2R[i].Rotation.ToString(), CanvasItem.FieldTypes.Data, listaNuevaPicBox2R[i].OverSimpling);
+                        canvas.AddItem(id1, nuevoObj1, Convert.ToSingle(left), Convert.ToSingle(top), listaNuevaPicBox2R[i].Alignment, listaNuevaPicBox2R[i].Rotation.ToString(), CanvasItem.FieldTypes.FixedText, listaNuevaPicBox2R[i].OverSimpling);
                     }
                     else
                     {
@@ -316,13 +316,13 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         // instead, so it is still shown.
                         try
                         {
-                            canvas.AddLine(CanvasItem.FieldTypes.Data, id1, nuevoObj1, Convert.ToSingle(((LineAplink)listaNuevaPicBox2R[i]).PositionX), Convert.ToSingle(((LineAplink)listaNuevaPicBox2R[i]).PositionY), Convert.ToSingle(((LineAplink)listaNuevaPicBox2R[i]).posicionXFinal), Convert.ToSingle(((LineAplink)listaNuevaPicBox2R[i]).posicionYFinal), ((LineAplink)listaNuevaPicBox2R[i]).LineWidth, listaNuevaPicBox2R[i].Color, AnchorPoint.TopLeft, listaNuevaPicBox2R[i].Rotation.ToString());
+                            canvas.AddLine(CanvasItem.FieldTypes.FixedText, id1, nuevoObj1, Convert.ToSingle(((LineAplink)listaNuevaPicBox2R[i]).PositionX), Convert.ToSingle(((LineAplink)listaNuevaPicBox2R[i]).PositionY), Convert.ToSingle(((LineAplink)listaNuevaPicBox2R[i]).posicionXFinal), Convert.ToSingle(((LineAplink)listaNuevaPicBox2R[i]).posicionYFinal), ((LineAplink)listaNuevaPicBox2R[i]).LineWidth, listaNuevaPicBox2R[i].Color, AnchorPoint.TopLeft, listaNuevaPicBox2R[i].Rotation.ToString());
                         }
                         catch (Exception ex)
                         {
                             Log.Warn(MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name + "\n" + ex.ToString());
                             // The fallback adds the item as Text, not Data as in the branch above.
-                            canvas.AddItem(id1, nuevoObj1, Convert.ToSingle(left), Convert.ToSingle(top), listaNuevaPicBox2R[i].Alignment, listaNuevaPicBox2R[i].Rotation.ToString(), CanvasItem.FieldTypes.Text, listaNuevaPicBox2R[i].OverSimpling);
+                            canvas.AddItem(id1, nuevoObj1, Convert.ToSingle(left), Convert.ToSingle(top), listaNuevaPicBox2R[i].Alignment, listaNuevaPicBox2R[i].Rotation.ToString(), CanvasItem.FieldTypes.FixedText, listaNuevaPicBox2R[i].OverSimpling);
 
                         }
                     }
@@ -603,7 +603,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 
                     if (!(listaNuevaPicBox2R[i] is LineAplink))
                     {
-                        canvas.AddItem(id1, nuevoObj1, Convert.ToSingle(left), Convert.ToSingle(top), listaNuevaPicBox2R[i].Alignment, listaNuevaPicBox2R[i].Rotation.ToString(), CanvasItem.FieldTypes.Data, listaNuevaPicBox2R[i].OverSimpling);
+                        canvas.AddItem(id1, nuevoObj1, Convert.ToSingle(left), Convert.ToSingle(top), listaNuevaPicBox2R[i].Alignment, listaNuevaPicBox2R[i].Rotation.ToString(), CanvasItem.FieldTypes.FixedText, listaNuevaPicBox2R[i].OverSimpling);
                     }
                     else
                     {
@@ -611,14 +611,14 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         {
                             // A line sent to the back keeps its own Color, while lines in the
                             // second loop are drawn black.
-                            canvas.AddLine(CanvasItem.FieldTypes.Data, id1, nuevoObj1, Convert.ToSingle((listaNuevaPicBox2R[i] as LineAplink).PositionX), Convert.ToSingle((listaNuevaPicBox2R[i] as LineAplink).PositionY), Convert.ToSingle((listaNuevaPicBox2R[i] as LineAplink).posicionXFinal), Convert.ToSingle((listaNuevaPicBox2R[i] as LineAplink).posicionYFinal), ((LineAplink)listaNuevaPicBox2R[i]).LineWidth, listaNuevaPicBox2R[i].Color, AnchorPoint.TopLeft, listaNuevaPicBox2R[i].Rotation.ToString());
+                            canvas.AddLine(CanvasItem.FieldTypes.FixedText, id1, nuevoObj1, Convert.ToSingle((listaNuevaPicBox2R[i] as LineAplink).PositionX), Convert.ToSingle((listaNuevaPicBox2R[i] as LineAplink).PositionY), Convert.ToSingle((listaNuevaPicBox2R[i] as LineAplink).posicionXFinal), Convert.ToSingle((listaNuevaPicBox2R[i] as LineAplink).posicionYFinal), ((LineAplink)listaNuevaPicBox2R[i]).LineWidth, listaNuevaPicBox2R[i].Color, AnchorPoint.TopLeft, listaNuevaPicBox2R[i].Rotation.ToString());
                         }
                         catch (Exception ex)
                         {
                             Log.Warn(MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name + "\n" + ex.ToString());
                             // This fallback keeps the line visible as a bitmap at its position
                             // when AddLine throws.
-                            canvas.AddItem(id1, nuevoObj1, Convert.ToSingle(left), Convert.ToSingle(top), listaNuevaPicBox2R[i].Alignment, listaNuevaPicBox2R[i].Rotation.ToString(), CanvasItem.FieldTypes.Text, listaNuevaPicBox2R[i].OverSimpling);
+                            canvas.AddItem(id1, nuevoObj1, Convert.ToSingle(left), Convert.ToSingle(top), listaNuevaPicBox2R[i].Alignment, listaNuevaPicBox2R[i].Rotation.ToString(), CanvasItem.FieldTypes.FixedText, listaNuevaPicBox2R[i].OverSimpling);
                         }
                     }
 

@@ -95,11 +95,11 @@ namespace BRIRITOR.Editor.Interface.Desktop
                 }
             }
             System.Drawing.Graphics g = this.CreateGraphics();
-            Int64 id = this.ctrl.addListObject(objeto, g, Control.ctrlPrincipal.FieldTypes.TextDateTimeAplink);
+            Int64 id = this.ctrl.addListObject(objeto, g, Control.ctrlPrincipal.FieldTypes.Datetime);
             System.Drawing.Bitmap imag;
             imag = this.ctrl.getListObjectsBitmap(id);
             objeto.OverSimpling = true;
-            canvas.AddItem(id, imag, posX, posY, objeto.Alignment, objeto.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.DateTimeAplink, objeto.OverSimpling, false, false);
+            canvas.AddItem(id, imag, posX, posY, objeto.Alignment, objeto.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Datetime, objeto.OverSimpling, false, false);
             canvas.UnselectAllItems();
             canvas.SelectItem(id);
             VerBotonesSegunObjeto(canvas.SelectedObjects);
@@ -198,11 +198,11 @@ namespace BRIRITOR.Editor.Interface.Desktop
                 }
             }
             System.Drawing.Graphics g = this.CreateGraphics();
-            Int64 id = this.ctrl.addListObject(objeto, g, Control.ctrlPrincipal.FieldTypes.TextVariableAplink);
+            Int64 id = this.ctrl.addListObject(objeto, g, Control.ctrlPrincipal.FieldTypes.VariableText);
             System.Drawing.Bitmap imag;
             imag = this.ctrl.getListObjectsBitmap(id);
             objeto.OverSimpling = true;
-            canvas.AddItem(id, imag, posX, posY, objeto.Alignment, objeto.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.TextVariableAplink, objeto.OverSimpling, false, false);
+            canvas.AddItem(id, imag, posX, posY, objeto.Alignment, objeto.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.VariableText, objeto.OverSimpling, false, false);
             canvas.UnselectAllItems();
             canvas.SelectItem(id);
             VerBotonesSegunObjeto(canvas.SelectedObjects);
@@ -302,11 +302,11 @@ namespace BRIRITOR.Editor.Interface.Desktop
                 }
             }
             System.Drawing.Graphics g = this.CreateGraphics();
-            Int64 id = this.ctrl.addListObject(objeto, g, Control.ctrlPrincipal.FieldTypes.TextCounterAplink);
+            Int64 id = this.ctrl.addListObject(objeto, g, Control.ctrlPrincipal.FieldTypes.Counter);
             System.Drawing.Bitmap imag;
             imag = this.ctrl.getListObjectsBitmap(id);
             objeto.OverSimpling = true;
-            canvas.AddItem(id, imag, posX, posY, objeto.Alignment, objeto.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.TextCounterAplink, objeto.OverSimpling, false, false);
+            canvas.AddItem(id, imag, posX, posY, objeto.Alignment, objeto.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Counter, objeto.OverSimpling, false, false);
             canvas.UnselectAllItems();
             canvas.SelectItem(id);
             VerBotonesSegunObjeto(canvas.SelectedObjects);
@@ -325,14 +325,14 @@ namespace BRIRITOR.Editor.Interface.Desktop
             System.Drawing.Graphics g = this.CreateGraphics();
             float posX = System.Convert.ToSingle(objeto.PositionX);
             float posY = System.Convert.ToSingle(objeto.PositionY);
-            Int64 id = this.ctrl.addListObject(objeto, g, Control.ctrlPrincipal.FieldTypes.GS1_128);
+            Int64 id = this.ctrl.addListObject(objeto, g, Control.ctrlPrincipal.FieldTypes.Barcode);
             if (id < 0 || ctrl.getError())
             {
                 //Damos un error.
                 System.Drawing.Size newSize = new System.Drawing.Size(100, 100);
                 System.Drawing.Bitmap imag;
                 imag = new System.Drawing.Bitmap(Properties.Resources.ErrorCreacionCodigoDeBarras, newSize);
-                canvas.AddItem(id, imag, posX, posY, objeto.Alignment, objeto.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.BarcodeAplink, false, false, false);
+                canvas.AddItem(id, imag, posX, posY, objeto.Alignment, objeto.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Barcode, false, false, false);
                 ctrl.setError(false);
                 canvas.UnselectAllItems();
                 canvas.SelectItem(id);
@@ -344,7 +344,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
             {
                 System.Drawing.Bitmap imag;
                 imag = this.ctrl.getListObjectsBitmap(id);
-                canvas.AddItem(id, imag, posX, posY, objeto.Alignment, objeto.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.BarcodeAplink, false, false, false);
+                canvas.AddItem(id, imag, posX, posY, objeto.Alignment, objeto.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Barcode, false, false, false);
                 canvas.UnselectAllItems();
                 canvas.SelectItem(id);
                 VerBotonesSegunObjeto(canvas.SelectedObjects);

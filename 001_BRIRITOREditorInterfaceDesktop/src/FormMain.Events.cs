@@ -183,7 +183,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 								// Barcodes on APLINK get both bars unless the symbology is one of
 								// those listed or the barcode has a PickCode. For any machine type
 								// other than APLINK or LASER, the bars keep their previous state.
-								if (ctrl.MachineType == BRIRITOR.Editor.Control.ctrlPrincipal.MachineTypes.APLINK) {
+								if (ctrl.MachineType == BRIRITOR.Editor.Control.ctrlPrincipal.MachineTypes.Aplink) {
 									Symbology symbology = ((iBarcodeObject)obj).Symbology;
 									bool esPickcode = false;
 									if (obj is BarcodeFormulaAplink && ((BarcodeFormulaAplink)obj).PickCode != null)
@@ -202,7 +202,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 										EnablarBarraFormas(false);
 										EnablarBarraTexto(false);
 									}
-								} else if (ctrl.MachineType == BRIRITOR.Editor.Control.ctrlPrincipal.MachineTypes.LASER) {
+								} else if (ctrl.MachineType == BRIRITOR.Editor.Control.ctrlPrincipal.MachineTypes.Externo) {
 									EnablarBarraFormas(false);
 									EnablarBarraTexto(false);
 								}
@@ -219,10 +219,10 @@ namespace BRIRITOR.Editor.Interface.Desktop
 								CambiarIconosDeTextoDeEnabledADisabled((TextObject)obj);
 							} else if (obj is TextFormulaAplink || obj is TextFormulaAplink) {
 								CambiarIconosDeTextoDeEnabledADisabled((TextObject)obj);
-								if (ctrl.MachineType == BRIRITOR.Editor.Control.ctrlPrincipal.MachineTypes.APLINK) {
+								if (ctrl.MachineType == BRIRITOR.Editor.Control.ctrlPrincipal.MachineTypes.Aplink) {
 									EnablarBarraFormas(false);
 									EnablarBarraTexto(true);
-								} else if (ctrl.MachineType == BRIRITOR.Editor.Control.ctrlPrincipal.MachineTypes.LASER) {
+								} else if (ctrl.MachineType == BRIRITOR.Editor.Control.ctrlPrincipal.MachineTypes.Externo) {
 									EnablarBarraFormas(false);
 									EnablarBarraTexto(false);
 								}
@@ -337,7 +337,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 			    btnFontType.Enabled = ver;
 			}
 
-			if (ctrl.machine.PRINTER_TYPE == Control.ctrlPrincipal.MachineTypes.APLINK
+			if (ctrl.machine.PRINTER_TYPE == Control.ctrlPrincipal.MachineTypes.Aplink
                 || ctrl.machine.PRINTER_TYPE == Control.ctrlPrincipal.MachineTypes.HR) {
 				this.btnRestFont.Enabled = ver;
 				this.btnSumFont.Enabled = ver;
@@ -539,10 +539,10 @@ namespace BRIRITOR.Editor.Interface.Desktop
 					ctrl.deleteObjectToList(id);
 					canvas.RemoveItem(id, true);
 					Graphics g = this.CreateGraphics();
-					posicion = ctrl.addListObject(objNuevo, g, Editor.Control.ctrlPrincipal.FieldTypes.AplinkTextLiteral, true);
+					posicion = ctrl.addListObject(objNuevo, g, Editor.Control.ctrlPrincipal.FieldTypes.FixedText, true);
 					//Convertir caja de texto o poner caja de texto como imagen en el canvas
 					Bitmap bmp = ctrl.getListObjectsBitmap(posicion);
-					canvas.AddItem(posicion, bmp, x, y, obj.Alignment, obj.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.AplinkText, true, false, ((TextLiteralAplink)obj).Multilinea, 0f, 0f);
+					canvas.AddItem(posicion, bmp, x, y, obj.Alignment, obj.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.FixedText, true, false, ((TextLiteralAplink)obj).Multilinea, 0f, 0f);
 					// Rotation is reapplied from the original object only if AddItem registered
 					// the new id.
 					if (canvas.Items.ContainsKey(posicion)) {
@@ -559,10 +559,10 @@ namespace BRIRITOR.Editor.Interface.Desktop
 					ctrl.deleteObjectToList(id);
 					canvas.RemoveItem(id, true);
 					Graphics g = this.CreateGraphics();
-					posicion = ctrl.addListObject(objNuevo, g, Editor.Control.ctrlPrincipal.FieldTypes.AplinkVariableText, true);
+					posicion = ctrl.addListObject(objNuevo, g, Editor.Control.ctrlPrincipal.FieldTypes.VariableText, true);
 					//Convertir caja de texto o poner caja de texto como imagen en el canvas
 					Bitmap bmp = ctrl.getListObjectsBitmap(posicion);
-					canvas.AddItem(posicion, bmp, x, y, obj.Alignment, obj.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.AplinkVariableText, true, false, ((TextVariableAplink)objNuevo).Multilinea, ((TextVariableAplink)objNuevo).Multilinea_Ancho, ((TextVariableAplink)objNuevo).Multilinea_Alto);
+					canvas.AddItem(posicion, bmp, x, y, obj.Alignment, obj.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.VariableText, true, false, ((TextVariableAplink)objNuevo).Multilinea, ((TextVariableAplink)objNuevo).Multilinea_Ancho, ((TextVariableAplink)objNuevo).Multilinea_Alto);
 					if (canvas.Items.ContainsKey(posicion)) {
 						canvas.Items[posicion].rotacion = obj.Rotation.ToString();
 					}
@@ -574,10 +574,10 @@ namespace BRIRITOR.Editor.Interface.Desktop
 					ctrl.deleteObjectToList(id);
 					canvas.RemoveItem(id, true);
 					Graphics g = this.CreateGraphics();
-					posicion = ctrl.addListObject(obj, g, Editor.Control.ctrlPrincipal.FieldTypes.AplinkCounterText, true);
+					posicion = ctrl.addListObject(obj, g, Editor.Control.ctrlPrincipal.FieldTypes.Counter, true);
 					//Convertir caja de texto o poner caja de texto como imagen en el canvas
 					Bitmap bmp = ctrl.getListObjectsBitmap(posicion);
-					canvas.AddItem(posicion, bmp, x, y, obj.Alignment, obj.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.AplinkCounterText, true, false, false, 0f, 0f);
+					canvas.AddItem(posicion, bmp, x, y, obj.Alignment, obj.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Counter, true, false, false, 0f, 0f);
 					if (canvas.Items.ContainsKey(posicion)) {
 						canvas.Items[posicion].rotacion = obj.Rotation.ToString();
 					}
@@ -589,10 +589,10 @@ namespace BRIRITOR.Editor.Interface.Desktop
 					ctrl.deleteObjectToList(id);
 					canvas.RemoveItem(id, true);
 					Graphics g = this.CreateGraphics();
-					posicion = ctrl.addListObject(obj, g, Editor.Control.ctrlPrincipal.FieldTypes.AplinkCounterText, true);
+					posicion = ctrl.addListObject(obj, g, Editor.Control.ctrlPrincipal.FieldTypes.Counter, true);
 					//Convertir caja de texto o poner caja de texto como imagen en el canvas
 					Bitmap bmp = ctrl.getListObjectsBitmap(posicion);
-					canvas.AddItem(posicion, bmp, x, y, obj.Alignment, obj.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.AplinkCounterText, true, false, false, 0f, 0f);
+					canvas.AddItem(posicion, bmp, x, y, obj.Alignment, obj.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Counter, true, false, false, 0f, 0f);
 					if (canvas.Items.ContainsKey(posicion)) {
 						canvas.Items[posicion].rotacion = obj.Rotation.ToString();
 					}
@@ -605,9 +605,9 @@ namespace BRIRITOR.Editor.Interface.Desktop
 					ctrl.deleteObjectToList(id);
 					canvas.RemoveItem(id, true);
 					Graphics g = this.CreateGraphics();
-					posicion = ctrl.addListObject(objNuevo, g, Editor.Control.ctrlPrincipal.FieldTypes.AplinkBarcodeFormula, true);
+					posicion = ctrl.addListObject(objNuevo, g, Editor.Control.ctrlPrincipal.FieldTypes.Formula, true);
 					Bitmap bmp = ctrl.getListObjectsBitmap(posicion);
-					canvas.AddItem(posicion, bmp, x, y, obj.Alignment, obj.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.AplinkBarcodeFormula, false, false, false, 0f, 0f);
+					canvas.AddItem(posicion, bmp, x, y, obj.Alignment, obj.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Formula, false, false, false, 0f, 0f);
 					if (canvas.Items.ContainsKey(posicion)) {
 						canvas.Items[posicion].rotacion = obj.Rotation.ToString();
 					}
@@ -619,9 +619,9 @@ namespace BRIRITOR.Editor.Interface.Desktop
 					ctrl.deleteObjectToList(id);
 					canvas.RemoveItem(id, true);
 					Graphics g = this.CreateGraphics();
-					posicion = ctrl.addListObject(objNuevo, g, Editor.Control.ctrlPrincipal.FieldTypes.AplinkTextFormula, true);
+					posicion = ctrl.addListObject(objNuevo, g, Editor.Control.ctrlPrincipal.FieldTypes.Formula, true);
 					Bitmap bmp = ctrl.getListObjectsBitmap(posicion);
-					canvas.AddItem(posicion, bmp, x, y, obj.Alignment, obj.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.AplinkTextFormula, false, false, false, 0f, 0f);
+					canvas.AddItem(posicion, bmp, x, y, obj.Alignment, obj.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Formula, false, false, false, 0f, 0f);
 					if (canvas.Items.ContainsKey(posicion)) {
 						canvas.Items[posicion].rotacion = obj.Rotation.ToString();
 					}

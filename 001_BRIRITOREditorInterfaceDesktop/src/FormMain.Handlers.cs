@@ -338,7 +338,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 
                 // The dialog opens only when the save succeeded. Machine types other than Aplink,
                 // TJX and HR open nothing.
-                if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.APLINK && (savedOk && existsLabel))
+                if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Aplink && (savedOk && existsLabel))
                 {
                     #region "para imprimir a jpg el objeto del texto fijo"
                     foreach (LabelObject o in ctrl.getColeccionDeObjetos())

@@ -137,13 +137,13 @@ namespace BRIRITOR.Editor.Interface.Desktop
                             Graphics e = CreateGraphics();
 
                             objeto.OverSimpling = true;
-                            long iItemId = ctrl.addListObject(objeto, e, ctrlPrincipal.FieldTypes.TEXTOVARIABLE, objeto.OverSimpling);
+                            long iItemId = ctrl.addListObject(objeto, e, ctrlPrincipal.FieldTypes.VariableText, objeto.OverSimpling);
                             // The order matters: addListObject returns the id, and that same id
                             // fetches the bitmap and registers the canvas item, so the list entry
                             // and the canvas item stay linked.
                             Bitmap bmObjeto = ctrl.getListObjectsBitmap(iItemId);
 
-                            canvas.AddItem(iItemId, bmObjeto, fPosX, fPosY, objeto.Alignment, objeto.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.TEXTOVARIABLE, objeto.OverSimpling, false, objeto.Multilinea, objeto.Multilinea_Ancho, objeto.Multilinea_Alto);
+                            canvas.AddItem(iItemId, bmObjeto, fPosX, fPosY, objeto.Alignment, objeto.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.VariableText, objeto.OverSimpling, false, objeto.Multilinea, objeto.Multilinea_Ancho, objeto.Multilinea_Alto);
                             // Clearing the selection first leaves the new item as the only
                             // selected one, and the toolbar buttons are then set for it alone.
                             canvas.UnselectAllItems();
@@ -255,9 +255,9 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         setColorObjetoSegunCabezal(objeto);
 
                         objeto.OverSimpling = true;
-                        long iItemId = ctrl.addListObject(objeto, e, ctrlPrincipal.FieldTypes.TEXTOVARIABLE, true);
+                        long iItemId = ctrl.addListObject(objeto, e, ctrlPrincipal.FieldTypes.VariableText, true);
                         Bitmap bmObjeto = ctrl.getListObjectsBitmap(iItemId);
-                        canvas.AddItem(iItemId, bmObjeto, fPosX, fPosY, objeto.Alignment, objeto.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.TEXTOVARIABLE, objeto.OverSimpling, false, objeto.Multilinea, objeto.Multilinea_Ancho, objeto.Multilinea_Alto);
+                        canvas.AddItem(iItemId, bmObjeto, fPosX, fPosY, objeto.Alignment, objeto.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.VariableText, objeto.OverSimpling, false, objeto.Multilinea, objeto.Multilinea_Ancho, objeto.Multilinea_Alto);
                         canvas.UnselectAllItems();
 
                         //Seleccionamos el objeto
@@ -336,10 +336,10 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     Graphics e = CreateGraphics();
 
                     objeto.OverSimpling = true;
-                    long iItemId = ctrl.addListObject(objeto, e, ctrlPrincipal.FieldTypes.TEXTCOUNTER, true);
+                    long iItemId = ctrl.addListObject(objeto, e, ctrlPrincipal.FieldTypes.Counter, true);
                     Bitmap bmObjeto = ctrl.getListObjectsBitmap(iItemId);
 
-                    canvas.AddItem(iItemId, bmObjeto, fPosX, fPosY, objeto.Alignment, objeto.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.TEXTCOUNTER, objeto.OverSimpling, false, false, 0, 0);
+                    canvas.AddItem(iItemId, bmObjeto, fPosX, fPosY, objeto.Alignment, objeto.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Counter, objeto.OverSimpling, false, false, 0, 0);
                     canvas.UnselectAllItems();
 
                     //Seleccionamos el objeto
@@ -362,7 +362,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                 // saved font is never applied: the object's current font is checked and replaced
                 // by Consolas only if rejected. Bold, underline and italic still come from the
                 // saved settings below.
-                if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.TJXMACHINE)
+                if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.TJX)
                 {
                     if (ctrl.FuenteAceptadaParaElTij(objeto.fuente, objeto, false) == false)
                     {
@@ -463,9 +463,9 @@ namespace BRIRITOR.Editor.Interface.Desktop
                 setColorObjetoSegunCabezal(objeto);
 
                 objeto.OverSimpling = true;
-                long iItemId = ctrl.addListObject(objeto, e, ctrlPrincipal.FieldTypes.TEXTCOUNTER, true);
+                long iItemId = ctrl.addListObject(objeto, e, ctrlPrincipal.FieldTypes.Counter, true);
                 Bitmap bmObjeto = ctrl.getListObjectsBitmap(iItemId);
-                canvas.AddItem(iItemId, bmObjeto, fPosX, fPosY, objeto.Alignment, objeto.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.TEXTCOUNTER, objeto.OverSimpling, false, false, 0, 0);
+                canvas.AddItem(iItemId, bmObjeto, fPosX, fPosY, objeto.Alignment, objeto.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Counter, objeto.OverSimpling, false, false, 0, 0);
                 canvas.UnselectAllItems();
 
                 //Seleccionamos el objeto
@@ -553,10 +553,10 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         Graphics e = CreateGraphics();
 
                         objeto.OverSimpling = true;
-                        long iItemId = ctrl.addListObject(objeto, e, ctrlPrincipal.FieldTypes.TEXTDATE, true);
+                        long iItemId = ctrl.addListObject(objeto, e, ctrlPrincipal.FieldTypes.Datetime, true);
                         Bitmap bmObjeto = ctrl.getListObjectsBitmap(iItemId);
 
-                        canvas.AddItem(iItemId, bmObjeto, fPosX, fPosY, objeto.Alignment, objeto.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.TEXTDATE, objeto.OverSimpling, false, false, 0, 0);
+                        canvas.AddItem(iItemId, bmObjeto, fPosX, fPosY, objeto.Alignment, objeto.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Datetime, objeto.OverSimpling, false, false, 0, 0);
                         canvas.UnselectAllItems();
 
                         //Seleccionamos el objeto
@@ -585,7 +585,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 
                         // The font check needs both the TJX name and the TJXMACHINE type. Bold,
                         // underline and italic are forced off on the name alone.
-                        if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.TJXMACHINE)
+                        if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.TJX)
                         {
                             if (ctrl.FuenteAceptadaParaElTij(objeto.fuente, objeto, false) == false)
                             {
@@ -672,9 +672,9 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     //Vamos a poner el objeto de color según su cabezal
                     setColorObjetoSegunCabezal(objeto);
 
-                    long iItemId = ctrl.addListObject(objeto, e, ctrlPrincipal.FieldTypes.TEXTDATE, true);
+                    long iItemId = ctrl.addListObject(objeto, e, ctrlPrincipal.FieldTypes.Datetime, true);
                     Bitmap bmObjeto = ctrl.getListObjectsBitmap(iItemId);
-                    canvas.AddItem(iItemId, bmObjeto, fPosX, fPosY, objeto.Alignment, objeto.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.TEXTDATE, objeto.OverSimpling, false, false, 0, 0);
+                    canvas.AddItem(iItemId, bmObjeto, fPosX, fPosY, objeto.Alignment, objeto.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Datetime, objeto.OverSimpling, false, false, 0, 0);
                     canvas.UnselectAllItems();
 
                     //Seleccionamos el objeto

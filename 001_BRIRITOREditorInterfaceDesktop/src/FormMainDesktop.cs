@@ -150,7 +150,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                             // Printer types other than KEYSTONE pass the new size to
                             // enviarACanvasDespuesDeCrecer. KEYSTONE instead writes a resampled
                             // bitmap file and replaces the object in the list and on the canvas.
-                            if (ctrl.machine.PRINTER_TYPE != ctrlPrincipal.MachineTypes.KEYSTONE)
+                            if (ctrl.machine.PRINTER_TYPE != ctrlPrincipal.MachineTypes.Externo)
                             {
                                 enviarACanvasDespuesDeCrecer((BaseObject)oFieldToPrint, Convert.ToInt32(nAnchoImagenAnterior), Convert.ToInt32(nAltoImagenAnterior), true);
                             }
@@ -258,7 +258,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                             ((ImageObject)oFieldToPrint).RedimensionadaDesdeMenuPrincipal = true;
                             // This is the same printer split as in the vertical grow. The canvas
                             // gets the rounded new width and height.
-                            if (ctrl.machine.PRINTER_TYPE != ctrlPrincipal.MachineTypes.KEYSTONE)
+                            if (ctrl.machine.PRINTER_TYPE != ctrlPrincipal.MachineTypes.Externo)
                             {
                                 enviarACanvasDespuesDeCrecer((BaseObject)oFieldToPrint, Convert.ToInt32(ancho), Convert.ToInt32(alto), true);
                             }
@@ -344,7 +344,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                             ((ImageObject)oFieldToPrint).ImgHeight = Convert.ToInt32(alto);
                             ((ImageObject)oFieldToPrint).ImgWidth = Convert.ToInt32(ancho);
                             ((ImageObject)oFieldToPrint).RedimensionadaDesdeMenuPrincipal = true;
-                            if (ctrl.machine.PRINTER_TYPE != ctrlPrincipal.MachineTypes.KEYSTONE)
+                            if (ctrl.machine.PRINTER_TYPE != ctrlPrincipal.MachineTypes.Externo)
                             {
                                 enviarACanvasDespuesDeCrecer((BaseObject)oFieldToPrint, Convert.ToInt32(ancho), Convert.ToInt32(alto), true);
                             }
@@ -409,7 +409,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
             Log.Debug("INI: " + System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.FullName + "." +
                           System.Reflection.MethodBase.GetCurrentMethod().Name);
             //codeBar 150 6x6
-            if (ctrl != null && ctrl.machine != null && ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.HARMAN &&
+            if (ctrl != null && ctrl.machine != null && ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Externo &&
                 ctrl.machine.PMAQUINA != null && ctrl.machine.PMAQUINA.RESOLUCION_VERTICAL == 150)
             {
                 // HARMAN printers at a vertical resolution of 150 show this notice before a
@@ -429,7 +429,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
             if (configuracion.getPrimeroPosicionDelObjeto())
             {
                 btnAddBarcode.BackColor = Color.LightBlue;
-                TypeObjectClcikMode = ctrlPrincipal.FieldTypes.BarCode;
+                TypeObjectClcikMode = ctrlPrincipal.FieldTypes.Barcode;
                 EnablarTodaLaPantallaMenosCanvas(false);
             }
             else
@@ -508,7 +508,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
             {
                 // This uses the same two modes, and creates a date and time field.
                 btnAddDatetime.BackColor = Color.LightBlue;
-                TypeObjectClcikMode = ctrlPrincipal.FieldTypes.DateTime;
+                TypeObjectClcikMode = ctrlPrincipal.FieldTypes.Datetime;
                 EnablarTodaLaPantallaMenosCanvas(false);
             }
             else
@@ -655,7 +655,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
             if (configuracion.getPrimeroPosicionDelObjeto())
             {
                 btnAddShape.BackColor = Color.LightBlue;
-                TypeObjectClcikMode = ctrlPrincipal.FieldTypes.Shape;
+                TypeObjectClcikMode = ctrlPrincipal.FieldTypes.Line;
                 EnablarTodaLaPantallaMenosCanvas(false);
             }
             else
@@ -700,7 +700,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
             if (configuracion.getPrimeroPosicionDelObjeto())
             {
                 btnAddCercle.BackColor = Color.LightBlue;
-                TypeObjectClcikMode = ctrlPrincipal.FieldTypes.Circle;
+                TypeObjectClcikMode = ctrlPrincipal.FieldTypes.Cercle;
                 EnablarTodaLaPantallaMenosCanvas(false);
             }
             else

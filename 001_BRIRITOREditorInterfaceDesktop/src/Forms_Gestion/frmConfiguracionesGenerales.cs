@@ -156,7 +156,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion {
         private void cargarPanelAplink() {
             // LASERC printers get no repository: the icon is hidden here and the panel is never
             // created below.
-            if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.LASERC)
+            if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Externo)
             {
                 picRepositorio.Enabled = false;
                 picRepositorio.Visible = false;
@@ -190,7 +190,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion {
                 this.Controls.Add(pnlTools);
 
                 // LASERC still gets the tools panel, but not the repository panel.
-                if (ctrl.machine.PRINTER_TYPE != ctrlPrincipal.MachineTypes.LASERC)
+                if (ctrl.machine.PRINTER_TYPE != ctrlPrincipal.MachineTypes.Externo)
                 {
                     pnlRepositorio = new BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.UserControlsConfiguracionesGenerales.pnlConfiguracionRepositorio(ctrl);
                     pnlRepositorio.Dock = DockStyle.Fill;

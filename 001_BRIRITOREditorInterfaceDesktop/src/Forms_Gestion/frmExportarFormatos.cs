@@ -206,7 +206,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion {
             listViewC.Items.Clear();
             // Each printer type lists only its own formats, by the key "HR", "APLINK" or "TJX".
             // Any other type leaves the list empty.
-            if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.HR_PRINTER) {
+            if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.HR) {
                 if (Directory.Exists("C:\\BRIRITOR\\FORMAT")) {
                     DirectoryInfo currentDir = new DirectoryInfo("C:\\BRIRITOR\\FORMAT");
                     List<String> listaFormatosHR = ctrl.DevolverTodosLosFormatosPorTipo("HR");
@@ -215,7 +215,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion {
                         listViewC.Items.Add(listaFormatosHR[i].ToString());
                     }
                 }
-            } else if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.APLINK_16_32_PRINTER) {
+            } else if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Aplink) {
                 if (Directory.Exists("C:\\BRIRITOR\\FORMAT")) {
                     DirectoryInfo currentDir = new DirectoryInfo("C:\\BRIRITOR\\FORMAT");
                     List<String> listaFormatosAplink = ctrl.DevolverTodosLosFormatosPorTipo("APLINK");
@@ -224,7 +224,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion {
                         listViewC.Items.Add(listaFormatosAplink[i].ToString());
                     }
                 }
-            } else if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.TJX_1_BIT_PRINTER) {
+            } else if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.TJX) {
                 if (Directory.Exists("C:\\BRIRITOR\\FORMAT")) {
                     DirectoryInfo currentDir = new DirectoryInfo("C:\\BRIRITOR\\FORMAT");
                     List<String> listaFormatosTJX = ctrl.DevolverTodosLosFormatosPorTipo("TJX");
@@ -376,7 +376,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion {
                 // picCancel_Click sets it to false.
                 pSalirYGuardar = true;
 
-                if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.HR_PRINTER) {
+                if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.HR) {
                     lista.Clear();
                     bool esProdOFF = false;
                     // esProdOFF is true whenever the current format is exported, either by choice
@@ -405,7 +405,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion {
                     } else {
                         pexportarCorrecto = true;
                     }
-                } else if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.APLINK_16_32_PRINTER) {
+                } else if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Aplink) {
                     lista.Clear();
                     bool esProdOFF = false;
                     if (picCurrentFormat.Tag.Equals("on")) {
@@ -465,7 +465,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion {
                         }
                     }
                     pexportarCorrecto = true;
-                } else if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.TJX_1_BIT_PRINTER) {
+                } else if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.TJX) {
                     // Rebuilds the drive layout: root\jobs\NNN for each format, a shared
                     // root\fonts, and UPDATE.TXT plus FormatsIndexTJX.ini at the drive root.
                     rutaAExportar = Path.Combine(cmbUnidadesUSB.Text.ToString(), "root");
@@ -734,7 +734,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion {
             try {
                 var nameUSB = cmbUnidadesUSB.Text.ToString();
 
-                if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.APLINK_16_32_PRINTER) {
+                if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Aplink) {
                     lista.Clear();
                     // Unlike the HR and APLINK branches, an empty selection with the switch off
                     // exports nothing; there is no fallback to the current format.
@@ -1405,7 +1405,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion {
                             //Comprobar si el texto tiene caracteres von acento o no(codigo ASCII)
                             llenarmydocpath();
                             string texto = temp.text;
-                            Font myFont = ctrl.TraerFuenteDelObjetoSinAumentar(ctrlPrincipal.FieldTypes.None, temp, true);
+                            Font myFont = ctrl.TraerFuenteDelObjetoBMP(ctrlPrincipal.FieldTypes.None, temp);
                             System.Drawing.Graphics g = this.CreateGraphics();
                             var tamañoEnMM = g.MeasureString(texto, myFont).Width;
 
@@ -1688,7 +1688,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion {
                     ((BarcodeFormulaAplink)barcode).Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.DataMatrix ||
                     ((BarcodeFormulaAplink)barcode).Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.MicroQRCode ||
                     ((BarcodeFormulaAplink)barcode).Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.AztecCode) {
-                    using (Bitmap bm2 = BitmapConverter.ConvertBitmap(bm, BitmapConverter.ConversionAlgorithm.AlgorithmA)) {
+                    using (Bitmap bm2 = BitmapConverter.ConvertBitmap(bm, BitmapConverter.ConversionAlgorithm.None)) {
                         loadedImage.Dispose();
                         bm2.Save(output);
                         resizedImage.Dispose();
@@ -1696,7 +1696,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion {
                         bm2.Dispose();
                     }
                 } else {
-                    using (Bitmap bm2 = BitmapConverter.ConvertBitmap(bm, BitmapConverter.ConversionAlgorithm.AlgorithmB)) {
+                    using (Bitmap bm2 = BitmapConverter.ConvertBitmap(bm, BitmapConverter.ConversionAlgorithm.FloydSteinberg)) {
                         loadedImage.Dispose();
                         bm2.Save(output);
                         resizedImage.Dispose();
@@ -1705,7 +1705,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion {
                     }
                 }
             } else {
-                using (Bitmap bm2 = BitmapConverter.ConvertBitmap(bm, BitmapConverter.ConversionAlgorithm.AlgorithmB)) {
+                using (Bitmap bm2 = BitmapConverter.ConvertBitmap(bm, BitmapConverter.ConversionAlgorithm.FloydSteinberg)) {
                     loadedImage.Dispose();
                     bm2.Save(output);
                     resizedImage.Dispose();

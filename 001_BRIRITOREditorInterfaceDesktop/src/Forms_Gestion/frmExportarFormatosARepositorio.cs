@@ -422,7 +422,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
             // before conversion.
             double AlturaDeBandejaActual =Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(ctrl.machine.PMAQUINA.HEIGHT));
             List<string> formatosEnLaImpresora = new List<string>();
-            if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.MARKING && Directory.Exists(pathFormato))
+            if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Aplink && Directory.Exists(pathFormato))
             {
                 formatosEnLaImpresora = ctrl.DevolverTodosLosFormatosPorTipo("APLINK");
                 for (int i = 0; i < formatosEnLaImpresora.Count; i++)
@@ -1250,7 +1250,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
                                 llenarmydocpath();
                                 Graphics gg = this.CreateGraphics();
                                 string cadena = textTemp.text;
-                                Font fuentePrincipal = ctrl.TraerFuenteDelObjetoSinAumentar(ctrlPrincipal.FieldTypes.TextObject, textTemp, true);
+                                Font fuentePrincipal = ctrl.TraerFuenteDelObjetoBMP(ctrlPrincipal.FieldTypes.FixedText, textTemp);
                                 float anchoDeTexto = gg.MeasureString(cadena, fuentePrincipal).Width;
 
 								nombreDeFuente = nombreDeFuente + "_" + ctrl.machine.PMAQUINA.RESOLUCION_HORIZONTAL + "_" + ctrl.machine.PMAQUINA.RESOLUCION_VERTICAL + "_" + textTemp.tamano;
@@ -1549,7 +1549,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
 
             if (!(barcode is BarcodeFormulaAplink))
             {
-                using (Bitmap imagenEnEscalaYColor = BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap(image2, mode:BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.ColorMap))
+                using (Bitmap imagenEnEscalaYColor = BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap(image2, BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.FloydSteinberg))
                 {
                     // A Bitmap created from a file keeps that file locked until it is disposed.
                     // The source image must therefore be disposed here, before the caller deletes
@@ -1565,7 +1565,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
                    || ((BarcodeFormulaAplink)barcode).Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.Code128
                    || ((BarcodeFormulaAplink)barcode).Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.Code128_FCNC || ((BarcodeFormulaAplink)barcode).Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.AztecCode)
             {
-                using (Bitmap imagenEnEscalaYColor = BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap(image2, mode: BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.GrayScale))
+                using (Bitmap imagenEnEscalaYColor = BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap(image2, BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.None))
                 {
                     image.Dispose();
                     imagenEnEscalaYColor.Save(output);
@@ -1576,7 +1576,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
             }
             else
             {
-                using (Bitmap imagenEnEscalaYColor = BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap(image2, mode: BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.ColorMap))
+                using (Bitmap imagenEnEscalaYColor = BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap(image2, BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.FloydSteinberg))
                 {
                     image.Dispose();
                     imagenEnEscalaYColor.Save(output);
@@ -1850,7 +1850,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
 					// sent, and pexportarCorrecto keeps its earlier value (false unless set
 					// before), so the error message is shown.
 					pSalirYGuardar = true;
-					if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.MARKING)//Comprueba que es la impresora ha sido seleccionada
+					if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Aplink)//Comprueba que es la impresora ha sido seleccionada
 					{
 						
 

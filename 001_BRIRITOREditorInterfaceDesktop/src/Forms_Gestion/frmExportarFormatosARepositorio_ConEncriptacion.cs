@@ -427,7 +427,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
                 double alturaIntroducida = AdaptacionAltura(Convert.ToInt32(alturaSeleccionada));
                 string file = string.Empty;
                 List<string> filespath = new List<string>();
-                if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.APLINK)
+                if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Aplink)
                 {
                     // The check is on pathFormato, but the files are listed from
                     // C:/BRIRITOR/FORMAT. If either folder is absent, filespath stays empty and the
@@ -1098,7 +1098,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
                 // For any other printer type nothing is copied or sent. pexportarCorrecto keeps
                 // its earlier value, which is false unless a previous send succeeded, so the error
                 // message is shown.
-                if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.APLINK)
+                if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Aplink)
                 {
                     lista.Clear();
                     bool sacarSoloElCurrentFormat = false;

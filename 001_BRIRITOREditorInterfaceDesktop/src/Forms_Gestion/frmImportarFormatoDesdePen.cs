@@ -41,7 +41,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
             // PNC70 formats are read from the drive's LABELS folder and tagged "HR". The other
             // models read FORMAT ("mrx") and FORMATLCX ("lcx"). The tag tells the copy step which
             // group each file came from.
-            if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.PNC70)
+            if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.HR)
             {
                 if (Directory.Exists(Path.Combine(unidad, "LABELS")))
                 {
@@ -101,7 +101,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
             listViewC.Items.Clear();
             // For PNC70 the local list comes from ctrl, filtered by type "HR", and only when
             // C:\BRIRITOR\FORMAT exists. The other models list every file in that folder.
-            if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.PNC70)
+            if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.HR)
             {
                 if (Directory.Exists(@"C:\BRIRITOR\FORMAT"))
                 {
@@ -152,10 +152,10 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
                 bool bError = false;
 
                 // bError is true when the copy failed. PNC70 uses the HR copy routine.
-                if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.PNC70)
+                if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.HR)
                     bError = ctrl.copiarUnFormatoHR(unidad, pathD, archivos, ref this.BarraDeProgreso, ref this.lblMensajes, false);
                 else
-                    bError = ctrl.copiarUnFormato(unidad, pathD, archivos, ref this.BarraDeProgreso, ref this.lblMensajes, false);
+                    bError = ctrl.copiarUnFormato(this.CreateGraphics(), unidad, pathD, ItemsChequeadosLista(), ref this.BarraDeProgreso, ref this.lblMensajes, false, ctrl.machine.PMAQUINA.NAME).Equals("ERROR");
 
                 this.Enabled = true;
                 CargarUnidadesYFormatosC();

@@ -166,7 +166,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
 
             List<string> nombresArchivosAEnviar = new List<string>();
             // Local formats are listed only for APLINK printers and only when pathFormato exists.
-            if (ctrl.machine.PRINTER_TYPE == BRIRITOR.Editor.Control.ctrlPrincipal.MachineTypes.APLINK && Directory.Exists(this.pathFormato))
+            if (ctrl.machine.PRINTER_TYPE == BRIRITOR.Editor.Control.ctrlPrincipal.MachineTypes.Aplink && Directory.Exists(this.pathFormato))
 					{
                 nombresArchivosAEnviar = ctrl.DevolverTodosLosFormatosPorTipo("APLINK");
                 for (int i = 0; i < nombresArchivosAEnviar.Count; i++)
@@ -624,12 +624,12 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
             // otherwise the converted result is loaded. Both go through CargarUbf as APLINK.
             if (archivoConvertidoAV2 != string.Empty)
             {
-                this.ctrl.CargarUbf(archivoConvertidoAV2, out totalHeight, out realFormatHeight, BRIRITOR.Editor.Control.ctrlPrincipal.MachineTypes.APLINK);
+                this.ctrl.CargarUbf(archivoConvertidoAV2, out totalHeight, out realFormatHeight, BRIRITOR.Editor.Control.ctrlPrincipal.MachineTypes.Aplink);
 
             }
 			else
 			{
-				this.ctrl.CargarUbf(file, out totalHeight, out realFormatHeight, BRIRITOR.Editor.Control.ctrlPrincipal.MachineTypes.APLINK);
+				this.ctrl.CargarUbf(file, out totalHeight, out realFormatHeight, BRIRITOR.Editor.Control.ctrlPrincipal.MachineTypes.Aplink);
 			}
 			log.Debug("FIN: " + System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + System.Reflection.MethodBase.GetCurrentMethod().Name);			
 		}

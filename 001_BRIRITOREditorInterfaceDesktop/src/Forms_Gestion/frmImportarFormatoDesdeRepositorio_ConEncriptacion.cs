@@ -200,7 +200,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
             string fileFormat = string.Empty;
             List<string> listaFormatos = new List<string>();
 
-            if (this.ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.APLINK_UBF)
+            if (this.ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Aplink)
             {
                 if (Directory.Exists(this.pathFormato))
                 {
@@ -874,11 +874,11 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
 
             if (filewithoutcaracteristicas != String.Empty)
             {
-                this.ctrl.CargarUbf(filewithoutcaracteristicas, out width, out height, BRIRITOR.Editor.Control.ctrlPrincipal.MachineTypes.APLINK_UBF);
+                this.ctrl.CargarUbf(filewithoutcaracteristicas, out width, out height, BRIRITOR.Editor.Control.ctrlPrincipal.MachineTypes.Aplink);
             }
             else
             {
-                this.ctrl.CargarUbf(file, out width, out height, BRIRITOR.Editor.Control.ctrlPrincipal.MachineTypes.APLINK_UBF);
+                this.ctrl.CargarUbf(file, out width, out height, BRIRITOR.Editor.Control.ctrlPrincipal.MachineTypes.Aplink);
             }
 
             Log.Debug("FIN: " + MethodInfo.GetCurrentMethod().ReflectedType.FullName + "." + MethodInfo.GetCurrentMethod().Name);

@@ -164,8 +164,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Initials {
                     if(impresoraseleecionada == null) {
                         BRIRITOR.Editor.Control.ctrlPrincipal.MachineTypes miniprinter = BRIRITOR.Editor.Control.ctrlPrincipal.ComprobarTipoFormato(pNombreFormato, companyName);
                         switch(miniprinter) {
-                            case BRIRITOR.Editor.Control.ctrlPrincipal.MachineTypes.APLINK_MINIPRINTER:
-                            this.ctrl = new BRIRITOR.Editor.Control.ctrlPrincipal(BRIRITOR.Editor.Control.ctrlPrincipal.MachineTypes.APLINK_MINIPRINTER, companyName);
+                            case BRIRITOR.Editor.Control.ctrlPrincipal.MachineTypes.Aplink:
+                            this.ctrl = new BRIRITOR.Editor.Control.ctrlPrincipal(BRIRITOR.Editor.Control.ctrlPrincipal.MachineTypes.Aplink, companyName);
                             break;
                             case BRIRITOR.Editor.Control.ctrlPrincipal.MachineTypes.TJX:
                             this.ctrl = new BRIRITOR.Editor.Control.ctrlPrincipal(BRIRITOR.Editor.Control.ctrlPrincipal.MachineTypes.TJX, companyName);
@@ -177,7 +177,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Initials {
                             this.ctrl = new BRIRITOR.Editor.Control.ctrlPrincipal(BRIRITOR.Editor.Control.ctrlPrincipal.MachineTypes.TJX, companyName);
                             break;
                             case "APLINK":
-                            this.ctrl = new BRIRITOR.Editor.Control.ctrlPrincipal(BRIRITOR.Editor.Control.ctrlPrincipal.MachineTypes.APLINK_MINIPRINTER, companyName);
+                            this.ctrl = new BRIRITOR.Editor.Control.ctrlPrincipal(BRIRITOR.Editor.Control.ctrlPrincipal.MachineTypes.Aplink, companyName);
                             break;
                         }
                         this.ctrl.machine = impresoraseleecionada;

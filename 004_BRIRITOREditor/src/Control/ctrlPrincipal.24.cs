@@ -52,7 +52,10 @@ namespace BRIRITOR.Editor.Control
             Formula,
             Turno,
             None,
-            ImagePrediseny
+            ImagePrediseny,
+            // Paneles sin objeto de etiqueta: configuracion laser (pnlInfoConfiguration) y bitmap (Evnoria)
+            Configuration,
+            Bitmap
 
         }
         public delegate void cambiarValorBarraProgresoDelegate(int valor);

@@ -18,7 +18,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
         /// </summary>
         private void LlenarListaDeSimbologias()
         {
-            if ((ctrlPrincipal.MachineTypes)ctrl.machine.PRINTER_TYPE != ctrlPrincipal.MachineTypes.TJ4405TNID)
+            if ((ctrlPrincipal.MachineTypes)ctrl.machine.PRINTER_TYPE != ctrlPrincipal.MachineTypes.TJX)
             {
                 ListViewItem item;
                 ListViewGroup gs11;
@@ -417,7 +417,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
         /// </summary>
         private void lstSymbolgy_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (ctrl.machine.PRINTER_TYPE != ctrlPrincipal.MachineTypes.TJ4405TNID)
+            if (ctrl.machine.PRINTER_TYPE != ctrlPrincipal.MachineTypes.TJX)
             {
                 if (lstSymbolgy.SelectedItems.Count > 0)
                 {
@@ -504,7 +504,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
         {
             // Printer types are compared by name, upper-cased, so only TURBOBOX pushes parameters
             // to the advanced panel.
-            if (ctrl.machine.PRINTER_TYPE.ToString().ToUpper().Equals(ctrlPrincipal.MachineTypes.TURBOBOX.ToString().ToUpper()))
+            if (ctrl.machine.PRINTER_TYPE.ToString().ToUpper().Equals(ctrlPrincipal.MachineTypes.Externo.ToString().ToUpper()))
             {
                 pnlBarcodeAdvanced panelAvanzado = GetPanelAvanzado();
 

@@ -229,7 +229,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                 // For Brother printers the preview comes from the local render service instead of
                 // the control. Every exception in this block falls through to the outer catch,
                 // which shows the error image.
-                if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Brother && lstSymbolgy.SelectedItems[0].ImageIndex != 1)
+                if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Externo && lstSymbolgy.SelectedItems[0].ImageIndex != 1)
                 {
                     ((TextObject)obj).text = ((BarcodeFormulaAplink)obj).code;
                     Dictionary<long, string> printableObjetosVistosQueNosirven = new Dictionary<long, string>();

@@ -79,16 +79,16 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
             // The index meaning depends on the printer. On this type, index 1 is below and
             // anything else hides the text. On other printers, 1 is above, 2 is below and anything
             // else hides it.
-            if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.TOWA_PT_K4_24E)
+            if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Externo)
             {
                 int index = ddlReadablePosition.SelectedIndex;
                 if (index == 1)
                 {
-                    this.obj.posicionDelCodigo = PosicionDelCodigo.Inferior;
+                    this.obj.posicionDelCodigo = PosicionDelCodigo.Debajo;
                 }
                 else
                 {
-                    this.obj.posicionDelCodigo = PosicionDelCodigo.NoMostrar;
+                    this.obj.posicionDelCodigo = PosicionDelCodigo.NoVisible;
                 }
             }
             else
@@ -96,13 +96,13 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                 switch (this.ddlReadablePosition.SelectedIndex)
                 {
                     case 1:
-                        this.obj.posicionDelCodigo = PosicionDelCodigo.Superior;
+                        this.obj.posicionDelCodigo = PosicionDelCodigo.Arriba;
                         break;
                     case 2:
-                        this.obj.posicionDelCodigo = PosicionDelCodigo.Inferior;
+                        this.obj.posicionDelCodigo = PosicionDelCodigo.Debajo;
                         break;
                     default:
-                        this.obj.posicionDelCodigo = PosicionDelCodigo.NoMostrar;
+                        this.obj.posicionDelCodigo = PosicionDelCodigo.NoVisible;
                         break;
                 }
             }
@@ -265,7 +265,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
             // The size is parsed with the current culture, and non-numeric text throws
             // FormatException.
             double tamano = double.Parse(size);
-            this.barcodeFont = ctrl.TraerFuenteDelObjeto(this.obj, ctrlPrincipal.FieldTypes.BARCODE, fuente, tamano, negrita, italic, subrallat, inverted, true);
+            this.barcodeFont = ctrl.TraerFuenteDelObjetoBMP(ctrlPrincipal.FieldTypes.Barcode, fuente, tamano, negrita, italic, subrallat, inverted);
         }
 
         /// <summary>
@@ -399,11 +399,11 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                 Image imgBarcode = this.muestraBarcode.GetBarcodeImage();
                 // This printer type gets the control image rotated 90 degrees. It is replaced
                 // below if the render service returns an image.
-                if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.TOWA_PT_K4_24E)
+                if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Externo)
                 {
                     imgBarcode = this.muestraBarcode.GetBarcodeImage(90);
                 }
-                if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.TOWA_PT_K4_24E)
+                if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Externo)
                 {
                     (this.obj as TextObject).text = (this.obj as BarcodeFormulaAplink).code;
                     List<BaseObject> li = new List<BaseObject>();

@@ -291,7 +291,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
 
             // On a label printer the text panel is turned off and the fixed-image switch is
             // hidden. Both happen only when verPanelTexto has a handler attached.
-            if (ctrl.machine.PRINTER_TYPE == BRIRITOR.Editor.Control.ctrlPrincipal.MachineTypes.LABEL_PRINTER)
+            if (ctrl.machine.PRINTER_TYPE == BRIRITOR.Editor.Control.ctrlPrincipal.MachineTypes.Externo)
             {
                 if (verPanelTexto != null)
                 {
@@ -353,7 +353,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
         private void llenarCombos()
         {
             this.ddlReadablePosition.Items.Add(ctrl.Traductor("Frm_Prop_Bcode_None"));
-            if (ctrl.machine.PRINTER_TYPE != BRIRITOR.Editor.Control.ctrlPrincipal.MachineTypes.LABEL_PRINTER)
+            if (ctrl.machine.PRINTER_TYPE != BRIRITOR.Editor.Control.ctrlPrincipal.MachineTypes.Externo)
                 this.ddlReadablePosition.Items.Add(ctrl.Traductor("Frm_Prop_Bcode_Top"));
             this.ddlReadablePosition.Items.Add(ctrl.Traductor("Frm_Prop_Bcode_Bootom"));
 
@@ -476,7 +476,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                     AdvancedParameters.QRErrorLvl = Neodynamic.WinControls.BarcodeProfessional.QRCodeErrorCorrectionLevel.L;
                     // Label printers get no quiet zone and other machines get 3.0. The same value
                     // is set on both AdvancedParameters and obj.
-                    if (ctrl.machine.PRINTER_TYPE == Control.ctrlPrincipal.MachineTypes.LABEL_PRINTER)
+                    if (ctrl.machine.PRINTER_TYPE == Control.ctrlPrincipal.MachineTypes.Externo)
                         AdvancedParameters.QuietZone = 0.0;
                     else
                         AdvancedParameters.QuietZone = 3.0;
@@ -484,13 +484,13 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
 
                     obj.BarHeight = 20;
                     obj.BarWidth = 3;
-                    if (ctrl.machine.PRINTER_TYPE == Control.ctrlPrincipal.MachineTypes.LABEL_PRINTER)
+                    if (ctrl.machine.PRINTER_TYPE == Control.ctrlPrincipal.MachineTypes.Externo)
                         obj.QuietZone = 0.0;
                     else
                         obj.QuietZone = 3.0;
                     obj.Ratio = 3;
 
-                    obj.posicionDelCodigo = PosicionDelCodigo.Abajo;
+                    obj.posicionDelCodigo = PosicionDelCodigo.Debajo;
 
                     // Height is shown with two decimals and width as a whole number, both in the
                     // current culture's format. For example, 20.456 shows as 20.46.
@@ -499,7 +499,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
 
                     // Both indices pick the Bottom entry. It sits at 1 in the two-item label
                     // printer list and at 2 in the three-item list.
-                    if (ctrl.machine.PRINTER_TYPE == Control.ctrlPrincipal.MachineTypes.LABEL_PRINTER)
+                    if (ctrl.machine.PRINTER_TYPE == Control.ctrlPrincipal.MachineTypes.Externo)
                         this.ddlReadablePosition.SelectedIndex = 1;
                     else
                         this.ddlReadablePosition.SelectedIndex = 2;
@@ -535,17 +535,17 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                     txtValueBarHeight.Text = Math.Round(obj.BarHeight, 2).ToString();
                     cmbBarWidth.Text = Math.Round(obj.BarWidth, 0).ToString();
 
-                    if (ctrl.machine.PRINTER_TYPE == Control.ctrlPrincipal.MachineTypes.LABEL_PRINTER)
+                    if (ctrl.machine.PRINTER_TYPE == Control.ctrlPrincipal.MachineTypes.Externo)
                     {
                         // The label printer list has no Top entry, so Arriba has no case here and
                         // leaves the current selection as it is.
                         switch (obj.posicionDelCodigo)
                         {
-                            case PosicionDelCodigo.Ninguno:
+                            case PosicionDelCodigo.NoVisible:
                                 this.ddlReadablePosition.SelectedIndex = 0;
                                 break;
 
-                            case PosicionDelCodigo.Abajo:
+                            case PosicionDelCodigo.Debajo:
                                 this.ddlReadablePosition.SelectedIndex = 1;
                                 break;
                         }
@@ -554,7 +554,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                     {
                         switch (obj.posicionDelCodigo)
                         {
-                            case PosicionDelCodigo.Ninguno:
+                            case PosicionDelCodigo.NoVisible:
                                 this.ddlReadablePosition.SelectedIndex = 0;
                                 break;
 
@@ -562,7 +562,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                                 this.ddlReadablePosition.SelectedIndex = 1;
                                 break;
 
-                            case PosicionDelCodigo.Abajo:
+                            case PosicionDelCodigo.Debajo:
                                 this.ddlReadablePosition.SelectedIndex = 2;
                                 break;
                         }

@@ -397,7 +397,7 @@ public class pnlBarcodeAdvanced : UserControl {
       this.MostrarControlesDataMatrix(false);
       this.MostrarControlesQR(false);
       this.MostrarControlesBearerBar(false);
-      if (this.ctrl.machine.PRINTER_TYPE == BRIRITOR.Editor.Control.ctrlPrincipal.MachineTypes.EiMark) {
+      if (this.ctrl.machine.PRINTER_TYPE == BRIRITOR.Editor.Control.ctrlPrincipal.MachineTypes.Externo) {
         this.textBoxBarWidthOffset.Text = "1";
         this.MostrarControlesBarWidthOffset(false);
       }
@@ -429,7 +429,7 @@ public class pnlBarcodeAdvanced : UserControl {
       }
       // On EiMark printers the box always shows 0. txtQuietZone_TextChanged then writes 0 into
       // obj.QuietZone.
-      if (this.ctrl.machine.PRINTER_TYPE == BRIRITOR.Editor.Control.ctrlPrincipal.MachineTypes.EiMark)
+      if (this.ctrl.machine.PRINTER_TYPE == BRIRITOR.Editor.Control.ctrlPrincipal.MachineTypes.Externo)
         this.txtQuietZone.Text = "0";
       else
         this.txtQuietZone.Text = Math.Round(this.parameters.QuietZone, 2).ToString();
@@ -789,7 +789,7 @@ public class pnlBarcodeAdvanced : UserControl {
       this.lblDatamatrixEncoding.Visible = mostrar;
       this.panel5.Visible = mostrar;
       this.ddlDatamatrixEncoding.Visible = mostrar;
-      if (this.ctrl.machine.PRINTER_TYPE == BRIRITOR.Editor.Control.ctrlPrincipal.MachineTypes.EiMark) {
+      if (this.ctrl.machine.PRINTER_TYPE == BRIRITOR.Editor.Control.ctrlPrincipal.MachineTypes.Externo) {
         this.cmbDatamatrixSize.Visible = mostrar;
         this.lbltitleSizeDatamatrix.Visible = mostrar;
         this.pnlBearerStyle.Visible = mostrar;
@@ -883,7 +883,7 @@ public class pnlBarcodeAdvanced : UserControl {
       this.lblQuietZone.Visible = mostrar;
       // On EiMark printers the quiet zone is forced to 0 and disabled, and its box visibility is
       // not changed.
-      if (this.ctrl.machine.PRINTER_TYPE == BRIRITOR.Editor.Control.ctrlPrincipal.MachineTypes.EiMark) {
+      if (this.ctrl.machine.PRINTER_TYPE == BRIRITOR.Editor.Control.ctrlPrincipal.MachineTypes.Externo) {
         this.txtQuietZone.Text = "0";
         this.txtQuietZone.Enabled = false;
       }

@@ -1073,7 +1073,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                         BorrarControlesDelPanelEspecifico();
                         pnlSpecialPrinters.Controls.Add(frmSpecial);
                     }
-                    else if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.HEISEI)
+                    else if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Externo)
                     {
                         pnlSpecialPrinters.Visible = true;
                         

@@ -195,7 +195,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 				for (int i = 0; i < this.listaImpresoras.listPrinters.Count; i++)
 				{
 					// Only FUTURE printers are offered in the combo.
-					if (this.listaImpresoras.listPrinters[i].PRINTER_TYPE == ctrlPrincipal.MachineTypes.FUTURE)
+					if (this.listaImpresoras.listPrinters[i].PRINTER_TYPE == ctrlPrincipal.MachineTypes.Aplink)
 					{
 						this.cmbPrinter.Items.Add(this.listaImpresoras.listPrinters[i].PRINTER_NAME);
 					}
@@ -469,7 +469,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 				string pathFormat = Path.Combine("C:/BRIRITOR/FORMAT", this.fileName.ToString());
 				double ancho;
 				double alto;
-				System.Collections.Generic.List<BaseObject> objetos = this.ctrl.CargarUbf(pathFormat, out ancho, out alto, ctrlPrincipal.MachineTypes.FUTURE);
+				System.Collections.Generic.List<BaseObject> objetos = this.ctrl.CargarUbf(pathFormat, out ancho, out alto, ctrlPrincipal.MachineTypes.Aplink);
 				if (objetos != null)
 				{
 					IEnumerator<BaseObject> enumerator = objetos.GetEnumerator();
@@ -588,7 +588,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 												// enviarComoImagenFijaPath, so the upload below
 												// sends the rescaled image rather than the stored
 												// one.
-												BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap(bitmap, BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.Mean).Save(((TextLiteralAplink)baseObject).enviarComoImagenFijaPath);
+												BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap(bitmap, BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.None).Save(((TextLiteralAplink)baseObject).enviarComoImagenFijaPath);
 												rutaMultilinea = ((TextLiteralAplink)baseObject).enviarComoImagenFijaPath;
 											}
                                             if (!imagenes.Contains(rutaMultilinea))
@@ -1612,7 +1612,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 			{
 				this.cmbHeads.SelectedIndex = 0;
 			}
-			if (this.ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.FUTURE)
+			if (this.ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Aplink)
 			{
 				// The vertical notice shows only for FUTURE machines whose saved "fixed as images"
 				// setting is anything other than "NO".

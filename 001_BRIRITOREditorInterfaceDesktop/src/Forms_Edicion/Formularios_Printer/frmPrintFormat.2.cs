@@ -193,7 +193,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                 {
                     Printer printerTocha = impresoras.listPrinters[i];
                     // Only printers of type TOCHA produce rows; any other type is dropped.
-                    if (printerTocha.PRINTER_TYPE == ctrlPrincipal.MachineTypes.TOCHA)
+                    if (printerTocha.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Externo)
                     {
                         // A printer that throws while its row is built is left out of the list,
                         // because the catch discards the error.

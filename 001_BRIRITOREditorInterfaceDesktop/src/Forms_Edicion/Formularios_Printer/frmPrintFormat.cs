@@ -185,7 +185,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 
             // The send-as-image label is shown only for Modal printers whose saved fixed-as-images
             // value is anything but "NO", ignoring case.
-            if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Modal)
+            if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Aplink)
             {
                 if (ctrl.configuracion.getFijosComoImagenesGuardada().ToString().ToUpper().Equals("NO"))
                 {
@@ -829,7 +829,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             if (prt != null)
             {
                 // TYPE PRINTER is MODAL
-                if (prt.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Modal)
+                if (prt.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Aplink)
                 {
                     DataGridViewCellStyle propChange = new DataGridViewCellStyle(dgPrinters.Columns[0].DefaultCellStyle);
                     propChange.Font = new Font("Arial", 10, FontStyle.Regular);

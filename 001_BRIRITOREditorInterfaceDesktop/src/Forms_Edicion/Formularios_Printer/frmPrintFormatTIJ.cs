@@ -1108,7 +1108,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 
                                     // TIJ printers get the resolution message, and every other
                                     // type gets a plain OK.
-                                    if (p.PRINTER_TYPE == ctrlPrincipal.MachineTypes.TIJ)
+                                    if (p.PRINTER_TYPE == ctrlPrincipal.MachineTypes.TJX)
                                     {
                                         ControlTJXImpresion(p, c);
 
@@ -1565,7 +1565,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 											llenarmydocpath();
 								            Graphics prepGraphics = this.CreateGraphics();
                                             string cadena = text.text;
-                                            System.Drawing.Font fonttt = ctrl.TraerFuenteDelObjetoSinAumentar(ctrlPrincipal.FieldTypes.Texto, text, true);
+                                            System.Drawing.Font fonttt = ctrl.TraerFuenteDelObjetoBMP(ctrlPrincipal.FieldTypes.FixedText, text);
                                             float anchoRealDeLaCadena = prepGraphics.MeasureString(cadena, fonttt).Width;
 
 	                                        bool cirilico=false;
@@ -1773,7 +1773,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                                 llenarmydocpath();
                                 System.Drawing.Graphics prepGraphics = this.CreateGraphics();
                                 string cadena = text.text;
-                                System.Drawing.Font fonttt = ctrl.TraerFuenteDelObjetoSinAumentar(ctrlPrincipal.FieldTypes.Texto, text, true);
+                                System.Drawing.Font fonttt = ctrl.TraerFuenteDelObjetoBMP(ctrlPrincipal.FieldTypes.FixedText, text);
                                 // The width is measured with the form's Graphics at the object's
                                 // font and passed to GenerarFuentes as the real width of the
                                 // string.
@@ -2170,7 +2170,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             // unconverted in both branches below, and EnviarImagenes converts them afterwards.
             if (!(barcode is BarcodeFormulaAplink))
             {
-                using (Bitmap bit = BitmapConverter.ConvertBitmap(newBitmap, BitmapConverter.ConversionAlgorithm.alternating_36_dot_Java_algorithm))
+                using (Bitmap bit = BitmapConverter.ConvertBitmap(newBitmap, BitmapConverter.ConversionAlgorithm.FloydSteinberg))
                 {
                     bit.Save(output);
                     populationbmp.Dispose(); newBitmap.Dispose(); bit.Dispose();
@@ -2303,7 +2303,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 						
 							imgFinal = new Bitmap("C:/BRIRITOR/IMAGES/imagenTIJTmpRotate.bmp");
 		                    imgFinal.Save("C:/BRIRITOR/IMAGES/imagenTIJTmpRotateEnvio.bmp", ImageFormat.Bmp);
-                        Bitmap convertido = BitmapConverter.ConvertBitmap(imgFinal, BitmapConverter.ConversionAlgorithm.alternating_36_dot_Java_algorithm);
+                        Bitmap convertido = BitmapConverter.ConvertBitmap(imgFinal, BitmapConverter.ConversionAlgorithm.FloydSteinberg);
                         // This overwrites the copy saved just above with the halftone version, and
                         // that version is what gets sent.
                         convertido.Save("C:/BRIRITOR/IMAGES/imagenTIJTmpRotateEnvio.bmp", ImageFormat.Bmp);

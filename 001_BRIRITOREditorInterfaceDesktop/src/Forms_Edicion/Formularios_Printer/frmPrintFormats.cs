@@ -125,7 +125,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                     double Largo;
                     double Alto;
                     string nombreFicheroUbf = Path.Combine("C:/BRIRITOR/FORMAT", formatosSeleccionados[i].ToString());
-                    List<BaseObject> lisTemp = ctrl.CargarUbf(nombreFicheroUbf, out Largo, out Alto, ctrlPrincipal.MachineTypes.APLINK);
+                    List<BaseObject> lisTemp = ctrl.CargarUbf(nombreFicheroUbf, out Largo, out Alto, ctrlPrincipal.MachineTypes.Aplink);
 
                     //aqui comprobaremos si algun objeto no es soportado por las ultimas versiones.
                     if (!bTextObjectsNotSupportedByLastVersions)
@@ -178,7 +178,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                     double Largo;
                     double Alto;
                     string nombreFicheroUbf = Path.Combine("C:/BRIRITOR/FORMAT", formatosSeleccionados[i].ToString());
-                    List<BaseObject> lisTemp = ctrl.CargarUbf(nombreFicheroUbf, out Largo, out Alto, ctrlPrincipal.MachineTypes.APLINK);
+                    List<BaseObject> lisTemp = ctrl.CargarUbf(nombreFicheroUbf, out Largo, out Alto, ctrlPrincipal.MachineTypes.Aplink);
                     if (lisTemp != null)
                     {
                         foreach (BaseObject temp in lisTemp)
@@ -259,7 +259,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                                                 int ancho = Convert.ToInt16((imgOriginal.Width * 180) / 102.25);
                                                 int altura = Convert.ToInt16((imgOriginal.Height * 180) / 102.25);
                                                 Bitmap imagenNueva1DPI = new Bitmap(imgOriginal, ancho, altura);
-                                                imagenNueva1DPI = BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap(imagenNueva1DPI, BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.Threshold);
+                                                imagenNueva1DPI = BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap(imagenNueva1DPI, BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.None);
                                                 string nameFile = Path.GetFileName(((TextLiteralAplink)temp).enviarComoImagenFijaPath);
                                                 // When the stored path names only a folder, a file
                                                 // name made from the current time (ddMMyyhhmmssfff,
@@ -863,7 +863,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                                             }
                                             double anchoRecarga;
                                             double altoRecarga;
-                                            List<BaseObject> coleccionRecarga = ctrl.CargarUbf(nombreFicheroRecarga, out anchoRecarga, out altoRecarga, ctrlPrincipal.MachineTypes.APLINK);
+                                            List<BaseObject> coleccionRecarga = ctrl.CargarUbf(nombreFicheroRecarga, out anchoRecarga, out altoRecarga, ctrlPrincipal.MachineTypes.Aplink);
                                             ctrl.deleteObjectToListALL();
                                             // The order matters. All objects are removed first and
                                             // the reloaded list is added after that. Reversing the
@@ -1091,7 +1091,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                                         List<string> listImpresora = new List<string>();
                                         double widthTemp = 0;
                                         double heightTemp = 0;
-                                        List<BaseObject> coleccionObjetosPrint = ctrl.CargarUbf("C:/BRIRITOR/FORMAT/" + formatosSeleccionados[i].ToString(), out widthTemp, out heightTemp, ctrlPrincipal.MachineTypes.APLINK);
+                                        List<BaseObject> coleccionObjetosPrint = ctrl.CargarUbf("C:/BRIRITOR/FORMAT/" + formatosSeleccionados[i].ToString(), out widthTemp, out heightTemp, ctrlPrincipal.MachineTypes.Aplink);
                                         List<string> coleccionFuentesUsadasFormato = new List<string>();
                                         for (int j = 0; j < coleccionObjetosPrint.Count; j++)
                                         {
@@ -1162,7 +1162,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                                     ILecturaEscrituraAplinkUBF control_LectEscri = FachadaAplink.getControlLecturaEscritura(versionMachine);
                                     double ancho = 0;
                                     double altura = 0;
-                                    List<BaseObject> coleccionObjetos = ctrl.CargarUbf(fullPathFile, out ancho, out altura, ctrlPrincipal.MachineTypes.APLINK);
+                                    List<BaseObject> coleccionObjetos = ctrl.CargarUbf(fullPathFile, out ancho, out altura, ctrlPrincipal.MachineTypes.Aplink);
 
 
                                     control_LectEscri.SaveLabel(Path.GetFileName(fullPathFile), coleccionObjetos, ancho, altura, versionMachine, printerInProcess, ctrl, guardarConfiguracionFormato);

@@ -197,7 +197,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             {
                 for (int i = 0; i < listaImpresoras.listPrinters.Count; i++)
                 {
-                    if (listaImpresoras.listPrinters[i].PRINTER_TYPE == ctrlPrincipal.MachineTypes.TIJ3)
+                    if (listaImpresoras.listPrinters[i].PRINTER_TYPE == ctrlPrincipal.MachineTypes.TJX)
                     {
                         this.cmbPrinters.Items.Add(listaImpresoras.listPrinters[i].PRINTER_NAME);
                     }
@@ -272,7 +272,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             // null if none does.
             for (int i = 0; i < listaImpresoras.listPrinters.Count; i++)
             {
-                if (listaImpresoras.listPrinters[i].PRINTER_TYPE == ctrlPrincipal.MachineTypes.TIJ3
+                if (listaImpresoras.listPrinters[i].PRINTER_TYPE == ctrlPrincipal.MachineTypes.TJX
                     && listaImpresoras.listPrinters[i].PRINTER_NAME == impresora)
                 {
                     return listaImpresoras.listPrinters[i];
@@ -699,7 +699,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                     // was started.
                     reEscribirListaDeFormatos(control, objImpresoraActual);
 
-                    if (objImpresoraActual.PRINTER_TYPE == ctrlPrincipal.MachineTypes.TIJ3)
+                    if (objImpresoraActual.PRINTER_TYPE == ctrlPrincipal.MachineTypes.TJX)
                     {
                         ControlTJXImpresion(control, objImpresoraActual);
                     }
@@ -1111,7 +1111,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                                     System.Drawing.Graphics graphics = this.CreateGraphics();
 
                                     string text = obj.text;
-                                    System.Drawing.Font fuenteActual = ctrl.TraerFuenteDelObjetoSinAumentar(ctrlPrincipal.FieldTypes.Any, obj, true);
+                                    System.Drawing.Font fuenteActual = ctrl.TraerFuenteDelObjetoBMP(ctrlPrincipal.FieldTypes.FixedText, obj);
                                     
                                     float rotulo = graphics.MeasureString(text, fuenteActual).Width;
 
@@ -1735,7 +1735,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             // without that conversion.
             if (!(barcode is BarcodeFormulaAplink))
             {
-                using (Bitmap bmp = BitmapConverter.ConvertBitmap(im, BitmapConverter.ConversionAlgorithm.ErrorDiffusion))
+                using (Bitmap bmp = BitmapConverter.ConvertBitmap(im, BitmapConverter.ConversionAlgorithm.FloydSteinberg))
                 {
                     bmp.Save(output);
 

@@ -335,7 +335,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                     if (listaImpresoras != null && listaImpresoras.listPrinters.Count > 0)
                     {
                         // This local list is read from the saved file, not from the field.
-                        List<Printer> lstTempFiltroTipo = listaImpresoras.listPrinters.FindAll(p => p.PRINTER_TYPE == ctrlPrincipal.MachineTypes.HermesRT);
+                        List<Printer> lstTempFiltroTipo = listaImpresoras.listPrinters.FindAll(p => p.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Externo);
 
                         // The font warning appears only when exactly one HermesRT printer exists,
                         // that is, when the new one is the first of its type.
@@ -418,7 +418,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 
                     // The HermesRT font lists are built lazily, only the first time such a printer
                     // is chosen.
-                    if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.HermesRT && ctrl.PrinterFontsList == null)
+                    if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Externo && ctrl.PrinterFontsList == null)
                     {
                         ctrl.InicializarListasFuentesHR();
                     }

@@ -461,7 +461,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.CustomDates
                             for (int i = 0; i < listaImpresoras.listPrinters.Count; i++)
                             {
                                 // Machines of UNKNOWN type are not offered as targets.
-                                if (listaImpresoras.listPrinters[i].PRINTER_TYPE != BRIRITOR.Editor.Control.ctrlPrincipal.MachineTypes.UNKNOWN)
+                                if (listaImpresoras.listPrinters[i].PRINTER_TYPE != BRIRITOR.Editor.Control.ctrlPrincipal.MachineTypes.Externo)
                                 {
                                     // Each entry is built as "ID-NAME IP". The selection is later
                                     // parsed by taking the text before the first '-', so an entry

@@ -327,7 +327,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.ImportarImagenes
                 // in colour.
                 switch (cmbAlgorithm.SelectedIndex){
                     case 0:
-                        Bitmap ali = BitmapConverter.ConvertBitmap(x, BitmapConverter.ConversionAlgorithm.SimpleBW);
+                        Bitmap ali = BitmapConverter.ConvertBitmap(x, BitmapConverter.ConversionAlgorithm.None);
                         switch (i){
                             case 0:
                                 pic1.BackgroundImage = ali;
@@ -526,7 +526,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.ImportarImagenes
                                     // An existing file with the same name is removed first, so
                                     // Save writes a fresh file.
                                     if (File.Exists("C:/BRIRITOR/IMAGES/" + listaDeNombres[imagen.Key] + ".bmp")) { File.Delete("C:/BRIRITOR/IMAGES/" + listaDeNombres[imagen.Key] + ".bmp"); }
-                                    var bmp = BitmapConverter.ConvertBitmap(a, BitmapConverter.ConversionAlgorithm.SimpleBW);
+                                    var bmp = BitmapConverter.ConvertBitmap(a, BitmapConverter.ConversionAlgorithm.None);
                                     bmp.Save(pathName);
                                     bmp.Dispose();
                                 }else{
@@ -1022,7 +1022,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.ImportarImagenes
                         case 0:
                             var bmp1 = new Bitmap(listaImgsPics[i].ToString());
                             if (cmbAlgorithm.SelectedIndex == 0){
-                                var bmp2 = BitmapConverter.ConvertBitmap(bmp1, BitmapConverter.ConversionAlgorithm.SimpleBW);
+                                var bmp2 = BitmapConverter.ConvertBitmap(bmp1, BitmapConverter.ConversionAlgorithm.None);
                                 pic1.BackgroundImage = bmp2;
                                 pic1.Tag = listaImgsPics[i].ToString();
                             }else{
@@ -1034,7 +1034,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.ImportarImagenes
                         case 1:
                             var bmp11 = new Bitmap(listaImgsPics[i].ToString());
                             if (cmbAlgorithm.SelectedIndex == 0){
-                                var bmp22 = BitmapConverter.ConvertBitmap(bmp11, BitmapConverter.ConversionAlgorithm.SimpleBW);
+                                var bmp22 = BitmapConverter.ConvertBitmap(bmp11, BitmapConverter.ConversionAlgorithm.None);
                                 pic2.BackgroundImage = bmp22;
                                 pic2.Tag = listaImgsPics[i].ToString();
                             }else{
@@ -1046,7 +1046,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.ImportarImagenes
                         case 2:
                             var bmp111 = new Bitmap(listaImgsPics[i].ToString());
                             if (cmbAlgorithm.SelectedIndex == 0){
-                                var bmp22 = BitmapConverter.ConvertBitmap(bmp111, BitmapConverter.ConversionAlgorithm.SimpleBW);
+                                var bmp22 = BitmapConverter.ConvertBitmap(bmp111, BitmapConverter.ConversionAlgorithm.None);
                                 pic3.BackgroundImage = bmp22;
                                 pic3.Tag = listaImgsPics[i].ToString();
                             }else{
@@ -1058,7 +1058,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.ImportarImagenes
                         case 3:
                             var bmp1111 = new Bitmap(listaImgsPics[i].ToString());
                             if (cmbAlgorithm.SelectedIndex == 0){
-                                var bmp22 = BitmapConverter.ConvertBitmap(bmp1111, BitmapConverter.ConversionAlgorithm.SimpleBW);
+                                var bmp22 = BitmapConverter.ConvertBitmap(bmp1111, BitmapConverter.ConversionAlgorithm.None);
                                 pic4.BackgroundImage = bmp22;
                                 pic4.Tag = listaImgsPics[i].ToString();
                             }else{
@@ -1070,7 +1070,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.ImportarImagenes
                         case 4:
                             var bmp11111 = new Bitmap(listaImgsPics[i].ToString());
                             if (cmbAlgorithm.SelectedIndex == 0){
-                                var bmp22 = BitmapConverter.ConvertBitmap(bmp11111, BitmapConverter.ConversionAlgorithm.SimpleBW);
+                                var bmp22 = BitmapConverter.ConvertBitmap(bmp11111, BitmapConverter.ConversionAlgorithm.None);
                                 pic5.BackgroundImage = bmp22;
                                 pic5.Tag = listaImgsPics[i].ToString();
                             }else{
@@ -1134,7 +1134,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.ImportarImagenes
                         case 0:
                             var bmp1 = new Bitmap(listaImgsPics[i].ToString());
                             if (cmbAlgorithm.SelectedIndex == 0){
-                                var bmp2 = BitmapConverter.ConvertBitmap(bmp1, BitmapConverter.ConversionAlgorithm.SimpleBW);
+                                var bmp2 = BitmapConverter.ConvertBitmap(bmp1, BitmapConverter.ConversionAlgorithm.None);
                                 pic1.BackgroundImage = bmp2;
                                 pic1.Tag = listaImgsPics[i].ToString();
                             }else{
@@ -1146,7 +1146,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.ImportarImagenes
                         case 1:
                             var bmp11 = new Bitmap(listaImgsPics[i].ToString());
                             if (cmbAlgorithm.SelectedIndex == 0){
-                                var bmp22 = BitmapConverter.ConvertBitmap(bmp11, BitmapConverter.ConversionAlgorithm.SimpleBW);
+                                var bmp22 = BitmapConverter.ConvertBitmap(bmp11, BitmapConverter.ConversionAlgorithm.None);
                                 pic2.BackgroundImage = bmp22;
                                 pic2.Tag = listaImgsPics[i].ToString();
                             }else{
@@ -1158,7 +1158,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.ImportarImagenes
                         case 2:
                             var bmp111 = new Bitmap(listaImgsPics[i].ToString());
                             if (cmbAlgorithm.SelectedIndex == 0){
-                                var bmp22 = BitmapConverter.ConvertBitmap(bmp111, BitmapConverter.ConversionAlgorithm.SimpleBW);
+                                var bmp22 = BitmapConverter.ConvertBitmap(bmp111, BitmapConverter.ConversionAlgorithm.None);
                                 pic3.BackgroundImage = bmp22;
                                 pic3.Tag = listaImgsPics[i].ToString();
                             }else{
@@ -1170,7 +1170,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.ImportarImagenes
                         case 3:
                             var bmp1111 = new Bitmap(listaImgsPics[i].ToString());
                             if (cmbAlgorithm.SelectedIndex == 0){
-                                var bmp22 = BitmapConverter.ConvertBitmap(bmp1111, BitmapConverter.ConversionAlgorithm.SimpleBW);
+                                var bmp22 = BitmapConverter.ConvertBitmap(bmp1111, BitmapConverter.ConversionAlgorithm.None);
                                 pic4.BackgroundImage = bmp22;
                                 pic4.Tag = listaImgsPics[i].ToString();
                             }else{
@@ -1182,7 +1182,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.ImportarImagenes
                         case 4:
                             var bmp11111 = new Bitmap(listaImgsPics[i].ToString());
                             if (cmbAlgorithm.SelectedIndex == 0){
-                                var bmp22 = BitmapConverter.ConvertBitmap(bmp11111, BitmapConverter.ConversionAlgorithm.SimpleBW);
+                                var bmp22 = BitmapConverter.ConvertBitmap(bmp11111, BitmapConverter.ConversionAlgorithm.None);
                                 pic5.BackgroundImage = bmp22;
                                 pic5.Tag = listaImgsPics[i].ToString();
                             }else{

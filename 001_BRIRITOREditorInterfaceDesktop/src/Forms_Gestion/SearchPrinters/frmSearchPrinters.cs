@@ -725,29 +725,29 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.SearchPrinters
                                     case "MRX735":
                                         impresora.IsModalPrinter = false;
                                         impresora.PRINTER_PORT = 9900;
-                                        impresora.PRINTER_TYPE = ctrlPrincipal.MachineTypes.MRX;
+                                        impresora.PRINTER_TYPE = ctrlPrincipal.MachineTypes.Aplink;
                                         impresora.PRINTER_NAME = "MRX735";
                                         impresora.PMAQUINA.HEIGHT = _ctrl.CambiarElSeparadorDeDecimalesPorElCulture("71.8").ToString();
                                         impresora.PMAQUINA.NAME = "MRX 735";
-                                        impresora.PMAQUINA.TYPE = Convert.ToString(ctrlPrincipal.MachineTypes.MRX);
+                                        impresora.PMAQUINA.TYPE = Convert.ToString(ctrlPrincipal.MachineTypes.Aplink);
                                         break;
                                     case "MRX140":
                                         impresora.IsModalPrinter = false;
                                         impresora.PRINTER_PORT = 9900;
-                                        impresora.PRINTER_TYPE = ctrlPrincipal.MachineTypes.MRX;
+                                        impresora.PRINTER_TYPE = ctrlPrincipal.MachineTypes.Aplink;
                                         impresora.PRINTER_NAME = "MRX140";
                                         impresora.PMAQUINA.HEIGHT = _ctrl.CambiarElSeparadorDeDecimalesPorElCulture("143.6").ToString();
                                         impresora.PMAQUINA.NAME = "MRX140";
-                                        impresora.PMAQUINA.TYPE = Convert.ToString(ctrlPrincipal.MachineTypes.MRX);
+                                        impresora.PMAQUINA.TYPE = Convert.ToString(ctrlPrincipal.MachineTypes.Aplink);
                                         break;
                                     case "MRX72":
                                         impresora.IsModalPrinter = false;
                                         impresora.PRINTER_PORT = 9900;
-                                        impresora.PRINTER_TYPE = ctrlPrincipal.MachineTypes.MRX;
+                                        impresora.PRINTER_TYPE = ctrlPrincipal.MachineTypes.Aplink;
                                         impresora.PRINTER_NAME = "MRX72";
                                         impresora.PMAQUINA.HEIGHT = _ctrl.CambiarElSeparadorDeDecimalesPorElCulture("71.8").ToString();
                                         impresora.PMAQUINA.NAME = "MRX72";
-                                        impresora.PMAQUINA.TYPE = Convert.ToString(ctrlPrincipal.MachineTypes.MRX);
+                                        impresora.PMAQUINA.TYPE = Convert.ToString(ctrlPrincipal.MachineTypes.Aplink);
                                         break;
                                 }
                             }

@@ -356,7 +356,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Tratamiento_de_imagene
                 this.bmpSeleccionado = frmTratamientoImagenAvanzada.bmpModificado;
                 // Passes the edited result through the HueToAlpha conversion, then applies the
                 // same recolour rule as the previews.
-                this.bmpSeleccionado = BitmapConverter.ConvertBitmap(this.bmpSeleccionado, BitmapConverter.ConversionAlgorithm.HueToAlpha);
+                this.bmpSeleccionado = BitmapConverter.ConvertBitmap(this.bmpSeleccionado, BitmapConverter.ConversionAlgorithm.FloydSteinberg);
 
                 Color colorActual = BitmapConverter.QueColorEs(new Bitmap((Image)bmpSeleccionado));
                 if (objeto.Color != colorActual)

@@ -68,7 +68,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.VNC
             {
                 // Only MRXV2 printers that answer a ping within 100 ms are listed. Each one can
                 // then add up to 2000 ms for the version query.
-                if (listaOtros[i].PRINTER_TYPE.Equals(ctrlPrincipal.MachineTypes.MRXV2))
+                if (listaOtros[i].PRINTER_TYPE.Equals(ctrlPrincipal.MachineTypes.Aplink))
                 {
                     System.Net.NetworkInformation.Ping ping = new System.Net.NetworkInformation.Ping();
                     int intTime_out = 100;

@@ -119,7 +119,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
       this.esHR = false;
       this.CargarTagMultilinea();
       // Thermal mode applies only to thermal printers, and never in configuration view.
-      if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Thermal && !this.verConfiguracion)
+      if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Externo && !this.verConfiguracion)
         this.esHR = true;
       if (this.esHR)
       {
@@ -281,7 +281,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
     /// </summary>
     private void EsconderObjetosSegunMaquina()
     {
-      if (this.ctrl.MachineType == ctrlPrincipal.MachineTypes.TIJ)
+      if (this.ctrl.MachineType == ctrlPrincipal.MachineTypes.TJX)
       {
         this.lblCharacterSpacing.Visible = false;
         this.txtValorSpacing.Visible = false;
@@ -297,7 +297,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
       }
       else
       {
-        if (this.ctrl.MachineType != ctrlPrincipal.MachineTypes.TIJLaser)
+        if (this.ctrl.MachineType != ctrlPrincipal.MachineTypes.Externo)
           return;
         this.lblCharacterSpacing.Visible = false;
         this.txtValorSpacing.Visible = false;
@@ -459,7 +459,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
       string inv)
     {
       // TIJLaser printers treat every font as supporting bold and italic.
-      if (this.ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.TIJLaser)
+      if (this.ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Externo)
       {
         this.soportaCursiva = true;
         this.soportaNegrita = true;
@@ -951,7 +951,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
         // only literal fields keep bold, italic and underline.
         if (this.indexDeLasFuentesLaser.Contains(this.lstFonts.SelectedIndex))
           this.enablarNegritaCursivaUnderline(false);
-        else if (this.ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.TIJ)
+        else if (this.ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.TJX)
         {
           if (!(this.objeto is TextLiteralAplink))
             this.enablarNegritaCursivaUnderline(false);
@@ -1237,7 +1237,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
         this.pfuente = this.lstFonts.SelectedItem.ToString();
       // On thermal printers the bold and italic buttons show only while soportaNegrita and
       // soportaCursiva allow them.
-      if (this.ctrl.MachineType == ctrlPrincipal.MachineTypes.Thermal)
+      if (this.ctrl.MachineType == ctrlPrincipal.MachineTypes.Externo)
       {
         if (!this.soportaCursiva)
           this.picCursiva.Visible = false;

@@ -84,7 +84,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
         {
             switch (ctrl.machine.PRINTER_TYPE)
             {
-                case ctrlPrincipal.MachineTypes.TIJ:
+                case ctrlPrincipal.MachineTypes.TJX:
 
                         this.pnlColor.Visible = false;
                         this.pnlColorHR.Visible = false;
@@ -97,7 +97,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
                         this.pnlAnclaje.Visible = false;
                    break;
 
-                case ctrlPrincipal.MachineTypes.FIJA:
+                case ctrlPrincipal.MachineTypes.HR:
                     pnlColor.Visible = false;
                     pnlColorHR.Visible = true;
                     // With pnlColor hidden, the swatch panel takes its place below the printable
@@ -106,7 +106,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
                     CargarColorHR();
                     break;
 
-                case ctrlPrincipal.MachineTypes.CIJ:
+                case ctrlPrincipal.MachineTypes.Aplink:
                     pnlColor.Visible = true;
                     pnlColorHR.Visible = false;
                     break;
@@ -115,7 +115,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
 
         private void PnlColor_Click(object sender, System.EventArgs e)
         {
-            if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.FIJA)
+            if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.HR)
             {
                 if (colorDialog.ShowDialog() == DialogResult.OK)
                 {
@@ -147,7 +147,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
             Color colorCombo = objeto.Color;
             cmbColor.SelectedValue = objeto.Color.Name;
 
-            if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.FIJA)
+            if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.HR)
             {
                 Color ColorHR = obj.HRColor;
                 // Color.Name is "0" for an empty Color, so an element with no HR colour starts
@@ -742,7 +742,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
 
             // On FIJA this rebuilds the swatches from obj.Color and leaves pcolor and pColorString
             // as they were.
-            if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.FIJA)
+            if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.HR)
             {
                 Color ColorHR = obj.HRColor;
                 picColorHR.BackColor = obj.Color;

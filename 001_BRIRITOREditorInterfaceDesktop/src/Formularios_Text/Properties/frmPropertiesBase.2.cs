@@ -23,10 +23,9 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
         {
             switch (ctrl.machine.PRINTER_TYPE)
             {
-                // Codebrush and Printronix share one branch using pnlBarcode; every other printer
+                // External printers (Codebrush, Printronix) take one branch using pnlBarcode; every other printer
                 // type, TJX included, takes the default branch using pnlBarcodeTJX.
-                case ctrlPrincipal.MachineTypes.Codebrush:
-                case ctrlPrincipal.MachineTypes.Printronix:
+                case ctrlPrincipal.MachineTypes.Externo:
                     {
                         DisabledAllsPics();
 
@@ -166,7 +165,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
                 // Codebrush and Printronix keep a pnlBarcode in pnlInfo, and TJX keeps a
                 // pnlBarcodeTJX. For any other printer type, the icon stays as DisabledAllsPics
                 // left it and the advanced panel receives a newly constructed parameter set.
-                if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Codebrush || ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Printronix)
+                if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Externo || ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Externo)
                 {
                     picInfoExtra.BackgroundImage = Desktop.Properties.Resources.BarcodeFormaulaEnabled;
                     picInfoExtra.BackgroundImageLayout = ImageLayout.Stretch;
@@ -484,7 +483,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
                         {
                             // Printronix image fields are saved through the HR variant, and every
                             // other printer type uses the plain image save.
-                            if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Printronix)
+                            if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Externo)
                             {
                                 guardarCambiosObjetoImageHR();
                             }

@@ -142,7 +142,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
                 // On RULERPEN only the HR color fields and fuenteTipoGrafico are written, and
                 // Color is not touched. On every other machine HRColor and Color both receive the
                 // same pcolor.
-                if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.RULERPEN)
+                if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.HR)
                 {
                     //ERRORES DE RULER PEN
                     objText.HRColor = pnlTools.HRSeleccionarColor();
@@ -229,7 +229,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
                         objVar.Rotation = RotationAngle.Rotate_270; 
                         break; 
                 } 
-                if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.RULERPEN)
+                if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.HR)
                 {
                     //ERRORES DE RULER PEN
                     objVar.HRColor = pnlTools.HRSeleccionarColor();
@@ -324,7 +324,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
                 } 
                 // On RULERPEN, Color is not written; elsewhere HRColor and Color receive the same
                 // pcolor.
-                if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.RULERPEN)
+                if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.HR)
                 {
                     //ERRORES DE RULER PEN
                     objCounter.HRColor = pnlTools.HRSeleccionarColor();
@@ -414,7 +414,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
                         break; 
                 } 
                 // On RULERPEN, Color is not written; elsewhere HRColor and Color share pcolor.
-                if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.RULERPEN)
+                if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.HR)
                 {
                     //ERRORES DE RULER PEN
                     objDate.HRColor = pnlTools.HRSeleccionarColor();

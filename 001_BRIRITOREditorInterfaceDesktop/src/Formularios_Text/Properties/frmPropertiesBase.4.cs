@@ -17,8 +17,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
             // Printer types are compared by their upper-cased names. CLP and J7000 share the first
             // branch and TIJ2_4 takes the second. For any other type nothing is saved and the
             // dialog stays open.
-            if (ctrl.machine.PRINTER_TYPE.ToString().ToUpper().Equals(ctrlPrincipal.MachineTypes.CLP.ToString().ToUpper())
-                || ctrl.machine.PRINTER_TYPE.ToString().ToUpper().Equals(ctrlPrincipal.MachineTypes.J7000.ToString().ToUpper()))
+            if (ctrl.machine.PRINTER_TYPE.ToString().ToUpper().Equals(ctrlPrincipal.MachineTypes.Externo.ToString().ToUpper())
+                || ctrl.machine.PRINTER_TYPE.ToString().ToUpper().Equals(ctrlPrincipal.MachineTypes.Externo.ToString().ToUpper()))
             {
                 // Text style, position and colour are applied only when the barcode element is
                 // also a TextObject.
@@ -65,7 +65,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
                     
                     // J7000 takes the HR colour, tone and tone id from the selectors and leaves
                     // Color unchanged. Other printers copy pcolor into both HRColor and Color.
-                    if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.J7000)
+                    if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Externo)
                     {
                         (objBarcode as BaseObject).HRColor  = pnlTools.HRSeleccionarColor();
                         (objBarcode as BaseObject).HRTonalidadColor = pnlTools.HRSeleccionTonalidadColor();
@@ -283,7 +283,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
                 }
                 Close();
             }
-            else if (ctrl.machine.PRINTER_TYPE.ToString().ToUpper().Equals(ctrlPrincipal.MachineTypes.TIJ2_4.ToString().ToUpper()))
+            else if (ctrl.machine.PRINTER_TYPE.ToString().ToUpper().Equals(ctrlPrincipal.MachineTypes.TJX.ToString().ToUpper()))
             {
                 if (objBarcode is TextObject)
                 {
@@ -515,7 +515,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
                     objForm.Alignment = "3";
                     break;
             }
-            if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.J7000)
+            if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Externo)
             {
                 (objForm as BaseObject).HRColor  = pnlTools.HRSeleccionarColor();
                 (objForm as BaseObject).HRTonalidadColor = pnlTools.HRSeleccionTonalidadColor();

@@ -73,7 +73,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
                 Color colorviejo = objImage.Color;
                 // Halftone printers take colour, tone and tone id from the panel and leave Color
                 // untouched. All other printers set HRColor and Color to the same colour.
-                if (ctrl.machine.PRINTER_TYPE == BRIRITOR.Editor.Control.ctrlPrincipal.MachineTypes.HRPT_HALFTONE)
+                if (ctrl.machine.PRINTER_TYPE == BRIRITOR.Editor.Control.ctrlPrincipal.MachineTypes.HR)
                 {
                     objImage.HRColor = pnlTools.HRSeleccionarColor();
                     objImage.HRTonalidadColor = pnlTools.HRSeleccionTonalidadColor();
@@ -309,7 +309,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
                         string metodoconversion = ctrl.configuracion.getProcesadoDeImagenesGuardados("");
                         if (!metodoconversion.Equals("FloydSteinberg"))
                         {
-                            image12 = BitmapConverter.ConvertBitmap(image, BitmapConverter.ConversionAlgorithm.ExactGrayScale);
+                            image12 = BitmapConverter.ConvertBitmap(image, BitmapConverter.ConversionAlgorithm.FloydSteinberg);
                         }
 
                         try
@@ -391,7 +391,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
 
                         objImage.imgOriginal64 = ctrl.getImage(objImage.Path);
 
-                        Bitmap image12 = BitmapConverter.ConvertBitmap(image, BitmapConverter.ConversionAlgorithm.ExactGrayScale);
+                        Bitmap image12 = BitmapConverter.ConvertBitmap(image, BitmapConverter.ConversionAlgorithm.FloydSteinberg);
 
                         try
                         {
@@ -548,7 +548,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
                     break;
             }
 
-            if (ctrl.machine.PRINTER_TYPE == BRIRITOR.Editor.Control.ctrlPrincipal.MachineTypes.HRPT_HALFTONE)
+            if (ctrl.machine.PRINTER_TYPE == BRIRITOR.Editor.Control.ctrlPrincipal.MachineTypes.HR)
             {
                 objForm.HRColor = pnlTools.HRSeleccionarColor();
                 objForm.HRTonalidadColor = pnlTools.HRSeleccionTonalidadColor();

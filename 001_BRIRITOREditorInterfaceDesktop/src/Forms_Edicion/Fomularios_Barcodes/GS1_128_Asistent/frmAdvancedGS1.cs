@@ -102,7 +102,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes.GS
         {
             barcode = new BarcodeProfessional();
             barcode.Symbology = Symbology.UccEan128;
-            barcode.BarcodeUnit = BarcodeUnit.MilliMeter;
+            barcode.BarcodeUnit = BarcodeUnit.Millimeter;
             barcode.Code = codigo;
             barcode.BarHeight = pBarHeigth;
             barcode.BarWidth = pBarWidth;

@@ -83,7 +83,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes.GS
         /// Kept as an int so it can be exchanged with frmAdvancedGS1. picAccept maps it back to
         /// PosicionDelCodigo.
         /// </summary>
-        public int pposicionDelCodigo = (int)PosicionDelCodigo.encima;
+        public int pposicionDelCodigo = (int)PosicionDelCodigo.Arriba;
         public string pfuente = "Arial";        
         /// <summary>
         /// Style flags are the strings "no" or another value. Loaded values are lowercased in
@@ -205,7 +205,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes.GS
                 if (this.ctrl.machine.PRINTER_TYPE.ToString().ToUpper().Equals("TJX"))
                 {
                     this.pBarHeigth = 10;
-                    this.pposicionDelCodigo = (int)PosicionDelCodigo.encima;
+                    this.pposicionDelCodigo = (int)PosicionDelCodigo.Arriba;
                 }                
             }
 
@@ -242,16 +242,16 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes.GS
             this.pBarHeigth = objeto.BarHeight;
             // Positions other than the three handled keep the default set in the field
             // initializer.
-            if (objeto.posicionDelCodigo == PosicionDelCodigo.debajo)
+            if (objeto.posicionDelCodigo == PosicionDelCodigo.Debajo)
             {
-                this.pposicionDelCodigo = (int)PosicionDelCodigo.debajo;
-            } else if(objeto.posicionDelCodigo == PosicionDelCodigo.derecha)
+                this.pposicionDelCodigo = (int)PosicionDelCodigo.Debajo;
+            } else if(objeto.posicionDelCodigo == PosicionDelCodigo.Derecha)
             {
-                this.pposicionDelCodigo = (int)PosicionDelCodigo.derecha;
+                this.pposicionDelCodigo = (int)PosicionDelCodigo.Derecha;
             }
-            else if (objeto.posicionDelCodigo == PosicionDelCodigo.encima)
+            else if (objeto.posicionDelCodigo == PosicionDelCodigo.Arriba)
             {
-                this.pposicionDelCodigo = (int)PosicionDelCodigo.encima;
+                this.pposicionDelCodigo = (int)PosicionDelCodigo.Arriba;
             }
             this.pEstiloDeBorde = ((BarcodeFormulaAplink)objeto).BearerBarStyle;
             this.pQuietZone = ((BarcodeFormulaAplink)objeto).QuietZone;
@@ -1975,15 +1975,15 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes.GS
             // with the constructor and cargarVariables.
             if (this.pposicionDelCodigo == 0)
             {
-                DomBarcode.posicionDelCodigo = PosicionDelCodigo.debajo;
+                DomBarcode.posicionDelCodigo = PosicionDelCodigo.Debajo;
             }
             else if (this.pposicionDelCodigo == 1)
             {
-                DomBarcode.posicionDelCodigo = PosicionDelCodigo.derecha;
+                DomBarcode.posicionDelCodigo = PosicionDelCodigo.Derecha;
             }
             else if (this.pposicionDelCodigo == 2)
             {
-                DomBarcode.posicionDelCodigo = PosicionDelCodigo.encima;
+                DomBarcode.posicionDelCodigo = PosicionDelCodigo.Arriba;
             }
 
             DomBarcode.subrayado = psubrallat;

@@ -118,7 +118,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes.Vo
         public void ComprobarCompatibilidadHR()
         {
             //comprobar si es HR
-            if (ctrl.machine.PRINTER_TYPE == MachineTypes.Touch)
+            if (ctrl.machine.PRINTER_TYPE == MachineTypes.HR)
             {
                 // On Touch machines only fixed values are offered. The variable switches, combos
                 // and labels are hidden, and each fixed panel is moved to where its switch was.

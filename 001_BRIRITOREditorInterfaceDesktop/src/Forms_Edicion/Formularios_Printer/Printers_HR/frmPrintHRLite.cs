@@ -410,7 +410,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.Pr
             {
                 double versionUBF = 0;
                 double otroAnchoEnMm = 0;
-                List<BaseObject> baseObjects = ctrl.CargarUbf(formato, out versionUBF, out otroAnchoEnMm, BRIRITOR.Editor.Control.ctrlPrincipal.MachineTypes.PRINTER_MACHINE);
+                List<BaseObject> baseObjects = ctrl.CargarUbf(formato, out versionUBF, out otroAnchoEnMm, BRIRITOR.Editor.Control.ctrlPrincipal.MachineTypes.HR);
                 resultMemory = control.SaveLabel(fileName, baseObjects, ctrl.canvasWidth, ctrl.canvasHeigth, 3, ctrl.machine, ctrl, false);
             }
 

@@ -109,25 +109,25 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.fr
             // upper-cased. A null modelo throws.
             if (modelo.ToString().Equals("UVX-V2 735") || modelo.Equals("UVX-V2 735"))
             {
-                ctrl.MachineType = ctrlPrincipal.MachineTypes.Modular;
+                ctrl.MachineType = ctrlPrincipal.MachineTypes.Aplink;
                 return 71.8;
             }
 
             if (modelo.ToString().ToUpper().Equals("BICOLOR MRX 72"))
             {
-                ctrl.MachineType = ctrlPrincipal.MachineTypes.Modular;
+                ctrl.MachineType = ctrlPrincipal.MachineTypes.Aplink;
                 return 71.8;
             }
 
             if (modelo.ToString().ToUpper().Equals("MRX72"))
             {
-                ctrl.MachineType = ctrlPrincipal.MachineTypes.Modular;
+                ctrl.MachineType = ctrlPrincipal.MachineTypes.Aplink;
                 return 71.8;
             }
 
             if (modelo.ToString().ToUpper().Equals("MRX140"))
             {
-                ctrl.MachineType = ctrlPrincipal.MachineTypes.Modular;
+                ctrl.MachineType = ctrlPrincipal.MachineTypes.Aplink;
                 return 143.6;
             }
             return 71.8;
@@ -149,7 +149,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.fr
 
             if (modelo.ToString().Equals("UVX-V2 735") || modelo.Equals("UVX-V2 735"))
             {
-                ctrl.MachineType = ctrlPrincipal.MachineTypes.Modular;
+                ctrl.MachineType = ctrlPrincipal.MachineTypes.Aplink;
                 picture.Width = picMaquinaUvi.Width;
                 picture.Height = picMaquinaUvi.Height;
                 picture.BackgroundImage = picMaquinaUvi.BackgroundImage;
@@ -159,7 +159,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.fr
 
             if (modelo.ToString().ToUpper().Equals("BICOLOR MRX 72"))
             {
-                ctrl.MachineType = ctrlPrincipal.MachineTypes.Modular;
+                ctrl.MachineType = ctrlPrincipal.MachineTypes.Aplink;
                 picture.Width = picMaquinaBicolor.Width;
                 picture.Height = picMaquinaBicolor.Height;
                 picture.BackgroundImage = picMaquinaBicolor.BackgroundImage;
@@ -169,7 +169,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.fr
 
             if (modelo.ToString().ToUpper().Equals("LCX17"))
             {
-                ctrl.MachineType = ctrlPrincipal.MachineTypes.Modular;
+                ctrl.MachineType = ctrlPrincipal.MachineTypes.Aplink;
                 picture.Width = picMaquina17.Width;
                 picture.Height = picMaquina17.Height;
                 picture.BackgroundImage = picMaquina17.BackgroundImage;
@@ -179,7 +179,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.fr
 
             if (modelo.ToString().ToUpper().Equals("LCX72"))
             {
-                ctrl.MachineType = ctrlPrincipal.MachineTypes.Modular;
+                ctrl.MachineType = ctrlPrincipal.MachineTypes.Aplink;
                 picture.Width = picMaquinaLCX.Width;
                 picture.Height = picMaquinaLCX.Height;
                 picture.BackgroundImage = picMaquinaLCX.BackgroundImage;
@@ -189,7 +189,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.fr
 
             if (modelo.ToString().ToUpper().Equals("MRX72"))
             {
-                ctrl.MachineType = ctrlPrincipal.MachineTypes.Modular;
+                ctrl.MachineType = ctrlPrincipal.MachineTypes.Aplink;
                 picture.Width = picMaquinaMRX.Width;
                 picture.Height = picMaquinaMRX.Height;
                 picture.BackgroundImage = picMaquinaMRX.BackgroundImage;
@@ -199,7 +199,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.fr
 
             if (modelo.ToString().ToUpper().Equals("MRX140"))
             {
-                ctrl.MachineType = ctrlPrincipal.MachineTypes.Modular;
+                ctrl.MachineType = ctrlPrincipal.MachineTypes.Aplink;
                 picture.Width = picMaquina143.Width;
                 picture.Height = picMaquina143.Height;
                 picture.BackgroundImage = picMaquina143.BackgroundImage;

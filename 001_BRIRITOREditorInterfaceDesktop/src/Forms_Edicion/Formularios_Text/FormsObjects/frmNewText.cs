@@ -74,7 +74,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.Forms
         {
             if (ctrl != null)
             {
-                if (ctrl.MachineType == ctrlPrincipal.MachineTypes.TOTALCTRL)
+                if (ctrl.MachineType == ctrlPrincipal.MachineTypes.Externo)
                 {
                     lblMultilinea.Visible = false;
                     picMultilinea.Visible = false;
@@ -262,7 +262,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.Forms
         private string SepararLineas2(TextLiteralAplink obj)
         {
             string txtUsar = obj.text;
-            Font fontUsar = ctrl.TraerFuenteDelObjeto(ctrlPrincipal.FieldTypes.TEXTLITERALOBJECT, obj, true);
+            Font fontUsar = ctrl.TraerFuenteDelObjetoBMP(ctrlPrincipal.FieldTypes.FixedText, obj);
             System.Drawing.Size resultado1 = TextRenderer.MeasureText(txtUsar, fontUsar);
             System.Drawing.Size tam = new Size(Convert.ToInt32(obj.Multilinea_Ancho), Convert.ToInt32(obj.Multilinea_Alto));
 

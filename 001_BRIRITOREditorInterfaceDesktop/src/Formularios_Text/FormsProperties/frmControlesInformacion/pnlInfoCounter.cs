@@ -134,7 +134,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties.frm
             {
                 // On APLint the prints-per-step box is hidden, but its text is still copied into
                 // pSumarCada.
-                if (ctrl.MachineType == BRIRITOR.Editor.Control.ctrlPrincipal.MachineTypes.APLint)
+                if (ctrl.MachineType == BRIRITOR.Editor.Control.ctrlPrincipal.MachineTypes.Aplink)
                 {
                     lblSumarCadaX.Visible = false;
                     txtSumarCadaX.Visible = false;

@@ -141,7 +141,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.Forms
         /// </summary>
         private void ComprobarHR()
         {
-            bool ver = ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Laser;
+            bool ver = ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Externo;
             this.lblShapeFill.Visible = ver;
             this.picShapeFill.Visible = ver;
             this.pnlLine.Size = new System.Drawing.Size(1, ver ? 300 : 250);

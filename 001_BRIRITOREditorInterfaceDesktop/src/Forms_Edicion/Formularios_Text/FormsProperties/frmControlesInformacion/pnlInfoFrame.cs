@@ -340,7 +340,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.Forms
         {
             // The fill toggle is offered only for laser printers. The divider grows from 250 to
             // 300 pixels to span the extra row at the bottom.
-            if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Laser)
+            if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Externo)
             {
                 this.lblShapeFill.Visible = true;
                 this.picShapeFill.Visible = true;

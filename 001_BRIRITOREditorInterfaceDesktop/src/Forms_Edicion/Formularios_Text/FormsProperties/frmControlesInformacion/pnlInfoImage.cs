@@ -72,7 +72,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.Forms
         /// </summary>
         private void ImagenVariable(ImageAplink objeto)
         {
-            if(ctrl.MachineType == ctrlPrincipal.MachineTypes.Label)
+            if(ctrl.MachineType == ctrlPrincipal.MachineTypes.Aplink)
             {
                 // objeto must be an ImageObject; the cast throws otherwise.
                 if (((ImageObject)objeto).imagenVariable)
@@ -88,7 +88,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.Forms
                     pImagenVariable = false;
                 }
             }
-            else if(ctrl.MachineType == ctrlPrincipal.MachineTypes.Receipt)
+            else if(ctrl.MachineType == ctrlPrincipal.MachineTypes.Externo)
             {
                 picImagenVariable.Visible = false;
                 lblVariable.Visible = false;
@@ -953,7 +953,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.Forms
                     Bitmap bmp = new Bitmap((string)ruta);
                     if (bmp != null)
                     {
-                        if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Hybrid)
+                        if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Aplink)
                         {
                             // Size in millimetres assumes 180 pixels per inch: pixels * 25.4 /
                             // 180, shown rounded to one decimal. Example: a 360 x 180 pixel image

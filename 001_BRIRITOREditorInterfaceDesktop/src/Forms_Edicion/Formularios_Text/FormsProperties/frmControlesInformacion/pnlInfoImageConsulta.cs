@@ -89,7 +89,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.Forms
         {
             // Only BRIRITOR2XXX shows the switch. Its Tag "on"/"off" mirrors pImagenVariable, and
             // the click handler toggles on that Tag.
-            if(ctrl.MachineType == ctrlPrincipal.MachineTypes.BRIRITOR2XXX)
+            if(ctrl.MachineType == ctrlPrincipal.MachineTypes.Aplink)
             {
                 if (objeto.imagenVariable == true)
                 {
@@ -104,7 +104,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.Forms
                     this.pImagenVariable = false;
                 }
             }
-            else if(ctrl.MachineType == ctrlPrincipal.MachineTypes.BRIRITOR3XXX)
+            else if(ctrl.MachineType == ctrlPrincipal.MachineTypes.TJX)
             {
                 // BRIRITOR3XXX hides the switch and its label, leaving pImagenVariable at false.
                 this.picImagenVariable.Visible = false;
@@ -118,7 +118,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.Forms
             {
                 // On other machines only the percent preview is set here. The main preview comes
                 // from CargarMuestraObjeto.
-                if (ctrl.machine.PRINTER_TYPE != ctrlPrincipal.MachineTypes.HR_RP48)
+                if (ctrl.machine.PRINTER_TYPE != ctrlPrincipal.MachineTypes.HR)
                 {
                     if (objImagen.Path != String.Empty && File.Exists(objImagen.Path))
                         using (FileStream fs = new FileStream(objImagen.Path, FileMode.Open, FileAccess.Read))
@@ -433,7 +433,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.Forms
         private void CargarMuestraObjeto()
         {
             // Unlike the other loaders, this one opens Path without checking that the file exists.
-            if (ctrl.machine.PRINTER_TYPE != ctrlPrincipal.MachineTypes.HR_RP48)
+            if (ctrl.machine.PRINTER_TYPE != ctrlPrincipal.MachineTypes.HR)
                 using (FileStream fs = new FileStream(objImagen.Path, FileMode.Open, FileAccess.Read))
                 {
                     Bitmap img = (Bitmap)Image.FromStream(fs);
@@ -467,7 +467,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.Forms
             string path = objImagen.Path;
             // For HR_RP48 the size comes from ImagenOriginalHRPath. It is filled from Path the
             // first time, so later conversions start from the unprocessed file.
-            if(ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.HR_RP48)
+            if(ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.HR)
             {
                 if(objImagen.ImagenOriginalHRPath == null && objImagen.Path != null)
                 {
@@ -494,7 +494,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.Forms
                     if (img != null)
                         if(objImagen.ImgHeightManual != 0 && objImagen.ImgWidthManual!=0)
                         {
-                            if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.HR_RP48)
+                            if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.HR)
                             {
                                 if (objImagen.Path != null)
                                     if (objImagen.Path != string.Empty && File.Exists(objImagen.Path))
@@ -550,7 +550,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.Forms
                                 }
                             }
                         }
-                        else if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.HR_RP48)
+                        else if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.HR)
                         {
                             if (objImagen.ImagenOriginalHRPath != null && File.Exists(objImagen.ImagenOriginalHRPath))
                             {
@@ -626,7 +626,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.Forms
             // holds none of "m", "i", "p". Millimetres give mm×180/25.4 (100 → 708.66), unrounded.
             if (this.cmbTipoMedida.Tag.Equals("m"))        //si esta en milimetros
             {
-                if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.HR_RP48)
+                if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.HR)
                 {
                     value = Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(this.txtWidth.Text.ToString())) * 180 / 25.4;
                 }
@@ -637,7 +637,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.Forms
             }
             else if (this.cmbTipoMedida.Tag.Equals("i"))   //si esta en inches
             {
-                if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.HR_RP48)
+                if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.HR)
                 {
                     // Inches reduce to in×180: 3.94 → 709.2, unrounded.
                     value = Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(this.txtWidthInches.Text)) * 25.4 * 180/25.4;
@@ -663,7 +663,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.Forms
             // Same rules as getWidthPixeles, applied to the height boxes and label.
             if (this.cmbTipoMedida.Tag.Equals("m"))        //si esta en milimetros
             {
-                if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.HR_RP48)
+                if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.HR)
                 {
                     value = Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(this.txtHeigth.Text.ToString())) * 180 / 25.4;
                 }
@@ -674,7 +674,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.Forms
             }
             else if (this.cmbTipoMedida.Tag.Equals("i"))   //si esta en inches
             {
-                if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.HR_RP48)
+                if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.HR)
                 {
                     value = Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(this.txtHeigthInches.Text)) * 25.4 * 180 / 25.4;
                 }
@@ -1203,7 +1203,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.Forms
 
         private void pnlInfoImageConsulta_Load(object sender, EventArgs e)
         {
-            if(ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.HR_RP48)
+            if(ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.HR)
             {
                 // HR_RP48 hides image editing and the variable switch and shows the conversion
                 // mode list instead.
