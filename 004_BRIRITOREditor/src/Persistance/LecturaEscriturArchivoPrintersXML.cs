@@ -41,7 +41,7 @@ namespace BRIRITOR.Editor.Persistance
                 userfolderpath = Directory.GetParent(userfolderpath).ToString();
 
             // AppName must not be null, because ToString would throw before any file is touched.
-            string strQualifiedFolderPath = userfolderpath + "\\" + AppName.ToString();
+            string strQualifiedFolderPath = Path.Combine(userfolderpath, AppName.ToString());
 
             //Integro la variable file con el file donde estan guardados los atributos de las impresoras. 
             file = strQualifiedFolderPath + @"\printers.xml";

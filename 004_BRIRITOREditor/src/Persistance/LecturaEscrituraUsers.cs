@@ -33,7 +33,7 @@ namespace BRIRITOR.Editor.Persistance
             if (Environment.OSVersion.Version.Major >= 6)
                 userfolderpath = Directory.GetParent(userfolderpath).ToString();
 
-            string strQualifiedFolderPath = userfolderpath + "\\" + AppName.ToString();
+            string strQualifiedFolderPath = Path.Combine(userfolderpath, AppName.ToString());
 
             /*Se integra la variable file con el file donde se encuentran guardados los usuarios.*/
             file = strQualifiedFolderPath + @"\users.xml";
