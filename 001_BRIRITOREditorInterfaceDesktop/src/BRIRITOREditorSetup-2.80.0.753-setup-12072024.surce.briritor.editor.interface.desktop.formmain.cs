@@ -7,10 +7,8 @@ using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
 using log4net;
 using System.Threading;
 using BRIRITOR.Editor.Control;
-using BRIRITOR.Util.Dongle;
 using System.Diagnostics;
 using System.Reflection;
-using BRIRITOR.Editor.Control.MessageBoxes;
 
 namespace BRIRITOR.Editor.Interface.Desktop {
     public partial class FormMain : Form {
@@ -41,7 +39,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 						
 						this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
 						EnablarTodaLaPantallaMenosCanvas( true );
-						VerBotonesSegunObjeto();
+						VerBotonesSegunObjeto(canvas.SelectedObjects);
 						
 						break;
 
@@ -63,7 +61,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 								
 								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
 								EnablarTodaLaPantallaMenosCanvas( true );
-								VerBotonesSegunObjeto();
+								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								
 								break;
 								
@@ -76,7 +74,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 								
 								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
 								EnablarTodaLaPantallaMenosCanvas( true );
-								VerBotonesSegunObjeto();
+								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								
 								break;
 								
@@ -89,7 +87,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 								
 								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
 								EnablarTodaLaPantallaMenosCanvas( true );
-								VerBotonesSegunObjeto();
+								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								
 								break;
 								
@@ -113,7 +111,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 								
 								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
 								EnablarTodaLaPantallaMenosCanvas( true );
-								VerBotonesSegunObjeto();
+								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								
 								break;
 								
@@ -127,7 +125,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 								
 								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
 								EnablarTodaLaPantallaMenosCanvas( true );
-								VerBotonesSegunObjeto();
+								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								break;
 								
 							case "TJX":
@@ -140,7 +138,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 								
 								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
 								EnablarTodaLaPantallaMenosCanvas( true );
-								VerBotonesSegunObjeto();
+								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								break;
 								
 						}
@@ -162,7 +160,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 								
 								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
 								EnablarTodaLaPantallaMenosCanvas( true );
-								VerBotonesSegunObjeto();
+								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								
 								break;
 								
@@ -174,7 +172,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 
 								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
 								EnablarTodaLaPantallaMenosCanvas( true );
-								VerBotonesSegunObjeto();
+								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								
 								break;
 								
@@ -186,7 +184,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 
 								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
 								EnablarTodaLaPantallaMenosCanvas( true );
-								VerBotonesSegunObjeto();
+								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								
 								break;
 								
@@ -209,7 +207,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 								
 								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
 								EnablarTodaLaPantallaMenosCanvas( true );
-								VerBotonesSegunObjeto();
+								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								
 								break;
 								
@@ -220,7 +218,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 								
 								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
 								EnablarTodaLaPantallaMenosCanvas( true );
-								VerBotonesSegunObjeto();
+								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								
 								break;
 								
@@ -231,7 +229,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 								
 								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
 								EnablarTodaLaPantallaMenosCanvas( true );
-								VerBotonesSegunObjeto();
+								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								
 								break;
 								
@@ -255,7 +253,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 								
 								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
 								EnablarTodaLaPantallaMenosCanvas( true );
-								VerBotonesSegunObjeto();
+								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								
 								break;
 								
@@ -270,7 +268,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 								
 								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
 								EnablarTodaLaPantallaMenosCanvas( true );
-								VerBotonesSegunObjeto();
+								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								
 								break;
 								
@@ -286,7 +284,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 								
 								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
 								EnablarTodaLaPantallaMenosCanvas( true );
-								VerBotonesSegunObjeto();
+								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								
 								break;
 								
@@ -309,7 +307,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 								
 								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
 								EnablarTodaLaPantallaMenosCanvas( true );
-								VerBotonesSegunObjeto();
+								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								
 								break;
 								
@@ -320,7 +318,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 								
 								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
 								EnablarTodaLaPantallaMenosCanvas( true );
-								VerBotonesSegunObjeto();
+								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								
 								break;
 								
@@ -331,7 +329,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 								
 								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
 								EnablarTodaLaPantallaMenosCanvas( true );
-								VerBotonesSegunObjeto();
+								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								
 								break;
 						}
@@ -345,7 +343,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 
 						this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
 						EnablarTodaLaPantallaMenosCanvas( true );
-						VerBotonesSegunObjeto();
+						VerBotonesSegunObjeto(canvas.SelectedObjects);
 						
 						break;
 
@@ -363,7 +361,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 								
 								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
 								EnablarTodaLaPantallaMenosCanvas( true );
-								VerBotonesSegunObjeto();
+								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								
 								break;
 								
@@ -374,7 +372,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 								
 								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
 								EnablarTodaLaPantallaMenosCanvas( true );
-								VerBotonesSegunObjeto();
+								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								
 								break;
 								
@@ -387,7 +385,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 								
 								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
 								EnablarTodaLaPantallaMenosCanvas( true );
-								VerBotonesSegunObjeto();
+								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								
 								break;
 								
@@ -410,7 +408,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 								
 								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
 								EnablarTodaLaPantallaMenosCanvas( true );
-								VerBotonesSegunObjeto();
+								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								
 								break;
 								
@@ -423,7 +421,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 								
 								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
 								EnablarTodaLaPantallaMenosCanvas( true );
-								VerBotonesSegunObjeto();
+								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								
 								break;
 								
@@ -436,7 +434,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 								
 								this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
 								EnablarTodaLaPantallaMenosCanvas( true );
-								VerBotonesSegunObjeto();
+								VerBotonesSegunObjeto(canvas.SelectedObjects);
 								
 								break;
 								
@@ -456,7 +454,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 								
 						this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
 						EnablarTodaLaPantallaMenosCanvas( true );
-						VerBotonesSegunObjeto();
+						VerBotonesSegunObjeto(canvas.SelectedObjects);
 
 						break;
 						
@@ -471,7 +469,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 								
 						this.TypeObjectClcikMode = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.ninungoAdd;
 						EnablarTodaLaPantallaMenosCanvas( true );
-						VerBotonesSegunObjeto();
+						VerBotonesSegunObjeto(canvas.SelectedObjects);
 
 						break;
 				
@@ -482,7 +480,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
 			
 				// With something already selected a click never adds an object; only the button
 				// state is refreshed.
-				VerBotonesSegunObjeto();
+				VerBotonesSegunObjeto(canvas.SelectedObjects);
 			
 			}
 			

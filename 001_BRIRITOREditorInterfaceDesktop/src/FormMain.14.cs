@@ -3,7 +3,6 @@ namespace BRIRITOR.Editor.Interface.Desktop
     using BRIRITOR.Editor.Control;
     using BRIRITOR.Editor.Domain;
     using BRIRITOR.Editor.Domain.Barcodes;
-    using BRIRITOR.Editor.Interface.Desktop.Forms_Configuration;
     using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes.GS1_128_Asistent;
     using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Actualizaciones.CentroDeDescargas;
     using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
@@ -12,7 +11,6 @@ namespace BRIRITOR.Editor.Interface.Desktop
     using BRIRITOR.Editor.Persistance;
     using BRIRITOR.Printer.API;
     using File = System.IO.File;
-    using BRIRITOR.Printer.API.Printers.Bluetooth;
     using GenericCanvas;
     using log4net;
     using Neodynamic.WinControls.BarcodeProfessional;
@@ -114,7 +112,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     Bitmap bmp = this.ctrl.getListObjectsBitmap(listObjectID, null);
                     if (this.ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.USBAplink)
                     {
-                        this.canvas.AddItem(CanvasItem.FieldTypes.Barcode, listObjectID, bmp, xAxis, yAxis, AnchorPoint.NorthWest, BarcodeObject.Rotation.ToString(), false, false, true, true, false);
+                        this.canvas.AddItem(CanvasItem.FieldTypes.Barcode, listObjectID, bmp, xAxis, yAxis, AnchorPoint.TopLeft, BarcodeObject.Rotation.ToString(), false, false, true, true, false);
                     }
                     else
                     {
@@ -134,7 +132,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
             string sVersion = "";
             string sFileName = "";
             string sRevision = "";
-            FrmLongProcess.clsLongProcess loStatus = new FrmLongProcess.clsLongProcess(this.ctrl, "", "");
+            Forms_Messages.FrmLongProcess.clsLongProcess loStatus = new Forms_Messages.FrmLongProcess.clsLongProcess(this.ctrl, "", "");
             try
             {
                 string txtPath = string.Empty;

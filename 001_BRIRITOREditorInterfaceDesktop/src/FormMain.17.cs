@@ -193,7 +193,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 							
 							if(this.EsUnObjetoForma(objOriginal)){
 								if(objOriginal is BRIRITOR.Editor.Domain.LineAplink){
-									// Deg_0 and Deg_90 are handled alike. This button changes
+									// Rotate_0 and Rotate_90 are handled alike. This button changes
 									// LineLength, FrameWidth, BarWidth or ImgWidth, and any other
 									// rotation changes the other dimension (LineWidth,
 									// FrameHeight, BarHeight or ImgHeight).
@@ -502,8 +502,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
 					if(this.EsUnObjetoForma(objOriginal)){
 						
 						if(objOriginal is BRIRITOR.Editor.Domain.LineAplink){
-							// This mapping is the reverse of the horizontal buttons. Deg_0 and
-							// Deg_90 change LineWidth, FrameHeight, BarHeight or ImgHeight, and
+							// This mapping is the reverse of the horizontal buttons. Rotate_0 and
+							// Rotate_90 change LineWidth, FrameHeight, BarHeight or ImgHeight, and
 							// other rotations change LineLength, FrameWidth, BarWidth or ImgWidth.
 							if(((BRIRITOR.Editor.Domain.LineAplink)objOriginal).Rotation == BRIRITOR.Editor.Domain.RotationAngle.Rotate_90
 							   || ((BRIRITOR.Editor.Domain.LineAplink)objOriginal).Rotation == BRIRITOR.Editor.Domain.RotationAngle.Rotate_0)

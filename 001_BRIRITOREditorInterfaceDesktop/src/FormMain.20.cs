@@ -545,7 +545,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                                 {
                                                     bitmapSet = BitmapConverter.ConvertirDeUnColorAOtro(ctrl, bitmapSet, 1, color, Color.Black, true);
                                                 }
-                                                System.Drawing.Bitmap bitmapMono = BitmapConverter.ConvertBitmap(bitmapSet, BitmapConverter.ConversionAlgorithm.FSDithering);
+                                                System.Drawing.Bitmap bitmapMono = BitmapConverter.ConvertBitmap(bitmapSet, BitmapConverter.ConversionAlgorithm.FloydSteinberg);
                                                 string newPath = ((Domain.ImageObject)item.CanvasObject).Path;
                                                 if (newPath == null || newPath == string.Empty)
                                                 {
@@ -567,11 +567,11 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                             }
                                             else if (!((Domain.ImageObject)item.CanvasObject).bolPictograma)
                                             {
-                                                // Non-pictograms use the Manual conversion. On a
-                                                // DRASANEX machine the resized bitmap is kept
+                                                // Non-pictograms use the None conversion (CopyToBpp). On a
+                                                // TJX machine the resized bitmap is kept
                                                 // unconverted.
-                                                System.Drawing.Bitmap bitmapMono = BitmapConverter.ConvertBitmap(bitmapSet, BitmapConverter.ConversionAlgorithm.Manual);
-                                                if (ctrl.machine.PMAQUINA.NAME.Equals("DRASANEX"))
+                                                System.Drawing.Bitmap bitmapMono = BitmapConverter.ConvertBitmap(bitmapSet, BitmapConverter.ConversionAlgorithm.None);
+                                                if (ctrl.machine.PMAQUINA.NAME.Equals("TJX"))
                                                 {
                                                     bitmapMono = bitmapSet;
                                                 }

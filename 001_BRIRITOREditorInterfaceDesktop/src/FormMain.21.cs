@@ -1,9 +1,7 @@
 using DraggableTabControl;
 using GenericCanvas;
-using GenericCanvas.CanvasObjects;
 using log4net;
 using Rebex.Net;
-using Rebex.Security.Certificates;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -17,32 +15,26 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using BRIRITOR.Aplink.API;
-using BRIRITOR.Aplink.API.Repository;
 using BRIRITOR.Editor.Control;
 using BRIRITOR.Editor.Domain;
 using BRIRITOR.Editor.Domain.Base_Objects;
-using BRIRITOR.Editor.Domain.ColorPalette;
-using BRIRITOR.Editor.Domain.Conexiones;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Messages;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Selecciones;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.EvnoriaHR;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Register;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages.FrmLongProcess;
 using BRIRITOR.Editor.Interface.Desktop.Keyboards;
-using BRIRITOR.Editor.Interface.Desktop.Lectores;
 using BRIRITOR.Editor.Interface.Desktop.Properties;
 using BRIRITOR.Editor.Persistance;
-using BRIRITOR.Editor.Domain.Base_Objects.Modals;
 using BRIRITOR.HR.Control;
 using System.Xml.Serialization;
-using PrintLib;
 using static BRIRITOR.Editor.Control.ctrlPrincipal;
 
 namespace BRIRITOR.Editor.Interface.Desktop
 {
+    // BRIRITOR.Printer (part 006) is a namespace; the machine record is this class.
+    using Printer = BRIRITOR.Editor.Domain.Base_Objects.Printer;
+
     /// <summary>
     /// Main windows form for the user interface
     /// </summary>
@@ -256,7 +248,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
             #endregion
 
             #region Enviamos el fichero de formato
-            string jsonFile = HRControl.EnviarJsonCompleto("'" + Path.GetFileName(rutaStrJson) + "'");
+            byte[] jsonFile = HRControl.EnviarJsonCompleto("'" + Path.GetFileName(rutaStrJson) + "'");
             HRControl.EnviarTCPARender(jsonFile);
             #endregion
 
@@ -490,7 +482,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     }
                     else
                     {
-                        bitmapConsumhr = new Bitmap(Persistance.BitmapConverter.ConvertBitmap(bitmap, Persistance.BitmapConverter.ConversionAlgorithm.Error_Diffusion));
+                        bitmapConsumhr = new Bitmap(Persistance.BitmapConverter.ConvertBitmap(bitmap, Persistance.BitmapConverter.ConversionAlgorithm.FloydSteinberg));
                     }
 
                     //Restauramos los dpis para que al cambiar los dpis, si están configurados los dpis EnBit, se mantengan.

@@ -14,40 +14,13 @@ using System.Xml.Linq;
 using BRIRITOR.Aplink.API;
 using BRIRITOR.Editor.Control;
 using BRIRITOR.Editor.Core.Properties;
-using BRIRITOR.Editor.Crypt;
 using BRIRITOR.Editor.Domain;
-using BRIRITOR.Editor.GenericBarcode;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Agregar_Servicios;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Administrador_de_stocks;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.CAMBIO_CODIGO_PRODUCTO;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Configuraciones;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Control_de_modificaciones;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Crear_tecnologias_de_impresoras;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Crear_un_impreso;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Crea_una_impresora_Manual;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Crear_una_impresora;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Cronometrajes___muestreo;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.EditarMuestrasAplink;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Etiquetas_en_espera;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Exportar_Materiales_CodbarrasTJX;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Gestionar_usuarios_administradores_de_Editor;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Informe_de_impresiones;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Licencias_Etiquetadoras_;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Modificar_imprimir_por_lotes;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Pruebas;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Seleccionador_maquinas;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Tratamiento_de_imagenes;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Zunchadora;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages.FrmColorAImportarSoloBicolor;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Videos_Help;
 using BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties;
-using BRIRITOR.Editor.Model;
-using BRIRITOR.Editor.Model.Crypt;
-using BRIRITOR.Editor.Model.Helper;
 using BRIRITOR.Editor.Persistance;
-using BRIRITOR.Editor.Printers;
 using BRIRITOR.HR.Control;
 using BRIRITOR.TJX.Control;
 
@@ -635,12 +608,12 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                                         {
                                                             if (Path.GetDirectoryName(objeto.Path).ToUpper().Equals(@"C:\BRIRITOR\IMAGES"))
                                                             {
-                                                                Bitmap bitmap = BitmapConverter.ConvertBitmap(bmpImageOriginal, BitmapConverter.ConversionAlgorithm.Outline);
+                                                                Bitmap bitmap = BitmapConverter.ConvertBitmap(bmpImageOriginal, BitmapConverter.ConversionAlgorithm.outline);
                                                                 try
                                                                 {
                                                                     if (objeto.imgOriginal64 != null)
                                                                     {
-                                                                        Bitmap bitmapOriginal = BitmapConverter.ConvertBitmap(ctrl.Base64ABitmap(objeto.imgOriginal64), BitmapConverter.ConversionAlgorithm.Outline);
+                                                                        Bitmap bitmapOriginal = BitmapConverter.ConvertBitmap(ctrl.Base64ABitmap(objeto.imgOriginal64), BitmapConverter.ConversionAlgorithm.outline);
                                                                         objeto.imgOriginal64 = ctrl.ImagenABase64(bitmapOriginal);
                                                                         bitmapOriginal = new Bitmap(bitmapOriginal, imgWidth, imgHeight);
                                                                         bitmap = bitmapOriginal;
@@ -659,12 +632,12 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                                             }
                                                             else
                                                             {
-                                                                Bitmap bitmap = BitmapConverter.ConvertBitmap(bmpImageOriginal, BitmapConverter.ConversionAlgorithm.Outline);
+                                                                Bitmap bitmap = BitmapConverter.ConvertBitmap(bmpImageOriginal, BitmapConverter.ConversionAlgorithm.outline);
                                                                 try
                                                                 {
                                                                     if (objeto.imgOriginal64 != null)
                                                                     {
-                                                                        Bitmap bitmapOriginal = BitmapConverter.ConvertBitmap(ctrl.Base64ABitmap(objeto.imgOriginal64), BitmapConverter.ConversionAlgorithm.Outline);
+                                                                        Bitmap bitmapOriginal = BitmapConverter.ConvertBitmap(ctrl.Base64ABitmap(objeto.imgOriginal64), BitmapConverter.ConversionAlgorithm.outline);
                                                                         objeto.imgOriginal64 = ctrl.ImagenABase64(bitmapOriginal);
                                                                         bitmapOriginal = new Bitmap(bitmapOriginal, imgWidth, imgHeight);
                                                                         bitmap = bitmapOriginal;
@@ -916,12 +889,12 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                                         string strPath = "C:/BRIRITOR/IMAGES/" + objeto.Name + ".bmp";
                                                         if (Path.GetDirectoryName(objeto.Path).ToUpper().Equals(@"C:\BRIRITOR\IMAGES"))
                                                         {
-                                                            Bitmap bitmap = BitmapConverter.ConvertBitmap(bmpImageOriginal, BitmapConverter.ConversionAlgorithm.Outline);
+                                                            Bitmap bitmap = BitmapConverter.ConvertBitmap(bmpImageOriginal, BitmapConverter.ConversionAlgorithm.outline);
                                                             try
                                                             {
                                                                 if (objeto.imgOriginal64 != null)
                                                                 {
-                                                                    Bitmap bitmapOriginal = BitmapConverter.ConvertBitmap(ctrl.Base64ABitmap(objeto.imgOriginal64), BitmapConverter.ConversionAlgorithm.Outline);
+                                                                    Bitmap bitmapOriginal = BitmapConverter.ConvertBitmap(ctrl.Base64ABitmap(objeto.imgOriginal64), BitmapConverter.ConversionAlgorithm.outline);
                                                                     objeto.imgOriginal64 = ctrl.ImagenABase64(bitmapOriginal);
                                                                     bitmapOriginal = new Bitmap(bitmapOriginal, imgWidth, imgHeight);
                                                                     bitmap = bitmapOriginal;
@@ -939,12 +912,12 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                                         }
                                                         else
                                                         {
-                                                            Bitmap bitmap = BitmapConverter.ConvertBitmap(bmpImageOriginal, BitmapConverter.ConversionAlgorithm.Outline);
+                                                            Bitmap bitmap = BitmapConverter.ConvertBitmap(bmpImageOriginal, BitmapConverter.ConversionAlgorithm.outline);
                                                             try
                                                             {
                                                                 if (objeto.imgOriginal64 != null)
                                                                 {
-                                                                    Bitmap bitmapOriginal = BitmapConverter.ConvertBitmap(ctrl.Base64ABitmap(objeto.imgOriginal64), BitmapConverter.ConversionAlgorithm.Outline);
+                                                                    Bitmap bitmapOriginal = BitmapConverter.ConvertBitmap(ctrl.Base64ABitmap(objeto.imgOriginal64), BitmapConverter.ConversionAlgorithm.outline);
                                                                     objeto.imgOriginal64 = ctrl.ImagenABase64(bitmapOriginal);
                                                                     bitmapOriginal = new Bitmap(bitmapOriginal, imgWidth, imgHeight);
                                                                     bitmap = bitmapOriginal;
@@ -1159,7 +1132,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                             // Image.FromStream need their stream.
                             using (FileStream fs = new FileStream(@objeto.Path, FileMode.Open, FileAccess.Read))
                             {
-                                FrmColorAImportarSoloBicolor.frmSeleccionarColorBicolor frm = new FrmColorAImportarSoloBicolor.frmSeleccionarColorBicolor(ctrl);
+                                frmSeleccionarColorBicolor frm = new frmSeleccionarColorBicolor(ctrl);
                                 frm.ShowDialog();
                                 // Red is the default. It is replaced only when the colour dialog
                                 // is closed with save.
@@ -1309,7 +1282,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                             }
                                             else
                                             {
-                                                Bitmap bitmap = BitmapConverter.ConvertBitmap(bitmapOriginal, BitmapConverter.ConversionAlgorithm.Outline);
+                                                Bitmap bitmap = BitmapConverter.ConvertBitmap(bitmapOriginal, BitmapConverter.ConversionAlgorithm.outline);
                                                 bitmap.SetResolution(96, 96);
                                                 bitmap.Save(strPath, ImageFormat.Bmp);
                                                 objeto.Path = strPath;
@@ -1318,7 +1291,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                                 bitmap.Dispose();
                                                 bolOriginalImageAdjustedCreated = true;
 
-                                                Bitmap bitmap2 = BitmapConverter.ConvertBitmap(bitmapSeleccionado, BitmapConverter.ConversionAlgorithm.Outline);
+                                                Bitmap bitmap2 = BitmapConverter.ConvertBitmap(bitmapSeleccionado, BitmapConverter.ConversionAlgorithm.outline);
                                                 bitmap2.SetResolution(96, 96);
                                                 bitmap2 = BitmapConverter.ConvertirDeUnColorAOtro(ctrl, bitmap2, 1, Color.Black, colorSeleccionado, true);
                                                 bitmap2.Save(strPath2, ImageFormat.Bmp);
@@ -1448,7 +1421,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                                 }
                                                 else
                                                 {
-                                                    Bitmap bitmap = BitmapConverter.ConvertBitmap(bitmapOriginal, BitmapConverter.ConversionAlgorithm.Outline);
+                                                    Bitmap bitmap = BitmapConverter.ConvertBitmap(bitmapOriginal, BitmapConverter.ConversionAlgorithm.outline);
                                                     bitmap.SetResolution(96, 96);
                                                     bitmap.Save(strPath, ImageFormat.Bmp);
                                                     objeto.Path = strPath;
@@ -1457,7 +1430,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                                     bitmap.Dispose();
                                                     bolOriginalImageAdjustedCreated = true;
 
-                                                    Bitmap bitmap2 = BitmapConverter.ConvertBitmap(bitmapSeleccionado, BitmapConverter.ConversionAlgorithm.Outline);
+                                                    Bitmap bitmap2 = BitmapConverter.ConvertBitmap(bitmapSeleccionado, BitmapConverter.ConversionAlgorithm.outline);
                                                     bitmap2.SetResolution(96, 96);
                                                     bitmap2 = BitmapConverter.ConvertirDeUnColorAOtro(ctrl, bitmap2, 1, Color.Black, colorSeleccionado, true);
                                                     bitmap2.Save(strPath2, ImageFormat.Bmp);
@@ -1583,7 +1556,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                         }
                                         else
                                         {
-                                            Bitmap bitmap = BitmapConverter.ConvertBitmap(bitmapOriginal, BitmapConverter.ConversionAlgorithm.Outline);
+                                            Bitmap bitmap = BitmapConverter.ConvertBitmap(bitmapOriginal, BitmapConverter.ConversionAlgorithm.outline);
                                             bitmap.SetResolution(96, 96);
                                             bitmap.Save(strPath, ImageFormat.Bmp);
                                             bitmapOriginal = new Bitmap(bitmap);
@@ -1592,7 +1565,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 
                                             objeto.Color = queColorEsLAImagen(bitmapOriginal);
 
-                                            Bitmap bitmap2 = BitmapConverter.ConvertBitmap(bitmapSeleccionado, BitmapConverter.ConversionAlgorithm.Outline);
+                                            Bitmap bitmap2 = BitmapConverter.ConvertBitmap(bitmapSeleccionado, BitmapConverter.ConversionAlgorithm.outline);
                                             bitmap2 = BitmapConverter.ConvertirDeUnColorAOtro(ctrl, bitmap2, 1, Color.Black, colorSeleccionado, true);
                                             bitmap2.SetResolution(96, 96);
                                             bitmap2.Save(strPath2, ImageFormat.Bmp);

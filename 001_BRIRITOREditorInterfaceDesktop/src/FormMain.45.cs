@@ -5,41 +5,17 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using BRIRITOR.Editor.Core.Control.Control;
-using BRIRITOR.Editor.Core.Control.Labels;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
-using BRIRITOR.Editor.Interface.Desktop.Forms_AddItem.Images;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Imagenes;
 using BRIRITOR.Editor.Domain;
 using System.Net.NetworkInformation;
 using System.Diagnostics;
-using BRIRITOR.Editor.Configuration.Printer.Serial;
 using System.Net.Sockets;
-using BRIRITOR.Editor.Configuration.Printer.Ethernet;
-using BRIRITOR.Editor.Configuration.Printer.Ethernet.Controls;
-using BRIRITOR.Editor.Configuration.Printer.Ethernet.Controls.ctrl_PortDefault_Json;
-using BRIRITOR.Editor.Configuration;
-using BRIRITOR.Editor.Core.Control.Control.Labels.Collection;
 using BRIRITOR.Editor.Domain.Base_Objects;
-using BRIRITOR.Editor.Size_Label_Mgmt;
-using BRIRITOR.Editor.Domain.FieldTypes;
-using BRIRITOR.Editor.Domain.CompoundFields;
 using GenericCanvas;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Forms_Image;
 using BRIRITOR.Printer;
-using BRIRITOR.Printer.Model;
 using BRIRITOR.Aplink.API;
-using BRIRITOR.Editor.Domain.Printers.ZPL;
-using BRIRITOR.Editor.Configuration.Printer.USB;
-using BRIRITOR.Editor.Domain.Printers.TSPL;
 using Microsoft.Win32;
-using BRIRITOR.Editor.Configuration.Printer.Ethernet.CTR;
-using BRIRITOR.Editor.Interface.Desktop.Forms_LookForReplaceAll;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer;
-using BRIRITOR.Editor.Interface.Desktop.Forms_SerialPort;
-using BRIRITOR.Editor.Printers.Aplink;
-using BRIRITOR.Editor.Configuration.Printer.IPOnlyPrinterGeode;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Backups;
 using log4net;
 using System.Reflection;
 using log4net.Core;
@@ -476,10 +452,10 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     string name = DateTime.Now.ToString("ddMMyyHHmmssfff") + ".bmp";
                     imagenaplink.Name = name;
 
-                    Bitmap bmp = BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap(new Bitmap(Image.FromFile(path)), BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.RGB);
+                    Bitmap bmp = BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap(new Bitmap(Image.FromFile(path)), BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.None);
                     if (frm.pPasarPorProcesoBW)
                     {
-                        bmp = new Bitmap(BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap(bmp, BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.BnW));
+                        bmp = new Bitmap(BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap(bmp, BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.None));
                     }
                     imagenaplink.Path = Path.Combine("C:/BRIRITOR/IMAGES/", name);
                     imagenaplink.Rotation = RotationAngle.Rotate_0;
@@ -521,10 +497,10 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     string name = DateTime.Now.ToString("ddMMyyHHmmssfff") + ".bmp";
                     imagenaplink.Name = name;
 
-                    Bitmap bmp = BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap(new Bitmap(Image.FromFile(path)), BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.RGB);
+                    Bitmap bmp = BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap(new Bitmap(Image.FromFile(path)), BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.None);
                     if (frm.pPasarPorProcesoBW)
                     {
-                        bmp = new Bitmap(BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap(bmp, BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.BnW));
+                        bmp = new Bitmap(BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap(bmp, BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.None));
                     }
 
                     imagenaplink.Path = Path.Combine("C:/BRIRITOR/IMAGES/", name);

@@ -3,13 +3,7 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using BRIRITOR.Editor.Control;
-using BRIRITOR.Editor.Control.Briritor_Class;
 using BRIRITOR.Editor.Domain;
-using BRIRITOR.Editor.Domain.Extensions;
-using BRIRITOR.Editor.Domain.HRObject;
-using BRIRITOR.Editor.Domain.Patch;
-using BRIRITOR.Editor.Interface.Desktop.WebDownloadAndUpdate;
-using ListControlInterface = BRIRITOR.Editor.Control.ListControlInterface;
 using GenericCanvas;
 using System.Reflection;
 using System.Drawing.Printing;
@@ -19,18 +13,8 @@ using System.Data.SqlClient;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages.FrmLongProcess;
 using System.IO.Compression;
 using System.Timers;
-using BRIRITOR.Editor.Domain.NOTAMS;
-using BRIRITOR.Editor.Control.Json_Class;
-using BRIRITOR.Editor.Control.WebService_Class;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages.FrmColorAImportarSoloBicolor;
-using BRIRITOR.Editor.Persistance.Barcodes.BarcodeEngine;
-using BRIRITOR.Editor.Persistance.Localization;
-using BRIRITOR.Printers.API;
-using BRIRITOR.Utilities;
 using System.Reflection.Emit;
-using Neodynamic.SDK.Barcode;
-using BRIRITOR.Editor.Persistance.BRIRITORStyleControls;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.BRIRITORHistory;
 
 
 
@@ -210,7 +194,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 									#region RESOLUCIÓN DE 96X96 MODIFICADO
 									res.SetResolution( 180.00F, 180.00F );
 									#endregion
-									Bitmap bmpFloydSte = BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap( res, BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.floydsteinberg );
+									Bitmap bmpFloydSte = BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap( res, BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.FloydSteinberg );
 
 									#region RESOLUCIÓN DE 96X96 MODIFICADO
 									bmpFloydSte.SetResolution( 96.00F, 96.00F );
@@ -260,7 +244,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 								else {
 									// The maxbrigth path converts a copy and saves it at 96 per
 									// inch without the 180 step.
-									Bitmap resW1 = BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap( new Bitmap( bitmap ), BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.maxbrigth );
+									Bitmap resW1 = BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap( new Bitmap( bitmap ), BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.None );
 									#region RESOLUCIÓN DE 96X96 NO MODIFICADO
 									resW1.SetResolution( 96.00F, 96.00F );
 									#endregion
@@ -358,7 +342,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 									bool esGrandeLaImagen = false;
 									// The decimal separator is adapted to the current culture
 									// before parsing. The height is then reduced by 10 for APLINK
-									// and by 2 for DRASANEX; other types keep the full height.
+									// and by 2 for TJX; other types keep the full height.
 									double altoMaxSoportado = Convert.ToDouble( ctrl.CambiarElSeparadorDeDecimalesPorElCulture( ctrl.machine.PMAQUINA.HEIGHT ) );
 									// The clone is taken while Path is still the dropped file; it
 									// becomes the colour layer object.
@@ -367,7 +351,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 									if(ctrl.machine.PMAQUINA.TYPE.ToString().ToUpper().Equals("APLINK"))
 									{
 										altoMaxSoportado -= 10;
-									}else if(ctrl.machine.PMAQUINA.TYPE.ToString().ToUpper().Equals("DRASANEX"))
+									}else if(ctrl.machine.PMAQUINA.TYPE.ToString().ToUpper().Equals("TJX"))
 									{
 										altoMaxSoportado -= 2;
 									}
@@ -434,7 +418,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 												imgBase.Color = queColorEsLAImagen( aBiColor );
 											} else
 											{
-												Bitmap NuBi = BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap( aBiColor, BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.floydsteinberg );
+												Bitmap NuBi = BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap( aBiColor, BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.FloydSteinberg );
 												#region RESOLUCIÓN DE 96X96 MODIFICADO
 												NuBi.SetResolution( 96.00F, 96.00F );
 												#endregion
@@ -443,7 +427,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 												aBiColor = new Bitmap( NuBi );
 												NuBi.Dispose();
 												esGrandeLaImagen = true;
-												Bitmap binaria = BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap( aImColor, BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.floydsteinberg );
+												Bitmap binaria = BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap( aImColor, BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.FloydSteinberg );
 												#region RESOLUCIÓN DE 96X96 MODIFICADO
 												binaria.SetResolution( 96.00F, 96.00F );
 												#endregion
@@ -468,7 +452,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 												esGrandeLaImagen = true;
 												imgBase.Color = queColorEsLAImagen( aBiColor );
 											} else {
-												Bitmap NuBi = BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap( aBiColor, BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.maxbrigth );
+												Bitmap NuBi = BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap( aBiColor, BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.None );
 												#region RESOLUCIÓN DE 96X96 MODIFICADO
 												NuBi.SetResolution( 96.00F, 96.00F );
 												#endregion
@@ -477,7 +461,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 												imgBase.Path = pathBio;
 												NuBi.Dispose();
 												esGrandeLaImagen = true;
-												Bitmap binaria = BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap( aImColor, BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.maxbrigth );
+												Bitmap binaria = BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap( aImColor, BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.None );
 												#region RESOLUCIÓN DE 96X96 MODIFICADO
 												binaria.SetResolution( 96.00F, 96.00F );
 												#endregion
@@ -512,7 +496,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 												a.Dispose();
 												imgBase.Color = queColorEsLAImagen( aBiColor );
 											} else {
-												Bitmap NuBi = BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap( aBiColor, BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.floydsteinberg );
+												Bitmap NuBi = BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap( aBiColor, BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.FloydSteinberg );
 												#region RESOLUCIÓN DE 96X96 MODIFICADO
 												NuBi.SetResolution( 96.00F, 96.00F );
 												#endregion
@@ -521,7 +505,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 												aBiColor = new Bitmap( NuBi );
 												NuBi.Dispose();
 												imgBase.Color = queColorEsLAImagen( aBiColor );
-												Bitmap binaria = BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap( aImColor, BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.floydsteinberg );
+												Bitmap binaria = BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap( aImColor, BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.FloydSteinberg );
 												binaria = BRIRITOR.Editor.Persistance.BitmapConverter.ConvertirDeUnColorAOtro( ctrl, binaria, 1, Color.Black, colorSeleccionado, true );
 												#region RESOLUCIÓN DE 96X96 MODIFICADO
 												binaria.SetResolution( 96.00F, 96.00F );
@@ -547,7 +531,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 												gg.Dispose();
 											}
 											else {
-												Bitmap NuBi = BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap( aBiColor, BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.maxbrigth );
+												Bitmap NuBi = BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap( aBiColor, BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.None );
 												#region RESOLUCIÓN DE 96X96 MODIFICADO
 												NuBi.SetResolution( 96.00F, 96.00F );
 												#endregion
@@ -555,7 +539,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 												aBiColor = new Bitmap( NuBi );
 												imgBase.Path = pathBio;
 												NuBi.Dispose();
-												Bitmap binaria = BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap( aImColor, BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.maxbrigth );
+												Bitmap binaria = BRIRITOR.Editor.Persistance.BitmapConverter.ConvertBitmap( aImColor, BRIRITOR.Editor.Persistance.BitmapConverter.ConversionAlgorithm.None );
 												binaria = BRIRITOR.Editor.Persistance.BitmapConverter.ConvertirDeUnColorAOtro( ctrl, binaria, 1, Color.Black, colorSeleccionado, true );
 												#region RESOLUCIÓN DE 96X96 MODIFICADO
 												binaria.SetResolution( 96.00F, 96.00F );

@@ -11,18 +11,12 @@ using BRIRITOR.Editor.Persistance;
 using BRIRITOR.Editor.Domain;
 using BRIRITOR.Printer.API;
 using GenericCanvas;
-using BRIRITOR.Editor.Plugins;
 using System.IO;
 using System.Diagnostics;
 using BRIRITOR.Editor.Domain.Barcodes;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
-using BRIRITOR.Editor.Interface.Desktop.UserControls;
 using Rebex.Net;
-using BRIRITOR.Editor.Plugins.Impact;
-using BRIRITOR.Editor.Plugins.PCV;
-using BRIRITOR.Editor.Interface.Shared;
 using BRIRITOR.TJX.Control;
-using BRIRITOR.Editor.Interface.Desktop.Forms_Messages.PPN;
 
 
 namespace BRIRITOR.Editor.Interface.Desktop
@@ -51,7 +45,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         {
                             if (oFieldToPrint is LineAplink)
                             {
-                                // Rotations Zero and Ninety grow LineWidth. Any other rotation
+                                // Rotations Rotate_0 and Rotate_90 grow LineWidth. Any other rotation
                                 // grows LineLength instead. Frames, barcodes and images below use
                                 // the same split on rotation.
                                 if (((LineAplink)oFieldToPrint).Rotation == RotationAngle.Rotate_90 || ((LineAplink)oFieldToPrint).Rotation == RotationAngle.Rotate_0)
@@ -101,7 +95,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         {
                             if (((BaseObject)oFieldToPrint).Rotation == RotationAngle.Rotate_90 || ((BaseObject)oFieldToPrint).Rotation == RotationAngle.Rotate_0)
                             {
-                                // The bar height grows by 1 at rotations Zero and Ninety.
+                                // The bar height grows by 1 at rotations Rotate_0 and Rotate_90.
                                 double nBarHeight = (((iBarcodeObject)oFieldToPrint).BarHeight) + 1;
                                 if (nBarHeight > 0)
                                 {

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows.Forms;
 using BRIRITOR.Editor.Control;
 using BRIRITOR.Editor.Control.ColoresTextBox;
-using BRIRITOR.Editor.Core.Control.Util;
 using BRIRITOR.Editor.Domain;
 using BRIRITOR.Editor.Interface.Desktop.Keyboards;
 
