@@ -84,11 +84,11 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                 int index = ddlReadablePosition.SelectedIndex;
                 if (index == 1)
                 {
-                    this.obj.posicionDelCodigo = PosicionDelCodigo.Inferior;
+                    this.obj.posicionDelCodigo = PosicionDelCodigo.Debajo;
                 }
                 else
                 {
-                    this.obj.posicionDelCodigo = PosicionDelCodigo.NoMostrar;
+                    this.obj.posicionDelCodigo = PosicionDelCodigo.NoVisible;
                 }
             }
             else
@@ -96,13 +96,13 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                 switch (this.ddlReadablePosition.SelectedIndex)
                 {
                     case 1:
-                        this.obj.posicionDelCodigo = PosicionDelCodigo.Superior;
+                        this.obj.posicionDelCodigo = PosicionDelCodigo.Arriba;
                         break;
                     case 2:
-                        this.obj.posicionDelCodigo = PosicionDelCodigo.Inferior;
+                        this.obj.posicionDelCodigo = PosicionDelCodigo.Debajo;
                         break;
                     default:
-                        this.obj.posicionDelCodigo = PosicionDelCodigo.NoMostrar;
+                        this.obj.posicionDelCodigo = PosicionDelCodigo.NoVisible;
                         break;
                 }
             }

@@ -490,7 +490,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                         obj.QuietZone = 3.0;
                     obj.Ratio = 3;
 
-                    obj.posicionDelCodigo = PosicionDelCodigo.Abajo;
+                    obj.posicionDelCodigo = PosicionDelCodigo.Debajo;
 
                     // Height is shown with two decimals and width as a whole number, both in the
                     // current culture's format. For example, 20.456 shows as 20.46.
@@ -541,11 +541,11 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                         // leaves the current selection as it is.
                         switch (obj.posicionDelCodigo)
                         {
-                            case PosicionDelCodigo.Ninguno:
+                            case PosicionDelCodigo.NoVisible:
                                 this.ddlReadablePosition.SelectedIndex = 0;
                                 break;
 
-                            case PosicionDelCodigo.Abajo:
+                            case PosicionDelCodigo.Debajo:
                                 this.ddlReadablePosition.SelectedIndex = 1;
                                 break;
                         }
@@ -554,7 +554,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                     {
                         switch (obj.posicionDelCodigo)
                         {
-                            case PosicionDelCodigo.Ninguno:
+                            case PosicionDelCodigo.NoVisible:
                                 this.ddlReadablePosition.SelectedIndex = 0;
                                 break;
 
@@ -562,7 +562,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                                 this.ddlReadablePosition.SelectedIndex = 1;
                                 break;
 
-                            case PosicionDelCodigo.Abajo:
+                            case PosicionDelCodigo.Debajo:
                                 this.ddlReadablePosition.SelectedIndex = 2;
                                 break;
                         }

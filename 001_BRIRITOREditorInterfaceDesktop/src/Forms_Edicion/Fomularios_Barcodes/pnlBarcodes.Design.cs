@@ -191,15 +191,15 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                 }
                 switch (obj.posicionDelCodigo)
                 {
-                    case PosicionDelCodigo.ABAJO:
+                    case PosicionDelCodigo.Debajo:
                         barcode.CodeAlignment = Neodynamic.WinControls.BarcodeProfessional.Alignment.BelowCenter;
                         muestraBarcode.CodeAlignment = Neodynamic.WinControls.BarcodeProfessional.Alignment.BelowCenter;
                         break;
-                    case PosicionDelCodigo.NONE:
+                    case PosicionDelCodigo.NoVisible:
                         barcode.DisplayCode = false;
                         muestraBarcode.DisplayCode = false;
                         break;
-                    case PosicionDelCodigo.ARRIBA:
+                    case PosicionDelCodigo.Arriba:
                         barcode.CodeAlignment = Neodynamic.WinControls.BarcodeProfessional.Alignment.AboveCenter;
                         muestraBarcode.CodeAlignment = Neodynamic.WinControls.BarcodeProfessional.Alignment.AboveCenter;
                         break;

@@ -30,21 +30,21 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
                 // depends on it.
                 if (pnlTools.protation == null)
                 {
-                    objLine.Rotation = RotationAngle.RotationAngle0;
+                    objLine.Rotation = RotationAngle.Rotate_0;
                 }
                 switch (pnlTools.protation)
                 {
                     case "0":
-                        objLine.Rotation = RotationAngle.RotationAngle0;
+                        objLine.Rotation = RotationAngle.Rotate_0;
                         break;
                     case "90":
-                        objLine.Rotation = RotationAngle.RotationAngle90;
+                        objLine.Rotation = RotationAngle.Rotate_90;
                         break;
                     case "180":
-                        objLine.Rotation = RotationAngle.RotationAngle180;
+                        objLine.Rotation = RotationAngle.Rotate_180;
                         break;
                     case "270":
-                        objLine.Rotation = RotationAngle.RotationAngle270;
+                        objLine.Rotation = RotationAngle.Rotate_270;
                         break;
                 }
 
@@ -155,23 +155,23 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
 
                 if (pnlTools.protation == null)
                 {
-                    objImage.Rotation = RotationAngle._0Sexagesimals;
+                    objImage.Rotation = RotationAngle.Rotate_0;
                 }
                 switch (pnlTools.protation)
                 {
                     case "0":
-                        objImage.Rotation = RotationAngle._0Sexagesimals;
+                        objImage.Rotation = RotationAngle.Rotate_0;
                         break;
                     case "90":
-                        objImage.Rotation = RotationAngle._90Sexagesimals;
+                        objImage.Rotation = RotationAngle.Rotate_90;
                         objImage.Alignment = "1";
                         break;
                     case "180":
-                        objImage.Rotation = RotationAngle._180Sexagesimals;
+                        objImage.Rotation = RotationAngle.Rotate_180;
                         objImage.Alignment = "1";
                         break;
                     case "270":
-                        objImage.Rotation = RotationAngle._270Sexagesimals;
+                        objImage.Rotation = RotationAngle.Rotate_270;
                         objImage.Alignment = "1";
                         break;
                 }
