@@ -824,10 +824,10 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.EvnoriaHR
 
         private string GuardarFormatoEnJson()
         {
-            ILecturaEscrituraHRUBF hSave = FachadaHR.getControlLecturaEscritura(ctrl.formatVersion);
+            ILecturaEscrituraHRUBF hSave = FachadaHR.getControlLecturaEscritura((int)BRIRITOR.Editor.Persistance.UTIL.ubfDataFormat.UBFJSON);
             // The label is saved as UBF JSON before pasarColeccionAJSON reads the .ubf file back
             // from the FORMAT folder.
-            FachadaAplink.getControlLecturaEscritura(ctrl.formatVersion).SaveLabel(fileName, ctrl.ColeccionDeObjetos.getObjectCollection(), ctrl.canvasWidth, ctrl.canvasHeigth, ctrl.formatVersion, ctrl.machine, ctrl, true);
+            FachadaAplink.getControlLecturaEscritura((int)BRIRITOR.Editor.Persistance.UTIL.ubfDataFormat.UBFJSON).SaveLabel(fileName, ctrl.ColeccionDeObjetos.getObjectCollection(), ctrl.canvasWidth, ctrl.canvasHeigth, (int)BRIRITOR.Editor.Persistance.UTIL.ubfDataFormat.UBFJSON, ctrl.machine, ctrl, true);
 
             byte[] ZipFile = null;
             string jsonFormat = pasarColeccionAJSON(Path.GetFileNameWithoutExtension(fileName), ref ZipFile);
