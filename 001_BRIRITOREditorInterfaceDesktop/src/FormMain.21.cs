@@ -593,14 +593,14 @@ namespace BRIRITOR.Editor.Interface.Desktop
             // resized to the current machine.
             if (ctrl.machine != null)
             {
-                if (ctrl.machine.PRINTER_TYPE == MachineTypes.Externo)
+                if (ctrl.machine.PRINTER_TYPE == MachineTypes.Aplink)
                 {
                     // WIDTH and HEIGHT are strings; the separator is adapted to the culture before
                     // parsing.
                     double anchoVieneDeLaImpresora = Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(ctrl.machine.PMAQUINA.WIDTH));
                     double altoVieneDeLaImpresora = Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(ctrl.machine.PMAQUINA.HEIGHT));
 
-                    // LP uses 100 % zoom set before resizing; GX below uses 200 % set after.
+                    // Aplink uses 100 % zoom set before resizing; TJX below uses 200 % set after.
                     canvas.ZoomPct = 100;
                     canvas.SetSize(anchoVieneDeLaImpresora, altoVieneDeLaImpresora);
                     canvas.Refresh();
@@ -679,10 +679,10 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     // The canvas takes the head count even when no modal list exists, in which
                     // case it is the count already held by the machine.
                     canvas.cabezales = ctrl.machine.PMAQUINA.HEADS;
-                    ctrl.MachineType = MachineTypes.Externo;
+                    ctrl.MachineType = MachineTypes.Aplink;
                 }
 
-                else if(ctrl.machine.PRINTER_TYPE == MachineTypes.Externo)
+                else if(ctrl.machine.PRINTER_TYPE == MachineTypes.TJX)
                 {
                     double anchoVieneDeLaImpresora = Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(ctrl.machine.PMAQUINA.WIDTH));
                     double altoVieneDeLaImpresora = Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(ctrl.machine.PMAQUINA.HEIGHT));
@@ -691,7 +691,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     canvas.ZoomPct = 200;
                     canvas.Refresh();
                     canvas.formatoDelCanvas = ctrl.machine.PRINTER_TYPE.ToString();
-                    ctrl.MachineType = MachineTypes.Externo;
+                    ctrl.MachineType = MachineTypes.TJX;
                 }
                 else if (ctrl.machine.PRINTER_TYPE == MachineTypes.HR)
                 {
