@@ -843,7 +843,7 @@ namespace BRIRITOR.Editor.Persistance
                     // AppName\Pictograms\triangle.png. A missing file throws
                     // FileNotFoundException, and GetAllPages is called outside GuardarPictograma's
                     // try, so that exception reaches its caller.
-                    using (System.IO.FileStream streamWhite = new FileStream(System.IO.Path.Combine(System.IO.Path.Combine(mypath + "\\" + ctrl.AppName.ToString(), "Pictograms"), "triangle.png"), FileMode.Open, FileAccess.Read))
+                    using (System.IO.FileStream streamWhite = new FileStream(System.IO.Path.Combine(System.IO.Path.Combine(System.IO.Path.Combine(mypath, ctrl.AppName.ToString()), "Pictograms"), "triangle.png"), FileMode.Open, FileAccess.Read))
                     {
                         Bitmap ImgWhitePath = new Bitmap((Bitmap)Image.FromStream(streamWhite), ImgRed.Width, ImgRed.Height);
 

@@ -37,7 +37,7 @@ namespace BRIRITOR.Editor.Persistance
                     {
                         app_datos = Directory.GetParent(app_datos).ToString();
                     }
-                    using (FileStream fileStream = new FileStream(Path.Combine(Path.Combine(app_datos + "\\" + ctrl.AppName.ToString(), "Pictograms"), "triangle.png"), FileMode.Open, FileAccess.Read))
+                    using (FileStream fileStream = new FileStream(Path.Combine(Path.Combine(Path.Combine(app_datos, ctrl.AppName.ToString()), "Pictograms"), "triangle.png"), FileMode.Open, FileAccess.Read))
                     {
                         Bitmap triangle = new Bitmap((Bitmap)Bitmap.FromStream(fileStream), imagenbit.Width, imagenbit.Height);
                         // Page order matters: the black-and-white pictogram comes first, then the

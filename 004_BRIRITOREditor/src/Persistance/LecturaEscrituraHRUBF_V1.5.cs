@@ -1030,7 +1030,7 @@ namespace BRIRITOR.Editor.Persistance
 
 
 
-                    using (FileStream fs2 = new FileStream(Path.Combine(Path.Combine(userPath1 + "\\" + ctrl.AppName + "", "Pictograms"), "triangle.png"), FileMode.Open, FileAccess.Read))
+                    using (FileStream fs2 = new FileStream(Path.Combine(Path.Combine(Path.Combine(userPath1, ctrl.AppName + ""), "Pictograms"), "triangle.png"), FileMode.Open, FileAccess.Read))
                     {
                         // Drawing into a new Bitmap copies the pixels, so the image stays valid
                         // after fs2 is closed.
