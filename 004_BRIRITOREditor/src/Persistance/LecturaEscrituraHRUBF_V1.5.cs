@@ -244,22 +244,22 @@ namespace BRIRITOR.Editor.Persistance
                     return QRCodeEncoding.Numeric;
 
                 case "ALPHA":
-                    return QRCodeEncoding.Numeric;
+                    return QRCodeEncoding.AlphaNumeric;
 
                 case "2":
-                    return QRCodeEncoding.Numeric;
+                    return QRCodeEncoding.AlphaNumeric;
 
                 case "KANJI":
-                    return QRCodeEncoding.Numeric;
+                    return QRCodeEncoding.Kanji;
 
                 case "3":
-                    return QRCodeEncoding.Numeric;
+                    return QRCodeEncoding.Kanji;
 
                 case "BYTE":
-                    return QRCodeEncoding.Numeric;
+                    return QRCodeEncoding.Byte;
 
                 case "4":
-                    return QRCodeEncoding.Numeric;
+                    return QRCodeEncoding.Byte;
 
                 default:
                     return QRCodeEncoding.Automatic;

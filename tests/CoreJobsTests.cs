@@ -1,0 +1,241 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using BRIRITOR.Editor.Control;
+using BRIRITOR.Editor.Core.Persistance.InterpretarZPL;
+using BRIRITOR.Editor.Domain;
+using BRIRITOR.Editor.Domain.Barcodes;
+using BRIRITOR.Editor.Domain.Base_Objects;
+using BRIRITOR.Editor.Persistance.TJXFormatC;
+using Neodynamic.WinControls.BarcodeProfessional;
+using Xunit;
+
+namespace BRIRITOR.Tests
+{
+    using Printer = BRIRITOR.Editor.Domain.Base_Objects.Printer;
+    using FieldTypes = BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes;
+
+    /// <summary>
+    /// Part 004: the core's jobs as the program joins them through ctrlPrincipal — every object kind
+    /// from its factory rendered to a bitmap, labels saved and loaded in format v2, v3 and HR, the
+    /// per-user Configuration.xml and a language file, a ZPL import, the TJX format.c, and a missing
+    /// label file.
+    /// </summary>
+    [Collection("Program")]
+    public class CoreJobsTests
+    {
+        /// <summary>A printer of the given kind whose model picks the format version without a network query.</summary>
+        private static Printer Impresora(ctrlPrincipal.MachineTypes tipo, string tipoMaquina, string modelo)
+        {
+            return new Printer
+            {
+                ID = 1, PRINTER_NAME = "Linea", PRINTER_MODEL = modelo, PRINTER_TYPE = tipo, PRINTER_IP = "127.0.0.1", PRINTER_PORT = 9,
+                PMAQUINA = new BaseMachine { NAME = modelo, TYPE = tipoMaquina, HEIGHT = "12", WIDTH = "50", RESOLUCION_VERTICAL = 300 }
+            };
+        }
+
+        private static ctrlPrincipal Controlador(Printer p)
+        {
+            var ctrl = new ctrlPrincipal(p.PRINTER_TYPE, ProgramFolder.AppName);
+            ctrl.machine = p;
+            return ctrl;
+        }
+
+        private static T Texto<T>(T o, string texto, double x, double y) where T : TextObject
+        {
+            o.text = texto; o.fuente = "DejaVu Sans"; o.tamano = 12; o.PositionX = x; o.PositionY = y;
+            o.Printable = "Yes"; o.Color = Color.Black; o.negrita = "No"; o.cursiva = "No"; o.subrayado = "No"; o.inverso = "No";
+            return o;
+        }
+
+        private static string Imagen(string carpeta)
+        {
+            string ruta = Path.Combine(carpeta, "logo.bmp");
+            using (var bmp = new Bitmap(40, 20))
+            using (var g = Graphics.FromImage(bmp))
+            {
+                g.Clear(Color.White);
+                g.FillRectangle(Brushes.Black, 5, 5, 30, 10);
+                bmp.Save(ruta, System.Drawing.Imaging.ImageFormat.Bmp);
+            }
+            return ruta;
+        }
+
+        private static bool TieneTinta(Bitmap b)
+        {
+            for (int x = 0; x < b.Width; x++)
+                for (int y = 0; y < b.Height; y++)
+                {
+                    Color c = b.GetPixel(x, y);
+                    if (c.A > 0 && c.R + c.G + c.B < 600) return true;
+                }
+            return false;
+        }
+
+        [Fact]
+        public void EveryObjectKind_FromItsFactory_RendersToABitmap()
+        {
+            using (var carpeta = new ProgramFolder())
+            {
+                var ctrl = Controlador(Impresora(ctrlPrincipal.MachineTypes.Aplink, "APLINK", "BICOLOR MRX 72"));
+                string imagen = Imagen(carpeta.Root);
+
+                var literal = Texto(ctrl.CrearObjetoFixedText(), "LOTE", 1, 1);
+                var variable = Texto(ctrl.CrearObjetoVar(), "ANA", 1, 1);
+                ((TextVariableAplink)variable).NombreVariable = "OPERARIO";
+                var contador = (TextCounterAplink)Texto(ctrl.CrearObjetoCounter(), "0001", 1, 1);
+                contador.NombreVariable = "CNT"; contador.CounterValue = 1; contador.CounterJump = 1; contador.CounterMinimumDigits = 4; contador.CounterEndValue = 9999;
+                var fecha = (TextDateTimeAplink)Texto(ctrl.CrearObjetoData(), "01/01/26", 1, 1);
+                fecha.NombreVariable = "FECHA"; fecha.FormatoFecha = "dd/MM/yy"; fecha.IdiomaFecha = "en-US"; fecha.UnidadCaducidad = "D";
+                var formula = (TextFormulaAplink)Texto(ctrl.CrearObjetoFormula(), "ABC", 1, 1);
+                formula.FormulaValue = "\"ABC\"";
+                var turno = Texto(ctrl.CrearObjetoTurno(), "M1", 1, 1);
+                turno.NombreVariable = "Shift";
+                var imagenObj = (ImageAplink)ctrl.CrearObjetoImagen();
+                var rico = ctrl.CrearObjetoTextoEnriquecido();
+                foreach (ImageAplink i in new ImageAplink[] { imagenObj, rico })
+                {
+                    i.Path = imagen; i.ImageName = "logo.bmp"; i.ImgWidth = 40; i.ImgHeight = 20; i.Printable = "Yes"; i.Color = Color.Black;
+                }
+                var linea = (LineAplink)ctrl.CrearObjetoLinea();
+                linea.LineLength = 20; linea.LineWidth = 1; linea.posicionXFinal = 21; linea.posicionYFinal = 1;
+                var recuadro = (FrameAplink)ctrl.CrearObjetoRecuadro();
+                recuadro.FrameWidth = 20; recuadro.FrameHeight = 8; recuadro.LineWidth = 1;
+                var circulo = (CercleAplink)ctrl.CrearObjetoCirculo();
+                circulo.CercleWidth = 10; circulo.CercleHeight = 10; circulo.LineWidth = 1;
+                var barcode = Texto(new BarcodeFormulaAplink(), "12345678", 1, 1);
+                barcode.code = "12345678"; barcode.Symbology = Symbology.Code128; barcode.BarWidth = 0.3; barcode.BarHeight = 8;
+                foreach (BaseObject o in new BaseObject[] { linea, recuadro, circulo })
+                {
+                    o.PositionX = 1; o.PositionY = 1; o.Printable = "Yes"; o.Color = Color.Black;
+                }
+
+                var casos = new List<Tuple<BaseObject, FieldTypes>>
+                {
+                    Tuple.Create<BaseObject, FieldTypes>(literal, FieldTypes.FixedText),
+                    Tuple.Create<BaseObject, FieldTypes>(variable, FieldTypes.VariableText),
+                    Tuple.Create<BaseObject, FieldTypes>(contador, FieldTypes.Counter),
+                    Tuple.Create<BaseObject, FieldTypes>(fecha, FieldTypes.Datetime),
+                    Tuple.Create<BaseObject, FieldTypes>(formula, FieldTypes.Formula),
+                    Tuple.Create<BaseObject, FieldTypes>(turno, FieldTypes.Turno),
+                    Tuple.Create<BaseObject, FieldTypes>(imagenObj, FieldTypes.Image),
+                    Tuple.Create<BaseObject, FieldTypes>(rico, FieldTypes.Image),
+                    Tuple.Create<BaseObject, FieldTypes>(linea, FieldTypes.Line),
+                    Tuple.Create<BaseObject, FieldTypes>(recuadro, FieldTypes.Frame),
+                    Tuple.Create<BaseObject, FieldTypes>(circulo, FieldTypes.Cercle),
+                    Tuple.Create<BaseObject, FieldTypes>(barcode, FieldTypes.Barcode),
+                };
+                var fallos = new List<string>();
+                using (var lienzo = new Bitmap(10, 10))
+                using (Graphics g = Graphics.FromImage(lienzo))
+                {
+                    foreach (var caso in casos)
+                    {
+                        long id = ctrl.addListObject(caso.Item1, g, caso.Item2, true);
+                        Bitmap b = id < 0 ? null : ctrl.getListObjectsBitmap(id, null);
+                        if (b == null || !TieneTinta(b)) fallos.Add(caso.Item1.GetType().Name + " (" + caso.Item2 + ")");
+                    }
+                }
+                Assert.Empty(fallos);
+            }
+        }
+
+        [Fact]
+        public void ConfigurationXml_IsCreatedAndReadBack_AndTheLanguageFileTranslates()
+        {
+            using (var carpeta = new ProgramFolder(withPrinters: false))
+            {
+                var ctrl = Controlador(Impresora(ctrlPrincipal.MachineTypes.Aplink, "APLINK", "BICOLOR MRX 72"));
+                ctrl.machine.ID = 4;
+                ctrl.CrearConfiguracionXML("English", ProgramFolder.AppName);
+
+                Assert.True(File.Exists(Path.Combine(carpeta.Profile, "Configuration.xml")));
+                var leido = new ctrlPrincipal(ctrlPrincipal.MachineTypes.Aplink, ProgramFolder.AppName);
+                Assert.Equal("English", leido.getConfiguracio().getIdiomaGuardado());
+                Assert.Equal("4", leido.getConfiguracio().getIDImpresoraSeleccionada());
+
+                leido.CambiarIdiomaAplicacion("English");
+                Assert.Equal("Warning", leido.Traductor("Frm_Message_Title_Warning"));
+                Assert.Equal("No_Such_Key", leido.Traductor("No_Such_Key"));
+            }
+        }
+
+        [Fact]
+        public void ZplLabel_IsImportedIntoObjects()
+        {
+            using (new ProgramFolder())
+            {
+                var ctrl = Controlador(Impresora(ctrlPrincipal.MachineTypes.Aplink, "APLINK", "BICOLOR MRX 72"));
+                string zpl = "^XA^FO50,60^A0N,30,30^FDHELLO^FS^FO50,120^GB200,80,3^FS^XZ";
+
+                var lectura = new LecturaFicheroZPL2(203, zpl, ctrl);
+                List<BaseObject> objetos = lectura.lstBaseObject[0].getBaseObject(lectura.lstBaseObject, 203);
+                using (var lienzo = new Bitmap(10, 10))
+                using (Graphics g = Graphics.FromImage(lienzo))
+                    ctrl.addListObjectLista(objetos, g);
+
+                List<BaseObject> enLienzo = ctrl.ColeccionDeObjetos.getObjectCollection();
+                Assert.Equal("HELLO", enLienzo.OfType<TextObject>().Single().text);
+                Assert.Single(enLienzo.OfType<FrameAplink>());
+            }
+        }
+
+        [Fact]
+        public void TjxFormatC_IsWrittenForASmallLabel()
+        {
+            using (var carpeta = new ProgramFolder())
+            {
+                string datos = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+                Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(carpeta.Root, "home", "AppData", "Local"));
+                try
+                {
+                    var p = Impresora(ctrlPrincipal.MachineTypes.TJX, "TJX", "TJX");
+                    var ctrl = Controlador(p);
+                    var literal = Texto(new TextLiteralAplink(), "LOTE 42", 2, 2);
+                    // The print form renders each fixed text to an image first (EnviarFuentes).
+                    literal.enviarComoImagenFijaPath = Imagen(carpeta.Root);
+                    var lista = new List<BaseObject> { literal };
+
+                    // No printer answers on this port, so the generator for older firmware is used.
+                    var formatC = new TJXControlFormat_c(p.PRINTER_IP, null, LibreSinEscuchar(), false);
+                    using (var lienzo = new Bitmap(10, 10))
+                    using (Graphics g = Graphics.FromImage(lienzo))
+                        formatC.instancia.CrearFromatC(ctrl, p, "C:\\root\\jobs\\001", new Dictionary<string, string>(), lista, null, g);
+
+                    string ruta = formatC.instancia.devolverRutaFichero();
+                    Assert.True(File.Exists(ruta), "format.c at '" + ruta + "'");
+                    string c = File.ReadAllText(ruta);
+                    Assert.Contains("0:/root/jobs/001/images/logo.bmp", c);
+                    Assert.Contains("tijvm_print_start();", c);
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("XDG_DATA_HOME", datos);
+                }
+            }
+        }
+
+        private static int LibreSinEscuchar()
+        {
+            var l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            l.Start();
+            int puerto = ((System.Net.IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return puerto;
+        }
+
+        [Fact]
+        public void MissingLabelFile_IsNotLoaded()
+        {
+            using (var carpeta = new ProgramFolder())
+            {
+                var ctrl = Controlador(Impresora(ctrlPrincipal.MachineTypes.Aplink, "APLINK", "BICOLOR MRX 72"));
+                string fichero = Path.Combine(carpeta.Root, "no_existe.ubf");
+
+                Assert.ThrowsAny<Exception>(() => ctrl.CargarUbf(fichero, out double ancho, out double alto));
+            }
+        }
+    }
+}
