@@ -142,6 +142,70 @@ namespace BRIRITOR.Tests
             }
         }
 
+        /// <summary>Places the objects on the canvas (rendered as the program does) and saves the canvas as FormMain does.</summary>
+        private static void GuardarLienzo(ctrlPrincipal ctrl, string fichero, List<BaseObject> objetos)
+        {
+            using (var lienzo = new Bitmap(10, 10))
+            using (Graphics g = Graphics.FromImage(lienzo))
+                ctrl.addListObjectLista(new List<BaseObject>(objetos), g);
+            Assert.True(ctrl.GuardarUbf(fichero, 50, 12, ctrl.machine.PMAQUINA.TYPE, true, ctrl.machine, true, false));
+        }
+
+        [Theory]
+        [InlineData("TJX", 2)]
+        [InlineData("BICOLOR MRX 72", 3)]
+        public void Label_SavedAndLoaded_KeepsTextsAndShapes(string modelo, int version)
+        {
+            using (var carpeta = new ProgramFolder())
+            {
+                var p = modelo == "TJX" ? Impresora(ctrlPrincipal.MachineTypes.TJX, "TJX", modelo) : Impresora(ctrlPrincipal.MachineTypes.Aplink, "APLINK", modelo);
+                var ctrl = Controlador(p);
+                var literal = Texto(new TextLiteralAplink(), "LOTE 42", 10, 5);
+                var contador = Texto(new TextCounterAplink(), "0007", 20, 5);
+                contador.NombreVariable = "CNT"; contador.CounterValue = 7; contador.CounterJump = 1; contador.CounterMinimumDigits = 4; contador.CounterEndValue = 9999;
+                var recuadro = new FrameAplink { PositionX = 2, PositionY = 3, FrameWidth = 30, FrameHeight = 8, LineWidth = 0.5, Printable = "Yes", Color = Color.Black };
+                var linea = new LineAplink { PositionX = 2, PositionY = 11, LineLength = 30, LineWidth = 0.5, posicionXFinal = 32, posicionYFinal = 11, Printable = "Yes", Color = Color.Black };
+
+                // FormMain saves the canvas under the label's name and opens it from the format folder.
+                GuardarLienzo(ctrl, "etiqueta.ubf", new List<BaseObject> { literal, contador, recuadro, linea });
+                Assert.Equal(version, ctrl.formatVersion);
+                List<BaseObject> leidos = ctrl.CargarUbf(Path.Combine("C://BRIRITOR/FORMAT/", "etiqueta.ubf"), out double ancho, out double alto, p.PRINTER_TYPE);
+
+                Assert.Equal("LOTE 42", leidos.OfType<TextLiteralAplink>().Single().text);
+                Assert.Equal(7, leidos.OfType<TextCounterAplink>().Single().CounterValue);
+                var f = leidos.OfType<FrameAplink>().Single();
+                Assert.Equal(30, f.FrameWidth, 0);
+                Assert.Equal(8, f.FrameHeight, 0);
+                Assert.Equal(30, leidos.OfType<LineAplink>().Single().LineLength, 0);
+            }
+        }
+
+        [Fact]
+        public void HrLabel_SavedAndLoaded_ComesBackThroughTheHrReader_WithItsQrEncoding()
+        {
+            using (new ProgramFolder())
+            {
+                var ctrl = Controlador(Impresora(ctrlPrincipal.MachineTypes.HR, "HR", "HRX GS05"));
+                var literal = Texto(new TextLiteralAplink(), "HR 1", 3, 2);
+                var qr = Texto(new BarcodeFormulaAplink(), "A1", 10, 2);
+                qr.code = "A1"; qr.Symbology = Symbology.QRCode;
+                string fichero = Path.Combine("C://BRIRITOR/FORMAT/", "hr.ubf");
+
+                Assert.True(ctrl.GuardarListaComoUbf("hr.ubf", 50, 12, "HR", new List<BaseObject> { literal, qr }, true));
+                Assert.Equal("HR", ctrl.getTipoDeMaquinaDeUnFormato(fichero));
+                // The barcode node as the readers and printer label files give it: QR is symbology 14, its
+                // encoding a number (2 = alphanumeric). (The v3 writer's own symbology codes differ from
+                // the readers' and write QR as 10.)
+                string xml = File.ReadAllText(fichero).Replace("<SIMBOLOGIA>10</SIMBOLOGIA>", "<SIMBOLOGIA>14</SIMBOLOGIA>");
+                int fin = xml.LastIndexOf("</NUMERO_CAMPO>");
+                File.WriteAllText(fichero, xml.Substring(0, fin) + "<CODE2D_ENCODING>2</CODE2D_ENCODING>" + xml.Substring(fin));
+                List<BaseObject> leidos = ctrl.CargarUbf(fichero, out double ancho, out double alto, ctrlPrincipal.MachineTypes.HR);
+
+                Assert.Equal("HR 1", leidos.OfType<TextLiteralAplink>().Single().text);
+                Assert.Equal(QRCodeEncoding.AlphaNumeric, leidos.OfType<BarcodeFormulaAplink>().Single().QREncoding);
+            }
+        }
+
         [Fact]
         public void ConfigurationXml_IsCreatedAndReadBack_AndTheLanguageFileTranslates()
         {

@@ -3699,7 +3699,7 @@ namespace BRIRITOR.Editor.Persistance
                 // fileName is prefixed with the format folder unless it already contains that
                 // exact string anywhere. The test is a case-sensitive substring match, so a path
                 // written with forward slashes is still prefixed.
-                string ruta = @"C:\BRIRITOR\FORMAT\";
+                string ruta = @"C:\BRIRITOR\FORMAT" + System.IO.Path.DirectorySeparatorChar;
 
 
                 doc.AppendChild(nodoFormat);

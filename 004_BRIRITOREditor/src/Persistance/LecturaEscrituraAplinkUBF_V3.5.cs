@@ -92,6 +92,9 @@ namespace BRIRITOR.Editor.Persistance
             {
                 fileName = fileName + ".ubf";
             }
+            // A bare name (as FormMain saves the canvas) goes to the format folder, where the label is opened from.
+            if (System.IO.Path.GetDirectoryName(fileName) == string.Empty)
+                fileName = System.IO.Path.Combine("C://BRIRITOR/FORMAT/", fileName);
             XmlDocument doc = null;
             try
             {
@@ -111,7 +114,7 @@ namespace BRIRITOR.Editor.Persistance
                     XmlAttribute atributo = doc.CreateAttribute("Numero");
                     atributo.Value = numeroImagenes.ToString();
                     node.Attributes.Append(atributo);
-                    // An object that is none of these three classes gets no CLASE_CAMPO element.
+                    // Codes as in the V2 writer and the reader: 04 line, 05 frame, 06 circle.
                     if (obj is iBarcodeObject)
                     {
                         node.AppendChild(this.crearNodo(doc, "CLASE_CAMPO", "02"));
@@ -124,6 +127,12 @@ namespace BRIRITOR.Editor.Persistance
                     {
                         node.AppendChild(this.crearNodo(doc, "CLASE_CAMPO", "01"));
                     }
+                    else if (obj is LineAplink)
+                        node.AppendChild(this.crearNodo(doc, "CLASE_CAMPO", "04"));
+                    else if (obj is FrameAplink)
+                        node.AppendChild(this.crearNodo(doc, "CLASE_CAMPO", "05"));
+                    else if (obj is CercleAplink)
+                        node.AppendChild(this.crearNodo(doc, "CLASE_CAMPO", "06"));
                     // The first matching interface wins, so a counter that is also a variable is
                     // typed 7. Images get the same "1" as literals, but only when they implement
                     // none of the interfaces above.
@@ -147,7 +156,7 @@ namespace BRIRITOR.Editor.Persistance
                     {
                         node.AppendChild(this.crearNodo(doc, "TIPO_CAMPO", "4"));
                     }
-                    else if (obj is ImageObject)
+                    else if (obj is ImageObject || obj is LineAplink || obj is FrameAplink || obj is CercleAplink)
                     {
                         node.AppendChild(this.crearNodo(doc, "TIPO_CAMPO", "1"));
                     }
@@ -295,6 +304,25 @@ namespace BRIRITOR.Editor.Persistance
                     {
                         node.AppendChild(this.crearNodo(doc, "CLASE_CAMPO", "03"));
                         node.AppendChild(this.crearNodo(doc, NombreGrafico, ((ImageObject)obj).Path));
+                    }
+                    else if (obj is LineAplink)
+                    {
+                        node.AppendChild(this.crearNodo(doc, LineLength, this.MilimetersToPoints180(((LineAplink)obj).LineLength).ToString()));
+                        node.AppendChild(this.crearNodo(doc, LineWidth, this.MilimetersToPoints180(((LineAplink)obj).LineWidth).ToString()));
+                        node.AppendChild(this.crearNodo(doc, PosicionXFinal, this.MilimetersToPoints180(((LineAplink)obj).posicionXFinal).ToString()));
+                        node.AppendChild(this.crearNodo(doc, PosicionYFinal, this.MilimetersToPoints180(((LineAplink)obj).posicionYFinal).ToString()));
+                    }
+                    else if (obj is FrameAplink)
+                    {
+                        node.AppendChild(this.crearNodo(doc, LineLength, this.MilimetersToPoints180(((FrameAplink)obj).FrameWidth).ToString()));
+                        node.AppendChild(this.crearNodo(doc, FrameHeight, this.MilimetersToPoints180(((FrameAplink)obj).FrameHeight).ToString()));
+                        node.AppendChild(this.crearNodo(doc, LineWidth, this.MilimetersToPoints180(((FrameAplink)obj).LineWidth).ToString()));
+                    }
+                    else if (obj is CercleAplink)
+                    {
+                        node.AppendChild(this.crearNodo(doc, LineLength, this.MilimetersToPoints180(((CercleAplink)obj).CercleWidth).ToString()));
+                        node.AppendChild(this.crearNodo(doc, FrameHeight, this.MilimetersToPoints180(((CercleAplink)obj).CercleHeight).ToString()));
+                        node.AppendChild(this.crearNodo(doc, LineWidth, this.MilimetersToPoints180(((CercleAplink)obj).LineWidth).ToString()));
                     }
                     // Date, counter and variable are exclusive, checked in that order, so only one
                     // block of extra fields is written.
