@@ -260,19 +260,25 @@ namespace BRIRITOR.Tests
                     var literal = Texto(new TextLiteralAplink(), "LOTE 42", 2, 2);
                     // The print form renders each fixed text to an image first (EnviarFuentes).
                     literal.enviarComoImagenFijaPath = Imagen(carpeta.Root);
-                    var lista = new List<BaseObject> { literal };
+                    var contador = Texto(new TextCounterAplink(), "0007", 20, 2);
+                    contador.Name = contador.NombreVariable = "CNT";
+                    contador.CounterValue = 7; contador.CounterJump = 1; contador.CounterMinimumDigits = 4; contador.CounterEndValue = 9999;
+                    var lista = new List<BaseObject> { literal, contador };
 
                     // No printer answers on this port, so the generator for older firmware is used.
                     var formatC = new TJXControlFormat_c(p.PRINTER_IP, null, LibreSinEscuchar(), false);
                     using (var lienzo = new Bitmap(10, 10))
                     using (Graphics g = Graphics.FromImage(lienzo))
-                        formatC.instancia.CrearFromatC(ctrl, p, "C:\\root\\jobs\\001", new Dictionary<string, string>(), lista, null, g);
+                        formatC.instancia.CrearFromatC(ctrl, p, "C:\\root\\jobs\\001", new Dictionary<string, string> { { "CNT", "Count1" } }, lista, null, g);
 
                     string ruta = formatC.instancia.devolverRutaFichero();
                     Assert.True(File.Exists(ruta), "format.c at '" + ruta + "'");
                     string c = File.ReadAllText(ruta);
                     Assert.Contains("0:/root/jobs/001/images/logo.bmp", c);
                     Assert.Contains("tijvm_print_start();", c);
+                    // The counter is read from the printer variable the job gave it, and printed with its minimum digits.
+                    Assert.Contains("long CNT=tijvm_varnew_cnt_read(1);", c);
+                    Assert.Contains("sprintf(buffer,\"%4.4d\",CNT);", c);
                 }
                 finally
                 {
