@@ -23,9 +23,10 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
         {
             switch (ctrl.machine.PRINTER_TYPE)
             {
-                // External printers (Codebrush, Printronix) take one branch using pnlBarcode; every other printer
+                // External and Aplink printers take one branch using pnlBarcode; every other printer
                 // type, TJX included, takes the default branch using pnlBarcodeTJX.
                 case ctrlPrincipal.MachineTypes.Externo:
+                case ctrlPrincipal.MachineTypes.Aplink:
                     {
                         DisabledAllsPics();
 
@@ -165,7 +166,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
                 // Codebrush and Printronix keep a pnlBarcode in pnlInfo, and TJX keeps a
                 // pnlBarcodeTJX. For any other printer type, the icon stays as DisabledAllsPics
                 // left it and the advanced panel receives a newly constructed parameter set.
-                if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Externo || ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Externo)
+                if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Externo || ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Aplink)
                 {
                     picInfoExtra.BackgroundImage = Desktop.Properties.Resources.BarcodeFormaulaEnabled;
                     picInfoExtra.BackgroundImageLayout = ImageLayout.Stretch;

@@ -18,7 +18,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
             // branch and TIJ2_4 takes the second. For any other type nothing is saved and the
             // dialog stays open.
             if (ctrl.machine.PRINTER_TYPE.ToString().ToUpper().Equals(ctrlPrincipal.MachineTypes.Externo.ToString().ToUpper())
-                || ctrl.machine.PRINTER_TYPE.ToString().ToUpper().Equals(ctrlPrincipal.MachineTypes.Externo.ToString().ToUpper()))
+                || ctrl.machine.PRINTER_TYPE.ToString().ToUpper().Equals(ctrlPrincipal.MachineTypes.Aplink.ToString().ToUpper()))
             {
                 // Text style, position and colour are applied only when the barcode element is
                 // also a TextObject.

@@ -42,7 +42,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
             ////////////
 
             //Info Extra (nomes BcpPro I BcpBriritor)
-            if (ctrl.machine.PRINTER_TYPE.ToString().ToUpper().Equals(Control.ctrlPrincipal.MachineTypes.Externo.ToString().ToUpper()) || ctrl.machine.PRINTER_TYPE.ToString().ToUpper().Equals(Control.ctrlPrincipal.MachineTypes.Externo.ToString().ToUpper()))
+            if (ctrl.machine.PRINTER_TYPE.ToString().ToUpper().Equals(Control.ctrlPrincipal.MachineTypes.Externo.ToString().ToUpper()) || ctrl.machine.PRINTER_TYPE.ToString().ToUpper().Equals(Control.ctrlPrincipal.MachineTypes.Aplink.ToString().ToUpper()))
             {
                 // The extra formula button appears only for BcpPro and BcpBriritor printers.
                 // PRINTER_TYPE is matched by enum name, ignoring case, so renaming a MachineTypes
@@ -80,7 +80,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
             pnlInfo = new pnlinfo(barcodeTemp, ctrl, ctrlPrincipal.FieldTypes.Barcode, false);           
             
             //Info Extra
-            if (ctrl.machine.PRINTER_TYPE.ToString().ToUpper().Equals(Control.ctrlPrincipal.MachineTypes.Externo.ToString().ToUpper()) || ctrl.machine.PRINTER_TYPE.ToString().ToUpper().Equals(Control.ctrlPrincipal.MachineTypes.Externo.ToString().ToUpper()))
+            if (ctrl.machine.PRINTER_TYPE.ToString().ToUpper().Equals(Control.ctrlPrincipal.MachineTypes.Externo.ToString().ToUpper()) || ctrl.machine.PRINTER_TYPE.ToString().ToUpper().Equals(Control.ctrlPrincipal.MachineTypes.Aplink.ToString().ToUpper()))
             {
                 // This panel is built and added under the same printer check. The two checks must
                 // stay identical, or the add step would use a panel that was never built for this
@@ -105,7 +105,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
             if (pnlInfo.Controls[0] is pnlBarcode) ((pnlBarcode)pnlInfo.Controls[0]).verPanelTexto += FrmPropertiesBase_verPanelTexto;
             
             //Agregamos el panel pnlInfoSpecial al Controls
-            if (ctrl.machine.PRINTER_TYPE.ToString().ToUpper().Equals(Control.ctrlPrincipal.MachineTypes.Externo.ToString().ToUpper()) || ctrl.machine.PRINTER_TYPE.ToString().ToUpper().Equals(Control.ctrlPrincipal.MachineTypes.Externo.ToString().ToUpper()))
+            if (ctrl.machine.PRINTER_TYPE.ToString().ToUpper().Equals(Control.ctrlPrincipal.MachineTypes.Externo.ToString().ToUpper()) || ctrl.machine.PRINTER_TYPE.ToString().ToUpper().Equals(Control.ctrlPrincipal.MachineTypes.Aplink.ToString().ToUpper()))
             {
                 this.Controls.Add(pnlInfoSpecial);
                 pnlInfoSpecial.Location = new System.Drawing.Point(115, 0);
