@@ -83,7 +83,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes.GS
         /// Kept as an int so it can be exchanged with frmAdvancedGS1. picAccept maps it back to
         /// PosicionDelCodigo.
         /// </summary>
-        public int pposicionDelCodigo = (int)PosicionDelCodigo.Arriba;
+        public int pposicionDelCodigo = 2;
         public string pfuente = "Arial";        
         /// <summary>
         /// Style flags are the strings "no" or another value. Loaded values are lowercased in
@@ -205,7 +205,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes.GS
                 if (this.ctrl.machine.PRINTER_TYPE.ToString().ToUpper().Equals("TJX"))
                 {
                     this.pBarHeigth = 10;
-                    this.pposicionDelCodigo = (int)PosicionDelCodigo.Arriba;
+                    this.pposicionDelCodigo = 2;
                 }                
             }
 
@@ -244,14 +244,14 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes.GS
             // initializer.
             if (objeto.posicionDelCodigo == PosicionDelCodigo.Debajo)
             {
-                this.pposicionDelCodigo = (int)PosicionDelCodigo.Debajo;
+                this.pposicionDelCodigo = 0;
             } else if(objeto.posicionDelCodigo == PosicionDelCodigo.Derecha)
             {
-                this.pposicionDelCodigo = (int)PosicionDelCodigo.Derecha;
+                this.pposicionDelCodigo = 1;
             }
             else if (objeto.posicionDelCodigo == PosicionDelCodigo.Arriba)
             {
-                this.pposicionDelCodigo = (int)PosicionDelCodigo.Arriba;
+                this.pposicionDelCodigo = 2;
             }
             this.pEstiloDeBorde = ((BarcodeFormulaAplink)objeto).BearerBarStyle;
             this.pQuietZone = ((BarcodeFormulaAplink)objeto).QuietZone;
@@ -1970,9 +1970,9 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes.GS
                 DomBarcode.BarWidth = this.pBarWidth;
             }
 
-            // The stored integer is mapped back as 0 to debajo, 1 to derecha and 2 to encima. The
-            // numeric values of PosicionDelCodigo must stay in that order for this to round-trip
-            // with the constructor and cargarVariables.
+            // The stored integer is the index of frmAdvancedGS1's position combo, mapped back as
+            // 0 to debajo, 1 to derecha and 2 to encima; the constructor and cargarVariables store
+            // the same indices.
             if (this.pposicionDelCodigo == 0)
             {
                 DomBarcode.posicionDelCodigo = PosicionDelCodigo.Debajo;
