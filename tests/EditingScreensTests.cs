@@ -1,0 +1,214 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using BRIRITOR.Editor.Control;
+using BRIRITOR.Editor.Domain;
+using BRIRITOR.Editor.Domain.Barcodes;
+using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes.GS1_128_Asistent;
+using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
+using BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties;
+using BRIRITOR.Editor.Persistance;
+using Neodynamic.WinControls.BarcodeProfessional;
+using Xunit;
+
+namespace BRIRITOR.Tests
+{
+    /// <summary>
+    /// The editing screens, driven as FormMain drives them: a controller for the first saved
+    /// printer, the object from the controller's factory or as FormMain builds it, the form's own
+    /// controls changed and its accept handler called, then the object drawn again for the canvas.
+    /// </summary>
+    [Collection("Program")]
+    public class EditingScreensTests
+    {
+        private static ctrlPrincipal Controlador()
+        {
+            ctrlPrincipal ctrl = new ctrlPrincipal(ctrlPrincipal.MachineTypes.Aplink, ProgramFolder.AppName);
+            ctrl.machine = new LecturaEscriturArchivoPrintersXML().Load(ProgramFolder.AppName).listPrinters[0];
+            // As FormMain fills it when the saved printer names no type.
+            ctrl.machine.PMAQUINA.TYPE = ctrl.machine.PRINTER_TYPE.ToString();
+            ctrl.CambiarIdiomaAplicacion("English", "");
+            return ctrl;
+        }
+
+        private static T Buscar<T>(Control form, string nombre) where T : Control
+        {
+            return (T)form.Controls.Find(nombre, true).Single();
+        }
+
+        /// <summary>A click on a picture button, through the event its form wired.</summary>
+        private static void Pulsar(Control c)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { EventArgs.Empty });
+        }
+
+        /// <summary>A press on a picture button whose form listens for MouseDown.</summary>
+        private static void Presionar(Control c)
+        {
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+        }
+
+        /// <summary>Runs accion; any message box it opens is closed and its text returned.</summary>
+        private static List<string> SinMensajes(Action accion)
+        {
+            List<string> vistos = new List<string>();
+            using (Timer t = new Timer { Interval = 200 })
+            {
+                t.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.OfType<frmMensajeUnicoOk>().ToList())
+                    {
+                        vistos.Add(f.Text + ": " + ((frmMensajeUnicoOk)f).Cuerpo);
+                        f.Close();
+                    }
+                };
+                t.Start();
+                accion();
+            }
+            return vistos;
+        }
+
+        /// <summary>Adds the object to the label as FormMain does and returns its canvas bitmap.</summary>
+        private static Bitmap Dibujar(ctrlPrincipal ctrl, BaseObject obj, ctrlPrincipal.FieldTypes tipo, ref long id)
+        {
+            using (Form f = new Form())
+            using (Graphics g = f.CreateGraphics())
+            {
+                if (id >= 0) ctrl.deleteObjectToList(id);
+                id = ctrl.addListObject(obj, g, tipo, true);
+                Assert.True(id >= 0);
+                return ctrl.getListObjectsBitmap(id, null);
+            }
+        }
+
+        [Fact]
+        public void Properties_dialog_changes_a_texts_font_size_and_the_canvas_bitmap_follows()
+        {
+            using (new ProgramFolder())
+            {
+                ctrlPrincipal ctrl = Controlador();
+                TextLiteralAplink texto = (TextLiteralAplink)ctrl.CrearObjetoFixedText();
+                texto.text = "HELLO";
+                texto.fuente = "DejaVu Sans";
+                texto.tamano = 10;
+                texto.Alignment = "1";
+                long id = -1;
+                Bitmap antes = Dibujar(ctrl, texto, ctrlPrincipal.FieldTypes.FixedText, ref id);
+                texto.TextOrigen = texto.text; // as FormMain keeps it once the text is on the canvas
+
+                using (frmPropertiesBase form = new frmPropertiesBase(texto, ctrl, null, false))
+                {
+                    form.Show();
+                    Buscar<ComboBox>(form, "cmbFontSize").Text = "20";
+                    Assert.Empty(SinMensajes(() => form.picAccept_Click(null, EventArgs.Empty)));
+                    Assert.False(form.salirSinGuardar);
+                }
+                Assert.Equal(20, texto.tamano);
+                Bitmap despues = Dibujar(ctrl, texto, ctrlPrincipal.FieldTypes.FixedText, ref id);
+                Assert.True(despues.Height > antes.Height * 3 / 2, antes.Height + " -> " + despues.Height);
+            }
+        }
+
+        [Fact]
+        public void Barcode_panel_changes_symbology_and_code_and_the_barcode_is_drawn()
+        {
+            using (new ProgramFolder())
+            {
+                ctrlPrincipal ctrl = Controlador();
+                // As FormMain.Handle_AddBarcode makes a new barcode.
+                BarcodeFormulaAplink codigo = new BarcodeFormulaAplink();
+                codigo.Symbology = Symbology.UccEan128;
+                codigo.tipoDeCodigoVariableOFijo = TipoDeCodigoVariableOFijo.Fijo;
+                codigo.Alignment = "1";
+
+                using (frmPropertiesBase form = new frmPropertiesBase(codigo, ctrl, null, false))
+                {
+                    form.Show();
+                    Presionar(Buscar<Control>(form, "picInfo")); // the barcode page of the dialog
+                    ListView lista = Buscar<ListView>(form, "lstSymbolgy");
+                    ListViewItem ean13 = lista.Items.Cast<ListViewItem>().First(i => (Symbology)i.Tag == Symbology.EAN13 && i.Text == "EAN - 13");
+                    ean13.Selected = true;
+                    Buscar<TextBox>(form, "txtValueFixed").Text = "590123412345";
+                    Buscar<TextBox>(form, "txtValueBarHeight").Text = "15";
+                    Assert.Empty(SinMensajes(() => form.picAccept_Click(null, EventArgs.Empty)));
+                    Assert.False(form.salirSinGuardar);
+                }
+                Assert.Equal(Symbology.EAN13, codigo.Symbology);
+                Assert.Equal("590123412345", codigo.code);
+                long id = -1;
+                Bitmap dibujo = Dibujar(ctrl, codigo, ctrlPrincipal.FieldTypes.Barcode, ref id);
+                Assert.True(dibujo.Width > 50 && dibujo.Height > 10, dibujo.Width + "x" + dibujo.Height);
+            }
+        }
+
+        [Fact]
+        public void GS1_wizard_builds_a_GS1_128_code_from_application_identifiers()
+        {
+            using (new ProgramFolder())
+            {
+                ctrlPrincipal ctrl = Controlador();
+                using (frmGS1Wizard wizard = new frmGS1Wizard(ctrl, Symbology.GS1_128, null, false))
+                {
+                    wizard.Show();
+                    ListView ias = Buscar<ListView>(wizard, "lstIAS");
+                    foreach (string[] parte in new[] { new[] { "(01)", "09501101530003" }, new[] { "(10)", "ABC123" } })
+                    {
+                        ias.SelectedItems.Clear();
+                        ias.Items.Cast<ListViewItem>().First(i => i.Text.StartsWith(parte[0])).Selected = true;
+                        Assert.Empty(SinMensajes(() =>
+                        {
+                            Pulsar(Buscar<Control>(wizard, "picIAS"));
+                            Pulsar(Buscar<Control>(wizard, "picFixed"));
+                            Buscar<TextBox>(wizard, "txtDatosFixed").Text = parte[1];
+                            Pulsar(Buscar<Control>(wizard, "picAddFixed"));
+                        }));
+                    }
+                    Pulsar(Buscar<Control>(wizard, "picAccept"));
+                    Assert.True(wizard.SalirYGuardar);
+                    BarcodeFormulaAplink codigo = wizard.getObjetoBarcode();
+                    Assert.Equal(Symbology.GS1_128, codigo.Symbology);
+                    // The parts as a formula of fixed texts, each AI with its data.
+                    Assert.Equal("\"(01)09501101530003\"&\"(10)ABC123\"", codigo.code);
+                    // A new wizard barcode keeps its readable text above the bars.
+                    Assert.Equal(PosicionDelCodigo.Arriba, codigo.posicionDelCodigo);
+                    // As FormMain places it.
+                    codigo.FormulaName = codigo.code;
+                    codigo.Alignment = "1";
+                    long id = -1;
+                    Bitmap dibujo = Dibujar(ctrl, codigo, ctrlPrincipal.FieldTypes.Barcode, ref id);
+                    Assert.True(dibujo.Width > 100 && dibujo.Height > 20, dibujo.Width + "x" + dibujo.Height);
+                }
+            }
+        }
+
+        [Fact]
+        public void Message_boxes_return_the_answer_clicked()
+        {
+            using (new ProgramFolder())
+            {
+                foreach (bool si in new[] { true, false })
+                {
+                    using (frmMensajePreguntaSioNo pregunta = new frmMensajePreguntaSioNo("Title", "Question?", false))
+                    {
+                        pregunta.Shown += (s, e) => Pulsar(Buscar<Control>(pregunta, si ? "picAccept" : "picCancel"));
+                        pregunta.ShowDialog();
+                        Assert.Equal(si, pregunta.RespuestaAfirmativa);
+                    }
+                }
+                using (frmMensajeUnicoOk aviso = new frmMensajeUnicoOk("Title", "Body", 2, true, true, "Do not show again"))
+                {
+                    aviso.Shown += (s, e) =>
+                    {
+                        Buscar<CheckBox>(aviso, "chkNoMostrarMas").Checked = true;
+                        Presionar(Buscar<Control>(aviso, "picAccept"));
+                    };
+                    aviso.ShowDialog();
+                    Assert.True(aviso.pNoMostrarMas);
+                }
+            }
+        }
+    }
+}
