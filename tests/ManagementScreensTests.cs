@@ -217,6 +217,7 @@ namespace BRIRITOR.Tests
                     var ctrl = Controlador();
                     // FormMain.46: the search opens and asks for the range to scan.
                     var frm = new frmSearchPrinters(ctrl);
+                    WindowsFormsSynchronizationContext.AutoInstall = false;
                     SynchronizationContext.SetSynchronizationContext(new ContextoDeVentana(frm));
                     frm.Show();
                     var impresoras = Campo<DataGridView>(frm, "dataGridPrinters");
@@ -234,6 +235,7 @@ namespace BRIRITOR.Tests
             }
             finally
             {
+                WindowsFormsSynchronizationContext.AutoInstall = true;
                 SynchronizationContext.SetSynchronizationContext(null);
                 escucha.Stop();
             }
@@ -241,8 +243,8 @@ namespace BRIRITOR.Tests
 
         /// <summary>
         /// The scan's worker reports to the window's thread, as under the program's Application.Run
-        /// (Mono's WindowsFormsSynchronizationContext posts to the first thread that used it, here
-        /// another test's).
+        /// (Mono's WindowsFormsSynchronizationContext, which each new control installs, posts to the
+        /// first thread that used it, here another test's).
         /// </summary>
         private sealed class ContextoDeVentana : SynchronizationContext
         {
@@ -255,25 +257,32 @@ namespace BRIRITOR.Tests
         /// <summary>A printer's TCP port: answers VERSION in the encoding it was asked in.</summary>
         private static void ResponderVersion(TcpListener escucha)
         {
-            try
+            while (true)
             {
-                while (true)
+                TcpClient c;
+                try { c = escucha.AcceptTcpClient(); } catch (Exception) { return; }
+                try
                 {
-                    using (TcpClient c = escucha.AcceptTcpClient())
+                    using (c)
                     {
                         var s = c.GetStream();
                         var buffer = new byte[4096];
                         var pedido = new MemoryStream();
                         s.ReadTimeout = 2000;
-                        do { int n = s.Read(buffer, 0, buffer.Length); if (n <= 0) break; pedido.Write(buffer, 0, n); }
-                        while (!Encoding.UTF8.GetString(pedido.ToArray()).Replace("\0", "").Contains("</PROTOCOL>"));
+                        while (!Encoding.UTF8.GetString(pedido.ToArray()).Replace("\0", "").Contains("</PROTOCOL>"))
+                        {
+                            int n = s.Read(buffer, 0, buffer.Length);
+                            if (n <= 0) break;
+                            pedido.Write(buffer, 0, n);
+                        }
+                        if (pedido.Length == 0) continue;
                         Encoding enc = pedido.ToArray().Contains((byte)0) ? Encoding.Unicode : Encoding.UTF8;
                         byte[] r = enc.GetBytes("<PROTOCOL><ANSWER Command=\"VERSION\" Value=\"OK\"><APPLICATION Name=\"BRIRITOR.Servidor.General\" Value=\"3.1.0.12\"/></ANSWER></PROTOCOL>");
                         s.Write(r, 0, r.Length);
                     }
                 }
+                catch (Exception) { }
             }
-            catch (Exception) { }
         }
     }
 }
