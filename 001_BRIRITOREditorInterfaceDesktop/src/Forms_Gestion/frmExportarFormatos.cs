@@ -924,7 +924,6 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion {
         private void frmExportarFormatos_Shown(object sender, EventArgs e) {
             if (verVentana == false) {
                 this.Close();
-                this.Dispose();
             }
             if (ctrl.machine.PMAQUINA.NAME.ToString().ToLower().Contains("multihead")) {
                 picDiferentsFormats.Visible = false;

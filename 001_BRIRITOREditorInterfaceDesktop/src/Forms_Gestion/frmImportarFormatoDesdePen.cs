@@ -385,7 +385,6 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
             if (boolNoUsb)
             {                
                 this.Close();
-                this.Dispose();
             }
         }
 
