@@ -261,7 +261,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                 // The placeholder is a 100x100 white bitmap crossed in tomato. It takes the same
                 // path as a real image, so the object is still listed and positioned with its
                 // resolved path.
-                System.Drawing.Bitmap bmp = new Bitmap(100, 100, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+                System.Drawing.Bitmap bmp = new Bitmap(100, 100, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
                 Graphics StringCode1 = Graphics.FromImage(bmp);
                 StringCode1.Clear(System.Drawing.Color.White);
                 StringCode1.DrawLine(new Pen(Brushes.Tomato)

@@ -496,7 +496,7 @@ namespace GenericCanvas
         private System.Drawing.Image Redimensionar(System.Drawing.Image Imagen, int Ancho, int Alto)
         {
             //El bitmap es el medio que contiene la informacion de la imagne
-            using (System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(Ancho, Alto, System.Drawing.Imaging.PixelFormat.Format16bppRgb565))
+            using (System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(Ancho, Alto, System.Drawing.Imaging.PixelFormat.Format24bppRgb))
             {
                 //Une grafica, blio para resir el tamano de la imagen
                 using (System.Drawing.Graphics grafica = System.Drawing.Graphics.FromImage(bmp))

@@ -153,7 +153,7 @@ namespace BRIRITOR.Editor.Control
                             // Sizes are rounded half to even, so 12.5 gives 12. A size of 0 makes
                             // new Bitmap throw, and the catch below reports that as the translated
                             // error. RGB565 has no alpha, so the background is always opaque.
-                            Bitmap bmp = new Bitmap(Convert.ToInt32(t.Width), Convert.ToInt32(t.Height), PixelFormat.Format16bppRgb565);
+                            Bitmap bmp = new Bitmap(Convert.ToInt32(t.Width), Convert.ToInt32(t.Height), PixelFormat.Format24bppRgb);
                             g = Graphics.FromImage(bmp);
 
 
@@ -180,7 +180,7 @@ namespace BRIRITOR.Editor.Control
                                 t = new Size(Convert.ToInt32(((TextLiteralAplink)to).Multilinea_Ancho * 180 / 102.25), Convert.ToInt32(((TextLiteralAplink)to).Multilinea_Alto * 180 / 102.25));
                                 // The width gets the same 15% margin that unboxed multi-line text
                                 // gets.
-                                bmp = new Bitmap(Convert.ToInt32(ancho_recortado * 1.15), Convert.ToInt32(alto_recortado), PixelFormat.Format16bppRgb565);
+                                bmp = new Bitmap(Convert.ToInt32(ancho_recortado * 1.15), Convert.ToInt32(alto_recortado), PixelFormat.Format24bppRgb);
                                 g = Graphics.FromImage(bmp);
                             }
                             #endregion
@@ -1831,7 +1831,7 @@ namespace BRIRITOR.Editor.Control
                                     }
                                     else
                                     {
-                                        imagenResultado = new Bitmap(100, 100, PixelFormat.Format16bppRgb565);
+                                        imagenResultado = new Bitmap(100, 100, PixelFormat.Format24bppRgb);
 
                                         Graphics d1 = Graphics.FromImage(imagenResultado);
 
@@ -2651,7 +2651,7 @@ namespace BRIRITOR.Editor.Control
                             cambiarValorBarraProgreso(50);
                             // The bitmap is 16-bit RGB565 with truncated sides, so it has no
                             // transparency.
-                            b = new Bitmap((int)t.Width, (int)t.Height, PixelFormat.Format16bppRgb565);
+                            b = new Bitmap((int)t.Width, (int)t.Height, PixelFormat.Format24bppRgb);
                             g = Graphics.FromImage(b);
                             g.Clear(Color.White);
                             if (fuente != null)

@@ -221,7 +221,7 @@ namespace BRIRITOR.Editor.Control
                         System.Drawing.Bitmap b = new System.Drawing.Bitmap(
                             Convert.ToInt32(SizeTexto.Width),
                             Convert.ToInt32(SizeTexto.Height),
-                            System.Drawing.Imaging.PixelFormat.Format16bppRgb565
+                            System.Drawing.Imaging.PixelFormat.Format24bppRgb
                         );
                         // From here on g refers to this bitmap. It stays that way for the
                         // following elements of the loop, so later measuring and line drawing use
@@ -260,7 +260,7 @@ namespace BRIRITOR.Editor.Control
                             b = new System.Drawing.Bitmap(
                                 Convert.ToInt32(anchoMM),
                                 Convert.ToInt32(altoMM),
-                                System.Drawing.Imaging.PixelFormat.Format16bppRgb565
+                                System.Drawing.Imaging.PixelFormat.Format24bppRgb
                             );
                             g = System.Drawing.Graphics.FromImage(b);
                         }
@@ -2263,7 +2263,7 @@ namespace BRIRITOR.Editor.Control
                                 myImage = new System.Drawing.Bitmap(
                                     100,
                                     100,
-                                    System.Drawing.Imaging.PixelFormat.Format16bppRgb565
+                                    System.Drawing.Imaging.PixelFormat.Format24bppRgb
                                 );
                                 System.Drawing.Graphics TempGrpahic = System.Drawing.Graphics.FromImage(myImage);
                                 TempGrpahic.Clear(Color.White);
@@ -2326,7 +2326,7 @@ namespace BRIRITOR.Editor.Control
                                 myImage = new System.Drawing.Bitmap(
                                     100,
                                     100,
-                                    System.Drawing.Imaging.PixelFormat.Format16bppRgb565
+                                    System.Drawing.Imaging.PixelFormat.Format24bppRgb
                                 );
                                 System.Drawing.Graphics TempGrpahic = System.Drawing.Graphics.FromImage(myImage);
                                 TempGrpahic.Clear(Color.White);
@@ -2435,7 +2435,7 @@ namespace BRIRITOR.Editor.Control
                     System.Drawing.Bitmap b = new System.Drawing.Bitmap(
                         (int)SizeTexto.Width,
                         (int)SizeTexto.Height,
-                        System.Drawing.Imaging.PixelFormat.Format16bppRgb565
+                        System.Drawing.Imaging.PixelFormat.Format24bppRgb
                     );
 
                     g = System.Drawing.Graphics.FromImage(b);
@@ -2511,7 +2511,7 @@ namespace BRIRITOR.Editor.Control
                     System.Drawing.Bitmap b = new System.Drawing.Bitmap(
                         (int)SizeTexto.Width,
                         (int)SizeTexto.Height,
-                        System.Drawing.Imaging.PixelFormat.Format16bppRgb565
+                        System.Drawing.Imaging.PixelFormat.Format24bppRgb
                     );
                     g = System.Drawing.Graphics.FromImage(b);
                     g.Clear(Color.White);

@@ -98,7 +98,7 @@ namespace BRIRITOR.Editor.Control
             try
             {
                 #region funcionamiento normal
-                Bitmap bt = new Bitmap(Convert.ToInt32(sizeImage.Width), Convert.ToInt32(sizeImage.Height), PixelFormat.Format16bppRgb565);
+                Bitmap bt = new Bitmap(Convert.ToInt32(sizeImage.Width), Convert.ToInt32(sizeImage.Height), PixelFormat.Format24bppRgb);
                 
 
                 // From here on, the caller's Graphics is no longer drawn on. It was only used for
@@ -114,7 +114,7 @@ namespace BRIRITOR.Editor.Control
                     int canvas_alto = Convert.ToInt32(Convert.ToInt32(((Domain.TextLiteralAplink)obj).Multilinea_Alto));
 
                     sizeImage = new Size(Convert.ToInt32(((Domain.TextLiteralAplink)obj).Multilinea_Ancho), Convert.ToInt32(((Domain.TextLiteralAplink)obj).Multilinea_Alto));
-                    bt = new Bitmap(Convert.ToInt32(canvas_ancho), Convert.ToInt32(canvas_alto), PixelFormat.Format16bppRgb565);
+                    bt = new Bitmap(Convert.ToInt32(canvas_ancho), Convert.ToInt32(canvas_alto), PixelFormat.Format24bppRgb);
                     g = Graphics.FromImage(bt);
                 }
 

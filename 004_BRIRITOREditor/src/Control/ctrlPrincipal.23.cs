@@ -120,7 +120,7 @@ namespace BRIRITOR.Editor.Control
                     // Convert.ToInt32 rounds half to even, so a measured width of 46.5 gives 46
                     // pixels. A zero size makes the Bitmap constructor throw, which ends in the
                     // translated error.
-                    Bitmap imagen=new Bitmap( Convert.ToInt32(tamanoCadena.Width), Convert.ToInt32(tamanoCadena.Height), PixelFormat.Format16bppRgb565);
+                    Bitmap imagen=new Bitmap( Convert.ToInt32(tamanoCadena.Width), Convert.ToInt32(tamanoCadena.Height), PixelFormat.Format24bppRgb);
                     g = Graphics.FromImage(imagen);
 
                     // A fixed multiline box replaces the bitmap from the step above. altoAuxiliar
@@ -134,7 +134,7 @@ namespace BRIRITOR.Editor.Control
                         int anchoAuxiliar = Convert.ToInt32(Convert.ToInt32(((TextLiteralAplink)obj).Multilinea_Alto * C_SCREEN_EVNORIA) / C_SCREEN_DPI);
                         tamanoCadena = new Size(Convert.ToInt32(((TextLiteralAplink)obj).Multilinea_Ancho * C_SCREEN_EVNORIA / 102.25), Convert.ToInt32(((TextLiteralAplink)obj).Multilinea_Alto * C_SCREEN_EVNORIA / 102.25));
 
-                        imagen = new Bitmap(Convert.ToInt32(altoAuxiliar), Convert.ToInt32(anchoAuxiliar), PixelFormat.Format16bppRgb565);
+                        imagen = new Bitmap(Convert.ToInt32(altoAuxiliar), Convert.ToInt32(anchoAuxiliar), PixelFormat.Format24bppRgb);
                         g = Graphics.FromImage(imagen);
                     }
 

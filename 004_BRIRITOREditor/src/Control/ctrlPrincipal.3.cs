@@ -116,7 +116,7 @@ namespace BRIRITOR.Editor.Control
                     // The size comes from the measurement, rounded by Convert.ToInt32. The 16-bit
                     // RGB format has no alpha, so the image is cleared to white before anything is
                     // drawn.
-                    Bitmap myObject1 = new Bitmap(Convert.ToInt32(measString.Width), Convert.ToInt32(measString.Height), System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+                    Bitmap myObject1 = new Bitmap(Convert.ToInt32(measString.Width), Convert.ToInt32(measString.Height), System.Drawing.Imaging.PixelFormat.Format24bppRgb);
                     g = System.Drawing.Graphics.FromImage(myObject1);
                     // Once a multiline box is known it replaces the measured size. The bitmap and
                     // the layout rectangle both take the stored box, so the text wraps inside it.
@@ -125,7 +125,7 @@ namespace BRIRITOR.Editor.Control
                         int anchoCaja = Convert.ToInt32(Convert.ToInt32(((TextLiteralAplink)textObject).Multilinea_Ancho));
                         int altoCaja = Convert.ToInt32(Convert.ToInt32(((TextLiteralAplink)textObject).Multilinea_Alto));
                         measString = new Size(Convert.ToInt32(((TextLiteralAplink)textObject).Multilinea_Ancho), Convert.ToInt32(((TextLiteralAplink)textObject).Multilinea_Alto)); //Nuevo tamaño
-                        myObject1 = new Bitmap(Convert.ToInt32(anchoCaja), Convert.ToInt32(altoCaja), System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+                        myObject1 = new Bitmap(Convert.ToInt32(anchoCaja), Convert.ToInt32(altoCaja), System.Drawing.Imaging.PixelFormat.Format24bppRgb);
                         g = System.Drawing.Graphics.FromImage(myObject1);
 
                     }
@@ -1257,7 +1257,7 @@ namespace BRIRITOR.Editor.Control
                                 {
                                     // A missing file shows a 100 × 100 white placeholder with a
                                     // cross and a border in the state colour.
-                                    image = new Bitmap(100, 100, PixelFormat.Format16bppRgb565);
+                                    image = new Bitmap(100, 100, PixelFormat.Format24bppRgb);
                                     Graphics g3 = Graphics.FromImage(image);
                                     g3.Clear(Color.White);
                                     g3.DrawLine(new Pen(C_COLOR_OBJECTS_TO_DRAW), 0, 0, 100, 100);
@@ -1291,7 +1291,7 @@ namespace BRIRITOR.Editor.Control
                                 }
                                 else
                                 {
-                                    mybitmap = new Bitmap(100, 100, PixelFormat.Format16bppRgb565);
+                                    mybitmap = new Bitmap(100, 100, PixelFormat.Format24bppRgb);
                                     Graphics g3 = Graphics.FromImage(mybitmap);
                                     g3.Clear(Color.White);
                                     g3.DrawLine(new Pen(C_COLOR_OBJECTS_TO_DRAW), 0, 0, 100, 100);
@@ -1356,7 +1356,7 @@ namespace BRIRITOR.Editor.Control
                         Bitmap myObject1;
                         // These casts truncate, whereas the text branch rounds with
                         // Convert.ToInt32.
-                        myObject1 = new Bitmap((int)measString.Width, (int)measString.Height, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+                        myObject1 = new Bitmap((int)measString.Width, (int)measString.Height, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
                         g = Graphics.FromImage(myObject1);
                         g.Clear(Color.White);
 
@@ -1395,7 +1395,7 @@ namespace BRIRITOR.Editor.Control
                         {
                             measString = g.MeasureString(textObject.FormulaResult, new Font("Verdana", (Int32)(textObject.tamano * 102.25 / 25.4)));
                         }
-                        Bitmap myObject1 = new Bitmap((int)measString.Width, (int)measString.Height, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+                        Bitmap myObject1 = new Bitmap((int)measString.Width, (int)measString.Height, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
                         g = Graphics.FromImage(myObject1);
                         g.Clear(Color.White);
 

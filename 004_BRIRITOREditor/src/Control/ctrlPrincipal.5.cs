@@ -197,14 +197,14 @@ namespace BRIRITOR.Editor.Control
                     try
                     {
                         // The bitmap is 10 px wider than the measured text and uses
-                        // Format16bppRgb565, which has no alpha channel, so the background is
+                        // Format24bppRgb, which has no alpha channel, so the background is
                         // always painted below. Convert.ToInt32 rounds half to even, so a measured
                         // 72.5 px gives 82. A height that rounds to 0 makes the Bitmap constructor
                         // throw, and the catch below turns that into the translated fatal image
                         // error.
                         Bitmap testbitmap = new Bitmap(Convert.ToInt32(labelSize.Width + 10),
                                                        Convert.ToInt32(labelSize.Height),
-                                                       System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+                                                       System.Drawing.Imaging.PixelFormat.Format24bppRgb);
 
                         // From here on, g draws on the new bitmap. The caller's Graphics is not
                         // used again in this branch.
@@ -236,7 +236,7 @@ namespace BRIRITOR.Editor.Control
                                                 Convert.ToInt32(((TextLiteralAplink)textObj).Multilinea_Alto));
                                 testbitmap = new Bitmap(Convert.ToInt32(testb1),
                                                        Convert.ToInt32(testb2),
-                                                       System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+                                                       System.Drawing.Imaging.PixelFormat.Format24bppRgb);
                                 g = System.Drawing.Graphics.FromImage(testbitmap);
                             }
                         }
@@ -356,7 +356,7 @@ namespace BRIRITOR.Editor.Control
 
                                             testbitmap = new Bitmap(Convert.ToInt32(labelSize.Width + 10),
                                                    Convert.ToInt32(labelSize.Height),
-                                                   System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+                                                   System.Drawing.Imaging.PixelFormat.Format24bppRgb);
                                             g = System.Drawing.Graphics.FromImage(testbitmap);
                                             if (textObj.inverso != null && textObj.inverso.ToLower().Equals("yes"))
                                             {
@@ -2760,7 +2760,7 @@ namespace BRIRITOR.Editor.Control
                             else
                             {
                                 cambiarValorBarraProgreso(70);
-                                imagetest = new Bitmap(100, 100, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+                                imagetest = new Bitmap(100, 100, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
                                 Graphics mg = System.Drawing.Graphics.FromImage(imagetest);
                                 mg.Clear(System.Drawing.Color.White); //color de fondo
 
@@ -2804,7 +2804,7 @@ namespace BRIRITOR.Editor.Control
                                 }
                                 else
                                 {
-                                    imagetest = new Bitmap(100, 100, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+                                    imagetest = new Bitmap(100, 100, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
                                     Graphics mg = System.Drawing.Graphics.FromImage(imagetest);
                                     mg.Clear(System.Drawing.Color.White); //color de fondo
 
@@ -2895,7 +2895,7 @@ namespace BRIRITOR.Editor.Control
                     // Shift and formula bitmaps use the truncated measured size with no extra
                     // margin, unlike fixed text.
                     Bitmap testbitmap = new Bitmap((int)labelSize.Width, (int)labelSize.Height,
-                                                   System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+                                                   System.Drawing.Imaging.PixelFormat.Format24bppRgb);
 
                     g = System.Drawing.Graphics.FromImage(testbitmap);
 
@@ -2955,7 +2955,7 @@ namespace BRIRITOR.Editor.Control
                     }
                     cambiarValorBarraProgreso(50);
                     Bitmap testbitmap = new Bitmap((int)labelSize.Width, (int)labelSize.Height,
-                                                   System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+                                                   System.Drawing.Imaging.PixelFormat.Format24bppRgb);
 
                     g = System.Drawing.Graphics.FromImage(testbitmap);
 
@@ -3950,7 +3950,7 @@ namespace BRIRITOR.Editor.Control
                             }
                             cambiarValorBarraProgreso(50);
                             Bitmap testbitmap = new Bitmap((int)labelSize.Width, (int)labelSize.Height,
-                                                           System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+                                                           System.Drawing.Imaging.PixelFormat.Format24bppRgb);
                             g = System.Drawing.Graphics.FromImage(testbitmap);
 
                             g.Clear(System.Drawing.Color.White); //color de fondo

@@ -337,7 +337,7 @@ namespace BRIRITOR.Editor.Control
             {
                 // Convert.ToInt32 rounds the measured size. A zero or negative size makes Bitmap
                 // throw, which ends up as the generic error below.
-                Bitmap bitmap = new System.Drawing.Bitmap(Convert.ToInt32(size.Width), Convert.ToInt32(size.Height), System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+                Bitmap bitmap = new System.Drawing.Bitmap(Convert.ToInt32(size.Width), Convert.ToInt32(size.Height), System.Drawing.Imaging.PixelFormat.Format24bppRgb);
                 g = System.Drawing.Graphics.FromImage(bitmap);
 
                 if (receivedText is TextLiteralAplink)
@@ -355,7 +355,7 @@ namespace BRIRITOR.Editor.Control
                         // The drawing rectangle uses 180 instead of C_SCREEN_EVNORIA, so it can
                         // differ from the bitmap size.
                         size = new Size(Convert.ToInt32(((TextLiteralAplink)receivedText).Multilinea_Ancho * 180 / C_SCREEN_DPI), Convert.ToInt32(((TextLiteralAplink)receivedText).Multilinea_Alto * 180 / C_SCREEN_DPI));          
-                        bitmap = new System.Drawing.Bitmap(Convert.ToInt32(altoBitmap* 1.15), Convert.ToInt32(anchoBitmap), System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+                        bitmap = new System.Drawing.Bitmap(Convert.ToInt32(altoBitmap* 1.15), Convert.ToInt32(anchoBitmap), System.Drawing.Imaging.PixelFormat.Format24bppRgb);
                         g = System.Drawing.Graphics.FromImage(bitmap);
                     }
                 }
