@@ -54,7 +54,7 @@ namespace BRIRITOR.Tests
 
         private static string FindRepoRoot()
         {
-            string d = AppDomain.CurrentDomain.BaseDirectory;
+            string d = Path.GetDirectoryName(typeof(ProgramFolder).Assembly.Location);
             while (d != null && !File.Exists(Path.Combine(d, "BRIRITOR.slnx"))) d = Path.GetDirectoryName(d);
             return d;
         }
