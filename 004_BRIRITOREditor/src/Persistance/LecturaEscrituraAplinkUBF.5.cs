@@ -3697,9 +3697,9 @@ namespace BRIRITOR.Editor.Persistance
                 }
 
                 // fileName is prefixed with the format folder unless it already contains that
-                // exact string anywhere. The test is a case-sensitive substring match, so a path
-                // written with forward slashes is still prefixed.
-                string ruta = @"C:\BRIRITOR\FORMAT\";
+                // exact string anywhere. The test is a case-sensitive substring match. The folder
+                // is written with forward slashes, as the rest of the code names it.
+                string ruta = "C:/BRIRITOR/FORMAT/";
 
 
                 doc.AppendChild(nodoFormat);
