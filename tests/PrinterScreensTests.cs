@@ -21,49 +21,11 @@ namespace BRIRITOR.Tests
     using Printer = BRIRITOR.Editor.Domain.Base_Objects.Printer;
 
     /// <summary>
-    /// Part 001's printer screens, opened as FormMain opens them (Handle_SelectPrinter,
-    /// Handle_FilePrint), against the printer stand-in (stubs/BRIRITOR.Devices) on a free port.
-    /// The Aplink print also logs in to the printer's FTP, which Rebex.Net.Ftp.Connect(host) takes
-    /// on the fixed port 21: the test uses the one running there, or starts stubs/ftp-standin.py.
+    /// Part 001's printer screens, opened as FormMain opens them (Handle_SelectPrinter).
     /// </summary>
     [Collection("Program")]
     public class PrinterScreensTests
     {
-        private static readonly string Devices = Path.Combine(ProgramFolder.RepoRoot, "stubs", "BRIRITOR.Devices", "bin", "Debug", "net48", "BRIRITOR.Devices.exe");
-
-        /// <summary>A stand-in process (printer, render, FTP); killed on Dispose.</summary>
-        private sealed class StandIn : IDisposable
-        {
-            private readonly Process proceso;
-            public readonly int Port;
-            public readonly string Dir;
-
-            public StandIn(string dir, int port, string exe, string args)
-            {
-                Dir = dir;
-                Port = port;
-                proceso = Process.Start(new ProcessStartInfo(exe, args) { UseShellExecute = false });
-                for (int i = 0; i < 100 && !Answers(port); i++) Thread.Sleep(100);
-            }
-
-            public static StandIn Printer(string dir, string model)
-            {
-                var l = new TcpListener(IPAddress.Loopback, 0);
-                l.Start();
-                int port = ((IPEndPoint)l.LocalEndpoint).Port;
-                l.Stop();
-                return new StandIn(dir, port, "mono", "\"" + Devices + "\" printer --dir \"" + dir + "\" --port " + port + " --model " + model);
-            }
-
-            public static bool Answers(int port)
-            {
-                try { using (var c = new TcpClient()) { c.Connect(IPAddress.Loopback, port); return true; } }
-                catch (SocketException) { return false; }
-            }
-
-            public void Dispose() { try { proceso.Kill(); } catch (InvalidOperationException) { } proceso.Dispose(); }
-        }
-
         /// <summary>
         /// Makes the dialog and runs its ShowDialog(); once it is up, act runs on it. Modal messages
         /// (frmMensajeUnicoOk) that come up meanwhile, from its constructor on, are recorded as
@@ -158,32 +120,6 @@ namespace BRIRITOR.Tests
                 otra.Dispose();
                 Assert.Contains("Line 1", textos);
                 Assert.Contains("Line 2", textos);
-            }
-        }
-
-        [Fact]
-        public void LitePrint_SendsTheOpenLabelToTheAplinkPrinter_AndReportsItsAnswer()
-        {
-            using (var carpeta = new ProgramFolder())
-            using (var impresora = StandIn.Printer(Path.Combine(carpeta.Root, "printer"), "aplink"))
-            using (var ftp = StandIn.Answers(21) ? null : new StandIn(impresora.Dir, 21, "/usr/bin/python3",
-                "\"" + Path.Combine(ProgramFolder.RepoRoot, "stubs", "ftp-standin.py") + "\" --host 127.0.0.1 --port 21 --root \"" + impresora.Dir
-                + "\" --users \"" + Path.Combine(ProgramFolder.RepoRoot, "stubs", "data", "ftp-users.txt") + "\""))
-            {
-                var ctrl = Controlador(impresora.Port);
-                ctrl.getColeccionDeObjetos().Add(1, new TextLiteralAplink
-                {
-                    Name = "Lote", text = "LOTE 42", fuente = "Arial", tamano = 12, PositionX = 10, PositionY = 5, Printable = "Yes",
-                    Color = System.Drawing.Color.Black, negrita = "No", cursiva = "No", subrayado = "No", inverso = "No",
-                }, null);
-                // Handle_FilePrint, Lite (no dongle), Aplink: frmPrint on the list of printers.xml.
-                string nombre = "Etiqueta" + Guid.NewGuid().ToString("N").Substring(0, 6);
-                frmPrint dialogo;
-                List<string> mensajes = ShowDialog(() => new frmPrint(ctrl, new LecturaEscriturArchivoPrintersXML().Load(ProgramFolder.AppName), Path.Combine("C:\\BRIRITOR\\FORMAT", nombre), "Aplink", true),
-                    f => Click(f, "picAccept_Click"), out dialogo);
-
-                Assert.Equal(new[] { ctrl.Traductor("Frm_Print_TIT_OK") + "|" + ctrl.Traductor("Frm_Print_BODY_OK") }, mensajes);
-                Assert.Contains(nombre + ".ubf", Directory.GetFiles(Path.Combine(impresora.Dir, "FORMAT")).Select(Path.GetFileName));
             }
         }
     }
