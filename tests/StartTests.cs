@@ -23,7 +23,7 @@ namespace BRIRITOR.Tests
         {
             using (var folder = new ProgramFolder())
             {
-                string idioma = new LecturaEscrituraFicheroConfiguacionVersionEscritorio(PerfilDelPrograma(folder)).getIdiomaGuardado();
+                string idioma = new LecturaEscrituraFicheroConfiguacionVersionEscritorio(folder.Profile).getIdiomaGuardado();
                 FormMain form = new FormMain(idioma, "");
                 try
                 {
@@ -54,7 +54,7 @@ namespace BRIRITOR.Tests
         {
             using (var folder = new ProgramFolder())
             {
-                string printers = Path.Combine(PerfilDelPrograma(folder), "printers.xml");
+                string printers = Path.Combine(folder.Profile, "printers.xml");
                 File.Delete(printers);
                 Process.Start(new ProcessStartInfo("ln", "-s /dev/null \"" + printers + "\"") { UseShellExecute = false }).WaitForExit();
                 var abiertos = new List<string>();
@@ -79,19 +79,6 @@ namespace BRIRITOR.Tests
             }
         }
 
-        /// <summary>
-        /// The exe names no product, so the program names its per-user folder after the entry
-        /// assembly (the program's exe when started, the test host here): the profile's files go
-        /// there too.
-        /// </summary>
-        private static string PerfilDelPrograma(ProgramFolder folder)
-        {
-            string perfil = Path.Combine(Path.GetDirectoryName(folder.Profile), Assembly.GetEntryAssembly().GetName().Name);
-            Directory.CreateDirectory(perfil);
-            foreach (string f in Directory.GetFiles(folder.Profile))
-                File.Copy(f, Path.Combine(perfil, Path.GetFileName(f)), true);
-            return perfil;
-        }
 
         private static IEnumerable<Control> Controles(Control padre)
         {
