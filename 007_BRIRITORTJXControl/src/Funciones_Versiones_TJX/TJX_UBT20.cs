@@ -3870,7 +3870,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                     {
                         File.Delete(@"C:\BRIRITOR\CONFIGURATION\tjx" + IP + ".ini");
                     }
-                    string ruta = @"C:\BRIRITOR\CONFIGURATION\tjx" + IP + ".ini";
+                    string ruta = "C:/BRIRITOR/CONFIGURATION/tjx" + IP + ".ini";
                     if (!File.Exists(@"C:\BRIRITOR\CONFIGURATION\tjx" + IP + ".ini"))
                     {
                         FileStream fstream = File.Create(@"C:\BRIRITOR\CONFIGURATION\tjx" + IP + ".ini");
@@ -3973,9 +3973,9 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
             {
                 try
                 {
-                    if (File.Exists(@"C:\BRIRITOR\CONFIGURATION\config.ini"))
+                    if (File.Exists("C:/BRIRITOR/CONFIGURATION/config.ini"))
                     {
-                        File.Delete(@"C:\BRIRITOR\CONFIGURATION\config.ini");
+                        File.Delete("C:/BRIRITOR/CONFIGURATION/config.ini");
                     }
                     if (File.Exists(rutaFicheroConfiguracion))
                     {

@@ -167,7 +167,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.TJ
                 Dictionary<string, string> dic = tjx.instancia.INK_INFO();
                 if (dic != null && dic.Count > 0)
                 {
-                    firing.pulsewarming = Convert.ToDouble((Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(dic["PREWARMING_PULSE"]))) / 1000.0);
+                    firing.pulsewarming = Convert.ToDouble((Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(dic["PREWARNING_PULSE"]))) / 1000.0);
                     firing.pulsewidth = Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(dic["FIRING_PULSE"]));
                     firing.voltage = Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(dic["FIRING_VOLTAGE"]));
                     // warming is always set to 5000 here, whatever the printer reports.
