@@ -1,0 +1,127 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using BRIRITOR.Editor.Control;
+using BRIRITOR.Editor.Persistance;
+using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.pnlSpecialNewPrinter;
+using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.TJXAdvancedSettings;
+using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
+using Xunit;
+
+namespace BRIRITOR.Tests
+{
+    /// <summary>
+    /// The TJX settings screens, opened from the TJX printer's panel (formSpecialTIJ) as the
+    /// new-printer screen shows it, against the printer stand-in in TJX mode. 007 talks to the
+    /// printer on port 9900, which it fixes, so the stand-in takes that port (run the tests in a
+    /// namespace of their own, README).
+    /// </summary>
+    [Collection("Program")]
+    public class TjxSettingsTests
+    {
+        private const string PrintersXml = "<?xml version=\"1.0\" encoding=\"utf-8\"?><PrinterList><listPrinters><Printer><ID>1</ID>"
+            + "<PRINTER_NAME>TJX Line</PRINTER_NAME><PRINTER_MODEL>TJX</PRINTER_MODEL><PRINTER_TYPE>TJX</PRINTER_TYPE>"
+            + "<PRINTER_IP>127.0.0.1</PRINTER_IP><PRINTER_PORT>9900</PRINTER_PORT>"
+            + "<PMAQUINA><HEIGHT>12.7</HEIGHT><WIDTH>300</WIDTH><NAME>TJX</NAME><TYPE>TJX</TYPE><HEADS>1</HEADS></PMAQUINA></Printer></listPrinters></PrinterList>";
+
+        private static T Campo<T>(object o, string nombre)
+        {
+            return (T)o.GetType().GetField(nombre, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+        }
+
+        private static void Invocar(object o, string metodo, object sender)
+        {
+            o.GetType().GetMethod(metodo, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, new object[] { sender, EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// Starts the printer stand-in (TJX) on 9900 with its folder in the working folder, runs
+        /// body on the TJX printer's panel, and stops the stand-in.
+        /// </summary>
+        private static void ConImpresoraTJX(Action<formSpecialTIJ, string> body)
+        {
+            using (var carpeta = new ProgramFolder())
+            {
+                File.WriteAllText(Path.Combine(carpeta.Profile, "printers.xml"), PrintersXml);
+                string dir = Path.Combine(carpeta.Root, "printer");
+                string exe = Path.Combine(ProgramFolder.RepoRoot, "stubs", "BRIRITOR.Devices", "bin", "Debug", "net48", "BRIRITOR.Devices.exe");
+                var impresora = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" printer --dir \"" + dir + "\" --port 9900 --model tjx") { UseShellExecute = false });
+                try
+                {
+                    for (int i = 0; i < 100 && !Escucha(); i++) Thread.Sleep(100);
+                    var ctrl = new ctrlPrincipal(ctrlPrincipal.MachineTypes.TJX, ProgramFolder.AppName);
+                    ctrl.machine = new LecturaEscriturArchivoPrintersXML().Load(ProgramFolder.AppName).listPrinters[0];
+                    using (var panel = new formSpecialTIJ(ctrl, ctrl.machine))
+                        body(panel, dir);
+                }
+                finally
+                {
+                    impresora.Kill();
+                    impresora.WaitForExit(5000);
+                }
+            }
+        }
+
+        private static bool Escucha()
+        {
+            try { using (new TcpClient("127.0.0.1", 9900)) return true; }
+            catch (SocketException) { return false; }
+        }
+
+        /// <summary>
+        /// Runs paso on a timer until it has acted on the dialog the handler opens (paso posts what
+        /// opens further dialogs, so the timer keeps ticking), closes the messages they raise
+        /// (frmMensajeUnicoOk), and closes every open dialog after 60 s so that a broken job fails
+        /// instead of hanging.
+        /// </summary>
+        private static void ConDialogos(Func<bool> paso, Action abrir)
+        {
+            bool hecho = false;
+            var reloj = Stopwatch.StartNew();
+            var timer = new System.Windows.Forms.Timer { Interval = 300 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (var m in Application.OpenForms.OfType<frmMensajeUnicoOk>().Where(f => f.Modal).ToList())
+                    m.Close();
+                if (reloj.Elapsed.TotalSeconds > 60)
+                    foreach (var f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) f.Close();
+                else if (!hecho)
+                    hecho = paso();
+            };
+            timer.Start();
+            abrir();
+            timer.Dispose();
+        }
+
+        [Fact]
+        public void AdvancedSettings_SavedColumnChoice_IsSentToThePrinterAsConfigNew()
+        {
+            ConImpresoraTJX((panel, dir) =>
+            {
+                frmAdvancedContainer abierto = null;
+                ConDialogos(() =>
+                {
+                    abierto = Application.OpenForms.OfType<frmAdvancedContainer>().FirstOrDefault(f => f.Visible);
+                    if (abierto == null) return false;
+                    // The print tab, its "B 300 dpi" column, then Accept.
+                    Campo<TabControl>(abierto, "TabControl").SelectedIndex = 2;
+                    Panel b = Campo<Panel>(Campo<object>(abierto, "pnlImpresion"), "pnlB");
+                    typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(b, new object[] { EventArgs.Empty });
+                    var aceptar = abierto;
+                    aceptar.BeginInvoke((Action)(() => Invocar(aceptar, "picAccept_Click", null)));
+                    return true;
+                }, () => Invocar(panel, "picAdvancedSettings_Click", null));
+
+                Assert.NotNull(abierto);
+                Assert.True(abierto.salirYGuardar);
+                string enviado = File.ReadAllText(Path.Combine(dir, "TJX", "config.new"));
+                Assert.Contains("[print]\nhorizres=300\nnozzle_col=1\n", enviado.Replace("\r", ""));
+            });
+        }
+    }
+}
