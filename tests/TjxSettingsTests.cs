@@ -123,5 +123,27 @@ namespace BRIRITOR.Tests
                 Assert.Contains("[print]\nhorizres=300\nnozzle_col=1\n", enviado.Replace("\r", ""));
             });
         }
+
+        /// <summary>
+        /// The basic settings screen sends what is accepted while the printer stays connected
+        /// (CerradoPorConexion false); the connection-lost warning is for a screen the timer closed.
+        /// </summary>
+        [Fact]
+        public void BasicSettings_AcceptedWhileConnected_SendsTheSpeedToThePrinter()
+        {
+            ConImpresoraTJX((panel, dir) =>
+            {
+                ConDialogos(() =>
+                {
+                    var basico = Application.OpenForms.OfType<BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.frmBasicSettingsTJX>().FirstOrDefault(f => f.Visible);
+                    if (basico == null) return false;
+                    Campo<TextBox>(basico, "txtBasetimeSpeedBaseTime").Text = "25";
+                    basico.BeginInvoke((Action)(() => Invocar(basico, "picAccept_Click", null)));
+                    return true;
+                }, () => Invocar(panel, "picBasicSettings_Click", null));
+
+                Assert.Contains("[basetime]\nmode=0\nspeed=250\n", File.ReadAllText(Path.Combine(dir, "TJX", "config.new")).Replace("\r", ""));
+            });
+        }
     }
 }

@@ -350,7 +350,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.pn
         {
             frmBasicSettingsTJX frmTIJBasic = new frmBasicSettingsTJX(this.ctrl, this.pPrinter, string.Empty, false);
             frmTIJBasic.ShowDialog();
-            if (frmTIJBasic.CerradoPorConexion == true)
+            if (frmTIJBasic.CerradoPorConexion == false)
             {
                 if (frmTIJBasic.pRespuesta == true)
                 {
