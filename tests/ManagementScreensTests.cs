@@ -229,6 +229,11 @@ namespace BRIRITOR.Tests
                     }
                     DataGridViewRow fila = impresoras.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => "127.0.0.2".Equals(r.Cells[1].Value));
                     frm.Close();
+                    // The scan goes on after Close here (no FormClosing is raised); stop it, or it keeps
+                    // setting the TJX control's printer address under the tests that follow.
+                    var escaneo = Campo<System.ComponentModel.BackgroundWorker>(frm, "worker");
+                    escaneo.CancelAsync();
+                    for (fin = DateTime.Now.AddSeconds(10); escaneo.IsBusy && DateTime.Now < fin; Thread.Sleep(20)) Application.DoEvents();
                     Assert.NotNull(fila);
                     Assert.Equal("MRX735 : 3.1.0.12", fila.Cells[0].Value);
                 }

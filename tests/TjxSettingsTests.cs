@@ -67,10 +67,23 @@ namespace BRIRITOR.Tests
             }
         }
 
+        /// <summary>
+        /// True once the stand-in answers a VERSION request: 007 gives the printer 250 ms for that
+        /// answer, so the stand-in is warmed up first.
+        /// </summary>
         private static bool Escucha()
         {
-            try { using (new TcpClient("127.0.0.1", 9900)) return true; }
-            catch (SocketException) { return false; }
+            try
+            {
+                using (var c = new TcpClient("127.0.0.1", 9900))
+                {
+                    byte[] pedido = System.Text.Encoding.UTF8.GetBytes("<PROTOCOL><VERSION/></PROTOCOL>");
+                    c.GetStream().Write(pedido, 0, pedido.Length);
+                    c.ReceiveTimeout = 5000;
+                    return c.GetStream().Read(new byte[4096], 0, 4096) > 0;
+                }
+            }
+            catch (Exception e) when (e is SocketException || e is IOException) { return false; }
         }
 
         /// <summary>
