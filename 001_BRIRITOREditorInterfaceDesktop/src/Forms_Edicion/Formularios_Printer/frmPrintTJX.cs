@@ -596,9 +596,9 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                                 if2Send = if2Send + ".ubf";
                             }
 
-                            // If if2Send is already an absolute path, Path.Combine returns it
-                            // unchanged, so the .ubf is sent from where fileName points.
-                            string ubc = Path.Combine("C:/BRIRITOR/FORMAT/", if2Send);
+                            // Only the file name part is used, as for configurationNameAux, so
+                            // the .ubf is always read from C:/BRIRITOR/FORMAT/.
+                            string ubc = Path.Combine("C:/BRIRITOR/FORMAT/", Path.GetFileName(if2Send));
                             // This is the remote path of the .ubf inside the job folder. Kept in
                             // rutaImpresion, it is the only source of the current job key when the
                             // index is rebuilt.

@@ -1,0 +1,119 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using BRIRITOR.Editor.Control;
+using BRIRITOR.Editor.Domain;
+using BRIRITOR.Editor.Domain.Base_Objects;
+using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer;
+using BRIRITOR.Editor.Persistance;
+using BRIRITOR.TJX.Control;
+using BRIRITOR.TJX.Control.Funciones_Versiones_TJX;
+using Xunit;
+
+namespace BRIRITOR.Tests
+{
+    using Printer = BRIRITOR.Editor.Domain.Base_Objects.Printer;
+
+    /// <summary>
+    /// Part 001's TJX print dialog (frmPrintTJX), as FormMain opens it for a TJX printer in Lite
+    /// mode, against the TJX printer stand-in. The dialog talks to port 9900 whatever the printer
+    /// says, so the stand-in listens there (the Program collection runs one test at a time).
+    /// </summary>
+    [Collection("Program")]
+    public class PrintTjxTests
+    {
+        [Fact]
+        public void PrintTjx_WritesFormatC_AndSendsTheJobToThePrinter()
+        {
+            using (var carpeta = new ProgramFolder())
+            {
+                string datos = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+                Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(carpeta.Root, "home", "AppData", "Local"));
+                string dirImpresora = Path.Combine(carpeta.Root, "printer");
+                Process impresora = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(ProgramFolder.RepoRoot, "stubs", "BRIRITOR.Devices", "bin", "Debug", "net48", "BRIRITOR.Devices.exe")
+                    + "\" printer --dir \"" + dirImpresora + "\" --port 9900 --model tjx") { UseShellExecute = false });
+                try
+                {
+                    for (int i = 0; i < 100 && !Escucha(9900); i++) Thread.Sleep(100);
+                    var p = new Printer
+                    {
+                        ID = 1, PRINTER_NAME = "TJX 1", PRINTER_MODEL = "TJX", PRINTER_TYPE = ctrlPrincipal.MachineTypes.TJX, PRINTER_IP = "127.0.0.1", PRINTER_PORT = 9900,
+                        PMAQUINA = new BaseMachine { NAME = "TJX", TYPE = "TJX", HEIGHT = "12.7", WIDTH = "300", HEADS = 1, RESOLUCION_HORIZONTAL = 300, RESOLUCION_VERTICAL = 300 }
+                    };
+                    var ctrl = new ctrlPrincipal(p.PRINTER_TYPE, ProgramFolder.AppName) { machine = p, canvasWidth = 300 };
+                    var texto = new TextLiteralAplink
+                    {
+                        Name = "Lote", text = "LOTE 42", fuente = "DejaVu Sans", tamano = 12, PositionX = 2, PositionY = 2, Printable = "Yes",
+                        Color = Color.Black, negrita = "No", cursiva = "No", subrayado = "No", inverso = "No",
+                    };
+                    // FormMain saves the canvas to C:/BRIRITOR/FORMAT before the dialog opens.
+                    using (var lienzo = new Bitmap(10, 10))
+                    using (Graphics g = Graphics.FromImage(lienzo))
+                        ctrl.addListObjectLista(new List<BaseObject> { texto }, g);
+                    Assert.True(ctrl.GuardarUbf("Label1.ubf", 300, 12.7, "TJX", true, p, true, false));
+                    var lista = new PrinterList();
+                    lista.listPrinters.Add(p);
+
+                    var dialogo = new frmPrintTJX(ctrl, lista, Path.Combine("C:\\BRIRITOR\\FORMAT", "Label1"), "TJX", true);
+                    Mostrar(dialogo, () => dialogo.GetType().GetMethod("picAccept_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialogo, new object[] { null, EventArgs.Empty }));
+
+                    // The job takes the printer's first job folder: format.c as the dialog wrote it,
+                    // the fixed text as a 1-bit image that format.c draws, and the label itself.
+                    string job = Path.Combine(dirImpresora, "TJX", "001");
+                    string formatC = File.ReadAllText(Path.Combine(job, "format.c"));
+                    Assert.Equal(File.ReadAllText(Path.Combine(carpeta.Profile, "TJX", "format.c")), formatC);
+                    string imagen = Directory.GetFiles(job, "*.bmp").Single();
+                    Assert.Contains("tijvm_draw_image_file(\"0:/root/jobs/001/images/" + Path.GetFileName(imagen) + "\"", formatC);
+                    using (var bmp = new Bitmap(imagen)) Assert.Equal(System.Drawing.Imaging.PixelFormat.Format1bppIndexed, bmp.PixelFormat);
+                    Assert.Equal(File.ReadAllBytes("C:/BRIRITOR/FORMAT/Label1.ubf"), File.ReadAllBytes(Path.Combine(job, "Label1.ubf")));
+                    // The print switch is on by default: the printer, paused before, prints the job.
+                    Assert.Equal(AtributosComunesITJX.TJXStatusEnum.Print, new TJXControl("127.0.0.1").instancia.GetStatus("127.0.0.1"));
+                }
+                finally
+                {
+                    try { impresora.Kill(); } catch (InvalidOperationException) { }
+                    impresora.Dispose();
+                    Environment.SetEnvironmentVariable("XDG_DATA_HOME", datos);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Runs the dialog's ShowDialog() and, once it is up, act on it; the modal messages it opens
+        /// meanwhile are closed. After two minutes every open form is closed, so nothing hangs.
+        /// </summary>
+        private static void Mostrar(Form dialogo, Action act)
+        {
+            bool hecho = false;
+            var inicio = DateTime.Now;
+            var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != dialogo && f.Modal || DateTime.Now - inicio > TimeSpan.FromMinutes(2)).ToList())
+                    f.Close();
+                if (!hecho && dialogo.Visible)
+                {
+                    hecho = true;
+                    // Queued, not run in the tick: Mono fires no tick while one waits in a modal loop.
+                    dialogo.BeginInvoke(act);
+                }
+            };
+            timer.Start();
+            dialogo.ShowDialog();
+            timer.Dispose();
+        }
+
+        private static bool Escucha(int port)
+        {
+            try { using (var c = new TcpClient()) { c.Connect("127.0.0.1", port); return true; } }
+            catch (SocketException) { return false; }
+        }
+    }
+}
