@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
@@ -229,6 +230,9 @@ namespace BRIRITOR.Tests
                     }
                     DataGridViewRow fila = impresoras.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => "127.0.0.2".Equals(r.Cells[1].Value));
                     frm.Close();
+                    // Close leaves the scan running here (its FormClosing does not run): stop it, or it
+                    // keeps pointing the shared TJX control at other addresses during later tests.
+                    Campo<BackgroundWorker>(frm, "worker").CancelAsync();
                     Assert.NotNull(fila);
                     Assert.Equal("MRX735 : 3.1.0.12", fila.Cells[0].Value);
                 }

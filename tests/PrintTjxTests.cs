@@ -41,7 +41,8 @@ namespace BRIRITOR.Tests
                     + "\" printer --dir \"" + dirImpresora + "\" --port 9900 --model tjx") { UseShellExecute = false });
                 try
                 {
-                    for (int i = 0; i < 100 && !Escucha(9900); i++) Thread.Sleep(100);
+                    for (int i = 0; i < 300 && !Escucha(9900); i++) Thread.Sleep(100);
+                    Assert.True(Escucha(9900), "TJX stand-in on 127.0.0.1:9900");
                     var p = new Printer
                     {
                         ID = 1, PRINTER_NAME = "TJX 1", PRINTER_MODEL = "TJX", PRINTER_TYPE = ctrlPrincipal.MachineTypes.TJX, PRINTER_IP = "127.0.0.1", PRINTER_PORT = 9900,
@@ -96,7 +97,7 @@ namespace BRIRITOR.Tests
             var timer = new System.Windows.Forms.Timer { Interval = 200 };
             timer.Tick += (s, e) =>
             {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != dialogo && f.Modal || DateTime.Now - inicio > TimeSpan.FromMinutes(2)).ToList())
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => !f.InvokeRequired && (f != dialogo && f.Modal || DateTime.Now - inicio > TimeSpan.FromMinutes(2))).ToList())
                     f.Close();
                 if (!hecho && dialogo.Visible)
                 {
