@@ -11,6 +11,7 @@ using System.Windows.Forms;
 using BRIRITOR.Editor.Control;
 using BRIRITOR.Editor.Domain;
 using BRIRITOR.Editor.Domain.Base_Objects;
+using BRIRITOR.Editor.Domain.Barcodes;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer;
 using BRIRITOR.Editor.Persistance;
 using BRIRITOR.TJX.Control;
@@ -54,10 +55,15 @@ namespace BRIRITOR.Tests
                         Name = "Lote", text = "LOTE 42", fuente = "DejaVu Sans", tamano = 12, PositionX = 2, PositionY = 2, Printable = "Yes",
                         Color = Color.Black, negrita = "No", cursiva = "No", subrayado = "No", inverso = "No",
                     };
+                    var codigo = new BarcodeFormulaAplink
+                    {
+                        Name = "Codigo", text = "12345678", code = "12345678", Symbology = Neodynamic.WinControls.BarcodeProfessional.Symbology.Code128, BarWidth = 0.3, BarHeight = 8,
+                        fuente = "DejaVu Sans", tamano = 8, PositionX = 40, PositionY = 1, Printable = "Yes", Color = Color.Black, negrita = "No", cursiva = "No", subrayado = "No", inverso = "No",
+                    };
                     // FormMain saves the canvas to C:/BRIRITOR/FORMAT before the dialog opens.
                     using (var lienzo = new Bitmap(10, 10))
                     using (Graphics g = Graphics.FromImage(lienzo))
-                        ctrl.addListObjectLista(new List<BaseObject> { texto }, g);
+                        ctrl.addListObjectLista(new List<BaseObject> { texto, codigo }, g);
                     Assert.True(ctrl.GuardarUbf("Label1.ubf", 300, 12.7, "TJX", true, p, true, false));
                     var lista = new PrinterList();
                     lista.listPrinters.Add(p);
@@ -66,13 +72,20 @@ namespace BRIRITOR.Tests
                     Mostrar(dialogo, () => dialogo.GetType().GetMethod("picAccept_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialogo, new object[] { null, EventArgs.Empty }));
 
                     // The job takes the printer's first job folder: format.c as the dialog wrote it,
-                    // the fixed text as a 1-bit image that format.c draws, and the label itself.
+                    // the fixed text as a 1-bit image that format.c draws, the barcode's image and
+                    // the label itself.
                     string job = Path.Combine(dirImpresora, "TJX", "001");
                     string formatC = File.ReadAllText(Path.Combine(job, "format.c"));
                     Assert.Equal(File.ReadAllText(Path.Combine(carpeta.Profile, "TJX", "format.c")), formatC);
-                    string imagen = Directory.GetFiles(job, "*.bmp").Single();
+                    string imagen = Directory.GetFiles(job, "*.bmp").First(f => !f.EndsWith("Codigo.bmp"));
                     Assert.Contains("tijvm_draw_image_file(\"0:/root/jobs/001/images/" + Path.GetFileName(imagen) + "\"", formatC);
                     using (var bmp = new Bitmap(imagen)) Assert.Equal(System.Drawing.Imaging.PixelFormat.Format1bppIndexed, bmp.PixelFormat);
+                    // The barcode goes to the job as a 1-bit image too, named after the object.
+                    using (var bmp = new Bitmap(Path.Combine(job, "Codigo.bmp")))
+                    {
+                        Assert.Equal(System.Drawing.Imaging.PixelFormat.Format1bppIndexed, bmp.PixelFormat);
+                        Assert.Equal(2, Enumerable.Range(0, bmp.Width).Select(x => bmp.GetPixel(x, bmp.Height / 2).ToArgb()).Distinct().Count());
+                    }
                     Assert.Equal(File.ReadAllBytes("C:/BRIRITOR/FORMAT/Label1.ubf"), File.ReadAllBytes(Path.Combine(job, "Label1.ubf")));
                     // The print switch is on by default: the printer, paused before, prints the job.
                     Assert.Equal(AtributosComunesITJX.TJXStatusEnum.Print, new TJXControl("127.0.0.1").instancia.GetStatus("127.0.0.1"));
