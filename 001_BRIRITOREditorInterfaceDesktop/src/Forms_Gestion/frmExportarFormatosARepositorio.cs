@@ -40,8 +40,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
 		/// <summary>
 		/// pathFormatoTemp lies inside pathTemp, so deleting pathTemp removes both.
 		/// </summary>
-		private string pathTemp = "C:\\TEMP\\UBSEXPORT\\";
-		private string pathFormatoTemp = "C:\\TEMP\\UBSEXPORT\\FORMATLCX";
+		private string pathTemp = "C:/TEMP/UBSEXPORT/";
+		private string pathFormatoTemp = "C:/TEMP/UBSEXPORT/FORMATLCX";
         private List<string> nameFormatsRepository = new List<string>();
 
         /// <summary>

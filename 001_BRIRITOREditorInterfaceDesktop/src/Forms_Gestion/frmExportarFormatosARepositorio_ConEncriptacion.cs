@@ -54,15 +54,15 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
         string pathFormato = @"C:\BRIRITOR\FORMATLCX";
         /// <summary>
         /// Paths built from pathConfiguracion and pathTemp append file names directly, so both must
-        /// keep their trailing backslash.
+        /// keep their trailing separator.
         /// </summary>
         string pathConfiguracion = @"C:\BRIRITOR\CONFIGURATION\";
-        string pathTemp = @"C:\TEMP\UBSEXPORT\";
+        string pathTemp = @"C:/TEMP/UBSEXPORT/";
         /// <summary>
         /// EnviarARepositorio sends every file in this folder, so it must hold only the formats
         /// copied for the current send.
         /// </summary>
-        string pathFormatoTemp = @"C:\TEMP\UBSEXPORT\FORMATLCX";
+        string pathFormatoTemp = @"C:/TEMP/UBSEXPORT/FORMATLCX";
 
         BRIRITOR.Editor.Interface.Desktop.Forms_Messages.FrmLongProcess.clsLongProcess p = null;
 

@@ -547,8 +547,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
 			// any directory part is refused. The InvalidDataException reaches
 			// picPasarFormato_Click, which reports the import as failed and closes the dialog.
 			if (string.IsNullOrEmpty(name) || Path.GetFileName(name) != name
-				|| !RutaDentroDe(@"C:\BRIRITOR\FORMAT", "C:/BRIRITOR/FORMAT/" + name)
-				|| !RutaDentroDe(@"C:\BRIRITOR\FORMATLCX", "C:/BRIRITOR/FORMATLCX/" + name))
+				|| !RutaDentroDe("C:/BRIRITOR/FORMAT", "C:/BRIRITOR/FORMAT/" + name)
+				|| !RutaDentroDe("C:/BRIRITOR/FORMATLCX", "C:/BRIRITOR/FORMATLCX/" + name))
 			{
 				throw new InvalidDataException("Nombre de formato no válido: " + name);
 			}

@@ -1102,6 +1102,9 @@ namespace BRIRITOR.Editor.Persistance
             // before CONFIGURATION is emptied here.
             if (doc.FirstChild.Name.ToUpper() == "FORMAT")
             {
+                // The Name that ConvertirFichero adds for the printer goes, so the readers find the
+                // format version (none for a version 3 label) as the root's first attribute.
+                ((XmlElement)doc.FirstChild).RemoveAttribute("Name");
                 foreach (XmlNode nodo in doc.FirstChild.ChildNodes)
                 {
 

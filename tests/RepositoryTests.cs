@@ -1,0 +1,141 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using BRIRITOR.Editor.Domain;
+using BRIRITOR.Editor.Interface.Desktop;
+using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion;
+using BRIRITOR.Editor.Interface.Desktop.Repositorio;
+using BRIRITOR.Editor.Persistance;
+using Xunit;
+using Timer = System.Windows.Forms.Timer;
+
+namespace BRIRITOR.Tests
+{
+    /// <summary>
+    /// Part 001, the label repository (Pro only; the menu handlers of FormMain.12 after the licence
+    /// check): a saved label exported through the export screen and brought back through the
+    /// import screen, against the repository stand-in named by the REPOSITORY setting. The
+    /// stand-in's KEEPALIVE answer picks the variant: with a version the _ConEncriptacion screens,
+    /// without one (an older server) the plain ones.
+    /// </summary>
+    [Collection("Program")]
+    public class RepositoryTests
+    {
+        private static object Llamar(object form, string metodo, params object[] args)
+        {
+            return form.GetType().GetMethod(metodo, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, args);
+        }
+
+        private static T Campo<T>(object form, string nombre)
+        {
+            return (T)form.GetType().GetField(nombre, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+        }
+
+        /// <summary>The repository stand-in on a free port, and the REPOSITORY setting pointing at it.</summary>
+        private static Process Servidor(ProgramFolder carpeta, string version)
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int puerto = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            string config = Path.Combine(carpeta.Profile, "Configuration.xml");
+            XDocument doc = XDocument.Load(config);
+            doc.Root.Element("REPOSITORY").Value = "127.0.0.1;" + puerto + ";Repository";
+            doc.Save(config);
+            string exe = Path.Combine(ProgramFolder.RepoRoot, "stubs", "BRIRITOR.Devices", "bin", "Debug", "net48", "BRIRITOR.Devices.exe");
+            var p = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" repository --dir \"" + Path.Combine(carpeta.Root, "repo") + "\" --port " + puerto + " --version \"" + version + "\"")
+            { UseShellExecute = false });
+            for (int i = 0; i < 100; i++)
+            {
+                try { using (new TcpClient("127.0.0.1", puerto)) return p; }
+                catch (SocketException) { Thread.Sleep(100); }
+            }
+            p.Kill();
+            throw new TimeoutException("repository stand-in did not start");
+        }
+
+        [Theory]
+        [InlineData("2.0", true)]
+        [InlineData("", false)]
+        public void SavedLabel_ExportedToRepository_IsListedAndImportedBack(string version, bool encriptada)
+        {
+            using (var carpeta = new ProgramFolder())
+            using (Process servidor = Servidor(carpeta, version))
+            using (var timer = new Timer { Interval = 50 })
+            {
+                // Closes each message the screens open, as a user would.
+                var vistos = new List<string>();
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !f.InvokeRequired).ToList())
+                    {
+                        vistos.Add(f.GetType().Name + ":" + f.Text);
+                        f.Close();
+                    }
+                };
+                timer.Start();
+                FormMain main = null;
+                try
+                {
+                    // The main window as Programini opens it; the menu handlers pass it and its controller.
+                    main = new FormMain(new LecturaEscrituraFicheroConfiguacionVersionEscritorio(carpeta.Profile).getIdiomaGuardado(), "");
+                    var ctrl = main.ctrl;
+                    // The run's printers.xml names no print direction; the export's conversion writes it.
+                    ctrl.machine.PMAQUINA.PRINT_DIRECTION = "DI";
+                    var texto = new TextLiteralAplink { text = "LOTE 42", fuente = "DejaVu Sans", tamano = 12, PositionX = 10, PositionY = 5, Printable = "Yes", Color = Color.Black, negrita = "No", cursiva = "No", subrayado = "No", inverso = "No" };
+                    using (var lienzo = new Bitmap(10, 10))
+                    using (Graphics g = Graphics.FromImage(lienzo))
+                        ctrl.addListObjectLista(new List<BaseObject> { texto }, g);
+                    Assert.True(ctrl.GuardarUbf("etiqueta.ubf", 100, 71.8, "APLINK", true, ctrl.machine, true, false));
+
+                    // FormMain.12: the connection check picks the variant.
+                    var repositorio = new Repositorio(ctrl, main);
+                    Assert.True(repositorio.ComprobarConexion());
+                    Assert.Equal(encriptada, repositorio.versionEncriptada);
+
+                    if (encriptada)
+                        using (var exportar = new frmExportarFormatosARepositorio_ConEncriptacion(ctrl, "etiqueta", true, main, repositorio))
+                        {
+                            Llamar(exportar, "picPasarFormato_Click", null, EventArgs.Empty);
+                            Assert.True(exportar.pexportarCorrecto, string.Join(",", vistos));
+                        }
+                    else
+                        using (var exportar = new frmExportarFormatosARepositorio(ctrl, "etiqueta", true, main))
+                        {
+                            Llamar(exportar, "picPasarFormato_Click", null, EventArgs.Empty);
+                            Assert.True(exportar.pexportarCorrecto, string.Join(",", vistos));
+                        }
+
+                    // Another workstation: the label is not on this one.
+                    File.Delete(@"C:/BRIRITOR/FORMAT/etiqueta.ubf");
+                    Form importar = encriptada ? (Form)new frmImportarFormatoDesdeRepositorio_ConEncriptacion(ctrl, main, repositorio) : new frmImportarFormatoDesdeRepositorio(ctrl, main);
+                    using (importar)
+                    {
+                        importar.Show();
+                        Application.DoEvents();
+                        ListView lista = Campo<ListView>(importar, "listViewRepositorio");
+                        Assert.Equal(new[] { "etiqueta.ubf" }, lista.Items.Cast<ListViewItem>().Select(i => i.Text));
+                        lista.Items[0].Selected = true;
+                        Llamar(importar, "picPasarFormato_Click", null, EventArgs.Empty);
+                    }
+                    List<BaseObject> leidos = ctrl.CargarUbf("C://BRIRITOR/FORMAT/etiqueta.ubf", out double ancho, out double alto);
+                    Assert.Equal("LOTE 42", leidos.OfType<TextLiteralAplink>().Single().text);
+                }
+                finally
+                {
+                    main?.Dispose();
+                    servidor.Kill();
+                }
+            }
+        }
+    }
+}
