@@ -89,8 +89,6 @@ namespace BRIRITOR.Tests
                     // The main window as Programini opens it; the menu handlers pass it and its controller.
                     main = new FormMain(new LecturaEscrituraFicheroConfiguacionVersionEscritorio(carpeta.Profile).getIdiomaGuardado(), "");
                     var ctrl = main.ctrl;
-                    // The run's printers.xml names no print direction; the export's conversion writes it.
-                    ctrl.machine.PMAQUINA.PRINT_DIRECTION = "DI";
                     var texto = new TextLiteralAplink { text = "LOTE 42", fuente = "DejaVu Sans", tamano = 12, PositionX = 10, PositionY = 5, Printable = "Yes", Color = Color.Black, negrita = "No", cursiva = "No", subrayado = "No", inverso = "No" };
                     using (var lienzo = new Bitmap(10, 10))
                     using (Graphics g = Graphics.FromImage(lienzo))

@@ -1474,6 +1474,16 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                 {
                     CargarParametrosPorDefectoTIJ(p);
                 }
+                else if (pnlSpecialPrinters.Controls.Count > 0 && pnlSpecialPrinters.Controls[0] is formSpecialAplink)
+                {
+                    // Aplink, LCX and HR panels: the line settings the format writers send.
+                    formSpecialAplink frm = (formSpecialAplink)pnlSpecialPrinters.Controls[0];
+                    frm.GuardarValoresEnPropiedades();
+                    pMaquina.PRINT_SPEED = frm.pVelocidad;
+                    pMaquina.CELL_DELAY = frm.pDelay;
+                    pMaquina.PRINT_DIRECTION = frm.pDireccion;
+                    pMaquina.ENCODER = frm.pEncoder;
+                }
 
                 if (modificarImpresora)
                 {
