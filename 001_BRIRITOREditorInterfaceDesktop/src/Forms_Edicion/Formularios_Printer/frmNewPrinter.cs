@@ -1421,7 +1421,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
         /// Acepta la impresora: the boxes are copied to the machine, the fields are checked, and
         /// a new printer is added to printers.xml with the next free ID, or an edited one is
         /// saved over its ID. A new printer, or the current one when edited, becomes ctrl.machine.
-        /// TJX printers first take the values of their formSpecialTIJ panel.
+        /// TJX printers first take the values of their formSpecialTIJ panel; Aplink, LCX and HR
+        /// printers take the line settings (speed, direction, cell delay, encoder) of theirs.
         /// </summary>
         private void picAccept_Click(object sender, EventArgs e)
         {
@@ -1465,6 +1466,12 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                     p.PRINTER_MODEL = pMaquina.NAME;
                 }
                 p.PMAQUINA = pMaquina;
+                if (pnlSpecialPrinters.Controls.Count > 0 && pnlSpecialPrinters.Controls[0] is formSpecialAplink)
+                {
+                    formSpecialAplink aplink = (formSpecialAplink)pnlSpecialPrinters.Controls[0];
+                    aplink.GuardarValoresEnPropiedades();
+                    pMaquina.PRINT_SPEED = aplink.pVelocidad; pMaquina.PRINT_DIRECTION = aplink.pDireccion; pMaquina.CELL_DELAY = aplink.pDelay; pMaquina.ENCODER = aplink.pEncoder;
+                }
                 ctrlPrincipal.MachineTypes tipo;
                 if (pMaquina.TYPE != null && Enum.TryParse(pMaquina.TYPE, true, out tipo))
                 {

@@ -1,0 +1,144 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using BRIRITOR.Editor.Control;
+using BRIRITOR.Editor.Domain;
+using BRIRITOR.Editor.Domain.Base_Objects;
+using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer;
+using BRIRITOR.Editor.Persistance;
+using BRIRITOR.Editor.Interface.Desktop;
+using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion;
+using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
+using BRIRITOR.Editor.Interface.Desktop.Keyboards;
+using GenericCanvas;
+using Xunit;
+using Timer = System.Windows.Forms.Timer;
+
+namespace BRIRITOR.Tests
+{
+    /// <summary>
+    /// Part 001, File > Export > to USB and Import from USB (FormMain.12): a label saved with
+    /// File > Save goes to a folder standing for the pen drive and comes back from it. Mono lists
+    /// no removable drive, so the folder is given to each screen in its drive list, where
+    /// getUSBConectados' drives go.
+    /// </summary>
+    [Collection("Program")]
+    public class UsbExportTests
+    {
+        private static object Llamar(object o, string metodo)
+        {
+            Type t = o.GetType();
+            while (t.GetMethod(metodo, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public) == null) t = t.BaseType;
+            return t.GetMethod(metodo, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, new object[] { null, EventArgs.Empty });
+        }
+
+        private static T Campo<T>(object o, string nombre)
+        {
+            Type t = o.GetType();
+            while (t.GetField(nombre, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public) == null) t = t.BaseType;
+            return (T)t.GetField(nombre, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+        }
+
+        [Fact]
+        public void SavedLabel_ExportedToThePen_AndImportedBack_KeepsItsText()
+        {
+            using (var carpeta = new ProgramFolder())
+            using (var dialogos = new Timer { Interval = 100 })
+            {
+                // As a user answers: the label's name, yes to "export with the LCX settings", OK to messages.
+                dialogos.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
+                    {
+                        if (f is frmKeyboard) { ((frmKeyboard)f).valor = "lote"; ((frmKeyboard)f).SalirYGuardar = true; }
+                        if (f is frmMensajePreguntaSioNo) ((frmMensajePreguntaSioNo)f).RespuestaAfirmativa = true;
+                        f.Close();
+                    }
+                };
+                dialogos.Start();
+                FormMain form = new FormMain("English", "");
+                try
+                {
+                    form.getForm().Show();
+                    ctrlPrincipal ctrl = form.ctrl;
+                    TextLiteralAplink texto = (TextLiteralAplink)ctrl.CrearObjetoFixedText();
+                    texto.text = "LOTE 42"; texto.fuente = "DejaVu Sans"; texto.tamano = 12; texto.PositionX = 10; texto.PositionY = 5;
+                    using (Graphics g = form.getForm().CreateGraphics())
+                        ctrl.addListObject(texto, g, ctrlPrincipal.FieldTypes.FixedText, true);
+                    typeof(FormMain).GetField("bolTeCanvis", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, true);
+                    Llamar(form, "btnLabelSave_Click");
+                    Assert.Equal("lote", Campo<string>(form, "strNombreFormato"));
+                    string pen = Path.Combine(carpeta.Root, "pen") + "/";
+                    Directory.CreateDirectory(pen);
+
+                    // mnuFileExportarFormatoAUnPen_Click's screen, the pen chosen, then Accept.
+                    var exportar = new frmExportarFormatos(ctrl, "lote", Campo<BriritorCanvas>(form, "canvas").guardarConfiguraciondelFormato);
+                    ComboBox unidades = Campo<ComboBox>(exportar, "cmbUnidadesUSB");
+                    unidades.Items.Add(pen);
+                    unidades.SelectedIndex = 0;
+                    Llamar(exportar, "picAccept_Click");
+                    Assert.True(exportar.pexportarCorrecto);
+                    Assert.Contains("LOTE 42", File.ReadAllText(pen + "FORMAT/lote.ubf"));
+                    // The MRX72 copy, converted with the printer's line settings.
+                    string lcx = File.ReadAllText(pen + "FORMATLCX/lote.ubf");
+                    Assert.Contains("LOTE 42", lcx);
+                    Assert.Contains("<DIRECTION>DI</DIRECTION>", lcx);
+
+                    // The label changes on the PC, then mnuFileExportFormatAUSB_Click's screen brings the pen's back.
+                    texto.text = "LOTE 43";
+                    Llamar(form, "btnLabelSave_Click");
+                    Assert.Contains("LOTE 43", File.ReadAllText("C:/BRIRITOR/FORMAT/lote.ubf"));
+                    var importar = new frmImportarFormatoDesdePen(ctrl);
+                    ComboBox rutas = Campo<ComboBox>(importar, "cmbRutaPen");
+                    rutas.Items.Add(pen);
+                    rutas.SelectedIndex = 0;
+                    Campo<ListView>(importar, "listViewUSB").Items.Cast<ListViewItem>().Single(i => (string)i.Tag == "mrx").Checked = true;
+                    Llamar(importar, "picPasarFormato_Click");
+
+                    var leidos = ctrl.CargarUbf("C:/BRIRITOR/FORMAT/lote.ubf", out double ancho, out double alto, ctrlPrincipal.MachineTypes.Aplink);
+                    Assert.Equal("LOTE 42", leidos.OfType<TextLiteralAplink>().Single().text);
+                }
+                finally
+                {
+                    form.Dispose();
+                }
+            }
+        }
+
+        /// <summary>
+        /// The line settings that the LCX export writes come from the printer: File > Printer
+        /// settings (FormMain.Handlers, frmNewPrinter on the current printer) saves its panel's
+        /// speed, direction and cell delay with the printer.
+        /// </summary>
+        [Fact]
+        public void PrinterSettings_SaveTheLineSettings_ThatTheLcxExportWrites()
+        {
+            using (new ProgramFolder())
+            using (var mensajes = new Timer { Interval = 100 })
+            {
+                mensajes.Tick += (s, e) => { foreach (Form f in Application.OpenForms.OfType<frmMensajeUnicoOk>().Where(f => f.Modal).ToList()) f.Close(); };
+                mensajes.Start();
+                var ctrl = new ctrlPrincipal(ctrlPrincipal.MachineTypes.Aplink, ProgramFolder.AppName);
+                ctrl.leerConfiguracio(ProgramFolder.AppName);
+                ctrl.machine = ctrl.getPrinter(1);
+                ctrl.machine.PMAQUINA.TYPE = ctrl.machine.PRINTER_TYPE.ToString(); // as FormMain fills it
+                using (var ajustes = new frmNewPrinter(ctrl, ctrl.machine, true))
+                {
+                    ajustes.Show();
+                    Control panel = Campo<Panel>(ajustes, "pnlSpecialPrinters").Controls[0];
+                    Campo<TextBox>(panel, "txtValueVelocidad").Text = "25";
+                    Llamar(panel, "picDireccion_Click");
+                    Llamar(ajustes, "picAccept_Click");
+                    Assert.True(ajustes.SalirYGuardar);
+                }
+                BaseMachine guardada = new LecturaEscriturArchivoPrintersXML().Load(ProgramFolder.AppName).listPrinters[0].PMAQUINA;
+                Assert.Equal("ID", guardada.PRINT_DIRECTION);
+                Assert.Equal(25, guardada.PRINT_SPEED);
+                Assert.Equal(50, guardada.CELL_DELAY);
+            }
+        }
+    }
+}
