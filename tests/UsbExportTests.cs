@@ -21,7 +21,7 @@ namespace BRIRITOR.Tests
 {
     /// <summary>
     /// Part 001, File > Export > to USB and Import from USB (FormMain.12): a label saved with
-    /// File > Save goes to a folder standing for the pen drive and comes back from it. Mono lists
+    /// File > Save goes to a folder standing for the pen drive, with its image, and comes back from it. Mono lists
     /// no removable drive, so the folder is given to each screen in its drive list, where
     /// getUSBConectados' drives go.
     /// </summary>
@@ -66,8 +66,19 @@ namespace BRIRITOR.Tests
                     ctrlPrincipal ctrl = form.ctrl;
                     TextLiteralAplink texto = (TextLiteralAplink)ctrl.CrearObjetoFixedText();
                     texto.text = "LOTE 42"; texto.fuente = "DejaVu Sans"; texto.tamano = 12; texto.PositionX = 10; texto.PositionY = 5;
+                    string logo = "C:/BRIRITOR/IMAGES/logo.bmp";
+                    using (var bmp = new Bitmap(40, 20))
+                    {
+                        using (Graphics g = Graphics.FromImage(bmp)) g.FillRectangle(Brushes.Black, 5, 5, 30, 10);
+                        bmp.Save(logo, System.Drawing.Imaging.ImageFormat.Bmp);
+                    }
+                    ImageAplink imagen = (ImageAplink)ctrl.CrearObjetoImagen();
+                    imagen.Path = logo; imagen.ImageName = "logo.bmp"; imagen.ImgWidth = 40; imagen.ImgHeight = 20; imagen.PositionX = 40; imagen.PositionY = 5;
                     using (Graphics g = form.getForm().CreateGraphics())
+                    {
                         ctrl.addListObject(texto, g, ctrlPrincipal.FieldTypes.FixedText, true);
+                        ctrl.addListObject(imagen, g, ctrlPrincipal.FieldTypes.Image, true);
+                    }
                     typeof(FormMain).GetField("bolTeCanvis", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, true);
                     Llamar(form, "btnLabelSave_Click");
                     Assert.Equal("lote", Campo<string>(form, "strNombreFormato"));
@@ -82,6 +93,7 @@ namespace BRIRITOR.Tests
                     Llamar(exportar, "picAccept_Click");
                     Assert.True(exportar.pexportarCorrecto);
                     Assert.Contains("LOTE 42", File.ReadAllText(pen + "FORMAT/lote.ubf"));
+                    Assert.True(File.Exists(pen + "IMAGES/logo.bmp"));
                     // The MRX72 copy, converted with the printer's line settings.
                     string lcx = File.ReadAllText(pen + "FORMATLCX/lote.ubf");
                     Assert.Contains("LOTE 42", lcx);
@@ -91,6 +103,7 @@ namespace BRIRITOR.Tests
                     texto.text = "LOTE 43";
                     Llamar(form, "btnLabelSave_Click");
                     Assert.Contains("LOTE 43", File.ReadAllText("C:/BRIRITOR/FORMAT/lote.ubf"));
+                    File.Delete(logo);
                     var importar = new frmImportarFormatoDesdePen(ctrl);
                     ComboBox rutas = Campo<ComboBox>(importar, "cmbRutaPen");
                     rutas.Items.Add(pen);
@@ -100,6 +113,8 @@ namespace BRIRITOR.Tests
 
                     var leidos = ctrl.CargarUbf("C:/BRIRITOR/FORMAT/lote.ubf", out double ancho, out double alto, ctrlPrincipal.MachineTypes.Aplink);
                     Assert.Equal("LOTE 42", leidos.OfType<TextLiteralAplink>().Single().text);
+                    Assert.Equal(logo, leidos.OfType<ImageAplink>().Single().Path);
+                    Assert.True(File.Exists(logo));
                 }
                 finally
                 {

@@ -671,7 +671,7 @@ namespace BRIRITOR.Editor.Control
                         formatName = formatName + ".ubf";
                     }
 
-                    string pathFormatFile = Path.Combine(unidadConBarrasAlFinalOrigen, @"FORMAT\" + formatName);
+                    string pathFormatFile = Path.Combine(unidadConBarrasAlFinalOrigen, "FORMAT", formatName);
                     getMaquinaNuevaV2(maquina);
 
                     //Creamos el directorio si no existe
@@ -687,7 +687,7 @@ namespace BRIRITOR.Editor.Control
                     }
 
                     //Comprueba si existe el UBF
-                    if (File.Exists(Path.Combine(unidadConBarrasAlFinalOrigen, @"FORMAT\" + formatNameLCX)))
+                    if (File.Exists(Path.Combine(unidadConBarrasAlFinalOrigen, "FORMAT", formatNameLCX)))
                     {
                         List<BRIRITOR.Editor.Domain.BaseObject> objectParaExportar = null;
                         double widthExport = 0;
