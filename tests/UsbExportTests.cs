@@ -43,7 +43,7 @@ namespace BRIRITOR.Tests
         }
 
         [Fact]
-        public void SavedLabel_ExportedToThePen_AndImportedBack_KeepsItsText()
+        public void SavedLabel_ExportedToThePen_AndImportedBack_KeepsItsTextAndImage()
         {
             using (var carpeta = new ProgramFolder())
             using (var dialogos = new Timer { Interval = 100 })
