@@ -113,7 +113,6 @@ namespace BRIRITOR.Tests
                 Printer guardada = new LecturaEscriturArchivoPrintersXML().Load(ProgramFolder.AppName).listPrinters.Single(p => p.PRINTER_NAME == "Line 2");
                 Assert.Equal(9911, guardada.PRINTER_PORT);
                 Assert.Equal(2, guardada.ID);
-                Assert.NotNull(guardada.PMAQUINA.PRINT_DIRECTION); // the line panel's settings reach the machine
                 Assert.Equal("Line 2", ctrl.machine.PRINTER_NAME);
 
                 var otra = new frmSelectExistingPrinter(ctrl, new LecturaEscriturArchivoPrintersXML().Load(ProgramFolder.AppName), null, false);

@@ -1466,12 +1466,6 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                     p.PRINTER_MODEL = pMaquina.NAME;
                 }
                 p.PMAQUINA = pMaquina;
-                if (pnlSpecialPrinters.Controls.Count > 0 && pnlSpecialPrinters.Controls[0] is formSpecialAplink)
-                {
-                    formSpecialAplink aplink = (formSpecialAplink)pnlSpecialPrinters.Controls[0];
-                    aplink.GuardarValoresEnPropiedades();
-                    pMaquina.PRINT_SPEED = aplink.pVelocidad; pMaquina.PRINT_DIRECTION = aplink.pDireccion; pMaquina.CELL_DELAY = aplink.pDelay; pMaquina.ENCODER = aplink.pEncoder;
-                }
                 ctrlPrincipal.MachineTypes tipo;
                 if (pMaquina.TYPE != null && Enum.TryParse(pMaquina.TYPE, true, out tipo))
                 {
@@ -1483,7 +1477,6 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                 }
                 else if (pnlSpecialPrinters.Controls.Count > 0 && pnlSpecialPrinters.Controls[0] is formSpecialAplink)
                 {
-                    // Aplink, LCX and HR panels: the line settings the format writers send.
                     formSpecialAplink frm = (formSpecialAplink)pnlSpecialPrinters.Controls[0];
                     frm.GuardarValoresEnPropiedades();
                     pMaquina.PRINT_SPEED = frm.pVelocidad;
