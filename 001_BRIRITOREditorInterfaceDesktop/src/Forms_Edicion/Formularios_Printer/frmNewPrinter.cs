@@ -1421,7 +1421,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
         /// Acepta la impresora: the boxes are copied to the machine, the fields are checked, and
         /// a new printer is added to printers.xml with the next free ID, or an edited one is
         /// saved over its ID. A new printer, or the current one when edited, becomes ctrl.machine.
-        /// TJX printers first take the values of their formSpecialTIJ panel.
+        /// TJX printers first take the values of their formSpecialTIJ panel; Aplink, LCX and HR
+        /// printers take the line settings (speed, direction, cell delay, encoder) of theirs.
         /// </summary>
         private void picAccept_Click(object sender, EventArgs e)
         {
@@ -1473,6 +1474,15 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                 if (pMaquina.TYPE != null && pMaquina.TYPE.ToUpper().Equals("TJX"))
                 {
                     CargarParametrosPorDefectoTIJ(p);
+                }
+                else if (pnlSpecialPrinters.Controls.Count > 0 && pnlSpecialPrinters.Controls[0] is formSpecialAplink)
+                {
+                    formSpecialAplink frm = (formSpecialAplink)pnlSpecialPrinters.Controls[0];
+                    frm.GuardarValoresEnPropiedades();
+                    pMaquina.PRINT_SPEED = frm.pVelocidad;
+                    pMaquina.CELL_DELAY = frm.pDelay;
+                    pMaquina.PRINT_DIRECTION = frm.pDireccion;
+                    pMaquina.ENCODER = frm.pEncoder;
                 }
 
                 if (modificarImpresora)
