@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
@@ -229,11 +230,9 @@ namespace BRIRITOR.Tests
                     }
                     DataGridViewRow fila = impresoras.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => "127.0.0.2".Equals(r.Cells[1].Value));
                     frm.Close();
-                    // The scan goes on after Close here (no FormClosing is raised); stop it, or it keeps
-                    // setting the TJX control's printer address under the tests that follow.
-                    var escaneo = Campo<System.ComponentModel.BackgroundWorker>(frm, "worker");
-                    escaneo.CancelAsync();
-                    for (fin = DateTime.Now.AddSeconds(10); escaneo.IsBusy && DateTime.Now < fin; Thread.Sleep(20)) Application.DoEvents();
+                    // Close leaves the scan running here (its FormClosing does not run): stop it, or it
+                    // keeps pointing the shared TJX control at other addresses during later tests.
+                    Campo<BackgroundWorker>(frm, "worker").CancelAsync();
                     Assert.NotNull(fila);
                     Assert.Equal("MRX735 : 3.1.0.12", fila.Cells[0].Value);
                 }
