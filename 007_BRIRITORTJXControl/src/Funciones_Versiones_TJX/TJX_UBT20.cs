@@ -3916,7 +3916,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                     {
                         File.Delete(@"C:\BRIRITOR\CONFIGURATION\ConfigExport.ini");
                     }
-                    string ruta = @"C:\BRIRITOR\CONFIGURATION\ConfigExport.ini";
+                    string ruta = "C:/BRIRITOR/CONFIGURATION/ConfigExport.ini";
                     if (!File.Exists(@"C:\BRIRITOR\CONFIGURATION\ConfigExport.ini"))
                     {
                         FileStream fstream = File.Create(@"C:\BRIRITOR\CONFIGURATION\ConfigExport.ini");
