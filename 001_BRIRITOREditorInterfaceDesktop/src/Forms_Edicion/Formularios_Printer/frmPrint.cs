@@ -466,7 +466,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 				Thread.Sleep(500);
                 System.Collections.Generic.List<string> fuentes = new System.Collections.Generic.List<string>();
 				mensajeCarga.CambiarTexto(this.ctrl.Traductor("Frm_Message_Title_Info"), this.ctrl.Traductor("Frm_Print_Loading_formats") + " " + this.fileName.ToString(), 2);
-				string pathFormat = Path.Combine("C:/BRIRITOR/FORMAT", this.fileName.ToString());
+				string pathFormat = Path.Combine("C:/BRIRITOR/FORMAT", Path.GetFileName(this.fileName.ToString()));
 				double ancho;
 				double alto;
 				System.Collections.Generic.List<BaseObject> objetos = this.ctrl.CargarUbf(pathFormat, out ancho, out alto, ctrlPrincipal.MachineTypes.Aplink);
@@ -1114,10 +1114,10 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                                     // conversion below starts from "/".
                                     ftp2.ChangeDirectory("/");
 								}
-								// pathFormat is already rooted under C:/BRIRITOR/FORMAT, so this
-								// Combine leaves it unchanged. Only the .ubf extension may be
-								// added.
-								pathFormat = Path.Combine("C:/BRIRITOR/FORMAT/", pathFormat);
+								// pathFormat is already under C:/BRIRITOR/FORMAT; only its file name
+								// is combined again, so the path stays the same where "C:/..." is not
+								// a rooted path (Mono). Only the .ubf extension may be added.
+								pathFormat = Path.Combine("C:/BRIRITOR/FORMAT/", Path.GetFileName(pathFormat));
 								this.lblMensajes.Text = this.ctrl.Traductor("Frm_Print_Send_Template");
 								this.lblMensajes.Refresh();
 								if (!Path.HasExtension(pathFormat))

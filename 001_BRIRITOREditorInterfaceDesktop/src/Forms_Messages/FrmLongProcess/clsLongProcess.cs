@@ -110,7 +110,9 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Messages.FrmLongProcess
         {
             try
             {
-                if (fwait.InvokeRequired)
+                // Before the worker has made the notice, fwait is null: the cancel below must still
+                // be reached, or the worker shows the notice afterwards and nothing closes it.
+                if (fwait != null && fwait.InvokeRequired)
                 {
                     fwait.Invoke((MethodInvoker)delegate ()
                     {

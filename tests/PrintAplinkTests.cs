@@ -1,0 +1,141 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using BRIRITOR.Editor.Control;
+using BRIRITOR.Editor.Domain;
+using BRIRITOR.Editor.Domain.Base_Objects;
+using BRIRITOR.Editor.Persistance;
+using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer;
+using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
+using Xunit;
+
+namespace BRIRITOR.Tests
+{
+    /// <summary>
+    /// The Lite print job for an Aplink printer, as FormMain runs it (Handle_FilePrint without a
+    /// dongle: frmPrint on the printers of printers.xml), against the printer stand-in
+    /// (stubs/BRIRITOR.Devices) on a free port and the printer's FTP (stubs/ftp-standin.py) on
+    /// port 21, which Rebex.Net.Ftp.Connect(host) hard-codes; both are started and killed here.
+    /// </summary>
+    [Collection("Program")]
+    public class PrintAplinkTests
+    {
+        /// <summary>A stand-in process; fails when it stops before its port answers; killed on Dispose.</summary>
+        private sealed class StandIn : IDisposable
+        {
+            private readonly Process proceso;
+
+            public StandIn(int port, string exe, string args)
+            {
+                proceso = Process.Start(new ProcessStartInfo(exe, args) { UseShellExecute = false });
+                for (int i = 0; i < 100 && !proceso.HasExited && !Answers(port); i++) Thread.Sleep(100);
+                Assert.False(proceso.HasExited, exe + " " + args + " stopped (is port " + port + " taken?)");
+            }
+
+            private static bool Answers(int port)
+            {
+                try { using (var c = new TcpClient()) { c.Connect(IPAddress.Loopback, port); return true; } }
+                catch (SocketException) { return false; }
+            }
+
+            public void Dispose() { try { proceso.Kill(); proceso.WaitForExit(5000); } catch (InvalidOperationException) { } proceso.Dispose(); }
+        }
+
+        private static int FreePort()
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return port;
+        }
+
+        private static T Campo<T>(object o, string nombre)
+        {
+            return (T)o.GetType().GetField(nombre, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+        }
+
+        [Fact]
+        public void LitePrint_SendsTheOpenLabelToTheAplinkPrinter_AndReportsSuccess()
+        {
+            using (var carpeta = new ProgramFolder())
+            {
+                string dir = Path.Combine(carpeta.Root, "printer");
+                int port = FreePort();
+                string stubs = Path.Combine(ProgramFolder.RepoRoot, "stubs");
+                using (new StandIn(port, "mono", "\"" + Path.Combine(stubs, "BRIRITOR.Devices", "bin", "Debug", "net48", "BRIRITOR.Devices.exe") + "\" printer --dir \"" + dir + "\" --port " + port + " --model aplink"))
+                using (new StandIn(21, "/usr/bin/python3", "\"" + Path.Combine(stubs, "ftp-standin.py") + "\" --host 127.0.0.1 --port 21 --root \"" + dir + "\" --users \"" + Path.Combine(stubs, "data", "ftp-users.txt") + "\""))
+                {
+                    // FormMain's controller on the printer of printers.xml, pointed at the stand-in's port.
+                    var escritura = new LecturaEscriturArchivoPrintersXML();
+                    PrinterList lista = escritura.Load(ProgramFolder.AppName);
+                    lista.listPrinters[0].PRINTER_PORT = port;
+                    escritura.setListaDeImpresoras(lista.listPrinters);
+                    escritura.Save(ProgramFolder.AppName);
+                    var ctrl = new ctrlPrincipal(ctrlPrincipal.MachineTypes.Aplink, ProgramFolder.AppName);
+                    ctrl.machine = new LecturaEscriturArchivoPrintersXML().Load(ProgramFolder.AppName).listPrinters[0];
+                    ctrl.machine.PMAQUINA.TYPE = ctrl.machine.PRINTER_TYPE.ToString(); // as FormMain fills it when printers.xml names no type
+                    var dongle = new BRIRITOR.Util.Dongle();
+                    dongle.Watch();
+                    ctrl.setDongle(dongle.Info.HID.ToString(), dongle.Info.License.ToString(), dongle.Info.SerialNumber.ToString(), dongle.Info.Software.ToString(), dongle.Info.Version.ToString());
+                    // A fixed text placed on the canvas (rendered as the program renders it).
+                    var texto = (TextLiteralAplink)ctrl.CrearObjetoFixedText();
+                    texto.text = "LOTE 42"; texto.fuente = "DejaVu Sans"; texto.tamano = 12; texto.PositionX = 10; texto.PositionY = 5;
+                    texto.Printable = "Yes"; texto.Color = System.Drawing.Color.Black; texto.negrita = "No"; texto.cursiva = "No"; texto.subrayado = "No"; texto.inverso = "No";
+                    using (var lienzo = new System.Drawing.Bitmap(10, 10))
+                    using (var g = System.Drawing.Graphics.FromImage(lienzo))
+                        ctrl.addListObjectLista(new List<BaseObject> { texto }, g);
+                    string nombre = "Etiqueta" + Guid.NewGuid().ToString("N").Substring(0, 6);
+
+                    // The dialog runs on its own thread so that a hang fails the test instead of the run.
+                    var mensajes = new List<string>();
+                    Exception error = null;
+                    var hilo = new Thread(() =>
+                    {
+                        try
+                        {
+                            var dialogo = new frmPrint(ctrl, new LecturaEscriturArchivoPrintersXML().Load(ProgramFolder.AppName), Path.Combine("C:\\BRIRITOR\\FORMAT", nombre), "Aplink", true);
+                            bool aceptado = false;
+                            var timer = new System.Windows.Forms.Timer { Interval = 200 };
+                            timer.Tick += (s, e) =>
+                            {
+                                foreach (var m in Application.OpenForms.OfType<frmMensajeUnicoOk>().Where(f => f.Modal).ToList())
+                                {
+                                    mensajes.Add(Campo<Label>(m, "lblTitulo").Text + "|" + Campo<Label>(m, "lblCuerpo").Text);
+                                    m.Close();
+                                }
+                                if (!aceptado && dialogo.Visible)
+                                {
+                                    aceptado = true;
+                                    // Posted, not run inside this tick: Mono does not fire a timer again while its
+                                    // tick runs, so the messages the click opens could not be closed from here.
+                                    dialogo.BeginInvoke(new Action(() => dialogo.GetType().GetMethod("picAccept_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialogo, new object[] { null, EventArgs.Empty })));
+                                }
+                            };
+                            timer.Start();
+                            dialogo.ShowDialog();
+                            timer.Dispose();
+                        }
+                        catch (Exception ex) { error = ex; }
+                    }) { IsBackground = true };
+                    hilo.SetApartmentState(ApartmentState.STA);
+                    hilo.Start();
+                    Assert.True(hilo.Join(TimeSpan.FromSeconds(60)), "the Lite print dialog did not finish within 60 s");
+                    Assert.Null(error);
+
+                    Assert.Equal(new[] { ctrl.Traductor("Frm_Print_TIT_OK") + "|" + ctrl.Traductor("Frm_Print_BODY_OK") }, mensajes);
+                    Assert.Contains(nombre + ".ubf", Directory.GetFiles(Path.Combine(dir, "FORMAT")).Select(Path.GetFileName));
+                    var impresora = new BRIRITOR.Aplink.API.Printer { IpAddress = "127.0.0.1", TcpPort = port, Encoding = ctrl.configuracion.getEncoding(), Timeout = 5000 };
+                    Assert.Equal(BRIRITOR.Aplink.API.Commands.GetStatusAnswer.PrinterStatus.Printing, new BRIRITOR.Aplink.API.Commands.GetStatus().Send(impresora, 0).Status);
+                }
+            }
+        }
+    }
+}
