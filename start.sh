@@ -23,6 +23,9 @@ profile="$profile/BRIRITOR.Editor.Interface.Desktop"
 mkdir -p "$profile"
 [ -s "$profile/printers.xml" ] || cp "$root/stubs/data/printers.xml" "$profile/printers.xml"
 [ -s "$profile/Configuration.xml" ] || cp "$root/stubs/data/Configuration.xml" "$profile/Configuration.xml"
+# The HR render's install folder, which its stand-in has none of: the program unpacks each object's
+# package there (pc/app/imagen.zip) before sending it to the render.
+mkdir -p "$HOME/BRIRITOR Designer/BRIRITOR_HR_PC/pc/app"
 
 bash "$root/stubs/start-standins.sh" "$w/standins"
 trap 'bash "$root/stubs/start-standins.sh" stop "$w/standins" >/dev/null' EXIT

@@ -10,7 +10,10 @@
 //   QUERY                      "OK <width> <height>\n" of the last drawing
 //   STATUS                     40 bytes: bytes 7..10 Int32 (little-endian) 0 = drawing done,
 //                              bytes 25..32 Int64 big-endian = ink in picolitres (1 per dark pixel)
-//   IMAGE | IMAGE_ALL | IMAGE_WAVES   the last drawing as PNG bytes
+//   IMAGE | IMAGE_ALL | IMAGE_WAVES   the last drawing as a BMP, framed as 004's
+//                              ctrlPrincipal.byteArrayToImage reads it: 7 bytes ('{', 'I', Int32 LE
+//                              length of the BMP, 0), the BMP with bytes 7B/7C/7D sent as 7C 5B/5C/5D,
+//                              then 2 bytes (0, '}')
 // The drawing is a plain preview: the text values of the objects held, one per line.
 using System;
 using System.Collections.Generic;
@@ -79,8 +82,18 @@ namespace BRIRITOR.Devices
                     if (drawing == null) Draw();
                     using (MemoryStream ms = new MemoryStream())
                     {
-                        drawing.Save(ms, ImageFormat.Png);
-                        return ms.ToArray();
+                        drawing.Save(ms, ImageFormat.Bmp);
+                        byte[] bmp = ms.ToArray();
+                        List<byte> framed = new List<byte> { 0x7B, (byte)'I' };
+                        framed.AddRange(BitConverter.GetBytes(bmp.Length));
+                        framed.Add(0);
+                        foreach (byte b in bmp)
+                        {
+                            if (b >= 0x7B && b <= 0x7D) framed.AddRange(new byte[] { 0x7C, (byte)(b - 0x20) });
+                            else framed.Add(b);
+                        }
+                        framed.AddRange(new byte[] { 0, 0x7D });
+                        return framed.ToArray();
                     }
             }
             return Ok("NO unknown command");

@@ -1,0 +1,121 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using BRIRITOR.Editor.Control;
+using BRIRITOR.Editor.Domain;
+using BRIRITOR.Editor.Persistance;
+using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.Printers_HR;
+using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
+using Xunit;
+
+namespace BRIRITOR.Tests
+{
+    /// <summary>
+    /// The HR print job: a label object drawn by the HR render (127.0.0.1:9901, fixed in the code,
+    /// so this test is serialized with the program's and uses the render running there or starts
+    /// stubs/BRIRITOR.Devices on it), then File > Print in Lite mode (frmPrintHRLite) sends the
+    /// label's package to the HR printer stand-in on a free port.
+    /// </summary>
+    [Collection("Program")]
+    public class PrintHrTests
+    {
+        private static readonly string Devices = Path.Combine(ProgramFolder.RepoRoot, "stubs", "BRIRITOR.Devices", "bin", "Debug", "net48", "BRIRITOR.Devices.exe");
+
+        private static Process Iniciar(string args, int port)
+        {
+            var p = Process.Start(new ProcessStartInfo("mono", "\"" + Devices + "\" " + args + " --port " + port) { UseShellExecute = false });
+            for (int i = 0; i < 100 && !Responde(port); i++) Thread.Sleep(100);
+            return p;
+        }
+
+        private static bool Responde(int port)
+        {
+            try { using (var c = new TcpClient()) { c.Connect(IPAddress.Loopback, port); return true; } }
+            catch (SocketException) { return false; }
+        }
+
+        [Fact]
+        public void LitePrint_DrawsTheLabelThroughTheRender_AndSendsItsPackageToTheHrPrinter()
+        {
+            using (var carpeta = new ProgramFolder())
+            {
+                var l = new TcpListener(IPAddress.Loopback, 0);
+                l.Start();
+                int port = ((IPEndPoint)l.LocalEndpoint).Port;
+                l.Stop();
+                File.WriteAllText(Path.Combine(carpeta.Profile, "printers.xml"), File.ReadAllText(Path.Combine(carpeta.Profile, "printers.xml"))
+                    .Replace("<PRINTER_MODEL>MRX72", "<PRINTER_MODEL>HRX GS05").Replace("<PRINTER_TYPE>Aplink", "<PRINTER_TYPE>HR")
+                    .Replace("<PRINTER_PORT>9900", "<PRINTER_PORT>" + port).Replace("<NAME>MRX72", "<NAME>HRX GS05"));
+                // The render's install folder, as start.sh lays it out.
+                string app = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "BRIRITOR Designer", "BRIRITOR_HR_PC");
+                bool appNuevo = !Directory.Exists(app);
+                Directory.CreateDirectory(Path.Combine(app, "pc", "app"));
+                string dirImpresora = Path.Combine(carpeta.Root, "printer");
+                Process impresora = Iniciar("printer --dir \"" + dirImpresora + "\" --model hr", port);
+                Process render = Responde(9901) ? null : Iniciar("render --dir \"" + Path.Combine(carpeta.Root, "render") + "\"", 9901);
+                try
+                {
+                    // The controller as FormMain makes it, on the printer of printers.xml, Lite (the dongle stand-in finds no key).
+                    var ctrl = new ctrlPrincipal(ctrlPrincipal.MachineTypes.HR, ProgramFolder.AppName);
+                    ctrl.machine = new LecturaEscriturArchivoPrintersXML().Load(ProgramFolder.AppName).listPrinters[0];
+                    ctrl.machine.PMAQUINA.TYPE = ctrl.machine.PRINTER_TYPE.ToString();
+                    var dongle = new BRIRITOR.Util.Dongle();
+                    dongle.Watch();
+                    ctrl.setDongle(dongle.Info.HID.ToString(), dongle.Info.License.ToString(), dongle.Info.SerialNumber.ToString(), dongle.Info.Software.ToString(), dongle.Info.Version.ToString());
+                    Assert.True(ctrl.getNoDongle());
+
+                    var marco = (FrameAplink)ctrl.CrearObjetoRecuadro();
+                    marco.Name = "Frame0"; marco.PositionX = 5; marco.PositionY = 5; marco.objectWidth = 100; marco.objectHeight = 40;
+                    marco.FrameWidth = 2; marco.Printable = "Yes"; marco.Color = Color.Black;
+                    long id;
+                    using (Form f = new Form())
+                    using (Graphics g = f.CreateGraphics())
+                        id = ctrl.addListObject(marco, g, ctrlPrincipal.FieldTypes.Frame, true);
+                    // The canvas bitmap is the render's 360 x 180 drawing at 102.25/180, turned a quarter.
+                    Bitmap dibujo = ctrl.getListObjectsBitmap(id);
+                    Assert.Equal(new Size(102, 204), dibujo.Size);
+
+                    // Handle_FilePrint on an HR printer without dongle: frmPrintHRLite, then its accept picture.
+                    var mensajes = new List<string>();
+                    frmPrintHRLite dialogo = null;
+                    bool pulsado = false;
+                    var timer = new System.Windows.Forms.Timer { Interval = 200 };
+                    var reloj = Stopwatch.StartNew();
+                    timer.Tick += (s, e) =>
+                    {
+                        foreach (var m in Application.OpenForms.OfType<frmMensajeUnicoOk>().ToList()) { mensajes.Add(((Label)typeof(frmMensajeUnicoOk).GetField("lblCuerpo", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(m)).Text); m.Close(); }
+                        if (!pulsado && dialogo != null && dialogo.Visible)
+                        {
+                            pulsado = true;
+                            dialogo.BeginInvoke((Action)(() => dialogo.GetType().GetMethod("picAccept_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialogo, new object[] { null, EventArgs.Empty })));
+                        }
+                        if (reloj.Elapsed.TotalSeconds > 60 && dialogo != null) dialogo.Close();
+                    };
+                    timer.Start();
+                    dialogo = new frmPrintHRLite(ctrl, "etiquetahr.ubf");
+                    dialogo.ShowDialog();
+                    timer.Dispose();
+
+                    Assert.Equal(new[] { ctrl.Traductor("Frm_Print_BODY_OK") }, mensajes);
+                    using (var zip = new ZipArchive(File.OpenRead(Path.Combine(dirImpresora, "FORMAT", "etiquetahr.json"))))
+                        Assert.Contains(zip.Entries, e => e.FullName.Replace('\\', '/') == "etiquetahr/etiquetahr.json");
+                }
+                finally
+                {
+                    impresora.Kill();
+                    if (render != null) render.Kill();
+                    if (appNuevo) Directory.Delete(app, true);
+                }
+            }
+        }
+    }
+}
