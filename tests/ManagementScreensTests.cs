@@ -22,6 +22,7 @@ using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Tratamiento_de_imagenes;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
 using ClosedXML.Excel;
 using Xunit;
+using static BRIRITOR.Tests.Pantalla;
 using Timer = System.Windows.Forms.Timer;
 
 namespace BRIRITOR.Tests
@@ -40,16 +41,6 @@ namespace BRIRITOR.Tests
             ctrl.leerConfiguracio(ProgramFolder.AppName);
             ctrl.machine = ctrl.getPrinter(1);
             return ctrl;
-        }
-
-        private static object Llamar(object form, string metodo, params object[] args)
-        {
-            return form.GetType().GetMethod(metodo, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(form, args);
-        }
-
-        private static T Campo<T>(object form, string nombre)
-        {
-            return (T)form.GetType().GetField(nombre, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
         }
 
         /// <summary>

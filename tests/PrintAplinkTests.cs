@@ -15,6 +15,7 @@ using BRIRITOR.Editor.Persistance;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
 using Xunit;
+using static BRIRITOR.Tests.Pantalla;
 
 namespace BRIRITOR.Tests
 {
@@ -27,50 +28,15 @@ namespace BRIRITOR.Tests
     [Collection("Program")]
     public class PrintAplinkTests
     {
-        /// <summary>A stand-in process; fails when it stops before its port answers; killed on Dispose.</summary>
-        private sealed class StandIn : IDisposable
-        {
-            private readonly Process proceso;
-
-            public StandIn(int port, string exe, string args)
-            {
-                proceso = Process.Start(new ProcessStartInfo(exe, args) { UseShellExecute = false });
-                for (int i = 0; i < 100 && !proceso.HasExited && !Answers(port); i++) Thread.Sleep(100);
-                Assert.False(proceso.HasExited, exe + " " + args + " stopped (is port " + port + " taken?)");
-            }
-
-            private static bool Answers(int port)
-            {
-                try { using (var c = new TcpClient()) { c.Connect(IPAddress.Loopback, port); return true; } }
-                catch (SocketException) { return false; }
-            }
-
-            public void Dispose() { try { proceso.Kill(); proceso.WaitForExit(5000); } catch (InvalidOperationException) { } proceso.Dispose(); }
-        }
-
-        private static int FreePort()
-        {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return port;
-        }
-
-        private static T Campo<T>(object o, string nombre)
-        {
-            return (T)o.GetType().GetField(nombre, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-        }
-
         [Fact]
         public void LitePrint_SendsTheOpenLabelToTheAplinkPrinter_AndReportsSuccess()
         {
             using (var carpeta = new ProgramFolder())
             {
                 string dir = Path.Combine(carpeta.Root, "printer");
-                int port = FreePort();
+                int port = StandIn.FreePort();
                 string stubs = Path.Combine(ProgramFolder.RepoRoot, "stubs");
-                using (new StandIn(port, "mono", "\"" + Path.Combine(stubs, "BRIRITOR.Devices", "bin", "Debug", "net48", "BRIRITOR.Devices.exe") + "\" printer --dir \"" + dir + "\" --port " + port + " --model aplink"))
+                using (new StandIn("printer --dir \"" + dir + "\" --model aplink", port))
                 using (new StandIn(21, "/usr/bin/python3", "\"" + Path.Combine(stubs, "ftp-standin.py") + "\" --host 127.0.0.1 --port 21 --root \"" + dir + "\" --users \"" + Path.Combine(stubs, "data", "ftp-users.txt") + "\""))
                 {
                     // FormMain's controller on the printer of printers.xml, pointed at the stand-in's port.
@@ -116,7 +82,7 @@ namespace BRIRITOR.Tests
                                     aceptado = true;
                                     // Posted, not run inside this tick: Mono does not fire a timer again while its
                                     // tick runs, so the messages the click opens could not be closed from here.
-                                    dialogo.BeginInvoke(new Action(() => dialogo.GetType().GetMethod("picAccept_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialogo, new object[] { null, EventArgs.Empty })));
+                                    dialogo.BeginInvoke(new Action(() => Click(dialogo, "picAccept_Click")));
                                 }
                             };
                             timer.Start();

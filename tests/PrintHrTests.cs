@@ -16,6 +16,7 @@ using BRIRITOR.Editor.Persistance;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.Printers_HR;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
 using Xunit;
+using static BRIRITOR.Tests.Pantalla;
 
 namespace BRIRITOR.Tests
 {
@@ -28,30 +29,12 @@ namespace BRIRITOR.Tests
     [Collection("Program")]
     public class PrintHrTests
     {
-        private static readonly string Devices = Path.Combine(ProgramFolder.RepoRoot, "stubs", "BRIRITOR.Devices", "bin", "Debug", "net48", "BRIRITOR.Devices.exe");
-
-        private static Process Iniciar(string args, int port)
-        {
-            var p = Process.Start(new ProcessStartInfo("mono", "\"" + Devices + "\" " + args + " --port " + port) { UseShellExecute = false });
-            for (int i = 0; i < 100 && !Responde(port); i++) Thread.Sleep(100);
-            return p;
-        }
-
-        private static bool Responde(int port)
-        {
-            try { using (var c = new TcpClient()) { c.Connect(IPAddress.Loopback, port); return true; } }
-            catch (SocketException) { return false; }
-        }
-
         [Fact]
         public void LitePrint_DrawsTheLabelThroughTheRender_AndSendsItsPackageToTheHrPrinter()
         {
             using (var carpeta = new ProgramFolder())
             {
-                var l = new TcpListener(IPAddress.Loopback, 0);
-                l.Start();
-                int port = ((IPEndPoint)l.LocalEndpoint).Port;
-                l.Stop();
+                int port = StandIn.FreePort();
                 File.WriteAllText(Path.Combine(carpeta.Profile, "printers.xml"), File.ReadAllText(Path.Combine(carpeta.Profile, "printers.xml"))
                     .Replace("<PRINTER_MODEL>MRX72", "<PRINTER_MODEL>HRX GS05").Replace("<PRINTER_TYPE>Aplink", "<PRINTER_TYPE>HR")
                     .Replace("<PRINTER_PORT>9900", "<PRINTER_PORT>" + port).Replace("<NAME>MRX72", "<NAME>HRX GS05"));
@@ -60,8 +43,8 @@ namespace BRIRITOR.Tests
                 bool appNuevo = !Directory.Exists(app);
                 Directory.CreateDirectory(Path.Combine(app, "pc", "app"));
                 string dirImpresora = Path.Combine(carpeta.Root, "printer");
-                Process impresora = Iniciar("printer --dir \"" + dirImpresora + "\" --model hr", port);
-                Process render = Responde(9901) ? null : Iniciar("render --dir \"" + Path.Combine(carpeta.Root, "render") + "\"", 9901);
+                var impresora = new StandIn("printer --dir \"" + dirImpresora + "\" --model hr", port);
+                StandIn render = StandIn.Answers(9901) ? null : new StandIn("render --dir \"" + Path.Combine(carpeta.Root, "render") + "\"", 9901);
                 try
                 {
                     // The controller as FormMain makes it, on the printer of printers.xml, Lite (the dongle stand-in finds no key).
@@ -92,11 +75,11 @@ namespace BRIRITOR.Tests
                     var reloj = Stopwatch.StartNew();
                     timer.Tick += (s, e) =>
                     {
-                        foreach (var m in Application.OpenForms.OfType<frmMensajeUnicoOk>().ToList()) { mensajes.Add(((Label)typeof(frmMensajeUnicoOk).GetField("lblCuerpo", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(m)).Text); m.Close(); }
+                        foreach (var m in Application.OpenForms.OfType<frmMensajeUnicoOk>().ToList()) { mensajes.Add(Campo<Label>(m, "lblCuerpo").Text); m.Close(); }
                         if (!pulsado && dialogo != null && dialogo.Visible)
                         {
                             pulsado = true;
-                            dialogo.BeginInvoke((Action)(() => dialogo.GetType().GetMethod("picAccept_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialogo, new object[] { null, EventArgs.Empty })));
+                            dialogo.BeginInvoke((Action)(() => Click(dialogo, "picAccept_Click")));
                         }
                         if (reloj.Elapsed.TotalSeconds > 60 && dialogo != null) dialogo.Close();
                     };
@@ -111,8 +94,8 @@ namespace BRIRITOR.Tests
                 }
                 finally
                 {
-                    impresora.Kill();
-                    if (render != null) render.Kill();
+                    impresora.Dispose();
+                    render?.Dispose();
                     if (appNuevo) Directory.Delete(app, true);
                 }
             }

@@ -17,6 +17,7 @@ using BRIRITOR.Editor.Persistance;
 using BRIRITOR.TJX.Control;
 using BRIRITOR.TJX.Control.Funciones_Versiones_TJX;
 using Xunit;
+using static BRIRITOR.Tests.Pantalla;
 
 namespace BRIRITOR.Tests
 {
@@ -38,12 +39,9 @@ namespace BRIRITOR.Tests
                 string datos = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
                 Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(carpeta.Root, "home", "AppData", "Local"));
                 string dirImpresora = Path.Combine(carpeta.Root, "printer");
-                Process impresora = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(ProgramFolder.RepoRoot, "stubs", "BRIRITOR.Devices", "bin", "Debug", "net48", "BRIRITOR.Devices.exe")
-                    + "\" printer --dir \"" + dirImpresora + "\" --port 9900 --model tjx") { UseShellExecute = false });
+                var impresora = new StandIn("printer --dir \"" + dirImpresora + "\" --model tjx", 9900);
                 try
                 {
-                    for (int i = 0; i < 300 && !Escucha(9900); i++) Thread.Sleep(100);
-                    Assert.True(Escucha(9900), "TJX stand-in on 127.0.0.1:9900");
                     var p = new Printer
                     {
                         ID = 1, PRINTER_NAME = "TJX 1", PRINTER_MODEL = "TJX", PRINTER_TYPE = ctrlPrincipal.MachineTypes.TJX, PRINTER_IP = "127.0.0.1", PRINTER_PORT = 9900,
@@ -69,7 +67,7 @@ namespace BRIRITOR.Tests
                     lista.listPrinters.Add(p);
 
                     var dialogo = new frmPrintTJX(ctrl, lista, Path.Combine("C:\\BRIRITOR\\FORMAT", "Label1"), "TJX", true);
-                    Mostrar(dialogo, () => dialogo.GetType().GetMethod("picAccept_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialogo, new object[] { null, EventArgs.Empty }));
+                    Mostrar(dialogo, () => Click(dialogo, "picAccept_Click"));
 
                     // The job takes the printer's first job folder: format.c as the dialog wrote it,
                     // the fixed text as a 1-bit image that format.c draws, the barcode's image and
@@ -92,7 +90,6 @@ namespace BRIRITOR.Tests
                 }
                 finally
                 {
-                    try { impresora.Kill(); } catch (InvalidOperationException) { }
                     impresora.Dispose();
                     Environment.SetEnvironmentVariable("XDG_DATA_HOME", datos);
                 }
@@ -122,12 +119,6 @@ namespace BRIRITOR.Tests
             timer.Start();
             dialogo.ShowDialog();
             timer.Dispose();
-        }
-
-        private static bool Escucha(int port)
-        {
-            try { using (var c = new TcpClient()) { c.Connect("127.0.0.1", port); return true; } }
-            catch (SocketException) { return false; }
         }
     }
 }

@@ -15,6 +15,7 @@ using BRIRITOR.Editor.Persistance;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
 using Xunit;
+using static BRIRITOR.Tests.Pantalla;
 
 namespace BRIRITOR.Tests
 {
@@ -55,17 +56,6 @@ namespace BRIRITOR.Tests
             f.ShowDialog();
             timer.Dispose();
             return mensajes;
-        }
-
-        private static T Campo<T>(object o, string nombre)
-        {
-            return (T)o.GetType().GetField(nombre, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
-        }
-
-        /// <summary>Calls a screen's own click handler (the pictures that act as its buttons).</summary>
-        private static void Click(object form, string handler)
-        {
-            form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
         }
 
         /// <summary>The controller as FormMain makes it, on the printer of printers.xml at the stand-in's port.</summary>

@@ -1,6 +1,10 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
 using Xunit;
 
 namespace BRIRITOR.Tests
@@ -57,6 +61,70 @@ namespace BRIRITOR.Tests
             string d = Path.GetDirectoryName(typeof(ProgramFolder).Assembly.Location);
             while (d != null && !File.Exists(Path.Combine(d, "BRIRITOR.slnx"))) d = Path.GetDirectoryName(d);
             return d;
+        }
+    }
+
+    /// <summary>
+    /// A stand-in process a test starts (stubs/BRIRITOR.Devices, or another program): waits until
+    /// its port answers and fails when it stops first; killed on Dispose.
+    /// </summary>
+    public sealed class StandIn : IDisposable
+    {
+        public static readonly string Devices = Path.Combine(ProgramFolder.RepoRoot, "stubs", "BRIRITOR.Devices", "bin", "Debug", "net48", "BRIRITOR.Devices.exe");
+        private readonly Process proceso;
+
+        /// <summary>BRIRITOR.Devices with its arguments, on port.</summary>
+        public StandIn(string args, int port) : this(port, "mono", "\"" + Devices + "\" " + args + " --port " + port) { }
+
+        public StandIn(int port, string exe, string args)
+        {
+            proceso = Process.Start(new ProcessStartInfo(exe, args) { UseShellExecute = false });
+            for (int i = 0; i < 300 && !proceso.HasExited && !Answers(port); i++) Thread.Sleep(100);
+            Assert.False(proceso.HasExited, exe + " " + args + " stopped (is port " + port + " taken?)");
+            if (!Answers(port)) { Dispose(); throw new TimeoutException(exe + " " + args + " does not answer on port " + port); }
+        }
+
+        public static bool Answers(int port)
+        {
+            try { using (var c = new TcpClient()) { c.Connect(IPAddress.Loopback, port); return true; } }
+            catch (SocketException) { return false; }
+        }
+
+        public static int FreePort()
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return port;
+        }
+
+        public void Dispose() { try { proceso.Kill(); proceso.WaitForExit(5000); } catch (InvalidOperationException) { } proceso.Dispose(); }
+    }
+
+    /// <summary>A screen's own fields and handlers, reached as its code reaches them (private ones included).</summary>
+    public static class Pantalla
+    {
+        private const BindingFlags Todos = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+        public static T Campo<T>(object o, string nombre)
+        {
+            Type t = o.GetType();
+            while (t.GetField(nombre, Todos) == null) t = t.BaseType;
+            return (T)t.GetField(nombre, Todos).GetValue(o);
+        }
+
+        public static object Llamar(object o, string metodo, params object[] args)
+        {
+            Type t = o.GetType();
+            while (t.GetMethod(metodo, Todos) == null) t = t.BaseType;
+            return t.GetMethod(metodo, Todos).Invoke(o, args);
+        }
+
+        /// <summary>Calls a click handler (the pictures that act as the screens' buttons).</summary>
+        public static object Click(object o, string handler)
+        {
+            return Llamar(o, handler, null, EventArgs.Empty);
         }
     }
 }

@@ -16,6 +16,7 @@ using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion;
 using BRIRITOR.Editor.Interface.Desktop.Repositorio;
 using BRIRITOR.Editor.Persistance;
 using Xunit;
+using static BRIRITOR.Tests.Pantalla;
 using Timer = System.Windows.Forms.Timer;
 
 namespace BRIRITOR.Tests
@@ -30,37 +31,15 @@ namespace BRIRITOR.Tests
     [Collection("Program")]
     public class RepositoryTests
     {
-        private static object Llamar(object form, string metodo, params object[] args)
-        {
-            return form.GetType().GetMethod(metodo, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, args);
-        }
-
-        private static T Campo<T>(object form, string nombre)
-        {
-            return (T)form.GetType().GetField(nombre, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-        }
-
         /// <summary>The repository stand-in on a free port, and the REPOSITORY setting pointing at it.</summary>
-        private static Process Servidor(ProgramFolder carpeta, string version)
+        private static StandIn Servidor(ProgramFolder carpeta, string version)
         {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int puerto = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
+            int puerto = StandIn.FreePort();
             string config = Path.Combine(carpeta.Profile, "Configuration.xml");
             XDocument doc = XDocument.Load(config);
             doc.Root.Element("REPOSITORY").Value = "127.0.0.1;" + puerto + ";Repository";
             doc.Save(config);
-            string exe = Path.Combine(ProgramFolder.RepoRoot, "stubs", "BRIRITOR.Devices", "bin", "Debug", "net48", "BRIRITOR.Devices.exe");
-            var p = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" repository --dir \"" + Path.Combine(carpeta.Root, "repo") + "\" --port " + puerto + " --version \"" + version + "\"")
-            { UseShellExecute = false });
-            for (int i = 0; i < 100; i++)
-            {
-                try { using (new TcpClient("127.0.0.1", puerto)) return p; }
-                catch (SocketException) { Thread.Sleep(100); }
-            }
-            p.Kill();
-            throw new TimeoutException("repository stand-in did not start");
+            return new StandIn("repository --dir \"" + Path.Combine(carpeta.Root, "repo") + "\" --version \"" + version + "\"", puerto);
         }
 
         [Theory]
@@ -69,7 +48,7 @@ namespace BRIRITOR.Tests
         public void SavedLabel_ExportedToRepository_IsListedAndImportedBack(string version, bool encriptada)
         {
             using (var carpeta = new ProgramFolder())
-            using (Process servidor = Servidor(carpeta, version))
+            using (Servidor(carpeta, version))
             using (var timer = new Timer { Interval = 50 })
             {
                 // Closes each message the screens open, as a user would.
@@ -131,7 +110,6 @@ namespace BRIRITOR.Tests
                 finally
                 {
                     main?.Dispose();
-                    servidor.Kill();
                 }
             }
         }

@@ -12,6 +12,7 @@ using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.pnlSpe
 using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.TJXAdvancedSettings;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
 using Xunit;
+using static BRIRITOR.Tests.Pantalla;
 
 namespace BRIRITOR.Tests
 {
@@ -29,16 +30,6 @@ namespace BRIRITOR.Tests
             + "<PRINTER_IP>127.0.0.1</PRINTER_IP><PRINTER_PORT>9900</PRINTER_PORT>"
             + "<PMAQUINA><HEIGHT>12.7</HEIGHT><WIDTH>300</WIDTH><NAME>TJX</NAME><TYPE>TJX</TYPE><HEADS>1</HEADS></PMAQUINA></Printer></listPrinters></PrinterList>";
 
-        private static T Campo<T>(object o, string nombre)
-        {
-            return (T)o.GetType().GetField(nombre, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
-        }
-
-        private static void Invocar(object o, string metodo, object sender)
-        {
-            o.GetType().GetMethod(metodo, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, new object[] { sender, EventArgs.Empty });
-        }
-
         /// <summary>
         /// Starts the printer stand-in (TJX) on 9900 with its folder in the working folder, runs
         /// body on the TJX printer's panel, and stops the stand-in.
@@ -49,8 +40,7 @@ namespace BRIRITOR.Tests
             {
                 File.WriteAllText(Path.Combine(carpeta.Profile, "printers.xml"), PrintersXml);
                 string dir = Path.Combine(carpeta.Root, "printer");
-                string exe = Path.Combine(ProgramFolder.RepoRoot, "stubs", "BRIRITOR.Devices", "bin", "Debug", "net48", "BRIRITOR.Devices.exe");
-                var impresora = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" printer --dir \"" + dir + "\" --port 9900 --model tjx") { UseShellExecute = false });
+                var impresora = new StandIn("printer --dir \"" + dir + "\" --model tjx", 9900);
                 try
                 {
                     for (int i = 0; i < 100 && !Escucha(); i++) Thread.Sleep(100);
@@ -61,8 +51,7 @@ namespace BRIRITOR.Tests
                 }
                 finally
                 {
-                    impresora.Kill();
-                    impresora.WaitForExit(5000);
+                    impresora.Dispose();
                 }
             }
         }
@@ -126,9 +115,9 @@ namespace BRIRITOR.Tests
                     Panel b = Campo<Panel>(Campo<object>(abierto, "pnlImpresion"), "pnlB");
                     typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(b, new object[] { EventArgs.Empty });
                     var aceptar = abierto;
-                    aceptar.BeginInvoke((Action)(() => Invocar(aceptar, "picAccept_Click", null)));
+                    aceptar.BeginInvoke((Action)(() => Click(aceptar, "picAccept_Click")));
                     return true;
-                }, () => Invocar(panel, "picAdvancedSettings_Click", null));
+                }, () => Click(panel, "picAdvancedSettings_Click"));
 
                 Assert.NotNull(abierto);
                 Assert.True(abierto.salirYGuardar);
@@ -151,9 +140,9 @@ namespace BRIRITOR.Tests
                     var basico = Application.OpenForms.OfType<BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.frmBasicSettingsTJX>().FirstOrDefault(f => f.Visible);
                     if (basico == null) return false;
                     Campo<TextBox>(basico, "txtBasetimeSpeedBaseTime").Text = "25";
-                    basico.BeginInvoke((Action)(() => Invocar(basico, "picAccept_Click", null)));
+                    basico.BeginInvoke((Action)(() => Click(basico, "picAccept_Click")));
                     return true;
-                }, () => Invocar(panel, "picBasicSettings_Click", null));
+                }, () => Click(panel, "picBasicSettings_Click"));
 
                 Assert.Contains("[basetime]\nmode=0\nspeed=250\n", File.ReadAllText(Path.Combine(dir, "TJX", "config.new")).Replace("\r", ""));
             });

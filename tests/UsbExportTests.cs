@@ -15,6 +15,7 @@ using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
 using BRIRITOR.Editor.Interface.Desktop.Keyboards;
 using GenericCanvas;
 using Xunit;
+using static BRIRITOR.Tests.Pantalla;
 using Timer = System.Windows.Forms.Timer;
 
 namespace BRIRITOR.Tests
@@ -28,20 +29,6 @@ namespace BRIRITOR.Tests
     [Collection("Program")]
     public class UsbExportTests
     {
-        private static object Llamar(object o, string metodo)
-        {
-            Type t = o.GetType();
-            while (t.GetMethod(metodo, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public) == null) t = t.BaseType;
-            return t.GetMethod(metodo, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, new object[] { null, EventArgs.Empty });
-        }
-
-        private static T Campo<T>(object o, string nombre)
-        {
-            Type t = o.GetType();
-            while (t.GetField(nombre, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public) == null) t = t.BaseType;
-            return (T)t.GetField(nombre, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
-        }
-
         [Fact]
         public void SavedLabel_ExportedToThePen_AndImportedBack_KeepsItsTextAndImage()
         {
@@ -80,7 +67,7 @@ namespace BRIRITOR.Tests
                         ctrl.addListObject(imagen, g, ctrlPrincipal.FieldTypes.Image, true);
                     }
                     typeof(FormMain).GetField("bolTeCanvis", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, true);
-                    Llamar(form, "btnLabelSave_Click");
+                    Click(form, "btnLabelSave_Click");
                     Assert.Equal("lote", Campo<string>(form, "strNombreFormato"));
                     string pen = Path.Combine(carpeta.Root, "pen") + "/";
                     Directory.CreateDirectory(pen);
@@ -90,7 +77,7 @@ namespace BRIRITOR.Tests
                     ComboBox unidades = Campo<ComboBox>(exportar, "cmbUnidadesUSB");
                     unidades.Items.Add(pen);
                     unidades.SelectedIndex = 0;
-                    Llamar(exportar, "picAccept_Click");
+                    Click(exportar, "picAccept_Click");
                     Assert.True(exportar.pexportarCorrecto);
                     Assert.Contains("LOTE 42", File.ReadAllText(pen + "FORMAT/lote.ubf"));
                     Assert.True(File.Exists(pen + "IMAGES/logo.bmp"));
@@ -101,7 +88,7 @@ namespace BRIRITOR.Tests
 
                     // The label changes on the PC, then mnuFileExportFormatAUSB_Click's screen brings the pen's back.
                     texto.text = "LOTE 43";
-                    Llamar(form, "btnLabelSave_Click");
+                    Click(form, "btnLabelSave_Click");
                     Assert.Contains("LOTE 43", File.ReadAllText("C:/BRIRITOR/FORMAT/lote.ubf"));
                     File.Delete(logo);
                     var importar = new frmImportarFormatoDesdePen(ctrl);
@@ -109,7 +96,7 @@ namespace BRIRITOR.Tests
                     rutas.Items.Add(pen);
                     rutas.SelectedIndex = 0;
                     Campo<ListView>(importar, "listViewUSB").Items.Cast<ListViewItem>().Single(i => (string)i.Tag == "mrx").Checked = true;
-                    Llamar(importar, "picPasarFormato_Click");
+                    Click(importar, "picPasarFormato_Click");
 
                     var leidos = ctrl.CargarUbf("C:/BRIRITOR/FORMAT/lote.ubf", out double ancho, out double alto, ctrlPrincipal.MachineTypes.Aplink);
                     Assert.Equal("LOTE 42", leidos.OfType<TextLiteralAplink>().Single().text);
@@ -145,8 +132,8 @@ namespace BRIRITOR.Tests
                     ajustes.Show();
                     Control panel = Campo<Panel>(ajustes, "pnlSpecialPrinters").Controls[0];
                     Campo<TextBox>(panel, "txtValueVelocidad").Text = "25";
-                    Llamar(panel, "picDireccion_Click");
-                    Llamar(ajustes, "picAccept_Click");
+                    Click(panel, "picDireccion_Click");
+                    Click(ajustes, "picAccept_Click");
                     Assert.True(ajustes.SalirYGuardar);
                 }
                 BaseMachine guardada = new LecturaEscriturArchivoPrintersXML().Load(ProgramFolder.AppName).listPrinters[0].PMAQUINA;
