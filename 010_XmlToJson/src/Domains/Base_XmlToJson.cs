@@ -140,7 +140,7 @@ namespace XmlToJson.Domains
             try
             {
 
-                configurationFile = System.Text.RegularExpressions.Regex.Replace(System.Text.RegularExpressions.Regex.Replace(xmlFile, @"\.ubf", ".ubc", System.Text.RegularExpressions.RegexOptions.IgnoreCase), @"([\\/])format([\\/])", "$1CONFIGURATION$2", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+                configurationFile = Utils.ConfigurationPath(xmlFile);
 
                 if (!File.Exists(configurationFile))
                 {

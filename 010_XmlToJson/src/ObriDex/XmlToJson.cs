@@ -5,7 +5,6 @@ namespace ObriDex
 	using System.IO;
 	using System.IO.Compression;
 	using System.Linq;
-	using System.Text.RegularExpressions;
 	using System.Xml.Linq;
 	using global::XmlToJson.Utilities;
 	using global::XmlToJson.Domains;
@@ -275,11 +274,9 @@ namespace ObriDex
                     return;
                 }
                     
-                // The configuration path is derived from the format path, e.g.
-                // "C:\Data\Format\Label.ubf" gives "C:\Data\CONFIGURATION\Label.ubc" (matched in any
-                // case and with either separator, so it also holds where names are case-sensitive).
+                // The configuration path is derived from the format path (Utils.ConfigurationPath).
                 // Unlike the content overload, this file is required even if the format embeds CONFIGURATION.
-                var configPath = Regex.Replace(Regex.Replace(path, @"\.ubf", ".ubc", RegexOptions.IgnoreCase), @"([\\/])format([\\/])", "$1CONFIGURATION$2", RegexOptions.IgnoreCase);
+                var configPath = Utils.ConfigurationPath(path);
                 if (!File.Exists(configPath))
                 {
                     MsgProcess.MsgError = "Configuration File not found";

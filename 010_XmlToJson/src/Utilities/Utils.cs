@@ -2,11 +2,23 @@ using Newtonsoft.Json;
 using System;
 using System.Globalization;
 using System.IO;
+using System.Text.RegularExpressions;
 
 namespace XmlToJson.Utilities
 {
     public static class Utils
     {
+        /// <summary>
+        /// The configuration file of a format: "C:\Data\Format\Label.ubf" gives
+        /// "C:\Data\CONFIGURATION\Label.ubc", matched in any case and with either separator, so it
+        /// also holds where names are case-sensitive.
+        /// </summary>
+        public static string ConfigurationPath(string formatPath)
+        {
+            string ubc = Regex.Replace(formatPath, @"\.ubf", ".ubc", RegexOptions.IgnoreCase);
+            return Regex.Replace(ubc, @"([\\/])format([\\/])", "$1CONFIGURATION$2", RegexOptions.IgnoreCase);
+        }
+
         public static bool IsNumeric(this string text)
         {
             double test;
