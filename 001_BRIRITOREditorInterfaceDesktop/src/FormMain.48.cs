@@ -445,15 +445,16 @@ namespace BRIRITOR.Editor.Interface.Desktop
             Process[] processlist = Process.GetProcesses();
             for (int x = 0; x < processlist.Length; x++)
             {
-                if (processlist[x].ProcessName.ToLower().Contains("renderhmi"))
+                // Under Mono, ProcessName throws for a process that ended after the list was taken.
+                try
                 {
-                    try
+                    if (processlist[x].ProcessName.ToLower().Contains("renderhmi"))
                     {
                         processlist[x].Kill();
                     }
-                    catch
-                    { }
                 }
+                catch
+                { }
             }
 
         }
