@@ -47,7 +47,8 @@ namespace BRIRITOR.Devices
                 if (eq > 0)
                     versions.Add(new KeyValuePair<string, string>(item.Substring(0, eq).Trim(), item.Substring(eq + 1).Trim()));
             }
-            foreach (string d in new[] { "FORMAT", "CONFIGURATION", "FONTS", "IMAGES", "SDCard" })
+            // SDCARD/FONTS, and FFSDISK/FONTS when the card refuses: where an LCX's fonts go (frmFontUploader).
+            foreach (string d in new[] { "FORMAT", "CONFIGURATION", "FONTS", "IMAGES", "SDCard", "SDCARD/FONTS", "FFSDISK/FONTS" })
                 Directory.CreateDirectory(Path.Combine(Folder, d));
             InitTjx();
         }
@@ -214,6 +215,14 @@ namespace BRIRITOR.Devices
                         return No(tag, "Format without Name");
                     File.WriteAllText(Path.Combine(Folder, "FORMAT", SafeName(name)), cmd.OuterXml, Encoding.UTF8);
                     return Reply(tag, "OK", null, "<STATUS Value=\"True\"/>");
+
+                case "DOWNLOAD_IMAGE":
+                    // A picture sent whole over TCP, in base64 (001's ImportarImagenesAMaquina, LCX/MRX72).
+                    string imagen = Attr(cmd, "Name");
+                    if (string.IsNullOrEmpty(imagen))
+                        return No(tag, "Image without Name");
+                    File.WriteAllBytes(Path.Combine(Folder, "IMAGES", SafeName(imagen) + ".bmp"), Convert.FromBase64String(cmd.InnerText.Trim()));
+                    return Reply(tag, "OK", null, "");
 
                 case "FORMAT_LIST":
                     return Reply(tag, "OK", null, string.Concat(Directory.GetFiles(Path.Combine(Folder, "FORMAT"))

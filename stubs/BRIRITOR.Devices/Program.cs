@@ -4,6 +4,7 @@
 //   render     - the HR render service (HRControl, 127.0.0.1:9901)
 // Usage: mono BRIRITOR.Devices.exe <printer|repository|render> --dir <folder> [--port N]
 //        printer: [--model aplink|mr2|tjx|hr] [--heads N] [--versions "Name=Value;Name=Value"]
+//                 [--host 127.0.0.x] (a second printer: the picture upload's port 9900 is fixed)
 //        repository: [--version V] (empty: an old server, without groups and encryption)
 using System;
 using System.Collections.Generic;
@@ -30,7 +31,7 @@ namespace BRIRITOR.Devices
             {
                 case "printer":
                     server = new PrinterStandIn(dir, Get(op, "model", "aplink"), int.Parse(Get(op, "heads", "1")), Get(op, "versions", ""));
-                    return server.Run(int.Parse(Get(op, "port", "9900")));
+                    return server.Run(int.Parse(Get(op, "port", "9900")), Get(op, "host", "127.0.0.1"));
                 case "repository":
                     server = new RepositoryStandIn(dir, Get(op, "version", "2.0"));
                     return server.Run(int.Parse(Get(op, "port", "9100")));

@@ -1,4 +1,4 @@
-// TCP plumbing shared by the printer, repository and render stand-ins: listens on 127.0.0.1,
+// TCP plumbing shared by the printer, repository and render stand-ins: listens on 127.0.0.1 (or --host),
 // serves each connection on its own thread, collects the bytes of a request until the
 // stand-in finds it complete (the clients send no terminator) and sends each answer in one write.
 using System;
@@ -24,11 +24,11 @@ namespace BRIRITOR.Devices
             Folder = folder;
         }
 
-        public int Run(int port)
+        public int Run(int port, string host = "127.0.0.1")
         {
-            TcpListener listener = new TcpListener(IPAddress.Loopback, port);
+            TcpListener listener = new TcpListener(IPAddress.Parse(host), port);
             listener.Start();
-            Console.WriteLine("{0} listening on 127.0.0.1:{1}, folder {2}", GetType().Name, ((IPEndPoint)listener.LocalEndpoint).Port, Folder);
+            Console.WriteLine("{0} listening on {1}, folder {2}", GetType().Name, listener.LocalEndpoint, Folder);
             while (true)
             {
                 TcpClient client = listener.AcceptTcpClient();
