@@ -672,7 +672,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.ImportarImagenes
                 // Reads the temporary .bmp written by picAccept_Click, so this must run before
                 // that method deletes the file.
                 string bas64 = ImageToByte(bmp);
-                if (SEND_IMAGE(ctrl.machine.PRINTER_IP, nombre, bas64)){
+                if (SEND_IMAGE(prt.PRINTER_IP, nombre, bas64)){
                     b = true;
                 }else{
                     b = false;
@@ -1289,14 +1289,14 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.ImportarImagenes
         }
 
             /// <summary>
-            /// Opens TCP to the current machine on port 9900. Logs and returns null on failure,
+            /// Opens TCP to the printer at ip on port 9900. Logs and returns null on failure,
             /// which SendData treats as no answer.
             /// </summary>
-            public Socket Conectar()
+            public Socket Conectar(string ip)
         {
 
             Socket m_client = new Socket(System.Net.Sockets.AddressFamily.InterNetwork, System.Net.Sockets.SocketType.Stream, System.Net.Sockets.ProtocolType.Tcp);
-            IPEndPoint hostep = new IPEndPoint(IPAddress.Parse(ctrl.machine.PRINTER_IP), 9900);
+            IPEndPoint hostep = new IPEndPoint(IPAddress.Parse(ip), 9900);
             try
             {
                 m_client.Connect(hostep);
@@ -1318,7 +1318,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.ImportarImagenes
         /// </summary>
         /// <param name="data">The raw information</param>
         /// <returns>The answer of the device</returns> 
-        internal string SendData(string data, int timeout, ref bool tout)
+        internal string SendData(string ip, string data, int timeout, ref bool tout)
         {
             // Sends data and collects the reply as text. Returns an empty string when the ping
             // fails, the connection fails or anything throws.
@@ -1330,11 +1330,11 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.ImportarImagenes
             {
                 var pingSender = new Ping();
                 // A failed ping throws into the catch below, which returns an empty string.
-                var status = pingSender.Send(ctrl.machine.PRINTER_IP, timeout);
+                var status = pingSender.Send(ip, timeout);
                 if (status.Status != IPStatus.Success)
                     throw new Exception("Could not reach network destination");
 
-                m_client = Conectar();
+                m_client = Conectar(ip);
                 // Outgoing text is encoded with the configured encoding; replies are decoded as
                 // UTF-8.
                 bataSent = ctrl.configuracion.getEncoding().GetBytes(data);
@@ -1393,12 +1393,12 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.ImportarImagenes
             try
             {
                 var pingSender = new Ping();
-                var status = pingSender.Send(ctrl.machine.PRINTER_IP, 2000);
+                var status = pingSender.Send(ip, 2000);
                 if (status.Status == IPStatus.Success)
                 {
                     bool tout = false;
                     string xml = SEND_IMAGE_GetXML(ip, name, base64);
-                    string answer = SendData(xml, 2000, ref tout);
+                    string answer = SendData(ip, xml, 2000, ref tout);
                     if (!tout)
                         return Cast_SEND_IMAGE(answer);
                     else
