@@ -11,12 +11,15 @@ using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using BRIRITOR.Editor.Control;
 using BRIRITOR.Editor.Core.Domain.Other_Classes;
 using BRIRITOR.Editor.Domain;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.FormsObjects;
+using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.CustomDates;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.External_Datasources;
+using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.ImportarImagenes;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.SearchPrinters;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Tratamiento_de_imagenes;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
@@ -29,7 +32,7 @@ namespace BRIRITOR.Tests
 {
     /// <summary>
     /// Part 001, the management screens as FormMain opens them: external data sources, image
-    /// treatment, custom dates and the printer search.
+    /// treatment, custom dates, the printer search and the Download Centre's fonts and pictures.
     /// </summary>
     [Collection("Program")]
     public class ManagementScreensTests
@@ -233,6 +236,76 @@ namespace BRIRITOR.Tests
                 WindowsFormsSynchronizationContext.AutoInstall = true;
                 SynchronizationContext.SetSynchronizationContext(null);
                 escucha.Stop();
+            }
+        }
+
+        /// <summary>
+        /// Download Centre, new printers (pnlAzules) > Fonts: FormMain.12 opens frmFontUploader on the
+        /// LCX printers; the fonts of the chosen folder go over FTP to the printer's SD card, and the
+        /// printer's answer to RELOAD_FONTS keeps them off the fallback disk.
+        /// </summary>
+        [Fact]
+        public void DownloadCentre_Fonts_ReachTheLcxPrinter()
+        {
+            using (var carpeta = new ProgramFolder())
+            using (new Dialogos())
+            {
+                string dir = Path.Combine(carpeta.Root, "printer"), fuentes = Path.Combine(carpeta.Root, "fuentes"), stubs = Path.Combine(ProgramFolder.RepoRoot, "stubs");
+                Directory.CreateDirectory(fuentes);
+                File.WriteAllBytes(Path.Combine(fuentes, "Uno.ttf"), new byte[] { 0, 1, 0, 0, 7 });
+                File.WriteAllBytes(Path.Combine(fuentes, "Dos.ttf"), Enumerable.Range(0, 5000).Select(i => (byte)i).ToArray());
+                using (new StandIn("printer --dir \"" + dir + "\" --model aplink", 9900))
+                using (new StandIn(21, "/usr/bin/python3", "\"" + Path.Combine(stubs, "ftp-standin.py") + "\" --host 127.0.0.1 --port 21 --root \"" + dir + "\" --users \"" + Path.Combine(stubs, "data", "ftp-users.txt") + "\""))
+                using (var frm = new frmFontUploader(Controlador(), true))
+                {
+                    Llamar(frm, "cargarFuentes", fuentes); // picChangeRuta_Click, on the folder chosen
+                    Campo<CheckBox>(frm, "chkSelectAll").Checked = true;
+                    Click(frm, "picTraspasarFuentes_Click");
+                    foreach (string f in new[] { "Uno.ttf", "Dos.ttf" })
+                        Assert.Equal(File.ReadAllBytes(Path.Combine(fuentes, f)), File.ReadAllBytes(Path.Combine(dir, "SDCARD", "FONTS", f)));
+                    Assert.Empty(Directory.GetFiles(Path.Combine(dir, "FFSDISK", "FONTS")));
+                }
+            }
+        }
+
+        /// <summary>
+        /// Download Centre, new printers > Pictures: FormMain.12 opens ImportarImagenesAMaquina on the
+        /// LCX printers; with two of them ticked (the second at 127.0.0.2, as the upload's port 9900
+        /// is fixed) each gets both pictures over TCP.
+        /// </summary>
+        [Fact]
+        public void DownloadCentre_Pictures_ReachEachTickedLcxPrinter()
+        {
+            using (var carpeta = new ProgramFolder())
+            using (new Dialogos())
+            {
+                string xml = Path.Combine(carpeta.Profile, "printers.xml");
+                XDocument doc = XDocument.Load(xml);
+                var segunda = new XElement(doc.Descendants("Printer").First());
+                segunda.Element("ID").Value = "2";
+                segunda.Element("PRINTER_IP").Value = "127.0.0.2";
+                doc.Descendants("listPrinters").First().Add(segunda);
+                doc.Save(xml);
+                string[] dirs = { Path.Combine(carpeta.Root, "printer1"), Path.Combine(carpeta.Root, "printer2") };
+                using (new StandIn("printer --dir \"" + dirs[0] + "\" --model aplink", 9900))
+                using (new StandIn("printer --dir \"" + dirs[1] + "\" --model aplink --host 127.0.0.2", 9900))
+                using (var frm = new ImportarImagenesAMaquina(Controlador(), true))
+                {
+                    Assert.True(SpinWait.SpinUntil(() => { try { new TcpClient("127.0.0.2", 9900).Close(); return true; } catch (SocketException) { return false; } }, 30000));
+                    var impresoras = Campo<CheckedListBox>(frm, "lstChecksImpresoras");
+                    for (int i = 0; i < impresoras.Items.Count; i++) impresoras.SetItemChecked(i, true);
+                    foreach (string nombre in new[] { "uno", "dos" })
+                    {
+                        // What CargarImagen does with each file the open dialog returns.
+                        string ruta = Path.Combine(carpeta.Root, nombre + ".png");
+                        using (var b = new Bitmap(8, 4)) b.Save(ruta, System.Drawing.Imaging.ImageFormat.Png);
+                        Llamar(frm, "CargarImagenEnLista", ruta, new Bitmap(ruta));
+                        Llamar(frm, "IntroducirNombresEnLaLista", ruta, nombre);
+                    }
+                    Click(frm, "picAccept_Click");
+                    foreach (string d in dirs)
+                        Assert.Equal(new[] { "dos.bmp", "uno.bmp" }, Directory.GetFiles(Path.Combine(d, "IMAGES")).Select(Path.GetFileName).OrderBy(n => n));
+                }
             }
         }
 
