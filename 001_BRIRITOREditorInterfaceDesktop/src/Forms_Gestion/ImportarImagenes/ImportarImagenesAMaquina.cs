@@ -587,7 +587,6 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.ImportarImagenes
                     resultado.ShowDialog();
                     resultado.Dispose();
                     resultado.Close();
-                    Dispose();
                     Close();
                 }
                 else
