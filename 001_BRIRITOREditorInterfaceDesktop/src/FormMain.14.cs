@@ -405,7 +405,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                 request.Timeout = 5000;
                 request.UseDefaultCredentials = true;
                 request.Proxy.Credentials = request.Credentials;
-                request.GetResponse();
+                request.GetResponse().Close();
                 string sFichero = "C://BRIRITOR//downloadServer.txt";
                 if (File.Exists(sFichero))
                 {
@@ -459,7 +459,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                 request.Timeout = 5000;
                 request.UseDefaultCredentials = true;
                 request.Proxy.Credentials = request.Credentials;
-                request.GetResponse();
+                request.GetResponse().Close();
                 string sFichero = "C://BRIRITOR//ubsdesigner.txt";
                 if (File.Exists(sFichero))
                 {

@@ -340,7 +340,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                 webRequest.Timeout = 5000; // miliseconds
                 webRequest.UseDefaultCredentials = true;
                 webRequest.Proxy.Credentials = webRequest.Credentials;
-                webRequest.GetResponse();
+                webRequest.GetResponse().Close();
 
                 //Comprobar via directa
                 string localFilename = "C://BRIRITOR//releasenotesUserInterficie.txt";

@@ -697,7 +697,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Actualizaciones
                     DateTime fechaActual = DateTime.Now;
                     string nomFichero = fechaActual.ToString("ddMMyyyyhhmmssfff") + ".txt";
 
-                    req.GetResponse();
+                    req.GetResponse().Close();
 
                     string ruta = @"C://BRIRITOR//" + nomFichero;
 

@@ -1339,7 +1339,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Actualizaciones
                 request.Timeout = 5000;
                 request.UseDefaultCredentials = true;
                 request.Proxy.Credentials = request.Credentials;
-                request.GetResponse();
+                request.GetResponse().Close();
 
                 string path = @"C://BRIRITOR" + @"//" + "releasenotesUserInterficie.txt";
                 if (System.IO.File.Exists(path))
@@ -1410,7 +1410,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Actualizaciones
                 request.Timeout = 5000;
                 request.UseDefaultCredentials = true;
                 request.Proxy.Credentials = request.Credentials;
-                request.GetResponse();
+                request.GetResponse().Close();
 
                 string path = @"C://BRIRITOR" + @"//" + "releasenotesUserInterficie.txt";
                 if (System.IO.File.Exists(path))
