@@ -47,7 +47,8 @@ namespace BRIRITOR.Devices
                 if (eq > 0)
                     versions.Add(new KeyValuePair<string, string>(item.Substring(0, eq).Trim(), item.Substring(eq + 1).Trim()));
             }
-            foreach (string d in new[] { "FORMAT", "CONFIGURATION", "FONTS", "IMAGES", "SDCard" })
+            // SDCARD: where the LCX keyboards go (frmDownloadKeyboardsLCX).
+            foreach (string d in new[] { "FORMAT", "CONFIGURATION", "FONTS", "IMAGES", "SDCard", "SDCARD" })
                 Directory.CreateDirectory(Path.Combine(Folder, d));
             InitTjx();
         }
