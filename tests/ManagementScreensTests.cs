@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Collections.Generic;
 using System.Data;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -14,12 +15,16 @@ using System.Windows.Forms;
 using BRIRITOR.Editor.Control;
 using BRIRITOR.Editor.Core.Domain.Other_Classes;
 using BRIRITOR.Editor.Domain;
+using BRIRITOR.Editor.Interface.Desktop;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.FormsObjects;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.CustomDates;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.External_Datasources;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.SearchPrinters;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Tratamiento_de_imagenes;
+using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Actualizaciones;
+using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Actualizaciones.CentroDeDescargas;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
+using BRIRITOR.Editor.Persistance;
 using ClosedXML.Excel;
 using Xunit;
 using static BRIRITOR.Tests.Pantalla;
@@ -29,7 +34,7 @@ namespace BRIRITOR.Tests
 {
     /// <summary>
     /// Part 001, the management screens as FormMain opens them: external data sources, image
-    /// treatment, custom dates and the printer search.
+    /// treatment, custom dates, the printer search and the Download Centre.
     /// </summary>
     [Collection("Program")]
     public class ManagementScreensTests
@@ -277,6 +282,99 @@ namespace BRIRITOR.Tests
                     }
                 }
                 catch (Exception) { }
+            }
+        }
+
+        /// <summary>The stand-ins as start.sh starts them (printer, its FTP, update web and FTP), in the test's folder.</summary>
+        private sealed class StandIns : IDisposable
+        {
+            private readonly string script = Path.Combine(ProgramFolder.RepoRoot, "stubs", "start-standins.sh");
+            public readonly string Dir;
+            public StandIns(ProgramFolder carpeta) { Dir = Path.Combine(carpeta.Root, "standins"); Bash(""); }
+            private void Bash(string orden) { Process.Start(new ProcessStartInfo("bash", "\"" + script + "\" " + orden + "\"" + Dir + "\"") { UseShellExecute = false }).WaitForExit(); }
+            public void Dispose() { Bash("stop "); }
+        }
+
+        /// <summary>
+        /// Tools > Download Center as a Lite user goes: Designer > BRIRITOR Designer, LCX >
+        /// Languages, then LCX > UI online, yes to the update. The requests before leave no
+        /// connection to the update host held (the Framework's two per host), so the release notes
+        /// show and the upgrade reaches the printer whole.
+        /// </summary>
+        [Fact]
+        public void DownloadCentre_LcxUpgradeOnline_ReachesThePrinterWhole()
+        {
+            using (var carpeta = new ProgramFolder())
+            using (var servidores = new StandIns(carpeta))
+            using (var dialogos = new Dialogos())
+            {
+                FormMain main = new FormMain("English", "");
+                try
+                {
+                    main.getForm().Show();
+                    var centro = new frmDownloadsCenter(main.ctrl, main);
+                    Click(Campo<pnlDesigner>(centro, "pnlDesigner"), "picDesigner_Click");
+                    var lcx = Campo<pnlAzules>(centro, "pnlAzules");
+                    Click(lcx, "picLanguages_Click");
+                    // The download ends on the window's thread, as under the program's Application.Run.
+                    WindowsFormsSynchronizationContext.AutoInstall = false;
+                    SynchronizationContext.SetSynchronizationContext(new ContextoDeVentana(main));
+                    Click(lcx, "picUIOnline_Click");
+                    string enviado = Path.Combine(servidores.Dir, "printer", "SDCard", "aplinkupgrade_2_19.afp");
+                    for (DateTime fin = DateTime.Now.AddSeconds(30); DateTime.Now < fin && !File.Exists(enviado); Thread.Sleep(50)) Application.DoEvents();
+                    Thread.Sleep(500);
+                    // The release notes, the question and the "restart the printer" notice: no error on the way.
+                    Assert.Equal(new[] { "frmDownload", "frmDownloadLanguagesLCX", "frmMensajeReleaseNotes", "frmMensajePreguntaSioNo", "frmMensajeUnicoOk" }, dialogos.Vistos);
+                    Assert.True(File.Exists(enviado));
+                    Assert.Equal(File.ReadAllBytes(Path.Combine(servidores.Dir, "www", "UPDATE", "LCX", "aplinkupgrade_2_19.afp")), File.ReadAllBytes(enviado));
+                }
+                finally
+                {
+                    WindowsFormsSynchronizationContext.AutoInstall = true;
+                    SynchronizationContext.SetSynchronizationContext(null);
+                    main.Dispose();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Designer > Languages Pack and LCX > Keyboards (FormMain.15 and .44 open these screens)
+        /// list what the update server holds; one language is downloaded into LANG, one keyboard
+        /// sent to the printer's SD card.
+        /// </summary>
+        [Fact]
+        public void DownloadCentre_LanguagesAndKeyboards_ListTheServers_AndFetchOne()
+        {
+            using (var carpeta = new ProgramFolder())
+            using (var servidores = new StandIns(carpeta))
+            using (new Dialogos())
+            {
+                var ctrl = Controlador();
+                string www = Path.Combine(servidores.Dir, "www", "UPDATE");
+                string ltf = Path.Combine(LecturaEscritulaIdiomaLANG.GetRunningPath(), "LANG", "Spanish.ltf");
+                try
+                {
+                    using (var idiomas = new frmDownloadsLanguages(ctrl))
+                    {
+                        var lista = Campo<CheckedListBox>(idiomas, "chkListIdiomas");
+                        Assert.Equal(new[] { "Spanish.ltf" }, lista.Items.Cast<string>());
+                        lista.SetItemChecked(0, true);
+                        Click(idiomas, "picDescargar_Click");
+                    }
+                    Assert.Equal(File.ReadAllBytes(Path.Combine(www, "DESIGNER", "Languages", "Spanish.ltf")), File.ReadAllBytes(ltf));
+                }
+                finally
+                {
+                    File.Delete(ltf);
+                }
+                using (var teclados = new frmDownloadKeyboardsLCX(ctrl))
+                {
+                    var lista = Campo<CheckedListBox>(teclados, "chkListTeclados");
+                    Assert.Equal(new[] { "Spanish.kbd" }, lista.Items.Cast<string>());
+                    lista.SetItemChecked(0, true);
+                    Click(teclados, "picDescargar_Click");
+                }
+                Assert.Equal(File.ReadAllBytes(Path.Combine(www, "LCX", "Keyboards", "Spanish.kbd")), File.ReadAllBytes(Path.Combine(servidores.Dir, "printer", "SDCARD", "Spanish.kbd")));
             }
         }
     }
