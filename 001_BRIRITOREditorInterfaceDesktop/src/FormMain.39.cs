@@ -491,7 +491,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 
             // WriteLine adds a line break after the last line. An existing file with the final
             // name is overwritten.
-            StreamWriter sw = new StreamWriter(@"c:\BRIRITOR\CONNECTIONS\" + nombreConexion + ".txt");
+            StreamWriter sw = new StreamWriter(@"C:/BRIRITOR/CONNECTIONS/" + nombreConexion + ".txt");
             sw.WriteLine(info);
             sw.Close();
             Log.Debug("FIN: " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name);
