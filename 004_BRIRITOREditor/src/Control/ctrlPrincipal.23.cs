@@ -590,7 +590,7 @@ namespace BRIRITOR.Editor.Control
                         ftp.Connect(printer.PRINTER_IP);
                         // login
                         ftp.Login("Administrator", "<ADMIN_FTP_PASSWORD>");
-                        ftp.PutFile("C:\\BRIRITOR\\CUSTOMDATES\\FormatDate.xml", "\\FormatDate.xml");
+                        ftp.PutFile("C:/BRIRITOR/CUSTOMDATES/FormatDate.xml", "\\FormatDate.xml");
                     }
                     else
                     {
