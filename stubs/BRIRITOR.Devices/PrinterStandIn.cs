@@ -215,6 +215,13 @@ namespace BRIRITOR.Devices
                     File.WriteAllText(Path.Combine(Folder, "FORMAT", SafeName(name)), cmd.OuterXml, Encoding.UTF8);
                     return Reply(tag, "OK", null, "<STATUS Value=\"True\"/>");
 
+                case "CUSTOM":
+                    // Custom dates sent to a V2 printer (004's enviarCustomDateAMaquina), held as the
+                    // older printers get them by FTP: FormatDate.xml at the root.
+                    File.WriteAllText(Path.Combine(Folder, "FormatDate.xml"), cmd.OuterXml, Encoding.UTF8);
+                    Console.WriteLine("CUSTOM: " + cmd.ChildNodes.Count + " values held in FormatDate.xml");
+                    return Reply(tag, "OK", null, "");
+
                 case "FORMAT_LIST":
                     return Reply(tag, "OK", null, string.Concat(Directory.GetFiles(Path.Combine(Folder, "FORMAT"))
                         .Select(f => "<FORMAT Value=\"" + Esc(Path.GetFileName(f)) + "\"/>")));
