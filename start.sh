@@ -24,8 +24,13 @@ mkdir -p "$profile"
 [ -s "$profile/printers.xml" ] || cp "$root/stubs/data/printers.xml" "$profile/printers.xml"
 [ -s "$profile/Configuration.xml" ] || cp "$root/stubs/data/Configuration.xml" "$profile/Configuration.xml"
 # The HR render's install folder, which its stand-in has none of: the program unpacks each object's
-# package there (pc/app/imagen.zip) before sending it to the render.
-mkdir -p "$HOME/BRIRITOR Designer/BRIRITOR_HR_PC/pc/app"
+# package there (pc/app/imagen.zip) before sending it to the render. The advanced ink consumption
+# screen lists its waveforms (wve, named <model>_<any>_<ink><colour>_l<drop>_f<frequency>_<date>; the
+# code reads only the names, so they are empty), copies the chosen one to pc/app/data/ph and writes
+# the label's JSON to pc/data/jsons.
+hr="$HOME/BRIRITOR Designer/BRIRITOR_HR_PC"
+mkdir -p "$hr/pc/app/data/ph" "$hr/pc/data/jsons"
+cp -rn "$root/stubs/data/BRIRITOR_HR_PC/wve" "$hr/"
 
 bash "$root/stubs/start-standins.sh" "$w/standins"
 trap 'bash "$root/stubs/start-standins.sh" stop "$w/standins" >/dev/null' EXIT

@@ -4,7 +4,9 @@
 // UTF-8 text ending in "\n" (or followed by a 200 ms pause), a command word then its argument:
 //   CLEAR                      forget the objects held            -> "OK\n"
 //   OBJECT <json>              hold one object                    -> "OK\n"
-//   FORMAT '<file.json>'       hold a whole format, read from the working folder or <folder>
+//   FORMAT '<file.json>'       hold a whole format, read from the working folder, <folder> or the
+//                              render's install folder (~/BRIRITOR Designer/BRIRITOR_HR_PC, where
+//                              the program writes pc/data/jsons and copies the waveforms)
 //   WAVES '<file.wve>'         select a waveform file             -> "OK\n" / "NO\n" if missing
 //   RENDER | RENDER_ALL        draw what is held                  -> "OK\n"
 //   QUERY                      "OK <width> <height>\n" of the last drawing
@@ -106,7 +108,8 @@ namespace BRIRITOR.Devices
 
         string FindInput(string name)
         {
-            foreach (string dir in new[] { Directory.GetCurrentDirectory(), Folder })
+            string install = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "BRIRITOR Designer", "BRIRITOR_HR_PC");
+            foreach (string dir in new[] { Directory.GetCurrentDirectory(), Folder, install }.Where(Directory.Exists))
             {
                 string p = Path.Combine(dir, SafeName(name));
                 if (File.Exists(p)) return p;
