@@ -14,12 +14,16 @@ using System.Windows.Forms;
 using BRIRITOR.Editor.Control;
 using BRIRITOR.Editor.Core.Domain.Other_Classes;
 using BRIRITOR.Editor.Domain;
+using BRIRITOR.Editor.Interface.Desktop;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.FormsObjects;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.CustomDates;
+using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.EvnoriaHR;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.External_Datasources;
+using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Formas;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.SearchPrinters;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Tratamiento_de_imagenes;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
+using BRIRITOR.Editor.Persistance;
 using ClosedXML.Excel;
 using Xunit;
 using static BRIRITOR.Tests.Pantalla;
@@ -77,7 +81,7 @@ namespace BRIRITOR.Tests
         }
 
         [Fact]
-        public void ExcelAndCsvSources_AreRead_AndARowIsPicked()
+        public void ExcelAndCsvConnections_AreCreated_Read_AndARowIsPicked()
         {
             using (var carpeta = new ProgramFolder())
             using (new Dialogos())
@@ -94,12 +98,13 @@ namespace BRIRITOR.Tests
                 }
                 string csv = Path.Combine(carpeta.Root, "operarios.csv");
                 File.WriteAllText(csv, "Operario;Turno\r\nANA;1\r\nLUIS;2\r\n");
-                // The connection files as FormMain.39 (CrearFicheroConexion) writes them: type,
-                // encrypted password, encrypted connection string, path.
-                File.WriteAllText(@"C:/BRIRITOR/CONNECTIONS/Lotes.txt", "excel\r\n" + ctrl.EncriptarUnaPalabra("") + "\r\n"
-                    + ctrl.EncriptarUnaPalabra("provider=Microsoft.ACE.OLEDB.12.0;Data Source='" + xlsx + "';Extended Properties=Excel 12.0;") + "\r\n" + xlsx + "\r\n");
-                File.WriteAllText(@"C:/BRIRITOR/CONNECTIONS/Operarios.txt", "csv\r\n" + ctrl.EncriptarUnaPalabra("") + "\r\n"
-                    + ctrl.EncriptarUnaPalabra("Nothing special") + "\r\n" + csv + "\r\n");
+                // Tools > Load External Variables > Create connection: FormMain.39 writes each
+                // connection file once its dialogs have given the driver, the file and the name.
+                using (var main = new FormMain(new LecturaEscrituraFicheroConfiguacionVersionEscritorio(carpeta.Profile).getIdiomaGuardado(), ""))
+                {
+                    Llamar(main, "CrearConexionNueva", "excel", xlsx, "Lotes", "");
+                    Llamar(main, "CrearConexionNueva", "csv", csv, "Operarios", "");
+                }
 
                 Assert.Equal("L002", ElegirFila(ctrl, "Lotes", 1)["Lote"]);
                 Assert.Equal("LUIS", ElegirFila(ctrl, "Operarios", 1)["Operario"]);
@@ -187,6 +192,129 @@ namespace BRIRITOR.Tests
                     Assert.Equal("CINCO", frm.pColeccion.coleccion.First(c => c[0].Name == "seconds")[5].value);
                     Assert.Equal("CINCO", Campo<pnlSeconds>(frm, "pnlseconds").dgSeconds.Rows[5].Cells[1].Value);
                 }
+            }
+        }
+
+        /// <summary>
+        /// Custom dates sent to an older Aplink printer (an MRX 735) go up by FTP to its root; the
+        /// printer's FTP stand-in (port 21, which Rebex.Net.Ftp.Connect(host) fixes) is started here.
+        /// </summary>
+        [Fact]
+        public void CustomDates_SentToAnOlderAplinkPrinter_ReachItsFtpFolder()
+        {
+            using (var carpeta = new ProgramFolder())
+            using (var dialogos = new Dialogos(nombre: "Turnos", seleccion: "1"))
+            {
+                string xml = Path.Combine(carpeta.Profile, "printers.xml");
+                File.WriteAllText(xml, File.ReadAllText(xml).Replace("<NAME>MRX72", "<NAME>MRX 735"));
+                string dir = Path.Combine(carpeta.Root, "printer");
+                Directory.CreateDirectory(dir);
+                string stubs = Path.Combine(ProgramFolder.RepoRoot, "stubs");
+                using (new StandIn(21, "/usr/bin/python3", "\"" + Path.Combine(stubs, "ftp-standin.py") + "\" --host 127.0.0.1 --port 21 --root \"" + dir + "\" --users \"" + Path.Combine(stubs, "data", "ftp-users.txt") + "\""))
+                using (var frm = new frmCustomDates(Controlador(), new CustomDateCollection()))
+                {
+                    // FormMain.48: Tools > Custom dates; saved, then the saved file's "send" node.
+                    Campo<pnlSeconds>(frm, "pnlseconds").dgSeconds.Rows[5].Cells[1].Value = "CINCO";
+                    Llamar(frm, "picAccept_Click", null, EventArgs.Empty);
+                    var arbol = Campo<TreeView>(frm, "treeCustomDatesGuardadas");
+                    arbol.SelectedNode = arbol.Nodes.Cast<TreeNode>().First(n => n.Text == "Turnos.xml").Nodes.Cast<TreeNode>().First(n => (string)n.Tag == "enviar");
+                    Llamar(frm, "treeCustomDatesGuardadas_DoubleClick", arbol, EventArgs.Empty);
+                }
+                Assert.True(File.Exists(Path.Combine(dir, "FormatDate.xml")), string.Join(",", dialogos.Vistos));
+                Assert.Contains("<SECOND id=\"5\" value=\"CINCO\" />", File.ReadAllText(Path.Combine(dir, "FormatDate.xml")));
+            }
+        }
+
+        /// <summary>
+        /// File > Export > BMP on an HR printer, the advanced answer (FormMain.21): the consumption
+        /// screen lists the HR PC install's waveforms (laid out as start.sh lays them out from
+        /// stubs/data) and computes a row's ink through the render (127.0.0.1:9901, fixed in the code).
+        /// </summary>
+        [Fact]
+        public void HrInkConsumption_Advanced_ListsTheWaveforms_AndComputes()
+        {
+            using (var carpeta = new ProgramFolder())
+            using (var dialogos = new Dialogos())
+            {
+                string xml = Path.Combine(carpeta.Profile, "printers.xml");
+                File.WriteAllText(xml, File.ReadAllText(xml).Replace("<NAME>MRX72", "<NAME>HRX GS05").Replace("<PRINTER_TYPE>Aplink", "<PRINTER_TYPE>HR"));
+                string hr = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "BRIRITOR Designer", "BRIRITOR_HR_PC");
+                bool nuevo = !Directory.Exists(hr);
+                StandIn render = StandIn.Answers(9901) ? null : new StandIn("render --dir \"" + Path.Combine(carpeta.Root, "render") + "\"", 9901);
+                try
+                {
+                    foreach (string d in new[] { "wve", "pc/app/data/ph", "pc/data/jsons" }) Directory.CreateDirectory(Path.Combine(hr, d));
+                    foreach (string f in Directory.GetFiles(Path.Combine(ProgramFolder.RepoRoot, "stubs", "data", "BRIRITOR_HR_PC", "wve")))
+                        File.Copy(f, Path.Combine(hr, "wve", Path.GetFileName(f)), true);
+                    var ctrl = new ctrlPrincipal(ctrlPrincipal.MachineTypes.HR, ProgramFolder.AppName);
+                    ctrl.leerConfiguracio(ProgramFolder.AppName);
+                    ctrl.machine = ctrl.getPrinter(1);
+                    var marco = (FrameAplink)ctrl.CrearObjetoRecuadro();
+                    marco.Name = "Frame0"; marco.PositionX = 5; marco.PositionY = 5; marco.objectWidth = 100; marco.objectHeight = 40;
+                    marco.FrameWidth = 2; marco.Printable = "Yes"; marco.Color = Color.Black;
+                    using (var lienzo = new Bitmap(10, 10))
+                    using (Graphics g = Graphics.FromImage(lienzo))
+                        ctrl.addListObject(marco, g, ctrlPrincipal.FieldTypes.Frame, true);
+                    using (var frm = new frmHREvnoria(ctrl, Path.Combine(@"C:\BRIRITOR\FORMAT", "consumo.ubf")))
+                    {
+                        Campo<ComboBox>(frm, "cmbInkType").SelectedIndex = 0;
+                        Campo<ComboBox>(frm, "cmbColor").SelectedIndex = 0;
+                        Assert.NotEmpty(Campo<DataGridView>(frm, "dgGrid").Rows);
+                        Llamar(frm, "PedirPreviewAlRender", 0, false);
+                        Assert.Empty(dialogos.Vistos);
+                        Assert.NotNull(Campo<PictureBox>(frm, "picPreview").BackgroundImage);
+                    }
+                }
+                finally
+                {
+                    render?.Dispose();
+                    if (nuevo) Directory.Delete(hr, true);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The folders shipped beside the program (as the build copies them beside its assembly);
+        /// the screens read them from Application.StartupPath, which here is the test host's folder,
+        /// so their trees are handed the shipped folders as they hand them on themselves.
+        /// </summary>
+        private static string JuntoAlPrograma(string carpeta)
+        {
+            return Path.Combine(Path.GetDirectoryName(typeof(FormMain).Assembly.Location), carpeta);
+        }
+
+        /// <summary>Help > Help (FormMain.15): the manual opens a category on its first page.</summary>
+        [Fact]
+        public void HelpManual_ShowsACategorysFirstPage()
+        {
+            using (new ProgramFolder())
+            using (var frm = new frmManualConImagenes(Controlador()))
+            {
+                var categoria = new TreeNode { Tag = Directory.GetDirectories(JuntoAlPrograma("Manual"))[0] };
+                Llamar(frm, "tree_AfterSelect", null, new TreeViewEventArgs(categoria));
+                Assert.NotNull(Campo<PictureBox>(frm, "picImagen").BackgroundImage);
+                Assert.StartsWith("1/", Campo<Label>(frm, "lblStatus").Text);
+            }
+        }
+
+        /// <summary>Objects > Pre-Design images (FormMain.45): a shipped image is chosen in frmFormas.</summary>
+        [Fact]
+        public void PreDesignImages_AnImageIsChosen()
+        {
+            using (new ProgramFolder())
+            using (new Dialogos())
+            using (var frm = new frmFormas(Controlador()))
+            {
+                frm.Show();
+                foreach (string c in Directory.GetDirectories(JuntoAlPrograma("FormasDeIconos")))
+                    frm.dicRutasImagenesTree2[Path.GetFileName(c)] = Directory.GetFiles(c).ToList();
+                frm.llenarArbol_2();
+                var arbol = Campo<TreeView>(frm, "treeTab2");
+                Llamar(frm, "treeTab2_AfterSelect", arbol, new TreeViewEventArgs(arbol.Nodes[0].Nodes[0]));
+                Campo<ListView>(frm, "lstImagenes").Items[0].Selected = true;
+                Llamar(frm, "picAccept_Click", null, EventArgs.Empty);
+                Assert.True(frm.SaliryGuardar);
+                Assert.True(File.Exists(frm.pRetorno));
             }
         }
 
