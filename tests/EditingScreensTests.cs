@@ -1,18 +1,22 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using BRIRITOR.Editor.Control;
 using BRIRITOR.Editor.Domain;
 using BRIRITOR.Editor.Domain.Barcodes;
+using BRIRITOR.Editor.Interface.Desktop;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes.GS1_128_Asistent;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
 using BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties;
+using BRIRITOR.Editor.Interface.Desktop.Keyboards;
 using BRIRITOR.Editor.Persistance;
 using Neodynamic.WinControls.BarcodeProfessional;
 using Xunit;
+using static BRIRITOR.Tests.Pantalla;
 
 namespace BRIRITOR.Tests
 {
@@ -170,8 +174,9 @@ namespace BRIRITOR.Tests
                     Assert.True(wizard.SalirYGuardar);
                     BarcodeFormulaAplink codigo = wizard.getObjetoBarcode();
                     Assert.Equal(Symbology.GS1_128, codigo.Symbology);
-                    // The parts as a formula of fixed texts, each AI with its data.
-                    Assert.Equal("\"(01)09501101530003\"&\"(10)ABC123\"", codigo.code);
+                    // The parts as a formula of fixed texts, each AI with its data; the code is its value.
+                    Assert.Equal("\"(01)09501101530003\"&\"(10)ABC123\"", codigo.FormulaName);
+                    Assert.Equal("(01)09501101530003(10)ABC123", codigo.code);
                     // A new wizard barcode keeps its readable text above the bars.
                     Assert.Equal(PosicionDelCodigo.Arriba, codigo.posicionDelCodigo);
                     // As FormMain places it.
@@ -180,6 +185,82 @@ namespace BRIRITOR.Tests
                     long id = -1;
                     Bitmap dibujo = Dibujar(ctrl, codigo, ctrlPrincipal.FieldTypes.Barcode, ref id);
                     Assert.True(dibujo.Width > 100 && dibujo.Height > 20, dibujo.Width + "x" + dibujo.Height);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Answers the main window's dialogs as a user does: <paramref name="pantalla"/> fills the
+        /// screens it knows (true when it took one), then the label's name where one is asked, yes
+        /// to questions; other messages are closed.
+        /// </summary>
+        private static Timer Dialogos(string nombre, Func<Form, bool> pantalla = null)
+        {
+            Timer t = new Timer { Interval = 100 };
+            t.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => !f.InvokeRequired && f.Modal && f.Visible).ToList())
+                {
+                    if (pantalla != null && pantalla(f)) continue;
+                    if (f is frmKeyboard) { ((frmKeyboard)f).valor = nombre; ((frmKeyboard)f).SalirYGuardar = true; }
+                    if (f is frmMensajePreguntaSioNo) ((frmMensajePreguntaSioNo)f).RespuestaAfirmativa = true;
+                    f.Close();
+                }
+            };
+            t.Start();
+            return t;
+        }
+
+        private static string Leer(Bitmap imagen)
+        {
+            ZXing.Result r = new ZXing.BarcodeReader { Options = { TryHarder = true } }.Decode(imagen);
+            return r == null ? null : r.Text;
+        }
+
+        [Fact]
+        public void GS1_wizard_from_the_main_window_draws_saves_and_exports_the_data_of_the_AIs()
+        {
+            bool rellenado = false;
+            using (new ProgramFolder())
+            using (Dialogos("gs1", f =>
+            {
+                frmGS1Wizard wizard = f as frmGS1Wizard;
+                if (wizard == null || rellenado) return wizard != null;
+                rellenado = true;
+                ListView ias = Buscar<ListView>(wizard, "lstIAS");
+                foreach (string[] parte in new[] { new[] { "(01)", "04006381333931" }, new[] { "(10)", "LOTH3A" } })
+                {
+                    ias.SelectedItems.Clear();
+                    ias.Items.Cast<ListViewItem>().First(i => i.Text.StartsWith(parte[0])).Selected = true;
+                    Pulsar(Buscar<Control>(wizard, "picIAS"));
+                    Pulsar(Buscar<Control>(wizard, "picFixed"));
+                    Buscar<TextBox>(wizard, "txtDatosFixed").Text = parte[1];
+                    Pulsar(Buscar<Control>(wizard, "picAddFixed"));
+                }
+                Pulsar(Buscar<Control>(wizard, "picAccept"));
+                return true;
+            }))
+            {
+                FormMain form = new FormMain("English", "");
+                try
+                {
+                    form.getForm().Show();
+                    // Tools > GS1 Wizard > GS1-128 (Pro: its handler, behind the dongle check).
+                    Llamar(form, "gS1WizardToolStripMenuItem_Click", Campo<ToolStripMenuItem>(form, "gS1WizardToolStripMenuItem128"), EventArgs.Empty);
+                    BarcodeFormulaAplink codigo = form.ctrl.getColeccionDeObjetos().getObjectCollection().OfType<BarcodeFormulaAplink>().Single();
+                    Assert.Equal("010400638133393110LOTH3A", Leer(form.ctrl.getListObjectsBitmap(codigo.intIdOrden, null)));
+
+                    typeof(FormMain).GetField("bolTeCanvis", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, true); // as a click on the canvas sets it
+                    Click(form, "mnuFileExportBMP_Click"); // saves the label, then draws it
+                    Assert.Contains("<TEXTO_FIJO>(01)04006381333931(10)LOTH3A</TEXTO_FIJO>", File.ReadAllText("C:/BRIRITOR/FORMAT/gs1.ubf"));
+                    using (Bitmap exportado = new Bitmap("C:/BRIRITOR/BITMAPS/gs1.bmp"))
+                    {
+                        Assert.Equal("010400638133393110LOTH3A", Leer(exportado));
+                    }
+                }
+                finally
+                {
+                    form.Dispose();
                 }
             }
         }

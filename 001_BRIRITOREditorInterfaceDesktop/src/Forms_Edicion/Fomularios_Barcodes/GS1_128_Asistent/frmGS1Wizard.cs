@@ -2282,6 +2282,9 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes.GS
             {
                 DomBarcode.FormulaName = DomBarcode.FormulaName.Substring(1);
             }
+            // The formula stays in FormulaValue and FormulaName; the code is its value, the GS1 data
+            // of the AIs, which the drawing and the format writers take as the barcode's data.
+            DomBarcode.code = ctrl.InterpretarFormula(DomBarcode.code).Replace("\"", "");
             this.Close();
         }        
         /// <summary>
