@@ -10,6 +10,7 @@ using BRIRITOR.Editor.Domain;
 using BRIRITOR.Editor.Domain.Barcodes;
 using BRIRITOR.Editor.Interface.Desktop;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes.GS1_128_Asistent;
+using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.External_Datasources;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
 using BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties;
 using BRIRITOR.Editor.Interface.Desktop.Keyboards;
@@ -256,6 +257,57 @@ namespace BRIRITOR.Tests
                     using (Bitmap exportado = new Bitmap("C:/BRIRITOR/BITMAPS/gs1.bmp"))
                     {
                         Assert.Equal("010400638133393110LOTH3A", Leer(exportado));
+                    }
+                }
+                finally
+                {
+                    form.Dispose();
+                }
+            }
+        }
+
+        [Fact]
+        public void Export_BMP_draws_texts_bound_to_external_data_where_the_label_has_them()
+        {
+            using (ProgramFolder carpeta = new ProgramFolder())
+            using (Dialogos("operarios"))
+            {
+                string csv = Path.Combine(carpeta.Root, "operarios.csv");
+                File.WriteAllText(csv, "Operario;Turno\r\nANA;1\r\nLUIS;2\r\n");
+                FormMain form = new FormMain("English", "");
+                try
+                {
+                    form.getForm().Show();
+                    // The CSV connection as ManagementScreensTests builds it: the connection file
+                    // (type, encrypted password, encrypted connection string, path), then Data
+                    // sources > Select connection's screens.
+                    File.WriteAllText("C:/BRIRITOR/CONNECTIONS/Operarios.txt", "csv\r\n" + form.ctrl.EncriptarUnaPalabra("") + "\r\n"
+                        + form.ctrl.EncriptarUnaPalabra("Nothing special") + "\r\n" + csv + "\r\n");
+                    frmSeleccionarConexionExistente conexiones = new frmSeleccionarConexionExistente(form.ctrl);
+                    DataGridView grid = Campo<DataGridView>(conexiones, "dgConnections");
+                    Llamar(conexiones, "dgConnections_CellClick", grid, new DataGridViewCellEventArgs(0, grid.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[0].Value == "Operarios").Index));
+                    Click(conexiones, "picAccept_Click");
+                    frmSeleccionarHoja_Table_Existentecs hojas = new frmSeleccionarHoja_Table_Existentecs(form.ctrl, conexiones.listHojas_Tables);
+                    Click(hojas, "picAccept_Click");
+                    System.Data.DataRow fila = hojas.dtsExternalVariables.Tables[0].Rows[0];
+
+                    // A column dragged from the data-source tree and dropped on the label: the drop
+                    // (canvas_DragDrop) keeps the column, its value in the row shown and the point,
+                    // then its menu's Variable item runs mnuItemVariable_click.
+                    form.nombreArrastradoDesdeElArbolDelDAtaSources = "Turno";
+                    form.valorArrastradoDesdeElArbolDelDAtaSources = fila["Turno"].ToString();
+                    form.posicionArrastradoDesdeElArbolDelDAtaSources = "450,250";
+                    Click(form, "mnuItemVariable_click");
+                    TextVariableAplink texto = form.ctrl.getColeccionDeObjetos().getObjectCollection().OfType<TextVariableAplink>().Single();
+                    Assert.Equal("1", texto.text);
+
+                    Click(form, "mnuFileExportBMP_Click");
+                    using (Bitmap exportado = new Bitmap("C:/BRIRITOR/BITMAPS/operarios.bmp"))
+                    {
+                        // Ink within 40 pixels right of and below where the label has the text (180 dpi).
+                        int x = (int)(texto.PositionX * 180 / 25.4), y = (int)(texto.PositionY * 180 / 25.4);
+                        Assert.True(x > 40 && y > 40, x + "," + y);
+                        Assert.True(Enumerable.Range(x, 40).Any(i => Enumerable.Range(y, 40).Any(j => exportado.GetPixel(i, j).GetBrightness() < 0.5f)), "nothing drawn at " + x + "," + y);
                     }
                 }
                 finally

@@ -153,10 +153,6 @@ namespace BRIRITOR.Editor.Control
                             if (ColeccionDeObjetosParaExportarAEvnoria.getObject(bitmapID) is TextObject)
                             {
                                 esMultilinea = (ColeccionDeObjetosParaExportarAEvnoria.getObject(bitmapID) as TextObject).Multilinea;
-                                // Setting procesado for every TextObject means text never uses the
-                                // fallback below. Text is placed only by the version checks that
-                                // follow.
-                                procesado = true;
                             }
                             // Formats saved with designer 2.7 or older never enter these version
                             // blocks. On printers other than TJX, both X and Y are anchored. The
@@ -220,9 +216,9 @@ namespace BRIRITOR.Editor.Control
                                 }
 
                             // This fallback covers objects that no check marked, which under the
-                            // conditions above are non-text, non-barcode objects from designer
-                            // version 2.7 or lower. X uses the old anchor rule and Y is PositionY
-                            // unchanged.
+                            // conditions above are non-barcode objects from designer version 2.7
+                            // or lower (or a format that records no version). X uses the old
+                            // anchor rule and Y is PositionY unchanged.
                             if (procesado == false)
                             {
                                 ll_posX1 = (getXSegunAnclaAntiguo(
