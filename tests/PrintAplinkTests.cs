@@ -103,5 +103,85 @@ namespace BRIRITOR.Tests
                 }
             }
         }
+
+        /// <summary>
+        /// The Pro print screen (frmPrintFormat), opened directly as FormMain opens it behind the
+        /// dongle check once the label is saved: the printer grid fills, Accept shows, and the
+        /// saved format reaches the printer, which prints it.
+        /// </summary>
+        [Fact]
+        public void ProPrint_ShowsThePrinter_AndSendsTheSavedLabelToTheAplinkPrinter()
+        {
+            using (var carpeta = new ProgramFolder())
+            {
+                string dir = Path.Combine(carpeta.Root, "printer");
+                int port = StandIn.FreePort();
+                string stubs = Path.Combine(ProgramFolder.RepoRoot, "stubs");
+                using (new StandIn("printer --dir \"" + dir + "\" --model aplink", port))
+                using (new StandIn(21, "/usr/bin/python3", "\"" + Path.Combine(stubs, "ftp-standin.py") + "\" --host 127.0.0.1 --port 21 --root \"" + dir + "\" --users \"" + Path.Combine(stubs, "data", "ftp-users.txt") + "\""))
+                {
+                    var escritura = new LecturaEscriturArchivoPrintersXML();
+                    PrinterList lista = escritura.Load(ProgramFolder.AppName);
+                    lista.listPrinters[0].PRINTER_PORT = port;
+                    escritura.setListaDeImpresoras(lista.listPrinters);
+                    escritura.Save(ProgramFolder.AppName);
+                    var ctrl = new ctrlPrincipal(ctrlPrincipal.MachineTypes.Aplink, ProgramFolder.AppName);
+                    ctrl.machine = new LecturaEscriturArchivoPrintersXML().Load(ProgramFolder.AppName).listPrinters[0];
+                    ctrl.machine.PMAQUINA.TYPE = ctrl.machine.PRINTER_TYPE.ToString();
+                    var texto = (TextLiteralAplink)ctrl.CrearObjetoFixedText();
+                    texto.text = "LOTE 42"; texto.fuente = "DejaVu Sans"; texto.tamano = 12; texto.PositionX = 10; texto.PositionY = 5;
+                    texto.Printable = "Yes"; texto.Color = System.Drawing.Color.Black; texto.negrita = "No"; texto.cursiva = "No"; texto.subrayado = "No"; texto.inverso = "No";
+                    using (var lienzo = new System.Drawing.Bitmap(10, 10))
+                    using (var g = System.Drawing.Graphics.FromImage(lienzo))
+                        ctrl.addListObjectLista(new List<BaseObject> { texto }, g);
+                    string nombre = "Etiqueta" + Guid.NewGuid().ToString("N").Substring(0, 6);
+                    // FormMain saves the label (Handle_SaveLabel) before the screen opens.
+                    Assert.True(ctrl.GuardarUbf(nombre + ".ubf", ctrl.canvasWidth, 12.7, "Aplink", true, ctrl.machine, true, false));
+
+                    var mensajes = new List<string>();
+                    Exception error = null;
+                    var hilo = new Thread(() =>
+                    {
+                        try
+                        {
+                            var dialogo = new frmPrintFormat(ctrl, nombre, "Aplink", true);
+                            bool aceptado = false;
+                            var timer = new System.Windows.Forms.Timer { Interval = 200 };
+                            timer.Tick += (s, e) =>
+                            {
+                                foreach (var m in Application.OpenForms.OfType<frmMensajeUnicoOk>().Where(f => f.Modal).ToList())
+                                {
+                                    mensajes.Add(Campo<Label>(m, "lblTitulo").Text + "|" + Campo<Label>(m, "lblCuerpo").Text);
+                                    m.Close();
+                                }
+                                // Accept shows once the printer grid and the format list are filled.
+                                if (!aceptado && Campo<PictureBox>(dialogo, "picAccept").Visible)
+                                {
+                                    aceptado = true;
+                                    dialogo.BeginInvoke(new Action(() => Click(dialogo, "picAccept_Click")));
+                                }
+                            };
+                            timer.Start();
+                            dialogo.ShowDialog();
+                            timer.Dispose();
+                        }
+                        catch (Exception ex) { error = ex; }
+                    }) { IsBackground = true };
+                    hilo.SetApartmentState(ApartmentState.STA);
+                    hilo.Start();
+                    if (!hilo.Join(TimeSpan.FromSeconds(60)))
+                    {
+                        Application.OpenForms.OfType<frmPrintFormat>().ToList().ForEach(f => f.BeginInvoke(new Action(f.Close)));
+                        Assert.True(false, "the Pro print screen showed no Accept within 60 s");
+                    }
+                    Assert.Null(error);
+
+                    Assert.Equal(new[] { ctrl.Traductor("Frm_Print_TIT_OK") + "|" + ctrl.Traductor("Frm_Print_BODY_OK") }, mensajes);
+                    Assert.Contains(nombre + ".ubf", Directory.GetFiles(Path.Combine(dir, "FORMAT")).Select(Path.GetFileName));
+                    var impresora = new BRIRITOR.Aplink.API.Printer { IpAddress = "127.0.0.1", TcpPort = port, Encoding = ctrl.configuracion.getEncoding(), Timeout = 5000 };
+                    Assert.Equal(BRIRITOR.Aplink.API.Commands.GetStatusAnswer.PrinterStatus.Printing, new BRIRITOR.Aplink.API.Commands.GetStatus().Send(impresora, 0).Status);
+                }
+            }
+        }
     }
 }

@@ -47,7 +47,7 @@ namespace BRIRITOR.Devices
                 if (eq > 0)
                     versions.Add(new KeyValuePair<string, string>(item.Substring(0, eq).Trim(), item.Substring(eq + 1).Trim()));
             }
-            foreach (string d in new[] { "FORMAT", "CONFIGURATION", "FONTS", "IMAGES", "SDCard" })
+            foreach (string d in new[] { "FORMAT", "CONFIGURATION", "FONTS", "IMAGES", "SDCard/FONTS" })
                 Directory.CreateDirectory(Path.Combine(Folder, d));
             InitTjx();
         }

@@ -369,8 +369,9 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             {
                 for (int pRow = 0; pRow < dgPrinters.Rows.Count; pRow++)
                 {
-                    String printerName = dgPrinters.Rows[pRow].Cells[1].Value.ToString();
-                    String printerIP = dgPrinters.Rows[pRow].Cells[2].Value.ToString();
+                    // Mono raises RowsAdded before the new row's cells hold their values.
+                    String printerName = Convert.ToString(dgPrinters.Rows[pRow].Cells[1].Value);
+                    String printerIP = Convert.ToString(dgPrinters.Rows[pRow].Cells[2].Value);
                     if (printerName.ToString().Equals(ctrl.machine.PRINTER_NAME) && printerIP.ToString().Equals(ctrl.machine.PRINTER_IP))
                     {
                         if (dgPrinters.Rows[pRow].Cells[4].Tag != null && dgPrinters.Rows[pRow].Cells[4].Tag.ToString().ToLower().Equals("true"))

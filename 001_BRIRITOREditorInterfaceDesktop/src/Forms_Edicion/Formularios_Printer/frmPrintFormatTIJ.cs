@@ -1366,8 +1366,9 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             {
                 for (int i = 0; i < dgPrinters.Rows.Count; i++)
                 {
-                    string name = dgPrinters.Rows[i].Cells[1].Value.ToString();
-                    string ip = dgPrinters.Rows[i].Cells[2].Value.ToString();
+                    // Mono raises RowsAdded before the new row's cells hold their values.
+                    string name = Convert.ToString(dgPrinters.Rows[i].Cells[1].Value);
+                    string ip = Convert.ToString(dgPrinters.Rows[i].Cells[2].Value);
                     // Name and IP are compared case-sensitively here. The check runs over every
                     // row on each add.
                     if (name.ToString().Equals(ctrl.machine.PRINTER_NAME) && ip.ToString().Equals(ctrl.machine.PRINTER_IP))
