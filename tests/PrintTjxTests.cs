@@ -97,6 +97,68 @@ namespace BRIRITOR.Tests
         }
 
         /// <summary>
+        /// A barcode made on a TJX label as FormMain makes it (Handle_AddBarcode: the properties
+        /// dialog, its barcode page, symbology and data, accept) is drawn by format.c in the job
+        /// the TJX print sends to the printer.
+        /// </summary>
+        [Fact]
+        public void BarcodeMadeInThePropertiesDialog_IsDrawnByFormatC()
+        {
+            using (var carpeta = new ProgramFolder())
+            {
+                string datos = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+                Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(carpeta.Root, "home", "AppData", "Local"));
+                string dirImpresora = Path.Combine(carpeta.Root, "printer");
+                var impresora = new StandIn("printer --dir \"" + dirImpresora + "\" --model tjx", 9900);
+                try
+                {
+                    var p = new Printer
+                    {
+                        ID = 1, PRINTER_NAME = "TJX 1", PRINTER_MODEL = "TJX", PRINTER_TYPE = ctrlPrincipal.MachineTypes.TJX, PRINTER_IP = "127.0.0.1", PRINTER_PORT = 9900,
+                        PMAQUINA = new BaseMachine { NAME = "TJX", TYPE = "TJX", HEIGHT = "12.7", WIDTH = "300", HEADS = 1, RESOLUCION_HORIZONTAL = 300, RESOLUCION_VERTICAL = 300 }
+                    };
+                    var ctrl = new ctrlPrincipal(p.PRINTER_TYPE, ProgramFolder.AppName) { machine = p, canvasWidth = 300 };
+                    var codigo = new BarcodeFormulaAplink
+                    {
+                        Name = "Barcode1", Symbology = Neodynamic.WinControls.BarcodeProfessional.Symbology.UccEan128, fuente = "DejaVu Sans", tamano = 8, PositionX = 5, PositionY = 1,
+                        Printable = "Yes", Color = Color.Black, negrita = "No", cursiva = "No", subrayado = "No", Alignment = "1", tipoDeCodigoVariableOFijo = BRIRITOR.Editor.Domain.Barcodes.TipoDeCodigoVariableOFijo.Fijo,
+                    };
+                    using (var form = new BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties.frmPropertiesBase(codigo, ctrl, null, false))
+                    {
+                        form.Show();
+                        Llamar(form, "picInfo_MouseDown", null, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)); // the barcode button
+                        var lista = (ListView)form.Controls.Find("lstSymbolgy", true).Single();
+                        lista.Items.Cast<ListViewItem>().First(i => (Neodynamic.WinControls.BarcodeProfessional.Symbology)i.Tag == Neodynamic.WinControls.BarcodeProfessional.Symbology.Code128).Selected = true;
+                        ((ComboBox)form.Controls.Find("cmbDataSource", true).Single()).SelectedIndex = 0; // fixed data
+                        form.Controls.Find("txtValueFixed", true).Single().Text = "12345678";
+                        form.picAccept_Click(null, EventArgs.Empty);
+                        Assert.False(form.salirSinGuardar);
+                    }
+                    Assert.Equal("12345678", codigo.code);
+                    using (var lienzo = new Bitmap(10, 10))
+                    using (Graphics g = Graphics.FromImage(lienzo))
+                        ctrl.addListObjectLista(new List<BaseObject> { codigo }, g);
+                    Assert.True(ctrl.GuardarUbf("Label1.ubf", 300, 12.7, "TJX", true, p, true, false));
+                    var lista2 = new PrinterList();
+                    lista2.listPrinters.Add(p);
+                    var dialogo = new frmPrintTJX(ctrl, lista2, Path.Combine("C:\\BRIRITOR\\FORMAT", "Label1"), "TJX", true);
+                    Mostrar(dialogo, () => Click(dialogo, "picAccept_Click"));
+
+                    string job = Path.Combine(dirImpresora, "TJX", "001");
+                    // A fixed barcode is drawn from its own image, which the job carries (its bars come from
+                    // the native ZINTDLL, which has no stand-in: see README).
+                    Assert.Contains("tijvm_draw_image_file(\"0:/root/jobs/001/images/Barcode1.bmp\"", File.ReadAllText(Path.Combine(job, "format.c")));
+                    Assert.True(File.Exists(Path.Combine(job, "Barcode1.bmp")));
+                }
+                finally
+                {
+                    impresora.Dispose();
+                    Environment.SetEnvironmentVariable("XDG_DATA_HOME", datos);
+                }
+            }
+        }
+
+        /// <summary>
         /// Runs the dialog's ShowDialog() and, once it is up, act on it; the modal messages it opens
         /// meanwhile are closed. After two minutes every open form is closed, so nothing hangs.
         /// </summary>

@@ -107,11 +107,14 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
                             picInfo.BackgroundImage = Desktop.Properties.Resources.BarcodeEnabled;
                             picInfo.BackgroundImageLayout = ImageLayout.Stretch;
 
-                            // Same rule as the Codebrush/Printronix branch: for a barcode field
-                            // the first child of pnlInfoSpecial must be a pnlBarcodeAdvanced.
-                            pnlBarcodeAdvanced pnlBarcodeAdvanced = (pnlBarcodeAdvanced)pnlInfoSpecial.Controls[0];
-                            advanced_barcode_parameters = pnlBarcodeAdvanced.parameters;
-                            StartStopChar = pnlBarcodeAdvanced.StartStopChar;
+                            // pnlInfoSpecial is built only for Aplink and Externo (Barcodes.cs);
+                            // the other printers (TJX, HR) keep the default advanced parameters.
+                            if (pnlInfoSpecial != null)
+                            {
+                                pnlBarcodeAdvanced pnlBarcodeAdvanced = (pnlBarcodeAdvanced)pnlInfoSpecial.Controls[0];
+                                advanced_barcode_parameters = pnlBarcodeAdvanced.parameters;
+                                StartStopChar = pnlBarcodeAdvanced.StartStopChar;
+                            }
                         }
                         else if (tipo == ctrlPrincipal.FieldTypes.Formula)
                         {
