@@ -28,13 +28,19 @@ namespace BRIRITOR.Tests
     [Collection("Program")]
     public class PrintAplinkTests
     {
+        /// <summary>
+        /// One printer port for the class: 004's EscrituraConvertirUbYEnviarMRXCE.Instance keeps the
+        /// first printer it meets for the same IP, port included.
+        /// </summary>
+        private static readonly int Puerto = StandIn.FreePort();
+
         [Fact]
         public void LitePrint_SendsTheOpenLabelToTheAplinkPrinter_AndReportsSuccess()
         {
             using (var carpeta = new ProgramFolder())
             {
                 string dir = Path.Combine(carpeta.Root, "printer");
-                int port = StandIn.FreePort();
+                int port = Puerto;
                 string stubs = Path.Combine(ProgramFolder.RepoRoot, "stubs");
                 using (new StandIn("printer --dir \"" + dir + "\" --model aplink", port))
                 using (new StandIn(21, "/usr/bin/python3", "\"" + Path.Combine(stubs, "ftp-standin.py") + "\" --host 127.0.0.1 --port 21 --root \"" + dir + "\" --users \"" + Path.Combine(stubs, "data", "ftp-users.txt") + "\""))
@@ -115,7 +121,7 @@ namespace BRIRITOR.Tests
             using (var carpeta = new ProgramFolder())
             {
                 string dir = Path.Combine(carpeta.Root, "printer");
-                int port = StandIn.FreePort();
+                int port = Puerto;
                 string stubs = Path.Combine(ProgramFolder.RepoRoot, "stubs");
                 using (new StandIn("printer --dir \"" + dir + "\" --model aplink", port))
                 using (new StandIn(21, "/usr/bin/python3", "\"" + Path.Combine(stubs, "ftp-standin.py") + "\" --host 127.0.0.1 --port 21 --root \"" + dir + "\" --users \"" + Path.Combine(stubs, "data", "ftp-users.txt") + "\""))
@@ -139,42 +145,38 @@ namespace BRIRITOR.Tests
                     Assert.True(ctrl.GuardarUbf(nombre + ".ubf", ctrl.canvasWidth, 12.7, "Aplink", true, ctrl.machine, true, false));
 
                     var mensajes = new List<string>();
-                    Exception error = null;
-                    var hilo = new Thread(() =>
+                    var dialogo = new frmPrintFormat(ctrl, nombre, "Aplink", true);
+                    // The screen's workers report to its thread, as under the program's Application.Run.
+                    WindowsFormsSynchronizationContext.AutoInstall = false;
+                    SynchronizationContext.SetSynchronizationContext(new ContextoDeVentana(dialogo));
+                    bool aceptado = false;
+                    var inicio = DateTime.Now;
+                    var timer = new System.Windows.Forms.Timer { Interval = 200 };
+                    timer.Tick += (s, e) =>
                     {
-                        try
+                        foreach (var m in Application.OpenForms.OfType<frmMensajeUnicoOk>().Where(f => f.Modal).ToList())
                         {
-                            var dialogo = new frmPrintFormat(ctrl, nombre, "Aplink", true);
-                            bool aceptado = false;
-                            var timer = new System.Windows.Forms.Timer { Interval = 200 };
-                            timer.Tick += (s, e) =>
-                            {
-                                foreach (var m in Application.OpenForms.OfType<frmMensajeUnicoOk>().Where(f => f.Modal).ToList())
-                                {
-                                    mensajes.Add(Campo<Label>(m, "lblTitulo").Text + "|" + Campo<Label>(m, "lblCuerpo").Text);
-                                    m.Close();
-                                }
-                                // Accept shows once the printer grid and the format list are filled.
-                                if (!aceptado && Campo<PictureBox>(dialogo, "picAccept").Visible)
-                                {
-                                    aceptado = true;
-                                    dialogo.BeginInvoke(new Action(() => Click(dialogo, "picAccept_Click")));
-                                }
-                            };
-                            timer.Start();
-                            dialogo.ShowDialog();
-                            timer.Dispose();
+                            mensajes.Add(Campo<Label>(m, "lblTitulo").Text + "|" + Campo<Label>(m, "lblCuerpo").Text);
+                            m.Close();
                         }
-                        catch (Exception ex) { error = ex; }
-                    }) { IsBackground = true };
-                    hilo.SetApartmentState(ApartmentState.STA);
-                    hilo.Start();
-                    if (!hilo.Join(TimeSpan.FromSeconds(60)))
+                        if (!aceptado && DateTime.Now - inicio > TimeSpan.FromSeconds(60))
+                            dialogo.Close();
+                        // Accept shows once the printer grid and the format list are filled.
+                        else if (!aceptado && Campo<PictureBox>(dialogo, "picAccept").Visible)
+                        {
+                            aceptado = true;
+                            dialogo.BeginInvoke(new Action(() => Click(dialogo, "picAccept_Click")));
+                        }
+                    };
+                    timer.Start();
+                    try { dialogo.ShowDialog(); }
+                    finally
                     {
-                        Application.OpenForms.OfType<frmPrintFormat>().ToList().ForEach(f => f.BeginInvoke(new Action(f.Close)));
-                        Assert.True(false, "the Pro print screen showed no Accept within 60 s");
+                        timer.Dispose();
+                        WindowsFormsSynchronizationContext.AutoInstall = true;
+                        SynchronizationContext.SetSynchronizationContext(null);
                     }
-                    Assert.Null(error);
+                    Assert.True(aceptado, "the Pro print screen showed no Accept within 60 s");
 
                     Assert.Equal(new[] { ctrl.Traductor("Frm_Print_TIT_OK") + "|" + ctrl.Traductor("Frm_Print_BODY_OK") }, mensajes);
                     Assert.Contains(nombre + ".ubf", Directory.GetFiles(Path.Combine(dir, "FORMAT")).Select(Path.GetFileName));
@@ -182,6 +184,18 @@ namespace BRIRITOR.Tests
                     Assert.Equal(BRIRITOR.Aplink.API.Commands.GetStatusAnswer.PrinterStatus.Printing, new BRIRITOR.Aplink.API.Commands.GetStatus().Send(impresora, 0).Status);
                 }
             }
+        }
+
+        /// <summary>
+        /// Posts to the window's own thread (Mono's WindowsFormsSynchronizationContext posts to the
+        /// first thread that used it, here another test's); as in ManagementScreensTests.
+        /// </summary>
+        private sealed class ContextoDeVentana : SynchronizationContext
+        {
+            private readonly Control ventana;
+            public ContextoDeVentana(Control ventana) { this.ventana = ventana; ventana.CreateControl(); }
+            public override void Post(SendOrPostCallback d, object state) { ventana.BeginInvoke(d, state); }
+            public override void Send(SendOrPostCallback d, object state) { ventana.Invoke(d, state); }
         }
     }
 }

@@ -159,6 +159,53 @@ namespace BRIRITOR.Tests
         }
 
         /// <summary>
+        /// The TJX format list as FormMain opens it: Import of a job the printer holds under a
+        /// mixed-case name (H6TJX) fetches the label and names the local file FormMain opens.
+        /// </summary>
+        [Fact]
+        public void FormatListImport_FindsTheFetchedLabelUnderItsOwnName()
+        {
+            using (var carpeta = new ProgramFolder())
+            {
+                string datos = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+                Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(carpeta.Root, "home", "AppData", "Local"));
+                string dirImpresora = Path.Combine(carpeta.Root, "printer");
+                var impresora = new StandIn("printer --dir \"" + dirImpresora + "\" --model tjx", 9900);
+                try
+                {
+                    var p = new Printer
+                    {
+                        ID = 1, PRINTER_NAME = "TJX 1", PRINTER_MODEL = "TJX", PRINTER_TYPE = ctrlPrincipal.MachineTypes.TJX, PRINTER_IP = "127.0.0.1", PRINTER_PORT = 9900,
+                        PMAQUINA = new BaseMachine { NAME = "TJX", TYPE = "TJX", HEIGHT = "12.7", WIDTH = "300", HEADS = 1, RESOLUCION_HORIZONTAL = 300, RESOLUCION_VERTICAL = 300 }
+                    };
+                    var ctrl = new ctrlPrincipal(p.PRINTER_TYPE, ProgramFolder.AppName) { machine = p, canvasWidth = 300 };
+                    using (var lienzo = new Bitmap(10, 10))
+                    using (Graphics g = Graphics.FromImage(lienzo))
+                        ctrl.addListObjectLista(new List<BaseObject> { new TextLiteralAplink { Name = "Lote", text = "LOTE 42", fuente = "DejaVu Sans", tamano = 12, PositionX = 2, PositionY = 2, Printable = "Yes", Color = Color.Black } }, g);
+                    // The printer holds the label in its first job folder (saved here, then moved there).
+                    Assert.True(ctrl.GuardarUbf("H6TJX.ubf", 300, 12.7, "TJX", true, p, true, false));
+                    Directory.CreateDirectory(Path.Combine(dirImpresora, "TJX", "001", "images"));
+                    File.Move("C:/BRIRITOR/FORMAT/H6TJX.ubf", Path.Combine(dirImpresora, "TJX", "001", "H6TJX.ubf"));
+
+                    var lista = new BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.ListaDeFormatosTIJ.frmListaFormatosTIJ(ctrl);
+                    Mostrar(lista, () =>
+                    {
+                        Campo<TreeView>(lista, "treeArbolDirectoriosMaquina").Nodes[0].Nodes[0].Checked = true;
+                        Click(lista, "picImortarFormato_Click");
+                    });
+                    Assert.True(lista.salirEImportar);
+                    Assert.Equal(new[] { "C:/BRIRITOR/FORMAT/H6TJX.ubf" }, lista.ficherosAAbrir);
+                    Assert.True(File.Exists(lista.ficherosAAbrir[0]));
+                }
+                finally
+                {
+                    impresora.Dispose();
+                    Environment.SetEnvironmentVariable("XDG_DATA_HOME", datos);
+                }
+            }
+        }
+
+        /// <summary>
         /// Runs the dialog's ShowDialog() and, once it is up, act on it; the modal messages it opens
         /// meanwhile are closed. After two minutes every open form is closed, so nothing hangs.
         /// </summary>

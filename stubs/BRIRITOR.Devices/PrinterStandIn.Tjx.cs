@@ -62,6 +62,7 @@ namespace BRIRITOR.Devices
             string p = (path ?? "").Replace('\\', '/');
             int colon = p.IndexOf(':');
             if (colon >= 0) p = p.Substring(colon + 1);
+            if (p.TrimStart('/').StartsWith("root/jobs")) p = p.TrimStart('/').Substring("root/jobs".Length); // the jobs are <folder>/TJX/<job id>
             string result = Path.Combine(Folder, "TJX");
             foreach (string part in p.Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries))
                 if (part != "." && part != "..")
@@ -213,7 +214,8 @@ namespace BRIRITOR.Devices
                     string dir = TjxPath(Attr(cmd, "path"));
                     if (!Directory.Exists(dir))
                         return No(tag, "Path not found");
-                    return Reply(tag, "OK", null, string.Concat(Directory.GetFileSystemEntries(dir).OrderBy(e => e).Select(e => "<PATH Name=\"" + Esc(Path.GetFileName(e)) + "\"/>")));
+                    // Each entry as the full printer path, as 001's format list (TJX_UBT20 branch) reads it.
+                    return Reply(tag, "OK", null, string.Concat(Directory.GetFileSystemEntries(dir).OrderBy(e => e).Select(e => "<PATH Name=\"" + Esc(Attr(cmd, "path").TrimEnd('/') + "/" + Path.GetFileName(e)) + "\"/>")));
                 case "DELETE_FILE":
                     string target2 = TjxPath(Attr(cmd, "path"));
                     if (!File.Exists(target2))

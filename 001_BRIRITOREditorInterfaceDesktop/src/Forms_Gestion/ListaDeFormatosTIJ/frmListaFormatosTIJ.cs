@@ -825,9 +825,10 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.ListaDeFormatosTIJ
                 AbrirFicheros = true;
                 string[] resultSplitSelectedNamePath = nodo.Text.Split(',');
                 // The local name is the node text up to the first comma, so "label, 600 dpi" opens
-                // label.ubf. The node text is lower case while the file keeps the device's case.
-                // The Windows file system compares names without case, so the lookup still
-                // matches.
+                // label.ubf. The node text is lower case while the file keeps the device's case,
+                // so the name is taken from the file that matches it without case (a case-sensitive
+                // file system, as under Mono, finds no other).
+                resultSplitSelectedNamePath[0] = Directory.GetFiles("C:/BRIRITOR/FORMAT", "*.ubf").Select(Path.GetFileNameWithoutExtension).FirstOrDefault(f => f.ToLower().Equals(resultSplitSelectedNamePath[0])) ?? resultSplitSelectedNamePath[0];
                 if (File.Exists("C:/BRIRITOR/FORMAT/" + resultSplitSelectedNamePath[0].ToString() + ".ubf"))
                 {
                     string[] lineasFicheroUbf = File.ReadAllLines("C:/BRIRITOR/FORMAT/" + resultSplitSelectedNamePath[0].ToString() + ".ubf");
