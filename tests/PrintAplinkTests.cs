@@ -11,6 +11,7 @@ using System.Windows.Forms;
 using BRIRITOR.Editor.Control;
 using BRIRITOR.Editor.Domain;
 using BRIRITOR.Editor.Domain.Base_Objects;
+using BRIRITOR.Editor.Domain.Barcodes;
 using BRIRITOR.Editor.Persistance;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
@@ -61,9 +62,10 @@ namespace BRIRITOR.Tests
                     var texto = (TextLiteralAplink)ctrl.CrearObjetoFixedText();
                     texto.text = "LOTE 42"; texto.fuente = "DejaVu Sans"; texto.tamano = 12; texto.PositionX = 10; texto.PositionY = 5;
                     texto.Printable = "Yes"; texto.Color = System.Drawing.Color.Black; texto.negrita = "No"; texto.cursiva = "No"; texto.subrayado = "No"; texto.inverso = "No";
+                    var codigo = Codigo();
                     using (var lienzo = new System.Drawing.Bitmap(10, 10))
                     using (var g = System.Drawing.Graphics.FromImage(lienzo))
-                        ctrl.addListObjectLista(new List<BaseObject> { texto }, g);
+                        ctrl.addListObjectLista(new List<BaseObject> { texto, codigo }, g);
                     string nombre = "Etiqueta" + Guid.NewGuid().ToString("N").Substring(0, 6);
 
                     // The dialog runs on its own thread so that a hang fails the test instead of the run.
@@ -104,6 +106,10 @@ namespace BRIRITOR.Tests
 
                     Assert.Equal(new[] { ctrl.Traductor("Frm_Print_TIT_OK") + "|" + ctrl.Traductor("Frm_Print_BODY_OK") }, mensajes);
                     Assert.Contains(nombre + ".ubf", Directory.GetFiles(Path.Combine(dir, "FORMAT")).Select(Path.GetFileName));
+                    // The printer holds the text and the barcode, the barcode as its image.
+                    string recibido = File.ReadAllText(Path.Combine(dir, "FORMAT", nombre + ".ubf"));
+                    Assert.Contains("<TEXTO_FIJO>LOTE 42</TEXTO_FIJO>", recibido);
+                    Assert.Matches("<CLASE_CAMPO>03</CLASE_CAMPO>.*<DATOS_GRAFICO>[A-Za-z0-9+/=]+</DATOS_GRAFICO>", recibido);
                     var impresora = new BRIRITOR.Aplink.API.Printer { IpAddress = "127.0.0.1", TcpPort = port, Encoding = ctrl.configuracion.getEncoding(), Timeout = 5000 };
                     Assert.Equal(BRIRITOR.Aplink.API.Commands.GetStatusAnswer.PrinterStatus.Printing, new BRIRITOR.Aplink.API.Commands.GetStatus().Send(impresora, 0).Status);
                 }
@@ -137,9 +143,10 @@ namespace BRIRITOR.Tests
                     var texto = (TextLiteralAplink)ctrl.CrearObjetoFixedText();
                     texto.text = "LOTE 42"; texto.fuente = "DejaVu Sans"; texto.tamano = 12; texto.PositionX = 10; texto.PositionY = 5;
                     texto.Printable = "Yes"; texto.Color = System.Drawing.Color.Black; texto.negrita = "No"; texto.cursiva = "No"; texto.subrayado = "No"; texto.inverso = "No";
+                    var codigo = Codigo();
                     using (var lienzo = new System.Drawing.Bitmap(10, 10))
                     using (var g = System.Drawing.Graphics.FromImage(lienzo))
-                        ctrl.addListObjectLista(new List<BaseObject> { texto }, g);
+                        ctrl.addListObjectLista(new List<BaseObject> { texto, codigo }, g);
                     string nombre = "Etiqueta" + Guid.NewGuid().ToString("N").Substring(0, 6);
                     // FormMain saves the label (Handle_SaveLabel) before the screen opens.
                     Assert.True(ctrl.GuardarUbf(nombre + ".ubf", ctrl.canvasWidth, 12.7, "Aplink", true, ctrl.machine, true, false));
@@ -180,10 +187,28 @@ namespace BRIRITOR.Tests
 
                     Assert.Equal(new[] { ctrl.Traductor("Frm_Print_TIT_OK") + "|" + ctrl.Traductor("Frm_Print_BODY_OK") }, mensajes);
                     Assert.Contains(nombre + ".ubf", Directory.GetFiles(Path.Combine(dir, "FORMAT")).Select(Path.GetFileName));
+                    // The printer holds the text and the barcode, the barcode as its image.
+                    string recibido = File.ReadAllText(Path.Combine(dir, "FORMAT", nombre + ".ubf"));
+                    Assert.Contains("<TEXTO_FIJO>LOTE 42</TEXTO_FIJO>", recibido);
+                    Assert.Matches("<CLASE_CAMPO>03</CLASE_CAMPO>.*<DATOS_GRAFICO>[A-Za-z0-9+/=]+</DATOS_GRAFICO>", recibido);
                     var impresora = new BRIRITOR.Aplink.API.Printer { IpAddress = "127.0.0.1", TcpPort = port, Encoding = ctrl.configuracion.getEncoding(), Timeout = 5000 };
                     Assert.Equal(BRIRITOR.Aplink.API.Commands.GetStatusAnswer.PrinterStatus.Printing, new BRIRITOR.Aplink.API.Commands.GetStatus().Send(impresora, 0).Status);
                 }
             }
+        }
+
+        /// <summary>
+        /// A fixed Code 128 barcode as the properties dialog leaves it (Handle_AddBarcode, Fixed data,
+        /// "send as fixed image" on, as the dialog forces it for the GS1 DataBar and composite codes).
+        /// </summary>
+        private static BarcodeFormulaAplink Codigo()
+        {
+            return new BarcodeFormulaAplink
+            {
+                code = "12345678", Symbology = Neodynamic.WinControls.BarcodeProfessional.Symbology.Code128, BarWidth = 1, BarHeight = 8,
+                tipoDeCodigoVariableOFijo = TipoDeCodigoVariableOFijo.Fijo, fuente = "DejaVu Sans", tamano = 10, PositionX = 10, PositionY = 30,
+                Printable = "Yes", Color = System.Drawing.Color.Black, negrita = "No", cursiva = "No", subrayado = "No", enviarComoImagenFija = true,
+            };
         }
 
         /// <summary>

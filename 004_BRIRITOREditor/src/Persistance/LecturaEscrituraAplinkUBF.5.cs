@@ -2189,28 +2189,28 @@ namespace BRIRITOR.Editor.Persistance
                                 // to the same path can fail. The catch then writes a new
                                 // timestamped file and points the object at it, so the path on the
                                 // object can change during a save.
-                                Bitmap bmp = new Bitmap(((TextLiteralAplink)(object)objeto).enviarComoImagenFijaPath);
-                                String archivo = System.IO.Path.GetFileName(((TextLiteralAplink)(object)objeto).enviarComoImagenFijaPath);
+                                Bitmap bmp = new Bitmap(((TextObject)(object)objeto).enviarComoImagenFijaPath);
+                                String archivo = System.IO.Path.GetFileName(((TextObject)(object)objeto).enviarComoImagenFijaPath);
                                 Bitmap grayScale = BitmapConverter.ConvertBitmap(bmp, BitmapConverter.ConversionAlgorithm.None);
 
                                 BitmapConverter.VaryQualityLevel(grayScale).SetResolution(600, 600);
 
                                 try
                                 {
-                                    grayScale.Save(((TextLiteralAplink)(object)objeto).enviarComoImagenFijaPath, System.Drawing.Imaging.ImageFormat.Bmp);
+                                    grayScale.Save(((TextObject)(object)objeto).enviarComoImagenFijaPath, System.Drawing.Imaging.ImageFormat.Bmp);
                                 }
                                 catch
                                 {
                                     DateTime fecha = DateTime.Now;
                                     archivo = fecha.ToString("ddMMyyyyHHmmssfff");
-                                    ((TextLiteralAplink)(object)objeto).enviarComoImagenFijaPath = @"C:/BRIRITOR/IMAGES/" + archivo + ".bmp";
-                                    grayScale.Save(((TextLiteralAplink)(object)objeto).enviarComoImagenFijaPath, System.Drawing.Imaging.ImageFormat.Bmp);
+                                    ((TextObject)(object)objeto).enviarComoImagenFijaPath = @"C:/BRIRITOR/IMAGES/" + archivo + ".bmp";
+                                    grayScale.Save(((TextObject)(object)objeto).enviarComoImagenFijaPath, System.Drawing.Imaging.ImageFormat.Bmp);
 
                                 }
 
 
-                                nodoNCampo.AppendChild(crearNodo(doc, NombreGrafico, ((TextLiteralAplink)objeto).enviarComoImagenFijaPath));
-                                nodoNCampo.AppendChild(crearNodo(doc, Texto, ((TextLiteralAplink)(object)objeto).enviarComoImagenFijaPath));
+                                nodoNCampo.AppendChild(crearNodo(doc, NombreGrafico, ((TextObject)(object)objeto).enviarComoImagenFijaPath));
+                                nodoNCampo.AppendChild(crearNodo(doc, Texto, ((TextObject)(object)objeto).enviarComoImagenFijaPath));
                                 nodoNCampo.AppendChild(crearNodo(doc, NombreVariable, objeto.Name));
 
                                 nodoNCampo.AppendChild(crearNodo(doc, Redimensionada, "true"));
