@@ -11,6 +11,7 @@ using System.Windows.Forms;
 using BRIRITOR.Editor.Control;
 using BRIRITOR.Editor.Domain;
 using BRIRITOR.Editor.Domain.Base_Objects;
+using BRIRITOR.Editor.Domain.Barcodes;
 using BRIRITOR.Editor.Persistance;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
@@ -28,13 +29,19 @@ namespace BRIRITOR.Tests
     [Collection("Program")]
     public class PrintAplinkTests
     {
+        /// <summary>
+        /// One printer port for the class: 004's EscrituraConvertirUbYEnviarMRXCE.Instance keeps the
+        /// first printer it meets for the same IP, port included.
+        /// </summary>
+        private static readonly int Puerto = StandIn.FreePort();
+
         [Fact]
         public void LitePrint_SendsTheOpenLabelToTheAplinkPrinter_AndReportsSuccess()
         {
             using (var carpeta = new ProgramFolder())
             {
                 string dir = Path.Combine(carpeta.Root, "printer");
-                int port = StandIn.FreePort();
+                int port = Puerto;
                 string stubs = Path.Combine(ProgramFolder.RepoRoot, "stubs");
                 using (new StandIn("printer --dir \"" + dir + "\" --model aplink", port))
                 using (new StandIn(21, "/usr/bin/python3", "\"" + Path.Combine(stubs, "ftp-standin.py") + "\" --host 127.0.0.1 --port 21 --root \"" + dir + "\" --users \"" + Path.Combine(stubs, "data", "ftp-users.txt") + "\""))
@@ -55,9 +62,10 @@ namespace BRIRITOR.Tests
                     var texto = (TextLiteralAplink)ctrl.CrearObjetoFixedText();
                     texto.text = "LOTE 42"; texto.fuente = "DejaVu Sans"; texto.tamano = 12; texto.PositionX = 10; texto.PositionY = 5;
                     texto.Printable = "Yes"; texto.Color = System.Drawing.Color.Black; texto.negrita = "No"; texto.cursiva = "No"; texto.subrayado = "No"; texto.inverso = "No";
+                    var codigo = Codigo();
                     using (var lienzo = new System.Drawing.Bitmap(10, 10))
                     using (var g = System.Drawing.Graphics.FromImage(lienzo))
-                        ctrl.addListObjectLista(new List<BaseObject> { texto }, g);
+                        ctrl.addListObjectLista(new List<BaseObject> { texto, codigo }, g);
                     string nombre = "Etiqueta" + Guid.NewGuid().ToString("N").Substring(0, 6);
 
                     // The dialog runs on its own thread so that a hang fails the test instead of the run.
@@ -98,10 +106,121 @@ namespace BRIRITOR.Tests
 
                     Assert.Equal(new[] { ctrl.Traductor("Frm_Print_TIT_OK") + "|" + ctrl.Traductor("Frm_Print_BODY_OK") }, mensajes);
                     Assert.Contains(nombre + ".ubf", Directory.GetFiles(Path.Combine(dir, "FORMAT")).Select(Path.GetFileName));
+                    // The printer holds the text and the barcode, the barcode as its image.
+                    string recibido = File.ReadAllText(Path.Combine(dir, "FORMAT", nombre + ".ubf"));
+                    Assert.Contains("<TEXTO_FIJO>LOTE 42</TEXTO_FIJO>", recibido);
+                    Assert.Matches("<CLASE_CAMPO>03</CLASE_CAMPO>.*<DATOS_GRAFICO>[A-Za-z0-9+/=]+</DATOS_GRAFICO>", recibido);
                     var impresora = new BRIRITOR.Aplink.API.Printer { IpAddress = "127.0.0.1", TcpPort = port, Encoding = ctrl.configuracion.getEncoding(), Timeout = 5000 };
                     Assert.Equal(BRIRITOR.Aplink.API.Commands.GetStatusAnswer.PrinterStatus.Printing, new BRIRITOR.Aplink.API.Commands.GetStatus().Send(impresora, 0).Status);
                 }
             }
+        }
+
+        /// <summary>
+        /// The Pro print screen (frmPrintFormat), opened directly as FormMain opens it behind the
+        /// dongle check once the label is saved: the printer grid fills, Accept shows, and the
+        /// saved format reaches the printer, which prints it.
+        /// </summary>
+        [Fact]
+        public void ProPrint_ShowsThePrinter_AndSendsTheSavedLabelToTheAplinkPrinter()
+        {
+            using (var carpeta = new ProgramFolder())
+            {
+                string dir = Path.Combine(carpeta.Root, "printer");
+                int port = Puerto;
+                string stubs = Path.Combine(ProgramFolder.RepoRoot, "stubs");
+                using (new StandIn("printer --dir \"" + dir + "\" --model aplink", port))
+                using (new StandIn(21, "/usr/bin/python3", "\"" + Path.Combine(stubs, "ftp-standin.py") + "\" --host 127.0.0.1 --port 21 --root \"" + dir + "\" --users \"" + Path.Combine(stubs, "data", "ftp-users.txt") + "\""))
+                {
+                    var escritura = new LecturaEscriturArchivoPrintersXML();
+                    PrinterList lista = escritura.Load(ProgramFolder.AppName);
+                    lista.listPrinters[0].PRINTER_PORT = port;
+                    escritura.setListaDeImpresoras(lista.listPrinters);
+                    escritura.Save(ProgramFolder.AppName);
+                    var ctrl = new ctrlPrincipal(ctrlPrincipal.MachineTypes.Aplink, ProgramFolder.AppName);
+                    ctrl.machine = new LecturaEscriturArchivoPrintersXML().Load(ProgramFolder.AppName).listPrinters[0];
+                    ctrl.machine.PMAQUINA.TYPE = ctrl.machine.PRINTER_TYPE.ToString();
+                    var texto = (TextLiteralAplink)ctrl.CrearObjetoFixedText();
+                    texto.text = "LOTE 42"; texto.fuente = "DejaVu Sans"; texto.tamano = 12; texto.PositionX = 10; texto.PositionY = 5;
+                    texto.Printable = "Yes"; texto.Color = System.Drawing.Color.Black; texto.negrita = "No"; texto.cursiva = "No"; texto.subrayado = "No"; texto.inverso = "No";
+                    var codigo = Codigo();
+                    using (var lienzo = new System.Drawing.Bitmap(10, 10))
+                    using (var g = System.Drawing.Graphics.FromImage(lienzo))
+                        ctrl.addListObjectLista(new List<BaseObject> { texto, codigo }, g);
+                    string nombre = "Etiqueta" + Guid.NewGuid().ToString("N").Substring(0, 6);
+                    // FormMain saves the label (Handle_SaveLabel) before the screen opens.
+                    Assert.True(ctrl.GuardarUbf(nombre + ".ubf", ctrl.canvasWidth, 12.7, "Aplink", true, ctrl.machine, true, false));
+
+                    var mensajes = new List<string>();
+                    var dialogo = new frmPrintFormat(ctrl, nombre, "Aplink", true);
+                    // The screen's workers report to its thread, as under the program's Application.Run.
+                    WindowsFormsSynchronizationContext.AutoInstall = false;
+                    SynchronizationContext.SetSynchronizationContext(new ContextoDeVentana(dialogo));
+                    bool aceptado = false;
+                    var inicio = DateTime.Now;
+                    var timer = new System.Windows.Forms.Timer { Interval = 200 };
+                    timer.Tick += (s, e) =>
+                    {
+                        foreach (var m in Application.OpenForms.OfType<frmMensajeUnicoOk>().Where(f => f.Modal).ToList())
+                        {
+                            mensajes.Add(Campo<Label>(m, "lblTitulo").Text + "|" + Campo<Label>(m, "lblCuerpo").Text);
+                            m.Close();
+                        }
+                        if (!aceptado && DateTime.Now - inicio > TimeSpan.FromSeconds(60))
+                            dialogo.Close();
+                        // Accept shows once the printer grid and the format list are filled.
+                        else if (!aceptado && Campo<PictureBox>(dialogo, "picAccept").Visible)
+                        {
+                            aceptado = true;
+                            dialogo.BeginInvoke(new Action(() => Click(dialogo, "picAccept_Click")));
+                        }
+                    };
+                    timer.Start();
+                    try { dialogo.ShowDialog(); }
+                    finally
+                    {
+                        timer.Dispose();
+                        WindowsFormsSynchronizationContext.AutoInstall = true;
+                        SynchronizationContext.SetSynchronizationContext(null);
+                    }
+                    Assert.True(aceptado, "the Pro print screen showed no Accept within 60 s");
+
+                    Assert.Equal(new[] { ctrl.Traductor("Frm_Print_TIT_OK") + "|" + ctrl.Traductor("Frm_Print_BODY_OK") }, mensajes);
+                    Assert.Contains(nombre + ".ubf", Directory.GetFiles(Path.Combine(dir, "FORMAT")).Select(Path.GetFileName));
+                    // The printer holds the text and the barcode, the barcode as its image.
+                    string recibido = File.ReadAllText(Path.Combine(dir, "FORMAT", nombre + ".ubf"));
+                    Assert.Contains("<TEXTO_FIJO>LOTE 42</TEXTO_FIJO>", recibido);
+                    Assert.Matches("<CLASE_CAMPO>03</CLASE_CAMPO>.*<DATOS_GRAFICO>[A-Za-z0-9+/=]+</DATOS_GRAFICO>", recibido);
+                    var impresora = new BRIRITOR.Aplink.API.Printer { IpAddress = "127.0.0.1", TcpPort = port, Encoding = ctrl.configuracion.getEncoding(), Timeout = 5000 };
+                    Assert.Equal(BRIRITOR.Aplink.API.Commands.GetStatusAnswer.PrinterStatus.Printing, new BRIRITOR.Aplink.API.Commands.GetStatus().Send(impresora, 0).Status);
+                }
+            }
+        }
+
+        /// <summary>
+        /// A fixed Code 128 barcode as the properties dialog leaves it (Handle_AddBarcode, Fixed data,
+        /// "send as fixed image" on, as the dialog forces it for the GS1 DataBar and composite codes).
+        /// </summary>
+        private static BarcodeFormulaAplink Codigo()
+        {
+            return new BarcodeFormulaAplink
+            {
+                code = "12345678", Symbology = Neodynamic.WinControls.BarcodeProfessional.Symbology.Code128, BarWidth = 1, BarHeight = 8,
+                tipoDeCodigoVariableOFijo = TipoDeCodigoVariableOFijo.Fijo, fuente = "DejaVu Sans", tamano = 10, PositionX = 10, PositionY = 30,
+                Printable = "Yes", Color = System.Drawing.Color.Black, negrita = "No", cursiva = "No", subrayado = "No", enviarComoImagenFija = true,
+            };
+        }
+
+        /// <summary>
+        /// Posts to the window's own thread (Mono's WindowsFormsSynchronizationContext posts to the
+        /// first thread that used it, here another test's); as in ManagementScreensTests.
+        /// </summary>
+        private sealed class ContextoDeVentana : SynchronizationContext
+        {
+            private readonly Control ventana;
+            public ContextoDeVentana(Control ventana) { this.ventana = ventana; ventana.CreateControl(); }
+            public override void Post(SendOrPostCallback d, object state) { ventana.BeginInvoke(d, state); }
+            public override void Send(SendOrPostCallback d, object state) { ventana.Invoke(d, state); }
         }
     }
 }

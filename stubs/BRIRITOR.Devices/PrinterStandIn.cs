@@ -47,8 +47,8 @@ namespace BRIRITOR.Devices
                 if (eq > 0)
                     versions.Add(new KeyValuePair<string, string>(item.Substring(0, eq).Trim(), item.Substring(eq + 1).Trim()));
             }
-            // SDCARD/FONTS, and FFSDISK/FONTS when the card refuses: where an LCX's fonts go (frmFontUploader); SDCARD also takes its keyboards (frmDownloadKeyboardsLCX).
-            foreach (string d in new[] { "FORMAT", "CONFIGURATION", "FONTS", "IMAGES", "SDCard", "SDCARD/FONTS", "FFSDISK/FONTS" })
+            // SDCARD/FONTS, and FFSDISK/FONTS when the card refuses: where an LCX's fonts go (frmFontUploader); SDCARD also takes its keyboards (frmDownloadKeyboardsLCX); the Pro print looks in SDCard/FONTS (frmPrintFormat).
+            foreach (string d in new[] { "FORMAT", "CONFIGURATION", "FONTS", "IMAGES", "SDCard/FONTS", "SDCARD/FONTS", "FFSDISK/FONTS" })
                 Directory.CreateDirectory(Path.Combine(Folder, d));
             InitTjx();
         }
