@@ -365,6 +365,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
             this.treeDataSources.DrawMode = TreeViewDrawMode.OwnerDrawText;
             this.treeDataSources.DrawNode += new DrawTreeNodeEventHandler(this.treeDataSources_DrawNode);
 
+            this.ctrl.cargarListaDeUltimosFormatos();
             cargarUltimosFormatos();
             this.AutoScaleMode = AutoScaleMode.Dpi;
 

@@ -536,26 +536,7 @@ namespace BRIRITOR.Editor.Control
                     this.lstUltimosFormatos = lstAux;
                 }
 
-                string ProductName = string.Empty;
-                object[] attributes = System.Reflection.Assembly.GetExecutingAssembly().GetCustomAttributes(typeof(System.Reflection.AssemblyProductAttribute), false);
-                if (attributes.Length == 0)
-                {
-                    ProductName = System.Reflection.Assembly.GetEntryAssembly().GetName().Name;
-                }
-                else
-                {
-                    ProductName = ((System.Reflection.AssemblyProductAttribute)attributes[0]).Product;
-                }
-                string rutaPadre = Directory.GetParent(
-                          Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData)
-                        ).FullName;
-                if (rutaPadre.Contains("AppData"))
-                    rutaPadre = rutaPadre.Replace("AppData", "");
-                string rutaTotal = Path.Combine(rutaPadre, ProductName.ToString());
-                if (rutaTotal.Contains("BRIRITOR.Editor.Core"))
-                    rutaTotal = rutaTotal.Replace("BRIRITOR.Editor.Core", "");
-                rutaTotal = Path.Combine(rutaTotal, "BRIRITOR Designer");
-                LecturaEscrituraFicheroConfiguacionVersionEscritorio obj = new LecturaEscrituraFicheroConfiguacionVersionEscritorio(rutaTotal);
+                LecturaEscrituraFicheroConfiguacionVersionEscritorio obj = getConfiguracio();
                 try
                 {
                     obj.setUltimosFormatos(this.lstUltimosFormatos);
@@ -575,26 +556,7 @@ namespace BRIRITOR.Editor.Control
         public void cargarListaDeUltimosFormatos()
         {
             Log.Debug("INI: " + System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + System.Reflection.MethodBase.GetCurrentMethod().Name);
-            string ProductName = string.Empty;
-            object[] attributes = System.Reflection.Assembly.GetExecutingAssembly().GetCustomAttributes(typeof(System.Reflection.AssemblyProductAttribute), false);
-            if (attributes.Length == 0)
-            {
-                ProductName = System.Reflection.Assembly.GetEntryAssembly().GetName().Name;
-            }
-            else
-            {
-                ProductName = ((System.Reflection.AssemblyProductAttribute)attributes[0]).Product;
-            }
-            string rutaPadre = Directory.GetParent(
-                      Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData)
-                    ).FullName;
-            if (rutaPadre.Contains("AppData"))
-                rutaPadre = rutaPadre.Replace("AppData", "");
-            string rutaTotal = Path.Combine(rutaPadre, ProductName.ToString());
-            if (rutaTotal.Contains("BRIRITOR.Editor.Core"))
-                rutaTotal = rutaTotal.Replace("BRIRITOR.Editor.Core", "");
-            rutaTotal = Path.Combine(rutaTotal, "BRIRITOR Designer");
-            LecturaEscrituraFicheroConfiguacionVersionEscritorio obj = new LecturaEscrituraFicheroConfiguacionVersionEscritorio(rutaTotal);
+            LecturaEscrituraFicheroConfiguacionVersionEscritorio obj = getConfiguracio();
             this.lstUltimosFormatos = obj.getUltimosFormatos();
             Log.Debug("FIN: " + System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + System.Reflection.MethodBase.GetCurrentMethod().Name);
         }
