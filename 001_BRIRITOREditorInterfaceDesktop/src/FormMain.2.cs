@@ -763,13 +763,13 @@ namespace BRIRITOR.Editor.Interface.Desktop
                 if (File.Exists(Path.Combine(carpetaDestino, fichIdioma)))
                 {
                     // The copy next to the executable is compared with the one in the user folder.
-                    // If the installed copy was created later, the language is reloaded with the
+                    // If the user-folder copy was created later, the language is reloaded with the
                     // user-folder path. A missing installed file gives the earliest file time
-                    // rather than an exception, so nothing changes.
+                    // rather than an exception, so a language only in the user folder is loaded.
                     DateTime fecha = File.GetCreationTime(Path.Combine(Path.Combine(GetRunningPath(), "LANG"), fichIdioma));
                     string fichLang = Path.Combine(carpetaDestino, fichIdioma);
                     DateTime fecha2 = File.GetCreationTime(fichLang);
-                    if (fecha>fecha2)
+                    if (fecha2>fecha)
                     {
                         ctrl.CambiarIdiomaAplicacion(strIdioma, fichLang);
                     }

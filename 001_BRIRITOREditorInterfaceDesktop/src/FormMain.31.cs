@@ -116,7 +116,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
         private void CheckearElIdiomaEnLaListaDeIdiomas(string idioma) {
 
             List<string> lista = ctrl.ListaDeTodosLosIdiomasDisponibles();
-            string[] arr = new string[2];
+            string[] arr = new string[] { idioma, idioma };
             for (int i = 0; i < lista.Count; i++) {
                 string[] spl = lista[i].Split(new Char[] { ',' });
                 if (idioma.ToLower().Equals(spl[0].ToLower()) || idioma.ToLower().Equals(spl[1].ToLower())) {
