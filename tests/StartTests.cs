@@ -1,10 +1,15 @@
+using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using BRIRITOR.Editor.Control;
+using BRIRITOR.Editor.Domain;
 using BRIRITOR.Editor.Interface.Desktop;
+using BRIRITOR.Editor.Interface.Desktop.Keyboards;
 using BRIRITOR.Editor.Persistance;
 using GenericCanvas;
 using Xunit;
@@ -79,6 +84,107 @@ namespace BRIRITOR.Tests
             }
         }
 
+        /// <summary>
+        /// File > Save adds the label to File's recent list (setUltimosFormatos, into the profile's
+        /// Configuration.xml); the next start reads the list back (cargarListaDeUltimosFormatos) and
+        /// its entry names the saved label. (Clicking it is not tried here: under Mono, AbrirFormato's
+        /// tree refresh can wait forever on X events that clsLongProcess's dialog thread takes.)
+        /// </summary>
+        [Fact]
+        public void ALabelSavedIsInFilesRecentListAfterARestart()
+        {
+            using (var folder = new ProgramFolder())
+            using (var dialogos = new Timer { Interval = 100 })
+            {
+                dialogos.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !f.InvokeRequired).ToList())
+                    {
+                        if (f is frmKeyboard) { ((frmKeyboard)f).valor = "reciente"; ((frmKeyboard)f).SalirYGuardar = true; }
+                        f.Close();
+                    }
+                };
+                dialogos.Start();
+                FormMain form = new FormMain("English", "");
+                try
+                {
+                    form.getForm().Show();
+                    EsperarBienvenida();
+                    TextLiteralAplink texto = (TextLiteralAplink)form.ctrl.CrearObjetoFixedText();
+                    texto.text = "RECIENTE"; texto.fuente = "DejaVu Sans"; texto.tamano = 12; texto.PositionX = 10; texto.PositionY = 5;
+                    using (Graphics g = form.getForm().CreateGraphics())
+                        form.ctrl.addListObject(texto, g, ctrlPrincipal.FieldTypes.FixedText, true);
+                    typeof(FormMain).GetField("bolTeCanvis", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, true);
+                    Pantalla.Click(form, "btnLabelSave_Click");
+                }
+                finally
+                {
+                    form.Dispose();
+                }
+
+                form = new FormMain(new LecturaEscrituraFicheroConfiguacionVersionEscritorio(folder.Profile).getIdiomaGuardado(), "");
+                try
+                {
+                    form.getForm().Show();
+                    EsperarBienvenida();
+                    Assert.Empty(form.ctrl.ColeccionDeObjetos.getObjectCollection());
+                    ToolStripMenuItem archivo = Pantalla.Campo<ToolStripMenuItem>(form, "mnuMainFile");
+                    // The entry's tag is what CargarFormatoSeleccionado opens ("Formato" + path).
+                    string ruta = ((string)archivo.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "reciente.ubf").Tag).Replace("Formato", "");
+                    Assert.Equal("RECIENTE", form.ctrl.CargarUbf(ruta, out double ancho, out double alto, ctrlPrincipal.MachineTypes.Aplink).OfType<TextLiteralAplink>().Single().text);
+                }
+                finally
+                {
+                    form.Dispose();
+                }
+            }
+        }
+
+        /// <summary>
+        /// A language the program takes into the profile's LANG folder (not in languages.ini) is
+        /// listed under Tools > Language; choosing it shows its texts, and English comes back.
+        /// </summary>
+        [Fact]
+        public void ASecondLanguageChosenFromToolsLanguageShowsItsTextsAndEnglishComesBack()
+        {
+            using (var folder = new ProgramFolder())
+            {
+                Directory.CreateDirectory(Path.Combine(folder.Profile, "LANG"));
+                File.WriteAllText(Path.Combine(folder.Profile, "LANG", "Deutsch.ltf"), "Frm_Main_File\tDatei\nFrm_Tag_Language_Name\tDeutsch\n");
+                FormMain form = new FormMain(new LecturaEscrituraFicheroConfiguacionVersionEscritorio(folder.Profile).getIdiomaGuardado(), "");
+                try
+                {
+                    form.getForm().Show();
+                    EsperarBienvenida();
+                    ToolStripMenuItem idiomas = Pantalla.Campo<ToolStripMenuItem>(form, "mnuToolsLanguage");
+                    Pantalla.Llamar(form, "mnuToolsLanguage_Click", null, EventArgs.Empty);
+                    idiomas.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Deutsch").PerformClick();
+                    Assert.Equal("Datei", Pantalla.Campo<ToolStripMenuItem>(form, "mnuMainFile").Text);
+                    Assert.Equal("Deutsch", new LecturaEscrituraFicheroConfiguacionVersionEscritorio(folder.Profile).getIdiomaGuardado());
+                    idiomas.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "English").PerformClick();
+                    Assert.NotEqual("Datei", Pantalla.Campo<ToolStripMenuItem>(form, "mnuMainFile").Text);
+                    Assert.Equal("English", new LecturaEscrituraFicheroConfiguacionVersionEscritorio(folder.Profile).getIdiomaGuardado());
+                }
+                finally
+                {
+                    form.Dispose();
+                }
+            }
+        }
+
+        /// <summary>
+        /// The welcome video runs on a thread of its own (FormMain.2) and closes itself within five
+        /// seconds; under Mono's X11 driver a second UI thread can take the events the main
+        /// window's tree waits for, so the tests go on once it has gone.
+        /// </summary>
+        private static void EsperarBienvenida()
+        {
+            for (int i = 0; i < 200 && Application.OpenForms.Cast<Form>().Any(f => f.Name == "frmBienvenidaVideo"); i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
+            }
+        }
 
         private static IEnumerable<Control> Controles(Control padre)
         {
