@@ -108,11 +108,11 @@ namespace BRIRITOR.Tests
                 FormMain form = new FormMain("English", "");
                 try
                 {
-                    form.getForm().Show();
                     EsperarBienvenida();
                     TextLiteralAplink texto = (TextLiteralAplink)form.ctrl.CrearObjetoFixedText();
                     texto.text = "RECIENTE"; texto.fuente = "DejaVu Sans"; texto.tamano = 12; texto.PositionX = 10; texto.PositionY = 5;
-                    using (Graphics g = form.getForm().CreateGraphics())
+                    using (var lienzo = new Bitmap(10, 10))
+                    using (Graphics g = Graphics.FromImage(lienzo))
                         form.ctrl.addListObject(texto, g, ctrlPrincipal.FieldTypes.FixedText, true);
                     typeof(FormMain).GetField("bolTeCanvis", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, true);
                     Pantalla.Click(form, "btnLabelSave_Click");
@@ -125,8 +125,8 @@ namespace BRIRITOR.Tests
                 form = new FormMain(new LecturaEscrituraFicheroConfiguacionVersionEscritorio(folder.Profile).getIdiomaGuardado(), "");
                 try
                 {
-                    form.getForm().Show();
                     EsperarBienvenida();
+                    Pantalla.Llamar(form, "FormMain_Load", null, EventArgs.Empty);
                     Assert.Empty(form.ctrl.ColeccionDeObjetos.getObjectCollection());
                     ToolStripMenuItem archivo = Pantalla.Campo<ToolStripMenuItem>(form, "mnuMainFile");
                     // The entry's tag is what CargarFormatoSeleccionado opens ("Formato" + path).
@@ -154,7 +154,6 @@ namespace BRIRITOR.Tests
                 FormMain form = new FormMain(new LecturaEscrituraFicheroConfiguacionVersionEscritorio(folder.Profile).getIdiomaGuardado(), "");
                 try
                 {
-                    form.getForm().Show();
                     EsperarBienvenida();
                     ToolStripMenuItem idiomas = Pantalla.Campo<ToolStripMenuItem>(form, "mnuToolsLanguage");
                     Pantalla.Llamar(form, "mnuToolsLanguage_Click", null, EventArgs.Empty);
@@ -174,8 +173,9 @@ namespace BRIRITOR.Tests
 
         /// <summary>
         /// The welcome video runs on a thread of its own (FormMain.2) and closes itself within five
-        /// seconds; under Mono's X11 driver a second UI thread can take the events the main
-        /// window's tree waits for, so the tests go on once it has gone.
+        /// seconds; under Mono's X11 driver a second UI thread can take the events a shown main
+        /// window's tree waits for (TreeView.Clear scrolling it), so these tests leave the window
+        /// unshown (its Load handler called as Show calls it) and go on once the video has gone.
         /// </summary>
         private static void EsperarBienvenida()
         {
