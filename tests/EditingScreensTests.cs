@@ -212,6 +212,12 @@ namespace BRIRITOR.Tests
             return t;
         }
 
+        /// <summary>The printer of the run's printers.xml, as start.sh starts it: the main window polls it.</summary>
+        private static StandIn Impresora(ProgramFolder carpeta)
+        {
+            return new StandIn("printer --dir \"" + Path.Combine(carpeta.Root, "printer") + "\" --model aplink", 9900);
+        }
+
         private static string Leer(Bitmap imagen)
         {
             ZXing.Result r = new ZXing.BarcodeReader { Options = { TryHarder = true } }.Decode(imagen);
@@ -222,7 +228,8 @@ namespace BRIRITOR.Tests
         public void GS1_wizard_from_the_main_window_draws_saves_and_exports_the_data_of_the_AIs()
         {
             bool rellenado = false;
-            using (new ProgramFolder())
+            using (ProgramFolder carpeta = new ProgramFolder())
+            using (Impresora(carpeta))
             using (Dialogos("gs1", f =>
             {
                 frmGS1Wizard wizard = f as frmGS1Wizard;
@@ -270,6 +277,7 @@ namespace BRIRITOR.Tests
         public void Export_BMP_draws_texts_bound_to_external_data_where_the_label_has_them()
         {
             using (ProgramFolder carpeta = new ProgramFolder())
+            using (Impresora(carpeta))
             using (Dialogos("operarios"))
             {
                 string csv = Path.Combine(carpeta.Root, "operarios.csv");
