@@ -14,12 +14,14 @@ using System.Windows.Forms;
 using BRIRITOR.Editor.Control;
 using BRIRITOR.Editor.Core.Domain.Other_Classes;
 using BRIRITOR.Editor.Domain;
+using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.FormsObjects;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.CustomDates;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.External_Datasources;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.SearchPrinters;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Tratamiento_de_imagenes;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
+using BRIRITOR.Editor.Persistance;
 using ClosedXML.Excel;
 using Xunit;
 using static BRIRITOR.Tests.Pantalla;
@@ -53,6 +55,8 @@ namespace BRIRITOR.Tests
         {
             private readonly Timer timer = new Timer { Interval = 50 };
             public readonly List<string> Vistos = new List<string>();
+            /// <summary>What each new-printer screen showed (address and model) when it was accepted.</summary>
+            public readonly List<string> Nuevas = new List<string>();
 
             public Dialogos(string nombre = "", string seleccion = "")
             {
@@ -64,6 +68,7 @@ namespace BRIRITOR.Tests
                         if (f is frmMensajePreguntaSioNo) ((frmMensajePreguntaSioNo)f).RespuestaAfirmativa = true;
                         if (f is frmNewText) { ((frmNewText)f).pText = nombre; ((frmNewText)f).SalirYGuardar = true; }
                         if (f is frmCombo) ((frmCombo)f).Pseleccion = seleccion;
+                        if (f is frmNewPrinter) { Nuevas.Add(Campo<TextBox>(f, "txtIPAdress").Text + " " + Campo<Label>(f, "lblValueModel").Text); Click(f, "picAccept_Click"); }
                         f.Close();
                     }
                 };
@@ -195,7 +200,7 @@ namespace BRIRITOR.Tests
         /// listens on 127.0.0.2 so that it does not meet the run's printer stand-in on 127.0.0.1.
         /// </summary>
         [Fact]
-        public void SearchPrinters_FindsTheListeningPrinter()
+        public void SearchPrinters_FindsTheListeningPrinter_AndAddsItWithItsAddressAndModel()
         {
             var escucha = new TcpListener(IPAddress.Parse("127.0.0.2"), 9900);
             escucha.Start();
@@ -204,7 +209,7 @@ namespace BRIRITOR.Tests
             try
             {
                 using (new ProgramFolder())
-                using (new Dialogos(seleccion: "127.0.0"))
+                using (var dialogos = new Dialogos(seleccion: "127.0.0"))
                 {
                     var ctrl = Controlador();
                     // FormMain.46: the search opens and asks for the range to scan.
@@ -220,12 +225,17 @@ namespace BRIRITOR.Tests
                         Thread.Sleep(20);
                     }
                     DataGridViewRow fila = impresoras.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => "127.0.0.2".Equals(r.Cells[1].Value));
+                    // The row's add cell: yes to "add the printer?", then the new-printer screen, accepted as shown.
+                    if (fila != null) Llamar(frm, "dataGridPrinters_CellClick", impresoras, new DataGridViewCellEventArgs(2, fila.Index));
                     frm.Close();
                     // Close leaves the scan running here (its FormClosing does not run): stop it, or it
                     // keeps pointing the shared TJX control at other addresses during later tests.
                     Campo<BackgroundWorker>(frm, "worker").CancelAsync();
                     Assert.NotNull(fila);
                     Assert.Equal("MRX735 : 3.1.0.12", fila.Cells[0].Value);
+                    Assert.Equal(new[] { "127.0.0.2 APLINK MRX 735" }, dialogos.Nuevas);
+                    var guardada = new LecturaEscriturArchivoPrintersXML().Load(ProgramFolder.AppName).listPrinters.Last();
+                    Assert.Equal("127.0.0.2 9900 MRX 735", guardada.PRINTER_IP + " " + guardada.PRINTER_PORT + " " + guardada.PMAQUINA.NAME);
                 }
             }
             finally

@@ -141,6 +141,10 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
         /// </summary>
         public void InsertarValoresCuandoLaImpresoraEsNueva(Printer p)
         {
+            // Under Mono a ListView raises the selections made before it has a handle only when the
+            // handle is made (at ShowDialog), the default model's first, which then rewrote the IP
+            // set below; the list's handle is made here, so that they are raised now.
+            IntPtr manejadorLista = lstModels.Handle;
             if (lstModels.Items.Count > 0)
             {
                 for (int i = 0; i < lstModels.Items.Count; i++)
