@@ -13,8 +13,11 @@ using System.Windows.Forms;
 using BRIRITOR.Editor.Control;
 using BRIRITOR.Editor.Domain;
 using BRIRITOR.Editor.Persistance;
+using BRIRITOR.Editor.Interface.Desktop;
+using BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.Printers_HR;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
+using GenericCanvas;
 using Xunit;
 using static BRIRITOR.Tests.Pantalla;
 
@@ -29,15 +32,18 @@ namespace BRIRITOR.Tests
     [Collection("Program")]
     public class PrintHrTests
     {
-        [Fact]
-        public void LitePrint_DrawsTheLabelThroughTheRender_AndSendsItsPackageToTheHrPrinter()
+        /// <summary>
+        /// Runs body on an HR printer: printers.xml names it (with its type, as the program writes
+        /// it) at the printer stand-in (HR) on a free port, and the render answers on 9901.
+        /// </summary>
+        private static void ConImpresoraHR(Action<string> body)
         {
             using (var carpeta = new ProgramFolder())
             {
                 int port = StandIn.FreePort();
                 File.WriteAllText(Path.Combine(carpeta.Profile, "printers.xml"), File.ReadAllText(Path.Combine(carpeta.Profile, "printers.xml"))
                     .Replace("<PRINTER_MODEL>MRX72", "<PRINTER_MODEL>HRX GS05").Replace("<PRINTER_TYPE>Aplink", "<PRINTER_TYPE>HR")
-                    .Replace("<PRINTER_PORT>9900", "<PRINTER_PORT>" + port).Replace("<NAME>MRX72", "<NAME>HRX GS05"));
+                    .Replace("<PRINTER_PORT>9900", "<PRINTER_PORT>" + port).Replace("<NAME>MRX72</NAME>", "<NAME>HRX GS05</NAME><TYPE>HR</TYPE>"));
                 // The render's install folder, as start.sh lays it out.
                 string app = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "BRIRITOR Designer", "BRIRITOR_HR_PC");
                 bool appNuevo = !Directory.Exists(app);
@@ -47,50 +53,7 @@ namespace BRIRITOR.Tests
                 StandIn render = StandIn.Answers(9901) ? null : new StandIn("render --dir \"" + Path.Combine(carpeta.Root, "render") + "\"", 9901);
                 try
                 {
-                    // The controller as FormMain makes it, on the printer of printers.xml, Lite (the dongle stand-in finds no key).
-                    var ctrl = new ctrlPrincipal(ctrlPrincipal.MachineTypes.HR, ProgramFolder.AppName);
-                    ctrl.machine = new LecturaEscriturArchivoPrintersXML().Load(ProgramFolder.AppName).listPrinters[0];
-                    ctrl.machine.PMAQUINA.TYPE = ctrl.machine.PRINTER_TYPE.ToString();
-                    var dongle = new BRIRITOR.Util.Dongle();
-                    dongle.Watch();
-                    ctrl.setDongle(dongle.Info.HID.ToString(), dongle.Info.License.ToString(), dongle.Info.SerialNumber.ToString(), dongle.Info.Software.ToString(), dongle.Info.Version.ToString());
-                    Assert.True(ctrl.getNoDongle());
-
-                    var marco = (FrameAplink)ctrl.CrearObjetoRecuadro();
-                    marco.Name = "Frame0"; marco.PositionX = 5; marco.PositionY = 5; marco.objectWidth = 100; marco.objectHeight = 40;
-                    marco.FrameWidth = 2; marco.Printable = "Yes"; marco.Color = Color.Black;
-                    long id;
-                    using (Form f = new Form())
-                    using (Graphics g = f.CreateGraphics())
-                        id = ctrl.addListObject(marco, g, ctrlPrincipal.FieldTypes.Frame, true);
-                    // The canvas bitmap is the render's 360 x 180 drawing at 102.25/180, turned a quarter.
-                    Bitmap dibujo = ctrl.getListObjectsBitmap(id);
-                    Assert.Equal(new Size(102, 204), dibujo.Size);
-
-                    // Handle_FilePrint on an HR printer without dongle: frmPrintHRLite, then its accept picture.
-                    var mensajes = new List<string>();
-                    frmPrintHRLite dialogo = null;
-                    bool pulsado = false;
-                    var timer = new System.Windows.Forms.Timer { Interval = 200 };
-                    var reloj = Stopwatch.StartNew();
-                    timer.Tick += (s, e) =>
-                    {
-                        foreach (var m in Application.OpenForms.OfType<frmMensajeUnicoOk>().ToList()) { mensajes.Add(Campo<Label>(m, "lblCuerpo").Text); m.Close(); }
-                        if (!pulsado && dialogo != null && dialogo.Visible)
-                        {
-                            pulsado = true;
-                            dialogo.BeginInvoke((Action)(() => Click(dialogo, "picAccept_Click")));
-                        }
-                        if (reloj.Elapsed.TotalSeconds > 60 && dialogo != null) dialogo.Close();
-                    };
-                    timer.Start();
-                    dialogo = new frmPrintHRLite(ctrl, "etiquetahr.ubf");
-                    dialogo.ShowDialog();
-                    timer.Dispose();
-
-                    Assert.Equal(new[] { ctrl.Traductor("Frm_Print_BODY_OK") }, mensajes);
-                    using (var zip = new ZipArchive(File.OpenRead(Path.Combine(dirImpresora, "FORMAT", "etiquetahr.json"))))
-                        Assert.Contains(zip.Entries, e => e.FullName.Replace('\\', '/') == "etiquetahr/etiquetahr.json");
+                    body(dirImpresora);
                 }
                 finally
                 {
@@ -99,6 +62,97 @@ namespace BRIRITOR.Tests
                     if (appNuevo) Directory.Delete(app, true);
                 }
             }
+        }
+
+        [Fact]
+        public void LitePrint_DrawsTheLabelThroughTheRender_AndSendsItsPackageToTheHrPrinter()
+        {
+            ConImpresoraHR(dirImpresora =>
+            {
+                // The controller as FormMain makes it, on the printer of printers.xml, Lite (the dongle stand-in finds no key).
+                var ctrl = new ctrlPrincipal(ctrlPrincipal.MachineTypes.HR, ProgramFolder.AppName);
+                ctrl.machine = new LecturaEscriturArchivoPrintersXML().Load(ProgramFolder.AppName).listPrinters[0];
+                var dongle = new BRIRITOR.Util.Dongle();
+                dongle.Watch();
+                ctrl.setDongle(dongle.Info.HID.ToString(), dongle.Info.License.ToString(), dongle.Info.SerialNumber.ToString(), dongle.Info.Software.ToString(), dongle.Info.Version.ToString());
+                Assert.True(ctrl.getNoDongle());
+
+                var marco = (FrameAplink)ctrl.CrearObjetoRecuadro();
+                marco.Name = "Frame0"; marco.PositionX = 5; marco.PositionY = 5; marco.objectWidth = 100; marco.objectHeight = 40;
+                marco.FrameWidth = 2; marco.Printable = "Yes"; marco.Color = Color.Black;
+                long id;
+                using (Form f = new Form())
+                using (Graphics g = f.CreateGraphics())
+                    id = ctrl.addListObject(marco, g, ctrlPrincipal.FieldTypes.Frame, true);
+                // The canvas bitmap is the render's 360 x 180 drawing at 102.25/180, turned a quarter.
+                Bitmap dibujo = ctrl.getListObjectsBitmap(id);
+                Assert.Equal(new Size(102, 204), dibujo.Size);
+
+                // Handle_FilePrint on an HR printer without dongle: frmPrintHRLite, then its accept picture.
+                var mensajes = new List<string>();
+                frmPrintHRLite dialogo = null;
+                bool pulsado = false;
+                var timer = new System.Windows.Forms.Timer { Interval = 200 };
+                var reloj = Stopwatch.StartNew();
+                timer.Tick += (s, e) =>
+                {
+                    foreach (var m in Application.OpenForms.OfType<frmMensajeUnicoOk>().ToList()) { mensajes.Add(Campo<Label>(m, "lblCuerpo").Text); m.Close(); }
+                    if (!pulsado && dialogo != null && dialogo.Visible)
+                    {
+                        pulsado = true;
+                        dialogo.BeginInvoke((Action)(() => Click(dialogo, "picAccept_Click")));
+                    }
+                    if (reloj.Elapsed.TotalSeconds > 60 && dialogo != null) dialogo.Close();
+                };
+                timer.Start();
+                dialogo = new frmPrintHRLite(ctrl, "etiquetahr.ubf");
+                dialogo.ShowDialog();
+                timer.Dispose();
+
+                Assert.Equal(new[] { ctrl.Traductor("Frm_Print_BODY_OK") }, mensajes);
+                using (var zip = new ZipArchive(File.OpenRead(Path.Combine(dirImpresora, "FORMAT", "etiquetahr.json"))))
+                    Assert.Contains(zip.Entries, e => e.FullName.Replace('\\', '/') == "etiquetahr/etiquetahr.json");
+            });
+        }
+
+        /// <summary>
+        /// Objects > Frame in the main window on an HR printer (FormMain.12, Handle_AddFrame): the
+        /// frame's properties open and the accepted frame is on the label, drawn by the render.
+        /// </summary>
+        [Fact]
+        public void ObjectsFrame_OnAnHrPrinter_PutsTheFrameDrawnByTheRenderOnTheLabel()
+        {
+            ConImpresoraHR(dirImpresora =>
+            {
+                var vistos = new List<Form>();
+                var timer = new System.Windows.Forms.Timer { Interval = 200 };
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !vistos.Contains(f)).ToList())
+                    {
+                        vistos.Add(f);
+                        if (f is frmPropertiesBase) f.BeginInvoke((Action)(() => Click(f, "picAccept_Click")));
+                        else f.Close();
+                    }
+                };
+                timer.Start();
+                FormMain main = new FormMain("English", "");
+                try
+                {
+                    main.getForm().Show();
+                    Assert.Equal("HR", main.ctrl.machine.PMAQUINA.TYPE);
+                    Click(main, "MnuObjectShapeFrame_Click");
+                    Assert.Contains(vistos, f => f is frmPropertiesBase);
+                    long id = main.ctrl.getColeccionDeObjetos().objDictionary.Keys.Single();
+                    Assert.IsType<FrameAplink>(main.ctrl.getColeccionDeObjetos().getObject(id));
+                    Assert.True(Campo<BriritorCanvas>(main, "canvas").Items.ContainsKey(id));
+                }
+                finally
+                {
+                    timer.Dispose();
+                    main.Dispose();
+                }
+            });
         }
     }
 }

@@ -259,6 +259,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
             BRIRITOR.Editor.Domain.BaseObject obj = ctrl.CrearObjetoImagen();
             switch (ctrl.machine.PMAQUINA.TYPE.ToUpper())
             {
+                case "HR":
                 case "APLINK":
                     obj.PositionX = x;
                     obj.PositionY = y;
@@ -287,16 +288,17 @@ namespace BRIRITOR.Editor.Interface.Desktop
                       System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.FullName + "." +
                       System.Reflection.MethodBase.GetCurrentMethod().Name);
             BRIRITOR.Editor.Domain.BaseObject obj = ctrl.CrearObjetoLinea();
-            // CrearObjetoLinea must return a LineAplink on APLINK and TJX, or the cast below
+            // CrearObjetoLinea must return a LineAplink on APLINK, HR and TJX, or the cast below
             // throws InvalidCastException.
             switch (ctrl.machine.PMAQUINA.TYPE.ToUpper())
             {
+                case "HR":
                 case "APLINK":
                                     
                     obj.PositionX = x;
                     obj.PositionY = y;
-                    // The second argument is true for APLINK and false for TJX, and that is the
-                    // only difference between the two branches.
+                    // The second argument is true for APLINK and HR and false for TJX, and that is
+                    // the only difference between the two branches.
                     EnviarAPropiedadesLineAplink((LineAplink)obj, true);
                     break;
 
@@ -322,12 +324,13 @@ namespace BRIRITOR.Editor.Interface.Desktop
                       System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.FullName + "." +
                       System.Reflection.MethodBase.GetCurrentMethod().Name);
             BRIRITOR.Editor.Domain.BaseObject obj = ctrl.CrearObjetoRecuadro();
-            // Position is also set before the switch. On a printer type other than APLINK or TJX
-            // the frame still gets x and y, but no properties form opens.
+            // Position is also set before the switch. On a printer type other than APLINK, HR or
+            // TJX the frame still gets x and y, but no properties form opens.
             obj.PositionX = x;
             obj.PositionY = y;
             switch (ctrl.machine.PMAQUINA.TYPE.ToUpper())
             {
+                case "HR":
                 case "APLINK":
                     obj.PositionX = x;
                     obj.PositionY = y;
@@ -354,12 +357,13 @@ namespace BRIRITOR.Editor.Interface.Desktop
                       System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.FullName + "." +
                       System.Reflection.MethodBase.GetCurrentMethod().Name);
             BRIRITOR.Editor.Domain.BaseObject obj = ctrl.CrearObjetoCirculo();
-            // Same rule as for frames: the position is set on every printer type, but only APLINK
-            // and TJX open the properties form.
+            // Same rule as for frames: the position is set on every printer type, but only APLINK,
+            // HR and TJX open the properties form.
             obj.PositionX = x;
             obj.PositionY = y;
             switch (ctrl.machine.PMAQUINA.TYPE.ToUpper())
             {
+                case "HR":
                 case "APLINK":
                     obj.PositionX = x;
                     obj.PositionY = y;
