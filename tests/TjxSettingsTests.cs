@@ -127,6 +127,36 @@ namespace BRIRITOR.Tests
         }
 
         /// <summary>
+        /// The cartridge tab reads the printer's error list and cartridge (pnlCartridge.cargarPanel)
+        /// and shows the cartridge's batch and expiry date.
+        /// </summary>
+        [Fact]
+        public void AdvancedSettings_CartridgeTab_ShowsThePrintersCartridge()
+        {
+            ConImpresoraTJX((panel, dir) =>
+            {
+                string lote = null, caducidad = null;
+                ConDialogos(() =>
+                {
+                    var abierto = Application.OpenForms.OfType<frmAdvancedContainer>().FirstOrDefault(f => f.Visible);
+                    if (abierto == null) return false;
+                    abierto.BeginInvoke((Action)(() =>
+                    {
+                        Campo<TabControl>(abierto, "TabControl").SelectedIndex = 4;
+                        object cartucho = Campo<object>(abierto, "pnlCartucho");
+                        lote = Campo<TextBox>(cartucho, "txtCurrentCartridgeProductionBatch").Text;
+                        caducidad = Campo<TextBox>(cartucho, "txtCurrentCartridgeExpiryDate").Text;
+                        abierto.Close();
+                    }));
+                    return true;
+                }, () => Click(panel, "picAdvancedSettings_Click"));
+
+                Assert.Equal("B0001", lote);
+                Assert.Matches(@"^\d{4}-\d{2}-\d{2}$", caducidad);
+            });
+        }
+
+        /// <summary>
         /// The basic settings screen sends what is accepted while the printer stays connected
         /// (CerradoPorConexion false); the connection-lost warning is for a screen the timer closed.
         /// </summary>

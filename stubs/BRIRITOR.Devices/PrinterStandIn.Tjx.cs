@@ -25,7 +25,9 @@ namespace BRIRITOR.Devices
             info = new Dictionary<string, string> { { "Firmware", VersionOf("Firmware") }, { "FPGA", "v02.01" }, { "Model", "TJX" }, { "BluetoothID", "TJX0001" } };
             ink = new Dictionary<string, string> { { "DROP_VOLUME", "4.5" }, { "FIRING_VOLTAGE", "90" }, { "FIRING_PULSE", "20" },
                 { "PREWARNING_PULSE", "3" }, { "PREWARNING_VOLTAGE", "90" }, { "SPITTING", "0" } };
-            cartridge = new Dictionary<string, string> { { "FILL_DATE", DateTime.Today.AddMonths(-2).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) },
+            DateTime fill = DateTime.Today.AddMonths(-2);
+            cartridge = new Dictionary<string, string> { { "FILL_DATE", fill.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) },
+                { "EXPIRY_DATE", fill.AddMonths(18).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) },
                 { "PRODUCTION_BATCH", "B0001" }, { "INK_TYPE", "1" }, { "INK_COLOR", "1" }, { "INK_LEVEL", "80" }, { "INK_VOLUME", "42000" },
                 { "INK_LEVEL_WARNING", "10" }, { "INK_LEVEL_ERROR", "2" } };
             settings = new Dictionary<string, string> { { "REV_PRINT", "0" }, { "MIRRORING", "0" }, { "REVERSE", "0" }, { "SPEED", "0" },
@@ -88,7 +90,9 @@ namespace BRIRITOR.Devices
                 case "ERROR_LIST":
                     bool noJob = defaultLabel == null && printingFormat[0] == null;
                     bool lowInk = int.Parse(cartridge["INK_LEVEL"]) <= int.Parse(cartridge["INK_LEVEL_WARNING"]);
-                    return Reply(tag, "OK", null, "<ERRFLAG Name=\"NO_JOB\" Value=\"" + noJob + "\"/><ERRFLAG Name=\"INK_LOW\" Value=\"" + lowInk + "\"/>");
+                    // The stand-in holds one cartridge (cartridge above), always in, its smart card read.
+                    return Reply(tag, "OK", null, "<ERRFLAG Name=\"NO_JOB\" Value=\"" + noJob + "\"/><ERRFLAG Name=\"INK_LOW\" Value=\"" + lowInk + "\"/>"
+                        + "<ERRFLAG Name=\"NO_CARTRIDGE\" Value=\"False\"/><ERRFLAG Name=\"SC_ERROR\" Value=\"False\"/>");
                 case "COUNTERS":
                     // TJX_UBT20 takes this answer only with Value "YES" (it compares with "Yes".ToUpper()).
                     return Reply(tag, "YES", null, "<COUNTER Value=\"" + (printed[0] % 32768) + "\"/><CUSTOM_COUNTER Value=\"" + (customCounter % 32768) + "\"/>");
