@@ -157,6 +157,41 @@ namespace BRIRITOR.Tests
         }
 
         /// <summary>
+        /// File > Printer settings on the TJX printer (frmNewPrinter, as Handle_PrinterSettings
+        /// opens it), then its panel's advanced icon: the settings open over the printer screen
+        /// (the wait notice shows meanwhile), and once they close the printer screen keeps its
+        /// windows and takes its Accept.
+        /// </summary>
+        [Fact]
+        public void PrinterSettings_AdvancedIcon_LeavesThePrinterScreenUsable()
+        {
+            ConImpresoraTJX((solo, dir) =>
+            {
+                var ctrl = Campo<ctrlPrincipal>(solo, "ctrl");
+                using (var ajustes = new BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.frmNewPrinter(ctrl, ctrl.machine, true))
+                {
+                    ajustes.Show();
+                    Application.DoEvents();
+                    Control panel = Campo<Panel>(ajustes, "pnlSpecialPrinters").Controls[0];
+                    frmAdvancedContainer abierto = null;
+                    ConDialogos(() =>
+                    {
+                        abierto = Application.OpenForms.OfType<frmAdvancedContainer>().FirstOrDefault(f => f.Visible);
+                        if (abierto == null) return false;
+                        abierto.BeginInvoke((Action)abierto.Close);
+                        return true;
+                    }, () => Click(panel, "picAdvancedSettings_Click"));
+                    Application.DoEvents();
+
+                    Assert.NotNull(abierto);
+                    Assert.True(ajustes.Enabled);
+                    Click(ajustes, "picAccept_Click");
+                    Assert.True(ajustes.SalirYGuardar);
+                }
+            });
+        }
+
+        /// <summary>
         /// The basic settings screen sends what is accepted while the printer stays connected
         /// (CerradoPorConexion false); the connection-lost warning is for a screen the timer closed.
         /// </summary>

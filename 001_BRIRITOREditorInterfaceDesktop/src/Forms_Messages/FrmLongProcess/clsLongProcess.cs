@@ -6,7 +6,7 @@ using System.Windows.Forms;
 namespace BRIRITOR.Editor.Interface.Desktop.Forms_Messages.FrmLongProcess
 {
     /// <summary>
-    /// Shows frmAviso modally on a BackgroundWorker thread, starting as soon as it is constructed;
+    /// Shows frmAviso in its own loop on a BackgroundWorker thread, starting as soon as it is constructed;
     /// the notice ends when Close is called or the worker finishes.
     /// </summary>
     class clsLongProcess
@@ -60,6 +60,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Messages.FrmLongProcess
                             // synchronous, so i still holds the current index.
                             Close();
                             formularios[i].DialogResult = DialogResult.OK;
+                            formularios[i].Close();
                         });
                     }
                     catch {}
@@ -94,9 +95,11 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Messages.FrmLongProcess
             {
                 if (!worker.CancellationPending)
                 {
-                    // ShowDialog blocks this worker thread until DialogResult is set, so DoWork
-                    // and RunWorkerCompleted end only once the notice closes.
-                    fwait.ShowDialog();
+                    // The notice runs its own loop on this worker thread until it closes, so DoWork
+                    // and RunWorkerCompleted end only once the notice closes. (ShowDialog under Mono
+                    // disabled and re-enabled every open form from this thread, the program's
+                    // windows too, whose controls then lost their X windows: every window vanished.)
+                    Application.Run(fwait);
                 }
             }
             catch (OutOfMemoryException ex)
