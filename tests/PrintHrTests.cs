@@ -15,6 +15,7 @@ using BRIRITOR.Editor.Domain;
 using BRIRITOR.Editor.Persistance;
 using BRIRITOR.Editor.Interface.Desktop;
 using BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties;
+using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.FormsProperties.frmControlesInformacion;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.Printers_HR;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
 using GenericCanvas;
@@ -145,6 +146,58 @@ namespace BRIRITOR.Tests
                     Assert.Contains(vistos, f => f is frmPropertiesBase);
                     long id = main.ctrl.getColeccionDeObjetos().objDictionary.Keys.Single();
                     Assert.IsType<FrameAplink>(main.ctrl.getColeccionDeObjetos().getObject(id));
+                    Assert.True(Campo<BriritorCanvas>(main, "canvas").Items.ContainsKey(id));
+                }
+                finally
+                {
+                    timer.Dispose();
+                    main.Dispose();
+                }
+            });
+        }
+
+        /// <summary>
+        /// Objects > Picture in the main window on an HR printer (FormMain.12, Handle_AddImage): the
+        /// image's properties open on the images folder, logo.bmp is picked and accepted, and the
+        /// image is on the label.
+        /// </summary>
+        [Fact]
+        public void ObjectsPicture_OnAnHrPrinter_PutsThePickedImageOnTheLabel()
+        {
+            ConImpresoraHR(dirImpresora =>
+            {
+                var vistos = new List<Form>();
+                var timer = new System.Windows.Forms.Timer { Interval = 200 };
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !vistos.Contains(f)).ToList())
+                    {
+                        vistos.Add(f);
+                        if (f is frmPropertiesBase) f.BeginInvoke((Action)(() =>
+                        {
+                            // The user clicks the first thumbnail (logo.bmp), then Accept.
+                            var imagenes = (pnlInfoImage)Campo<Control>(f, "pnlInfo").Controls[0];
+                            Llamar(imagenes, "ImagenClick_Click", Campo<PictureBox>(imagenes, "pic1"), EventArgs.Empty);
+                            Click(f, "picAccept_Click");
+                        }));
+                        else f.Close();
+                    }
+                };
+                timer.Start();
+                FormMain main = new FormMain("English", "");
+                try
+                {
+                    main.getForm().Show();
+                    // The picture the user puts in the images folder (the main window empties it on start).
+                    using (var logo = new Bitmap(40, 20))
+                    {
+                        using (Graphics g = Graphics.FromImage(logo)) { g.Clear(Color.White); g.FillRectangle(Brushes.Black, 5, 5, 30, 10); }
+                        logo.Save(Path.Combine(Environment.CurrentDirectory, "C:", "BRIRITOR", "IMAGES", "logo.bmp"), System.Drawing.Imaging.ImageFormat.Bmp);
+                    }
+                    Click(main, "mnuObjectsPicture_Click");
+                    Assert.Contains(vistos, f => f is frmPropertiesBase);
+                    long id = main.ctrl.getColeccionDeObjetos().objDictionary.Keys.Single();
+                    Assert.Equal("logo", Path.GetFileNameWithoutExtension(((ImageAplink)main.ctrl.getColeccionDeObjetos().getObject(id)).Path));
                     Assert.True(Campo<BriritorCanvas>(main, "canvas").Items.ContainsKey(id));
                 }
                 finally
