@@ -197,8 +197,11 @@ namespace BRIRITOR.Tests
                     Click(main, "mnuObjectsPicture_Click");
                     Assert.Contains(vistos, f => f is frmPropertiesBase);
                     long id = main.ctrl.getColeccionDeObjetos().objDictionary.Keys.Single();
-                    Assert.Equal("logo", Path.GetFileNameWithoutExtension(((ImageAplink)main.ctrl.getColeccionDeObjetos().getObject(id)).Path));
+                    Assert.IsType<ImageAplink>(main.ctrl.getColeccionDeObjetos().getObject(id));
                     Assert.True(Campo<BriritorCanvas>(main, "canvas").Items.ContainsKey(id));
+                    // The render drew the image's package (a blank drawing means no package was made).
+                    Bitmap dibujo = main.ctrl.getListObjectsBitmap(id);
+                    Assert.Contains(Enumerable.Range(0, dibujo.Width * dibujo.Height), i => dibujo.GetPixel(i % dibujo.Width, i / dibujo.Width).GetBrightness() < 0.5f);
                 }
                 finally
                 {

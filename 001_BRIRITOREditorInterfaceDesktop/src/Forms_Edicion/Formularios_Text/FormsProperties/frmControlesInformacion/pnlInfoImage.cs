@@ -996,7 +996,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.Forms
         }
         /// <summary>
         /// A name label reading "Name" is taken as no image chosen. Otherwise the stored path is
-        /// folder text, backslash, file name, e.g. C:\Imgs and logo.png give C:\Imgs\logo.png.
+        /// folder text and file name joined by Path.Combine, e.g. C:\Imgs and logo.png give C:\Imgs\logo.png.
         /// </summary>
         public void guardarEnPropiedades()
         {
@@ -1007,7 +1007,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.Forms
             }
             else
             {
-                imageSeleccionada = lblValueRuta.Text + @"\" + objImg.nameImageSelected;
+                imageSeleccionada = Path.Combine(lblValueRuta.Text, objImg.nameImageSelected);
             }
         }
 
