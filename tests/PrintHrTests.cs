@@ -44,7 +44,7 @@ namespace BRIRITOR.Tests
                 int port = StandIn.FreePort();
                 File.WriteAllText(Path.Combine(carpeta.Profile, "printers.xml"), File.ReadAllText(Path.Combine(carpeta.Profile, "printers.xml"))
                     .Replace("<PRINTER_MODEL>MRX72", "<PRINTER_MODEL>HRX GS05").Replace("<PRINTER_TYPE>Aplink", "<PRINTER_TYPE>HR")
-                    .Replace("<PRINTER_PORT>9900", "<PRINTER_PORT>" + port).Replace("<NAME>MRX72</NAME>", "<NAME>HRX GS05</NAME><TYPE>HR</TYPE>"));
+                    .Replace("<PRINTER_PORT>9900", "<PRINTER_PORT>" + port).Replace("<NAME>MRX72</NAME>", "<NAME>HRX GS05</NAME>").Replace("<TYPE>APLINK", "<TYPE>HR"));
                 // The render's install folder, as start.sh lays it out.
                 string app = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "BRIRITOR Designer", "BRIRITOR_HR_PC");
                 bool appNuevo = !Directory.Exists(app);

@@ -1,10 +1,12 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
 using Xunit;
 
 namespace BRIRITOR.Tests
@@ -119,6 +121,16 @@ namespace BRIRITOR.Tests
             Type t = o.GetType();
             while (t.GetMethod(metodo, Todos) == null) t = t.BaseType;
             return t.GetMethod(metodo, Todos).Invoke(o, args);
+        }
+
+        /// <summary>Waits (up to 10 s) for the main window's welcome video to close: it runs its own window beside the test's.</summary>
+        public static void EsperarBienvenida()
+        {
+            for (int i = 0; i < 200 && Application.OpenForms.Cast<Form>().Any(f => f.Name == "frmBienvenidaVideo"); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
         }
 
         /// <summary>Calls a click handler (the pictures that act as the screens' buttons).</summary>

@@ -108,7 +108,7 @@ namespace BRIRITOR.Tests
                 FormMain form = new FormMain("English", "");
                 try
                 {
-                    EsperarBienvenida();
+                    Pantalla.EsperarBienvenida();
                     TextLiteralAplink texto = (TextLiteralAplink)form.ctrl.CrearObjetoFixedText();
                     texto.text = "RECIENTE"; texto.fuente = "DejaVu Sans"; texto.tamano = 12; texto.PositionX = 10; texto.PositionY = 5;
                     using (var lienzo = new Bitmap(10, 10))
@@ -125,7 +125,7 @@ namespace BRIRITOR.Tests
                 form = new FormMain(new LecturaEscrituraFicheroConfiguacionVersionEscritorio(folder.Profile).getIdiomaGuardado(), "");
                 try
                 {
-                    EsperarBienvenida();
+                    Pantalla.EsperarBienvenida();
                     Pantalla.Llamar(form, "FormMain_Load", null, EventArgs.Empty);
                     Assert.Empty(form.ctrl.ColeccionDeObjetos.getObjectCollection());
                     ToolStripMenuItem archivo = Pantalla.Campo<ToolStripMenuItem>(form, "mnuMainFile");
@@ -154,7 +154,7 @@ namespace BRIRITOR.Tests
                 FormMain form = new FormMain(new LecturaEscrituraFicheroConfiguacionVersionEscritorio(folder.Profile).getIdiomaGuardado(), "");
                 try
                 {
-                    EsperarBienvenida();
+                    Pantalla.EsperarBienvenida();
                     ToolStripMenuItem idiomas = Pantalla.Campo<ToolStripMenuItem>(form, "mnuToolsLanguage");
                     Pantalla.Llamar(form, "mnuToolsLanguage_Click", null, EventArgs.Empty);
                     idiomas.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Deutsch").PerformClick();
@@ -177,15 +177,6 @@ namespace BRIRITOR.Tests
         /// window's tree waits for (TreeView.Clear scrolling it), so these tests leave the window
         /// unshown (its Load handler called as Show calls it) and go on once the video has gone.
         /// </summary>
-        private static void EsperarBienvenida()
-        {
-            for (int i = 0; i < 200 && Application.OpenForms.Cast<Form>().Any(f => f.Name == "frmBienvenidaVideo"); i++)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(50);
-            }
-        }
-
         private static IEnumerable<Control> Controles(Control padre)
         {
             foreach (Control c in padre.Controls)
