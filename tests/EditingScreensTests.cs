@@ -253,7 +253,7 @@ namespace BRIRITOR.Tests
                 try
                 {
                     form.getForm().Show();
-                    EsperarBienvenida();
+                    Pantalla.EsperarBienvenida();
                     // Tools > GS1 Wizard > GS1-128 (Pro: its handler, behind the dongle check).
                     Llamar(form, "gS1WizardToolStripMenuItem_Click", Campo<ToolStripMenuItem>(form, "gS1WizardToolStripMenuItem128"), EventArgs.Empty);
                     BarcodeFormulaAplink codigo = form.ctrl.getColeccionDeObjetos().getObjectCollection().OfType<BarcodeFormulaAplink>().Single();
@@ -287,7 +287,7 @@ namespace BRIRITOR.Tests
                 try
                 {
                     form.getForm().Show();
-                    EsperarBienvenida();
+                    Pantalla.EsperarBienvenida();
                     // The CSV connection as ManagementScreensTests builds it: the connection file
                     // (type, encrypted password, encrypted connection string, path), then Data
                     // sources > Select connection's screens.

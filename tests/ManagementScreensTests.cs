@@ -520,6 +520,7 @@ namespace BRIRITOR.Tests
                 try
                 {
                     main.getForm().Show();
+                    Pantalla.EsperarBienvenida();
                     var centro = new frmDownloadsCenter(main.ctrl, main);
                     Click(Campo<pnlDesigner>(centro, "pnlDesigner"), "picDesigner_Click");
                     var lcx = Campo<pnlAzules>(centro, "pnlAzules");

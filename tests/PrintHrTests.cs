@@ -141,6 +141,7 @@ namespace BRIRITOR.Tests
                 try
                 {
                     main.getForm().Show();
+                    Pantalla.EsperarBienvenida();
                     Assert.Equal("HR", main.ctrl.machine.PMAQUINA.TYPE);
                     Click(main, "MnuObjectShapeFrame_Click");
                     Assert.Contains(vistos, f => f is frmPropertiesBase);
@@ -188,6 +189,7 @@ namespace BRIRITOR.Tests
                 try
                 {
                     main.getForm().Show();
+                    Pantalla.EsperarBienvenida();
                     // The picture the user puts in the images folder (the main window empties it on start).
                     using (var logo = new Bitmap(40, 20))
                     {

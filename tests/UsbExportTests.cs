@@ -50,6 +50,7 @@ namespace BRIRITOR.Tests
                 try
                 {
                     form.getForm().Show();
+                    Pantalla.EsperarBienvenida();
                     ctrlPrincipal ctrl = form.ctrl;
                     TextLiteralAplink texto = (TextLiteralAplink)ctrl.CrearObjetoFixedText();
                     texto.text = "LOTE 42"; texto.fuente = "DejaVu Sans"; texto.tamano = 12; texto.PositionX = 10; texto.PositionY = 5;
