@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using BRIRITOR.Editor.Control;
 using BRIRITOR.Editor.Domain;
 using BRIRITOR.Editor.Interface.Desktop;
+using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
 using BRIRITOR.Editor.Interface.Desktop.Keyboards;
 using BRIRITOR.Editor.Persistance;
 using GenericCanvas;
@@ -87,8 +88,7 @@ namespace BRIRITOR.Tests
         /// <summary>
         /// File > Save adds the label to File's recent list (setUltimosFormatos, into the profile's
         /// Configuration.xml); the next start reads the list back (cargarListaDeUltimosFormatos) and
-        /// its entry names the saved label. (Clicking it is not tried here: under Mono, AbrirFormato's
-        /// tree refresh can wait forever on X events that clsLongProcess's dialog thread takes.)
+        /// clicking its entry opens the saved label.
         /// </summary>
         [Fact]
         public void ALabelSavedIsInFilesRecentListAfterARestart()
@@ -101,6 +101,7 @@ namespace BRIRITOR.Tests
                     foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !f.InvokeRequired).ToList())
                     {
                         if (f is frmKeyboard) { ((frmKeyboard)f).valor = "reciente"; ((frmKeyboard)f).SalirYGuardar = true; }
+                        if (f is frmMensajePreguntaSioNo) ((frmMensajePreguntaSioNo)f).RespuestaAfirmativa = true;
                         f.Close();
                     }
                 };
@@ -129,9 +130,8 @@ namespace BRIRITOR.Tests
                     Pantalla.Llamar(form, "FormMain_Load", null, EventArgs.Empty);
                     Assert.Empty(form.ctrl.ColeccionDeObjetos.getObjectCollection());
                     ToolStripMenuItem archivo = Pantalla.Campo<ToolStripMenuItem>(form, "mnuMainFile");
-                    // The entry's tag is what CargarFormatoSeleccionado opens ("Formato" + path).
-                    string ruta = ((string)archivo.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "reciente.ubf").Tag).Replace("Formato", "");
-                    Assert.Equal("RECIENTE", form.ctrl.CargarUbf(ruta, out double ancho, out double alto, ctrlPrincipal.MachineTypes.Aplink).OfType<TextLiteralAplink>().Single().text);
+                    archivo.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "reciente.ubf").PerformClick();
+                    Assert.Equal("RECIENTE", form.ctrl.ColeccionDeObjetos.getObjectCollection().OfType<TextLiteralAplink>().Single().text);
                 }
                 finally
                 {

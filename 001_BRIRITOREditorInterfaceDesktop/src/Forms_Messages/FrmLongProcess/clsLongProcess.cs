@@ -6,8 +6,8 @@ using System.Windows.Forms;
 namespace BRIRITOR.Editor.Interface.Desktop.Forms_Messages.FrmLongProcess
 {
     /// <summary>
-    /// Shows frmAviso in its own loop on a BackgroundWorker thread, starting as soon as it is constructed;
-    /// the notice ends when Close is called or the worker finishes.
+    /// Shows frmAviso, without a loop of its own, on the thread of the program's first open form,
+    /// as soon as it is constructed; the notice ends when Close is called.
     /// </summary>
     class clsLongProcess
     {
@@ -16,7 +16,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Messages.FrmLongProcess
         public string titulo="";
         public string mensaje="";
         frmAviso fwait;
-        System.ComponentModel.BackgroundWorker worker;
+        bool cerrado;
 
         public clsLongProcess(BRIRITOR.Editor.Control.ctrlPrincipal ctrl, string titulo = "", string mensaje = "")
         {
@@ -25,12 +25,36 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Messages.FrmLongProcess
             this.titulo = titulo;
             this.mensaje = mensaje;
 
+            // Under Mono all windows share one X connection: a notice looping on a second thread
+            // took the X events that the program's thread waited for (XIfEvent in ScrollWindow,
+            // e.g. when the object tree is cleared on opening a label) and the program hung.
+            EnElHiloDelPrograma(delegate ()
+            {
+                if (cerrado)
+                {
+                    return;
+                }
+                fwait = new frmAviso(ctrl, titulo, mensaje);
+                fwait.Show();
+                fwait.Refresh();
+            });
+        }
 
-            worker = new System.ComponentModel.BackgroundWorker();
-            worker.WorkerSupportsCancellation = true;
-            worker.DoWork += new System.ComponentModel.DoWorkEventHandler(Worker_DoWork);
-            worker.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(Worker_RunWorkerCompleted);
-            worker.RunWorkerAsync();
+        /// <summary>
+        /// Runs the call on the thread of the program's first open form; from another thread it is
+        /// queued there, so a Close made later always runs after the notice is shown.
+        /// </summary>
+        private static void EnElHiloDelPrograma(MethodInvoker llamada)
+        {
+            Form programa = Application.OpenForms.Count > 0 ? Application.OpenForms[0] : null;
+            if (programa != null && programa.InvokeRequired)
+            {
+                programa.BeginInvoke(llamada);
+            }
+            else
+            {
+                llamada();
+            }
         }
 
         public void FormularioActivo()
@@ -49,91 +73,47 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Messages.FrmLongProcess
 
             for (int i = 0; i < formularios.Count; i++)
             {
-                // Only notices owned by a thread other than the caller's are closed.
-                if (formularios[i].InvokeRequired)
+                // Each notice is closed on its own thread. Invoke is synchronous, so i still holds
+                // the current index.
+                MethodInvoker cerrar = delegate ()
                 {
-                    try
+                    // This is the class's own Close, not the form's: a notice that closes an
+                    // earlier one is not shown itself.
+                    Close();
+                    formularios[i].DialogResult = DialogResult.OK;
+                    formularios[i].Close();
+                };
+                try
+                {
+                    if (formularios[i].InvokeRequired)
                     {
-                        formularios[i].Invoke((MethodInvoker)delegate ()
-                        {
-                            // This is the class's own Close, not the form's; Invoke is
-                            // synchronous, so i still holds the current index.
-                            Close();
-                            formularios[i].DialogResult = DialogResult.OK;
-                            formularios[i].Close();
-                        });
+                        formularios[i].Invoke(cerrar);
                     }
-                    catch {}
+                    else
+                    {
+                        cerrar();
+                    }
                 }
+                catch {}
             }
         }
 
-        private void Worker_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
-        {
-            fwait.DialogResult = DialogResult.OK;
-
-            fwait.Dispose();
-            fwait.Close();
-
-            FormularioActivo();
-        }
         private static readonly log4net.ILog Log = log4net.LogManager.GetLogger("DesignerLog");
-
-        private void Worker_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
-        {
-            FormularioActivo();
-
-            fwait = new frmAviso(ctrl, titulo, mensaje);
-            fwait.ctrl = ctrl;
-            fwait.Title = titulo;
-            fwait.Message = mensaje;
-            fwait.SendToBack();
-            e.Result = fwait;
-            fwait.Visible = false;
-
-            try
-            {
-                if (!worker.CancellationPending)
-                {
-                    // The notice runs its own loop on this worker thread until it closes, so DoWork
-                    // and RunWorkerCompleted end only once the notice closes. (ShowDialog under Mono
-                    // disabled and re-enabled every open form from this thread, the program's
-                    // windows too, whose controls then lost their X windows: every window vanished.)
-                    Application.Run(fwait);
-                }
-            }
-            catch (OutOfMemoryException ex)
-            {
-                Log.Error(System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + System.Reflection.MethodBase.GetCurrentMethod().Name + "\n" + ex.ToString());
-                worker.CancelAsync();
-            }
-        }
 
         public void Close()
         {
             try
             {
-                // Before the worker has made the notice, fwait is null: the cancel below must still
-                // be reached, or the worker shows the notice afterwards and nothing closes it.
-                if (fwait != null && fwait.InvokeRequired)
+                // Set at once, so a notice not yet shown from another thread's call never shows.
+                cerrado = true;
+                EnElHiloDelPrograma(delegate ()
                 {
-                    fwait.Invoke((MethodInvoker)delegate ()
+                    if (fwait != null)
                     {
-                        // On the dialog's thread InvokeRequired is false, so this nested call only
-                        // requests cancellation.
-                        this.Close();
                         fwait.DialogResult = DialogResult.OK;
                         fwait.Close();
-                        GC.Collect(0);
-                    });
-                }
-
-                if (worker != null)
-                {
-                    // CancellationPending is checked only before ShowDialog, so this cannot stop a
-                    // dialog already shown.
-                    worker.CancelAsync();
-                }
+                    }
+                });
             }
             catch (Exception ex)
             {
