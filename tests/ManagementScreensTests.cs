@@ -548,7 +548,7 @@ namespace BRIRITOR.Tests
 
         /// <summary>
         /// Designer > Languages Pack and LCX > Keyboards (FormMain.15 and .44 open these screens)
-        /// list what the update server holds; one language is downloaded into LANG, one keyboard
+        /// list what the update server holds; one language is downloaded into the profile's LANG, one keyboard
         /// sent to the printer's SD card.
         /// </summary>
         [Fact]
@@ -560,10 +560,10 @@ namespace BRIRITOR.Tests
             {
                 var ctrl = Controlador();
                 string www = Path.Combine(servidores.Dir, "www", "UPDATE");
-                string ltf = Path.Combine(LecturaEscritulaIdiomaLANG.GetRunningPath(), "LANG", "Spanish.ltf");
+                string ltf = Path.Combine(carpeta.Profile, "LANG", "Spanish.ltf");
                 try
                 {
-                    using (var idiomas = new frmDownloadsLanguages(ctrl))
+                    using (var idiomas = new frmDownloadsLanguages(ctrl, carpeta.Profile))
                     {
                         var lista = Campo<CheckedListBox>(idiomas, "chkListIdiomas");
                         Assert.Equal(new[] { "Spanish.ltf" }, lista.Items.Cast<string>());

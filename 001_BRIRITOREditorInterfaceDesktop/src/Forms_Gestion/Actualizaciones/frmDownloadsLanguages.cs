@@ -12,20 +12,22 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Actualizaciones
 {
     /// <summary>
     /// Language packs (.ltf) for the Designer itself: lists AvailableLanguages.txt from the update
-    /// server and downloads the checked ones into the LANG folder beside the program, where
-    /// ctrlPrincipal.CambiarIdiomaAplicacion looks for them.
+    /// server and downloads the checked ones into the LANG folder of the user's configuration
+    /// folder, which Tools > Language lists and loads from.
     /// </summary>
     public partial class frmDownloadsLanguages : Form
     {
         private static readonly log4net.ILog Log = log4net.LogManager.GetLogger("DesignerLog");
 
         private ctrlPrincipal ctrl;
+        private string directorio;
         private string urlIdiomas = "http://updates.example/UPDATE/DESIGNER/Languages/";
 
-        public frmDownloadsLanguages(ctrlPrincipal ctrl)
+        public frmDownloadsLanguages(ctrlPrincipal ctrl, string directorio)
         {
             InitializeComponent();
             this.ctrl = ctrl;
+            this.directorio = directorio;
             if (ctrl.testMode) urlIdiomas = "http://updates.example/TEST/UPDATE/DESIGNER/Languages/";
             ConfigurarIdiomas();
             cargarIdiomas();
@@ -72,7 +74,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Actualizaciones
         /// </summary>
         private void picDescargar_Click(object sender, EventArgs e)
         {
-            string carpeta = Path.Combine(LecturaEscritulaIdiomaLANG.GetRunningPath(), "LANG");
+            string carpeta = Path.Combine(directorio, "LANG");
             string baseDir = Path.GetFullPath(carpeta).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar;
             List<string> noDescargados = new List<string>();
             pgrBar.Value = 0;
