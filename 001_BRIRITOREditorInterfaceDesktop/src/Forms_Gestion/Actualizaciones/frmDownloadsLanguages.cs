@@ -20,14 +20,12 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Actualizaciones
         private static readonly log4net.ILog Log = log4net.LogManager.GetLogger("DesignerLog");
 
         private ctrlPrincipal ctrl;
-        private string directorio;
         private string urlIdiomas = "http://updates.example/UPDATE/DESIGNER/Languages/";
 
-        public frmDownloadsLanguages(ctrlPrincipal ctrl, string directorio)
+        public frmDownloadsLanguages(ctrlPrincipal ctrl)
         {
             InitializeComponent();
             this.ctrl = ctrl;
-            this.directorio = directorio;
             if (ctrl.testMode) urlIdiomas = "http://updates.example/TEST/UPDATE/DESIGNER/Languages/";
             ConfigurarIdiomas();
             cargarIdiomas();
@@ -74,7 +72,16 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Actualizaciones
         /// </summary>
         private void picDescargar_Click(object sender, EventArgs e)
         {
-            string carpeta = Path.Combine(directorio, "LANG");
+            // The user's configuration folder, found as FormMain finds it: named after the
+            // product, beside ApplicationData (one level further up from Windows major version 6).
+            object[] atributos = Assembly.GetExecutingAssembly().GetCustomAttributes(typeof(AssemblyProductAttribute), false);
+            string producto = atributos.Length == 0 ? Assembly.GetEntryAssembly().GetName().Name : ((AssemblyProductAttribute)atributos[0]).Product;
+            string perfil = Directory.GetParent(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData)).FullName;
+            if (Environment.OSVersion.Version.Major >= 6)
+            {
+                perfil = Directory.GetParent(perfil).FullName;
+            }
+            string carpeta = Path.Combine(perfil, producto, "LANG");
             string baseDir = Path.GetFullPath(carpeta).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar;
             List<string> noDescargados = new List<string>();
             pgrBar.Value = 0;
