@@ -123,37 +123,14 @@ namespace BRIRITOR.Tests
         [Fact]
         public void ObjectsFrame_OnAnHrPrinter_PutsTheFrameDrawnByTheRenderOnTheLabel()
         {
-            ConImpresoraHR(dirImpresora =>
+            EnLaVentanaPrincipal(f => Click(f, "picAccept_Click"), (main, vistos) =>
             {
-                var vistos = new List<Form>();
-                var timer = new System.Windows.Forms.Timer { Interval = 200 };
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !vistos.Contains(f)).ToList())
-                    {
-                        vistos.Add(f);
-                        if (f is frmPropertiesBase) f.BeginInvoke((Action)(() => Click(f, "picAccept_Click")));
-                        else f.Close();
-                    }
-                };
-                timer.Start();
-                FormMain main = new FormMain("English", "");
-                try
-                {
-                    main.getForm().Show();
-                    Pantalla.EsperarBienvenida();
-                    Assert.Equal("HR", main.ctrl.machine.PMAQUINA.TYPE);
-                    Click(main, "MnuObjectShapeFrame_Click");
-                    Assert.Contains(vistos, f => f is frmPropertiesBase);
-                    long id = main.ctrl.getColeccionDeObjetos().objDictionary.Keys.Single();
-                    Assert.IsType<FrameAplink>(main.ctrl.getColeccionDeObjetos().getObject(id));
-                    Assert.True(Campo<BriritorCanvas>(main, "canvas").Items.ContainsKey(id));
-                }
-                finally
-                {
-                    timer.Dispose();
-                    main.Dispose();
-                }
+                Assert.Equal("HR", main.ctrl.machine.PMAQUINA.TYPE);
+                Click(main, "MnuObjectShapeFrame_Click");
+                Assert.Contains(vistos, f => f is frmPropertiesBase);
+                long id = main.ctrl.getColeccionDeObjetos().objDictionary.Keys.Single();
+                Assert.IsType<FrameAplink>(main.ctrl.getColeccionDeObjetos().getObject(id));
+                Assert.True(Campo<BriritorCanvas>(main, "canvas").Items.ContainsKey(id));
             });
         }
 
@@ -165,6 +142,38 @@ namespace BRIRITOR.Tests
         [Fact]
         public void ObjectsPicture_OnAnHrPrinter_PutsThePickedImageOnTheLabel()
         {
+            EnLaVentanaPrincipal(f =>
+            {
+                // The user clicks the first thumbnail (logo.bmp), then Accept.
+                var imagenes = (pnlInfoImage)Campo<Control>(f, "pnlInfo").Controls[0];
+                Llamar(imagenes, "ImagenClick_Click", Campo<PictureBox>(imagenes, "pic1"), EventArgs.Empty);
+                Click(f, "picAccept_Click");
+            }, (main, vistos) =>
+            {
+                // The picture the user puts in the images folder (the main window empties it on start).
+                using (var logo = new Bitmap(40, 20))
+                {
+                    using (Graphics g = Graphics.FromImage(logo)) { g.Clear(Color.White); g.FillRectangle(Brushes.Black, 5, 5, 30, 10); }
+                    logo.Save(Path.Combine(Environment.CurrentDirectory, "C:", "BRIRITOR", "IMAGES", "logo.bmp"), System.Drawing.Imaging.ImageFormat.Bmp);
+                }
+                Click(main, "mnuObjectsPicture_Click");
+                Assert.Contains(vistos, f => f is frmPropertiesBase);
+                long id = main.ctrl.getColeccionDeObjetos().objDictionary.Keys.Single();
+                Assert.IsType<ImageAplink>(main.ctrl.getColeccionDeObjetos().getObject(id));
+                Assert.True(Campo<BriritorCanvas>(main, "canvas").Items.ContainsKey(id));
+                // The render drew the image's package (a blank drawing means no package was made).
+                Bitmap dibujo = main.ctrl.getListObjectsBitmap(id);
+                Assert.Contains(Enumerable.Range(0, dibujo.Width * dibujo.Height), i => dibujo.GetPixel(i % dibujo.Width, i / dibujo.Width).GetBrightness() < 0.5f);
+            });
+        }
+
+        /// <summary>
+        /// On an HR printer, shows the main window once its welcome video has gone and runs prueba
+        /// with it and the dialogs seen so far; each properties dialog is handed to enPropiedades,
+        /// any other dialog is closed.
+        /// </summary>
+        private static void EnLaVentanaPrincipal(Action<Form> enPropiedades, Action<FormMain, List<Form>> prueba)
+        {
             ConImpresoraHR(dirImpresora =>
             {
                 var vistos = new List<Form>();
@@ -174,13 +183,7 @@ namespace BRIRITOR.Tests
                     foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !vistos.Contains(f)).ToList())
                     {
                         vistos.Add(f);
-                        if (f is frmPropertiesBase) f.BeginInvoke((Action)(() =>
-                        {
-                            // The user clicks the first thumbnail (logo.bmp), then Accept.
-                            var imagenes = (pnlInfoImage)Campo<Control>(f, "pnlInfo").Controls[0];
-                            Llamar(imagenes, "ImagenClick_Click", Campo<PictureBox>(imagenes, "pic1"), EventArgs.Empty);
-                            Click(f, "picAccept_Click");
-                        }));
+                        if (f is frmPropertiesBase) f.BeginInvoke((Action)(() => enPropiedades(f)));
                         else f.Close();
                     }
                 };
@@ -190,20 +193,7 @@ namespace BRIRITOR.Tests
                 {
                     main.getForm().Show();
                     Pantalla.EsperarBienvenida();
-                    // The picture the user puts in the images folder (the main window empties it on start).
-                    using (var logo = new Bitmap(40, 20))
-                    {
-                        using (Graphics g = Graphics.FromImage(logo)) { g.Clear(Color.White); g.FillRectangle(Brushes.Black, 5, 5, 30, 10); }
-                        logo.Save(Path.Combine(Environment.CurrentDirectory, "C:", "BRIRITOR", "IMAGES", "logo.bmp"), System.Drawing.Imaging.ImageFormat.Bmp);
-                    }
-                    Click(main, "mnuObjectsPicture_Click");
-                    Assert.Contains(vistos, f => f is frmPropertiesBase);
-                    long id = main.ctrl.getColeccionDeObjetos().objDictionary.Keys.Single();
-                    Assert.IsType<ImageAplink>(main.ctrl.getColeccionDeObjetos().getObject(id));
-                    Assert.True(Campo<BriritorCanvas>(main, "canvas").Items.ContainsKey(id));
-                    // The render drew the image's package (a blank drawing means no package was made).
-                    Bitmap dibujo = main.ctrl.getListObjectsBitmap(id);
-                    Assert.Contains(Enumerable.Range(0, dibujo.Width * dibujo.Height), i => dibujo.GetPixel(i % dibujo.Width, i / dibujo.Width).GetBrightness() < 0.5f);
+                    prueba(main, vistos);
                 }
                 finally
                 {

@@ -34,66 +34,48 @@ namespace BRIRITOR.Tests
         [Fact]
         public void PrintTjx_WritesFormatC_AndSendsTheJobToThePrinter()
         {
-            using (var carpeta = new ProgramFolder())
+            ConImpresoraTJX((carpeta, dirImpresora, p, ctrl) =>
             {
-                string datos = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
-                Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(carpeta.Root, "home", "AppData", "Local"));
-                string dirImpresora = Path.Combine(carpeta.Root, "printer");
-                var impresora = new StandIn("printer --dir \"" + dirImpresora + "\" --model tjx", 9900);
-                try
+                var texto = new TextLiteralAplink
                 {
-                    var p = new Printer
-                    {
-                        ID = 1, PRINTER_NAME = "TJX 1", PRINTER_MODEL = "TJX", PRINTER_TYPE = ctrlPrincipal.MachineTypes.TJX, PRINTER_IP = "127.0.0.1", PRINTER_PORT = 9900,
-                        PMAQUINA = new BaseMachine { NAME = "TJX", TYPE = "TJX", HEIGHT = "12.7", WIDTH = "300", HEADS = 1, RESOLUCION_HORIZONTAL = 300, RESOLUCION_VERTICAL = 300 }
-                    };
-                    var ctrl = new ctrlPrincipal(p.PRINTER_TYPE, ProgramFolder.AppName) { machine = p, canvasWidth = 300 };
-                    var texto = new TextLiteralAplink
-                    {
-                        Name = "Lote", text = "LOTE 42", fuente = "DejaVu Sans", tamano = 12, PositionX = 2, PositionY = 2, Printable = "Yes",
-                        Color = Color.Black, negrita = "No", cursiva = "No", subrayado = "No", inverso = "No",
-                    };
-                    var codigo = new BarcodeFormulaAplink
-                    {
-                        Name = "Codigo", text = "12345678", code = "12345678", Symbology = Neodynamic.WinControls.BarcodeProfessional.Symbology.Code128, BarWidth = 0.3, BarHeight = 8,
-                        fuente = "DejaVu Sans", tamano = 8, PositionX = 40, PositionY = 1, Printable = "Yes", Color = Color.Black, negrita = "No", cursiva = "No", subrayado = "No", inverso = "No",
-                    };
-                    // FormMain saves the canvas to C:/BRIRITOR/FORMAT before the dialog opens.
-                    using (var lienzo = new Bitmap(10, 10))
-                    using (Graphics g = Graphics.FromImage(lienzo))
-                        ctrl.addListObjectLista(new List<BaseObject> { texto, codigo }, g);
-                    Assert.True(ctrl.GuardarUbf("Label1.ubf", 300, 12.7, "TJX", true, p, true, false));
-                    var lista = new PrinterList();
-                    lista.listPrinters.Add(p);
-
-                    var dialogo = new frmPrintTJX(ctrl, lista, Path.Combine("C:\\BRIRITOR\\FORMAT", "Label1"), "TJX", true);
-                    Mostrar(dialogo, () => Click(dialogo, "picAccept_Click"));
-
-                    // The job takes the printer's first job folder: format.c as the dialog wrote it,
-                    // the fixed text as a 1-bit image that format.c draws, the barcode's image and
-                    // the label itself.
-                    string job = Path.Combine(dirImpresora, "TJX", "001");
-                    string formatC = File.ReadAllText(Path.Combine(job, "format.c"));
-                    Assert.Equal(File.ReadAllText(Path.Combine(carpeta.Profile, "TJX", "format.c")), formatC);
-                    string imagen = Directory.GetFiles(job, "*.bmp").First(f => !f.EndsWith("Codigo.bmp"));
-                    Assert.Contains("tijvm_draw_image_file(\"0:/root/jobs/001/images/" + Path.GetFileName(imagen) + "\"", formatC);
-                    using (var bmp = new Bitmap(imagen)) Assert.Equal(System.Drawing.Imaging.PixelFormat.Format1bppIndexed, bmp.PixelFormat);
-                    // The barcode goes to the job as a 1-bit image too, named after the object.
-                    using (var bmp = new Bitmap(Path.Combine(job, "Codigo.bmp")))
-                    {
-                        Assert.Equal(System.Drawing.Imaging.PixelFormat.Format1bppIndexed, bmp.PixelFormat);
-                        Assert.Equal(2, Enumerable.Range(0, bmp.Width).Select(x => bmp.GetPixel(x, bmp.Height / 2).ToArgb()).Distinct().Count());
-                    }
-                    Assert.Equal(File.ReadAllBytes("C:/BRIRITOR/FORMAT/Label1.ubf"), File.ReadAllBytes(Path.Combine(job, "Label1.ubf")));
-                    // The print switch is on by default: the printer, paused before, prints the job.
-                    Assert.Equal(AtributosComunesITJX.TJXStatusEnum.Print, new TJXControl("127.0.0.1").instancia.GetStatus("127.0.0.1"));
-                }
-                finally
+                    Name = "Lote", text = "LOTE 42", fuente = "DejaVu Sans", tamano = 12, PositionX = 2, PositionY = 2, Printable = "Yes",
+                    Color = Color.Black, negrita = "No", cursiva = "No", subrayado = "No", inverso = "No",
+                };
+                var codigo = new BarcodeFormulaAplink
                 {
-                    impresora.Dispose();
-                    Environment.SetEnvironmentVariable("XDG_DATA_HOME", datos);
+                    Name = "Codigo", text = "12345678", code = "12345678", Symbology = Neodynamic.WinControls.BarcodeProfessional.Symbology.Code128, BarWidth = 0.3, BarHeight = 8,
+                    fuente = "DejaVu Sans", tamano = 8, PositionX = 40, PositionY = 1, Printable = "Yes", Color = Color.Black, negrita = "No", cursiva = "No", subrayado = "No", inverso = "No",
+                };
+                // FormMain saves the canvas to C:/BRIRITOR/FORMAT before the dialog opens.
+                using (var lienzo = new Bitmap(10, 10))
+                using (Graphics g = Graphics.FromImage(lienzo))
+                    ctrl.addListObjectLista(new List<BaseObject> { texto, codigo }, g);
+                Assert.True(ctrl.GuardarUbf("Label1.ubf", 300, 12.7, "TJX", true, p, true, false));
+                var lista = new PrinterList();
+                lista.listPrinters.Add(p);
+
+                var dialogo = new frmPrintTJX(ctrl, lista, Path.Combine("C:\\BRIRITOR\\FORMAT", "Label1"), "TJX", true);
+                Mostrar(dialogo, () => Click(dialogo, "picAccept_Click"));
+
+                // The job takes the printer's first job folder: format.c as the dialog wrote it,
+                // the fixed text as a 1-bit image that format.c draws, the barcode's image and
+                // the label itself.
+                string job = Path.Combine(dirImpresora, "TJX", "001");
+                string formatC = File.ReadAllText(Path.Combine(job, "format.c"));
+                Assert.Equal(File.ReadAllText(Path.Combine(carpeta.Profile, "TJX", "format.c")), formatC);
+                string imagen = Directory.GetFiles(job, "*.bmp").First(f => !f.EndsWith("Codigo.bmp"));
+                Assert.Contains("tijvm_draw_image_file(\"0:/root/jobs/001/images/" + Path.GetFileName(imagen) + "\"", formatC);
+                using (var bmp = new Bitmap(imagen)) Assert.Equal(System.Drawing.Imaging.PixelFormat.Format1bppIndexed, bmp.PixelFormat);
+                // The barcode goes to the job as a 1-bit image too, named after the object.
+                using (var bmp = new Bitmap(Path.Combine(job, "Codigo.bmp")))
+                {
+                    Assert.Equal(System.Drawing.Imaging.PixelFormat.Format1bppIndexed, bmp.PixelFormat);
+                    Assert.Equal(2, Enumerable.Range(0, bmp.Width).Select(x => bmp.GetPixel(x, bmp.Height / 2).ToArgb()).Distinct().Count());
                 }
-            }
+                Assert.Equal(File.ReadAllBytes("C:/BRIRITOR/FORMAT/Label1.ubf"), File.ReadAllBytes(Path.Combine(job, "Label1.ubf")));
+                // The print switch is on by default: the printer, paused before, prints the job.
+                Assert.Equal(AtributosComunesITJX.TJXStatusEnum.Print, new TJXControl("127.0.0.1").instancia.GetStatus("127.0.0.1"));
+            });
         }
 
         /// <summary>
@@ -104,58 +86,40 @@ namespace BRIRITOR.Tests
         [Fact]
         public void BarcodeMadeInThePropertiesDialog_IsDrawnByFormatC()
         {
-            using (var carpeta = new ProgramFolder())
+            ConImpresoraTJX((carpeta, dirImpresora, p, ctrl) =>
             {
-                string datos = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
-                Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(carpeta.Root, "home", "AppData", "Local"));
-                string dirImpresora = Path.Combine(carpeta.Root, "printer");
-                var impresora = new StandIn("printer --dir \"" + dirImpresora + "\" --model tjx", 9900);
-                try
+                var codigo = new BarcodeFormulaAplink
                 {
-                    var p = new Printer
-                    {
-                        ID = 1, PRINTER_NAME = "TJX 1", PRINTER_MODEL = "TJX", PRINTER_TYPE = ctrlPrincipal.MachineTypes.TJX, PRINTER_IP = "127.0.0.1", PRINTER_PORT = 9900,
-                        PMAQUINA = new BaseMachine { NAME = "TJX", TYPE = "TJX", HEIGHT = "12.7", WIDTH = "300", HEADS = 1, RESOLUCION_HORIZONTAL = 300, RESOLUCION_VERTICAL = 300 }
-                    };
-                    var ctrl = new ctrlPrincipal(p.PRINTER_TYPE, ProgramFolder.AppName) { machine = p, canvasWidth = 300 };
-                    var codigo = new BarcodeFormulaAplink
-                    {
-                        Name = "Barcode1", Symbology = Neodynamic.WinControls.BarcodeProfessional.Symbology.UccEan128, fuente = "DejaVu Sans", tamano = 8, PositionX = 5, PositionY = 1,
-                        Printable = "Yes", Color = Color.Black, negrita = "No", cursiva = "No", subrayado = "No", Alignment = "1", tipoDeCodigoVariableOFijo = BRIRITOR.Editor.Domain.Barcodes.TipoDeCodigoVariableOFijo.Fijo,
-                    };
-                    using (var form = new BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties.frmPropertiesBase(codigo, ctrl, null, false))
-                    {
-                        form.Show();
-                        Llamar(form, "picInfo_MouseDown", null, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)); // the barcode button
-                        var lista = (ListView)form.Controls.Find("lstSymbolgy", true).Single();
-                        lista.Items.Cast<ListViewItem>().First(i => (Neodynamic.WinControls.BarcodeProfessional.Symbology)i.Tag == Neodynamic.WinControls.BarcodeProfessional.Symbology.Code128).Selected = true;
-                        ((ComboBox)form.Controls.Find("cmbDataSource", true).Single()).SelectedIndex = 0; // fixed data
-                        form.Controls.Find("txtValueFixed", true).Single().Text = "12345678";
-                        form.picAccept_Click(null, EventArgs.Empty);
-                        Assert.False(form.salirSinGuardar);
-                    }
-                    Assert.Equal("12345678", codigo.code);
-                    using (var lienzo = new Bitmap(10, 10))
-                    using (Graphics g = Graphics.FromImage(lienzo))
-                        ctrl.addListObjectLista(new List<BaseObject> { codigo }, g);
-                    Assert.True(ctrl.GuardarUbf("Label1.ubf", 300, 12.7, "TJX", true, p, true, false));
-                    var lista2 = new PrinterList();
-                    lista2.listPrinters.Add(p);
-                    var dialogo = new frmPrintTJX(ctrl, lista2, Path.Combine("C:\\BRIRITOR\\FORMAT", "Label1"), "TJX", true);
-                    Mostrar(dialogo, () => Click(dialogo, "picAccept_Click"));
+                    Name = "Barcode1", Symbology = Neodynamic.WinControls.BarcodeProfessional.Symbology.UccEan128, fuente = "DejaVu Sans", tamano = 8, PositionX = 5, PositionY = 1,
+                    Printable = "Yes", Color = Color.Black, negrita = "No", cursiva = "No", subrayado = "No", Alignment = "1", tipoDeCodigoVariableOFijo = BRIRITOR.Editor.Domain.Barcodes.TipoDeCodigoVariableOFijo.Fijo,
+                };
+                using (var form = new BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties.frmPropertiesBase(codigo, ctrl, null, false))
+                {
+                    form.Show();
+                    Llamar(form, "picInfo_MouseDown", null, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)); // the barcode button
+                    var lista = (ListView)form.Controls.Find("lstSymbolgy", true).Single();
+                    lista.Items.Cast<ListViewItem>().First(i => (Neodynamic.WinControls.BarcodeProfessional.Symbology)i.Tag == Neodynamic.WinControls.BarcodeProfessional.Symbology.Code128).Selected = true;
+                    ((ComboBox)form.Controls.Find("cmbDataSource", true).Single()).SelectedIndex = 0; // fixed data
+                    form.Controls.Find("txtValueFixed", true).Single().Text = "12345678";
+                    form.picAccept_Click(null, EventArgs.Empty);
+                    Assert.False(form.salirSinGuardar);
+                }
+                Assert.Equal("12345678", codigo.code);
+                using (var lienzo = new Bitmap(10, 10))
+                using (Graphics g = Graphics.FromImage(lienzo))
+                    ctrl.addListObjectLista(new List<BaseObject> { codigo }, g);
+                Assert.True(ctrl.GuardarUbf("Label1.ubf", 300, 12.7, "TJX", true, p, true, false));
+                var lista2 = new PrinterList();
+                lista2.listPrinters.Add(p);
+                var dialogo = new frmPrintTJX(ctrl, lista2, Path.Combine("C:\\BRIRITOR\\FORMAT", "Label1"), "TJX", true);
+                Mostrar(dialogo, () => Click(dialogo, "picAccept_Click"));
 
-                    string job = Path.Combine(dirImpresora, "TJX", "001");
-                    // A fixed barcode is drawn from its own image, which the job carries (its bars come from
-                    // the native ZINTDLL, which has no stand-in: see README).
-                    Assert.Contains("tijvm_draw_image_file(\"0:/root/jobs/001/images/Barcode1.bmp\"", File.ReadAllText(Path.Combine(job, "format.c")));
-                    Assert.True(File.Exists(Path.Combine(job, "Barcode1.bmp")));
-                }
-                finally
-                {
-                    impresora.Dispose();
-                    Environment.SetEnvironmentVariable("XDG_DATA_HOME", datos);
-                }
-            }
+                string job = Path.Combine(dirImpresora, "TJX", "001");
+                // A fixed barcode is drawn from its own image, which the job carries (its bars come from
+                // the native ZINTDLL, which has no stand-in: see README).
+                Assert.Contains("tijvm_draw_image_file(\"0:/root/jobs/001/images/Barcode1.bmp\"", File.ReadAllText(Path.Combine(job, "format.c")));
+                Assert.True(File.Exists(Path.Combine(job, "Barcode1.bmp")));
+            });
         }
 
         /// <summary>
@@ -164,6 +128,34 @@ namespace BRIRITOR.Tests
         /// </summary>
         [Fact]
         public void FormatListImport_FindsTheFetchedLabelUnderItsOwnName()
+        {
+            ConImpresoraTJX((carpeta, dirImpresora, p, ctrl) =>
+            {
+                using (var lienzo = new Bitmap(10, 10))
+                using (Graphics g = Graphics.FromImage(lienzo))
+                    ctrl.addListObjectLista(new List<BaseObject> { new TextLiteralAplink { Name = "Lote", text = "LOTE 42", fuente = "DejaVu Sans", tamano = 12, PositionX = 2, PositionY = 2, Printable = "Yes", Color = Color.Black } }, g);
+                // The printer holds the label in its first job folder (saved here, then moved there).
+                Assert.True(ctrl.GuardarUbf("H6TJX.ubf", 300, 12.7, "TJX", true, p, true, false));
+                Directory.CreateDirectory(Path.Combine(dirImpresora, "TJX", "001", "images"));
+                File.Move("C:/BRIRITOR/FORMAT/H6TJX.ubf", Path.Combine(dirImpresora, "TJX", "001", "H6TJX.ubf"));
+
+                var lista = new BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.ListaDeFormatosTIJ.frmListaFormatosTIJ(ctrl);
+                Mostrar(lista, () =>
+                {
+                    Campo<TreeView>(lista, "treeArbolDirectoriosMaquina").Nodes[0].Nodes[0].Checked = true;
+                    Click(lista, "picImortarFormato_Click");
+                });
+                Assert.True(lista.salirEImportar);
+                Assert.Equal(new[] { "C:/BRIRITOR/FORMAT/H6TJX.ubf" }, lista.ficherosAAbrir);
+                Assert.True(File.Exists(lista.ficherosAAbrir[0]));
+            });
+        }
+
+        /// <summary>
+        /// Runs a test with the TJX printer stand-in on port 9900 (its folder passed on), a TJX
+        /// printer and a controller for it; XDG_DATA_HOME points into the program folder meanwhile.
+        /// </summary>
+        private static void ConImpresoraTJX(Action<ProgramFolder, string, Printer, ctrlPrincipal> prueba)
         {
             using (var carpeta = new ProgramFolder())
             {
@@ -178,24 +170,7 @@ namespace BRIRITOR.Tests
                         ID = 1, PRINTER_NAME = "TJX 1", PRINTER_MODEL = "TJX", PRINTER_TYPE = ctrlPrincipal.MachineTypes.TJX, PRINTER_IP = "127.0.0.1", PRINTER_PORT = 9900,
                         PMAQUINA = new BaseMachine { NAME = "TJX", TYPE = "TJX", HEIGHT = "12.7", WIDTH = "300", HEADS = 1, RESOLUCION_HORIZONTAL = 300, RESOLUCION_VERTICAL = 300 }
                     };
-                    var ctrl = new ctrlPrincipal(p.PRINTER_TYPE, ProgramFolder.AppName) { machine = p, canvasWidth = 300 };
-                    using (var lienzo = new Bitmap(10, 10))
-                    using (Graphics g = Graphics.FromImage(lienzo))
-                        ctrl.addListObjectLista(new List<BaseObject> { new TextLiteralAplink { Name = "Lote", text = "LOTE 42", fuente = "DejaVu Sans", tamano = 12, PositionX = 2, PositionY = 2, Printable = "Yes", Color = Color.Black } }, g);
-                    // The printer holds the label in its first job folder (saved here, then moved there).
-                    Assert.True(ctrl.GuardarUbf("H6TJX.ubf", 300, 12.7, "TJX", true, p, true, false));
-                    Directory.CreateDirectory(Path.Combine(dirImpresora, "TJX", "001", "images"));
-                    File.Move("C:/BRIRITOR/FORMAT/H6TJX.ubf", Path.Combine(dirImpresora, "TJX", "001", "H6TJX.ubf"));
-
-                    var lista = new BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.ListaDeFormatosTIJ.frmListaFormatosTIJ(ctrl);
-                    Mostrar(lista, () =>
-                    {
-                        Campo<TreeView>(lista, "treeArbolDirectoriosMaquina").Nodes[0].Nodes[0].Checked = true;
-                        Click(lista, "picImortarFormato_Click");
-                    });
-                    Assert.True(lista.salirEImportar);
-                    Assert.Equal(new[] { "C:/BRIRITOR/FORMAT/H6TJX.ubf" }, lista.ficherosAAbrir);
-                    Assert.True(File.Exists(lista.ficherosAAbrir[0]));
+                    prueba(carpeta, dirImpresora, p, new ctrlPrincipal(p.PRINTER_TYPE, ProgramFolder.AppName) { machine = p, canvasWidth = 300 });
                 }
                 finally
                 {
