@@ -563,7 +563,7 @@ namespace BRIRITOR.Tests
                 string ltf = Path.Combine(carpeta.Profile, "LANG", "Spanish.ltf");
                 try
                 {
-                    using (var idiomas = new frmDownloadsLanguages(ctrl))
+                    using (var idiomas = new frmDownloadsLanguages(ctrl, carpeta.Profile))
                     {
                         var lista = Campo<CheckedListBox>(idiomas, "chkListIdiomas");
                         Assert.Equal(new[] { "Spanish.ltf" }, lista.Items.Cast<string>());

@@ -308,7 +308,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
         public void languagePacksToolStripMenuItem_Click(object sender, EventArgs e)
         {
             Log.Debug("INI: " + System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + System.Reflection.MethodBase.GetCurrentMethod().Name);
-            frmDownloadsLanguages form = new frmDownloadsLanguages(ctrl);
+            frmDownloadsLanguages form = new frmDownloadsLanguages(ctrl, this.getDirectorioDeConfiguracion());
             form.ShowInTaskbar = false;
             form.ShowDialog();
             Log.Debug("FIN: " + System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + System.Reflection.MethodBase.GetCurrentMethod().Name);

@@ -6,7 +6,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using BRIRITOR.Editor.Control;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
-using BRIRITOR.Editor.Persistance;
 
 namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Actualizaciones
 {
@@ -20,12 +19,14 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Actualizaciones
         private static readonly log4net.ILog Log = log4net.LogManager.GetLogger("DesignerLog");
 
         private ctrlPrincipal ctrl;
+        private string directorio;
         private string urlIdiomas = "http://updates.example/UPDATE/DESIGNER/Languages/";
 
-        public frmDownloadsLanguages(ctrlPrincipal ctrl)
+        public frmDownloadsLanguages(ctrlPrincipal ctrl, string directorio)
         {
             InitializeComponent();
             this.ctrl = ctrl;
+            this.directorio = directorio;
             if (ctrl.testMode) urlIdiomas = "http://updates.example/TEST/UPDATE/DESIGNER/Languages/";
             ConfigurarIdiomas();
             cargarIdiomas();
@@ -72,16 +73,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Actualizaciones
         /// </summary>
         private void picDescargar_Click(object sender, EventArgs e)
         {
-            // The user's configuration folder, found as FormMain finds it: named after the
-            // product, beside ApplicationData (one level further up from Windows major version 6).
-            object[] atributos = Assembly.GetExecutingAssembly().GetCustomAttributes(typeof(AssemblyProductAttribute), false);
-            string producto = atributos.Length == 0 ? Assembly.GetEntryAssembly().GetName().Name : ((AssemblyProductAttribute)atributos[0]).Product;
-            string perfil = Directory.GetParent(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData)).FullName;
-            if (Environment.OSVersion.Version.Major >= 6)
-            {
-                perfil = Directory.GetParent(perfil).FullName;
-            }
-            string carpeta = Path.Combine(perfil, producto, "LANG");
+            string carpeta = Path.Combine(directorio, "LANG");
             string baseDir = Path.GetFullPath(carpeta).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar;
             List<string> noDescargados = new List<string>();
             pgrBar.Value = 0;
