@@ -181,6 +181,29 @@ namespace BRIRITOR.Tests
         }
 
         [Fact]
+        public void Label_SavedForAPrinterWithFirmwareAbove218_KeepsItsTextSizes()
+        {
+            using (var carpeta = new ProgramFolder())
+            {
+                int puerto = StandIn.FreePort();
+                using (new StandIn("printer --dir \"" + Path.Combine(carpeta.Root, "printer") + "\" --versions \"Aplink Runtime=2.20\"", puerto))
+                {
+                    var p = Impresora(ctrlPrincipal.MachineTypes.Aplink, "APLINK", "MRX72");
+                    p.PRINTER_PORT = puerto;
+                    var ctrl = Controlador(p);
+                    var grande = Texto(new TextLiteralAplink(), "LOTE 42", 10, 5);
+                    var pequeno = Texto(new TextLiteralAplink(), "L1", 10, 20);
+                    grande.tamano = 10; pequeno.tamano = 6;
+
+                    GuardarLienzo(ctrl, "etiqueta.ubf", new List<BaseObject> { grande, pequeno });
+                    Assert.Equal(3, ctrl.formatVersion);
+                    List<BaseObject> leidos = ctrl.CargarUbf("C://BRIRITOR/FORMAT/etiqueta.ubf", out double ancho, out double alto, p.PRINTER_TYPE);
+                    Assert.Equal(new[] { 10.0, 6.0 }, leidos.OfType<TextObject>().Select(t => t.tamano));
+                }
+            }
+        }
+
+        [Fact]
         public void HrLabel_SavedAndLoaded_ComesBackThroughTheHrReader_WithItsQrEncoding()
         {
             using (new ProgramFolder())
@@ -189,13 +212,15 @@ namespace BRIRITOR.Tests
                 var literal = Texto(new TextLiteralAplink(), "HR 1", 3, 2);
                 var qr = Texto(new BarcodeFormulaAplink(), "A1", 10, 2);
                 qr.code = "A1"; qr.Symbology = Symbology.QRCode;
+                // Not on the canvas: the writer takes their size from the objects themselves.
+                literal.objectWidth = qr.objectWidth = 40; literal.objectHeight = qr.objectHeight = 40;
                 string fichero = Path.Combine("C://BRIRITOR/FORMAT/", "hr.ubf");
 
                 Assert.True(ctrl.GuardarListaComoUbf("hr.ubf", 50, 12, "HR", new List<BaseObject> { literal, qr }, true));
                 Assert.Equal("HR", ctrl.getTipoDeMaquinaDeUnFormato(fichero));
                 // The barcode node as the HR writer gives it: QR is symbology 23, its encoding a number
-                // (2 = alphanumeric). (The v3 writer that saved it writes QR as 10.)
-                string xml = File.ReadAllText(fichero).Replace("<SIMBOLOGIA>10</SIMBOLOGIA>", "<SIMBOLOGIA>23</SIMBOLOGIA>");
+                // (2 = alphanumeric). (The Aplink writer that saved it writes QR as 14.)
+                string xml = File.ReadAllText(fichero).Replace("<SIMBOLOGIA>14</SIMBOLOGIA>", "<SIMBOLOGIA>23</SIMBOLOGIA>");
                 int fin = xml.LastIndexOf("</NUMERO_CAMPO>");
                 File.WriteAllText(fichero, xml.Substring(0, fin) + "<CODE2D_ENCODING>2</CODE2D_ENCODING>" + xml.Substring(fin));
                 List<BaseObject> leidos = ctrl.CargarUbf(fichero, out double ancho, out double alto, ctrlPrincipal.MachineTypes.HR);

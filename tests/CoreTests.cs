@@ -87,7 +87,11 @@ namespace BRIRITOR.Tests
                 negrita = "No", cursiva = "No", subrayado = "No", inverso = "No",
             };
             string nombre = "etiqueta_" + Guid.NewGuid().ToString("N");
-            string fichero = Path.Combine(dir, nombre + ".ubf");
+            // The writer saves in the format folder (both spellings of it, as the start command makes them),
+            // measuring objects not on the canvas by their own size.
+            using var carpeta = new ProgramFolder(false);
+            string fichero = Path.Combine(@"C:\BRIRITOR\FORMAT", nombre + ".ubf");
+            texto.objectWidth = variable.objectWidth = 40; texto.objectHeight = variable.objectHeight = 10;
 
             Assert.True(ctrl.GuardarListaComoUbf(fichero, 100, 50, "APLINK", new List<BaseObject> { texto, variable }, true));
 

@@ -24,7 +24,8 @@ namespace BRIRITOR.Tests
     /// <summary>
     /// Part 001, the label repository (Pro only; the menu handlers of FormMain.12 after the licence
     /// check): a saved label exported through the export screen and brought back through the
-    /// import screen, each shown modally and closing by itself when its work is done, against
+    /// import screen (its texts' sizes and the label's width and height kept by the local label and
+    /// the imported one), each shown modally and closing by itself when its work is done, against
     /// the repository stand-in named by the REPOSITORY setting. The
     /// stand-in's KEEPALIVE answer picks the variant: with a version the _ConEncriptacion screens,
     /// without one (an older server) the plain ones.
@@ -88,10 +89,11 @@ namespace BRIRITOR.Tests
                     // The main window as Programini opens it; the menu handlers pass it and its controller.
                     main = new FormMain(new LecturaEscrituraFicheroConfiguacionVersionEscritorio(carpeta.Profile).getIdiomaGuardado(), "");
                     var ctrl = main.ctrl;
-                    var texto = new TextLiteralAplink { text = "LOTE 42", fuente = "DejaVu Sans", tamano = 12, PositionX = 10, PositionY = 5, Printable = "Yes", Color = Color.Black, negrita = "No", cursiva = "No", subrayado = "No", inverso = "No" };
+                    var texto = new TextLiteralAplink { text = "LOTE 42", fuente = "DejaVu Sans", tamano = 10, PositionX = 10, PositionY = 5, Printable = "Yes", Color = Color.Black, negrita = "No", cursiva = "No", subrayado = "No", inverso = "No" };
+                    var pequeno = new TextLiteralAplink { text = "L1", fuente = "DejaVu Sans", tamano = 6, PositionX = 10, PositionY = 20, Printable = "Yes", Color = Color.Black, negrita = "No", cursiva = "No", subrayado = "No", inverso = "No" };
                     using (var lienzo = new Bitmap(10, 10))
                     using (Graphics g = Graphics.FromImage(lienzo))
-                        ctrl.addListObjectLista(new List<BaseObject> { texto }, g);
+                        ctrl.addListObjectLista(new List<BaseObject> { texto, pequeno }, g);
                     Assert.True(ctrl.GuardarUbf("etiqueta.ubf", 100, 71.8, "APLINK", true, ctrl.machine, true, false));
 
                     // FormMain.12: the connection check picks the variant.
@@ -114,8 +116,12 @@ namespace BRIRITOR.Tests
                             Assert.True(exportar.pexportarCorrecto, string.Join(",", vistos));
                         }
 
+                    // The export rewrites the local label: its texts keep their sizes.
+                    Assert.Equal(new[] { 10.0, 6.0 }, ctrl.CargarUbf("C://BRIRITOR/FORMAT/etiqueta.ubf", out double _, out double _).OfType<TextObject>().Select(t => t.tamano));
+
                     // Another workstation: the label is not on this one.
                     File.Delete(@"C:/BRIRITOR/FORMAT/etiqueta.ubf");
+                    File.Delete(@"C:/BRIRITOR/CONFIGURATION/etiqueta.ubc");
                     Form importar = encriptada ? (Form)new frmImportarFormatoDesdeRepositorio_ConEncriptacion(ctrl, main, repositorio) : new frmImportarFormatoDesdeRepositorio(ctrl, main);
                     using (importar)
                     {
@@ -131,7 +137,9 @@ namespace BRIRITOR.Tests
                         Assert.Equal(new[] { "etiqueta.ubf" }, listados);
                     }
                     List<BaseObject> leidos = ctrl.CargarUbf("C://BRIRITOR/FORMAT/etiqueta.ubf", out double ancho, out double alto);
-                    Assert.Equal("LOTE 42", leidos.OfType<TextLiteralAplink>().Single().text);
+                    Assert.Equal(new[] { "LOTE 42", "L1" }, leidos.OfType<TextLiteralAplink>().Select(t => t.text));
+                    Assert.Equal(new[] { 10.0, 6.0 }, leidos.OfType<TextObject>().Select(t => t.tamano));
+                    Assert.Equal(new[] { 100, 71.8 }, new[] { ancho, alto });
                 }
                 finally
                 {

@@ -73,12 +73,12 @@ namespace BRIRITOR.Editor.Persistance
         
         /// <summary>
         /// Forma con controlador (la del interface, la que llaman SaveLabel y SaveLabelToExport): guarda ctrl y
-        /// escribe el formato V3, que no depende del modelo de maquina.
+        /// escribe con el escritor completo del diseñador (LecturaEscrituraAplinkUBF), como SaveLabelToExport de V2.
         /// </summary>
         public bool SaveLabel_ver(string fileName, List<BaseObject> objectList, double formatWidth, double formatHeight, BRIRITOR.Editor.Control.ctrlPrincipal ctrl, string modeloMaquina = "")
         {
             this.ctrl = ctrl;
-            return SaveLabel_ver(fileName, objectList, formatWidth, formatHeight);
+            return LecturaEscrituraAplinkUBF.Instance.SaveLabel_ver(fileName, objectList, formatWidth, formatHeight, ctrl, modeloMaquina);
         }
 
         public bool SaveLabel_ver(string fileName, System.Collections.Generic.List<BRIRITOR.Editor.Domain.BaseObject> objectList, double formatWidth, double formatHeight)
