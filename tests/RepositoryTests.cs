@@ -102,12 +102,22 @@ namespace BRIRITOR.Tests
                     Assert.Equal(encriptada, repositorio.versionEncriptada);
 
                     if (encriptada)
+                    {
                         using (var exportar = new frmExportarFormatosARepositorio_ConEncriptacion(ctrl, "etiqueta", true, main, repositorio))
                         {
                             pantalla = exportar;
                             Assert.True(CierraSola(exportar, () => Llamar(exportar, "picPasarFormato_Click", null, EventArgs.Empty)), string.Join(",", vistos));
                             Assert.True(exportar.pexportarCorrecto, string.Join(",", vistos));
                         }
+                        // Without a current format it opens on the local labels of the printer's height.
+                        string[] locales = null;
+                        using (var varios = new frmExportarFormatosARepositorio_ConEncriptacion(ctrl, "", true, main, repositorio))
+                        {
+                            pantalla = varios;
+                            CierraSola(varios, () => { locales = Campo<ListView>(varios, "listViewC").Items.Cast<ListViewItem>().Select(i => i.Text).ToArray(); varios.Close(); });
+                        }
+                        Assert.Equal(new[] { "etiqueta.ubf" }, locales);
+                    }
                     else
                         using (var exportar = new frmExportarFormatosARepositorio(ctrl, "etiqueta", true, main))
                         {

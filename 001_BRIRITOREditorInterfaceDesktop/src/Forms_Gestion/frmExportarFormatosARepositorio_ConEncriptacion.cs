@@ -56,7 +56,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
         /// Paths built from pathConfiguracion and pathTemp append file names directly, so both must
         /// keep their trailing separator.
         /// </summary>
-        string pathConfiguracion = @"C:\BRIRITOR\CONFIGURATION\";
+        string pathConfiguracion = @"C:/BRIRITOR/CONFIGURATION/";
         string pathTemp = @"C:/TEMP/UBSEXPORT/";
         /// <summary>
         /// EnviarARepositorio sends every file in this folder, so it must hold only the formats
@@ -199,7 +199,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
             //Comprobamos que el formatos es compatible
             if (!string.IsNullOrEmpty(pCurrentFormat))
             {
-                // pathConfiguracion ends in a backslash, so the name is appended directly.
+                // pathConfiguracion ends in a slash, so the name is appended directly.
                 string myFile = (pathConfiguracion + pCurrentFormat + ".ubc");
                 if (System.IO.File.Exists(myFile))
                 {

@@ -56,7 +56,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
 
         public string mydocpath = string.Empty;
         private string pathFormato = @"C:\BRIRITOR\FORMATLCX";
-        private string pathConfiguracion = @"C:\BRIRITOR\CONFIGURATION\";
+        private string pathConfiguracion = @"C:/BRIRITOR/CONFIGURATION/";
 
 
         private List<string[]> nameFormatsRepository = new List<string[]>();
