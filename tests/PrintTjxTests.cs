@@ -122,9 +122,9 @@ namespace BRIRITOR.Tests
         }
 
         /// <summary>
-        /// A label with a text and a fixed EAN-13 made in the properties dialog, printed: the
-        /// barcode's picture on the printer (drawn by 007's SymbologiaBarcode through ZINTDLL)
-        /// decodes to the label's data.
+        /// A label with a text, a fixed EAN-13 and a fixed Interleaved 2 of 5 made in the properties
+        /// dialog, printed: each barcode's picture on the printer (drawn by 007's SymbologiaBarcode
+        /// through ZINTDLL) decodes to the label's data in its own symbology.
         /// </summary>
         [Fact]
         public void PrintTjx_TheBarcodePictureOnThePrinter_DecodesToTheLabelsData()
@@ -132,38 +132,51 @@ namespace BRIRITOR.Tests
             ConImpresoraTJX((carpeta, dirImpresora, p, ctrl) =>
             {
                 var texto = new TextLiteralAplink { Name = "Lote", text = "LOTE 42", fuente = "DejaVu Sans", tamano = 12, PositionX = 2, PositionY = 2, Printable = "Yes", Color = Color.Black };
-                var codigo = new BarcodeFormulaAplink
+                Func<string, string, string, double, BarcodeFormulaAplink> hacer = (nombre, simbologia, datos, x) =>
                 {
-                    Name = "Barcode0", Symbology = Neodynamic.WinControls.BarcodeProfessional.Symbology.UccEan128, fuente = "DejaVu Sans", tamano = 8, PositionX = 40, PositionY = 1,
-                    Printable = "Yes", Color = Color.Black, negrita = "No", cursiva = "No", subrayado = "No", Alignment = "1", tipoDeCodigoVariableOFijo = BRIRITOR.Editor.Domain.Barcodes.TipoDeCodigoVariableOFijo.Fijo,
+                    var codigo = new BarcodeFormulaAplink
+                    {
+                        Name = nombre, Symbology = Neodynamic.WinControls.BarcodeProfessional.Symbology.UccEan128, fuente = "DejaVu Sans", tamano = 8, PositionX = x, PositionY = 1,
+                        Printable = "Yes", Color = Color.Black, negrita = "No", cursiva = "No", subrayado = "No", Alignment = "1", tipoDeCodigoVariableOFijo = BRIRITOR.Editor.Domain.Barcodes.TipoDeCodigoVariableOFijo.Fijo,
+                    };
+                    using (var form = new BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties.frmPropertiesBase(codigo, ctrl, null, false))
+                    {
+                        form.Show();
+                        Llamar(form, "picInfo_MouseDown", null, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)); // the barcode button
+                        var simbologias = (ListView)form.Controls.Find("lstSymbolgy", true).Single();
+                        simbologias.Items.Cast<ListViewItem>().First(i => i.Text == simbologia).Selected = true;
+                        ((ComboBox)form.Controls.Find("cmbDataSource", true).Single()).SelectedIndex = 0; // fixed data
+                        form.Controls.Find("txtValueFixed", true).Single().Text = datos;
+                        form.Controls.Find("cmbBarWidth", true).Single().Text = "4"; // dots a bar
+                        form.Controls.Find("txtValueBarHeight", true).Single().Text = "15";
+                        form.picAccept_Click(null, EventArgs.Empty);
+                    }
+                    return codigo;
                 };
-                using (var form = new BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties.frmPropertiesBase(codigo, ctrl, null, false))
-                {
-                    form.Show();
-                    Llamar(form, "picInfo_MouseDown", null, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)); // the barcode button
-                    var simbologias = (ListView)form.Controls.Find("lstSymbolgy", true).Single();
-                    simbologias.Items.Cast<ListViewItem>().First(i => i.Text == "EAN - 13").Selected = true;
-                    ((ComboBox)form.Controls.Find("cmbDataSource", true).Single()).SelectedIndex = 0; // fixed data
-                    form.Controls.Find("txtValueFixed", true).Single().Text = "590123412345";
-                    form.Controls.Find("cmbBarWidth", true).Single().Text = "3"; // dots a bar
-                    form.Controls.Find("txtValueBarHeight", true).Single().Text = "15";
-                    form.picAccept_Click(null, EventArgs.Empty);
-                }
+                var ean = hacer("Barcode0", "EAN - 13", "590123412345", 40);
+                var itf = hacer("Barcode1", "Interleaved 2 / 5", "12345678", 120);
                 using (var lienzo = new Bitmap(10, 10))
                 using (Graphics g = Graphics.FromImage(lienzo))
-                    ctrl.addListObjectLista(new List<BaseObject> { texto, codigo }, g);
+                    ctrl.addListObjectLista(new List<BaseObject> { texto, ean, itf }, g);
                 Assert.True(ctrl.GuardarUbf("Label1.ubf", 300, 12.7, "TJX", true, p, true, false));
                 var lista = new PrinterList();
                 lista.listPrinters.Add(p);
                 var dialogo = new frmPrintTJX(ctrl, lista, Path.Combine("C:\\BRIRITOR\\FORMAT", "Label1"), "TJX", true);
                 Mostrar(dialogo, () => Click(dialogo, "picAccept_Click"));
 
-                using (var bmp = new Bitmap(Path.Combine(dirImpresora, "TJX", "001", "Barcode0.bmp")))
-                {
-                    ZXing.Result leido = new ZXing.BarcodeReader { Options = { TryHarder = true } }.Decode(bmp);
-                    Assert.True(leido != null, "not decodable: " + bmp.Width + "x" + bmp.Height);
-                    Assert.Equal("5901234123457", leido.Text); // the data and its check digit
-                }
+                foreach (var esperado in new[] { Tuple.Create("Barcode0", ZXing.BarcodeFormat.EAN_13, "5901234123457"), Tuple.Create("Barcode1", ZXing.BarcodeFormat.ITF, "12345678") })
+                    using (var bmp = new Bitmap(Path.Combine(dirImpresora, "TJX", "001", esperado.Item1 + ".bmp")))
+                    using (var etiqueta = new Bitmap(bmp.Width + 40, bmp.Height + 40))
+                    using (Graphics papel = Graphics.FromImage(etiqueta))
+                    {
+                        // On the white label, which gives the picture the quiet zone an ITF reader wants.
+                        papel.Clear(Color.White);
+                        papel.DrawImage(bmp, 20, 20, bmp.Width, bmp.Height);
+                        ZXing.Result leido = new ZXing.BarcodeReader { Options = { TryHarder = true } }.Decode(etiqueta);
+                        Assert.True(leido != null, esperado.Item1 + " not decodable: " + bmp.Width + "x" + bmp.Height);
+                        Assert.Equal(esperado.Item2, leido.BarcodeFormat);
+                        Assert.Equal(esperado.Item3, leido.Text); // the data, the EAN-13 with its check digit
+                    }
             });
         }
 

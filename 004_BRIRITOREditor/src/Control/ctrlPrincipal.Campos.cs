@@ -368,8 +368,8 @@ namespace BRIRITOR.Editor.Control
                 case "EAN128":
                 case "GS1128": return "20";
                 case "CODE39": return "8";
-                case "INDUSTRIAL2OF5": return "3";
-                case "INTERLEAVED2OF5": return "7";
+                case "INDUSTRIAL2OF5": return "7";
+                case "INTERLEAVED2OF5": return "3";
                 case "ITF14": return "89";
                 case "PDF417": return "51";
                 case "QRCODE": return "58";
