@@ -135,7 +135,7 @@ namespace BRIRITOR.Tests
                     ListView lista = Buscar<ListView>(form, "lstSymbolgy");
                     ListViewItem ean13 = lista.Items.Cast<ListViewItem>().First(i => (Symbology)i.Tag == Symbology.EAN13 && i.Text == "EAN - 13");
                     ean13.Selected = true;
-                    Buscar<TextBox>(form, "txtValueFixed").Text = "590123412345";
+                    Escribir(Buscar<TextBox>(form, "txtValueFixed"), "590123412345");
                     Buscar<TextBox>(form, "txtValueBarHeight").Text = "15";
                     Assert.Empty(SinMensajes(() => form.picAccept_Click(null, EventArgs.Empty)));
                     Assert.False(form.salirSinGuardar);
@@ -169,6 +169,48 @@ namespace BRIRITOR.Tests
                 }
                 Assert.Equal(Symbology.EAN13, codigo.Symbology);
                 Assert.Equal("590123412345", codigo.code);
+            }
+        }
+
+        [Fact]
+        public void Barcode_dialog_gives_a_new_barcode_its_defaults_and_keeps_fixed_and_counter_data()
+        {
+            using (new ProgramFolder())
+            {
+                ctrlPrincipal ctrl = Controlador();
+                // As FormMain.EnviarAPropieadadesBarcodes opens a new barcode: marked fixed, no code.
+                BarcodeFormulaAplink nuevo = new BarcodeFormulaAplink { Symbology = Symbology.UccEan128, tipoDeCodigoVariableOFijo = TipoDeCodigoVariableOFijo.Fijo, Alignment = "1" };
+                Aceptar(ctrl, nuevo);
+                Assert.Equal(20, nuevo.BarHeight);
+                Assert.Equal(PosicionDelCodigo.Debajo, nuevo.posicionDelCodigo);
+                long id = -1;
+                Assert.NotNull(Leer(Dibujar(ctrl, nuevo, ctrlPrincipal.FieldTypes.Barcode, ref id)));
+                // Opened again and accepted unchanged: still fixed, with the same code and formula.
+                string code = nuevo.code, formula = nuevo.FormulaName;
+                Aceptar(ctrl, nuevo);
+                Assert.Equal(TipoDeCodigoVariableOFijo.Fijo, nuevo.tipoDeCodigoVariableOFijo);
+                Assert.Equal(code + "|" + formula, nuevo.code + "|" + nuevo.FormulaName);
+
+                // A barcode bound to the label's counter CNT keeps that binding.
+                TextCounterAplink contador = (TextCounterAplink)ctrl.CrearObjetoCounter();
+                contador.text = "0007"; contador.NombreVariable = "CNT"; contador.fuente = "DejaVu Sans"; contador.tamano = 10; contador.Alignment = "1";
+                long idContador = -1;
+                Dibujar(ctrl, contador, ctrlPrincipal.FieldTypes.Counter, ref idContador);
+                BarcodeFormulaAplink ligado = new BarcodeFormulaAplink { Symbology = Symbology.Code128, code = "0007", FormulaName = "CNT", FormulaValue = "CNT", tipoDeCodigoVariableOFijo = TipoDeCodigoVariableOFijo.Variable, Alignment = "1" };
+                Aceptar(ctrl, ligado);
+                Assert.Equal(TipoDeCodigoVariableOFijo.Variable, ligado.tipoDeCodigoVariableOFijo);
+                Assert.Equal("CNT", ligado.FormulaName);
+            }
+        }
+
+        /// <summary>The barcode's properties dialog opened as FormMain opens it and accepted as it stands.</summary>
+        private static void Aceptar(ctrlPrincipal ctrl, BarcodeFormulaAplink codigo)
+        {
+            using (frmPropertiesBase form = new frmPropertiesBase(codigo, ctrl, null, false))
+            {
+                form.Show();
+                Assert.Empty(SinMensajes(() => form.picAccept_Click(null, EventArgs.Empty)));
+                Assert.False(form.salirSinGuardar);
             }
         }
 
@@ -325,7 +367,7 @@ namespace BRIRITOR.Tests
                 if (dialogo == null || intentos++ > 20) return false; // filled and accepted on each tick until it closes; past that closed, a failure rather than a hang
                 Buscar<ListView>(dialogo, "lstSymbolgy").Items.Cast<ListViewItem>().First(i => i.Text == "EAN - 13").Selected = true;
                 Buscar<ComboBox>(dialogo, "cmbDataSource").SelectedIndex = 0; // Fixed
-                Buscar<TextBox>(dialogo, "txtValueFixed").Text = "590123412345";
+                Escribir(Buscar<TextBox>(dialogo, "txtValueFixed"), "590123412345");
                 dialogo.picAccept_Click(null, EventArgs.Empty);
                 return true;
             }))

@@ -100,7 +100,7 @@ namespace BRIRITOR.Tests
                     var lista = (ListView)form.Controls.Find("lstSymbolgy", true).Single();
                     lista.Items.Cast<ListViewItem>().First(i => (Neodynamic.WinControls.BarcodeProfessional.Symbology)i.Tag == Neodynamic.WinControls.BarcodeProfessional.Symbology.Code128).Selected = true;
                     ((ComboBox)form.Controls.Find("cmbDataSource", true).Single()).SelectedIndex = 0; // fixed data
-                    form.Controls.Find("txtValueFixed", true).Single().Text = "12345678";
+                    Escribir(form.Controls.Find("txtValueFixed", true).Single(), "12345678");
                     form.picAccept_Click(null, EventArgs.Empty);
                     Assert.False(form.salirSinGuardar);
                 }
@@ -144,7 +144,7 @@ namespace BRIRITOR.Tests
                     var simbologias = (ListView)form.Controls.Find("lstSymbolgy", true).Single();
                     simbologias.Items.Cast<ListViewItem>().First(i => i.Text == "EAN - 13").Selected = true;
                     ((ComboBox)form.Controls.Find("cmbDataSource", true).Single()).SelectedIndex = 0; // fixed data
-                    form.Controls.Find("txtValueFixed", true).Single().Text = "590123412345";
+                    Escribir(form.Controls.Find("txtValueFixed", true).Single(), "590123412345");
                     form.Controls.Find("cmbBarWidth", true).Single().Text = "3"; // dots a bar
                     form.Controls.Find("txtValueBarHeight", true).Single().Text = "15";
                     form.picAccept_Click(null, EventArgs.Empty);

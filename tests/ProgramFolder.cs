@@ -157,6 +157,13 @@ namespace BRIRITOR.Tests
             return t;
         }
 
+        /// <summary>Types into a box as a user does: a key press (which a screen may listen for), then the text.</summary>
+        public static void Escribir(Control caja, string texto)
+        {
+            Llamar(caja, "OnKeyPress", new KeyPressEventArgs(texto[0]));
+            caja.Text = texto;
+        }
+
         /// <summary>Calls a click handler (the pictures that act as the screens' buttons).</summary>
         public static object Click(object o, string handler)
         {

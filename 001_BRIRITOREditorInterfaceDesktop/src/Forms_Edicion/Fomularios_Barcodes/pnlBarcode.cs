@@ -403,9 +403,9 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                 if (((BarcodeFormulaAplink)obj).text != null && ((BarcodeFormulaAplink)obj).text != string.Empty)
                     obj.code = ((BarcodeFormulaAplink)obj).text;
 
-            // A non-empty code, or a barcode already marked Fijo, counts as an existing barcode.
-            // Defaults are then skipped and the stored settings are loaded instead.
-            if ((obj.code != null && obj.code != string.Empty) || obj.tipoDeCodigoVariableOFijo == TipoDeCodigoVariableOFijo.Fijo)
+            // A non-empty code, or a barcode already marked Variable, counts as an existing
+            // barcode. Defaults are then skipped and the stored settings are loaded instead.
+            if ((obj.code != null && obj.code != string.Empty) || obj.tipoDeCodigoVariableOFijo == TipoDeCodigoVariableOFijo.Variable)
             {
                 bSetDefaultParameters = false;
                 bAutoSuggestBarcodeValue = false;
@@ -570,13 +570,13 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
 
                     #region verificación de el codigo de barras es static o no
                     // A null code leaves tipoDeCodigoVariableOFijo as stored. Otherwise an "&" in
-                    // the code or in FormulaName, or an existing Fijo, marks the barcode as Fijo,
-                    // and everything else becomes Variable.
+                    // the code or in FormulaName, or an existing Variable, marks the barcode as
+                    // Variable, and everything else becomes Fijo.
                     if (obj.code != null)
                     {
-                        if (obj.code.Contains("&") || this.obj.tipoDeCodigoVariableOFijo == TipoDeCodigoVariableOFijo.Fijo)
+                        if (obj.code.Contains("&") || this.obj.tipoDeCodigoVariableOFijo == TipoDeCodigoVariableOFijo.Variable)
                         {
-                            this.obj.tipoDeCodigoVariableOFijo = TipoDeCodigoVariableOFijo.Fijo;
+                            this.obj.tipoDeCodigoVariableOFijo = TipoDeCodigoVariableOFijo.Variable;
                             // The as casts give null when obj does not implement iFormulaObject,
                             // and the property access would then throw NullReferenceException. So
                             // obj must implement it.
@@ -588,17 +588,17 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                         else
                         {
                             if ((obj as iFormulaObject).FormulaName != null && (obj as iFormulaObject).FormulaName.Contains("&"))
-                                this.obj.tipoDeCodigoVariableOFijo = TipoDeCodigoVariableOFijo.Fijo;
-                            else
                                 this.obj.tipoDeCodigoVariableOFijo = TipoDeCodigoVariableOFijo.Variable;
+                            else
+                                this.obj.tipoDeCodigoVariableOFijo = TipoDeCodigoVariableOFijo.Fijo;
                         }
                     }
 
                     #endregion
 
-                    // Variable selects cmbDataSource index 0 and shows the code. Fijo selects
+                    // Fijo selects cmbDataSource index 0 and shows the code. Variable selects
                     // index 1 and shows the formula name.
-                    if (this.obj.tipoDeCodigoVariableOFijo == TipoDeCodigoVariableOFijo.Variable)
+                    if (this.obj.tipoDeCodigoVariableOFijo == TipoDeCodigoVariableOFijo.Fijo)
                     {
                         this.cmbDataSource.SelectedIndex = 0;
                         if (this.obj.Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.EAN8 && this.obj.eanSupplyCode != null && this.obj.eanSupplyType != null && this.obj.eanSupplyType.Equals("Digit5"))
@@ -640,7 +640,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
 
             // A wizard barcode with getNoDongle(false) returning false locks the value box and
             // hides the data source and variable controls. Otherwise all of them are shown and the
-            // box is enabled.
+            // box stays as the data source and variable handlers left it (off for a variable).
             if (BarcodeFormulaAplinkH != null)
             {
                 if (((BarcodeFormulaAplink)obj).WizardGS1 && !ctrl.getNoDongle(false))
@@ -657,7 +657,6 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                 else
                 {
                     pnlWizardGS1.Visible = false;
-                    txtValueFixed.Enabled = true;
                     cmbDataSource.Visible = true;
                     cmbVariables.Visible = true;
                     lblDataSource.Visible = true;
