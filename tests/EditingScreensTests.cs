@@ -214,6 +214,41 @@ namespace BRIRITOR.Tests
             }
         }
 
+        /// <summary>
+        /// A text turned 90 degrees, saved with the main window's controller (which stamps the
+        /// program's version), opened by File > Open and saved again, keeps its place: a label of
+        /// this designer is not corrected as one of a designer older than 2.7.
+        /// </summary>
+        [Fact]
+        public void A_rotated_text_saved_and_reopened_from_the_main_window_keeps_its_place()
+        {
+            using (ProgramFolder carpeta = new ProgramFolder())
+            using (Impresora(carpeta))
+            using (Dialogos("girado"))
+            {
+                FormMain form = new FormMain("English", "");
+                try
+                {
+                    form.getForm().Show();
+                    Pantalla.EsperarBienvenida();
+                    TextLiteralAplink texto = (TextLiteralAplink)form.ctrl.CrearObjetoFixedText();
+                    texto.text = "HELLO"; texto.fuente = "DejaVu Sans"; texto.tamano = 10; texto.Alignment = "1";
+                    texto.Rotation = RotationAngle.Rotate_90; texto.PositionX = 30; texto.PositionY = 5;
+                    long id = -1;
+                    Dibujar(form.ctrl, texto, ctrlPrincipal.FieldTypes.FixedText, ref id);
+                    Assert.True(form.ctrl.GuardarUbf("girado.ubf", 50, 12, form.ctrl.machine.PMAQUINA.TYPE, true, form.ctrl.machine, true, false));
+                    string antes = System.Text.RegularExpressions.Regex.Match(File.ReadAllText("C:/BRIRITOR/FORMAT/girado.ubf"), "<POSICION_X>[^<]*<").Value;
+                    Llamar(form, "Abrir", "C:/BRIRITOR/FORMAT/girado.ubf");
+                    Click(form, "mnuFileSave_Click"); // File > Save
+                    Assert.Equal(antes, System.Text.RegularExpressions.Regex.Match(File.ReadAllText("C:/BRIRITOR/FORMAT/girado.ubf"), "<POSICION_X>[^<]*<").Value);
+                }
+                finally
+                {
+                    form.Dispose();
+                }
+            }
+        }
+
         [Fact]
         public void GS1_wizard_builds_a_GS1_128_code_from_application_identifiers()
         {
