@@ -249,6 +249,34 @@ namespace BRIRITOR.Tests
             }
         }
 
+        /// <summary>
+        /// The Pro print (frmPrintFormat) sends each label as it saves it again from its file: the
+        /// objects read back have no picture in the label's collection, so the writer takes a
+        /// barcode's anchor from its position, which must be in dots as a drawn one's; on a V2
+        /// printer that anchor is written as POSICION_X.
+        /// </summary>
+        [Fact]
+        public void A_barcode_saved_again_by_the_Pro_print_keeps_its_place_in_dots()
+        {
+            using (ProgramFolder carpeta = new ProgramFolder())
+            using (Impresora(carpeta))
+            {
+                ctrlPrincipal ctrl = Controlador();
+                BarcodeFormulaAplink codigo = new BarcodeFormulaAplink { Symbology = Symbology.Code128, BarWidth = 3, BarHeight = 15, code = "1234567", text = "1234567", PositionX = 32, PositionY = 5 };
+                codigo.fuente = "DejaVu Sans"; codigo.tamano = 10; codigo.Alignment = "1"; codigo.Printable = "Yes"; codigo.Color = Color.Black;
+                long id = -1;
+                Dibujar(ctrl, codigo, ctrlPrincipal.FieldTypes.Barcode, ref id);
+                Assert.True(ctrl.GuardarUbf("csv.ubf", 50, 12, ctrl.machine.PMAQUINA.TYPE, true, ctrl.machine, true, false)); // File > Save
+                // As frmPrintFormat saves the label it sends.
+                string fichero = "C:/BRIRITOR/FORMAT/csv.ubf";
+                int version = ctrl.ComprobarVersionDeUnFormato(fichero, ctrl.machine);
+                List<BaseObject> leidos = ctrl.CargarUbf(fichero, out double ancho, out double alto, ctrlPrincipal.MachineTypes.Aplink);
+                FachadaAplink.getControlLecturaEscritura(version).SaveLabel("csv.ubf", leidos, ancho, alto, version, ctrl.machine, ctrl, false);
+                string x = System.Text.RegularExpressions.Regex.Match(File.ReadAllText(fichero), "<POSICION_X>([^<]*)<").Groups[1].Value;
+                Assert.Equal(32 * 180 / 25.4, double.Parse(x), 0);
+            }
+        }
+
         [Fact]
         public void GS1_wizard_builds_a_GS1_128_code_from_application_identifiers()
         {

@@ -882,15 +882,14 @@ namespace BRIRITOR.Editor.Persistance
                                                 }
                                                 catch
                                                 {
-                                                    anclasNuevaspos[0] = objeto.PositionX;
+                                                    anclasNuevaspos[0] = MilimetersToPoints180(objeto.PositionX);
                                                     anclasNuevaspos[1] = -1;
 
                                                 }
                                             }
 
                                             // Anchor X is written exactly as the helper returned
-                                            // it. In the catch it is PositionX in millimetres, not
-                                            // dots, so the unit written depends on which path ran.
+                                            // it, in dots; the catch gives PositionX in dots too.
                                             Double d1 = anclasNuevaspos[0];
                                             nodoNCampo.AppendChild(crearNodo(doc, vAnclaX, d1.ToString()));
 
@@ -997,7 +996,7 @@ namespace BRIRITOR.Editor.Persistance
                                                 }
                                                 catch
                                                 {
-                                                    anclasNuevaspos[0] = objeto.PositionX;
+                                                    anclasNuevaspos[0] = MilimetersToPoints180(objeto.PositionX);
                                                     anclasNuevaspos[1] = -1;
 
                                                 }
@@ -1091,7 +1090,7 @@ namespace BRIRITOR.Editor.Persistance
                                                 }
                                                 catch
                                                 {
-                                                    anclasNuevaspos[0] = objeto.PositionX;
+                                                    anclasNuevaspos[0] = MilimetersToPoints180(objeto.PositionX);
                                                     anclasNuevaspos[1] = -1;
 
                                                 }
@@ -1201,7 +1200,7 @@ namespace BRIRITOR.Editor.Persistance
                                                 }
                                                 catch
                                                 {
-                                                    anclasNuevaspos[0] = objeto.PositionX;
+                                                    anclasNuevaspos[0] = MilimetersToPoints180(objeto.PositionX);
                                                     anclasNuevaspos[1] = -1;
 
                                                 }
@@ -1286,7 +1285,7 @@ namespace BRIRITOR.Editor.Persistance
                                                 }
                                                 catch
                                                 {
-                                                    anclasNuevaspos[0] = objeto.PositionX;
+                                                    anclasNuevaspos[0] = MilimetersToPoints180(objeto.PositionX);
                                                     anclasNuevaspos[1] = -1;
 
                                                 }
@@ -1327,7 +1326,7 @@ namespace BRIRITOR.Editor.Persistance
                                                 }
                                                 catch
                                                 {
-                                                    anclasNuevaspos[0] = objeto.PositionX;
+                                                    anclasNuevaspos[0] = MilimetersToPoints180(objeto.PositionX);
                                                     anclasNuevaspos[1] = -1;
 
                                                 }
@@ -1367,7 +1366,7 @@ namespace BRIRITOR.Editor.Persistance
                                                 }
                                                 catch
                                                 {
-                                                    anclasNuevaspos[0] = objeto.PositionX;
+                                                    anclasNuevaspos[0] = MilimetersToPoints180(objeto.PositionX);
                                                     anclasNuevaspos[1] = -1;
 
                                                 }
@@ -1418,7 +1417,7 @@ namespace BRIRITOR.Editor.Persistance
                                                 }
                                                 catch
                                                 {
-                                                    anclasNuevaspos[0] = objeto.PositionX;
+                                                    anclasNuevaspos[0] = MilimetersToPoints180(objeto.PositionX);
                                                     anclasNuevaspos[1] = -1;
 
                                                 }
