@@ -135,7 +135,7 @@ namespace BRIRITOR.Tests
                     ListView lista = Buscar<ListView>(form, "lstSymbolgy");
                     ListViewItem ean13 = lista.Items.Cast<ListViewItem>().First(i => (Symbology)i.Tag == Symbology.EAN13 && i.Text == "EAN - 13");
                     ean13.Selected = true;
-                    Buscar<TextBox>(form, "txtValueFixed").Text = "590123412345";
+                    Escribir(Buscar<TextBox>(form, "txtValueFixed"), "590123412345");
                     Buscar<TextBox>(form, "txtValueBarHeight").Text = "15";
                     Assert.Empty(SinMensajes(() => form.picAccept_Click(null, EventArgs.Empty)));
                     Assert.False(form.salirSinGuardar);
@@ -169,6 +169,111 @@ namespace BRIRITOR.Tests
                 }
                 Assert.Equal(Symbology.EAN13, codigo.Symbology);
                 Assert.Equal("590123412345", codigo.code);
+            }
+        }
+
+        [Fact]
+        public void Barcode_dialog_gives_a_new_barcode_its_defaults_and_keeps_fixed_and_counter_data()
+        {
+            using (new ProgramFolder())
+            {
+                ctrlPrincipal ctrl = Controlador();
+                // As FormMain.EnviarAPropieadadesBarcodes opens a new barcode: marked fixed, no code.
+                BarcodeFormulaAplink nuevo = new BarcodeFormulaAplink { Symbology = Symbology.UccEan128, tipoDeCodigoVariableOFijo = TipoDeCodigoVariableOFijo.Fijo, Alignment = "1" };
+                Aceptar(ctrl, nuevo);
+                Assert.Equal(20, nuevo.BarHeight);
+                Assert.Equal(PosicionDelCodigo.Debajo, nuevo.posicionDelCodigo);
+                long id = -1;
+                Assert.NotNull(Leer(Dibujar(ctrl, nuevo, ctrlPrincipal.FieldTypes.Barcode, ref id)));
+                // Opened again and accepted unchanged: still fixed, with the same code and formula.
+                string code = nuevo.code, formula = nuevo.FormulaName;
+                Aceptar(ctrl, nuevo);
+                Assert.Equal(TipoDeCodigoVariableOFijo.Fijo, nuevo.tipoDeCodigoVariableOFijo);
+                Assert.Equal(code + "|" + formula, nuevo.code + "|" + nuevo.FormulaName);
+
+                // A barcode bound to the label's counter CNT keeps that binding.
+                TextCounterAplink contador = (TextCounterAplink)ctrl.CrearObjetoCounter();
+                contador.text = "0007"; contador.NombreVariable = "CNT"; contador.fuente = "DejaVu Sans"; contador.tamano = 10; contador.Alignment = "1";
+                long idContador = -1;
+                Dibujar(ctrl, contador, ctrlPrincipal.FieldTypes.Counter, ref idContador);
+                BarcodeFormulaAplink ligado = new BarcodeFormulaAplink { Symbology = Symbology.Code128, code = "0007", FormulaName = "CNT", FormulaValue = "CNT", tipoDeCodigoVariableOFijo = TipoDeCodigoVariableOFijo.Variable, Alignment = "1" };
+                Aceptar(ctrl, ligado);
+                Assert.Equal(TipoDeCodigoVariableOFijo.Variable, ligado.tipoDeCodigoVariableOFijo);
+                Assert.Equal("CNT", ligado.FormulaName);
+            }
+        }
+
+        /// <summary>The barcode's properties dialog opened as FormMain opens it and accepted as it stands.</summary>
+        private static void Aceptar(ctrlPrincipal ctrl, BarcodeFormulaAplink codigo)
+        {
+            using (frmPropertiesBase form = new frmPropertiesBase(codigo, ctrl, null, false))
+            {
+                form.Show();
+                Assert.Empty(SinMensajes(() => form.picAccept_Click(null, EventArgs.Empty)));
+                Assert.False(form.salirSinGuardar);
+            }
+        }
+
+        /// <summary>
+        /// A text turned 90 degrees, saved with the main window's controller (which stamps the
+        /// program's version), opened by File > Open and saved again, keeps its place: a label of
+        /// this designer is not corrected as one of a designer older than 2.7.
+        /// </summary>
+        [Fact]
+        public void A_rotated_text_saved_and_reopened_from_the_main_window_keeps_its_place()
+        {
+            using (ProgramFolder carpeta = new ProgramFolder())
+            using (Impresora(carpeta))
+            using (Dialogos("girado"))
+            {
+                FormMain form = new FormMain("English", "");
+                try
+                {
+                    form.getForm().Show();
+                    Pantalla.EsperarBienvenida();
+                    TextLiteralAplink texto = (TextLiteralAplink)form.ctrl.CrearObjetoFixedText();
+                    texto.text = "HELLO"; texto.fuente = "DejaVu Sans"; texto.tamano = 10; texto.Alignment = "1";
+                    texto.Rotation = RotationAngle.Rotate_90; texto.PositionX = 30; texto.PositionY = 5;
+                    long id = -1;
+                    Dibujar(form.ctrl, texto, ctrlPrincipal.FieldTypes.FixedText, ref id);
+                    Assert.True(form.ctrl.GuardarUbf("girado.ubf", 50, 12, form.ctrl.machine.PMAQUINA.TYPE, true, form.ctrl.machine, true, false));
+                    string antes = System.Text.RegularExpressions.Regex.Match(File.ReadAllText("C:/BRIRITOR/FORMAT/girado.ubf"), "<POSICION_X>[^<]*<").Value;
+                    Llamar(form, "Abrir", "C:/BRIRITOR/FORMAT/girado.ubf");
+                    Click(form, "mnuFileSave_Click"); // File > Save
+                    Assert.Equal(antes, System.Text.RegularExpressions.Regex.Match(File.ReadAllText("C:/BRIRITOR/FORMAT/girado.ubf"), "<POSICION_X>[^<]*<").Value);
+                }
+                finally
+                {
+                    form.Dispose();
+                }
+            }
+        }
+
+        /// <summary>
+        /// The Pro print (frmPrintFormat) sends each label as it saves it again from its file: the
+        /// objects read back have no picture in the label's collection, so the writer takes a
+        /// barcode's anchor from its position, which must be in dots as a drawn one's; on a V2
+        /// printer that anchor is written as POSICION_X.
+        /// </summary>
+        [Fact]
+        public void A_barcode_saved_again_by_the_Pro_print_keeps_its_place_in_dots()
+        {
+            using (ProgramFolder carpeta = new ProgramFolder())
+            using (Impresora(carpeta))
+            {
+                ctrlPrincipal ctrl = Controlador();
+                BarcodeFormulaAplink codigo = new BarcodeFormulaAplink { Symbology = Symbology.Code128, BarWidth = 3, BarHeight = 15, code = "1234567", text = "1234567", PositionX = 32, PositionY = 5 };
+                codigo.fuente = "DejaVu Sans"; codigo.tamano = 10; codigo.Alignment = "1"; codigo.Printable = "Yes"; codigo.Color = Color.Black;
+                long id = -1;
+                Dibujar(ctrl, codigo, ctrlPrincipal.FieldTypes.Barcode, ref id);
+                Assert.True(ctrl.GuardarUbf("csv.ubf", 50, 12, ctrl.machine.PMAQUINA.TYPE, true, ctrl.machine, true, false)); // File > Save
+                // As frmPrintFormat saves the label it sends.
+                string fichero = "C:/BRIRITOR/FORMAT/csv.ubf";
+                int version = ctrl.ComprobarVersionDeUnFormato(fichero, ctrl.machine);
+                List<BaseObject> leidos = ctrl.CargarUbf(fichero, out double ancho, out double alto, ctrlPrincipal.MachineTypes.Aplink);
+                FachadaAplink.getControlLecturaEscritura(version).SaveLabel("csv.ubf", leidos, ancho, alto, version, ctrl.machine, ctrl, false);
+                string x = System.Text.RegularExpressions.Regex.Match(File.ReadAllText(fichero), "<POSICION_X>([^<]*)<").Groups[1].Value;
+                Assert.Equal(32 * 180 / 25.4, double.Parse(x), 0);
             }
         }
 
@@ -325,7 +430,7 @@ namespace BRIRITOR.Tests
                 if (dialogo == null || intentos++ > 20) return false; // filled and accepted on each tick until it closes; past that closed, a failure rather than a hang
                 Buscar<ListView>(dialogo, "lstSymbolgy").Items.Cast<ListViewItem>().First(i => i.Text == "EAN - 13").Selected = true;
                 Buscar<ComboBox>(dialogo, "cmbDataSource").SelectedIndex = 0; // Fixed
-                Buscar<TextBox>(dialogo, "txtValueFixed").Text = "590123412345";
+                Escribir(Buscar<TextBox>(dialogo, "txtValueFixed"), "590123412345");
                 dialogo.picAccept_Click(null, EventArgs.Empty);
                 return true;
             }))
