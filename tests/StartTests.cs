@@ -5,6 +5,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using BRIRITOR.Editor.Control;
 using BRIRITOR.Editor.Domain;
@@ -217,6 +218,43 @@ namespace BRIRITOR.Tests
                 {
                     form.Dispose();
                 }
+            }
+        }
+
+        /// <summary>
+        /// With English loaded, no item of the main window's menus, at any level, that the window
+        /// shows (a hidden menu's items left out) reads as a translation key (a word joined by underscores or run together, as the
+        /// keys are): English.ltf has a line for each key the menus pass to Traductor.
+        /// </summary>
+        [Fact]
+        public void TheMainWindowsMenusShowNoTranslationKeyInEnglish()
+        {
+            using (var folder = new ProgramFolder())
+            {
+                FormMain form = new FormMain("English", "");
+                try
+                {
+                    Pantalla.EsperarBienvenida();
+                    Pantalla.Llamar(form, "FormMain_Load", null, EventArgs.Empty);
+                    var claves = Elementos(Pantalla.Campo<MenuStrip>(form, "mnuMainMenu").Items)
+                        .Where(i => Regex.IsMatch(i.Text ?? "", @"^\S*(_|[a-z][A-Z])\S*$"))
+                        .Select(i => i.Name + ": " + i.Text);
+                    Assert.Empty(claves);
+                }
+                finally
+                {
+                    form.Dispose();
+                }
+            }
+        }
+
+        private static IEnumerable<ToolStripItem> Elementos(ToolStripItemCollection items)
+        {
+            foreach (ToolStripItem i in items.Cast<ToolStripItem>().Where(i => i.Available))
+            {
+                yield return i;
+                if (i is ToolStripDropDownItem d)
+                    foreach (ToolStripItem h in Elementos(d.DropDownItems)) yield return h;
             }
         }
 
