@@ -128,7 +128,9 @@ namespace BRIRITOR.Tests
         /// <summary>Waits (up to 10 s) for the main window's welcome video to close: it runs its own window beside the test's.</summary>
         public static void EsperarBienvenida()
         {
-            for (int i = 0; i < 200 && Application.OpenForms.Cast<Form>().Any(f => f.Name == "frmBienvenidaVideo"); i++)
+            // The video closes on its own thread, which may change the list while it is read: then look again.
+            Func<bool> abierta = () => { try { return Application.OpenForms.Cast<Form>().Any(f => f.Name == "frmBienvenidaVideo"); } catch (InvalidOperationException) { return true; } };
+            for (int i = 0; i < 200 && abierta(); i++)
             {
                 Application.DoEvents();
                 Thread.Sleep(50);
