@@ -237,10 +237,10 @@ namespace BRIRITOR.Tests
                     long id = -1;
                     Dibujar(form.ctrl, texto, ctrlPrincipal.FieldTypes.FixedText, ref id);
                     Assert.True(form.ctrl.GuardarUbf("girado.ubf", 50, 12, form.ctrl.machine.PMAQUINA.TYPE, true, form.ctrl.machine, true, false));
-                    string antes = System.Text.RegularExpressions.Regex.Match(File.ReadAllText("C:/BRIRITOR/FORMAT/girado.ubf"), "<POSICION_X>[^<]*<").Value;
+                    string antes = PosicionX("C:/BRIRITOR/FORMAT/girado.ubf");
                     Llamar(form, "Abrir", "C:/BRIRITOR/FORMAT/girado.ubf");
                     Click(form, "mnuFileSave_Click"); // File > Save
-                    Assert.Equal(antes, System.Text.RegularExpressions.Regex.Match(File.ReadAllText("C:/BRIRITOR/FORMAT/girado.ubf"), "<POSICION_X>[^<]*<").Value);
+                    Assert.Equal(antes, PosicionX("C:/BRIRITOR/FORMAT/girado.ubf"));
                 }
                 finally
                 {
@@ -272,9 +272,14 @@ namespace BRIRITOR.Tests
                 int version = ctrl.ComprobarVersionDeUnFormato(fichero, ctrl.machine);
                 List<BaseObject> leidos = ctrl.CargarUbf(fichero, out double ancho, out double alto, ctrlPrincipal.MachineTypes.Aplink);
                 FachadaAplink.getControlLecturaEscritura(version).SaveLabel("csv.ubf", leidos, ancho, alto, version, ctrl.machine, ctrl, false);
-                string x = System.Text.RegularExpressions.Regex.Match(File.ReadAllText(fichero), "<POSICION_X>([^<]*)<").Groups[1].Value;
-                Assert.Equal(32 * 180 / 25.4, double.Parse(x), 0);
+                Assert.Equal(32 * 180 / 25.4, double.Parse(PosicionX(fichero)), 0);
             }
+        }
+
+        /// <summary>The first POSICION_X a saved label holds.</summary>
+        private static string PosicionX(string fichero)
+        {
+            return System.Text.RegularExpressions.Regex.Match(File.ReadAllText(fichero), "<POSICION_X>([^<]*)<").Groups[1].Value;
         }
 
         [Fact]
