@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # Installs what a new machine lacks to build, test and run the program: Debian's Mono, Xvfb,
-# pyftpdlib (the printer's FTP stand-in), gcc (the native stand-ins) and libzint-dev (the Zint wrapper's stand-in).
+# pyftpdlib (the printer's FTP stand-in), gcc (the native stand-ins) and libzint-dev (the Zint wrapper's stand-in and the barcode control's).
 set -euo pipefail
 need=()
 command -v mono >/dev/null || need+=(mono-complete)

@@ -1,11 +1,16 @@
 // Stand-in for the Neodynamic BarcodeProfessional Windows Forms barcode control, which no registry
 // serves. It holds only the members the program uses and draws the barcode with ZXing.Net for every
-// symbology ZXing.Net writes. Data that the symbology cannot hold, and a symbology ZXing.Net does not
-// write, make GetBarcodeImage throw: the callers catch that and show their error image, as they do
-// for an invalid code.
+// symbology ZXing.Net writes, and with Debian's libzint (libzint-dev 2.11, called through P/Invoke,
+// its zint_symbol mirrored below) for the others the barcode dialog and the GS1 wizard offer:
+// Industrial 2 of 5, Pharmacode, Micro and Macro PDF417, the GS1 DataBar family and the GS1
+// composites, whose data is "linear part|2D part". Data that the symbology cannot hold, and a
+// symbology neither writes, make GetBarcodeImage throw: the callers catch that and show their error
+// image, as they do for an invalid code.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
+using System.Runtime.InteropServices;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
@@ -36,7 +41,7 @@ namespace Neodynamic.WinControls.BarcodeProfessional
         public double BearerBarWidth { get; set; } = 1;
         public BearerBarStyle BearerBarStyle { get; set; } = BearerBarStyle.None;
 
-        // Kept as set: ZXing.Net fixes bar ratios, guard bars and Pharmacode bars itself.
+        // Kept as set: ZXing.Net and libzint fix bar ratios, guard bars and Pharmacode bars themselves.
         public double BarRatio { get; set; } = 2;
         public double BarWidthAdjustment { get; set; }
         public bool GuardBar { get; set; }
@@ -202,7 +207,7 @@ namespace Neodynamic.WinControls.BarcodeProfessional
                 default:
                     dosD = false;
                     modulo = BarWidth;
-                    formato = Lineal(ref datos, hints);
+                    formato = ZintSimbologias.ContainsKey(Symbology) ? default(BarcodeFormat) : Lineal(ref datos, hints);
                     break;
             }
             if (modulo <= 0)
@@ -210,7 +215,7 @@ namespace Neodynamic.WinControls.BarcodeProfessional
                 modulo = BarWidth;
             }
 
-            BitMatrix matriz = new MultiFormatWriter().encode(datos, formato, 0, 0, hints);
+            BitMatrix matriz = ZintSimbologias.TryGetValue(Symbology, out (int, int) zint) ? Zint(zint, datos, ref dosD) : new MultiFormatWriter().encode(datos, formato, 0, 0, hints);
             bool[] suplemento = dosD ? null : Suplemento(formato);
 
             double ppu = PixelesPorUnidad(dpi);
@@ -502,6 +507,125 @@ namespace Neodynamic.WinControls.BarcodeProfessional
                 modulos[i] = m[i] == '1';
             }
             return modulos;
+        }
+
+        #endregion
+
+        #region libzint
+
+        /// <summary>libzint's symbology (zint.h BARCODE_*) and composite component (option_1: 1 CC-A,
+        /// 2 CC-B, 3 CC-C) of each symbology ZXing.Net does not write.</summary>
+        private static readonly Dictionary<Symbology, (int, int)> ZintSimbologias = new Dictionary<Symbology, (int, int)>
+        {
+            { Symbology.Industrial2of5, (7, 0) }, { Symbology.Pharmacode, (51, 0) }, { Symbology.MacroPDF417, (55, 0) }, { Symbology.MicroPDF417, (84, 0) },
+            { Symbology.GS1DataBar14, (29, 0) }, { Symbology.GS1DataBarOmnidirectional, (29, 0) }, { Symbology.GS1DataBar14Truncated, (29, 0) }, { Symbology.GS1DataBarTruncated, (29, 0) },
+            { Symbology.GS1DataBarLimited, (30, 0) }, { Symbology.GS1DataBarExpanded, (31, 0) }, { Symbology.GS1DataBarStacked, (79, 0) },
+            { Symbology.GS1DataBar14Stacked_Omnidirectional, (80, 0) }, { Symbology.GS1DataBarExpandedStacked, (81, 0) },
+            { Symbology.GS1_128_CCA, (131, 1) }, { Symbology.Code128Composite, (131, 1) }, { Symbology.GS1_128_CCB, (131, 2) }, { Symbology.Code128CompositeLinear, (131, 2) },
+            { Symbology.GS1_128_CCC, (131, 3) }, { Symbology.Code128CompositeStacked, (131, 3) },
+            { Symbology.GS1DataBar14_CCA, (132, 1) }, { Symbology.GS1DataBarOmniDirectional_CCA, (132, 1) }, { Symbology.GS1DataBar14TruncatedCCA, (132, 1) }, { Symbology.GS1DataBarTruncated_CCA, (132, 1) },
+            { Symbology.GS1DataBar14_CCB, (132, 2) }, { Symbology.GS1DataBarOmniDirectional_CCB, (132, 2) }, { Symbology.GS1DataBar14TruncatedCCB, (132, 2) }, { Symbology.GS1DataBarTruncated_CCB, (132, 2) },
+            { Symbology.GS1DataBarLimited_CCA, (133, 1) }, { Symbology.GS1DataBarLimited_CCB, (133, 2) },
+            { Symbology.GS1DataBarExpanded_CCA, (134, 1) }, { Symbology.GS1DataBarExpandedComposite, (134, 1) }, { Symbology.GS1DataBarExpanded_CCB, (134, 2) }, { Symbology.DataBarExpandedCompositeLinear, (134, 2) },
+            { Symbology.GS1DataBarStacked_CCA, (137, 1) }, { Symbology.GS1DataBarStacked_CCB, (137, 2) },
+            { Symbology.GS1DataBar14StackedOmnidirectional_CCA, (138, 1) }, { Symbology.GS1DataBar14StackedOmnidirectional_CCB, (138, 2) },
+            { Symbology.GS1DataBarExpandedStacked_CCA, (139, 1) }, { Symbology.DataBarExpandedStackedComposite, (139, 1) }, { Symbology.GS1DataBarExpandedStacked_CCB, (139, 2) }, { Symbology.DataBarExpandedStackedCompositeLinear, (139, 2) },
+        };
+
+        /// <summary>struct zint_symbol of zint.h (2.11), up to the fields read back.</summary>
+        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi)]
+        private struct ZintSymbol
+        {
+            public int symbology;
+            public float height, scale;
+            public int whitespace_width, whitespace_height, border_width, output_options;
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 20)] public byte[] fgcolour_bgcolour;
+            public IntPtr fgcolor, bgcolor;
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 256)] public byte[] outfile;
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 128)] public string primary;
+            public int option_1, option_2, option_3, show_hrt, fontsize, input_mode, eci;
+            public float dot_size, guard_descent;
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 40)] public byte[] structapp;
+            public int warn_level, debug;
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 128)] public byte[] text;
+            public int rows, width;
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 200 * 144)] public byte[] encoded_data;
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 200)] public float[] row_height;
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 100)] public string errtxt;
+        }
+
+        [DllImport("zint")] private static extern IntPtr ZBarcode_Create();
+        [DllImport("zint")] private static extern int ZBarcode_Encode(IntPtr symbol, byte[] source, int length);
+        [DllImport("zint")] private static extern void ZBarcode_Delete(IntPtr symbol);
+
+        /// <summary>The modules libzint encodes: one row for a linear code, drawn BarHeight high;
+        /// else each row as many modules high as libzint makes it, the symbol then drawn as a 2D one.</summary>
+        private BitMatrix Zint((int simbologia, int compuesto) zint, string datos, ref bool dosD)
+        {
+            IntPtr p = ZBarcode_Create();
+            try
+            {
+                ZintSymbol s = (ZintSymbol)Marshal.PtrToStructure(p, typeof(ZintSymbol));
+                s.symbology = zint.simbologia;
+                s.option_1 = zint.compuesto;
+                s.input_mode = 0x10; // GS1PARENS_MODE: GS1 data written "(AI)data"
+                if (zint.simbologia == 81 || zint.simbologia == 139)
+                {
+                    s.option_2 = SegmentsPerRow / 2; // columns, each two segments
+                }
+                string[] partes = datos.Split('|');
+                string lineal = partes[0];
+                if (new[] { 29, 30, 79, 80, 132, 133, 137, 138 }.Contains(zint.simbologia) && lineal.StartsWith("(01)"))
+                {
+                    lineal = lineal.Substring(4); // these DataBars take the bare GTIN
+                }
+                if (zint.compuesto > 0)
+                {
+                    s.primary = lineal;
+                    datos = partes.Length > 1 ? partes[1] : string.Empty;
+                }
+                else
+                {
+                    datos = lineal;
+                }
+                Marshal.StructureToPtr(s, p, false);
+                byte[] bytes = Encoding.UTF8.GetBytes(datos);
+                if (ZBarcode_Encode(p, bytes, bytes.Length) >= 5) // ZINT_ERROR
+                {
+                    throw new ArgumentException(((ZintSymbol)Marshal.PtrToStructure(p, typeof(ZintSymbol))).errtxt);
+                }
+                s = (ZintSymbol)Marshal.PtrToStructure(p, typeof(ZintSymbol));
+                dosD = s.rows > 1;
+                // Rows of height 0 share what the fixed rows leave of the symbol's height.
+                float fijas = 0;
+                int libres = 0;
+                for (int y = 0; y < s.rows; y++)
+                {
+                    fijas += s.row_height[y];
+                    libres += s.row_height[y] == 0 ? 1 : 0;
+                }
+                int[] altos = new int[s.rows];
+                for (int y = 0; y < s.rows; y++)
+                {
+                    altos[y] = !dosD ? 1 : (int)Math.Round(s.row_height[y] > 0 ? s.row_height[y] : (s.height - fijas) / libres);
+                }
+                BitMatrix matriz = new BitMatrix(s.width, Math.Max(1, altos.Sum()));
+                for (int y = 0, arriba = 0; y < s.rows; arriba += altos[y], y++)
+                {
+                    for (int x = 0; x < s.width; x++)
+                    {
+                        if (altos[y] > 0 && (s.encoded_data[y * 144 + x / 8] >> (x % 8) & 1) == 1)
+                        {
+                            matriz.setRegion(x, arriba, 1, altos[y]);
+                        }
+                    }
+                }
+                return matriz;
+            }
+            finally
+            {
+                ZBarcode_Delete(p);
+            }
         }
 
         #endregion
