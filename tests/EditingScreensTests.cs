@@ -128,23 +128,29 @@ namespace BRIRITOR.Tests
                 codigo.tipoDeCodigoVariableOFijo = TipoDeCodigoVariableOFijo.Fijo;
                 codigo.Alignment = "1";
 
-                using (frmPropertiesBase form = new frmPropertiesBase(codigo, ctrl, null, false))
-                {
-                    form.Show();
-                    Presionar(Buscar<Control>(form, "picInfo")); // the barcode page of the dialog
-                    ListView lista = Buscar<ListView>(form, "lstSymbolgy");
-                    ListViewItem ean13 = lista.Items.Cast<ListViewItem>().First(i => (Symbology)i.Tag == Symbology.EAN13 && i.Text == "EAN - 13");
-                    ean13.Selected = true;
-                    Escribir(Buscar<TextBox>(form, "txtValueFixed"), "590123412345");
-                    Buscar<TextBox>(form, "txtValueBarHeight").Text = "15";
-                    Assert.Empty(SinMensajes(() => form.picAccept_Click(null, EventArgs.Empty)));
-                    Assert.False(form.salirSinGuardar);
-                }
-                Assert.Equal(Symbology.EAN13, codigo.Symbology);
-                Assert.Equal("590123412345", codigo.code);
                 long id = -1;
-                Bitmap dibujo = Dibujar(ctrl, codigo, ctrlPrincipal.FieldTypes.Barcode, ref id);
-                Assert.True(dibujo.Width > 50 && dibujo.Height > 10, dibujo.Width + "x" + dibujo.Height);
+                // Then changed again to an Industrial 2 of 5, which ZXing.Net does not write.
+                foreach (string[] caso in new[] { new[] { "EAN - 13", "590123412345" }, new[] { "Industrial 2 / 5", "620394" } })
+                {
+                    Symbology elegida;
+                    using (frmPropertiesBase form = new frmPropertiesBase(codigo, ctrl, null, false))
+                    {
+                        form.Show();
+                        Presionar(Buscar<Control>(form, "picInfo")); // the barcode page of the dialog
+                        ListView lista = Buscar<ListView>(form, "lstSymbolgy");
+                        ListViewItem item = lista.Items.Cast<ListViewItem>().First(i => i.Text == caso[0]);
+                        elegida = (Symbology)item.Tag;
+                        item.Selected = true;
+                        Escribir(Buscar<TextBox>(form, "txtValueFixed"), caso[1]);
+                        Buscar<TextBox>(form, "txtValueBarHeight").Text = "15";
+                        Assert.Empty(SinMensajes(() => form.picAccept_Click(null, EventArgs.Empty)));
+                        Assert.False(form.salirSinGuardar);
+                    }
+                    Assert.Equal(elegida, codigo.Symbology);
+                    Assert.Equal(caso[1], codigo.code);
+                    Bitmap dibujo = Dibujar(ctrl, codigo, ctrlPrincipal.FieldTypes.Barcode, ref id);
+                    Assert.True(dibujo.Width > 50 && dibujo.Height > 10, dibujo.Width + "x" + dibujo.Height);
+                }
             }
         }
 
