@@ -423,6 +423,47 @@ namespace BRIRITOR.Tests
             }
         }
 
+        /// <summary>
+        /// A barcode copied from the canvas's menu and pasted after a click on an empty place,
+        /// the question answered No (paste at the click), lands at the click, in millimetres as
+        /// the canvas keeps it.
+        /// </summary>
+        [Fact]
+        public void A_barcode_pasted_at_the_clicked_point_lands_there()
+        {
+            int intentos = 0;
+            using (ProgramFolder carpeta = new ProgramFolder())
+            using (Impresora(carpeta))
+            using (Dialogos("pegado", f =>
+            {
+                if (f is frmMensajePreguntaSioNo) { Pulsar(Buscar<Control>(f, "picCancel")); return true; }
+                frmPropertiesBase dialogo = f as frmPropertiesBase;
+                if (dialogo == null || intentos++ > 20) return false; // as the rotated barcode's test
+                Buscar<TextBox>(dialogo, "txtValueFixed").Text = "(01)09501101530003";
+                dialogo.picAccept_Click(null, EventArgs.Empty);
+                return true;
+            }))
+            {
+                FormMain form = new FormMain("English", "");
+                try
+                {
+                    form.getForm().Show();
+                    Pantalla.EsperarBienvenida();
+                    Llamar(form, "Handle_AddBarcode", 5, 5);
+                    GenericCanvas.BriritorCanvas canvas = Campo<GenericCanvas.BriritorCanvas>(form, "canvas");
+                    Click(canvas, "copyToolStripMenuItem_Click");
+                    canvas.puntoDeClick = new Point(150, 10); // as picCanvas_MouseClick keeps the click
+                    Click(canvas, "pasteToolStripMenuItem_Click");
+                    BarcodeFormulaAplink copia = form.ctrl.getColeccionDeObjetos().getObjectCollection().OfType<BarcodeFormulaAplink>().Last();
+                    Assert.Equal("150,10", copia.PositionX + "," + copia.PositionY);
+                }
+                finally
+                {
+                    form.Dispose();
+                }
+            }
+        }
+
         [Fact]
         public void A_fixed_EAN_13_from_the_main_windows_barcode_dialog_is_saved_with_its_code()
         {

@@ -96,13 +96,12 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     if (!pegarSegunElClick)
                                     {
                                         // On WIMOVIL every pasted object gets the same point: the
-                                        // click converted with * 25.4 / 102.25. For example,
-                                        // click.X 409 gives 409 * 25.4 / 102.25 = 101.6. A group
-                                        // of several objects therefore lands stacked on one point.
+                                        // click, already in millimetres. A group of several
+                                        // objects therefore lands stacked on one point.
                                         if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Aplink)//si es WIMOVIL
                                         {
-                                            item_nuevo.PositionX = (click.X * 25.4) / (102.25);
-                                            item_nuevo.PositionY = (click.Y * 25.4) / (102.25);
+                                            item_nuevo.PositionX = click.X;
+                                            item_nuevo.PositionY = click.Y;
                                         }
                                         else
                                         {
@@ -193,8 +192,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     {
                                         if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Aplink)//si es WIMOVIL
                                         {
-                                            item_nuevo.PositionX = (click.X * 25.4) / (102.25);
-                                            item_nuevo.PositionY = (click.Y * 25.4) / (102.25);
+                                            item_nuevo.PositionX = click.X;
+                                            item_nuevo.PositionY = click.Y;
                                         }
                                         else
                                         {
@@ -279,8 +278,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     {
                                         if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Aplink)//si es WIMOVIL
                                         {
-                                            item_nuevo.PositionX = (click.X * 25.4) / (102.25);
-                                            item_nuevo.PositionY = (click.Y * 25.4) / (102.25);
+                                            item_nuevo.PositionX = click.X;
+                                            item_nuevo.PositionY = click.Y;
                                         }
                                         else
                                         {
@@ -343,8 +342,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     {
                                         if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Aplink)//si es WIMOVIL
                                         {
-                                            item_nuevo.PositionX = (click.X * 25.4) / (102.25);
-                                            item_nuevo.PositionY = (click.Y * 25.4) / (102.25);
+                                            item_nuevo.PositionX = click.X;
+                                            item_nuevo.PositionY = click.Y;
                                         }
                                         else
                                         {
@@ -410,8 +409,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     {
                                         if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Aplink)//si es WIMOVIL
                                         {
-                                            item_nuevo.PositionX = (click.X * 25.4) / (102.25);
-                                            item_nuevo.PositionY = (click.Y * 25.4) / (102.25);
+                                            item_nuevo.PositionX = click.X;
+                                            item_nuevo.PositionY = click.Y;
                                         }
                                         else
                                         {
@@ -470,8 +469,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     {
                                         if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Aplink)//si es WIMOVIL
                                         {
-                                            item_nuevo.PositionX = (click.X * 25.4) / (102.25);
-                                            item_nuevo.PositionY = (click.Y * 25.4) / (102.25);
+                                            item_nuevo.PositionX = click.X;
+                                            item_nuevo.PositionY = click.Y;
                                         }
                                         else
                                         {
@@ -527,9 +526,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                         item_nuevo.dicLinePorCanvas.Add("posicionFinalX", string.Empty);
                                         item_nuevo.dicLinePorCanvas.Add("posicionFinalY", string.Empty);
                                     }
-                                    // These values are stored with * 102.25 / 25.4, the inverse of
-                                    // the WIMOVIL conversion above. A PositionX of 101.6 is stored
-                                    // as 409. ToString uses the current culture, so the decimal
+                                    // These values are stored with * 102.25 / 25.4. A PositionX of
+                                    // 101.6 is stored as 409. ToString uses the current culture, so the decimal
                                     // separator in these strings follows the user's locale.
                                     item_nuevo.dicLinePorCanvas["posicionInicialX"] = ((Convert.ToDouble(item_nuevo.PositionX) * Convert.ToDouble(102.25)) / Convert.ToDouble(25.4)).ToString();
                                     item_nuevo.dicLinePorCanvas["posicionInicialY"] = ((Convert.ToDouble(item_nuevo.PositionY) * Convert.ToDouble(102.25)) / Convert.ToDouble(25.4)).ToString();
@@ -579,8 +577,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     {
                                         if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Aplink)//si es WIMOVIL
                                         {
-                                            item_nuevo.PositionX = (click.X * 25.4) / (102.25);
-                                            item_nuevo.PositionY = (click.Y * 25.4) / (102.25);
+                                            item_nuevo.PositionX = click.X;
+                                            item_nuevo.PositionY = click.Y;
                                         }
                                         else
                                         {
@@ -640,8 +638,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     {
                                         if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Aplink)//si es WIMOVIL
                                         {
-                                            item_nuevo.PositionX = (click.X * 25.4) / (102.25);
-                                            item_nuevo.PositionY = (click.Y * 25.4) / (102.25);
+                                            item_nuevo.PositionX = click.X;
+                                            item_nuevo.PositionY = click.Y;
                                         }
                                         else
                                         {
@@ -710,8 +708,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     {
                                         if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Aplink)//si es WIMOVIL
                                         {
-                                            item_nuevo.PositionX = (click.X * 25.4) / (102.25);
-                                            item_nuevo.PositionY = (click.Y * 25.4) / (102.25);
+                                            item_nuevo.PositionX = click.X;
+                                            item_nuevo.PositionY = click.Y;
                                         }
                                         else
                                         {
@@ -830,8 +828,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     {
                                         if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Aplink)//si es WIMOVIL
                                         {
-                                            item_nuevo.PositionX = (click.X * 25.4) / (102.25);
-                                            item_nuevo.PositionY = (click.Y * 25.4) / (102.25);
+                                            item_nuevo.PositionX = click.X;
+                                            item_nuevo.PositionY = click.Y;
                                         }
                                         else
                                         {
