@@ -31,7 +31,8 @@ namespace BRIRITOR.Editor.Persistance
         /// <summary>
         /// Every path that returns assigns both canvas outputs. A value of -1 for each means a
         /// version 3 design whose configuration file could not be loaded. The label objects are
-        /// always read by LoadLabel_ver1 from the same document, whatever the version.
+        /// read by LoadLabel_ver1 from the same document, but for a file of the full writer
+        /// (Version="2"), which LecturaEscrituraAplinkUBF reads whole.
         /// </summary>
         public List<BaseObject> LoadLabel(string fileName, out double canvasWidth, out double canvasHeight, out int formatVersion)
         {
@@ -68,6 +69,14 @@ namespace BRIRITOR.Editor.Persistance
                 catch
                 {
                     attribute = null;
+                }
+
+                // A file of the designer's full writer (Version="2", as every save now writes) is
+                // read by that writer's reader, whose symbology codes it holds.
+                if (attribute != null && attribute.Value == "2")
+                {
+                    LecturaEscrituraAplinkUBF.Instance.ctrl = ctrl;
+                    return LecturaEscrituraAplinkUBF.Instance.LoadLabel(fileName, out canvasWidth, out canvasHeight, out formatVersion);
                 }
 
                 // Only the first attribute of FORMAT is used, whatever its name. A non-numeric
