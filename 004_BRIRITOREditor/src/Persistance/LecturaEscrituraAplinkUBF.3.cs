@@ -954,8 +954,9 @@ namespace BRIRITOR.Editor.Persistance
                                     break;
                                 case v2WizardGS1:
                                     if (objectDomain is iBarcodeObject) (objectDomain as iBarcodeObject).WizardGS1 = Convert.ToBoolean(xminode.InnerText);
-                                    // The wizard's GS1-128 is written as code 03, read above as Code128.
+                                    // The wizard's GS1-128 is written as code 03, read above as Code128, and its Data Matrix as 10, read as DataMatrix.
                                     if (objectDomain is iBarcodeObject && (objectDomain as iBarcodeObject).WizardGS1 && (objectDomain as iBarcodeObject).Symbology == Symbology.Code128) (objectDomain as iBarcodeObject).Symbology = Symbology.GS1_128;
+                                    if (objectDomain is iBarcodeObject && (objectDomain as iBarcodeObject).WizardGS1 && (objectDomain as iBarcodeObject).Symbology == Symbology.DataMatrix) (objectDomain as iBarcodeObject).Symbology = Symbology.GS1DataMatrix;
                                     break;
                                 case Barcode2DModule:
                                     if (objectDomain is iBarcodeObject)

@@ -448,7 +448,7 @@ namespace BRIRITOR.Editor.Persistance
         /// Codes are picked by precedence. A GTIN pick-code variable wins with "24". Next, any
         /// symbology whose lowercased name contains "databarexpanded" gives "23". Only then does
         /// the switch run. Names with an underscore, such as GS1_Databar_Expanded, fail that text
-        /// test and reach their own cases, which also give "23". DataMatrix and PDF417 share "10",
+        /// test and reach their own cases, which also give "23". DataMatrix, GS1DataMatrix and PDF417 share "10",
         /// and unlisted symbologies fall back to "03", like Code128.
         /// </summary>
         private string SymbologyToString(Object objeto)
@@ -491,6 +491,7 @@ namespace BRIRITOR.Editor.Persistance
                     case Symbology.UPCE:
                         return "09";
                     case Symbology.DataMatrix:
+                    case Symbology.GS1DataMatrix:
                         return "10";
                     case Symbology.PDF417:
                         return "10";
