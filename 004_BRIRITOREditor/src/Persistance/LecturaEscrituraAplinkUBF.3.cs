@@ -813,7 +813,11 @@ namespace BRIRITOR.Editor.Persistance
                                     }
                                     break;
                                 case BarcodeSymbologyTIJ:
-                                    (objectDomain as iBarcodeObject).SymbologyTIJ = xminode.InnerText; break;
+                                    (objectDomain as iBarcodeObject).SymbologyTIJ = xminode.InnerText;
+                                    // The 2 of 5 codes have no SIMBOLOGIA code (written as 03, read above as Code128); their TJX codes name them.
+                                    if (xminode.InnerText == "3" && (objectDomain as iBarcodeObject).Symbology == Symbology.Code128) (objectDomain as iBarcodeObject).Symbology = Symbology.Interleaved2of5;
+                                    if (xminode.InnerText == "7" && (objectDomain as iBarcodeObject).Symbology == Symbology.Code128) (objectDomain as iBarcodeObject).Symbology = Symbology.Industrial2of5;
+                                    break;
                                 case BarcodeBarWidth: if (objectDomain is iBarcodeObject) (objectDomain as iBarcodeObject).BarWidth = getDouble(xminode.InnerText); break;
                                 case BarcodeWidthTIJ: (objectDomain as iBarcodeObject).barWidthTIJ = Convert.ToSingle(xminode.InnerText); break;
                                 case BarcodeBarHeight:
