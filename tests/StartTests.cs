@@ -132,12 +132,13 @@ namespace BRIRITOR.Tests
         }
 
         /// <summary>
-        /// A label with five barcodes saved by File > Save (with start.sh's printer, whose firmware
-        /// picks format 2) and opened again from File: each barcode comes back with the symbology
-        /// and code it was saved with (the reader takes the codes its writer writes).
+        /// A label with seven barcodes (a GS1 wizard Data Matrix and a 2 of 5 among them) saved by
+        /// File > Save and opened again from File, with the printer answering firmware 2.18 (format
+        /// 2) and above it (format 3): each barcode comes back with the symbology and code it was
+        /// saved with (the reader takes the codes its writer writes).
         /// </summary>
-        [Fact]
-        public void ALabelsBarcodesSavedAndOpenedFromFileKeepTheirSymbologyAndCode()
+        [Theory, InlineData("2.18"), InlineData("2.20")]
+        public void ALabelsBarcodesSavedAndOpenedFromFileKeepTheirSymbologyAndCode(string firmware)
         {
             var barras = new List<Tuple<Symbology, string>>
             {
@@ -146,9 +147,11 @@ namespace BRIRITOR.Tests
                 Tuple.Create(Symbology.QRCode, "QR 42"),
                 Tuple.Create(Symbology.DataMatrix, "DM 42"),
                 Tuple.Create(Symbology.GS1_128, "(01)05901234123457"),
+                Tuple.Create(Symbology.GS1DataMatrix, "(01)05901234123457"),
+                Tuple.Create(Symbology.Industrial2of5, "620394"),
             };
             using (var folder = new ProgramFolder())
-            using (new StandIn("printer --dir \"" + Path.Combine(folder.Root, "printer") + "\" --model aplink", 9900))
+            using (new StandIn("printer --dir \"" + Path.Combine(folder.Root, "printer") + "\" --model aplink --versions \"Aplink Runtime=" + firmware + "\"", 9900))
             using (Pantalla.Dialogos("barras"))
             {
                 FormMain form = new FormMain("English", "");
@@ -160,7 +163,7 @@ namespace BRIRITOR.Tests
                     {
                         foreach (var b in barras)
                         {
-                            var barcode = new BarcodeFormulaAplink { Symbology = b.Item1, code = b.Item2, text = b.Item2, FormulaName = b.Item2, WizardGS1 = b.Item1 == Symbology.GS1_128 };
+                            var barcode = new BarcodeFormulaAplink { Symbology = b.Item1, code = b.Item2, text = b.Item2, FormulaName = b.Item2, WizardGS1 = b.Item1.ToString().StartsWith("GS1") };
                             barcode.BarWidth = 0.3; barcode.BarHeight = 8; barcode.PositionX = 5; barcode.PositionY = 5;
                             form.ctrl.addListObject(barcode, g, ctrlPrincipal.FieldTypes.Barcode, true);
                         }
