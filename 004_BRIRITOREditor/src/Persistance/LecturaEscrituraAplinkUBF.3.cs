@@ -813,7 +813,11 @@ namespace BRIRITOR.Editor.Persistance
                                     }
                                     break;
                                 case BarcodeSymbologyTIJ:
-                                    (objectDomain as iBarcodeObject).SymbologyTIJ = xminode.InnerText; break;
+                                    (objectDomain as iBarcodeObject).SymbologyTIJ = xminode.InnerText;
+                                    // The 2 of 5 codes have no SIMBOLOGIA code (written as 03, read above as Code128); their TJX codes name them.
+                                    if (xminode.InnerText == "3" && (objectDomain as iBarcodeObject).Symbology == Symbology.Code128) (objectDomain as iBarcodeObject).Symbology = Symbology.Interleaved2of5;
+                                    if (xminode.InnerText == "7" && (objectDomain as iBarcodeObject).Symbology == Symbology.Code128) (objectDomain as iBarcodeObject).Symbology = Symbology.Industrial2of5;
+                                    break;
                                 case BarcodeBarWidth: if (objectDomain is iBarcodeObject) (objectDomain as iBarcodeObject).BarWidth = getDouble(xminode.InnerText); break;
                                 case BarcodeWidthTIJ: (objectDomain as iBarcodeObject).barWidthTIJ = Convert.ToSingle(xminode.InnerText); break;
                                 case BarcodeBarHeight:
@@ -954,8 +958,9 @@ namespace BRIRITOR.Editor.Persistance
                                     break;
                                 case v2WizardGS1:
                                     if (objectDomain is iBarcodeObject) (objectDomain as iBarcodeObject).WizardGS1 = Convert.ToBoolean(xminode.InnerText);
-                                    // The wizard's GS1-128 is written as code 03, read above as Code128.
+                                    // The wizard's GS1-128 is written as code 03, read above as Code128, and its Data Matrix as 10, read as DataMatrix.
                                     if (objectDomain is iBarcodeObject && (objectDomain as iBarcodeObject).WizardGS1 && (objectDomain as iBarcodeObject).Symbology == Symbology.Code128) (objectDomain as iBarcodeObject).Symbology = Symbology.GS1_128;
+                                    if (objectDomain is iBarcodeObject && (objectDomain as iBarcodeObject).WizardGS1 && (objectDomain as iBarcodeObject).Symbology == Symbology.DataMatrix) (objectDomain as iBarcodeObject).Symbology = Symbology.GS1DataMatrix;
                                     break;
                                 case Barcode2DModule:
                                     if (objectDomain is iBarcodeObject)
