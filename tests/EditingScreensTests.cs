@@ -394,11 +394,50 @@ namespace BRIRITOR.Tests
         [Fact]
         public void A_barcode_placed_from_the_main_window_and_rotated_by_the_toolbar_stays_on_the_label_rotated()
         {
+            ConCodigoColocado("rotado", 0, form =>
+            {
+                Assert.Single(form.ctrl.getColeccionDeObjetos().getObjectCollection().OfType<BarcodeFormulaAplink>());
+                Click(form, "btnSumar90_Click"); // the toolbar's rotate +90
+                BarcodeFormulaAplink codigo = form.ctrl.getColeccionDeObjetos().getObjectCollection().OfType<BarcodeFormulaAplink>().Single();
+                Assert.Equal(RotationAngle.Rotate_90, codigo.Rotation);
+                GenericCanvas.CanvasItem item = Campo<GenericCanvas.BriritorCanvas>(form, "canvas").Items[codigo.intIdOrden];
+                Assert.Equal("Rotate_90", item.rotacion);
+                Assert.True(item.Image.Height > item.Image.Width, item.Image.Width + "x" + item.Image.Height); // the wide code drawn turned
+            });
+        }
+
+        /// <summary>
+        /// A barcode copied from the canvas's menu and pasted after a click on an empty place,
+        /// the question answered No (paste at the click), lands at the click, in millimetres as
+        /// the canvas keeps it.
+        /// </summary>
+        [Fact]
+        public void A_barcode_pasted_at_the_clicked_point_lands_there()
+        {
+            ConCodigoColocado("pegado", 5, form =>
+            {
+                GenericCanvas.BriritorCanvas canvas = Campo<GenericCanvas.BriritorCanvas>(form, "canvas");
+                Click(canvas, "copyToolStripMenuItem_Click");
+                canvas.puntoDeClick = new Point(150, 10); // as picCanvas_MouseClick keeps the click
+                Click(canvas, "pasteToolStripMenuItem_Click");
+                BarcodeFormulaAplink copia = form.ctrl.getColeccionDeObjetos().getObjectCollection().OfType<BarcodeFormulaAplink>().Last();
+                Assert.Equal("150,10", copia.PositionX + "," + copia.PositionY);
+            });
+        }
+
+        /// <summary>
+        /// Opens the main window on the printer stand-in, places a GS1-128 through Objects > Barcode
+        /// (its properties dialog filled and accepted) at (<paramref name="lugar"/>, <paramref name="lugar"/>)
+        /// and runs the test; a yes/no question is answered No.
+        /// </summary>
+        private static void ConCodigoColocado(string etiqueta, int lugar, Action<FormMain> prueba)
+        {
             int intentos = 0;
             using (ProgramFolder carpeta = new ProgramFolder())
             using (Impresora(carpeta))
-            using (Dialogos("rotado", f =>
+            using (Dialogos(etiqueta, f =>
             {
+                if (f is frmMensajePreguntaSioNo) { Pulsar(Buscar<Control>(f, "picCancel")); return true; }
                 frmPropertiesBase dialogo = f as frmPropertiesBase;
                 if (dialogo == null || intentos++ > 20) return false; // filled and accepted on each tick until it closes; past that closed, a failure rather than a hang
                 Presionar(Buscar<Control>(dialogo, "picInfo"));
@@ -412,56 +451,8 @@ namespace BRIRITOR.Tests
                 {
                     form.getForm().Show();
                     Pantalla.EsperarBienvenida();
-                    // Objects > Barcode: the properties dialog, then the barcode placed and selected.
-                    Llamar(form, "Handle_AddBarcode", 0, 0);
-                    Assert.Single(form.ctrl.getColeccionDeObjetos().getObjectCollection().OfType<BarcodeFormulaAplink>());
-                    Click(form, "btnSumar90_Click"); // the toolbar's rotate +90
-                    BarcodeFormulaAplink codigo = form.ctrl.getColeccionDeObjetos().getObjectCollection().OfType<BarcodeFormulaAplink>().Single();
-                    Assert.Equal(RotationAngle.Rotate_90, codigo.Rotation);
-                    GenericCanvas.CanvasItem item = Campo<GenericCanvas.BriritorCanvas>(form, "canvas").Items[codigo.intIdOrden];
-                    Assert.Equal("Rotate_90", item.rotacion);
-                    Assert.True(item.Image.Height > item.Image.Width, item.Image.Width + "x" + item.Image.Height); // the wide code drawn turned
-                }
-                finally
-                {
-                    form.Dispose();
-                }
-            }
-        }
-
-        /// <summary>
-        /// A barcode copied from the canvas's menu and pasted after a click on an empty place,
-        /// the question answered No (paste at the click), lands at the click, in millimetres as
-        /// the canvas keeps it.
-        /// </summary>
-        [Fact]
-        public void A_barcode_pasted_at_the_clicked_point_lands_there()
-        {
-            int intentos = 0;
-            using (ProgramFolder carpeta = new ProgramFolder())
-            using (Impresora(carpeta))
-            using (Dialogos("pegado", f =>
-            {
-                if (f is frmMensajePreguntaSioNo) { Pulsar(Buscar<Control>(f, "picCancel")); return true; }
-                frmPropertiesBase dialogo = f as frmPropertiesBase;
-                if (dialogo == null || intentos++ > 20) return false; // as the rotated barcode's test
-                Buscar<TextBox>(dialogo, "txtValueFixed").Text = "(01)09501101530003";
-                dialogo.picAccept_Click(null, EventArgs.Empty);
-                return true;
-            }))
-            {
-                FormMain form = new FormMain("English", "");
-                try
-                {
-                    form.getForm().Show();
-                    Pantalla.EsperarBienvenida();
-                    Llamar(form, "Handle_AddBarcode", 5, 5);
-                    GenericCanvas.BriritorCanvas canvas = Campo<GenericCanvas.BriritorCanvas>(form, "canvas");
-                    Click(canvas, "copyToolStripMenuItem_Click");
-                    canvas.puntoDeClick = new Point(150, 10); // as picCanvas_MouseClick keeps the click
-                    Click(canvas, "pasteToolStripMenuItem_Click");
-                    BarcodeFormulaAplink copia = form.ctrl.getColeccionDeObjetos().getObjectCollection().OfType<BarcodeFormulaAplink>().Last();
-                    Assert.Equal("150,10", copia.PositionX + "," + copia.PositionY);
+                    Llamar(form, "Handle_AddBarcode", lugar, lugar);
+                    prueba(form);
                 }
                 finally
                 {
