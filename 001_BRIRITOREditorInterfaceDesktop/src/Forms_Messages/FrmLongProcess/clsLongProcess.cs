@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
@@ -42,11 +42,20 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Messages.FrmLongProcess
 
         /// <summary>
         /// Runs the call on the thread of the program's first open form; from another thread it is
-        /// queued there, so a Close made later always runs after the notice is shown.
+        /// queued there, so a Close made later always runs after the notice is shown. The welcome
+        /// video is passed over: its thread ends when it closes, and a notice made there would be
+        /// left on no thread (the next notice's Invoke on it never returns).
         /// </summary>
         private static void EnElHiloDelPrograma(MethodInvoker llamada)
         {
-            Form programa = Application.OpenForms.Count > 0 ? Application.OpenForms[0] : null;
+            Form programa = null;
+            for (int i = 0; i < Application.OpenForms.Count && programa == null; i++)
+            {
+                if (!(Application.OpenForms[i] is frmBienvenidaVideo))
+                {
+                    programa = Application.OpenForms[i];
+                }
+            }
             if (programa != null && programa.InvokeRequired)
             {
                 programa.BeginInvoke(llamada);
