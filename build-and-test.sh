@@ -5,4 +5,5 @@ set -euo pipefail
 cd "$(dirname "$0")"
 bash ./install-deps.sh
 export MONO_IOMAP=all
-xvfb-run -a dotnet test BRIRITOR.slnx -clp:ErrorsOnly "$@"
+# A test that hangs is stopped after 10 minutes, and the run names it, rather than running on.
+xvfb-run -a dotnet test BRIRITOR.slnx -clp:ErrorsOnly --blame-hang-timeout 10m --blame-hang-dump-type none "$@"

@@ -112,6 +112,7 @@ namespace BRIRITOR.Tests
                 // connection file once its dialogs have given the driver, the file and the name.
                 using (var main = new FormMain(new LecturaEscrituraFicheroConfiguacionVersionEscritorio(carpeta.Profile).getIdiomaGuardado(), ""))
                 {
+                    Pantalla.EsperarBienvenida();
                     Llamar(main, "CrearConexionNueva", "excel", xlsx, "Lotes", "");
                     Llamar(main, "CrearConexionNueva", "csv", csv, "Operarios", "");
                 }

@@ -125,13 +125,13 @@ namespace BRIRITOR.Tests
             return t.GetMethod(metodo, Todos).Invoke(o, args);
         }
 
-        /// <summary>Waits (up to 5 s) for the main window's welcome video to open, then (up to 10 s) for it to close: it runs its own window beside the test's, and a notice shown meanwhile would be made on its thread.</summary>
+        /// <summary>Waits (up to 20 s) for the main window's welcome video to open, then (up to 10 s) for it to close: it runs its own window on its own thread beside the test's, and the two threads' windows share one X connection. Called after each main window is made.</summary>
         public static void EsperarBienvenida()
         {
             // The video closes on its own thread, which may change the list while it is read: then look again.
             Func<bool> abierta = () => { try { return Application.OpenForms.Cast<Form>().Any(f => f.Name == "frmBienvenidaVideo"); } catch (InvalidOperationException) { return true; } };
             // It opens on that thread too, maybe only after this is called: wait for it to open first.
-            for (int i = 0; i < 100 && !abierta(); i++)
+            for (int i = 0; i < 400 && !abierta(); i++)
             {
                 Application.DoEvents();
                 Thread.Sleep(50);

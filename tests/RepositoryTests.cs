@@ -88,6 +88,7 @@ namespace BRIRITOR.Tests
                 {
                     // The main window as Programini opens it; the menu handlers pass it and its controller.
                     main = new FormMain(new LecturaEscrituraFicheroConfiguacionVersionEscritorio(carpeta.Profile).getIdiomaGuardado(), "");
+                    Pantalla.EsperarBienvenida();
                     var ctrl = main.ctrl;
                     var texto = new TextLiteralAplink { text = "LOTE 42", fuente = "DejaVu Sans", tamano = 10, PositionX = 10, PositionY = 5, Printable = "Yes", Color = Color.Black, negrita = "No", cursiva = "No", subrayado = "No", inverso = "No" };
                     var pequeno = new TextLiteralAplink { text = "L1", fuente = "DejaVu Sans", tamano = 6, PositionX = 10, PositionY = 20, Printable = "Yes", Color = Color.Black, negrita = "No", cursiva = "No", subrayado = "No", inverso = "No" };

@@ -34,6 +34,7 @@ namespace BRIRITOR.Tests
                 FormMain form = new FormMain(idioma, "");
                 try
                 {
+                    Pantalla.EsperarBienvenida();
                     Assert.False(form.forzarSalir);
                     Assert.False(form.aplicacionCerradaPorUsuario);
                     form.getForm().Show();
@@ -79,6 +80,7 @@ namespace BRIRITOR.Tests
                 };
                 timer.Start();
                 FormMain form = new FormMain("English", "");
+                Pantalla.EsperarBienvenida();
                 timer.Dispose();
                 form.Dispose();
                 Assert.Equal(new[] { "frmInitialNoPrinterDetected", "frmNewPrinter" }, abiertos);
