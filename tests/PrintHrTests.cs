@@ -219,7 +219,7 @@ namespace BRIRITOR.Tests
         /// <summary>
         /// On an HR printer, shows the main window once its welcome video has gone and runs prueba
         /// with it and the dialogs seen so far; each properties dialog is handed to enPropiedades,
-        /// any other dialog is closed.
+        /// any other dialog on the test's thread is closed (the welcome video has a thread of its own).
         /// </summary>
         private static void EnLaVentanaPrincipal(Action<Form> enPropiedades, Action<FormMain, List<Form>> prueba)
         {
@@ -229,7 +229,7 @@ namespace BRIRITOR.Tests
                 var timer = new System.Windows.Forms.Timer { Interval = 200 };
                 timer.Tick += (s, e) =>
                 {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !vistos.Contains(f)).ToList())
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !f.InvokeRequired && !vistos.Contains(f)).ToList())
                     {
                         vistos.Add(f);
                         if (f is frmPropertiesBase) f.BeginInvoke((Action)(() => enPropiedades(f)));

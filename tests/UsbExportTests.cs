@@ -38,7 +38,7 @@ namespace BRIRITOR.Tests
                 // As a user answers: the label's name, yes to "export with the LCX settings", OK to messages.
                 dialogos.Tick += (s, e) =>
                 {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !f.InvokeRequired).ToList())
                     {
                         if (f is frmKeyboard) { ((frmKeyboard)f).valor = "lote"; ((frmKeyboard)f).SalirYGuardar = true; }
                         if (f is frmMensajePreguntaSioNo) ((frmMensajePreguntaSioNo)f).RespuestaAfirmativa = true;
