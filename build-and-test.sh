@@ -9,4 +9,19 @@ export MONO_IOMAP=all
 # otherwise waits for the other threads and may wait for ever.
 export MONO_DEBUG=no-gdb-backtrace
 # A test that hangs is stopped after 10 minutes, and the run names it, rather than running on.
-xvfb-run -a dotnet test BRIRITOR.slnx -clp:ErrorsOnly --blame-hang-timeout 10m --blame-hang-dump-type none "$@"
+# A native crash of the test host (libgdiplus under Mono, seen about once in ten runs) ends a run
+# whatever its tests do: such a run, and only such a run, is run once more, after stopping the
+# stand-ins the dead host had started. A test that fails or hangs still fails the run.
+salida=$(mktemp)
+for intento in 1 2; do
+  rc=0
+  xvfb-run -a dotnet test BRIRITOR.slnx -clp:ErrorsOnly --blame-hang-timeout 10m --blame-hang-dump-type none "$@" 2>&1 | tee "$salida" || rc=$?
+  if [ "$intento" = 1 ] && grep -q "Test host process crashed" "$salida" && ! grep -q "inactivity time" "$salida"; then
+    pkill -f "$PWD/stubs/|/briritor_" || true
+    echo "The test host crashed: the tests run once more."
+  else
+    break
+  fi
+done
+rm -f "$salida"
+exit $rc
