@@ -5,13 +5,12 @@ set -euo pipefail
 cd "$(dirname "$0")"
 bash ./install-deps.sh
 export MONO_IOMAP=all
-# A native crash in the test host (libgdiplus, seldom) ends it at once: Mono's crash dumper
-# otherwise waits for the other threads and may wait for ever.
+# A native crash of the test host (libgdiplus under Mono, now and then) ends it at once: Mono's
+# crash dumper otherwise waits for the other threads and may wait for ever. Such a run, and only
+# such a run, is run once more, after stopping the stand-ins the dead host had started.
 export MONO_DEBUG=no-gdb-backtrace
-# A test that hangs is stopped after 10 minutes, and the run names it, rather than running on.
-# A native crash of the test host (libgdiplus under Mono, seen about once in ten runs) ends a run
-# whatever its tests do: such a run, and only such a run, is run once more, after stopping the
-# stand-ins the dead host had started. A test that fails or hangs still fails the run.
+# A test that hangs is stopped after 10 minutes, and the run names it; a test that fails or hangs
+# still fails the run.
 salida=$(mktemp)
 for intento in 1 2; do
   rc=0
