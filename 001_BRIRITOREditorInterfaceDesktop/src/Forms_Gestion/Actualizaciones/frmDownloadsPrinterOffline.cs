@@ -132,6 +132,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Actualizaciones
                         cmbPrinterType.SelectedIndex = 2;
                         break;
 
+                    case "DRASANEX":
                     case "TJX":
                         cmbPrinterType.SelectedIndex = 3;
                         break;
