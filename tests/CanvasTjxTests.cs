@@ -34,6 +34,10 @@ namespace BRIRITOR.Tests
                 .Invoke(canvas.picCanvas, new object[] { new MouseEventArgs(MouseButtons.Left, 1, cx, cy, 0) });
             Assert.Equal(new long[] { 7 }, canvas.SelectedObjects);
             Assert.Equal(7, clicked);
+            // A text on a TJX canvas is drawn at its bitmap's size too, as on an Aplink one.
+            canvas.EsTJX = true;
+            canvas.AddItem(8, bmp, 30f, 10f, "1", "Rotate_0", CanvasItem.FieldTypes.FixedText);
+            Assert.Equal(Color.Black.ToArgb(), ((Bitmap)canvas.picCanvas.Image).GetPixel(cx + 80, cy).ToArgb());
         }
 
         [Fact]

@@ -28,11 +28,6 @@ namespace GenericCanvas
             BasicText = 13
         }
 
-        /// <summary>
-        ///     Las imagenes ampliadas (TJX) se generan 14 veces mayores que en pantalla.
-        /// </summary>
-        private const float C_FACTOR_AMPLIADA = 14f;
-
         public long Id;
         public Image Image;
         public AnchorPoint Anchor;
@@ -102,11 +97,6 @@ namespace GenericCanvas
 
             float ancho = Image.Width;
             float alto = Image.Height;
-            if (imagenAmpliada)
-            {
-                ancho /= C_FACTOR_AMPLIADA;
-                alto /= C_FACTOR_AMPLIADA;
-            }
 
             // Posicion del ancla dentro del objeto sin girar (0 = izquierda/arriba, 1 = derecha/abajo)
             float fx = 0, fy = 0;
