@@ -439,10 +439,6 @@ namespace GenericCanvas
 										int anchoAmpliado = Convert.ToInt32(unchecked(Convert.ToSingle(item.Image.Width) / escala / this.sngZoomFactor));
 										int altoAmpliado = Convert.ToInt32(unchecked(Convert.ToSingle(item.Image.Height) / escala / this.sngZoomFactor));
 										Bitmap itemImage = (Bitmap)item.Image.Clone();
-										if (item.imagenAmpliada)
-										{
-											itemImage = new Bitmap(this.Redimensionar((Bitmap)item.Image.Clone(), anchoAmpliado, altoAmpliado));
-										}
 										if (this.cabezales > 0)
 										{
 											this.comprobarCorteImagenEnCabezales(itemImage, unchecked(bounds.X + 41f), unchecked(bounds.Y + 32f), bounds.Width, bounds.Height);
