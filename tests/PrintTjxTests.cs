@@ -155,14 +155,17 @@ namespace BRIRITOR.Tests
                 };
                 var ean = hacer("Barcode0", "EAN - 13", "590123412345", 40);
                 var itf = hacer("Barcode1", "Interleaved 2 / 5", "12345678", 120);
+                var contador = new TextCounterAplink { Name = "Contador", text = "0001", fuente = "DejaVu Sans", tamano = 12, PositionX = 2, PositionY = 6, Printable = "Yes", Color = Color.Black, NombreVariable = "CNT", CounterValue = 1, CounterJump = 1, CounterMinimumDigits = 4, CounterEndValue = 9999 };
                 using (var lienzo = new Bitmap(10, 10))
                 using (Graphics g = Graphics.FromImage(lienzo))
-                    ctrl.addListObjectLista(new List<BaseObject> { texto, ean, itf }, g);
+                    ctrl.addListObjectLista(new List<BaseObject> { texto, ean, itf, contador }, g);
                 Assert.True(ctrl.GuardarUbf("Label1.ubf", 300, 12.7, "TJX", true, p, true, false));
                 var lista = new PrinterList();
                 lista.listPrinters.Add(p);
                 var dialogo = new frmPrintTJX(ctrl, lista, Path.Combine("C:\\BRIRITOR\\FORMAT", "Label1"), "TJX", true);
                 Mostrar(dialogo, () => Click(dialogo, "picAccept_Click"));
+                // With a counter the label has a dynamic part, which format.c prints the counter in.
+                Assert.Contains("sprintf(buffer,\"%4.4d\",", File.ReadAllText(Path.Combine(dirImpresora, "TJX", "001", "format.c")));
 
                 foreach (var esperado in new[] { Tuple.Create("Barcode0", ZXing.BarcodeFormat.EAN_13, "5901234123457"), Tuple.Create("Barcode1", ZXing.BarcodeFormat.ITF, "12345678") })
                     using (var bmp = new Bitmap(Path.Combine(dirImpresora, "TJX", "001", esperado.Item1 + ".bmp")))

@@ -560,6 +560,8 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC
 
 
                             barcodeBitmap = new Bitmap(barcodeBitmap, size);
+                            if (barcodeBitmap.HorizontalResolution == 0)
+                                barcodeBitmap.SetResolution(96, 96);
 
                             //En pixeles
                             double height = System.Convert.ToDouble(barcodeBitmap.Height) / System.Convert.ToDouble(barcodeBitmap.VerticalResolution);

@@ -464,6 +464,8 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                             }
                             miImagen = new Bitmap(miImagen, tamanoImagen);
 
+                            if (miImagen.HorizontalResolution == 0)
+                                miImagen.SetResolution(96, 96);
                             // Pixels divided by dots per inch give inches, and * 2.54 * 10 turns
                             // them into millimetres. 240 px at 96 dpi gives 2.5 in, which is 63.5
                             // mm.
@@ -1441,6 +1443,8 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                         BarcodeFormulaAplink barcode = (BarcodeFormulaAplink)coleccion[iden];
                         if (barcode.tipoDeCodigoVariableOFijo == TipoDeCodigoVariableOFijo.Fijo)
                         {
+                            if (miImagen.HorizontalResolution == 0)
+                                miImagen.SetResolution(96, 96);
                             // In this pass the "Auto" factor 180 / 102.25 is applied inside the
                             // size arithmetic instead of resizing the bitmap. For 100 px at 96 dpi
                             // that gives 100 * 180 / 102.25 / 96 * 25.4 ≈ 46.58 mm.
@@ -2267,6 +2271,8 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                         BarcodeFormulaAplink barcode = (BarcodeFormulaAplink)coleccion[iden];
                         if (barcode.tipoDeCodigoVariableOFijo == TipoDeCodigoVariableOFijo.Fijo)
                         {
+                            if (miImagen.HorizontalResolution == 0)
+                                miImagen.SetResolution(96, 96);
                             double valor = Convert.ToDouble(miImagen.Height) / Convert.ToDouble(miImagen.VerticalResolution);
                             if (barcode.formatDatamatrix != null && barcode.formatDatamatrix == "Auto")
                             {
