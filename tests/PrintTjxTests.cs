@@ -90,8 +90,9 @@ namespace BRIRITOR.Tests
             {
                 var codigo = new BarcodeFormulaAplink
                 {
-                    Name = "Barcode1", Symbology = Neodynamic.WinControls.BarcodeProfessional.Symbology.UccEan128, fuente = "DejaVu Sans", tamano = 8, PositionX = 5, PositionY = 1,
+                    Name = "Barcode1", Symbology = Neodynamic.WinControls.BarcodeProfessional.Symbology.UccEan128, fuente = "DejaVu Sans", tamano = 8, PositionX = 60, PositionY = 1,
                     Printable = "Yes", Color = Color.Black, negrita = "No", cursiva = "No", subrayado = "No", Alignment = "1", tipoDeCodigoVariableOFijo = BRIRITOR.Editor.Domain.Barcodes.TipoDeCodigoVariableOFijo.Fijo,
+                    Rotation = RotationAngle.Rotate_90,
                 };
                 using (var form = new BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties.frmPropertiesBase(codigo, ctrl, null, false))
                 {
@@ -117,6 +118,9 @@ namespace BRIRITOR.Tests
                 string job = Path.Combine(dirImpresora, "TJX", "001");
                 // A fixed barcode is drawn from its own image, which the job carries.
                 Assert.Contains("tijvm_draw_image_file(\"0:/root/jobs/001/images/Barcode1.bmp\"", File.ReadAllText(Path.Combine(job, "format.c")));
+                // Turned +90 about its top left, the canvas draws it left of its anchor (60 mm): format.c's x (300 dpi) puts its right edge there.
+                using (var bmp = new Bitmap(Path.Combine(job, "Barcode1.bmp")))
+                    Assert.InRange(int.Parse(System.Text.RegularExpressions.Regex.Match(File.ReadAllText(Path.Combine(job, "format.c")), "Barcode1.bmp\",(-?[0-9]+),").Groups[1].Value) + bmp.Width, 60 / 25.4 * 300 - 3, 60 / 25.4 * 300 + 3);
                 Assert.True(File.Exists(Path.Combine(job, "Barcode1.bmp")));
             });
         }

@@ -621,7 +621,10 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                         double num10 = Convert.ToDouble(this.ctrl.CambiarElSeparadorDeDecimalesPorElCulture((Convert.ToDouble(bitmap3.Width) / 6.7).ToString()));
                         int width = this.PasarDeMilimetrosAPixels(num10, Convert.ToInt32(this.printer.PMAQUINA.RESOLUCION_VERTICAL));
                         int height = this.PasarDeMilimetrosAPixels(num9, Convert.ToInt32(this.printer.PMAQUINA.RESOLUCION_VERTICAL));
-                        double[] numArray2 = new double[] { this.ctrl.getXSegunAnclaAdverso(objeto.PositionX, objeto.Alignment.ToString(), objeto.Rotation.ToString(), width, false), this.ctrl.getYSegunAnclaAdverso(objeto.PositionY, objeto.Alignment.ToString(), objeto.Rotation.ToString(), height, false) };
+                        // The anchor methods take a size that * 102.25 / 180 gives millimetres: num10 x num9 are millimetres.
+                        // Turned 90 or 270, the barcode's height lies along X and its width along Y.
+                        bool girado = (objeto.Rotation == RotationAngle.Rotate_90) || (objeto.Rotation == RotationAngle.Rotate_270);
+                        double[] numArray2 = new double[] { this.ctrl.getXSegunAnclaAdverso(objeto.PositionX, objeto.Alignment.ToString(), objeto.Rotation.ToString(), (girado ? num9 : num10) * 180 / 102.25, false), this.ctrl.getYSegunAnclaAdverso(objeto.PositionY, objeto.Alignment.ToString(), objeto.Rotation.ToString(), (girado ? num10 : num9) * 180 / 102.25, false) };
                         this.GuardarEnArchivo("tijvm_draw_image_file(\"" + fname + "\"," + this.PasarDeMilimetrosAPixels(Convert.ToDouble(numArray2[0]), this.dpis) + "," + this.PasarDeMilimetrosAPixels(Convert.ToDouble(numArray2[1]), this.dpis) + "," + this.PasarDeMilimetrosAPixels(num, this.dpis) + "," + this.PasarDeMilimetrosAPixels(num2, this.dpis) + ",0);");
                     }
                 }
