@@ -134,6 +134,46 @@ namespace BRIRITOR.Tests
         }
 
         /// <summary>
+        /// A label opened from File's recent list after a restart is no new label: File > Save
+        /// writes it back under its own name and asks none (only its first save asked one).
+        /// </summary>
+        [Fact]
+        public void ALabelOpenedFromTheRecentListIsSavedWithNoNameAsked()
+        {
+            int nombresPedidos = 0;
+            using (new ProgramFolder())
+            using (Pantalla.Dialogos("abierto", f => { nombresPedidos += f is BRIRITOR.Editor.Interface.Desktop.Keyboards.frmKeyboard ? 1 : 0; return false; }))
+            {
+                for (int vez = 0; vez < 2; vez++)
+                {
+                    FormMain form = new FormMain("English", "");
+                    try
+                    {
+                        Pantalla.EsperarBienvenida();
+                        Pantalla.Llamar(form, "FormMain_Load", null, EventArgs.Empty);
+                        if (vez == 0)
+                        {
+                            TextLiteralAplink texto = (TextLiteralAplink)form.ctrl.CrearObjetoFixedText();
+                            texto.text = "ABIERTO"; texto.fuente = "DejaVu Sans"; texto.tamano = 12;
+                            using (var lienzo = new Bitmap(10, 10))
+                            using (Graphics g = Graphics.FromImage(lienzo))
+                                form.ctrl.addListObject(texto, g, ctrlPrincipal.FieldTypes.FixedText, true);
+                        }
+                        else
+                            Pantalla.Campo<ToolStripMenuItem>(form, "mnuMainFile").DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "abierto.ubf").PerformClick();
+                        typeof(FormMain).GetField("bolTeCanvis", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, true);
+                        Pantalla.Click(form, "btnLabelSave_Click");
+                    }
+                    finally
+                    {
+                        form.Dispose();
+                    }
+                }
+                Assert.Equal(1, nombresPedidos);
+            }
+        }
+
+        /// <summary>
         /// A label with seven barcodes (a GS1 wizard Data Matrix and a 2 of 5 among them) saved by
         /// File > Save and opened again from File, with the printer answering firmware 2.18 (format
         /// 2) and above it (format 3): each barcode comes back with the symbology and code it was

@@ -53,6 +53,9 @@ namespace BRIRITOR.Editor.Interface.Desktop
         private double AbrirFormato(string formato)
         {
             Log.Debug("INI: " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + System.Reflection.MethodBase.GetCurrentMethod().Name);
+            // The label opened is no new one, as File > Open also resets before opening.
+            FormatoNuevo = false;
+            canvas.FormatoNuevo = false;
 
             // The progress window is closed on the normal path, in the catch and before the early
             // return for a wrong MRX model, so any new exit must close it too.
