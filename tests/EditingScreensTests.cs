@@ -408,8 +408,8 @@ namespace BRIRITOR.Tests
 
         /// <summary>
         /// A barcode copied from the canvas's menu and pasted after a click on an empty place,
-        /// the question answered No (paste at the click), lands at the click, in millimetres as
-        /// the canvas keeps it.
+        /// the question answered No (paste at the click), lands at the click at 150 % zoom, which
+        /// the canvas keeps in millimetres times the zoom.
         /// </summary>
         [Fact]
         public void A_barcode_pasted_at_the_clicked_point_lands_there()
@@ -418,7 +418,8 @@ namespace BRIRITOR.Tests
             {
                 GenericCanvas.BriritorCanvas canvas = Campo<GenericCanvas.BriritorCanvas>(form, "canvas");
                 Click(canvas, "copyToolStripMenuItem_Click");
-                canvas.puntoDeClick = new Point(150, 10); // as picCanvas_MouseClick keeps the click
+                Click(form, "btnZoomIn_Click"); Click(form, "btnZoomIn_Click"); // 150 %
+                canvas.puntoDeClick = new Point(225, 15); // as picCanvas_MouseClick keeps a click at (150, 10) mm at 150 %
                 Click(canvas, "pasteToolStripMenuItem_Click");
                 BarcodeFormulaAplink copia = form.ctrl.getColeccionDeObjetos().getObjectCollection().OfType<BarcodeFormulaAplink>().Last();
                 Assert.Equal("150,10", copia.PositionX + "," + copia.PositionY);

@@ -67,7 +67,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 
                         #region CALCULAR PUNTO M?S A LA IZQUIERDA Y M?S ARRIBA DE LA AGRUPACION DE OBJETOS.
 
-                        Point click = this.canvas.puntoDeClick;
+                        Point click = new Point(this.canvas.puntoDeClick.X * 100 / canvas.ZoomPct, this.canvas.puntoDeClick.Y * 100 / canvas.ZoomPct);
                         // The Count > 0 check above means Max never sees an empty sequence. X and
                         // Y maxima are taken separately and may come from different objects.
                         Double maxX = this.copiados.Select(prod => prod.CanvasObject.PositionX).Max();
@@ -914,7 +914,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                 if (Clipboard.ContainsText())
                 {
                     TextLiteralAplink item_texto = new TextLiteralAplink();
-                    Point click = this.canvas.puntoDeClick;
+                    Point click = new Point(this.canvas.puntoDeClick.X * 100 / canvas.ZoomPct, this.canvas.puntoDeClick.Y * 100 / canvas.ZoomPct);
                     item_texto.PositionX = click.X;
                     item_texto.PositionY = click.Y;
 
@@ -975,8 +975,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         item_imagen.imgOriginal64 = ctrl.ImagenABase64(image);
                         Point click = this.canvas.puntoDeClick;
                         // The click is divided by the zoom factor. For example, ZoomPct 200 gives
-                        // cp_z 2, so click.X 300 becomes 150. The direct path below uses the raw
-                        // click with no zoom division.
+                        // cp_z 2, so click.X 300 becomes 150.
                         double cp_z = Convert.ToDouble(canvas.ZoomPct) / Convert.ToDouble(100);
                         float cp_x = Convert.ToSingle((Convert.ToDouble(click.X) / cp_z));
                         float cp_y = Convert.ToSingle((Convert.ToDouble(click.Y) / cp_z));
@@ -1163,7 +1162,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         try
                         {
                             ImageAplink item_imagen = new ImageAplink();
-                            Point click = this.canvas.puntoDeClick;
+                            Point click = new Point(this.canvas.puntoDeClick.X * 100 / canvas.ZoomPct, this.canvas.puntoDeClick.Y * 100 / canvas.ZoomPct);
 
                             item_imagen.PositionX = click.X;
                             item_imagen.PositionY = click.Y;
@@ -1460,7 +1459,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     try
                                     {
                                         ImageAplink item_imagen = new ImageAplink();
-                                        Point click = this.canvas.puntoDeClick;
+                                        Point click = new Point(this.canvas.puntoDeClick.X * 100 / canvas.ZoomPct, this.canvas.puntoDeClick.Y * 100 / canvas.ZoomPct);
 
                                         item_imagen.PositionX = click.X;
                                         item_imagen.PositionY = click.Y;
@@ -1578,7 +1577,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                 file.Close();
 
                                 TextLiteralAplink item_texto = new TextLiteralAplink();
-                                Point click = this.canvas.puntoDeClick;
+                                Point click = new Point(this.canvas.puntoDeClick.X * 100 / canvas.ZoomPct, this.canvas.puntoDeClick.Y * 100 / canvas.ZoomPct);
                                 item_texto.PositionX = click.X;
                                 item_texto.PositionY = click.Y;
 
