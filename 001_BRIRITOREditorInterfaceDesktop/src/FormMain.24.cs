@@ -68,10 +68,10 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         #region CALCULAR PUNTO M?S A LA IZQUIERDA Y M?S ARRIBA DE LA AGRUPACION DE OBJETOS.
 
                         Point click = new Point(this.canvas.puntoDeClick.X * 100 / canvas.ZoomPct, this.canvas.puntoDeClick.Y * 100 / canvas.ZoomPct);
-                        // The Count > 0 check above means Max never sees an empty sequence. X and
-                        // Y maxima are taken separately and may come from different objects.
-                        Double maxX = this.copiados.Select(prod => prod.CanvasObject.PositionX).Max();
-                        Double maxY = this.copiados.Select(prod => prod.CanvasObject.PositionY).Max();
+                        // The Count > 0 check above means Min never sees an empty sequence. X and
+                        // Y minima are taken separately and may come from different objects.
+                        Double minX = this.copiados.Select(prod => prod.CanvasObject.PositionX).Min();
+                        Double minY = this.copiados.Select(prod => prod.CanvasObject.PositionY).Min();
 
                         #endregion CALCULAR PUNTO M?S A LA IZQUIERDA Y M?S ARRIBA DE LA AGRUPACION DE OBJETOS.
 
@@ -105,16 +105,16 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                         }
                                         else
                                         {
-                                            // Offset from the group's largest X. For example, maxX
-                                            // 60 and this object at 48 gives an offset of 12, so
+                                            // Offset from the group's smallest X. For example, minX
+                                            // 48 and this object at 60 gives an offset of 12, so
                                             // the object is pasted at click.X + 12. The object at
-                                            // maxX itself lands exactly on the click.
+                                            // minX itself lands exactly on the click.
                                             // Convert.ToInt16 rounds half to even, so 40.5 becomes
                                             // 40. It throws OverflowException outside
                                             // -32768..32767, which the outer catch turns into a
                                             // logged abort of the whole paste.
-                                            int CentroObjetoAlCopiarXMilimetros = System.Convert.ToInt16(maxX - item_texto.PositionX);//Le restamos el punto mayor de la izquierda al punto más a la izquierda de cada objeto para formatear las posiciones iniciales del objeto
-                                            int CentroObjetoAlCopiarYMilimetros = System.Convert.ToInt16(maxY - item_texto.PositionY);//Le restamos el punto mayor de arriba al punto más a la arriba de cada objeto para formatear las posiciones iniciales del objeto
+                                            int CentroObjetoAlCopiarXMilimetros = System.Convert.ToInt16(item_texto.PositionX - minX);//Le restamos el punto menor de la izquierda al punto más a la izquierda de cada objeto para formatear las posiciones iniciales del objeto
+                                            int CentroObjetoAlCopiarYMilimetros = System.Convert.ToInt16(item_texto.PositionY - minY);//Le restamos el punto menor de arriba al punto más a la arriba de cada objeto para formatear las posiciones iniciales del objeto
                                             item_nuevo.PositionX = click.X + CentroObjetoAlCopiarXMilimetros;
                                             item_nuevo.PositionY = click.Y + CentroObjetoAlCopiarYMilimetros;
                                         }
@@ -197,8 +197,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                         }
                                         else
                                         {
-                                            int CentroObjetoAlCopiarXMilimetros = System.Convert.ToInt16(maxX - item_variable.PositionX); //Le restamos el punto mayor de la izquierda al punto más a la izquierda de cada objeto para formatear las posiciones iniciales del objeto
-                                            int CentroObjetoAlCopiarYMilimetros = System.Convert.ToInt16(maxY - item_variable.PositionY);//Le restamos el punto mayor de arriba al punto más a la arriba de cada objeto para formatear las posiciones iniciales del objeto
+                                            int CentroObjetoAlCopiarXMilimetros = System.Convert.ToInt16(item_variable.PositionX - minX); //Le restamos el punto menor de la izquierda al punto más a la izquierda de cada objeto para formatear las posiciones iniciales del objeto
+                                            int CentroObjetoAlCopiarYMilimetros = System.Convert.ToInt16(item_variable.PositionY - minY);//Le restamos el punto menor de arriba al punto más a la arriba de cada objeto para formatear las posiciones iniciales del objeto
                                             item_nuevo.PositionX = click.X + CentroObjetoAlCopiarXMilimetros;
                                             item_nuevo.PositionY = click.Y + CentroObjetoAlCopiarYMilimetros;
                                         }
@@ -283,8 +283,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                         }
                                         else
                                         {
-                                            int CentroObjetoAlCopiarXMilimetros = System.Convert.ToInt16(maxX - item_contador.PositionX);  //Le restamos el punto mayor de la izquierda al punto más a la izquierda de cada objeto para formatear las posiciones iniciales del objeto
-                                            int CentroObjetoAlCopiarYMilimetros = System.Convert.ToInt16(maxY - item_contador.PositionY);  //Le restamos el punto mayor de arriba al punto más a la arriba de cada objeto para formatear las posiciones iniciales del objeto
+                                            int CentroObjetoAlCopiarXMilimetros = System.Convert.ToInt16(item_contador.PositionX - minX);  //Le restamos el punto menor de la izquierda al punto más a la izquierda de cada objeto para formatear las posiciones iniciales del objeto
+                                            int CentroObjetoAlCopiarYMilimetros = System.Convert.ToInt16(item_contador.PositionY - minY);  //Le restamos el punto menor de arriba al punto más a la arriba de cada objeto para formatear las posiciones iniciales del objeto
                                             item_nuevo.PositionX = click.X + CentroObjetoAlCopiarXMilimetros;
                                             item_nuevo.PositionY = click.Y + CentroObjetoAlCopiarYMilimetros;
                                         }
@@ -347,8 +347,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                         }
                                         else
                                         {
-                                            int CentroObjetoAlCopiarXMilimetros = System.Convert.ToInt16(maxX - item_fechayhoraoragenerica.PositionX); //Le restamos el punto mayor de la izquierda al punto más a la izquierda de cada objeto para formatear las posiciones iniciales del objeto
-                                            int CentroObjetoAlCopiarYMilimetros = System.Convert.ToInt16(maxY - item_fechayhoraoragenerica.PositionY);//Le restamos el punto mayor de arriba al punto más a la arriba de cada objeto para formatear las posiciones iniciales del objeto
+                                            int CentroObjetoAlCopiarXMilimetros = System.Convert.ToInt16(item_fechayhoraoragenerica.PositionX - minX); //Le restamos el punto menor de la izquierda al punto más a la izquierda de cada objeto para formatear las posiciones iniciales del objeto
+                                            int CentroObjetoAlCopiarYMilimetros = System.Convert.ToInt16(item_fechayhoraoragenerica.PositionY - minY);//Le restamos el punto menor de arriba al punto más a la arriba de cada objeto para formatear las posiciones iniciales del objeto
                                             item_nuevo.PositionX = click.X + CentroObjetoAlCopiarXMilimetros;
                                             item_nuevo.PositionY = click.Y + CentroObjetoAlCopiarYMilimetros;
                                         }
@@ -414,8 +414,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                         }
                                         else
                                         {
-                                            int CentroObjetoAlCopiarXMilimetros = System.Convert.ToInt16(maxX - item_barcode.PositionX); //Le restamos el punto mayor de la izquierda al punto más a la izquierda de cada objeto para formatear las posiciones iniciales del objeto
-                                            int CentroObjetoAlCopiarYMilimetros = System.Convert.ToInt16(maxY - item_barcode.PositionY);//Le restamos el punto mayor de arriba al punto más a la arriba de cada objeto para formatear las posiciones iniciales del objeto
+                                            int CentroObjetoAlCopiarXMilimetros = System.Convert.ToInt16(item_barcode.PositionX - minX); //Le restamos el punto menor de la izquierda al punto más a la izquierda de cada objeto para formatear las posiciones iniciales del objeto
+                                            int CentroObjetoAlCopiarYMilimetros = System.Convert.ToInt16(item_barcode.PositionY - minY);//Le restamos el punto menor de arriba al punto más a la arriba de cada objeto para formatear las posiciones iniciales del objeto
                                             item_nuevo.PositionX = click.X + CentroObjetoAlCopiarXMilimetros;
                                             item_nuevo.PositionY = click.Y + CentroObjetoAlCopiarYMilimetros;
                                         }
@@ -475,7 +475,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                         else
                                         {
                                             // Lines are offset from the click to their own start
-                                            // point, not from the group maximum. The same offset
+                                            // point, not from the group minimum. The same offset
                                             // is added to the start and the end, so length and
                                             // direction are kept. For example, a start at (10,20),
                                             // an end at (50,20) and a click at (100,30) give an
@@ -582,8 +582,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                         }
                                         else
                                         {
-                                            int CentroObjetoAlCopiarXMilimetros = System.Convert.ToInt16(maxX - item_frame.PositionX); //Le restamos el punto mayor de la izquierda al punto más a la izquierda de cada objeto para formatear las posiciones iniciales del objeto
-                                            int CentroObjetoAlCopiarYMilimetros = System.Convert.ToInt16(maxY - item_frame.PositionY);//Le restamos el punto mayor de arriba al punto más a la arriba de cada objeto para formatear las posiciones iniciales del objeto
+                                            int CentroObjetoAlCopiarXMilimetros = System.Convert.ToInt16(item_frame.PositionX - minX); //Le restamos el punto menor de la izquierda al punto más a la izquierda de cada objeto para formatear las posiciones iniciales del objeto
+                                            int CentroObjetoAlCopiarYMilimetros = System.Convert.ToInt16(item_frame.PositionY - minY);//Le restamos el punto menor de arriba al punto más a la arriba de cada objeto para formatear las posiciones iniciales del objeto
                                             item_nuevo.PositionX = click.X + CentroObjetoAlCopiarXMilimetros;
                                             item_nuevo.PositionY = click.Y + CentroObjetoAlCopiarYMilimetros;
                                         }
@@ -643,8 +643,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                         }
                                         else
                                         {
-                                            int CentroObjetoAlCopiarXMilimetros = System.Convert.ToInt16(maxX - item_cercle.PositionX); //Le restamos el punto mayor de la izquierda al punto más a la izquierda de cada objeto para formatear las posiciones iniciales del objeto
-                                            int CentroObjetoAlCopiarYMilimetros = System.Convert.ToInt16(maxY - item_cercle.PositionY);//Le restamos el punto mayor de arriba al punto más a la arriba de cada objeto para formatear las posiciones iniciales del objeto
+                                            int CentroObjetoAlCopiarXMilimetros = System.Convert.ToInt16(item_cercle.PositionX - minX); //Le restamos el punto menor de la izquierda al punto más a la izquierda de cada objeto para formatear las posiciones iniciales del objeto
+                                            int CentroObjetoAlCopiarYMilimetros = System.Convert.ToInt16(item_cercle.PositionY - minY);//Le restamos el punto menor de arriba al punto más a la arriba de cada objeto para formatear las posiciones iniciales del objeto
                                             item_nuevo.PositionX = click.X + CentroObjetoAlCopiarXMilimetros;
                                             item_nuevo.PositionY = click.Y + CentroObjetoAlCopiarYMilimetros;
                                         }
@@ -713,8 +713,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                         }
                                         else
                                         {
-                                            int CentroObjetoAlCopiarXMilimetros = System.Convert.ToInt16(maxX - item_image.PositionX); //Le restamos el punto mayor de la izquierda al punto más a la izquierda de cada objeto para formatear las posiciones iniciales del objeto
-                                            int CentroObjetoAlCopiarYMilimetros = System.Convert.ToInt16(maxY - item_image.PositionY);//Le restamos el punto mayor de arriba al punto más a la arriba de cada objeto para formatear las posiciones iniciales del objeto
+                                            int CentroObjetoAlCopiarXMilimetros = System.Convert.ToInt16(item_image.PositionX - minX); //Le restamos el punto menor de la izquierda al punto más a la izquierda de cada objeto para formatear las posiciones iniciales del objeto
+                                            int CentroObjetoAlCopiarYMilimetros = System.Convert.ToInt16(item_image.PositionY - minY);//Le restamos el punto menor de arriba al punto más a la arriba de cada objeto para formatear las posiciones iniciales del objeto
                                             item_nuevo.PositionX = click.X + CentroObjetoAlCopiarXMilimetros;
                                             item_nuevo.PositionY = click.Y + CentroObjetoAlCopiarYMilimetros;
                                         }
@@ -833,8 +833,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                         }
                                         else
                                         {
-                                            int CentroObjetoAlCopiarXMilimetros = System.Convert.ToInt16(maxX - item_formula.PositionX); //Le restamos el punto mayor de la izquierda al punto más a la izquierda de cada objeto para formatear las posiciones iniciales del objeto
-                                            int CentroObjetoAlCopiarYMilimetros = System.Convert.ToInt16(maxY - item_formula.PositionY);  //Le restamos el punto mayor de arriba al punto más a la arriba de cada objeto para formatear las posiciones iniciales del objeto
+                                            int CentroObjetoAlCopiarXMilimetros = System.Convert.ToInt16(item_formula.PositionX - minX); //Le restamos el punto menor de la izquierda al punto más a la izquierda de cada objeto para formatear las posiciones iniciales del objeto
+                                            int CentroObjetoAlCopiarYMilimetros = System.Convert.ToInt16(item_formula.PositionY - minY);  //Le restamos el punto menor de arriba al punto más a la arriba de cada objeto para formatear las posiciones iniciales del objeto
                                             item_nuevo.PositionX = click.X + CentroObjetoAlCopiarXMilimetros;
                                             item_nuevo.PositionY = click.Y + CentroObjetoAlCopiarYMilimetros;
                                         }
