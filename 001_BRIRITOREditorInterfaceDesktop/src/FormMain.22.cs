@@ -20,9 +20,9 @@ namespace BRIRITOR.Editor.Interface.Desktop
     public partial class FormMain : System.Windows.Forms.Form
     {
         /// <summary>
-        /// Opens the barcode property dialog and, unless it was left without saving, replaces the
-        /// canvas item and list entry with a rebuilt one. Returns true only when that replacement
-        /// happened.
+        /// Opens the barcode property dialog and replaces the canvas item and list entry with a
+        /// rebuilt one, or, when it was left without saving, with the snapshot taken before it
+        /// (not on TJX outside the GS1-128 path). Returns true only when that replacement happened.
         /// </summary>
         public bool PropiedadesBarcode(string tipo, object objeto, long objId)
         {
@@ -70,6 +70,31 @@ namespace BRIRITOR.Editor.Interface.Desktop
 
                     this.canvas.Refresh();
                 }
+                else
+                {
+                    bool esDeUnaBBDD = barra.EsDeExternalDatasource;
+                    bool esWizard = barra.WizardGS1;
+                    barra = barraClon;
+                    barra.WizardGS1 = esWizard;
+                    barra.EsDeExternalDatasource = esDeUnaBBDD;
+
+                    if (pNoMostrarMasMensajeUnicoElCheck == false)
+                    {
+                        comprobarValoresAdecuadosBarcode(barra);
+                    }
+
+                    canvas.RemoveItem(objId, true);
+                    ctrl.deleteObjectToList(objId);
+                    Graphics fg = this.CreateGraphics();
+
+                    long codigo = ctrl.addListObject(barra, fg, ctrlPrincipal.FieldTypes.Barcode, true);
+                    Bitmap bmp = ctrl.getListObjectsBitmap(codigo, null);
+
+                    canvas.AddItem(codigo, bmp, (float)barra.PositionX, (float)barra.PositionY, barra.Alignment, barra.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Barcode, false, false, false, 0.0, 0.0);
+                    refrescarArbolObjetos();
+                    modificado = true;
+                    VerBotonesSegunObjeto(new long[] { codigo });
+                }
             }
             else
             {
@@ -78,7 +103,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 
                 bool objetoBarrasSinGuardarEsDeExternalDAtasource = false;
 
-                if (fw.salirSinGuardar == false && objetoBarrasSinGuardarEsDeExternalDAtasource == false)
+                if (objetoBarrasSinGuardarEsDeExternalDAtasource == false)
                 {
                     if (fw.salirSinGuardar == false)
                     {
