@@ -167,7 +167,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                     cambiarTextboxDeLaFormulaDeUnGS1((BarcodeFormulaAplink)obj);
                 }
             }
-            else if ((this.obj.Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.DataMatrix) || (this.obj.WizardGS1 && this.obj.Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.DataMatrix))
+            else if ((this.obj.Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.DataMatrix) || (this.obj.WizardGS1 && this.obj.Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.GS1DataMatrix))
             {
                 pSimbologia = Neodynamic.WinControls.BarcodeProfessional.Symbology.DataMatrix;
                 if (obj is BarcodeFormulaAplink)
@@ -196,6 +196,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                         break;
                     }
                 }
+                this.lstSymbolgy.Items[0].Selected = false;
                 this.lstSymbolgy.Items[index].Selected = true;
                 this.lstSymbolgy.Items[index].Focused = true;
                 RefreshBarcode();
