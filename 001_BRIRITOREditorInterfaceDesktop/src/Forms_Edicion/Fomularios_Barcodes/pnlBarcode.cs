@@ -420,7 +420,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
 
                 // The text box assignments below run in order and the last one wins. The order is:
                 // formula name, then code overridden by formula name, then the GS1 rebuild for
-                // composite and DataMatrix, then the EAN8 supplement, then the wizard
+                // composite, DataMatrix and wizard items, then the EAN8 supplement, then the wizard
                 // FormulaValue.
                 if (this.obj.Symbology != Neodynamic.WinControls.BarcodeProfessional.Symbology.GS1DataBarExpandedComposite)
                 {
@@ -439,7 +439,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                     cambiarTextboxDeLaFormulaDeUnGS1((BarcodeFormulaAplink)obj);
                 }
 
-                if (this.obj.Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.DataMatrix)
+                if (this.obj.Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.DataMatrix || this.obj.WizardGS1)
                 {
                     txtValueFixed.Text = string.Empty;
                     cambiarTextboxDeLaFormulaDeUnGS1((BarcodeFormulaAplink)obj);
