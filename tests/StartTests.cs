@@ -11,6 +11,7 @@ using BRIRITOR.Editor.Control;
 using BRIRITOR.Editor.Domain;
 using BRIRITOR.Editor.Domain.Barcodes;
 using BRIRITOR.Editor.Interface.Desktop;
+using BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties;
 using BRIRITOR.Editor.Persistance;
 using GenericCanvas;
 using Neodynamic.WinControls.BarcodeProfessional;
@@ -177,7 +178,8 @@ namespace BRIRITOR.Tests
         /// A label with seven barcodes (a GS1 wizard Data Matrix and a 2 of 5 among them) saved by
         /// File > Save and opened again from File, with the printer answering firmware 2.18 (format
         /// 2) and above it (format 3): each barcode comes back with the symbology and code it was
-        /// saved with (the reader takes the codes its writer writes).
+        /// saved with (the reader takes the codes its writer writes), and keeps them when the wizard
+        /// barcodes' properties dialogs are cancelled and the Data Matrix's is accepted unchanged.
         /// </summary>
         [Theory, InlineData("2.18"), InlineData("2.20")]
         public void ALabelsBarcodesSavedAndOpenedFromFileKeepTheirSymbologyAndCode(string firmware)
@@ -192,9 +194,16 @@ namespace BRIRITOR.Tests
                 Tuple.Create(Symbology.GS1DataMatrix, "(01)05901234123457"),
                 Tuple.Create(Symbology.Industrial2of5, "620394"),
             };
+            bool aceptar = false; // the next barcode dialog is accepted as it opens; otherwise the timer closes it (Cancel)
             using (var folder = new ProgramFolder())
             using (new StandIn("printer --dir \"" + Path.Combine(folder.Root, "printer") + "\" --model aplink --versions \"Aplink Runtime=" + firmware + "\"", 9900))
-            using (Pantalla.Dialogos("barras"))
+            using (Pantalla.Dialogos("barras", f =>
+            {
+                if (!aceptar || !(f is frmPropertiesBase)) return false;
+                aceptar = false;
+                ((frmPropertiesBase)f).picAccept_Click(null, EventArgs.Empty);
+                return true;
+            }))
             {
                 FormMain form = new FormMain("English", "");
                 try
@@ -225,8 +234,16 @@ namespace BRIRITOR.Tests
                     Pantalla.Llamar(form, "FormMain_Load", null, EventArgs.Empty);
                     ToolStripMenuItem archivo = Pantalla.Campo<ToolStripMenuItem>(form, "mnuMainFile");
                     archivo.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "barras.ubf").PerformClick();
-                    var leidas = form.ctrl.ColeccionDeObjetos.getObjectCollection().OfType<BarcodeFormulaAplink>().Select(b => Tuple.Create(b.Symbology, b.code));
-                    Assert.Equal(barras, leidas);
+                    Func<IEnumerable<Tuple<Symbology, string>>> leidas = () => form.ctrl.ColeccionDeObjetos.getObjectCollection().OfType<BarcodeFormulaAplink>().Select(b => Tuple.Create(b.Symbology, b.code));
+                    Assert.Equal(barras, leidas());
+                    // Each wizard barcode's dialog cancelled, then the Data Matrix's accepted unchanged: both keep symbology and code.
+                    foreach (var b in form.ctrl.ColeccionDeObjetos.getObjectCollection().OfType<BarcodeFormulaAplink>().Where(b => b.WizardGS1).ToList())
+                        form.PropiedadesBarcode("", b, b.intIdOrden);
+                    Assert.Equal(barras, leidas());
+                    aceptar = true;
+                    var dm = form.ctrl.ColeccionDeObjetos.getObjectCollection().OfType<BarcodeFormulaAplink>().Single(b => b.Symbology == Symbology.GS1DataMatrix);
+                    form.PropiedadesBarcode("", dm, dm.intIdOrden);
+                    Assert.Equal(barras, leidas());
                 }
                 finally
                 {
