@@ -406,38 +406,6 @@ namespace GenericCanvas
 									RectangleF bounds = item.BoundaryBox(this.sngZoomFactor, this.intZoomPct);
 									if (bounds.Width > 0f && bounds.Height > 0f)
 									{
-										double escala = 50.0;
-										string zoomText = this.intZoomPct.ToString();
-										if (zoomText == "50")
-										{
-											escala = 14.0;
-										}
-										else if (zoomText == "75")
-										{
-											escala = 12.0;
-										}
-										else if (zoomText == "100")
-										{
-											escala = 10.0;
-										}
-										else if (zoomText == "125")
-										{
-											escala = 8.0;
-										}
-										else if (zoomText == "150")
-										{
-											escala = 6.0;
-										}
-										else if (zoomText == "175")
-										{
-											escala = 4.0;
-										}
-										else if (zoomText == "200")
-										{
-											escala = 2.0;
-										}
-										int anchoAmpliado = Convert.ToInt32(unchecked(Convert.ToSingle(item.Image.Width) / escala / this.sngZoomFactor));
-										int altoAmpliado = Convert.ToInt32(unchecked(Convert.ToSingle(item.Image.Height) / escala / this.sngZoomFactor));
 										Bitmap itemImage = (Bitmap)item.Image.Clone();
 										if (this.cabezales > 0)
 										{

@@ -492,27 +492,6 @@ namespace GenericCanvas
             this.RedrawCanvas();
 
         }
-        ////Redimensiona la imagen
-        private System.Drawing.Image Redimensionar(System.Drawing.Image Imagen, int Ancho, int Alto)
-        {
-            //El bitmap es el medio que contiene la informacion de la imagne
-            using (System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(Ancho, Alto, System.Drawing.Imaging.PixelFormat.Format24bppRgb))
-            {
-                //Une grafica, blio para resir el tamano de la imagen
-                using (System.Drawing.Graphics grafica = System.Drawing.Graphics.FromImage(bmp))
-                {
-                    //Propiedad para la imagen para mejorar la cacalidad de la imagen
-                    grafica.CompositingMode = System.Drawing.Drawing2D.CompositingMode.SourceOver;
-                    grafica.CompositingQuality = System.Drawing.Drawing2D.CompositingQuality.HighQuality;
-                    //Dibuja la imagen con el nuevo tamano en la grafica con todos sus parametros
-                    grafica.DrawImage(Imagen, new System.Drawing.Rectangle(0, 0, Ancho, Alto),
-                        new System.Drawing.Rectangle(0, 0, Imagen.Width, Imagen.Height), System.Drawing.GraphicsUnit.Pixel);
-                    //Con el Bitmap se genera la imagen
-                    Imagen = new System.Drawing.Bitmap(bmp);
-                }
-            }
-            return Imagen;
-        }
 
         ///<summary>
         /// multilinea van parametros para milimetros

@@ -619,8 +619,6 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                         Bitmap bitmap3 = new Bitmap(str3);
                         double num9 = Convert.ToDouble(this.ctrl.CambiarElSeparadorDeDecimalesPorElCulture((Convert.ToDouble(bitmap3.Height) / 6.7).ToString()));
                         double num10 = Convert.ToDouble(this.ctrl.CambiarElSeparadorDeDecimalesPorElCulture((Convert.ToDouble(bitmap3.Width) / 6.7).ToString()));
-                        int width = this.PasarDeMilimetrosAPixels(num10, Convert.ToInt32(this.printer.PMAQUINA.RESOLUCION_VERTICAL));
-                        int height = this.PasarDeMilimetrosAPixels(num9, Convert.ToInt32(this.printer.PMAQUINA.RESOLUCION_VERTICAL));
                         // The anchor methods take a size that * 102.25 / 180 gives millimetres: num10 x num9 are millimetres.
                         // Turned 90 or 270, the barcode's height lies along X and its width along Y.
                         bool girado = (objeto.Rotation == RotationAngle.Rotate_90) || (objeto.Rotation == RotationAngle.Rotate_270);
