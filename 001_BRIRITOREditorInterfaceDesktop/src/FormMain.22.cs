@@ -72,28 +72,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
                 }
                 else
                 {
-                    bool esDeUnaBBDD = barra.EsDeExternalDatasource;
-                    bool esWizard = barra.WizardGS1;
-                    barra = barraClon;
-                    barra.WizardGS1 = esWizard;
-                    barra.EsDeExternalDatasource = esDeUnaBBDD;
-
-                    if (pNoMostrarMasMensajeUnicoElCheck == false)
-                    {
-                        comprobarValoresAdecuadosBarcode(barra);
-                    }
-
-                    canvas.RemoveItem(objId, true);
-                    ctrl.deleteObjectToList(objId);
-                    Graphics fg = this.CreateGraphics();
-
-                    long codigo = ctrl.addListObject(barra, fg, ctrlPrincipal.FieldTypes.Barcode, true);
-                    Bitmap bmp = ctrl.getListObjectsBitmap(codigo, null);
-
-                    canvas.AddItem(codigo, bmp, (float)barra.PositionX, (float)barra.PositionY, barra.Alignment, barra.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Barcode, false, false, false, 0.0, 0.0);
-                    refrescarArbolObjetos();
+                    RestaurarBarcode(barra, barraClon, objId);
                     modificado = true;
-                    VerBotonesSegunObjeto(new long[] { codigo });
                 }
             }
             else
@@ -138,28 +118,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     {
                         if (!ctrl.MachineType.Equals(ctrlPrincipal.MachineTypes.TJX))
                         {
-                            bool esDeUnaBBDD = barra.EsDeExternalDatasource;
-                            bool esWizard = barra.WizardGS1;
-                            barra = barraClon;
-                            barra.WizardGS1 = esWizard;
-                            barra.EsDeExternalDatasource = esDeUnaBBDD;
-
-                            if (pNoMostrarMasMensajeUnicoElCheck == false)
-                            {
-                                comprobarValoresAdecuadosBarcode(barra);
-                            }
-
-                            canvas.RemoveItem(objId, true);
-                            ctrl.deleteObjectToList(objId);
-                            Graphics fg = this.CreateGraphics();
-
-                            long codigo = ctrl.addListObject(barra, fg, ctrlPrincipal.FieldTypes.Barcode, true);
-                            Bitmap bmp = ctrl.getListObjectsBitmap(codigo, null);
-
-                            canvas.AddItem(codigo, bmp, (float)barra.PositionX, (float)barra.PositionY, barra.Alignment, barra.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Barcode, false, false, false, 0.0, 0.0);
-                            refrescarArbolObjetos();
+                            RestaurarBarcode(barra, barraClon, objId);
                             modificado = true;
-                            VerBotonesSegunObjeto(new long[] { codigo });
                         }
                     }
                 }
@@ -167,6 +127,35 @@ namespace BRIRITOR.Editor.Interface.Desktop
 
             Log.Debug("FIN: " + MethodInfo.GetCurrentMethod().ReflectedType.FullName + "." + System.Reflection.MethodBase.GetCurrentMethod().Name);
             return modificado;
+        }
+
+        /// <summary>
+        /// Puts back the barcode as it was before its property dialog (barraClon), keeping its
+        /// wizard and external-datasource flags, in place of the item objId on the canvas and list.
+        /// </summary>
+        private void RestaurarBarcode(BarcodeFormulaAplink barra, BarcodeFormulaAplink barraClon, long objId)
+        {
+            bool esDeUnaBBDD = barra.EsDeExternalDatasource;
+            bool esWizard = barra.WizardGS1;
+            barra = barraClon;
+            barra.WizardGS1 = esWizard;
+            barra.EsDeExternalDatasource = esDeUnaBBDD;
+
+            if (pNoMostrarMasMensajeUnicoElCheck == false)
+            {
+                comprobarValoresAdecuadosBarcode(barra);
+            }
+
+            canvas.RemoveItem(objId, true);
+            ctrl.deleteObjectToList(objId);
+            Graphics fg = this.CreateGraphics();
+
+            long codigo = ctrl.addListObject(barra, fg, ctrlPrincipal.FieldTypes.Barcode, true);
+            Bitmap bmp = ctrl.getListObjectsBitmap(codigo, null);
+
+            canvas.AddItem(codigo, bmp, (float)barra.PositionX, (float)barra.PositionY, barra.Alignment, barra.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Barcode, false, false, false, 0.0, 0.0);
+            refrescarArbolObjetos();
+            VerBotonesSegunObjeto(new long[] { codigo });
         }
 
         /// <summary>
