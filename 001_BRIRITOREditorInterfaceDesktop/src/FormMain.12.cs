@@ -549,8 +549,9 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                Log.Error(MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name + "\n" + ex.ToString());
             }
             #region log
             Log.Debug("FIN: " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name);
