@@ -289,13 +289,16 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     // Repeated steps therefore scale the source image each time
                                     // instead of an already scaled copy. For example, ten +10
                                     // steps from 100 px give one scale of the source to 200 px.
-                                    Bitmap nuevaImagen = new Bitmap(new Bitmap(((BRIRITOR.Editor.Domain.ImageObject)objOriginal).ImagenOriginalHRPath), miSize);
+                                    Bitmap imagenFuente = new Bitmap(((BRIRITOR.Editor.Domain.ImageObject)objOriginal).ImagenOriginalHRPath);
+                                    Bitmap nuevaImagen = new Bitmap(imagenFuente, miSize);
+                                    imagenFuente.Dispose();
 									
                                     // The file name is the current time down to the millisecond,
                                     // so each resize writes a new bitmap and never overwrites the
                                     // file the element used before.
                                     string rutaImagen = "C:/BRIRITOR/IMAGES/" + DateTime.Now.ToString("yyyyMMddHHmmssfff") + ".bmp";
                                     nuevaImagen.Save(rutaImagen);
+                                    nuevaImagen.Dispose();
                                     ((BRIRITOR.Editor.Domain.ImageObject)objOriginal).Path = rutaImagen;
 
 									// Path is assigned before this Clone, so imgNueva is made from
@@ -308,7 +311,9 @@ namespace BRIRITOR.Editor.Interface.Desktop
 									this.ctrl.deleteObjectToList(((BRIRITOR.Editor.Domain.ImageObject)objOriginal).intIdOrden);
 									canvas.RemoveItem(((BRIRITOR.Editor.Domain.ImageObject)objOriginal).intIdOrden, true);
 									
-									long someLong = this.ctrl.addListObject((BRIRITOR.Editor.Domain.BaseObject)imgNueva,this.CreateGraphics(),ctrlPrincipal.FieldTypes.Image,true );
+									Graphics graficos = this.CreateGraphics();
+									long someLong = this.ctrl.addListObject((BRIRITOR.Editor.Domain.BaseObject)imgNueva,graficos,ctrlPrincipal.FieldTypes.Image,true );
+									graficos.Dispose();
 									canvas.AddItem(someLong, this.ctrl.getColeccionDeObjetos().getBitmap(someLong) , Convert.ToSingle(imgNueva.PositionX) , Convert.ToSingle(imgNueva.PositionY), imgNueva.Alignment,  imgNueva.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Image, false, false, false, 0, 0);
 									
 									((BRIRITOR.Editor.Domain.ImageObject)objOriginal).RedimensionadaDesdeMenuPrincipal = true; //AP2
@@ -441,17 +446,22 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     // time-based name, and the element is replaced by a clone
                                     // under a new id.
                                     Size miSize = new Size(((BRIRITOR.Editor.Domain.ImageObject)objOriginal).ImgWidth, ((BRIRITOR.Editor.Domain.ImageObject)objOriginal).ImgHeight);
-                                    Bitmap nuevaImagen = new Bitmap(new Bitmap(((BRIRITOR.Editor.Domain.ImageObject)objOriginal).ImagenOriginalHRPath), miSize);
+                                    Bitmap imagenFuente = new Bitmap(((BRIRITOR.Editor.Domain.ImageObject)objOriginal).ImagenOriginalHRPath);
+                                    Bitmap nuevaImagen = new Bitmap(imagenFuente, miSize);
+                                    imagenFuente.Dispose();
 									
 									string rutaImagen = "C:/BRIRITOR/IMAGES/" + DateTime.Now.ToString("yyyyMMddHHmmssfff") + ".bmp";
 									nuevaImagen.Save(rutaImagen);
+									nuevaImagen.Dispose();
 									((BRIRITOR.Editor.Domain.ImageObject)objOriginal).Path = rutaImagen;
 									
 									BRIRITOR.Editor.Domain.ImageObject imgNueva = (BRIRITOR.Editor.Domain.ImageObject)((BRIRITOR.Editor.Domain.ImageObject)objOriginal).Clone();
 									this.ctrl.deleteObjectToList(((BRIRITOR.Editor.Domain.ImageObject)objOriginal).intIdOrden);
 									canvas.RemoveItem(((BRIRITOR.Editor.Domain.ImageObject)objOriginal).intIdOrden, true);
 									
-									long someLong = this.ctrl.addListObject((BRIRITOR.Editor.Domain.BaseObject)imgNueva,this.CreateGraphics(),ctrlPrincipal.FieldTypes.Image,true );
+									Graphics graficos = this.CreateGraphics();
+									long someLong = this.ctrl.addListObject((BRIRITOR.Editor.Domain.BaseObject)imgNueva,graficos,ctrlPrincipal.FieldTypes.Image,true );
+									graficos.Dispose();
 									canvas.AddItem(someLong, this.ctrl.getColeccionDeObjetos().getBitmap(someLong) , Convert.ToSingle(imgNueva.PositionX) , Convert.ToSingle(imgNueva.PositionY), imgNueva.Alignment,  imgNueva.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Image, false, false, false, 0, 0);
 									
 									((BRIRITOR.Editor.Domain.ImageObject)objOriginal).RedimensionadaDesdeMenuPrincipal = true; //AP2
@@ -581,17 +591,22 @@ namespace BRIRITOR.Editor.Interface.Desktop
 						else // MachineTypes.Z
 						{
 							Size miSize = new Size(((BRIRITOR.Editor.Domain.ImageObject)objOriginal).ImgWidth, ((BRIRITOR.Editor.Domain.ImageObject)objOriginal).ImgHeight);
-                            Bitmap nuevaImagen = new Bitmap(new Bitmap(((BRIRITOR.Editor.Domain.ImageObject)objOriginal).ImagenOriginalHRPath), miSize);
+                            Bitmap imagenFuente = new Bitmap(((BRIRITOR.Editor.Domain.ImageObject)objOriginal).ImagenOriginalHRPath);
+                            Bitmap nuevaImagen = new Bitmap(imagenFuente, miSize);
+                            imagenFuente.Dispose();
 							
 							string rutaImagen = "C:/BRIRITOR/IMAGES/" + DateTime.Now.ToString("yyyyMMddHHmmssfff") + ".bmp";
 							nuevaImagen.Save(rutaImagen);
+							nuevaImagen.Dispose();
 							((BRIRITOR.Editor.Domain.ImageObject)objOriginal).Path = rutaImagen;
 							
 							BRIRITOR.Editor.Domain.ImageObject imgNueva = (BRIRITOR.Editor.Domain.ImageObject)((BRIRITOR.Editor.Domain.ImageObject)objOriginal).Clone();
 							this.ctrl.deleteObjectToList(((BRIRITOR.Editor.Domain.ImageObject)objOriginal).intIdOrden);
 							canvas.RemoveItem(((BRIRITOR.Editor.Domain.ImageObject)objOriginal).intIdOrden, true);
 							
-							long someLong = this.ctrl.addListObject((BRIRITOR.Editor.Domain.BaseObject)imgNueva, this.CreateGraphics(), ctrlPrincipal.FieldTypes.Image, true);
+							Graphics graficos = this.CreateGraphics();
+							long someLong = this.ctrl.addListObject((BRIRITOR.Editor.Domain.BaseObject)imgNueva, graficos, ctrlPrincipal.FieldTypes.Image, true);
+							graficos.Dispose();
 							canvas.AddItem(someLong, this.ctrl.getColeccionDeObjetos().getBitmap(someLong), Convert.ToSingle(imgNueva.PositionX), Convert.ToSingle(imgNueva.PositionY), imgNueva.Alignment, imgNueva.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Image, false, false, false, 0, 0);
 							
 							((BRIRITOR.Editor.Domain.ImageObject)objOriginal).RedimensionadaDesdeMenuPrincipal = true;
