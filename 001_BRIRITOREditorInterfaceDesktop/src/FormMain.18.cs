@@ -576,10 +576,9 @@ namespace BRIRITOR.Editor.Interface.Desktop {
                             return AbrirFormato(formato);
                         }
 
-                        // If the user declines to open an old-version format, the current
-                        // Canvas_ancho is returned unchanged. The caller then treats a value above
-                        // 0 as an opened file and resets the zoom.
-                        return Convert.ToDouble(this.Canvas_ancho);
+                        // If the user declines to open an old-version format, -1 is returned, so
+                        // the caller does not treat the file as opened.
+                        return -1;
                     }
                     return AbrirFormato(formato);
                 }
@@ -676,6 +675,8 @@ namespace BRIRITOR.Editor.Interface.Desktop {
                     nLli = fKey1.GetValueNames();
                     nfi = fKey.GetValueNames();
                 }
+                if (fKey1 != null) fKey1.Close();
+                if (fKey != null) fKey.Close();
 
                 //primero ver si existe la fuente en la sección localmachine
                 foreach (string s in nLli) {
