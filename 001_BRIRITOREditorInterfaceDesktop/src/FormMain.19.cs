@@ -45,8 +45,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
     {
         /// <summary>
         /// Opens the saved label at formato, replaces what is on the canvas and returns the label
-        /// width. It returns 200 in two cases: when anything throws, after the editor has been
-        /// reset to a new label, and when an MRX 1435 or MRX140 is required and another model is
+        /// width. It returns 200 when anything throws, after the editor has been reset to a new
+        /// label, and when an MRX 1435, MRX140 or LCX17 is required and another model is
         /// picked, in which case the canvas is left untouched. When the file yields no objects,
         /// placement is skipped, but the title, the data connection and the zoom are still updated.
         /// </summary>
@@ -58,7 +58,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
             canvas.FormatoNuevo = false;
 
             // The progress window is closed on the normal path, in the catch and before the early
-            // return for a wrong MRX model, so any new exit must close it too.
+            // returns for a wrong MRX or LCX17 model, so any new exit must close it too.
             clsLongProcess lp = new clsLongProcess(ctrl, "");
             try
             {
@@ -238,9 +238,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
                             #region hay que seleccionar una lcx17
 
                             // A label 17 high on a non-modular machine other than an LCX17 must
-                            // move to an LCX17. The dialog reopens after every error. This loop is
-                            // left only when an LCX17 is chosen, and the progress window stays
-                            // open meanwhile.
+                            // move to an LCX17. Picking any other model closes the progress
+                            // window, shows an error and returns 200.
                             BRIRITOR.Editor.Persistance.PrinterList prlista = ctrl.DevolverImpresoras();
                             frmSelectExistingPrinter frmsel = new frmSelectExistingPrinter(ctrl, prlista);
                             bool bcorrecto = false;
@@ -261,7 +260,11 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                         StartPosition = FormStartPosition.CenterScreen
                                     };
                                     Errores.ShowDialog();
-                                    continue;
+                                    if (lp != null)
+                                    {
+                                        lp.Close();
+                                    }
+                                    return 200;
                                 }
                             } while (!bcorrecto);
 
@@ -880,8 +883,11 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     {
                         BarcodeFormulaAplink gs1 = lstGS1[i];
                         ctrl.deleteObjectToList(((BaseObject)gs1).intIdOrden);
-                        Graphics g = this.CreateGraphics();
-                        long lngIdGobal = ctrl.addListObject((BaseObject)gs1, g, ctrlPrincipal.FieldTypes.Barcode, true);
+                        long lngIdGobal;
+                        using (Graphics g = this.CreateGraphics())
+                        {
+                            lngIdGobal = ctrl.addListObject((BaseObject)gs1, g, ctrlPrincipal.FieldTypes.Barcode, true);
+                        }
                         Bitmap bmpNuevo = ctrl.getListObjectsBitmap(lngIdGobal);
                         canvas.AddItem(lngIdGobal, bmpNuevo, (float)((BaseObject)gs1).PositionX, (float)((BaseObject)gs1).PositionY, ((BaseObject)gs1).Alignment, ((BaseObject)gs1).Rotation.ToString(), CanvasItem.FieldTypes.Barcode, false);
                         // The tree is refreshed after each barcode, and once more after the
