@@ -219,15 +219,15 @@ namespace BRIRITOR.Editor.Interface.Desktop
 
                                     double Canvas_anchuraForm = Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(control.intCanvasWidthMilimeters.ToString()));
                                     double Canvas_alturaForm = Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(control.intCanvasHeightMilimeters.ToString()));
-                                    ctrl.setLongitudDelFormato(strNombreFormato, Canvas_anchuraForm.ToString());
+                                    ctrl.setLongitudDelFormato(text, Canvas_anchuraForm.ToString());
                                     this.ctrl.GuardarUbf(text, Canvas_anchuraForm, Canvas_alturaForm, this.canvas.formatoDelCanvas, true, this.ctrl.machine, true, false);
                                 }
                                 else
                                 {
                                     double Canvas_anchuraForm = Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(Canvas_ancho.ToString()));
                                     double Canvas_alturaForm = Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(Canvas_alto.ToString()));
-                                    ctrl.setLongitudDelFormato(strNombreFormato, Canvas_anchuraForm.ToString());
-                                    ctrl.setLongitudDelFormato(strNombreFormato, Canvas_anchuraForm.ToString());
+                                    ctrl.setLongitudDelFormato(text, Canvas_anchuraForm.ToString());
+                                    ctrl.setLongitudDelFormato(text, Canvas_anchuraForm.ToString());
                                     this.ctrl.GuardarUbf(text, Canvas_anchuraForm, Canvas_alturaForm, this.canvas.formatoDelCanvas, true, this.ctrl.machine, true, false);
                                 }
                                 // Both the form and the canvas leave the new-format state, so the
@@ -286,11 +286,15 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         else
                         {
                             bool guardar = false;
+                            string copiaFormato = null;
+                            string rutaAnterior = "C://BRIRITOR/FORMAT/" + strNombreFormato;
 
                             // The existing file is deleted before GuardarUbf rewrites it under the
                             // same name.
                             if (File.Exists("C://BRIRITOR/FORMAT/" + strNombreFormato))
                             {
+                                copiaFormato = System.IO.Path.GetTempFileName();
+                                File.Copy(rutaAnterior, copiaFormato, true);
                                 File.Delete("C://BRIRITOR/FORMAT/" + strNombreFormato);
                             }
 
@@ -307,6 +311,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
 
 
                             string key = this.tabsCanvas.SelectedTab.Text;
+                            try
+                            {
                             if (ListaDeCanvas.ContainsKey(key))
                             {
                                 GenericCanvas.BriritorCanvas control = ListaDeCanvas[key];
@@ -336,6 +342,18 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                 ctrl.setLongitudDelFormato(strNombreFormato, Canvas_anchuraForm.ToString());
 
                                 guardar = this.ctrl.GuardarUbf(this.strNombreFormato, Canvas_anchuraForm, Canvas_alturaForm, this.canvas.formatoDelCanvas, this.canvas.guardarConfiguraciondelFormato, this.ctrl.machine, true, false);
+                            }
+                            }
+                            finally
+                            {
+                                if (copiaFormato != null)
+                                {
+                                    if (!guardar)
+                                    {
+                                        File.Copy(copiaFormato, rutaAnterior, true);
+                                    }
+                                    File.Delete(copiaFormato);
+                                }
                             }
 
                             if (guardar)
@@ -469,11 +487,19 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                 System.Drawing.Bitmap bitMap_Image_Original;
                                 // After the stream closes, only Width and Height of this bitmap
                                 // are used, for the size comparison.
+                                try
+                                {
                                 using (var stream = new System.IO.FileStream(((BRIRITOR.Editor.Domain.ImageObject)item.CanvasObject).Path, System.IO.FileMode.Open, System.IO.FileAccess.Read))
                                 {
                                     bitMap_Image_Original = (System.Drawing.Bitmap)System.Drawing.Image.FromStream(stream);
                                     this.ctrl.CambiarElSeparadorDeDecimalesPorElCulture(bitMap_Image_Original.HorizontalResolution.ToString());
                                     this.ctrl.CambiarElSeparadorDeDecimalesPorElCulture(bitMap_Image_Original.VerticalResolution.ToString());
+                                }
+                                }
+                                catch (Exception ex)
+                                {
+                                    Log.Error(MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name + "\n" + ex.ToString());
+                                    continue;
                                 }
                                 bool renombrarImagen = false;
                                 // Files whose pixel size already equals the manual size are left
@@ -531,7 +557,10 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                             {
                                                 // This Bitmap constructor scales the decoded image
                                                 // to imageSizeSet.
-                                                bitmapSet = new System.Drawing.Bitmap(System.Drawing.Image.FromStream(stream), imageSizeSet);
+                                                using (var imagenLeida = System.Drawing.Image.FromStream(stream))
+                                                {
+                                                    bitmapSet = new System.Drawing.Bitmap(imagenLeida, imageSizeSet);
+                                                }
                                             }
 
                                             // With Floyd-Steinberg processing, an image whose
@@ -560,8 +589,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                                 bitmapSet = bitmapMono;
                                                 ((Domain.ImageObject)item.CanvasObject).Path = newPath;
                                                 // Forces finalisation of images that were not
-                                                // disposed, such as the one decoded above, before
-                                                // the same path is rewritten.
+                                                // disposed before the same path is rewritten.
                                                 System.GC.Collect();
                                                 System.GC.WaitForPendingFinalizers();
                                             }
@@ -704,7 +732,10 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                             System.Drawing.Image imageNormal;
                                             using (var stream = new System.IO.FileStream(((BRIRITOR.Editor.Domain.ImageObject)item.CanvasObject).Path, System.IO.FileMode.Open, System.IO.FileAccess.Read))
                                             {
-                                                imageNormal = System.Drawing.Image.FromStream(stream);
+                                                using (var imagenLeida = System.Drawing.Image.FromStream(stream))
+                                                {
+                                                    imageNormal = new System.Drawing.Bitmap(imagenLeida);
+                                                }
                                             }
 
                                             if (((Domain.ImageObject)item.CanvasObject).bolPictograma)
@@ -723,7 +754,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 
                                                 if (((Domain.ImageObject)item.CanvasObject).bolPictograma)
                                                 {
-                                                    System.Drawing.Bitmap bitmapSet1 = new System.Drawing.Bitmap(imageNormal);
+                                                    System.Drawing.Bitmap bitmapSet1 = new System.Drawing.Bitmap(imageNormal, imageSizeSet);
 
                                                     // Guardar antes de cerrar usando MemoryStream
                                                     using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bitmapSet1))
@@ -772,6 +803,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     }
                                 }
 
+                                bitMap_Image_Original.Dispose();
                                 try
                                 {
                                     // The shared temporary name is removed after each item. A
