@@ -254,6 +254,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                             imgHeight = selectedBitmap.Height * porciento / 100;
 
                                             bmpImageOriginal = new Bitmap(selectedBitmap, new Size(imgWidth, imgHeight));
+                                            selectedBitmap = bmpImageOriginal;
 
                                             // Guarda la imagen en carpeta propia
                                             string strPath = "";
@@ -363,6 +364,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     // now, rather than at some later collection.
                                     bmpImageOriginal.Dispose();
                                     selectedBitmap.Dispose();
+                                    g.Dispose();
                                     GC.Collect();
                                     GC.WaitForPendingFinalizers();
                                     // The flag is set on both the form and the canvas; keep the
@@ -370,6 +372,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     bolTeCanvis = true;
                                     canvas.bolTeCanvis = true;
                                 } 
+                                img.Dispose();
                             }
                             else
                             {
@@ -382,7 +385,9 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                 {
                                     // new Bitmap(Image) copies the loaded file into a bitmap of
                                     // its own.
-                                    Bitmap bmpTemporalImagen = new Bitmap(Image.FromFile(objeto.Path));
+                                    Image imgTemporal = Image.FromFile(objeto.Path);
+                                    Bitmap bmpTemporalImagen = new Bitmap(imgTemporal);
+                                    imgTemporal.Dispose();
                                     double machineWidth = Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(ctrl.machine.PMAQUINA.HEIGHT));
                                     if (ctrl.machine.PMAQUINA.TYPE.ToString().ToUpper().Equals("APLINK"))
                                     {
@@ -472,6 +477,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 
                                     bmpImageOriginal.Dispose();
                                     bmpTemporalImagen.Dispose();
+                                    g.Dispose();
                                     GC.Collect();
                                     GC.WaitForPendingFinalizers();
                                     bolTeCanvis = true;
@@ -1029,6 +1035,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 
                                                 bmpFichero.Dispose();
                                                 bmpImageOriginal.Dispose();
+                                                g.Dispose();
                                                 GC.Collect();
                                                 GC.WaitForPendingFinalizers();
                                                 bolTeCanvis = true;
@@ -1060,6 +1067,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     objeto.ImagenOriginalHRPath = pathOriginal;
 
                                     long idObjeto = ctrl.addListObject(objeto, g, ctrlPrincipal.FieldTypes.Image);
+                                    g.Dispose();
                                     canvas.AddItem(idObjeto, ctrl.getColeccionDeObjetos().getBitmap(idObjeto), posX, posY, objeto.Alignment, objeto.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Image, false, false, false);
                                 }
                                 else
@@ -1079,18 +1087,21 @@ namespace BRIRITOR.Editor.Interface.Desktop
 
                                     // The image is loaded from ImagenOriginalHRPath, which was
                                     // just set to objeto.Path.
-                                    Bitmap bitmapObrigatorioAlunoComGuia = new Bitmap(Image.FromFile(objeto.ImagenOriginalHRPath));
+                                    Image imagenFichero = Image.FromFile(objeto.ImagenOriginalHRPath);
+                                    Bitmap bitmapObrigatorioAlunoComGuia = new Bitmap(imagenFichero);
+                                    imagenFichero.Dispose();
 
 
                                     Bitmap bitmapNegro = BitmapConverter.BinaryImageParteNegra(bitmapObrigatorioAlunoComGuia);
                                     // The coloured part is always red in this path. Only the
                                     // bicolour split lets the user choose the colour.
                                     Bitmap bimapColorSeleccionado = BitmapConverter.BinaryImageParteDeOtroColor(bitmapObrigatorioAlunoComGuia, Color.Red);
+                                    bitmapObrigatorioAlunoComGuia.Dispose();
 
-                                    // The format yyyyMMddhhmmssfff uses the 12-hour clock (hh) and
+                                    // The format yyyyMMddHHmmssfff uses the 24-hour clock (HH) and
                                     // goes to the millisecond. Each of the two file names comes
                                     // from its own DateTime.Now call.
-                                    string rutaImagen = "C:/BRIRITOR/IMAGES/" + DateTime.Now.ToString("yyyyMMddhhmmssfff") + ".bmp";
+                                    string rutaImagen = "C:/BRIRITOR/IMAGES/" + DateTime.Now.ToString("yyyyMMddHHmmssfff") + ".bmp";
                                     // la ruta de la imagen original hrdel objeto seria
                                     objeto.ImagenOriginalHRPath = rutaImagen;
 
@@ -1099,13 +1110,15 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     // The black file is saved before addListObject, which receives
                                     // objeto with Path already pointing at that file.
                                     bitmapNegro.Save(rutaImagen);
+                                    bitmapNegro.Dispose();
                                     newAplinkObjectImage.Name = System.IO.Path.GetFileNameWithoutExtension(rutaImagen);
                                     newAplinkObjectImage.ImageName = System.IO.Path.GetFileNameWithoutExtension(rutaImagen);
                                     long idObjeto = ctrl.addListObject(objeto, g, ctrlPrincipal.FieldTypes.Image);
                                     canvas.AddItem(idObjeto, ctrl.getColeccionDeObjetos().getBitmap(idObjeto), posX, posY, objeto.Alignment, objeto.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Image, false, false, false);
 
-                                    string rutaImagen2 = "C:/BRIRITOR/IMAGES/" + DateTime.Now.ToString("yyyyMMddhhmmssfff") + ".bmp";
+                                    string rutaImagen2 = "C:/BRIRITOR/IMAGES/" + DateTime.Now.ToString("yyyyMMddHHmmssfff") + "O.bmp";
                                     bimapColorSeleccionado.Save(rutaImagen2);
+                                    bimapColorSeleccionado.Dispose();
 
                                     // la ruta de la imagen original hrdel objeto seria
                                     newAplinkObjectImage.ImagenOriginalHRPath = rutaImagen2;
@@ -1118,6 +1131,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     // The clone keeps objeto's alignment, rotation and position,
                                     // so the two parts overlap exactly.
                                     long idObjeto2 = ctrl.addListObject(newAplinkObjectImage, g, ctrlPrincipal.FieldTypes.Image);
+                                    g.Dispose();
                                     canvas.AddItem(idObjeto2, ctrl.getColeccionDeObjetos().getBitmap(idObjeto2), posX, posY, newAplinkObjectImage.Alignment, newAplinkObjectImage.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Image, false, false, false);
                                 }
                             }
@@ -1582,10 +1596,10 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     {
                                         if (Path.GetDirectoryName(objeto.Path).ToUpper().ToString().Equals(@"C:\BRIRITOR\IMAGES"))
                                         {
-                                            Bitmap bitmap = BitmapConverter.CopyToBpp(img, 1);
+                                            Bitmap bitmap = BitmapConverter.CopyToBpp(bitmapOriginal, 1);
                                             bitmap.SetResolution(96, 96);
                                             bitmap.Save(strPath, ImageFormat.Bmp);
-                                            img = new Bitmap(bitmap);
+                                            bitmapOriginal = new Bitmap(bitmap);
                                             objeto.Path = strPath;
                                             bitmap.Dispose();
                                         }
@@ -1644,7 +1658,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                 if (!newAplinkObject.Path.Equals(objeto.Path))
                                 {
                                     //Create graphics object
-                                    this.CreateGraphics();
+                                    this.CreateGraphics().Dispose();
 
                                     // The colour is set again just before the second object is
                                     // added. In the fallback conversion, newAplinkObject.Color is
@@ -1688,6 +1702,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     // using block disposes it.
                                     fs.Close();
                                 }
+                                g.Dispose();
                             }
                         }
                     } 
@@ -1705,6 +1720,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     objeto.pathPictogramaGif = objeto.Path;
 
                     long idObjeto = ctrl.addListObject(objeto, g, ctrlPrincipal.FieldTypes.Image);
+                    g.Dispose();
                     // Añade el objeto pasando un haz de trazos y las coordenadas
                     canvas.AddItem(idObjeto, ctrl.getColeccionDeObjetos().getBitmap(idObjeto), posX, posY, objeto.Alignment, objeto.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Image, false, false, false);
                     // This is the same fallback as above: if the collection's bitmap cannot be
