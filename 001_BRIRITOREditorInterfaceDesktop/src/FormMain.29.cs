@@ -95,7 +95,12 @@ namespace BRIRITOR.Editor.Interface.Desktop
                 imgList.Images.Add(Properties.Resources.Sidebar_Cercle);
                 imgList.Images.Add(Properties.Resources.baliza_inactiva);
                 imgList.Images.Add(Properties.Resources.baliza_verda);
+                ImageList oldImgList = treeObjects.ImageList;
                 treeObjects.ImageList = imgList;
+                if (oldImgList != null && oldImgList != imgList)
+                {
+                    oldImgList.Dispose();
+                }
 
                 string nombre = string.Empty;
 

@@ -43,7 +43,12 @@ namespace BRIRITOR.Editor.Interface.Desktop
 				imageList.Images.Add(Resources.Sidebar_TurnText);
 				imageList.Images.Add(Resources.baliza_inactiva);
 				imageList.Images.Add(Resources.baliza_verda);
+				ImageList oldImageList = treeObjects.ImageList;
 				treeObjects.ImageList = imageList;
+				if (oldImageList != null)
+				{
+					oldImageList.Dispose();
+				}
 				string text = "";
 				// The root shows the format name cut to 20 characters. For example, a 26-character
 				// name shows its first 20 characters followed by " ...".
