@@ -674,7 +674,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
             // 
             mnuObjectsBarcode.Image = Properties.Resources.Sidebar_Barcode;
             mnuObjectsBarcode.Name = "mnuObjectsBarcode";
-            mnuObjectsBarcode.ShortcutKeys = System.Windows.Forms.Keys.LButton | System.Windows.Forms.Keys.MButton | System.Windows.Forms.Keys.ShiftKey | System.Windows.Forms.Keys.Space | System.Windows.Forms.Keys.Control;
+            mnuObjectsBarcode.ShortcutKeys = System.Windows.Forms.Keys.ShiftKey | System.Windows.Forms.Keys.Space | System.Windows.Forms.Keys.Control;
             mnuObjectsBarcode.Size = new System.Drawing.Size(196, 22);
             mnuObjectsBarcode.Text = "Barcode";
             mnuObjectsBarcode.Click += mnuObjectsBarcode_Click;
