@@ -116,8 +116,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
                             // picture already stored for a height is never replaced. The indexer
                             // assignment in the second branch therefore adds, just as Add does in
                             // the first. Which table applies depends on whether the head's canvas
-                            // position is already a key. The tables differ: "MRX72" maps to
-                            // different pictures, and "LCX17" gets a picture only in the second.
+                            // position is already a key. Both tables map the same models to the
+                            // same pictures.
                             if (!canvas.dicImagenImpresoraModal.ContainsKey(cabezal.POSICION_CANVAS))
                             {
                                 for (int j = 0; j < ctrl.machine.modalsPrinters.Count; j++)
@@ -135,11 +135,14 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                             case "BICOLOR MRX 72":
                                                 canvas.dicImagenImpresoraModal.Add(ctrl.machine.modalsPrinters[j].altura, Properties.Resources.MrxBicolor72);
                                                 break;
+                                            case "LCX17":
+                                                canvas.dicImagenImpresoraModal.Add(ctrl.machine.modalsPrinters[j].altura, Properties.Resources.LCX_XAAR);
+                                                break;
                                             case "LCX72":
                                                 canvas.dicImagenImpresoraModal.Add(ctrl.machine.modalsPrinters[j].altura, Properties.Resources.LCX_SEIKO);
                                                 break;
                                             case "MRX72":
-                                                canvas.dicImagenImpresoraModal.Add(ctrl.machine.modalsPrinters[j].altura, Properties.Resources.LCX_SEIKO);
+                                                canvas.dicImagenImpresoraModal.Add(ctrl.machine.modalsPrinters[j].altura, Properties.Resources.Mrx_V2);
                                                 break;                                            
                                             case "MR2 735":
                                                 canvas.dicImagenImpresoraModal.Add(ctrl.machine.modalsPrinters[j].altura, Properties.Resources.MR2);
@@ -353,8 +356,10 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         }
                         e.Graphics.DrawImage(imageGuardar, (float)(e.Bounds.Right - 20), (float)(e.Bounds.Top + 6), 12f, 12f);
 
-                        System.Drawing.Font nombreFormatoFont = new Font(FontFamily.GenericSansSerif, 9, FontStyle.Bold);
-                        e.Graphics.DrawString(this.tabsCanvas.TabPages[e.Index].Text, nombreFormatoFont, Brushes.Navy, new Point(e.Bounds.Left + 12, e.Bounds.Top + 4));
+                        using (System.Drawing.Font nombreFormatoFont = new Font(FontFamily.GenericSansSerif, 9, FontStyle.Bold))
+                        {
+                            e.Graphics.DrawString(this.tabsCanvas.TabPages[e.Index].Text, nombreFormatoFont, Brushes.Navy, new Point(e.Bounds.Left + 12, e.Bounds.Top + 4));
+                        }
 
                         tabsCanvas.TabPages[e.Index].BackColor = Color.White;
                         Rectangle rectangleSelected = e.Bounds;
