@@ -41,7 +41,6 @@ namespace BRIRITOR.Editor.Interface.Desktop {
                                 treeObjects.Nodes[0].Nodes[i].Nodes[j].Tag = id;
                             } else {
                                 treeObjects.Nodes[0].Nodes[i].Nodes[j].ImageIndex = 0;
-                                treeObjects.Nodes[0].Nodes[i].Nodes[j].Tag = id;
                             }
 
                         }
@@ -354,11 +353,13 @@ namespace BRIRITOR.Editor.Interface.Desktop {
             request.Method = WebRequestMethods.Ftp.ListDirectory;
             request.Timeout = 5000;
             request.Credentials = new NetworkCredential(usuario, pass);
-            StreamReader response = new StreamReader(((FtpWebResponse)request.GetResponse()).GetResponseStream());
-            string aux = response.ReadLine();
-            while (!String.IsNullOrEmpty(aux)) {
-                lista.Add(aux);
-                aux = response.ReadLine();
+            using (FtpWebResponse ftpResponse = (FtpWebResponse)request.GetResponse())
+            using (StreamReader response = new StreamReader(ftpResponse.GetResponseStream())) {
+                string aux = response.ReadLine();
+                while (!String.IsNullOrEmpty(aux)) {
+                    lista.Add(aux);
+                    aux = response.ReadLine();
+                }
             }
             lista.Sort();
             Log.Debug("FIN: " + System.Reflection.MethodInfo.GetCurrentMethod().ReflectedType.FullName +
@@ -376,11 +377,13 @@ namespace BRIRITOR.Editor.Interface.Desktop {
                 request.Method = WebRequestMethods.Ftp.ListDirectory;
                 request.Timeout = 2000;
                 request.Credentials = new NetworkCredential(usuario, pass);
-                StreamReader response = new StreamReader(((FtpWebResponse)request.GetResponse()).GetResponseStream());
-                string aux = response.ReadLine();
-                while (!String.IsNullOrEmpty(aux)) {
-                    lista.Add(aux);
-                    aux = response.ReadLine();
+                using (FtpWebResponse ftpResponse = (FtpWebResponse)request.GetResponse())
+                using (StreamReader response = new StreamReader(ftpResponse.GetResponseStream())) {
+                    string aux = response.ReadLine();
+                    while (!String.IsNullOrEmpty(aux)) {
+                        lista.Add(aux);
+                        aux = response.ReadLine();
+                    }
                 }
                 lista.Sort();
                 return lista;
@@ -429,6 +432,8 @@ namespace BRIRITOR.Editor.Interface.Desktop {
                 Log.Error(System.Reflection.MethodInfo.GetCurrentMethod().ReflectedType.FullName +
                           "." + System.Reflection.MethodInfo.GetCurrentMethod().Name + "\n" + e.ToString());
 
+            } finally {
+                newFrmDownload.Dispose();
             }
             Log.Debug("FIN: " + System.Reflection.MethodInfo.GetCurrentMethod().ReflectedType.FullName +
                    "." + System.Reflection.MethodInfo.GetCurrentMethod().Name);
