@@ -240,9 +240,11 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         {
                             if ((obj as ImageObject).Path != null && ((obj as ImageObject).Path != String.Empty))
                             {
-                                System.Drawing.Bitmap bitmap = new Bitmap((obj as ImageObject).Path);
-                                ((ImageObject)obj).ImgWidth = bitmap.Width;
-                                ((ImageObject)obj).ImgHeight = bitmap.Height;
+                                using (System.Drawing.Bitmap bitmap = new Bitmap((obj as ImageObject).Path))
+                                {
+                                    ((ImageObject)obj).ImgWidth = bitmap.Width;
+                                    ((ImageObject)obj).ImgHeight = bitmap.Height;
+                                }
                             }
                         }
                         // The caller's width and height are replaced here by the object's stored
