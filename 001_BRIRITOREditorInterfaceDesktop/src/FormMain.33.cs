@@ -70,7 +70,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                 menu.MenuItems.Add(itemSaveAll);
                                 menu.MenuItems.Add(itemCloseAll);
                                 menu.MenuItems.Add(itemCloseAllExceptThis);
-                                menu.Show(tabsCanvas, this.PointToScreen(e.Location));
+                                menu.Show(tabsCanvas, e.Location);
 
                                 item.Click += new EventHandler(mnuItemSave_Click);
                                 itemSaveAll.Click += new EventHandler(mnuItemSaveAll_Click);
@@ -107,7 +107,10 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                         if (ctrl.ColeccionDeObjetos.getObjectCollection().Count != 0)
                                         {
                                             //si en confirma que si llavors handle = true i es guarda
-                                            Handle_SaveLabel(false, false);
+                                            if (Handle_SaveLabel(false, false) == false)
+                                            {
+                                                return;
+                                            }
                                             borrarEsteCanvas = tabsCanvas.TabPages[i].Text;
                                             BorrarUnCanvas(borrarEsteCanvas);
                                             tabsCanvas.TabPages.RemoveAt(i);
@@ -252,10 +255,10 @@ namespace BRIRITOR.Editor.Interface.Desktop
                             }
                             else
                             {
+                                Handle_SaveLabel(false, false);
                                 string borrarEsteCanvas = tabsCanvas.TabPages[i].Text;
                                 BorrarUnCanvas(borrarEsteCanvas);
                                 BorrarObjetosDeLaLista(borrarEsteCanvas);
-                                Handle_SaveLabel(false, false);
                                 if (tabsCanvas.TabPages.Count > 0)
                                 {
                                     tabsCanvas.SelectedTab = tabsCanvas.TabPages[i];
