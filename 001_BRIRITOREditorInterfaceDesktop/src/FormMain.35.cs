@@ -312,6 +312,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         bitmapConvertido.SetResolution(96f, 96f);
                         bitmapConvertido.Save(ruta, System.Drawing.Imaging.ImageFormat.Bmp);
                         bitmap.Dispose();
+                        bitmapConvertido.Dispose();
                         ((ImageObject)item.CanvasObject).Path = ruta;
                         ((BRIRITOR.Editor.Domain.BaseObject)((ImageObject)item.CanvasObject)).Color = System.Drawing.Color.Black;
                     }
@@ -323,6 +324,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         bitmapConvertido.SetResolution(96f, 96f);
                         bitmapConvertido.Save(ruta, System.Drawing.Imaging.ImageFormat.Bmp);
                         bitmap.Dispose();
+                        bitmapConvertido.Dispose();
                         ((ImageObject)item.CanvasObject).Path = ruta;
 
                         ((ImageObject)item.CanvasObject).bolPictograma = false;
@@ -336,11 +338,13 @@ namespace BRIRITOR.Editor.Interface.Desktop
 
                 // "off" means the image now points at the converted black bitmap and is no longer
                 // a pictogram.
+                window.Dispose();
                 return "off";
 
             }
             else
             {
+                window.Dispose();
                 return "on";
             }
         }
