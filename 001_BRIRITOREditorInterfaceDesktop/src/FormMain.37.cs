@@ -256,7 +256,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     for (int j = 0; j < this.treeDataSources.Nodes.Count; j++)
                     {
                         // Buscamos el objeto que haremos rojo
-                        if (this.treeDataSources.Nodes[j].Text.Equals(objeto.Name))
+                        if (this.treeDataSources.Nodes[j].Text.Equals(objeto.Name) || this.treeDataSources.Nodes[j].Text.Replace(" ", "_").Equals(objeto.Name))
                         {
                             // Dispatch is on the exact lower-cased full type name. Renaming a
                             // class, moving its namespace or passing a subclass falls to default,
@@ -407,6 +407,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                 {
                     // Node names are stored lower-cased so the check below can ignore case.
                     nombreDeLosComponentesExternalDatasources.Add(this.treeDataSources.Nodes[i].Text.ToString().ToLower());
+                    nombreDeLosComponentesExternalDatasources.Add(this.treeDataSources.Nodes[i].Text.ToString().Replace(" ", "_").ToLower());
                 }
 
                 // Me guardo en array en la lista listaObjetosRestantes los objetos que son de el external datasources que no se encuentran
