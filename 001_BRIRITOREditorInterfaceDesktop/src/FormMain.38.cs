@@ -523,7 +523,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
             Forms_Gestion.External_Datasources.Configuracion config = Forms_Gestion.External_Datasources.Configuracion.getConfig();
             if (File.Exists(ruta))
             {
-                StreamReader reader = new StreamReader(ruta);
+                using (StreamReader reader = new StreamReader(ruta))
+                {
                 String tipoConexion = reader.ReadLine();
 
                 
@@ -580,6 +581,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     config.pTipoConexion = tipoConexion;
                 
                 this.dataBaseConfiguration = config;
+                }
 
             }
             else

@@ -270,14 +270,14 @@ namespace BRIRITOR.Editor.Interface.Desktop
             {
                 for (int column = 1; column <= ncolumns; column++)
                 {
-                    dt.Columns.Add(array[1, column].ToString());
+                    dt.Columns.Add(Convert.ToString(array[1, column]));
                 }
             }
 
-            nrows = (array.Length / ncolumns);
+            nrows = ncolumns > 0 ? (array.Length / ncolumns) : 0;
 
             // Row 1 holds the column names, so data starts at row 2.
-            for (int row = 2; row < nrows; row++)
+            for (int row = 2; row <= nrows; row++)
             {
 
                 DataRow dr = dt.NewRow();
@@ -313,7 +313,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
             DataSet dtsTemporal = new DataSet();
             if (File.Exists(ruta))
             {
-                StreamReader streamReader = new StreamReader(ruta);
+                using (StreamReader streamReader = new StreamReader(ruta))
+                {
                 // The first line names the source type, compared in lower case. An empty file
                 // makes ReadLine return null, and ToLower then throws.
                 switch (streamReader.ReadLine().ToLower()) //tipo de database seleccionado: excel, access u otros
@@ -350,6 +351,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         streamReader.Close();
                         break;
                 } //default = base de datos no identificada
+                }
             }
             Log.Debug("FIN: " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name);
         }

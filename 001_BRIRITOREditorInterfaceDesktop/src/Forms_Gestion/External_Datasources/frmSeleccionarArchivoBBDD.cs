@@ -58,7 +58,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.External_Datasources
 
            if (File.Exists(ruta))
            {
-               StreamReader lector = new StreamReader(ruta);
+               using (StreamReader lector = new StreamReader(ruta))
+               {
                this.pDriver = lector.ReadLine();
                // The driver match is case-insensitive. Any other driver leaves the path and
                // password fields empty.
@@ -89,6 +90,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.External_Datasources
                        this.txtRuta.Text = lector.ReadLine();
                        lector.Close();
                        break;
+               }
                }
            }
        }

@@ -153,7 +153,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.External_Datasources
             bool existe = false;
             if (System.IO.File.Exists(ruta))
             {
-                StreamReader sr = new StreamReader(ruta);
+                using (StreamReader sr = new StreamReader(ruta))
+                {
                 // tipoConexion is overwritten for every file checked. After the listing it holds
                 // the type of the last file read, until a row click reloads it.
                 tipoConexion = sr.ReadLine();
@@ -218,6 +219,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.External_Datasources
                             existe = true;
                             break;
                         }
+                }
                 }
             }
 
@@ -563,7 +565,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.External_Datasources
             this.ds = new DataSet();
             if (System.IO.File.Exists(ruta))
             {
-                StreamReader sr = new StreamReader(ruta);
+                using (StreamReader sr = new StreamReader(ruta))
+                {
                 tipoConexion = sr.ReadLine();
                 switch (tipoConexion.ToLower())
                 {
@@ -604,6 +607,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.External_Datasources
                             sr.Close();
                             break;
                         }
+                }
                 }
                 // existeElFichero only reflects whether the connection file exists, not the data
                 // source it points to.

@@ -124,7 +124,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.External_Datasources
             // effect.
             if (File.Exists(ruta))
             {
-                StreamReader sr = new StreamReader(ruta);
+                using (StreamReader sr = new StreamReader(ruta))
+                {
                 tipoConexion = sr.ReadLine();
                 switch (tipoConexion.ToLower())
                 {
@@ -155,6 +156,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.External_Datasources
                         break;
                     default:
                         break;
+                }
                 }
             }
             return bExiste;
