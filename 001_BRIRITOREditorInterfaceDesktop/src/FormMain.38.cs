@@ -370,9 +370,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                         canvas.RemoveItem(((TextObject)(TextDateTimeAplink)objeto).intIdOrden, true);
                                         // The object is already off the list and the canvas. A
                                         // non-integer offset, the EMPTY placeholder included,
-                                        // throws below, and the catch only logs, so
-                                        // CargarDatetimeDeLaBaseDeDatos is not called for this
-                                        // object.
+                                        // throws below; the catch logs it, and the object is
+                                        // re-added with its text as it was.
                                         try
                                         {
                                             System.IFormatProvider culture = new CultureInfo("es-ES", true);
@@ -421,13 +420,12 @@ namespace BRIRITOR.Editor.Interface.Desktop
 
 
                                             }
-
-                                            CargarDatetimeDeLaBaseDeDatos((TextDateTimeAplink)objeto, false);
                                         }
                                         catch (Exception ex2)
                                         {
                                             Log.Error(MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name + "\n" + ex2.ToString());
                                         }
+                                        CargarDatetimeDeLaBaseDeDatos((TextDateTimeAplink)objeto, false);
                                         // Leaving the loop here means only the first relevant
                                         // column in the row is applied. If the offset column comes
                                         // before the column matched by Name, the Name match is

@@ -91,6 +91,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         canvas.AddItem(intID, image, Convert.ToSingle(objeto.PositionX), Convert.ToSingle(objeto.PositionY), objeto.Alignment, objeto.Rotation.ToString(), objArrastradoTypeIfEsTexto, esTexto, false, false);
                         canvas.UnselectAllItems();
                     }
+                    msgExternalDatasourcesPerdidoConexion.Dispose();
                 }
             }
 
@@ -236,8 +237,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     // only these exact types are refreshed. A subclass, a renamed
                                     // class or a class in another namespace falls to the default
                                     // branch. A non-image object has already been taken off the
-                                    // list and canvas above, and the default branch does not add
-                                    // it back.
+                                    // list and canvas above, and the default branch adds it back
+                                    // with the type its class gives.
                                     switch (objeto.GetType().ToString().ToLower())
                                     {
                                         case "briritor.editor.domain.textliteralaplink"://TextLiteral
@@ -323,7 +324,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                             canvas.RemoveItem(Id, true);
                                             objeto.EsDeExternalDatasource = true;
                                             string path = entry.Value;
-                                            if (path != String.Empty) {
+                                            if (path == String.Empty) {
                                                 path = entry.Value;
                                             }
                                             else
@@ -339,6 +340,13 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                             ElementoModificado = true;
                                             break;
                                         default:
+                                            if (!(objeto is ImageAplink))
+                                            {
+                                                long intID6 = ctrl.addListObject(objeto, CreateGraphics(), (ctrlPrincipal.FieldTypes)Enum.Parse(typeof(ctrlPrincipal.FieldTypes), getTipoSegunObjeto(objeto).ToString()), true);
+                                                Bitmap image6 = ctrl.getListObjectsBitmap(intID6, null);
+                                                canvas.AddItem(intID6, image6, Convert.ToSingle(objeto.PositionX), Convert.ToSingle(objeto.PositionY), objeto.Alignment, objeto.Rotation.ToString(), getTipoSegunObjeto(objeto), false, false, false);
+                                                canvas.UnselectAllItems();
+                                            }
                                             break;
                                     }
                                 }
@@ -368,10 +376,12 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                         // UnidadCaducidad sets the unit added to the current time:
                                         // "1" minutes, "2" hours, "3" days, "4" months, "5" years.
                                         // Convert.ToInt32 throws on a value that is not an
-                                        // integer, and nothing in this method catches it. Any
+                                        // integer; that is logged and the text is left as it was. Any
                                         // other unit leaves the text as it was and
                                         // ElementoModificado false. Example: value "30" with unit
                                         // "3" gives now plus 30 days, written with FormatoFecha.
+                                        try
+                                        {
                                         switch (((TextDateTimeAplink)objeto).UnidadCaducidad)
                                         {
                                             case "1":
@@ -417,6 +427,11 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                                 ((TextDateTimeAplink)objeto).text = formatomifecha;
                                                 ElementoModificado = true;
                                                 break;
+                                        }
+                                        }
+                                        catch (Exception ex)
+                                        {
+                                            Log.Error(System.Reflection.MethodInfo.GetCurrentMethod().ReflectedType.FullName + "." + System.Reflection.MethodInfo.GetCurrentMethod().Name + "\n" + ex.ToString());
                                         }
                                         CargarDatetimeDeLaBaseDeDatos(((TextDateTimeAplink)objeto), false);
                                     }
@@ -492,6 +507,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     canvas.Refresh();
                     RespuestaConexion = false;
                 }
+                formSeleccionFila.Dispose();
             }
 
             Log.Debug("FIN: " + System.Reflection.MethodInfo.GetCurrentMethod().ReflectedType.FullName + "." + System.Reflection.MethodInfo.GetCurrentMethod().Name);
