@@ -419,10 +419,13 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     // An IP string that cannot be parsed throws here and the exception is logged
                     // below. The flag stays unset, so the next tick tries again.
                     System.Net.IPAddress ip = System.Net.IPAddress.Parse(this.ctrl.machine.PRINTER_IP);
-                    Ping p = new Ping();
-                    // When the printer does not answer, Send blocks the calling thread for up to
-                    // the 500 ms timeout.
-                    PingReply r = p.Send(ip, timeout);
+                    PingReply r;
+                    using (Ping p = new Ping())
+                    {
+                        // When the printer does not answer, Send blocks the calling thread for up to
+                        // the 500 ms timeout.
+                        r = p.Send(ip, timeout);
+                    }
                     if (r.Status == IPStatus.Success)
                     {
                         // The version is asked for once per connection, and versionleida is reset
@@ -546,7 +549,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     // Tab titles carry an eight-space suffix, added when a format
                                     // is opened, and it is removed before comparing.
                                     nombre = nombre.Replace("        ", "");
-                                    if (nombre.Equals(Path.GetFileNameWithoutExtension(pathABrirFormato1)))
+                                    if (nombre.Equals(Path.GetFileNameWithoutExtension(pathABrirFormato1)) || nombre.Equals(pathABrirFormato1.Replace(".ubf", "")))
                                     {
                                         Log.Info("MirarSiHaAbiertoAlgunArchivo 6"); // BRIRITOR V184.7
 
@@ -729,26 +732,35 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     Log.Info("1");
                     Color NodeColor = Color.SandyBrown;
                     Log.Info("2");
-                    Brush b = new SolidBrush(NodeColor);
-                    Log.Info("3");
-                    e.Graphics.FillRectangle(b, e.Bounds);
-                    Log.Info("4");
-                    e.Graphics.DrawString(e.Node.Text, new System.Drawing.Font("Tahoma", 10F), Brushes.DarkBlue, e.Bounds);
+                    using (Brush b = new SolidBrush(NodeColor))
+                    using (System.Drawing.Font f = new System.Drawing.Font("Tahoma", 10F))
+                    {
+                        Log.Info("3");
+                        e.Graphics.FillRectangle(b, e.Bounds);
+                        Log.Info("4");
+                        e.Graphics.DrawString(e.Node.Text, f, Brushes.DarkBlue, e.Bounds);
+                    }
                 }
                 else if (e.State == TreeNodeStates.Focused)
                 {
                     Log.Info("5");
                     Color NodeColor = Color.SandyBrown;
                     Log.Info("6");
-                    Brush b = new SolidBrush(NodeColor);
-                    Log.Info("7");
-                    e.Graphics.FillRectangle(b, e.Bounds);
-                    Log.Info("8");
-                    e.Graphics.DrawString(e.Node.Text, new System.Drawing.Font("Tahoma", 10F), Brushes.DarkBlue, e.Bounds);
+                    using (Brush b = new SolidBrush(NodeColor))
+                    using (System.Drawing.Font f = new System.Drawing.Font("Tahoma", 10F))
+                    {
+                        Log.Info("7");
+                        e.Graphics.FillRectangle(b, e.Bounds);
+                        Log.Info("8");
+                        e.Graphics.DrawString(e.Node.Text, f, Brushes.DarkBlue, e.Bounds);
+                    }
                 }
                 else
                 {
-                    e.Graphics.DrawString(e.Node.Text, new System.Drawing.Font("Tahoma", 10F), Brushes.DarkBlue, e.Bounds);
+                    using (System.Drawing.Font f = new System.Drawing.Font("Tahoma", 10F))
+                    {
+                        e.Graphics.DrawString(e.Node.Text, f, Brushes.DarkBlue, e.Bounds);
+                    }
                 }
             }
             catch (Exception ex)
@@ -767,13 +779,19 @@ namespace BRIRITOR.Editor.Interface.Desktop
             // Selected.
             if (e.State == (TreeNodeStates.Focused | TreeNodeStates.Selected))
             {
-                Brush b = new SolidBrush(Color.Moccasin);
-                e.Graphics.FillRectangle(b, e.Bounds);
-                e.Graphics.DrawString(e.Node.Text, new System.Drawing.Font("Arial", 10F), Brushes.Black, e.Bounds);
+                using (Brush b = new SolidBrush(Color.Moccasin))
+                using (System.Drawing.Font f = new System.Drawing.Font("Arial", 10F))
+                {
+                    e.Graphics.FillRectangle(b, e.Bounds);
+                    e.Graphics.DrawString(e.Node.Text, f, Brushes.Black, e.Bounds);
+                }
             }
             else
             {
-                e.Graphics.DrawString(e.Node.Text, new System.Drawing.Font("Arial", 10F), Brushes.Black, e.Bounds);
+                using (System.Drawing.Font f = new System.Drawing.Font("Arial", 10F))
+                {
+                    e.Graphics.DrawString(e.Node.Text, f, Brushes.Black, e.Bounds);
+                }
             }
             Log.Debug("FIN: " + System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + System.Reflection.MethodBase.GetCurrentMethod().Name);
         }
