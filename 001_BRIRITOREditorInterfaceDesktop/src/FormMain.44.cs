@@ -118,6 +118,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
 					catch (Exception f)
 					{
 						Log.Error(MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name + "\n" + f.ToString());
+						BRIRITOR.Editor.Interface.Desktop.Forms_Messages.frmMensajeUnicoOk mUO = new BRIRITOR.Editor.Interface.Desktop.Forms_Messages.frmMensajeUnicoOk(ctrl.Traductor("Frm_Message_Title_Error"), f.Message, 1, true);
+						mUO.ShowDialog();
 					}
 				}
 
@@ -268,24 +270,35 @@ namespace BRIRITOR.Editor.Interface.Desktop
 						var loaderName = @"\SDCard\lcxloader.afp";
 
 						Rebex.Net.Ftp ftp = new Rebex.Net.Ftp();
-						ftp.Encoding = Encoding.UTF8;
-						ftp.Connect(ctrl.machine.PRINTER_IP);
-						ftp.Login("<FTP_USER>", "<FTP_PASSWORD>");
-						ftp.PutFile(local, loaderName);
-
-						if (new BRIRITOR.Aplink.API.Commands.UpgradeLoader(loaderName).Send(printer_for_loader).CommandSuccessful)
+						try
 						{
-							BRIRITOR.Editor.Interface.Desktop.Forms_Messages.frmMensajeUnicoOk mUO = new BRIRITOR.Editor.Interface.Desktop.Forms_Messages.frmMensajeUnicoOk(ctrl.Traductor("Frm_Message_Title_Info"), ctrl.Traductor("Frm_Message_updated_successfully"), 2, true);
-							mUO.ShowDialog();
-						}
-						else
-						{
-							BRIRITOR.Editor.Interface.Desktop.Forms_Messages.frmMensajeUnicoOk mUO = new BRIRITOR.Editor.Interface.Desktop.Forms_Messages.frmMensajeUnicoOk(ctrl.Traductor("Frm_Message_Title_Warning"), ctrl.Traductor("This_functionality_is_not_available_for_the_version_of_this_printer"), 3, true);
-							mUO.ShowDialog();
-						}
+							ftp.Encoding = Encoding.UTF8;
+							ftp.Connect(ctrl.machine.PRINTER_IP);
+							ftp.Login("<FTP_USER>", "<FTP_PASSWORD>");
+							ftp.PutFile(local, loaderName);
 
-						ftp.DeleteFile(loaderName);
-						ftp.Dispose();
+							try
+							{
+								if (new BRIRITOR.Aplink.API.Commands.UpgradeLoader(loaderName).Send(printer_for_loader).CommandSuccessful)
+								{
+									BRIRITOR.Editor.Interface.Desktop.Forms_Messages.frmMensajeUnicoOk mUO = new BRIRITOR.Editor.Interface.Desktop.Forms_Messages.frmMensajeUnicoOk(ctrl.Traductor("Frm_Message_Title_Info"), ctrl.Traductor("Frm_Message_updated_successfully"), 2, true);
+									mUO.ShowDialog();
+								}
+								else
+								{
+									BRIRITOR.Editor.Interface.Desktop.Forms_Messages.frmMensajeUnicoOk mUO = new BRIRITOR.Editor.Interface.Desktop.Forms_Messages.frmMensajeUnicoOk(ctrl.Traductor("Frm_Message_Title_Warning"), ctrl.Traductor("This_functionality_is_not_available_for_the_version_of_this_printer"), 3, true);
+									mUO.ShowDialog();
+								}
+							}
+							finally
+							{
+								ftp.DeleteFile(loaderName);
+							}
+						}
+						finally
+						{
+							ftp.Dispose();
+						}
 					}
 					else
 					{
@@ -447,7 +460,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
 								else if (route.EndsWith("txt"))
 								{
 									string line; 
-									StreamReader filetxt = new StreamReader(route);
+									using (StreamReader filetxt = new StreamReader(route))
+									{
 									while ((line = filetxt.ReadLine()) != null)
 									{
 										string[] lines = line.Split('=');
@@ -466,6 +480,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 										}
 									}
 									filetxt.Close();
+									}
 
 								}
 							}
@@ -490,7 +505,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 								}
 							}
 
-							if (listaPublicidaFechaCorrecta.Count > 1)
+							if (listaPublicidaFechaCorrecta.Count != lstImagenesPublicidad.Count)
 							{
 								lstImagenesPublicidad = listaPublicidaFechaCorrecta;
 							}
@@ -553,8 +568,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
 
                 Bitmap bitmap = new Bitmap(Convert.ToInt32(newwidth), Convert.ToInt32(newheight));
                 Graphics graphics = Graphics.FromImage(bitmap);
-                int intRows = dlgAddTable.rows + 2;
-                int intColumns = dlgAddTable.columns + 2;
+                int intRows = dlgAddTable.rows + 1;
+                int intColumns = dlgAddTable.columns + 1;
 
                 decimal heightRows = Convert.ToDecimal(Convert.ToDecimal(tableHeight) / Convert.ToDecimal(dlgAddTable.rows));
                 decimal widthColumn = Convert.ToDecimal(Convert.ToDecimal(tableWidth) / Convert.ToDecimal(dlgAddTable.columns));
@@ -584,9 +599,9 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     else
                         item.dicLinePorCanvas["posicionFinalX"] = posXFinal.ToString();
                     if (!item.dicLinePorCanvas.ContainsKey("posicionInicialX"))
-                        item.dicLinePorCanvas.Add("posicionInicialX", lineRoundY.ToString());
+                        item.dicLinePorCanvas.Add("posicionInicialX", lineRoundX.ToString());
                     else
-                        item.dicLinePorCanvas["posicionInicialX"] = lineRoundY.ToString();
+                        item.dicLinePorCanvas["posicionInicialX"] = lineRoundX.ToString();
                     if (!item.dicLinePorCanvas.ContainsKey("posicionFinalY"))
                         item.dicLinePorCanvas.Add("posicionFinalY", posYFinal.ToString());
                     else
@@ -623,9 +638,9 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     else
                         item.dicLinePorCanvas["posicionFinalX"] = posXFinal.ToString();
                     if (!item.dicLinePorCanvas.ContainsKey("posicionInicialX"))
-                        item.dicLinePorCanvas.Add("posicionInicialX", lineRoundY.ToString());
+                        item.dicLinePorCanvas.Add("posicionInicialX", lineRoundX.ToString());
                     else
-                        item.dicLinePorCanvas["posicionInicialX"] = lineRoundY.ToString();
+                        item.dicLinePorCanvas["posicionInicialX"] = lineRoundX.ToString();
                     if (!item.dicLinePorCanvas.ContainsKey("posicionFinalY"))
                         item.dicLinePorCanvas.Add("posicionFinalY", posYFinal.ToString());
                     else
@@ -649,6 +664,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     Point lineFin = new Point(Convert.ToInt32((table.lstLines[i].posicionXFinal * 180) / 25.4), Convert.ToInt32((table.lstLines[i].posicionYFinal * 180) / 25.4));
                     graphics.DrawLine(pen, lineIni, lineFin);
                 }
+
+                pen.Dispose();
 
                 //Añadir la imagen al proceso normal de añadir una imagen.
                 ImageAplink dashRect = new ImageAplink();
