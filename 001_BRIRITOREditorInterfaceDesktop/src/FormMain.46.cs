@@ -433,14 +433,15 @@ namespace BRIRITOR.Editor.Interface.Desktop {
                 int tipofotocelula = Convert.ToInt16(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(lblParametrosFormatoFotocelulaValor.Tag.ToString()));
                 string imagenInvertida = picParametrosFormatoRotarImagenValue.Tag.ToString();
 
-                // These labels take the printer values. The delay here is read from DELAY in both
-                // model branches.
+                // These labels take the printer values. The delay here is copied from the printer
+                // column, so it matches the value shown there for each model branch.
                 lblParametrosFormatoVelocidadValue.Text = ctrl.machine.PMAQUINA.PRINT_SPEED.ToString();
-                lblParametrosFormatoRetrasoValue.Text = ctrl.machine.PMAQUINA.DELAY.ToString();
+                lblParametrosFormatoRetrasoValue.Text = lblParametrosImpresoraRetrasoValue.Text;
                 // Each Tag is copied along with its image, so that a later click reads the
                 // printer's value and not the old format value.
                 picParametrosFormatoDireccionValue.Tag = picParametrosImpresoraDireccionValue.Tag;
                 picParametrosFormatoDireccionValue.BackgroundImage = picParametrosImpresoraDireccionValue.BackgroundImage;
+                picParametrosFormatoEncoderValue.Tag = picParametrosImpresoraEncoderValue.Tag;
                 picParametrosFormatoEncoderValue.BackgroundImage = picParametrosImpresoraEncoderValue.BackgroundImage;
                 lblParametrosFormatoFotocelulaValor.Tag = lblParametrosImpresoraFotocelulaValor.Tag;
                 picParametrosFormatoRotarImagenValue.Tag = picParametrosImpresoraRotarImagenValue.Tag;
