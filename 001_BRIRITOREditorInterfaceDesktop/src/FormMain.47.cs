@@ -57,9 +57,13 @@ namespace BRIRITOR.Editor.Interface.Desktop
 					// such as a host name. The outer catch only logs it, so the label keeps its
 					// current text.
 					IPAddress ip = IPAddress.Parse(ctrl.machine.PRINTER_IP);
-					Ping pingSender = new Ping();
+					IPStatus estadoPing;
 					// This call blocks for up to 1000 ms when the printer does not answer.
-					if (pingSender.Send(ip, timeout).Status == IPStatus.Success)
+					using (Ping pingSender = new Ping())
+					{
+						estadoPing = pingSender.Send(ip, timeout).Status;
+					}
+					if (estadoPing == IPStatus.Success)
 					{
 						//Si la impresora esta conectada comprobamos si es la misma o una nueva que no tenga versión cargada
 						if (lblVersionDeLaMaquina.Text == "V-?" && picMaquinaConectada.Tag == null)
@@ -123,7 +127,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     DateTime now = DateTime.Now;
                                     // The printer clock is set from the PC clock, as dd/MM/yyyy
                                     // and HH:mm:ss, before its status is read.
-                                    tcow.instancia.DATE_CONFIG(now.ToString("dd/MM/yyyy"), now.ToString("HH:mm:ss"));
+                                    tcow.instancia.DATE_CONFIG(now.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture), now.ToString("HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture));
                                     string version;
                                     string modelo;
                                     string firmware;
@@ -212,7 +216,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                             if (respuesta.Versions.Count > 0)
 											{
 												ctrl.versionImpresora = respuesta.Versions[0].Version.ToString();
-												ctrl.revisionImpresora = respuesta.Versions[1].Version.ToString();
+												ctrl.revisionImpresora = respuesta.Versions.Count > 1 ? respuesta.Versions[1].Version.ToString() : string.Empty;
 
                                                 try
                                                 {
