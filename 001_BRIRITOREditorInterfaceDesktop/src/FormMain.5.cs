@@ -177,6 +177,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         {
                             CargarBotonGraphicFonts();
                             toolStripComboFonts.Items.Clear();
+                            listaFuenteInicializada = false;
                             foreach (string texto in ctrl.GraphicFontsList)
                             {
                                 toolStripComboFonts.Items.Add(texto);
@@ -234,7 +235,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
                 else
                 {
                     // Without a text object, or with the combo disabled, the printer fonts are
-                    // loaded only once per form. Later calls keep whatever items the combo holds.
+                    // loaded once, and again after graphic fonts have replaced them. Otherwise
+                    // later calls keep the printer fonts the combo holds.
                     if (!listaFuenteInicializada)
                     {
                         toolStripComboFonts.Items.Clear();
@@ -461,10 +463,10 @@ namespace BRIRITOR.Editor.Interface.Desktop
                             }
 
                             // HEIGHT is written back as the double prints it. The head lookup
-                            // below compares against that text, so a height from the switch values
-                            // only matches when it prints the same way.
+                            // below uses the height written with a point, so it matches the
+                            // switch values in any culture.
                             ctrl.machine.PMAQUINA.HEIGHT = Canvas_alto.ToString();
-                            string alto = ctrl.CambiarElSeparadorDeDecimalesPorElCulture(ctrl.machine.PMAQUINA.HEIGHT);
+                            string alto = Canvas_alto.ToString(System.Globalization.CultureInfo.InvariantCulture);
                             guardarCabezalesSegunAltura(alto, ctrl.machine);
                         }
                         //ancho
@@ -476,8 +478,9 @@ namespace BRIRITOR.Editor.Interface.Desktop
 
                         canvas.lstDistancia = new List<double>();
                         canvas.cabezales = ctrl.machine.PMAQUINA.HEADS;
-                        // When the head list is null or empty, the two dictionaries are not
-                        // rebuilt, and the canvas receives whatever they held before.
+                        // When the head list is null or empty, the two dictionaries stay empty.
+                        dicIDCabezales = new Dictionary<int, string>();
+                        dicColorCabezales = new Dictionary<int, string>();
                         if (ctrl.machine.PMAQUINA.LISTA_CABEZALES != null)
                         {
                             if (ctrl.machine.PMAQUINA.LISTA_CABEZALES.Count > 0)
@@ -573,7 +576,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         {
                             Canvas_alto = Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(ctrl.machine.PMAQUINA.HEIGHT));
                             ctrl.machine.PMAQUINA.HEIGHT = Canvas_alto.ToString();
-                            string alto1 = ctrl.CambiarElSeparadorDeDecimalesPorElCulture(ctrl.machine.PMAQUINA.HEIGHT);
+                            string alto1 = Canvas_alto.ToString(System.Globalization.CultureInfo.InvariantCulture);
                             guardarCabezalesSegunAltura(alto1, ctrl.machine);
                         }
                         if (ctrl.machine.PMAQUINA.WIDTH != null && ctrl.machine.PMAQUINA.WIDTH != "0")
