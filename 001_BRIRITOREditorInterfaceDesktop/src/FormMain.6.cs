@@ -70,7 +70,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 
             mnuFileImportarFormatoDesdePen.Text = ctrl.Traductor("Frm_Main_Import_A_Format_From_USB");
             mnuFileImportFormatFromRepository.Text = ctrl.Traductor("Frm_Main_Import_A_Format_From_Repository");
-            mnuFileImportarFormatoDesdeUnidadRed.Text = "Frm_Main_Import_A_Format_From_NetworkLocation";
+            mnuFileImportarFormatoDesdeUnidadRed.Text = ctrl.Traductor("Frm_Main_Import_A_Format_From_NetworkLocation");
 
             mnuFileExportarFormatoAUnPen.Text = ctrl.Traductor("Frm_Main_Export_to_USB");
             mnuFileExportarFormatoAUnidadRed.Text = ctrl.Traductor("Frm_Main_Export_to_Network_Location"); ;
@@ -420,10 +420,10 @@ namespace BRIRITOR.Editor.Interface.Desktop
             Log.Debug("INI: " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name);
             Log.Info("bmpRetocarImagen");
 
-            double imagenAnchoMilimeters = ctrl.PixelToMilimeters(bmpRetocarImagen.Width);
-            double imagenAltoMilimeters = ctrl.PixelToMilimeters(bmpRetocarImagen.Height);
+            double imagenAnchoMilimeters = ctrl.PixelToMilimeters180(bmpRetocarImagen.Width);
+            double imagenAltoMilimeters = ctrl.PixelToMilimeters180(bmpRetocarImagen.Height);
 
-            int flag = 0;
+            int flag = 1;
             if (canvas.intCanvasWidthMilimeters >= imagenAnchoMilimeters)
             {
                 if (canvas.intCanvasHeightMilimeters >= imagenAltoMilimeters)
@@ -439,7 +439,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
             {
                 Size size;
 
-                size = new Size(Convert.ToInt32(ctrl.MilimetersToPixel(imagenAnchoMilimeters)), Convert.ToInt32(ctrl.MilimetersToPixel(imagenAltoMilimeters)));
+                size = new Size(Convert.ToInt32(ctrl.MilimetersToPixel180(imagenAnchoMilimeters)), Convert.ToInt32(ctrl.MilimetersToPixel180(imagenAltoMilimeters)));
 
                 bmp_redimensionada = new Bitmap(bmpRetocarImagen, size);
 
@@ -447,17 +447,17 @@ namespace BRIRITOR.Editor.Interface.Desktop
                 double canvasHeight_asMilimeters = canvas.intCanvasHeightMilimeters;
 
                 int porCiento = getPorCientoDeReduccionDeImagen(
-                                bmp_redimensionada.Width,
-                                bmp_redimensionada.Height,
+                                Convert.ToInt32(imagenAnchoMilimeters),
+                                Convert.ToInt32(imagenAltoMilimeters),
                                 Convert.ToInt32(canvasWidth_asMilimeters),
                                 Convert.ToInt32(canvasHeight_asMilimeters));
 
 
 
-                double imagenAncho = bmp_redimensionada.Width * porCiento / 100;
-                double imagenAlto = bmp_redimensionada.Height * porCiento / 100;
-                double imagenAnchoPixels = ctrl.MilimetersToPixel(imagenAncho);
-                double imagenAltoPixels = ctrl.MilimetersToPixel(imagenAlto);
+                double imagenAncho = imagenAnchoMilimeters * porCiento / 100;
+                double imagenAlto = imagenAltoMilimeters * porCiento / 100;
+                double imagenAnchoPixels = ctrl.MilimetersToPixel180(imagenAncho);
+                double imagenAltoPixels = ctrl.MilimetersToPixel180(imagenAlto);
 
                 bmpRetocarImagen = new Bitmap(bmp_redimensionada, new Size(Convert.ToInt32(imagenAnchoPixels), Convert.ToInt32(imagenAltoPixels)));
                 return bmpRetocarImagen;
