@@ -223,8 +223,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
 
             }
 
-            // The circle branch follows the frame branch handle by handle, but positions and sizes
-            // are stored as computed, without dividing by the zoom factor.
+            // The circle branch follows the frame branch handle by handle, and positions and sizes
+            // are also divided by the zoom factor.
             if (ctrl.getColeccionDeObjetos().getObject(idObject) is CercleAplink &&
                 canvas.clicEnUnCuadradito && idObject > -1)
             {
@@ -247,15 +247,15 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                 Y = Convert.ToSingle(((canvas.diccuadraditosParaRedimensionar[2].Y - 10) * 25.4) / 102.25);
                             }
 
-                            mycuadradito.PositionX = X;
-                            mycuadradito.PositionY = Y;
+                            mycuadradito.PositionX = X / canvas.sngZoomFactor;
+                            mycuadradito.PositionY = Y / canvas.sngZoomFactor;
 
 
                             Obj_Ancho = width * 25.4 / 102.25;
                             Obj_Alto = height * 25.4 / 102.25;
 
-                            mycuadradito.CercleHeight = Obj_Alto;
-                            mycuadradito.CercleWidth = (Obj_Ancho);
+                            mycuadradito.CercleHeight = Obj_Alto / canvas.sngZoomFactor;
+                            mycuadradito.CercleWidth = (Obj_Ancho / canvas.sngZoomFactor);
 
                             break;
                         }
@@ -286,14 +286,14 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                 }
                             }
 
-                            mycuadradito.PositionX = X;
-                            mycuadradito.PositionY = Y;
+                            mycuadradito.PositionX = X / canvas.sngZoomFactor;
+                            mycuadradito.PositionY = Y / canvas.sngZoomFactor;
 
                             Obj_Ancho = width * 25.4 / 102.25;
                             Obj_Alto = height * 25.4 / 102.25;
 
-                            mycuadradito.CercleHeight = Obj_Alto;
-                            mycuadradito.CercleWidth = (Obj_Ancho);
+                            mycuadradito.CercleHeight = Obj_Alto / canvas.sngZoomFactor;
+                            mycuadradito.CercleWidth = (Obj_Ancho / canvas.sngZoomFactor);
                             break;
                         }
                     case 3:
@@ -332,14 +332,14 @@ namespace BRIRITOR.Editor.Interface.Desktop
                             }
 
 
-                            mycuadradito.PositionX = X;
-                            mycuadradito.PositionY = Y;
+                            mycuadradito.PositionX = X / canvas.sngZoomFactor;
+                            mycuadradito.PositionY = Y / canvas.sngZoomFactor;
 
                             Obj_Ancho = width * 25.4 / 102.25;
                             Obj_Alto = height * 25.4 / 102.25;
 
-                            mycuadradito.CercleHeight = Obj_Alto;
-                            mycuadradito.CercleWidth = (Obj_Ancho);
+                            mycuadradito.CercleHeight = Obj_Alto / canvas.sngZoomFactor;
+                            mycuadradito.CercleWidth = (Obj_Ancho / canvas.sngZoomFactor);
 
                             break;
                         }
@@ -349,14 +349,14 @@ namespace BRIRITOR.Editor.Interface.Desktop
                             Y = Convert.ToSingle(((canvas.diccuadraditosParaRedimensionar[1].Y) * 25.4) / 102.25);
                             X = X - 8;
                             Y = Y - 8;
-                            mycuadradito.PositionX = X;
-                            mycuadradito.PositionY = Y;
+                            mycuadradito.PositionX = X / canvas.sngZoomFactor;
+                            mycuadradito.PositionY = Y / canvas.sngZoomFactor;
 
                             Obj_Ancho = width * 25.4 / 102.25;
                             Obj_Alto = height * 25.4 / 102.25;
 
-                            mycuadradito.CercleHeight = Obj_Alto;
-                            mycuadradito.CercleWidth = (Obj_Ancho);
+                            mycuadradito.CercleHeight = Obj_Alto / canvas.sngZoomFactor;
+                            mycuadradito.CercleWidth = (Obj_Ancho / canvas.sngZoomFactor);
 
                             break;
                         }
@@ -421,13 +421,13 @@ namespace BRIRITOR.Editor.Interface.Desktop
 
                 if (idMaquina == 2)
                 {
-                    // In the newer-machine path the offsets are taken off the pixel values before
-                    // the conversion. X = 200 px gives (200 - 7.95) × 25.4 / 102.25 ≈ 47.71 mm.
-                    Xcuadradito = Convert.ToSingle(((X - flotadorMarco) * 25.4) / 102.25); ;
-                    Ycuadradito = Convert.ToSingle(((Y - flotadorMarcoAltura) * 25.4) / 102.25);
+                    // In the newer-machine path the offsets are taken off after the conversion to
+                    // millimetres. X = 200 px gives 200 × 25.4 / 102.25 - 7.95 ≈ 41.73 mm.
+                    Xcuadradito = Convert.ToSingle(((X) * 25.4) / 102.25 - flotadorMarco); ;
+                    Ycuadradito = Convert.ToSingle(((Y) * 25.4) / 102.25 - flotadorMarcoAltura);
 
-                    wcuadradito = Convert.ToSingle(((width - flotadorMarco) * 25.4) / 102.25);
-                    hcuadradito = Convert.ToSingle(((height - flotadorMarcoAltura) * 25.4) / 102.25);
+                    wcuadradito = Convert.ToSingle(((width) * 25.4) / 102.25 - flotadorMarco);
+                    hcuadradito = Convert.ToSingle(((height) * 25.4) / 102.25 - flotadorMarcoAltura);
                 }
                 else
                 {
@@ -529,12 +529,15 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         {
                             mycuadradito.LineLength = mycuadradito.posicionXFinal - mycuadradito.PositionX;
 
-                            // Only a negative difference is divided by the zoom factor; a positive
-                            // one is kept as it is. At zoom 2 a difference of -20 becomes 10,
-                            // while +20 stays 20.
+                            // The difference is made positive and divided by the zoom factor. At
+                            // zoom 2 a difference of -20 or +20 becomes 10.
                             if (mycuadradito.LineLength < 0)
                             {
                                 mycuadradito.LineLength = (mycuadradito.LineLength * -1) / canvas.sngZoomFactor;
+                            }
+                            else
+                            {
+                                mycuadradito.LineLength = mycuadradito.LineLength / canvas.sngZoomFactor;
                             }
                             break;
                         }
@@ -553,6 +556,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                             }
                             else
                             {
+                                mycuadradito.LineLength = mycuadradito.LineLength / canvas.sngZoomFactor;
                                 mycuadradito.PositionX = mycuadradito.posicionXFinal;
                                 mycuadradito.PositionY = mycuadradito.posicionYFinal;
                             }
@@ -567,6 +571,10 @@ namespace BRIRITOR.Editor.Interface.Desktop
                             {                                
                                 mycuadradito.LineLength = (mycuadradito.LineLength * -1) / canvas.sngZoomFactor;
                             }
+                            else
+                            {
+                                mycuadradito.LineLength = mycuadradito.LineLength / canvas.sngZoomFactor;
+                            }
                             break;
                         }
                     case "Rotate_270":
@@ -580,6 +588,10 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                 mycuadradito.LineLength = (mycuadradito.LineLength * -1) / canvas.sngZoomFactor;
                                 mycuadradito.PositionX = mycuadradito.PositionX;
                                 mycuadradito.PositionY = mycuadradito.posicionYFinal;
+                            }
+                            else
+                            {
+                                mycuadradito.LineLength = mycuadradito.LineLength / canvas.sngZoomFactor;
                             }
                             break;
                         }
@@ -968,6 +980,11 @@ namespace BRIRITOR.Editor.Interface.Desktop
 
                         //Espacio multilinea
                     }
+                    else
+                    {
+                        ctrl.deleteObjectToList(textlit.intIdOrden);
+                        canvas.RemoveItem(idObject, true); //remove and dispose
+                    }
                     //Espacio multilinea
 
                     long idCanvasItem = ctrl.addListObject(textlit, CreateGraphics(),
@@ -1183,6 +1200,11 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         setColorObjetoSegunCabezal(textVar);
                         //Espacio multilinea
                         textVar.text = textVar.text.Replace(ctrl.espacioMultilinea, "");
+                    }
+                    else
+                    {
+                        ctrl.deleteObjectToList(textVar.intIdOrden);
+                        canvas.RemoveItem(idObject, true); //remove and dispose
                     }
                     //Espacio multilinea
                     long idCanvasItem = ctrl.addListObject(textVar, CreateGraphics(),
