@@ -64,10 +64,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     {
                         palabra += tratarTexto[iCont].ToString();
 
-                        if (tratarTexto[iCont].Equals(" ") || tratarTexto[iCont].Equals(",") || tratarTexto[iCont].Equals(")"))
+                        if (tratarTexto[iCont].Equals(' ') || tratarTexto[iCont].Equals(',') || tratarTexto[iCont].Equals(')'))
                         {
-
-                            palabra += tratarTexto[iCont].ToString();
 
                             palabras.Add(palabra + ctrl.espacioMultilinea);
                             palabra = string.Empty;
@@ -80,7 +78,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                             // carried down. With no space, posicionAinicar stays at the last
                             // index, so only the character just added moves down.
                             int posicionAinicar = palabra.Length - 1;
-                            for (int iContpositionAiniciar = palabra.Length - 1; iContpositionAiniciar > -1; iContpositionAiniciar--)
+                            for (int iContpositionAiniciar = palabra.Length - 1; iContpositionAiniciar > 0; iContpositionAiniciar--)
                             {
                                 if (palabra[iContpositionAiniciar].ToString().Equals(" "))
                                 {
@@ -377,9 +375,10 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         || Path.GetExtension(image.Path).ToLower().Equals(".png")
                         || Path.GetExtension(image.Path).ToLower().Equals(".bmp"))
                     {
+                        Bitmap auxBitmap = null;
                         try
                         {
-                            Bitmap auxBitmap = new Bitmap(image.Path);
+                            auxBitmap = new Bitmap(image.Path);
 
                             image.Color = queColorEsLAImagen(auxBitmap);
                             //COMPROBAMOS QUE ES UNA IMAGEN DEL SISTEMA O UNA IMAGEN QUE PROVENGA DEL EDITOR
@@ -411,6 +410,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 
                                 Graphics graphics = this.CreateGraphics();
                                 long idBaseObject = ctrl.addListObject(image, graphics, BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.Image, true);
+                                graphics.Dispose();
                                 ctrl.getColeccionDeObjetos().setBitmap(idBaseObject, auxBitmapRedimensionado);
                                 this.canvas.AddItem(idBaseObject, auxBitmapRedimensionado, Convert.ToSingle(image.PositionX), Convert.ToSingle(image.PositionY), image.Alignment, image.Rotation.ToString(), CanvasItem.FieldTypes.Image, false, false, false, 0, 0);
                                 this.refrescarArbolObjetos();
@@ -429,7 +429,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                 bool hayQueRedimensionar = false;
                                 if ((milimetrosAlto > altoCanvas) || (milimetrosAncho > anchoCanvas))
                                 {
-                                    hayQueRedimensionar = false;
+                                    hayQueRedimensionar = true;
                                 }
 
                                 if (hayQueRedimensionar)
@@ -445,11 +445,14 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     tamanoAnchoEsquina1 = tamanoAnchoEsquina1 * 102.25 / 25.4;
                                     tamanoAltoEsquina1 = tamanoAltoEsquina1 * 102.25 / 25.4;
 
-                                    auxBitmap = new Bitmap(auxBitmap, new Size(Convert.ToInt32(tamanoAnchoEsquina1), Convert.ToInt32(tamanoAltoEsquina1)));
+                                    Bitmap auxBitmapOriginal = auxBitmap;
+                                    auxBitmap = new Bitmap(auxBitmapOriginal, new Size(Convert.ToInt32(tamanoAnchoEsquina1), Convert.ToInt32(tamanoAltoEsquina1)));
+                                    auxBitmapOriginal.Dispose();
 
                                     image.ImgWidth = auxBitmap.Width;
                                 }
 
+                                image.ImgWidth = auxBitmap.Width;
                                 image.ImgHeight = auxBitmap.Height;
                                 image.ImgWidthManual = auxBitmap.Width;
                                 image.ImgHeightManual = auxBitmap.Height;
@@ -489,6 +492,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     image.PositionX = PosicionX;
                                     image.PositionY = PosicionY;
                                     long idBaseObject = ctrl.addListObject(image, graphics, BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.Image, true);
+                                    graphics.Dispose();
                                     ctrl.getColeccionDeObjetos().setBitmap(idBaseObject, newBitmap);
                                     this.canvas.AddItem(idBaseObject, newBitmap, Convert.ToSingle(image.PositionX), Convert.ToSingle(image.PositionY), image.Alignment, image.Rotation.ToString(), CanvasItem.FieldTypes.Image, false, false, false, 0, 0);
                                     this.refrescarArbolObjetos();
@@ -505,12 +509,14 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                 else
                                 {
                                     Bitmap newBitmap = BitmapConverter.ConvertBitmap(auxBitmap, 0);
+                                    auxBitmap = null; // returned as newBitmap (1 bpp) or disposed by ConvertBitmap
 
                                     newBitmap.SetResolution(180, 180);
                                     image.PositionX = 5;
                                     image.PositionY = 5;
                                     Graphics graphics = this.CreateGraphics();
                                     long idBaseObject = ctrl.addListObject(image, graphics, BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.Image, true);
+                                    graphics.Dispose();
                                     ctrl.getColeccionDeObjetos().setBitmap(idBaseObject, newBitmap);
                                     this.canvas.AddItem(idBaseObject, newBitmap, Convert.ToSingle(image.PositionX), Convert.ToSingle(image.PositionY), image.Alignment, image.Rotation.ToString(), CanvasItem.FieldTypes.Image, false, false, false, 0, 0);
                                     this.refrescarArbolObjetos();
@@ -526,6 +532,13 @@ namespace BRIRITOR.Editor.Interface.Desktop
                             // Any failure while loading, converting or saving is logged and
                             // swallowed, and the user sees no message.
                             Log.Error(MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name + "\n" + ine.ToString());
+                        }
+                        finally
+                        {
+                            if (auxBitmap != null)
+                            {
+                                auxBitmap.Dispose();
+                            }
                         }
                     }
                 }
