@@ -32,7 +32,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
             Log.Debug("INI: " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name);
 
             long retorno = -1;
-            CreateGraphics();
+            CreateGraphics().Dispose();
 
 
 
@@ -291,6 +291,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
             {
                 float left = (float)listaNuevaPicBox2R[i].PositionX;
                 float top = (float)listaNuevaPicBox2R[i].PositionY;
+                g.Dispose();
                 g = CreateGraphics();
                 // The color is set before the bitmap for this id is fetched below.
                 setColorObjetoSegunCabezal(listaNuevaPicBox2R[i]);
@@ -342,6 +343,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
             {
                 float left = (float)listaNuevaPicBox2[i].PositionX;
                 float top = (float)listaNuevaPicBox2[i].PositionY;
+                g.Dispose();
                 g = CreateGraphics();
                 setColorObjetoSegunCabezal(listaNuevaPicBox2[i]);
                 long id1 = listaNuevaPicBox2[i].intIdOrden;
@@ -386,6 +388,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
             }
 
 
+            g.Dispose();
             // The canvas is redrawn once, after every item is back, and the tree is refreshed
             // again to show the refilled list.
             canvas.RedrawCanvas();
@@ -592,6 +595,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
             {
                 float left = (float)listaNuevaPicBox2R[i].PositionX;
                 float top = (float)listaNuevaPicBox2R[i].PositionY;
+                g.Dispose();
                 g = CreateGraphics();
                 setColorObjetoSegunCabezal(listaNuevaPicBox2R[i]);
                 long id1 = listaNuevaPicBox2R[i].intIdOrden;
@@ -635,6 +639,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
             {
                 float left = (float)listaNuevaPicBox2[i].PositionX;
                 float top = (float)listaNuevaPicBox2[i].PositionY;
+                g.Dispose();
                 g = CreateGraphics();
                 setColorObjetoSegunCabezal(listaNuevaPicBox2[i]);
                 long id1 = listaNuevaPicBox2[i].intIdOrden;
@@ -678,6 +683,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                 }
             }
 
+            g.Dispose();
             // A single redraw after all additions, then the tree is rebuilt from the refilled
             // list.
             canvas.RedrawCanvas();
