@@ -60,7 +60,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                 {
                     LecturaEscriturArchivoPrintersXML lecturaEscriturPrinters = new LecturaEscriturArchivoPrintersXML();
                     PrinterList lPrinters = lecturaEscriturPrinters.Load(strNombreProducto);
-                    if (lPrinters.listPrinters.Count > 0)
+                    if (lPrinters != null && lPrinters.listPrinters.Count > 0)
                     {
                         ctrl.machine = lPrinters.listPrinters[0];
                         lblActualPrinter.Text = ctrl.machine.PRINTER_NAME + " ( " + ctrl.machine.PRINTER_IP + " )";
@@ -76,7 +76,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     if (lPrinters.listPrinters.Count > 0)
                     {
                         ctrl.machine = lPrinters.listPrinters[0];
-                        lblActualPrinter.Text = ctrl.machine.PRINTER_MODEL + " ( " + ctrl.machine.PRINTER_IP + " )";
+                        lblActualPrinter.Text = ctrl.machine.PRINTER_NAME + " ( " + ctrl.machine.PRINTER_IP + " )";
                     }
                 }
                 else
@@ -163,8 +163,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         }
                         break;
                 }
+                CargarFotoImpresora(ctrl.machine.PMAQUINA.NAME);
             }
-            CargarFotoImpresora(ctrl.machine.PMAQUINA.NAME);
             Log.Debug("FIN: " + MethodInfo.GetCurrentMethod().ReflectedType.FullName + "." + MethodInfo.GetCurrentMethod().Name);
 
         }
@@ -348,14 +348,19 @@ namespace BRIRITOR.Editor.Interface.Desktop
                             if (((TextLiteralAplink)o.CanvasObject).Multilinea)
                             {
                                 Graphics g = this.CreateGraphics();
+                                g.Dispose();
                                 Bitmap mimap = canvas.getBmpDelCanvas(((BaseObject)(TextLiteralAplink)o.CanvasObject).intIdOrden);
-                                Size mSize = new Size(Convert.ToInt32(mimap.Width * 102.25 / 180.0), Convert.ToInt32(mimap.Height * 102.25 / 180.0));
-                                Bitmap mPreview = new Bitmap(mimap, mSize);
-                                if (mPreview != null)
+                                if (mimap != null)
                                 {
-                                    MemoryStream ms = new MemoryStream();
-                                    mPreview.Save(ms, System.Drawing.Imaging.ImageFormat.Bmp);
-                                    string dataImage = Convert.ToBase64String(ms.ToArray());
+                                    Size mSize = new Size(Convert.ToInt32(mimap.Width * 102.25 / 180.0), Convert.ToInt32(mimap.Height * 102.25 / 180.0));
+                                    Bitmap mPreview = new Bitmap(mimap, mSize);
+                                    if (mPreview != null)
+                                    {
+                                        MemoryStream ms = new MemoryStream();
+                                        mPreview.Save(ms, System.Drawing.Imaging.ImageFormat.Bmp);
+                                        string dataImage = Convert.ToBase64String(ms.ToArray());
+                                    }
+                                    mPreview.Dispose();
                                 }
                             }
                         }                        
@@ -411,6 +416,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                             if (((TextLiteralAplink)o.CanvasObject).Multilinea)
                             {
                                 Graphics g = this.CreateGraphics();
+                                g.Dispose();
                                 Bitmap mimap = canvas.getBmpDelCanvas(((BaseObject)(TextLiteralAplink)o.CanvasObject).intIdOrden);
 
                                 if (mimap != null)
