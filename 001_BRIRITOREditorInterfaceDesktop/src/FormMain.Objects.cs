@@ -439,6 +439,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         // is rendered from the list position it returns.
                         long posicionLista = ctrl.addListObject(aux, g, (ctrlPrincipal.FieldTypes)FieldType.TEXT_LITERAL, true);
                         Bitmap myBitmap = ctrl.getListObjectsBitmap(posicionLista, null);
+                        g.Dispose();
                         canvas.AddItem(posicionLista, myBitmap, (float)(aux.PositionX), (float)(aux.PositionY), aux.Alignment, aux.Rotation.ToString(), (GenericCanvas.CanvasItem.FieldTypes)FieldType.TEXT_LITERAL, false, false, false, 0, 0);
                         deboRefrescar = true;
                     }
@@ -471,6 +472,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         long posicionLista;
                         posicionLista = ctrl.addListObject(auxAplink, g, (ctrlPrincipal.FieldTypes)FieldType.TEXT_LITERAL, true);
                         Bitmap myBitmap = ctrl.getListObjectsBitmap(posicionLista, null);
+                        g.Dispose();
                         // The origin copies of text and multiline size are taken only on a saved
                         // edit and after the item is rendered, so they always hold the values last
                         // accepted in the dialog.
@@ -486,6 +488,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         VerBotonesSegunObjeto(new long[] { posicionLista });
                         RefrescarFormulas();
                     }
+                    frmTextLiteralAplink.Dispose();
                     break;
 
                 #endregion textliteralaplink
@@ -505,6 +508,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         long posicionLista;
                         posicionLista = ctrl.addListObject(auxTextTurnoAplink, g, (ctrlPrincipal.FieldTypes)FieldType.TEXT_LITERAL, true);
                         Bitmap myBitmap = ctrl.getListObjectsBitmap(posicionLista, null);
+                        g.Dispose();
                         // Shift text is registered under the literal field type. Unlike the Aplink
                         // literal branch, it is not given OverSimpling and its alignment is left
                         // as the dialog set it.
@@ -592,6 +596,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         long posicionLista;
                         posicionLista = ctrl.addListObject(auxAplink, g, (ctrlPrincipal.FieldTypes)FieldType.TEXT_VARIABLE, true);
                         Bitmap myBitmap = ctrl.getListObjectsBitmap(posicionLista, null);
+                        g.Dispose();
                         // This is the only branch that passes the object's multiline width and
                         // height through to the canvas; the other branches pass zero.
                         canvas.AddItem(posicionLista, myBitmap, (float)(auxAplink.PositionX), (float)(auxAplink.PositionY), auxAplink.Alignment,
@@ -600,6 +605,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         deboRefrescar = true;
                         VerBotonesSegunObjeto(new long[] { posicionLista });
                     }
+                    frmTextVariableAplink.Dispose();
 
                     break;
 
@@ -676,6 +682,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         long posicionLista;
                         posicionLista = ctrl.addListObject(auxAplink, g, (ctrlPrincipal.FieldTypes)FieldType.TEXT_COUNTER, true);
                         Bitmap myBitmap = ctrl.getListObjectsBitmap(posicionLista, null);
+                        g.Dispose();
                         // Counters always reach the canvas with multiline off and zero size,
                         // whatever the object holds.
                         canvas.AddItem(posicionLista, myBitmap, (float)(auxAplink.PositionX), (float)(auxAplink.PositionY), auxAplink.Alignment, auxAplink.Rotation.ToString(), (GenericCanvas.CanvasItem.FieldTypes)FieldType.TEXT_COUNTER, auxAplink.OverSimpling, false, false, 0, 0);
@@ -729,6 +736,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         long posicionLista;
                         posicionLista = ctrl.addListObject(aux, g, (ctrlPrincipal.FieldTypes)FieldType.TEXT_DATETIME, true);
                         Bitmap myBitmap = ctrl.getListObjectsBitmap(posicionLista, null);
+                        g.Dispose();
                         canvas.AddItem(posicionLista, myBitmap, (float)(aux.PositionX), (float)(aux.PositionY), aux.Alignment, aux.Rotation.ToString(), (GenericCanvas.CanvasItem.FieldTypes)FieldType.TEXT_DATETIME, aux.OverSimpling, false, false, 0, 0);
                         deboRefrescar = true;
                         VerBotonesSegunObjeto(new long[] { posicionLista });
