@@ -167,6 +167,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                 // if it doesn't, and the catch then shows the warning.
                                 var strTiempo = "C:/BRIRITOR/IMAGES/" + DateTime.Now.ToString("yyyyMMddHHmmssfff") + ".bmp";
                                 newBitmap.Save(strTiempo);
+                                newBitmap.Dispose(); b1.Dispose();
 
                                 ((ImageObject)oFieldToPrint).Path = strTiempo;
 
@@ -182,8 +183,10 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                 canvas.RemoveItem(((BaseObject)oFieldToPrint).intIdOrden, true);
                                 // The canvas item is re-created under the index that addListObject
                                 // returns, not under the old intIdOrden.
-                                long NewListPosition = ctrl.addListObject((BaseObject)nuevaImagen, CreateGraphics(),
+                                Graphics g = CreateGraphics();
+                                long NewListPosition = ctrl.addListObject((BaseObject)nuevaImagen, g,
                                                ctrlPrincipal.FieldTypes.Image, true); 
+                                g.Dispose();
                                 canvas.AddItem(
                                  NewListPosition,                                     //Index
                                  ctrl.getColeccionDeObjetos().getBitmap(NewListPosition),  //Image
@@ -271,6 +274,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                 Bitmap newBitmap = new Bitmap(b1, s);
                                 var strTiempo = "C:/BRIRITOR/IMAGES/" + DateTime.Now.ToString("yyyyMMddHHmmssfff") + ".bmp";
                                 newBitmap.Save(strTiempo);
+                                newBitmap.Dispose(); b1.Dispose();
 
                                 ((ImageObject)oFieldToPrint).Path = strTiempo;
 
@@ -278,8 +282,10 @@ namespace BRIRITOR.Editor.Interface.Desktop
 
                                 ctrl.deleteObjectToList(((BaseObject)oFieldToPrint).intIdOrden);
                                 canvas.RemoveItem(((BaseObject)oFieldToPrint).intIdOrden, true);
-                                long NewListPosition = ctrl.addListObject((BaseObject)nuevaImagen, CreateGraphics(),
+                                Graphics g = CreateGraphics();
+                                long NewListPosition = ctrl.addListObject((BaseObject)nuevaImagen, g,
                                                ctrlPrincipal.FieldTypes.Image, true);
+                                g.Dispose();
                                 canvas.AddItem(
                                  NewListPosition,                                     //Index
                                  ctrl.getColeccionDeObjetos().getBitmap(NewListPosition),  //Image
@@ -357,6 +363,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                 Bitmap newBitmap = new Bitmap(b1, s);
                                 var strTiempo = "C:/BRIRITOR/IMAGES/" + DateTime.Now.ToString("yyyyMMddHHmmssfff") + ".bmp";
                                 newBitmap.Save(strTiempo);
+                                newBitmap.Dispose(); b1.Dispose();
 
                                 ((ImageObject)oFieldToPrint).Path = strTiempo;
 
@@ -364,8 +371,10 @@ namespace BRIRITOR.Editor.Interface.Desktop
 
                                 ctrl.deleteObjectToList(((BaseObject)oFieldToPrint).intIdOrden);
                                 canvas.RemoveItem(((BaseObject)oFieldToPrint).intIdOrden, true);
-                                long NewListPosition = ctrl.addListObject((BaseObject)nuevaImagen, CreateGraphics(),
+                                Graphics g = CreateGraphics();
+                                long NewListPosition = ctrl.addListObject((BaseObject)nuevaImagen, g,
                                                ctrlPrincipal.FieldTypes.Image, true);
+                                g.Dispose();
                                 canvas.AddItem(
                                  NewListPosition,                                     //Index
                                  ctrl.getColeccionDeObjetos().getBitmap(NewListPosition),  //Image
