@@ -107,6 +107,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes.GS
         public frmGS1Wizard(ctrlPrincipal ctrl, Symbology simbologia, iBarcodeObject objeto = null, bool editar = false)
         {
             InitializeComponent();
+            this.KeyPreview = true;
             txtCodiGeneral.Text = string.Empty;
             this.ctrl = ctrl;
             this.simbologia = simbologia;
@@ -153,7 +154,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes.GS
                 cargarVariables(objeto);
                 txtCodiGeneral.Update();
                 DomBarcode = (BarcodeFormulaAplink)objeto;
-                diccodigoFormula = ((BarcodeFormulaAplink)objeto).dicformulaCreadaGS1;
+                diccodigoFormula = DomBarcode.dicformulaCreadaGS1 != null ? new Dictionary<string, string>(DomBarcode.dicformulaCreadaGS1) : null;
 
                 // An object without dicformulaCreadaGS1 gets one built from its code. The bound
                 // object from diccodigoObjetosGS1 is used when present, otherwise the stored
@@ -177,12 +178,12 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes.GS
                             ((BarcodeFormulaAplink)objeto).dicformulaCreadaGS1.Add(nombre, valor);
                         }
 
-                        diccodigoFormula = ((BarcodeFormulaAplink)objeto).dicformulaCreadaGS1;
+                        diccodigoFormula = new Dictionary<string, string>(DomBarcode.dicformulaCreadaGS1);
                     }
                 }
 
-                diccheckDigitsEnIA = ((BarcodeFormulaAplink)objeto).diccheckDigitsEnIA;
-                diclongitudDeLasVariables = ((BarcodeFormulaAplink)objeto).diclongitudDeLasVariables;
+                diccheckDigitsEnIA = DomBarcode.diccheckDigitsEnIA != null ? new Dictionary<string, bool>(DomBarcode.diccheckDigitsEnIA) : null;
+                diclongitudDeLasVariables = DomBarcode.diclongitudDeLasVariables != null ? new Dictionary<string, long>(DomBarcode.diclongitudDeLasVariables) : null;
 
                 // Reached when the object had neither a formula map nor a built code. The user is
                 // warned and the wizard starts with an empty formula map.
@@ -212,6 +213,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes.GS
             LlenarLista();
             LlenarDiccionarioConCodificaciones();
             cargarObjetosEnLaZonaDeVariables();
+            ConfigurarFormatDatamatrix();
             lblMensajeBar.Visible = false;
             // The list buttons stay disabled until at least one part exists.
             ComprobarListaDeObjetos();
@@ -263,8 +265,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes.GS
             this.pitalic = ((TextObject)objeto).cursiva.ToLower();
             this.ptamano = ((TextObject)objeto).tamano;
 
-            this.diccodigoConstruidoMaster = ((BarcodeFormulaAplink)objeto).diccodigoMasterGS1;
-            this.diccodigoConstruidoObjetos = ((BarcodeFormulaAplink)objeto).diccodigoObjetosGS1;
+            this.diccodigoConstruidoMaster = ((BarcodeFormulaAplink)objeto).diccodigoMasterGS1 != null ? new Dictionary<string, string>(((BarcodeFormulaAplink)objeto).diccodigoMasterGS1) : new Dictionary<string, string>();
+            this.diccodigoConstruidoObjetos = ((BarcodeFormulaAplink)objeto).diccodigoObjetosGS1 != null ? new Dictionary<string, string>(((BarcodeFormulaAplink)objeto).diccodigoObjetosGS1) : null;
             foreach (KeyValuePair<string, string> liniea in this.diccodigoConstruidoMaster)
             {
                 string valor = liniea.Key + liniea.Value;
@@ -584,8 +586,6 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes.GS
             elemento = new ListViewItem(this.ctrl.Traductor("330n"), Logisticas);
             lstIAS.Items.Add(elemento);
             
-            elemento = new ListViewItem(this.ctrl.Traductor("330n"), Logisticas);
-            lstIAS.Items.Add(elemento);
             elemento = new ListViewItem(this.ctrl.Traductor("331n"), Logisticas);
             lstIAS.Items.Add(elemento);
             elemento = new ListViewItem(this.ctrl.Traductor("332n"), Logisticas);
@@ -1603,7 +1603,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes.GS
                             // The check digit is computed from the typed text and appended, and
                             // only then is the result padded. For example, with length 14, "123"
                             // plus the digit d gives "0000000000123d". If text and digit together
-                            // exceed the length, textoLinea stays empty. Text that does not
+                            // exceed the length, the typed text is only padded. Text that does not
                             // convert to Int64 falls into the catch and is stored without a check
                             // digit.
                             int valorCheckDigit = ctrl.Modulo10(Convert.ToInt64(txtDatosFixed.Text.ToString()));
@@ -1612,6 +1612,10 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes.GS
                             {
                                 textoLinea = valorConCheck.PadLeft(moverLaLinea, '0');
                                 diccheckDigitsEnIA.Add(idString, true);
+                            }
+                            else
+                            {
+                                textoLinea = txtDatosFixed.Text.ToString().PadLeft(moverLaLinea, '0');
                             }
                         }
                         catch
@@ -2033,11 +2037,9 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes.GS
                                 diclongitudDeLasVariables = new Dictionary<string, long>();
                             }
                             // Records the length of the sample text inserted for this part. For
-                            // example, a counter whose text was "000123" stores 6. Only the date
-                            // branch checks for an existing key first. For the other branches an
-                            // existing key makes Add throw, and the empty catch moves on to the
-                            // next entry.
-                            diclongitudDeLasVariables.Add(liniea.Key, textoinsertado.Length);
+                            // example, a counter whose text was "000123" stores 6. An existing
+                            // entry is replaced with the current length.
+                            diclongitudDeLasVariables[liniea.Key] = textoinsertado.Length;
                         }
                         if (variable is TextCounterAplink)
                         {
@@ -2047,7 +2049,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes.GS
                             {
                                 diclongitudDeLasVariables = new Dictionary<string, long>();
                             }
-                            diclongitudDeLasVariables.Add(liniea.Key, textoinsertado.Length);
+                            diclongitudDeLasVariables[liniea.Key] = textoinsertado.Length;
                         }
                         if (variable is TextDateTimeAplink)
                         {
@@ -2057,10 +2059,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes.GS
                             {
                                 diclongitudDeLasVariables = new Dictionary<string, long>();
                             }
-                            if (!diclongitudDeLasVariables.ContainsKey(liniea.Key))
-                            {
-                                diclongitudDeLasVariables.Add(liniea.Key, textoinsertado.Length);
-                            }
+                            diclongitudDeLasVariables[liniea.Key] = textoinsertado.Length;
 
                         }                        
                     }
@@ -2110,12 +2109,12 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes.GS
                                     // For a flagged variable part the check digit is left to the
                                     // formula as "Modulo10(name)", so it is computed from the
                                     // variable's value when the label is printed.
-                                    DomBarcode.code = DomBarcode.code + liniea.Key + "&" + valorensi + "& Modulo10(" + valorensi + ")" + "\"";
+                                    DomBarcode.code = DomBarcode.code + liniea.Key + "&" + valorensi + "& Modulo10(" + valorensi + ")";
                                     hayQueQuitarUnAndDelCodigo++;
                                 }
                                 else
                                 {
-                                    DomBarcode.code = DomBarcode.code + "\"" + liniea.Key + liniea.Value + "& Modulo10(" + liniea.Value.ToString() + ")" + "\"";
+                                    DomBarcode.code = DomBarcode.code + "\"" + liniea.Key + liniea.Value + ctrl.Modulo10(Convert.ToInt64(liniea.Value)).ToString() + "\"";
                                     hayQueQuitarUnAndDelCodigo++;
                                 }                            
                             }
@@ -2199,7 +2198,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes.GS
                                 {
                                     if (diccheckDigitsEnIA.ContainsKey(liniea.Key))
                                     {
-                                        DomBarcode.code = DomBarcode.code + "&" + liniea.Key + "&" + valorensi + "& Modulo10(" + valorensi + ")" + "\"";
+                                        DomBarcode.code = DomBarcode.code + "&" + liniea.Key + "&" + valorensi + "& Modulo10(" + valorensi + ")";
                                         hayQueQuitarUnAndDelCodigo++;
                                     }
                                     else
@@ -2345,6 +2344,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes.GS
                 this.pWidthDelBorde = frmAdvance.pWidthDelBorde;
                 this.barcode = frmAdvance.barcode;
             }
+            frmAdvance.Dispose();
         }
         private void picAvanzadas_MouseHover(object sender, EventArgs e)
         {
@@ -2676,11 +2676,16 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes.GS
                 e.Graphics.FillRectangle(rectanglebrush, e.Bounds);
                 SolidBrush b = new SolidBrush(Color.White);
                 e.Graphics.DrawString(e.SubItem.Text, itemFont, b, e.Bounds, sf1);
+                b.Dispose();
+                linepen.Dispose();
+                rectanglebrush.Dispose();
             }
             else
             {
                 e.DrawDefault = true;
             }
+            sf1.Dispose();
+            itemFont.Dispose();
         }
 
         private void lstListaDeObjetos_DrawColumnHeader(object sender, DrawListViewColumnHeaderEventArgs e)
@@ -2704,11 +2709,16 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes.GS
                 e.Graphics.FillRectangle(rectanglebrush, e.Bounds);
                 SolidBrush b = new SolidBrush(Color.White);
                 e.Graphics.DrawString(e.SubItem.Text, itemFont, b, e.Bounds, sf1);
+                b.Dispose();
+                linepen.Dispose();
+                rectanglebrush.Dispose();
             }
             else
             {
                 e.DrawDefault = true;
             }
+            sf1.Dispose();
+            itemFont.Dispose();
         }
         #region Windows Forms Designer generated code
         /// <summary>
