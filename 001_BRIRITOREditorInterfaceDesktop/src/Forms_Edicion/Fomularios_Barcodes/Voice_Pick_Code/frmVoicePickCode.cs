@@ -45,6 +45,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes.Vo
         public Color NoActivo = Color.FromArgb(216, 216, 216);
         public bool pEnviarComoImagen;
         public Bitmap pImagen;
+        private bool vistaPreviaCorrecta;
 
         private System.ComponentModel.IContainer components;
         internal Label lblBarcodePropierties;
@@ -272,7 +273,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes.Vo
                 pnlLoteVariable.BackColor = Activo;
                 pnlLoteVariable.Enabled = true;
 
-                pnlLoteFixed.BackColor = Color.FromArgb(0, 32, 91);
+                pnlLoteFixed.BackColor = NoActivo;
                 pnlLoteFixed.Enabled = false;
             }
             else
@@ -569,6 +570,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes.Vo
         {
             //bandera para compar la fecha si tiene algun error
             bool error = false;
+            vistaPreviaCorrecta = false;
             //Settear variables sGtin + sLote + sDate
             pGtin = string.Empty;
             pDT = string.Empty;
@@ -712,17 +714,35 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes.Vo
                 Bitmap bitmap = VoicePickCode.getBitmap(Convert.ToInt16(txtBarHeight.Text), voicePickcode);
 
                 //insertar el picture en el panel
+                Image anterior = pnlVistaPrevia.BackgroundImage;
                 pnlVistaPrevia.BackgroundImage = bitmap;
                 pnlVistaPrevia.BackgroundImageLayout = ImageLayout.Center;
+                if (anterior != null)
+                {
+                    anterior.Dispose();
+                }
+                vistaPreviaCorrecta = true;
             }
             catch
             {
+                vistaPreviaCorrecta = false;
+                pnlVistaPrevia.BackgroundImage = Resources.ErrorCodigoDeBarras;
+                pnlVistaPrevia.BackgroundImageLayout = ImageLayout.Zoom;
             }
         }
 
         private void picRefresh_Click(object sender, EventArgs e)
         {
-            RegenerarLaImagen();
+            try
+            {
+                RegenerarLaImagen();
+            }
+            catch (Exception)
+            {
+                var frmMen = new frmMensajeUnicoOk(ctrl.Traductor("Frm_Message_Title_Warning"),
+                    ctrl.Traductor("Frm_Voice_Pick_Code_Date_Incorrect_Format"), 3, true);
+                frmMen.ShowDialog();
+            }
         }
 
         private void picCancel_Click(object sender, EventArgs e)
@@ -735,10 +755,13 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes.Vo
         {
             try
             {
-                salirYGuardar = true;
                 // The preview is rebuilt from the current inputs before it is copied. The stored
                 // bitmap is a copy, so later changes to the panel's image do not reach obj.
                 RegenerarLaImagen();
+                if (!vistaPreviaCorrecta)
+                {
+                    return;
+                }
 
                 obj.PickCode.imgVoicePickCode = new Bitmap(pnlVistaPrevia.BackgroundImage);
 
@@ -783,9 +806,9 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes.Vo
                 }
                 else
                 {
-                    // The three boxes are joined as typed. ConfigurarValoresIniciales later reads
-                    // this back as two characters per part.
-                    var date = txtYY.Text + txtMM.Text + txtDD.Text;
+                    // The date built by the regeneration is stored as yyMMdd. ConfigurarValoresIniciales
+                    // later reads this back as two characters per part.
+                    var date = pDT;
                     obj.PickCode.NombreVariableDate = date;
                     obj.PickCode.variableDate = false;
                 }
@@ -835,6 +858,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes.Vo
 
                 // pImagen is the same bitmap instance now held by obj.PickCode.
                 pImagen = obj.PickCode.imgVoicePickCode;
+                salirYGuardar = true;
                 this.Close();
             }
             catch (Exception ex)
