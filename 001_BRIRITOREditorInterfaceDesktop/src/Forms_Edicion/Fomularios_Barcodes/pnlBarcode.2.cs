@@ -444,8 +444,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                 if (lstSymbolgy.SelectedItems.Count > 0)
                 {
                     // Read before the combo is cleared, because clearing the items drops the
-                    // selection and SelectedIndex becomes -1.
-                    int indexSelected = ddlReadablePosition.SelectedIndex;
+                    // selection and SelectedItem becomes null.
+                    object itemSelected = ddlReadablePosition.SelectedItem;
                     if (lstSymbolgy.SelectedItems[0].ImageIndex == 0)
                     {
                         // Printer-font types (image 0) offer only None and Bottom for readable
@@ -478,13 +478,17 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                     ActualizarPanelAvanzado();
 
                     // If the old position no longer fits the rebuilt list, or nothing was chosen
-                    // before, fall back to Bottom. For example, index 2 (Bottom in the three-entry
-                    // list) compared with the two-entry list's -1 takes this path.
-                    if (indexSelected > ddlReadablePosition.SelectedIndex || indexSelected < 0)
+                    // before, fall back to Bottom. For example, Top is not in the two-entry list
+                    // and takes this path.
+                    if (itemSelected == null || !ddlReadablePosition.Items.Contains(itemSelected))
                     {
                         // Selects by translated text, so the key must match the one used when the
                         // items were added, spelling included.
                         ddlReadablePosition.SelectedItem = ctrl.Traductor("Frm_Prop_Bcode_Bootom");
+                    }
+                    else
+                    {
+                        ddlReadablePosition.SelectedItem = itemSelected;
                     }
 
                     // Reapplied after the calls above so the data source controls end up following
