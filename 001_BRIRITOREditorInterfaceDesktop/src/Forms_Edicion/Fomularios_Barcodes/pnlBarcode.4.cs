@@ -315,6 +315,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                             HRControl.EnviarTCPARender(HRControl.Renderizar());//Renderizo
                             HRControl.EnviarTCPARender(HRControl.ConsultarRenderizado());//Obtengo noetos de renderizado
                             byte[] bytesResultado = HRControl.EnviarTCPARender(HRControl.RecuperarImagen());//pido la imagen
+                            imagenDelBarcode.Dispose();
                             imagenDelBarcode = ctrl.byteArrayToImage(bytesResultado);
                             if (imagenDelBarcode != null)
                             {
@@ -322,7 +323,9 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                                 // px becomes 204.5, which Convert.ToInt16 rounds to even, giving
                                 // 204. A size above 32767 throws OverflowException.
                                 var ss = new Size(Convert.ToInt16(imagenDelBarcode.Width * 102.25 / 180), Convert.ToInt16(imagenDelBarcode.Height * 102.25 / 180));
-                                imagenDelBarcode = new Bitmap(imagenDelBarcode, ss);
+                                Image imagenDelServicio = imagenDelBarcode;
+                                imagenDelBarcode = new Bitmap(imagenDelServicio, ss);
+                                imagenDelServicio.Dispose();
                             }
                             else
                             {
@@ -345,7 +348,9 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                     }
                 }
 
+                Image imagenDeFondoAnterior = pnlVistaPrevia.BackgroundImage;
                 pnlVistaPrevia.BackgroundImage = imagenDelBarcode;
+                if (imagenDeFondoAnterior != null) { imagenDeFondoAnterior.Dispose(); }
                 pImagenVistaPrevia = imagenDelBarcodeDefinitiva;
                 pnlVistaPrevia.Refresh();
                 // Zoom is used only when the image is wider than the panel. Stacked DataBar stays
@@ -402,7 +407,9 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
             {
                 // Any failure shows the error image. The format message is added only when no
                 // error is already shown, so an earlier length message stays.
+                Image fondoPrevioAlError = pnlVistaPrevia.BackgroundImage;
                 pnlVistaPrevia.BackgroundImage = Resources.ErrorCodigoDeBarras;
+                if (fondoPrevioAlError != null && fondoPrevioAlError != pImagenVistaPrevia) { fondoPrevioAlError.Dispose(); }
                 pnlVistaPrevia.BackgroundImageLayout = ImageLayout.Zoom;
                 if (!lblErrorBar.Visible)
                 {
