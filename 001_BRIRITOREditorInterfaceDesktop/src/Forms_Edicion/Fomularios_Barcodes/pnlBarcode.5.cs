@@ -573,6 +573,9 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                     e.Graphics.FillRectangle(fillBrush, e.Bounds);
                     SolidBrush textBrush = new SolidBrush(Color.White);
                     e.Graphics.DrawString(e.SubItem.Text, subItemFont, textBrush, e.Bounds, sf);
+                    textBrush.Dispose();
+                    outlienBrush.Dispose();
+                    fillBrush.Dispose();
                 }
                 else
                 {
@@ -592,11 +595,15 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                         if (symId.Equals("EAN - 13 ADD 5") && this.lstSymbolgy.SelectedItems.Count > 0 && !this.lstSymbolgy.SelectedItems[0].Text.Equals("EAN - 13 ADD 5"))
                         {
                             e.DrawDefault = true;
+                            subItemFont.Dispose();
+                            sf.Dispose();
                             return;
                         }
                         else if (symId.Equals("EAN - 13") && this.lstSymbolgy.SelectedItems.Count > 0 && !this.lstSymbolgy.SelectedItems[0].Text.Equals("EAN - 13"))
                         {
                             e.DrawDefault = true;
+                            subItemFont.Dispose();
+                            sf.Dispose();
                             return;
                         }
                         e.Graphics.TranslateTransform(4, 0);
@@ -605,6 +612,9 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                         e.Graphics.FillRectangle(fillBrush, e.Bounds);
                         SolidBrush textBrush = new SolidBrush(Color.White);
                         e.Graphics.DrawString(e.SubItem.Text, subItemFont, textBrush, e.Bounds, sf);
+                        textBrush.Dispose();
+                        outlienBrush.Dispose();
+                        fillBrush.Dispose();
                     }
                     else
                     {
@@ -616,6 +626,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                     e.DrawDefault = true;
                 }
             }
+            subItemFont.Dispose();
+            sf.Dispose();
         }
 
         private void cmbSegPerRow_SelectedIndexChanged(object sender, EventArgs e)
