@@ -401,7 +401,8 @@ public class pnlBarcodeAdvanced : UserControl {
         this.textBoxBarWidthOffset.Text = "1";
         this.MostrarControlesBarWidthOffset(false);
       }
-      this.MostrarControlesBarWidthOffset(true);
+      else
+        this.MostrarControlesBarWidthOffset(true);
       this.MostrarControlesISBN(false);
       // The start/stop toggle is decided from obj.Symbology, while the branches below test
       // parameters.Symbology.
@@ -841,11 +842,11 @@ public class pnlBarcodeAdvanced : UserControl {
     }
 
     /// <summary>
-    /// Only a Code39 gets past this check. For other symbologies the check-digit controls keep the
-    /// designer default of hidden.
+    /// Only a Code39 can show the check-digit controls. For other symbologies they can only be
+    /// hidden.
     /// </summary>
     private void MostrarControlesCheckDigit(bool mostrar) {
-      if (this.obj == null || this.obj.Symbology != Symbology.Code39)
+      if (this.obj == null || (mostrar && this.obj.Symbology != Symbology.Code39))
         return;
       if (this.obj.AddCheckDigit) {
         this.picChecksum.BackgroundImage = (Image) Resources.switch_ok;
