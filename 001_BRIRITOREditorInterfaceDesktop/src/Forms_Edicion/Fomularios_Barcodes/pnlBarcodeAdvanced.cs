@@ -916,10 +916,10 @@ public class pnlBarcodeAdvanced : UserControl {
     }
 
     /// <summary>
-    /// A digit is accepted only if appending it to the current text gives a value in 1..10 that is
+    /// A digit is accepted only if adding it to the current text gives a value in 1..10 that is
     /// also no more than half of obj.BarWidth. For example, with BarWidth 12 and text "1", typing
     /// "0" gives 10, which is rejected because 10 &gt; 6. Typing "5" into an empty box is accepted
-    /// because 5 &lt;= 6. The digit is always appended at the end, wherever the caret is.
+    /// because 5 &lt;= 6. The digit goes in at the caret, in place of any selected text.
     /// </summary>
     private void textBoxBarWidthOffset_KeyPress(object sender, KeyPressEventArgs e) {
       // When ctrl.txtSinDecimales_KeyPress returns true, that result becomes e.Handled and the key
@@ -937,8 +937,8 @@ public class pnlBarcodeAdvanced : UserControl {
             ((TextBoxCustomize) sender).Text = "1";
             valorActual = Convert.ToInt32(((TextBoxCustomize) sender).Text);
           }
-          int digito = Convert.ToInt32(e.KeyChar.ToString());
-          int nuevoValor = Convert.ToInt32(valorActual.ToString() + (object) digito);
+          TextBoxCustomize caja = (TextBoxCustomize) sender;
+          int nuevoValor = Convert.ToInt32(caja.Text.Remove(caja.SelectionStart, caja.SelectionLength).Insert(caja.SelectionStart, e.KeyChar.ToString()));
           if (nuevoValor > 10 || nuevoValor < 1)
             e.Handled = true;
           if ((double) nuevoValor > this.obj.BarWidth / 2.0) {

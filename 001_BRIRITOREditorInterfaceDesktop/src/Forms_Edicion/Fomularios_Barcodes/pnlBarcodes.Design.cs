@@ -283,8 +283,9 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                 barcode.QRCodeEncoding = AdvancedParameters.QREncoding;
                 barcode.QRCodeErrorCorrectionLevel = AdvancedParameters.QRErrorLvl;
             }
-            catch
+            catch (Exception ex)
             {
+                Log.Error("Error en " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name, ex);
             }
 
         }
@@ -581,9 +582,9 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
 
             if (Char.IsNumber(e.KeyChar) && ((ComboBox)sender).Text != string.Empty)
             {
-                int texto = Convert.ToInt32(((ComboBox)sender).Text);
-                int key = Convert.ToInt32(e.KeyChar.ToString());
-                int numero = Convert.ToInt32(texto.ToString() + key.ToString());
+                ComboBox combo = (ComboBox)sender;
+                string texto = combo.Text.Remove(combo.SelectionStart, combo.SelectionLength).Insert(combo.SelectionStart, e.KeyChar.ToString());
+                int numero = Convert.ToInt32(texto);
                 if (numero > 50 || numero < 1)
                     e.Handled = true;
             }
