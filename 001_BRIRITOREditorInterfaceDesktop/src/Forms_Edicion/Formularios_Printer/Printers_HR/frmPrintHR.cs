@@ -74,6 +74,14 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.Pr
         public void CargarFormatos()
         {
             dgFormats.Rows.Clear();
+            DataGridViewCellStyle cellStyle = new DataGridViewCellStyle(dgFormats.Columns[0].DefaultCellStyle);
+            cellStyle.Font = new Font("Arial", 10, FontStyle.Regular);
+            cellStyle.Alignment = DataGridViewContentAlignment.TopLeft;
+            for (int i = 0; i < dgFormats.Columns.Count; i++)
+            {
+                dgFormats.Columns[i].HeaderCell.Style =
+                dgFormats.Columns[i].DefaultCellStyle = cellStyle;
+            }
             workerFormatos = new System.ComponentModel.BackgroundWorker();
             this.workerFormatos.DoWork += new System.ComponentModel.DoWorkEventHandler(this.worker_DoWorkFormats);
             this.workerFormatos.WorkerSupportsCancellation = true;
@@ -91,15 +99,6 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.Pr
             List<object[]> datos = new List<object[]>();
             // Only formats of type "HR" are listed. A null or empty result leaves the grid empty.
             List<string> ubfs = ctrl.DevolverTodosLosFormatosPorTipo("HR");
-
-            DataGridViewCellStyle cellStyle = new DataGridViewCellStyle(dgFormats.Columns[0].DefaultCellStyle);
-            cellStyle.Font = new Font("Arial", 10, FontStyle.Regular);
-            cellStyle.Alignment = DataGridViewContentAlignment.TopLeft;
-            for (int i = 0; i < dgFormats.Columns.Count; i++)
-            {
-                dgFormats.Columns[i].HeaderCell.Style =
-                dgFormats.Columns[i].DefaultCellStyle = cellStyle;
-            }
 
 
             if (ubfs != null && ubfs.Count > 0)
@@ -539,6 +538,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.Pr
                     else
                         bCoreJsonCorrect = false;
                 }
+                else
+                    bCoreJsonCorrect = false;
             }else{
                 prgBarTransformarObjetos.Value = 100;
                 return false;
