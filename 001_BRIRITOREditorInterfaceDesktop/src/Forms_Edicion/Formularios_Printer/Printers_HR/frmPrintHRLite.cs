@@ -304,13 +304,16 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.Pr
         {
             bool conexionOK = true;
 
-            Ping pingSender = new Ping();
             int timeout = 2000;
             String ipHR = ctrl.machine.PRINTER_IP;
 
             // Ping.Send blocks the UI thread for up to the 2000 ms timeout when the printer does
             // not answer. Only this ping status decides what the method returns.
-            PingReply reply = pingSender.Send(ipHR, timeout);
+            PingReply reply;
+            using (Ping pingSender = new Ping())
+            {
+                reply = pingSender.Send(ipHR, timeout);
+            }
 
             if (reply.Status == IPStatus.Success)
             {
