@@ -117,9 +117,12 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.TJ
             // PRINTER_IP must be a valid IP literal. Parse throws otherwise, and the form cannot
             // be constructed.
             System.Net.IPAddress ip = System.Net.IPAddress.Parse(ctrl.machine.PRINTER_IP);
-            System.Net.NetworkInformation.Ping x = new System.Net.NetworkInformation.Ping();
-            // Blocks the UI thread for up to the 500 ms timeout while the form is being built.
-            System.Net.NetworkInformation.PingReply reply = x.Send(ip, timeout);
+            System.Net.NetworkInformation.PingReply reply;
+            using (System.Net.NetworkInformation.Ping x = new System.Net.NetworkInformation.Ping())
+            {
+                // Blocks the UI thread for up to the 500 ms timeout while the form is being built.
+                reply = x.Send(ip, timeout);
+            }
             string version = this.tjx.versionAlCrear;
             // Three outcomes are possible. A reply with a version means connected. A reply without
             // a version, or no reply at all, marks the tag "off" and offers USB export instead.
@@ -182,6 +185,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.TJ
         /// </summary>
         public void cargarPantallaPrincipal()
         {
+            if (pnlSummary != null)
+                pnlSummary.Dispose();
             pnlSummary = new pnlInicial(ctrl, print, basetime, cell, lamp, firing, tjx, IpYFechaLeidaunaVez);
             // The first summary gets false, and later rebuilds get true.
             // PnlSummary_LeerValoresNetworkYDate can reset it to false to force a fresh read.
@@ -396,24 +401,28 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.TJ
         /// </summary>
         private void pnlImpresion_salir(bool Guardar)
         {
+            tabPagePrinter.Controls.Add(pnlImpresion);
             cargarPantallaPrincipal();
             EnabledPanelDown(true);
         }
 
         private void pnlCartucho_salir(bool Guardar)
         {
+            tabPageCartridge.Controls.Add(pnlCartucho);
             cargarPantallaPrincipal();
             EnabledPanelDown(true);
         }
 
         private void pnlLampara_salir(bool Guardar)
         {
+            tabPageLamp.Controls.Add(pnlLampara);
             cargarPantallaPrincipal();
             EnabledPanelDown(true);
         }
 
         private void pnlLinea_salir(bool Guardar)
         {
+            tabPageLine.Controls.Add(pnlLinea);
             cargarPantallaPrincipal();
             EnabledPanelDown(true);
         }
@@ -554,8 +563,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.TJ
         private void TabControl_DrawItem(object sender, DrawItemEventArgs e)
         {
             using (Brush br = new SolidBrush(TabColors[TabControl.TabPages[e.Index]]))
+            using (Font fontTAB = new Font("Arial", 12.0f))
             {
-                Font fontTAB = new Font("Arial", 12.0f);
                 e.Graphics.FillRectangle(br, e.Bounds);
                 SizeF sz = e.Graphics.MeasureString(TabControl.TabPages[e.Index].Text, fontTAB);
                 e.Graphics.DrawString(TabControl.TabPages[e.Index].Text, fontTAB, Brushes.Black, e.Bounds.Left + (e.Bounds.Width - sz.Width) / 2, e.Bounds.Top + (e.Bounds.Height - sz.Height) / 2 + 1);
