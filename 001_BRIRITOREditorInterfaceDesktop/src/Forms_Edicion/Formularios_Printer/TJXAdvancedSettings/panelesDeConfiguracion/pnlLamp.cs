@@ -76,8 +76,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.TJ
             try
             {
                 // Stored in tenths of a millimetre: "12" becomes 120. Empty, non-numeric or
-                // Int16-overflowing text throws and falls back to 100 (10 mm), as does any result
-                // of zero or below.
+                // Int16-overflowing text throws and falls back to 100 (10 mm), as does a distance
+                // of zero or below or a negative offset.
                 lamp.distance = Convert.ToInt16(this.txtLampDistance.Text) * 10;
 
                 if (lamp.distance <= 0)
@@ -92,7 +92,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.TJ
             {
                 lamp.offset = Convert.ToInt16(this.txtLampOffset.Text) * 10;
 
-                if (lamp.offset <= 0)
+                if (lamp.offset < 0)
                     lamp.offset = 100;
             }
             catch (Exception)
