@@ -54,11 +54,9 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.TJ
             if (basetime != null)
             { 
                 // Device values are stored in tenths, so the display divides by 10.
-                // Convert.ToInt32 rounds half to even, so 155 shows as 16 and 145 as 14. Saving
-                // multiplies by 10 ("16" becomes 160), so the tenths digit does not survive a load
-                // and save.
-                txtCellYBaseTimeValueSpeed.Text = Convert.ToInt32(Convert.ToDouble(Convert.ToDouble(basetime.speed) / 10)).ToString();
-                txtCellYBaseTimeValueDelay.Text = Convert.ToInt32(Convert.ToDouble(Convert.ToDouble(print.delay_right) / 10)).ToString();
+                // The tenths digit is shown, so it survives a load and save.
+                txtCellYBaseTimeValueSpeed.Text = Convert.ToDouble(Convert.ToDouble(basetime.speed) / 10).ToString();
+                txtCellYBaseTimeValueDelay.Text = Convert.ToDouble(Convert.ToDouble(print.delay_right) / 10).ToString();
                 // Highlights a print type only when basetime.mode is non-negative and cell.mode is
                 // 0, 1 or 2. Otherwise no panel is tagged "on", and saving keeps the old
                 // cell.mode.
@@ -77,8 +75,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.TJ
                         HabilitarDistancia();
                     }
                 }
-                txtCellYBaseTimeValueContinuousPeriod.Text = Convert.ToInt32(Convert.ToDouble(Convert.ToDouble(cell.period) / 10)).ToString();
-                txtCellYBaseTimeValueContinuousDistance.Text = Convert.ToInt32(Convert.ToDouble(Convert.ToDouble(cell.distance) / 10)).ToString();
+                txtCellYBaseTimeValueContinuousPeriod.Text = Convert.ToDouble(Convert.ToDouble(cell.period) / 10).ToString();
+                txtCellYBaseTimeValueContinuousDistance.Text = Convert.ToDouble(Convert.ToDouble(cell.distance) / 10).ToString();
 
                 // Mode 0 means encoder off, so speed is typed in. Any other mode means encoder on,
                 // and the speed box is locked.
@@ -159,6 +157,14 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.TJ
 
         public void guardarAlCambiar_Click()
         {
+            double valor;
+            if (!double.TryParse(txtCellYBaseTimeValueSpeed.Text, out valor)
+                || !double.TryParse(txtCellYBaseTimeValueContinuousPeriod.Text, out valor)
+                || !double.TryParse(txtCellYBaseTimeValueContinuousDistance.Text, out valor)
+                || !double.TryParse(txtCellYBaseTimeValueDelay.Text, out valor))
+            {
+                return;
+            }
             salirYGuardar = true;
             basetime.speed = Convert.ToInt32(Convert.ToDouble(Convert.ToDouble(txtCellYBaseTimeValueSpeed.Text) * 10));
             if (pnlFotocelula.Tag.Equals("on"))
