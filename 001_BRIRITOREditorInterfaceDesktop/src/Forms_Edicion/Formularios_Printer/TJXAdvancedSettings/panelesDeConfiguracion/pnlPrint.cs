@@ -425,6 +425,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.TJ
                             break;
                         case "lblAlternatingAoB":
                             ctrl.machine.PMAQUINA.RESOLUCION_VERTICAL = 300;
+                            vertical600 = false;
                             seleccionarColumna(2);
                             break;
                         case "lblAlternatingAyB":
