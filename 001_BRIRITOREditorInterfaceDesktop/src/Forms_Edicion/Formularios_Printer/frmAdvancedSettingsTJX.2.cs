@@ -150,7 +150,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 						// by 10000 to store it again.
 						double num = Convert.ToDouble(this.ctrl.CambiarElSeparadorDeDecimalesPorElCulture(this.pPrinter.tijCell.period.ToString())) / 10000.0;
 						this.txtValueDistancePeriod.Text = num.ToString();
-						this.pTijCellDistance = Convert.ToDouble(num);
+						this.pTijCellPeriod = Convert.ToDouble(num);
 					}
 					else if (this.pPrinter.tijCell.mode == 2)
 					{
@@ -158,7 +158,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 						// multiplies the integer text by 10.
 						double num2 = Convert.ToDouble(this.ctrl.CambiarElSeparadorDeDecimalesPorElCulture(this.pPrinter.tijCell.distance.ToString())) / 10.0;
 						this.txtValueDistancePeriod.Text = num2.ToString();
-						this.pTijCellPeriod = Convert.ToDouble(num2);
+						this.pTijCellDistance = Convert.ToDouble(num2);
 					}
 				}
 				if (this.pPrinter.tijCell.mode == 0)
@@ -431,7 +431,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 						{
 							this.txtValueDistancePeriod.Text = "1";
 						}
-						this.pTijCellPeriod = Convert.ToDouble(this.ctrl.machine.tijCell.period) * 10000.0;
+						this.pTijCellPeriod = Convert.ToDouble(this.ctrl.machine.tijCell.period);
 					}
 				}
 				else if (this.cmbPrintHeadSetupCellMode.SelectedIndex == 2)
@@ -453,7 +453,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 						{
 							this.txtValueDistancePeriod.Text = "1";
 						}
-						this.pTijCellDistance = Convert.ToInt32(this.ctrl.machine.tijCell.distance) * 10;
+						this.pTijCellDistance = Convert.ToInt32(this.ctrl.machine.tijCell.distance);
 					}
 				}
 			}
@@ -504,7 +504,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 				}
 				catch
 				{
-					this.pTijLampDistance = this.ctrl.machine.tijLamp.distance * 10;
+					this.pTijLampDistance = this.ctrl.machine.tijLamp.distance;
 				}
 			}
 			if (this.txtTTLOffset.Text != string.Empty)
@@ -515,7 +515,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 				}
 				catch
 				{
-					this.pTijLampOffset = this.ctrl.machine.tijLamp.offset * 10;
+					this.pTijLampOffset = this.ctrl.machine.tijLamp.offset;
 				}
 			}
 			// A PWM tag that is neither "on" nor "off" leaves pTijLampPWM unchanged.
@@ -659,7 +659,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 			this.lblConectionRead.Visible = false;
 			this.prgBarConectandoSerial.Visible = false;
 			this.prgBarConectandoSerial.Value = 100;
-			ArrayList arrayList = (ArrayList)e.Result;
+			ArrayList arrayList = (e.Error == null) ? (ArrayList)e.Result : null;
 			// Only the first and third results are shown. A list of any other length leaves the
 			// version boxes as they were.
 			if (arrayList != null && arrayList.Count == 3)
