@@ -126,6 +126,11 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 
         private void picVerCalendar_Click(object sender, EventArgs e)
         {
+            if (calendario != null)
+            {
+                Controls.Remove(calendario);
+                calendario.Dispose();
+            }
             calendario = new MonthCalendar();
             Controls.Add(calendario);
             calendario.BringToFront();
@@ -142,11 +147,9 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             DateTime fechaHoy = DateTime.Now;                       //Se obtiene la fecha actual
             TimeSpan dif = fechaEscogida - fechaHoy;              //Restar fecha
 
-            // dif compares the chosen midnight with the current time, and Days truncates toward
-            // zero. At 15:00 on the 10th, picking the 10th gives -15 h, so Days is 0 and the date
-            // is accepted. Picking the 9th gives -1 day 15 h, so Days is -1 and the calendar stays
-            // open. Picking the 8th gives Days -2 and is accepted.
-            if ((dif.Days + 1) != 0)
+            // dif compares the chosen midnight with the current time. Today or a later date
+            // leaves TotalDays above -1 and is accepted; an earlier date keeps the calendar open.
+            if (dif.TotalDays > -1)
             {
                 txtFecha.Text = fechaEscogida.ToString("dd/MM/yyyy");
                 calendario.Visible = false;
@@ -231,10 +234,19 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                 IPAddress Address1 = IPAddress.Parse(ctrl.machine.PRINTER_IP);
                 // 3 objeto de respuesta del ping
                 System.Net.NetworkInformation.Ping PingSender = new System.Net.NetworkInformation.Ping();
+                IPStatus estadoPing;
 
                 // Send blocks the UI thread for up to 1000 ms on each tick. An exception from
                 // Parse or Send falls into the outer catch, which leaves the window open.
-                if (PingSender.Send(Address1, timeToWaitPing).Status == IPStatus.Success)
+                try
+                {
+                    estadoPing = PingSender.Send(Address1, timeToWaitPing).Status;
+                }
+                finally
+                {
+                    PingSender.Dispose();
+                }
+                if (estadoPing == IPStatus.Success)
                 {
                     // 6 leer 
                     try
@@ -351,6 +363,10 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             bool esIp = System.Net.IPAddress.TryParse(txtIP.Text, out ip);
             if (esIp)
             {
+                if (dicRed == null || !dicRed.ContainsKey("MAC"))
+                {
+                    return false;
+                }
                 if (File.Exists("C:\\BRIRITOR\\CONFIGURATION\\network.ini"))
                 {
                     // The old file is deleted so the append-mode writer below starts from an empty
@@ -585,26 +601,31 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             SolidBrush brushtext = new SolidBrush(Color.White);
             if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
             {
+                brush.Dispose(); brushtext.Dispose();
                 brush = new SolidBrush(Color.FromArgb(0, 32, 91));
                 brushtext = new SolidBrush(Color.White);
             }
             else if (Focused && Enabled) //Si el cb no esta deshabilitado ni sin el foco hacemos el excroll hover 
             {
+                brush.Dispose(); brushtext.Dispose();
                 brush = new SolidBrush(Color.Moccasin);
                 brushtext = new SolidBrush(Color.FromArgb(0, 32, 91));
             }
             else if (e.State == DrawItemState.Focus)
             {
+                brush.Dispose(); brushtext.Dispose();
                 brush = new SolidBrush(Color.Moccasin);
                 brushtext = new SolidBrush(Color.FromArgb(0, 32, 91));
             }
             else if (!Focused && Enabled)
             {
+                brush.Dispose(); brushtext.Dispose();
                 brush = new SolidBrush(Color.Moccasin);
                 brushtext = new SolidBrush(Color.FromArgb(0, 32, 91));
             }
             else if (!Enabled) //Si el cb esta deshabilitado
             {
+                brush.Dispose(); brushtext.Dispose();
                 brush = new SolidBrush(Color.FromArgb(216, 216, 216));
                 brushtext = new SolidBrush(Color.FromArgb(58, 58, 58));
             }
@@ -614,8 +635,10 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             {
                 if (e.Index < listImages.Images.Count)
                 {
-                    Image img = new Bitmap(listImages.Images[e.Index], new Size(30, 20));
-                    e.Graphics.DrawImage(img, new PointF(e.Bounds.Left, e.Bounds.Top));
+                    using (Image img = new Bitmap(listImages.Images[e.Index], new Size(30, 20)))
+                    {
+                        e.Graphics.DrawImage(img, new PointF(e.Bounds.Left, e.Bounds.Top));
+                    }
                 }
                 // Item order 0 water, 1 solvent, 2 UV, 3 custom must match
                 // cmbInkType_SelectedIndexChanged and PonerValoresCartuchoOffline.
@@ -636,6 +659,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                     e.Graphics.DrawString(ctrl.Traductor("Frm_Prop_Bcode_Custom_Formula"), e.Font, brushtext, e.Bounds.Left + 32, e.Bounds.Top);
                 }
             }
+            brush.Dispose();
+            brushtext.Dispose();
         }
 
         private void cmbInkType_SelectedIndexChanged(object sender, EventArgs e)
@@ -730,8 +755,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                         // number check.
                         dicFiringOffline["warming"] = txtInfoWarming.Text;
                         dicFiringOffline["pulsewarming"] = txtInfoPrewarmingPulse.Text;
-                        dicFiringOffline["voltage"] = (Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(txtInfoFiringVoltage.Text)) * 1000).ToString();
-                        dicFiringOffline["pulsewidth"] = (Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(txtInfoPulseWidth.Text)) * 1000).ToString();
+                        if (TijFiringVoltage <= 15000) dicFiringOffline["voltage"] = (Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(txtInfoFiringVoltage.Text)) * 1000).ToString();
+                        if (TijFiringPulsewidth <= 15000) dicFiringOffline["pulsewidth"] = (Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(txtInfoPulseWidth.Text)) * 1000).ToString();
                         // 15000 is 15 µs after the ×1000 scaling, and above it the user is asked
                         // to confirm.
                         if (TijFiringPulsewidth > 15000) //confirmamos si el usario quiere poner 15 microsegundos como máximo
