@@ -91,11 +91,11 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                     }
 
                     // These plain assignments must come after the confirmation prompts. Values
-                    // under the limit are applied without asking, and values over it are handled
+                    // up to the limit are applied without asking, and values over it are handled
                     // only by the prompts above.
-                    if (tmpdPulsewidth < 15000)
+                    if (tmpdPulsewidth <= 15000)
                         pTijFiringPulsewidth = tmpdPulsewidth;
-                    if (tmpdVoltage < 15000)
+                    if (tmpdVoltage <= 15000)
                         pTijFiringVoltage = tmpdVoltage;
                 }
                 catch
@@ -285,10 +285,9 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                         if (dicCellOffLine.ContainsKey("period"))
                         {
                             // In mode 1 the period is multiplied by 10000, so "3" is written as
-                            // "30000". The key press handler accepts decimals in this mode, but
-                            // Convert.ToInt32 throws on them. The catch then leaves "period" as it
-                            // was.
-                            int tmpvalue = (Convert.ToInt32(txtValueDistancePeriod.Text)) * 10000;
+                            // "30000". The key press handler accepts decimals in this mode, so the
+                            // text is read as a decimal number before scaling.
+                            int tmpvalue = Convert.ToInt32(Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(txtValueDistancePeriod.Text)) * 10000);
                             dicCellOffLine["period"] = tmpvalue.ToString();
                         }
                     }
@@ -516,12 +515,14 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             {
                 frmCombo tmpfrmComboUSB = new frmCombo(ctrl, tmpListaUsbConectados, false);
                 tmpfrmComboUSB.ShowDialog();
+                string tmpSeleccionUSB = tmpfrmComboUSB.Pseleccion;
+                tmpfrmComboUSB.Dispose();
 
                 // When no drive was chosen in the dialog, nothing is written and the form stays
                 // open.
-                if (tmpfrmComboUSB.Pseleccion != null)
+                if (tmpSeleccionUSB != null)
                 {
-                    string tmpUSB = tmpfrmComboUSB.Pseleccion;
+                    string tmpUSB = tmpSeleccionUSB;
 
                     //Guardar los valores en la máquina con el método
                     Dictionary<string, string> tmpDicBaseTimeOffLine = ctrl.machine.tijBasetime.dicBaseTime();
