@@ -198,8 +198,11 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             // malformed PRINTER_IP throws out of the first constructor.
             int wait = 500;
             IPAddress ip = IPAddress.Parse(ctrl.machine.PRINTER_IP);
-            Ping ping = new Ping();
-            PingReply pingReply = ping.Send(ip, wait);
+            PingReply pingReply;
+            using (Ping ping = new Ping())
+            {
+                pingReply = ping.Send(ip, wait);
+            }
 
             if (pingReply.Status == IPStatus.Success)
             {
@@ -274,8 +277,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                 }
                 // Delays are stored in tenths of a mm and shown whole by integer division: 255
                 // shows as 25. Zero or negative shows 10.
-                int delayLeft = Convert.ToInt32(ctrl.machine.tijPrint.delay_left.ToString());
-                int delayRigth = Convert.ToInt32(ctrl.machine.tijPrint.delay_right.ToString());
+                int delayLeft = Convert.ToInt32(ctrl.machine.tijPrint.delay_left);
+                int delayRigth = Convert.ToInt32(ctrl.machine.tijPrint.delay_right);
 
                 if (delayLeft > 0)
                 {
@@ -384,13 +387,14 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                     {
                         if (cmbResolucionHorizontal.Items[i].ToString().Equals(ctrl.machine.PMAQUINA.RESOLUCION_HORIZONTAL.ToString()))
                         {
+                            value = i;
                             cmbResolucionHorizontal.SelectedIndex = i;
                         }
                     }
                 }
                 catch { }
 
-                // value is never changed, so this takes the combo's first entry. That is the only
+                // value is the matching entry, or the combo's first entry when none matches. That is the only
                 // entry when ComprobarResoluciónHorizontal has narrowed the list.
                 initialHorizontalResolution = Convert.ToInt16(cmbResolucionHorizontal.Items[value].ToString());
             }
@@ -945,8 +949,11 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             {
                 int wait = 500;
                 IPAddress ip = IPAddress.Parse(ctrl.machine.PRINTER_IP);
-                Ping ping = new Ping();
-                PingReply pingReply = ping.Send(ip, wait);
+                PingReply pingReply;
+                using (Ping ping = new Ping())
+                {
+                    pingReply = ping.Send(ip, wait);
+                }
 
                 if (pingReply.Status == IPStatus.Success)
                 {
