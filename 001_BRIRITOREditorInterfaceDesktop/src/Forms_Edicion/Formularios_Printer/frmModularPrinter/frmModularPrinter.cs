@@ -549,7 +549,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.fr
                                 });
                             }
                             picCancelModel4.Visible = false;
-                            lblDeleteHead3.Visible = false;
+                            lblDeleteHead4.Visible = false;
                             picAceptModel4.Visible = true;
                             lblAcceptHead4.Visible = true;
                         }
@@ -1375,7 +1375,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.fr
                         cmbID4.SelectedIndex = 0;
                         panelAceptarBorrar4.Visible = false;
                         panel4.Enabled = true;
-                        cmbModel3.Enabled = true;
+                        cmbModel3.Enabled = false;
                         panel3.BackColor = Color.Beige;
                         panel4.BackColor = Color.Beige;
                         cmbAltura4.SelectedIndex = cmbAltura3.SelectedIndex + 1;
@@ -1690,7 +1690,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.fr
                         else
                         {
                             CargarComboColor(4);
-                            cmbColor3.SelectedIndex = cmbColor4.SelectedIndex;
+                            cmbColor4.SelectedIndex = cmbColor3.SelectedIndex;
                         }
                     }
                     break;
@@ -2594,7 +2594,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.fr
                     // The height is saved as the combo index, so llenarPrinter can select it back
                     // with SelectedIndex.
                     modalPrinter.altura = Convert.ToInt32(entry.Value[2]);
-                    switch (entry.Key)
+                    switch (PosicionDelCabezal(entry.Key))
                     {
                         case 0:
                             // The millimetre figure is taken from the combo text. For example,
@@ -2646,6 +2646,32 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.fr
                     printer.modalsPrinters.Add(modalPrinter);
                 }
             }
+        }
+
+        /// <summary>
+        /// Returns the zero-based slot of the active head showing the given ID, or the ID itself
+        /// if no active slot shows it.
+        /// </summary>
+        private int PosicionDelCabezal(int idCabezal)
+        {
+            string id = idCabezal.ToString();
+            if (panel1.Tag.ToString().ToLower().Equals("on") && cmbID1.SelectedItem != null && cmbID1.SelectedItem.ToString().Equals(id))
+            {
+                return 0;
+            }
+            if (panel2.Tag.ToString().ToLower().Equals("on") && cmbID2.SelectedItem != null && cmbID2.SelectedItem.ToString().Equals(id))
+            {
+                return 1;
+            }
+            if (panel3.Tag.ToString().ToLower().Equals("on") && cmbID3.SelectedItem != null && cmbID3.SelectedItem.ToString().Equals(id))
+            {
+                return 2;
+            }
+            if (panel4.Tag.ToString().ToLower().Equals("on") && cmbID4.SelectedItem != null && cmbID4.SelectedItem.ToString().Equals(id))
+            {
+                return 3;
+            }
+            return idCabezal;
         }
 
         /// <summary>
@@ -2798,7 +2824,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.fr
                     {
                         // Only adjusts when the partner combo has items; the new index must exist
                         // in that combo's list.
-                        if (cmbAltura2.Items.Count > 0)
+                        if (cmbAltura2.Items.Count > cmbAltura1.SelectedIndex + 1)
                         {
                             cmbAltura2.SelectedIndex = cmbAltura1.SelectedIndex + 1;
                         }
