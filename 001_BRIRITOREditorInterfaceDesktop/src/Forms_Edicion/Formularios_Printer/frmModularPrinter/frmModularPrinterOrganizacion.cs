@@ -154,8 +154,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.fr
                 // Worked example: "[Black, Red]" loses its brackets and comma and becomes "Black
                 // Red". The names then shrink to "B R", then "BR" once spaces go, and Substring(1,
                 // 1) gives "R". Black and Blue both shrink to "B". A value that ends up shorter
-                // than two characters, such as "[Black]", makes Substring throw
-                // ArgumentOutOfRangeException.
+                // than two characters, such as "[Black]", is kept as it is.
                 string tintaCreada = item.Value[1].Replace("[", "");
                 tintaCreada = tintaCreada.Replace("]", "");
                 tintaCreada = tintaCreada.Replace(",", "");
@@ -164,7 +163,10 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.fr
                 tintaCreada = tintaCreada.Replace("Green", "G");
                 tintaCreada = tintaCreada.Replace("Blue", "B");
                 tintaCreada = tintaCreada.Replace(" ", "");
-                tintaCreada = tintaCreada.Substring(1, 1);
+                if (tintaCreada.Length > 1)
+                {
+                    tintaCreada = tintaCreada.Substring(1, 1);
+                }
 
                 // Model names are matched exactly, case and spaces included.
                 switch (modelo)
@@ -454,20 +456,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.fr
                 if (mrx1436)
                 {
                     picMaquina1Canvas4.BackgroundImage = img;
-                    bool aux = false;
-                    int siguiente = id;
-                    for (int i = 0; i < ctrl.machine.modalsPrinters.Count; i++)
-                    {
-                        if (aux == true)
-                        {
-                            siguiente = ctrl.machine.modalsPrinters[i].id;
-                        }
-                        if (id == ctrl.machine.modalsPrinters[i].id)
-                        {
-                            aux = true;
-                        }
-                    }
-                    lblMaquina1Canvas4.Text = "ID: " + siguiente;
+                    lblMaquina1Canvas4.Text = "ID: " + devolverSiguienteCabezal(id);
                 }
             }
             else if (picMaquina2Canvas3.BackgroundImage == null)
@@ -477,20 +466,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.fr
                 if (mrx1436)
                 {
                     picMaquina2Canvas4.BackgroundImage = img;
-                    bool aux = false;
-                    int siguiente = id;
-                    for (int i = 0; i < ctrl.machine.modalsPrinters.Count; i++)
-                    {
-                        if (aux == true)
-                        {
-                            siguiente = ctrl.machine.modalsPrinters[i].id;
-                        }
-                        if (id == ctrl.machine.modalsPrinters[i].id)
-                        {
-                            aux = true;
-                        }
-                    }
-                    lblMaquina2Canvas4.Text = "ID: " + siguiente;
+                    lblMaquina2Canvas4.Text = "ID: " + devolverSiguienteCabezal(id);
                 }
             }
             else if (picMaquina3Canvas3.BackgroundImage == null)
@@ -500,6 +476,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.fr
                 if (mrx1436)
                 {
                     picMaquina3Canvas4.BackgroundImage = img;
+                    lblMaquina3Canvas4.Text = "ID: " + devolverSiguienteCabezal(id);
                 }
             }
             else if (picMaquina4Canvas3.BackgroundImage == null)
@@ -509,20 +486,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.fr
                 if (mrx1436)
                 {
                     picMaquina4Canvas4.BackgroundImage = img;
-                    bool aux = false;
-                    int siguiente = id;
-                    for (int i = 0; i < ctrl.machine.modalsPrinters.Count; i++)
-                    {
-                        if (aux == true)
-                        {
-                            siguiente = ctrl.machine.modalsPrinters[i].id;
-                        }
-                        if (id == ctrl.machine.modalsPrinters[i].id)
-                        {
-                            aux = true;
-                        }
-                    }
-                    lblMaquina4Canvas4.Text = "ID: " + siguiente;
+                    lblMaquina4Canvas4.Text = "ID: " + devolverSiguienteCabezal(id);
                 }
             }
         }
