@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using BRIRITOR.Editor.Control;
 using BRIRITOR.Editor.Domain.Base_Objects;
@@ -12,6 +13,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.fr
         public ctrlPrincipal ctrl;
         public Printer modular;
         public double alturaMaxima;
+        private readonly Dictionary<int, PictureBox> picturesOrganizacion = new Dictionary<int, PictureBox>();
 
         public frmModularPrinterXOrganizacion(BRIRITOR.Editor.Domain.Base_Objects.Printer modular, ctrlPrincipal ctrl, double alturaMaxima)
         {
@@ -71,14 +73,21 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.fr
                     restantePanel -= dobleAlturaMaquina;
 
                     #region pictureBox
-                    var picture = this.CargarFotoImpresora(page.modelo);
+                    PictureBox picture;
+                    bool pictureNueva = !picturesOrganizacion.TryGetValue(i, out picture);
+                    if (pictureNueva)
+                    {
+                        picture = this.CargarFotoImpresora(page.modelo);
+                        picturesOrganizacion[i] = picture;
+                    }
                     picture.Visible = true;
                     // Pictures are laid out left to right, each starting at the right edge of the
                     // one before.
                     picture.Location = new System.Drawing.Point(lastPictureMaquinaRightLimit, Convert.ToInt32(restantePanel));
                     lastPictureMaquinaRightLimit += picture.Width;
                     picture.BorderStyle = BorderStyle.FixedSingle;
-                    this.pnlArea.Controls.Add(picture);
+                    if (pictureNueva)
+                        this.pnlArea.Controls.Add(picture);
 
                     var pen2 = new System.Drawing.Pen(System.Drawing.Color.DarkOrange, 2f);
                     pen2.DashStyle = System.Drawing.Drawing2D.DashStyle.DashDot;
@@ -86,6 +95,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.fr
                     var point12 = new System.Drawing.Point(0, Convert.ToInt32(restantePanel));
                     var point21 = new System.Drawing.Point(this.pnlArea.Width, Convert.ToInt32(restantePanel));
                     gr.DrawLine(pen2, point12, point21);
+                    pen2.Dispose();
                     #endregion
                     // Only the last entry sets the label, and only if it was drawn. With an empty
                     // list the label keeps its designer text.
@@ -97,6 +107,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.fr
                     }
                 }
             }
+            gr.Dispose();
+            pen.Dispose();
         }
 
         /// <summary>
@@ -215,7 +227,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.fr
 
         #region Paint
         /// <summary>
-        /// The whole layout is rebuilt on every paint of the panel.
+        /// The layout is redrawn on every paint of the panel; each picture is added only once.
         /// </summary>
         private void pnlArea_Paint(object sender, PaintEventArgs e)
         {
