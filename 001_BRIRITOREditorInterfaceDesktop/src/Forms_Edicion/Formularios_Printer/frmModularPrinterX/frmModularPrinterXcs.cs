@@ -22,7 +22,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.fr
         public ctrlPrincipal ctrl;
         List<BaseMachine> listaMaquinas;
         /// <summary>
-        /// True only after the accept handler has built a definition. The preview handler also sets
+        /// True only after the accept handler has built a definition. The preview handler clears
         /// it.
         /// </summary>
         public bool SalirYGuardar;
@@ -1435,6 +1435,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.fr
             {
                 frmMensajeUnicoOk frm = new frmMensajeUnicoOk(ctrl.Traductor("Frm_Message_Title_Warning"), ctrl.Traductor("Frm_Mensaje_Missing_Parameters_to_Complete"), 1, true, false, "");
                 frm.ShowDialog();
+                frm.Dispose();
             }
         }
 
@@ -1500,6 +1501,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.fr
             {
                 frmMensajeUnicoOk frm = new frmMensajeUnicoOk(ctrl.Traductor("Frm_Message_Title_Warning"), ctrl.Traductor("Frm_Mensaje_Missing_Parameters_to_Complete"), 1, true, false, "");
                 frm.ShowDialog();
+                frm.Dispose();
             }
         }
 
@@ -1543,7 +1545,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.fr
                         }
                         else if (cmbAltura3.Text.StartsWith("2-"))
                         {
-                            text = "143.8";
+                            text = "143.6";
                         }
                         else if (cmbAltura3.Text.StartsWith("3-"))
                         {
@@ -1570,7 +1572,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.fr
                         }
                         else if (cmbAltura3.Text.StartsWith("2-"))
                         {
-                            text = "143.8";
+                            text = "143.6";
                         }
                         else if (cmbAltura3.Text.StartsWith("3-"))
                         {
@@ -1633,6 +1635,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.fr
             {
                 frmMensajeUnicoOk frm = new frmMensajeUnicoOk(ctrl.Traductor("Frm_Message_Title_Warning"), ctrl.Traductor("Frm_Mensaje_Missing_Parameters_to_Complete"), 1, true, false, "");
                 frm.ShowDialog();
+                frm.Dispose();
             }
         }
 
@@ -1675,6 +1678,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.fr
             {
                 frmMensajeUnicoOk frm = new frmMensajeUnicoOk(ctrl.Traductor("Frm_Message_Title_Warning"), ctrl.Traductor("Frm_Mensaje_Missing_Parameters_to_Complete"), 1, true, false, "");
                 frm.ShowDialog();
+                frm.Dispose();
             }
         }
 
@@ -1754,6 +1758,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.fr
             {
                 frmMensajeUnicoOk frm2 = new frmMensajeUnicoOk(ctrl.Traductor("Frm_Message_Title_Info"), ctrl.Traductor("Frm_Multihead_X_No_Save"), 2, true, false, "");
                 frm2.ShowDialog();
+                frm2.Dispose();
                 this.Close();
             }
             else
@@ -2028,7 +2033,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.fr
         private void picPreview_Click(object sender, EventArgs e)
         {
             this.alturaMAxima = 0;
-            this.SalirYGuardar = true;
+            this.SalirYGuardar = false;
             Printer printer = new Printer();
             printer.IsModalPrinter = true;
             printer.modalsPrinters = new List<Printer.modalPrinter>();
@@ -2049,6 +2054,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.fr
                 {
                     frmMensajeUnicoOk frm2 = new frmMensajeUnicoOk(ctrl.Traductor("Frm_Message_Title_Warning"), ctrl.Traductor("Frm_Mensaje_Missing_Parameters_to_Complete")+ " " + string.Format(ctrl.Traductor("frm_Custom_Printer_Head"), "1"), 1, true, false, "");
                     frm2.ShowDialog();
+                    frm2.Dispose();
                 }
             }
 
@@ -2066,6 +2072,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.fr
                 {
                     frmMensajeUnicoOk frm2 = new frmMensajeUnicoOk(ctrl.Traductor("Frm_Message_Title_Warning"), ctrl.Traductor("Frm_Mensaje_Missing_Parameters_to_Complete") + " " + string.Format(ctrl.Traductor("frm_Custom_Printer_Head"), "2"), 1, true, false, "");
                     frm2.ShowDialog();
+                    frm2.Dispose();
                 }
             }
 
@@ -2083,6 +2090,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.fr
                 {
                     frmMensajeUnicoOk frm2 = new frmMensajeUnicoOk(ctrl.Traductor("Frm_Message_Title_Warning"), ctrl.Traductor("Frm_Mensaje_Missing_Parameters_to_Complete") + " " + string.Format(ctrl.Traductor("frm_Custom_Printer_Head"), "3"), 1, true, false, "");
                     frm2.ShowDialog();
+                    frm2.Dispose();
                 }
             }
             if (panel4.Tag.Equals("on"))
@@ -2099,26 +2107,27 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.fr
                 {
                     frmMensajeUnicoOk frm2 = new frmMensajeUnicoOk(ctrl.Traductor("Frm_Message_Title_Warning"), ctrl.Traductor("Frm_Mensaje_Missing_Parameters_to_Complete") + " " + string.Format(ctrl.Traductor("frm_Custom_Printer_Head"), "4"), 1, true, false, "");
                     frm2.ShowDialog();
+                    frm2.Dispose();
                 }
             }
-            // The keys here are the panel positions 0–3.
+            // The keys here are the head IDs.
             Dictionary<int, double> todasAlturas = new Dictionary<int, double>();
 
-            if (panel1.Tag.Equals("on"))
+            if (panel1.Tag.Equals("on") && comprobarValoresPanel(1))
             {
-                todasAlturas.Add(0, Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(cmbAltura1.Text)));
+                todasAlturas.Add(Convert.ToInt16(cmbID1.Text), Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(cmbAltura1.Text)));
             }
-            if (panel2.Tag.Equals("on"))
+            if (panel2.Tag.Equals("on") && comprobarValoresPanel(2))
             {
-                todasAlturas.Add(1, Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(cmbAltura2.Text)));
+                todasAlturas.Add(Convert.ToInt16(cmbID2.Text), Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(cmbAltura2.Text)));
             }
-            if (panel3.Tag.Equals("on"))
+            if (panel3.Tag.Equals("on") && comprobarValoresPanel(3))
             {
-                todasAlturas.Add(2, Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(cmbAltura3.Text)));
+                todasAlturas.Add(Convert.ToInt16(cmbID3.Text), Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(cmbAltura3.Text)));
             }
-            if (panel4.Tag.Equals("on"))
+            if (panel4.Tag.Equals("on") && comprobarValoresPanel(4))
             {
-                todasAlturas.Add(3, Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(cmbAltura4.Text)));
+                todasAlturas.Add(Convert.ToInt16(cmbID4.Text), Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(cmbAltura4.Text)));
             }
             Dictionary<int, double> salidaOrdenada = todasAlturas.OrderBy(x => x.Value).ToDictionary(x => x.Key, x => x.Value);
 
