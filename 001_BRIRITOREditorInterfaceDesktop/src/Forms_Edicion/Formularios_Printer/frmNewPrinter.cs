@@ -990,7 +990,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                                 double larg = -1;
                                 for (int i = 0; i < pprinter.modalsPrinters.Count; i++)
                                 {
-                                    if (pprinter.modalsPrinters[i].altura > larg)
+                                    if (pprinter.modalsPrinters[i].alturaMM > larg)
                                     {
                                         // For the X series the height is taken from the modules'
                                         // alturaMM, in millimetres.
@@ -1033,6 +1033,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             }
             catch (Exception ex)
             {
+                Log.Error(MethodInfo.GetCurrentMethod().ReflectedType.FullName + "." + MethodInfo.GetCurrentMethod().Name + "\n" + ex.ToString());
                 // Any exception while loading a panel, for example a null TYPE, turns the machine
                 // into APLINK and loads that panel instead. pnlContenedor visibility is then left
                 // as it was.
@@ -1137,12 +1138,12 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             if (lstModels.SelectedItems.Count > 0)
             {
                 String modelo = lstModels.SelectedItems[0].Text;
-                // Without a loaded machine the panel takes pprinter.PMAQUINA, so pprinter must be
-                // set on this path.
+                // Without a loaded machine the panel takes pprinter.PMAQUINA, or pMaquina when
+                // there is no pprinter.
                 if (ctrl.machine == null)
                 {
                     pnlSpecialPrinters.Visible = true;
-                    formSpecialHR frmSpecial = new formSpecialHR(ctrl, pprinter.PMAQUINA, modelo);
+                    formSpecialHR frmSpecial = new formSpecialHR(ctrl, pprinter != null ? pprinter.PMAQUINA : pMaquina, modelo);
                     BorrarControlesDelPanelEspecifico();
                     pnlSpecialPrinters.Controls.Add(frmSpecial);
                 }
@@ -1191,9 +1192,11 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
         {
             if (pnlSpecialPrinters.Controls.Count > 0)
             {
-                for (int i = 0; i < pnlSpecialPrinters.Controls.Count; i++)
+                for (int i = pnlSpecialPrinters.Controls.Count - 1; i >= 0; i--)
                 {
+                    System.Windows.Forms.Control control = pnlSpecialPrinters.Controls[i];
                     pnlSpecialPrinters.Controls.RemoveAt(i);
+                    control.Dispose();
                 }
             }
         }
@@ -1232,6 +1235,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
         /// </summary>
         private bool ComprobarCampos()
         {
+            bool salir = true;
             try
             {
                 try
@@ -1242,8 +1246,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                 {
                     frmMensajeUnicoOk frm = new frmMensajeUnicoOk(ctrl.Traductor("Frm_New_Printer_Error"), ctrl.Traductor("Frm_New_Printer_Port_no_numeric"), 1, true);
                     frm.ShowDialog();
+                    salir = false;
                 }
-                bool salir = true;
                 // Lo primero es comprobar si hay mensajes vacios
                 if (this.txtNamePrinter.Text == string.Empty || this.txtNamePrinter.Text == null)
                 {
@@ -1291,7 +1295,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 
                                 }
                             }
-                            else
+                            if (salir)
 
                                 if ((pMaquina.TYPE.ToUpper().Equals("LASER")))
                                 {
@@ -1331,10 +1335,16 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                 }
                 return salir;
             }
-            catch
+            catch (Exception ex)
             {
                 // Any exception, for example a null or non-numeric WIDTH, rejects the input
-                // without a message.
+                // and shows the width message unless a check above has already shown one.
+                Log.Error(MethodInfo.GetCurrentMethod().ReflectedType.FullName + "." + MethodInfo.GetCurrentMethod().Name + "\n" + ex.ToString());
+                if (salir)
+                {
+                    frmMensajeUnicoOk frm = new frmMensajeUnicoOk(ctrl.Traductor("Frm_New_Printer_Error"), ctrl.Traductor("Frm_New_Printer_Width_empty"), 1, true);
+                    frm.ShowDialog();
+                }
                 return false;
             }
         }
@@ -1855,11 +1865,15 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                 e.Graphics.FillRectangle(brushNw, e.Bounds);
                 SolidBrush brush = new SolidBrush(Color.White);
                 e.Graphics.DrawString(e.SubItem.Text, myFont, brush, e.Bounds, format);
+                brushNw.Dispose();
+                brush.Dispose();
             }
             else
             {
                 e.DrawDefault = true;
             }
+            myFont.Dispose();
+            format.Dispose();
         }
 
         private bool CargarParametrosYCrearConfiginiDeLaImpresoraTIJ(Printer p, string rutaFicheroConfiguracion)
@@ -1921,8 +1935,11 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                 }
                 #endregion
             }
-            catch
+            catch (Exception ex)
             {
+                Log.Error(MethodInfo.GetCurrentMethod().ReflectedType.FullName + "." + MethodInfo.GetCurrentMethod().Name + "\n" + ex.ToString());
+                frmMensajeUnicoOk frm = new frmMensajeUnicoOk(ctrl.Traductor("Frm_New_Printer_Error"), ex.Message, 1, true);
+                frm.ShowDialog();
                 return false;
             }
         }
