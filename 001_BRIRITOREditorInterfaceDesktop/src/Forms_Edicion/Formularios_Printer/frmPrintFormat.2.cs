@@ -196,9 +196,11 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                     if (printerTocha.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Externo)
                     {
                         // A printer that throws while its row is built is left out of the list,
-                        // because the catch discards the error.
+                        // and the catch logs the error.
                         try
                         {
+                            this.Invoke((MethodInvoker)delegate
+                            {
                             DataGridViewCellStyle dgvStyle = new DataGridViewCellStyle(dgPrinters.Columns[0].DefaultCellStyle);
                             dgvStyle.Font = new System.Drawing.Font("Arial", 10F, System.Drawing.FontStyle.Regular);
                             dgvStyle.Alignment = DataGridViewContentAlignment.TopLeft;
@@ -211,6 +213,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                                 }
                               
                             }
+
+                            });
 
                             object[] rowform;
                             // Layout: [0] checked, [1] name, [2] IP, [3] head options, [4] status
@@ -263,8 +267,10 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                             rows.Add(rowform);
                             
                         }
-                        catch
+                        catch (Exception ex)
                         {
+                            Log.Error(System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + System.Reflection.MethodBase.GetCurrentMethod().Name
+                             + "\n" + ex.ToString());
                         }
                     }//tipos de impresora
 
@@ -337,6 +343,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             List<object[]> rows = new List<object[]>();
             // Only formats of type "APLINK" are listed.
             List<string> formatos = ctrl.DevolverTodosLosFormatosPorTipo("APLINK");//Devolvemos aplink formats
+            this.Invoke((MethodInvoker)delegate
+            {
             DataGridViewCellStyle dgvStyle = new DataGridViewCellStyle(dgFormats.Columns[0].DefaultCellStyle);
             dgvStyle.Font = new System.Drawing.Font("Arial", 10F, System.Drawing.FontStyle.Regular);
             dgvStyle.Alignment = DataGridViewContentAlignment.TopLeft;
@@ -345,6 +353,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                 dgFormats.Columns[p].HeaderCell.Style = dgvStyle;
                 dgFormats.Columns[p].DefaultCellStyle = dgvStyle;
             }
+            });
             if (formatos != null && formatos.Count > 0)
             {
                 for (int i = 0; i < formatos.Count; i++)

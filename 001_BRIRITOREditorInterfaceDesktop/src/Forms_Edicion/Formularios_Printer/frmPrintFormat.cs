@@ -831,6 +831,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                 // TYPE PRINTER is MODAL
                 if (prt.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Aplink)
                 {
+                    this.Invoke((MethodInvoker)delegate
+                    {
                     DataGridViewCellStyle propChange = new DataGridViewCellStyle(dgPrinters.Columns[0].DefaultCellStyle);
                     propChange.Font = new Font("Arial", 10, FontStyle.Regular);
                     propChange.Alignment = DataGridViewContentAlignment.TopLeft;
@@ -844,6 +846,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                             dgPrinters.Columns[i].DefaultCellStyle = propChange;
                         }
                     }
+                    });
                     object[] temp = new object[7];
                     temp[0] = false;
                     temp[1] = prt.PRINTER_NAME.ToString();
