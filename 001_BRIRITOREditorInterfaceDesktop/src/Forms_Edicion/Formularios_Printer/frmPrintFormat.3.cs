@@ -80,6 +80,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                         // dialog is closed.
                         frmMensajeUnicoOk mensajePrint = new frmMensajeUnicoOk(ctrl.Traductor("Frm_Message_Title_Warning"), print_msg, 3, true, false, "", 0);
                         mensajePrint.ShowDialog();
+                        mensajePrint.Dispose();
                     }
 
                     if (printSheetSizeLow)
@@ -149,6 +150,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                         {
                             frmMensajeUnicoOk mensaje = new frmMensajeUnicoOk(ctrl.Traductor("Frm_Message_Title_Error"), ctrl.Traductor("Frm_Print_Error_FTP"), 2, true);
                             mensaje.ShowDialog();
+                            mensaje.Dispose();
                             Close();
                         }
                     }
@@ -162,6 +164,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             {
                 frmMensajeUnicoOk mensaje = new frmMensajeUnicoOk(ctrl.Traductor("Frm_Message_Title_Error"), ctrl.Traductor("Frm_Print_Error_FTP"), 2, true);
                 mensaje.ShowDialog();
+                mensaje.Dispose();
             }
         }
 #region "Metodos versiones nuevas"
@@ -209,6 +212,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                     }
                 }
 
+                rk?.Close();
+                rkUser?.Close();
                 return fileNames.ToArray();
             }
 
