@@ -10,6 +10,7 @@ using BRIRITOR.Editor.Domain;
 using BRIRITOR.Editor.Domain.Barcodes;
 using BRIRITOR.Editor.Interface.Desktop;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes.GS1_128_Asistent;
+using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.External_Datasources;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
 using BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties;
@@ -247,6 +248,48 @@ namespace BRIRITOR.Tests
                     Llamar(form, "Abrir", "C:/BRIRITOR/FORMAT/girado.ubf");
                     Click(form, "mnuFileSave_Click"); // File > Save
                     Assert.Equal(antes, PosicionX("C:/BRIRITOR/FORMAT/girado.ubf"));
+                }
+                finally
+                {
+                    form.Dispose();
+                }
+            }
+        }
+
+        /// <summary>
+        /// A label 17 high opened on a printer that is no LCX17, with no LCX17 to pick: the printer
+        /// list is shown once and the open ends, as for the MRX 1435 labels, rather than asking again.
+        /// </summary>
+        [Fact]
+        public void A_label_for_an_LCX17_opened_on_another_printer_asks_for_the_printer_once()
+        {
+            int listas = 0;
+            FormMain form = null;
+            using (ProgramFolder carpeta = new ProgramFolder())
+            using (Impresora(carpeta))
+            using (Dialogos("alto17", f =>
+            {
+                if (!(f is frmSelectExistingPrinter)) return false;
+                if (++listas > 3) form.ctrl.machine.PMAQUINA.NAME = "LCX17"; // past three lists, a failure rather than a hang
+                f.Close();
+                return true;
+            }))
+            {
+                form = new FormMain("English", "");
+                try
+                {
+                    form.getForm().Show();
+                    Pantalla.EsperarBienvenida();
+                    TextLiteralAplink texto = (TextLiteralAplink)form.ctrl.CrearObjetoFixedText();
+                    texto.text = "LOTE"; texto.fuente = "DejaVu Sans"; texto.tamano = 10; texto.PositionX = 5; texto.PositionY = 5;
+                    long id = -1;
+                    Dibujar(form.ctrl, texto, ctrlPrincipal.FieldTypes.FixedText, ref id);
+                    string alto = form.ctrl.machine.PMAQUINA.HEIGHT;
+                    form.ctrl.machine.PMAQUINA.HEIGHT = "17"; // the label as an LCX17 saves it
+                    Assert.True(form.ctrl.GuardarUbf("alto17.ubf", 50, 17, form.ctrl.machine.PMAQUINA.TYPE, true, form.ctrl.machine, true, false));
+                    form.ctrl.machine.PMAQUINA.HEIGHT = alto;
+                    Llamar(form, "Abrir", "C:/BRIRITOR/FORMAT/alto17.ubf");
+                    Assert.Equal(1, listas);
                 }
                 finally
                 {
