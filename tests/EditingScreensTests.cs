@@ -257,6 +257,39 @@ namespace BRIRITOR.Tests
         }
 
         /// <summary>
+        /// A text of a data-source column whose name has a space (the object named with an
+        /// underscore, as the tree's name turns into an object name) stays on the label when the
+        /// canvas repaints its data-source objects, and is not taken for a lost column.
+        /// </summary>
+        [Fact]
+        public void A_text_of_a_data_source_column_with_a_space_stays_on_the_label_when_repainted()
+        {
+            using (ProgramFolder carpeta = new ProgramFolder())
+            using (Impresora(carpeta))
+            {
+                FormMain form = new FormMain("English", "");
+                try
+                {
+                    form.getForm().Show();
+                    Pantalla.EsperarBienvenida();
+                    TextLiteralAplink texto = (TextLiteralAplink)form.ctrl.CrearObjetoFixedText();
+                    texto.Name = "Fecha_caducidad"; texto.text = "2027-01"; texto.fuente = "DejaVu Sans"; texto.tamano = 10; texto.Alignment = "1";
+                    long id = -1;
+                    Bitmap dibujo = Dibujar(form.ctrl, texto, ctrlPrincipal.FieldTypes.FixedText, ref id);
+                    Campo<GenericCanvas.BriritorCanvas>(form, "canvas").AddItem(id, dibujo, 5, 5, texto.Alignment, texto.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.FixedText);
+                    Campo<TreeView>(form, "treeDataSources").Nodes.Add("Fecha caducidad"); // the column, as the tree shows it
+                    Assert.Empty(SinMensajes(() => Llamar(form, "refrescarObjetosDelCanvasColorExternalDataSources")));
+                    BaseObject enLaEtiqueta = form.ctrl.getColeccionDeObjetos().getObjectCollection().Single(o => o.Name == "Fecha_caducidad");
+                    Assert.False(enLaEtiqueta.EsDeExternalDatasourcePerdidaLAConexion);
+                }
+                finally
+                {
+                    form.Dispose();
+                }
+            }
+        }
+
+        /// <summary>
         /// A label 17 high opened on a printer that is no LCX17, with no LCX17 to pick: the printer
         /// list is shown once and the open ends, as for the MRX 1435 labels, rather than asking again.
         /// </summary>
