@@ -648,6 +648,70 @@ namespace BRIRITOR.Tests
             }
         }
 
+        /// <summary>
+        /// Print with a sheet connected (FormMain.41): the row picked is written into the objects
+        /// bound to its columns, and none is lost on the way: not a frame named like a column,
+        /// nor a date whose offset cell is empty.
+        /// </summary>
+        [Fact]
+        public void The_row_picked_to_print_leaves_a_frame_named_like_a_column_and_a_date_with_an_empty_offset_on_the_label()
+        {
+            using (ProgramFolder carpeta = new ProgramFolder())
+            using (Impresora(carpeta))
+            using (Dialogos("operarios", f =>
+            {
+                if (!(f is frmSeleccionarFilaAImprimirEImprimir)) return false;
+                DataGridView registros = Buscar<DataGridView>(f, "dgRegistros");
+                registros.ClearSelection();
+                registros.Rows[0].Selected = true;
+                Click(f, "picAccept_Click");
+                return true;
+            }))
+            {
+                string csv = Path.Combine(carpeta.Root, "operarios.csv");
+                File.WriteAllText(csv, "Operario;Dias\r\nANA;\r\nLUIS;5\r\n");
+                FormMain form = new FormMain("English", "");
+                try
+                {
+                    form.getForm().Show();
+                    Pantalla.EsperarBienvenida();
+                    // The CSV connection as in the test above, then the canvas told of it as
+                    // Data sources > Select connection does (FormMain.39).
+                    File.WriteAllText("C:/BRIRITOR/CONNECTIONS/Operarios.txt", "csv\r\n" + form.ctrl.EncriptarUnaPalabra("") + "\r\n"
+                        + form.ctrl.EncriptarUnaPalabra("Nothing special") + "\r\n" + csv + "\r\n");
+                    frmSeleccionarConexionExistente conexiones = new frmSeleccionarConexionExistente(form.ctrl);
+                    DataGridView grid = Campo<DataGridView>(conexiones, "dgConnections");
+                    Llamar(conexiones, "dgConnections_CellClick", grid, new DataGridViewCellEventArgs(0, grid.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[0].Value == "Operarios").Index));
+                    Click(conexiones, "picAccept_Click");
+                    frmSeleccionarHoja_Table_Existentecs hojas = new frmSeleccionarHoja_Table_Existentecs(form.ctrl, conexiones.listHojas_Tables);
+                    Click(hojas, "picAccept_Click");
+                    form.dtsExternalVariables = hojas.dtsExternalVariables;
+                    GenericCanvas.BriritorCanvas canvas = Campo<GenericCanvas.BriritorCanvas>(form, "canvas");
+                    canvas.dataBaseConnection = "Operarios";
+                    canvas.dataBaseConnectionHojaSeleccionada = form.dtsExternalVariables.Tables[0].TableName;
+
+                    FrameAplink marco = (FrameAplink)form.ctrl.CrearObjetoRecuadro();
+                    marco.Name = "Operario"; marco.FrameWidth = 20; marco.FrameHeight = 8; marco.LineWidth = 1;
+                    TextDateTimeAplink fecha = (TextDateTimeAplink)form.ctrl.CrearObjetoData();
+                    fecha.Name = "Caducidad"; fecha.text = "01/01/26"; fecha.FormatoFecha = "dd/MM/yy"; fecha.UnidadCaducidad = "3"; // days
+                    fecha.EsDeExternalDatasource = true; fecha.NombreDelCampooffsetCaducidadExternalDatasoruce = "Dias";
+                    long id = -1;
+                    Dibujar(form.ctrl, marco, ctrlPrincipal.FieldTypes.Frame, ref id);
+                    id = -1;
+                    Dibujar(form.ctrl, fecha, ctrlPrincipal.FieldTypes.Datetime, ref id);
+
+                    Assert.True((bool)Llamar(form, "MirarSiEsUnaConexion"));
+                    List<BaseObject> objetos = form.ctrl.ColeccionDeObjetos.getObjectCollection();
+                    Assert.Single(objetos.OfType<FrameAplink>());
+                    Assert.Equal("01/01/26", objetos.OfType<TextDateTimeAplink>().Single().text);
+                }
+                finally
+                {
+                    form.Dispose();
+                }
+            }
+        }
+
         [Fact]
         public void Message_boxes_return_the_answer_clicked()
         {
