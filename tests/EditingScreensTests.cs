@@ -405,6 +405,70 @@ namespace BRIRITOR.Tests
             }
         }
 
+        /// <summary>Adds the fixed data of one AI in the wizard, its check digit switch turned on when asked.</summary>
+        private static void AnadirFijo(frmGS1Wizard wizard, string ia, string datos, bool digitoDeControl)
+        {
+            ListView ias = Buscar<ListView>(wizard, "lstIAS");
+            ias.SelectedItems.Clear();
+            ias.Items.Cast<ListViewItem>().First(i => i.Text.StartsWith(ia)).Selected = true;
+            Assert.Empty(SinMensajes(() =>
+            {
+                Pulsar(Buscar<Control>(wizard, "picIAS"));
+                Pulsar(Buscar<Control>(wizard, "picFixed"));
+                if (digitoDeControl) Pulsar(Buscar<Control>(wizard, "picCheckDigit"));
+                Buscar<TextBox>(wizard, "txtDatosFixed").Text = datos;
+                Pulsar(Buscar<Control>(wizard, "picAddFixed"));
+            }));
+        }
+
+        [Fact]
+        public void GS1_wizard_with_the_check_digit_on_completes_a_GTIN_typed_without_it_and_keeps_one_typed_with_it()
+        {
+            using (new ProgramFolder())
+            {
+                ctrlPrincipal ctrl = Controlador();
+                foreach (string gtin in new[] { "0950110153000", "09501101530003" })
+                {
+                    using (frmGS1Wizard wizard = new frmGS1Wizard(ctrl, Symbology.GS1_128, null, false))
+                    {
+                        wizard.Show();
+                        AnadirFijo(wizard, "(01)", gtin, true);
+                        Pulsar(Buscar<Control>(wizard, "picAccept"));
+                        BarcodeFormulaAplink codigo = wizard.getObjetoBarcode();
+                        Assert.Equal("\"(01)09501101530003\"", codigo.FormulaName);
+                        Assert.Equal("(01)09501101530003", codigo.code);
+                    }
+                }
+            }
+        }
+
+        [Fact]
+        public void GS1_wizard_cancelled_on_an_existing_barcode_leaves_its_parts_as_they_were()
+        {
+            using (new ProgramFolder())
+            {
+                ctrlPrincipal ctrl = Controlador();
+                BarcodeFormulaAplink codigo;
+                using (frmGS1Wizard wizard = new frmGS1Wizard(ctrl, Symbology.GS1_128, null, false))
+                {
+                    wizard.Show();
+                    AnadirFijo(wizard, "(01)", "0950110153000", true);
+                    Pulsar(Buscar<Control>(wizard, "picAccept"));
+                    codigo = wizard.getObjetoBarcode();
+                }
+                // As the barcode panel reopens it: a part added, then Cancel.
+                using (frmGS1Wizard wizard = new frmGS1Wizard(ctrl, Symbology.GS1_128, codigo, true))
+                {
+                    wizard.Show();
+                    AnadirFijo(wizard, "(10)", "LOT1", false);
+                    Pulsar(Buscar<Control>(wizard, "picCancel"));
+                    Assert.False(wizard.SalirYGuardar);
+                }
+                Assert.Equal(new[] { "(01)" }, codigo.diccodigoMasterGS1.Keys);
+                Assert.Equal(new[] { "(01)" }, codigo.dicformulaCreadaGS1.Keys);
+            }
+        }
+
         /// <summary>The printer of the run's printers.xml, as start.sh starts it: the main window polls it.</summary>
         private static StandIn Impresora(ProgramFolder carpeta)
         {
