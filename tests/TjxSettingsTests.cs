@@ -127,6 +127,33 @@ namespace BRIRITOR.Tests
         }
 
         /// <summary>
+        /// The line and lamp tabs, left unchanged, send back the printer's own values: a speed of
+        /// 15.5 (155 in tenths) and a lamp offset of 0.
+        /// </summary>
+        [Fact]
+        public void AdvancedSettings_LineAndLampTabsLeftUnchanged_SendThePrintersValuesBack()
+        {
+            ConImpresoraTJX((panel, dir) =>
+            {
+                File.WriteAllText(Path.Combine(dir, "TJX", "config.new"), "[lamp]\ndistance=100\noffset=0\n[basetime]\nmode=0\nspeed=155\n");
+                ConDialogos(() =>
+                {
+                    var abierto = Application.OpenForms.OfType<frmAdvancedContainer>().FirstOrDefault(f => f.Visible);
+                    if (abierto == null) return false;
+                    // The line tab, then the lamp tab (leaving the line tab saves it), then Accept.
+                    Campo<TabControl>(abierto, "TabControl").SelectedIndex = 1;
+                    Campo<TabControl>(abierto, "TabControl").SelectedIndex = 3;
+                    abierto.BeginInvoke((Action)(() => Click(abierto, "picAccept_Click")));
+                    return true;
+                }, () => Click(panel, "picAdvancedSettings_Click"));
+
+                string enviado = File.ReadAllText(Path.Combine(dir, "TJX", "config.new")).Replace("\r", "");
+                Assert.Contains("\nspeed=155\n", enviado);
+                Assert.Contains("\noffset=0\n", enviado);
+            });
+        }
+
+        /// <summary>
         /// The cartridge tab reads the printer's error list and cartridge (pnlCartridge.cargarPanel)
         /// and shows the cartridge's batch and expiry date.
         /// </summary>
