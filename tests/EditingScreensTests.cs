@@ -776,6 +776,94 @@ namespace BRIRITOR.Tests
             }
         }
 
+        /// <summary>
+        /// An image dragged from the data-source tree (a file outside the program's image folders)
+        /// and dropped on the label (mnuitemImage_click): one wider than the label is scaled down
+        /// to fit it, its stored size is the picture's, and a one-colour BMP keeps its picture.
+        /// </summary>
+        [Fact]
+        public void An_image_dropped_from_a_data_source_fits_the_label_and_keeps_its_picture()
+        {
+            using (ProgramFolder carpeta = new ProgramFolder())
+            using (Impresora(carpeta))
+            using (Dialogos("imagen"))
+            {
+                string grande = Path.Combine(carpeta.Root, "grande.png"), mono = Path.Combine(carpeta.Root, "mono.bmp");
+                using (Bitmap b = new Bitmap(3000, 300))
+                {
+                    using (Graphics g = Graphics.FromImage(b)) g.Clear(Color.Red);
+                    b.Save(grande, System.Drawing.Imaging.ImageFormat.Png);
+                }
+                using (Bitmap b = new Bitmap(64, 32, System.Drawing.Imaging.PixelFormat.Format1bppIndexed)) b.Save(mono, System.Drawing.Imaging.ImageFormat.Bmp);
+                FormMain form = new FormMain("English", "");
+                try
+                {
+                    form.getForm().Show();
+                    Pantalla.EsperarBienvenida();
+                    foreach (string imagen in new[] { grande, mono })
+                    {
+                        if (imagen == mono) // Tools > Options: image processing None, for the one-colour BMP
+                        {
+                            string opciones = Path.Combine(carpeta.Profile, "Configuration.xml");
+                            File.WriteAllText(opciones, File.ReadAllText(opciones).Replace(">FloydSteinberg<", ">None<"));
+                        }
+                        form.nombreArrastradoDesdeElArbolDelDAtaSources = "Logo";
+                        form.valorArrastradoDesdeElArbolDelDAtaSources = imagen;
+                        form.posicionArrastradoDesdeElArbolDelDAtaSources = "450,250";
+                        Click(form, "mnuitemImage_click");
+                    }
+                    List<ImageAplink> imagenes = form.ctrl.getColeccionDeObjetos().getObjectCollection().OfType<ImageAplink>().ToList();
+                    Assert.Equal(2, imagenes.Count);
+                    double anchoEtiqueta = Campo<GenericCanvas.BriritorCanvas>(form, "canvas").intCanvasWidthMilimeters;
+                    foreach (ImageAplink imagen in imagenes)
+                    {
+                        Bitmap dibujo = form.ctrl.getColeccionDeObjetos().getBitmap(imagen.intIdOrden);
+                        Assert.True(dibujo.Width * 25.4 / 102.25 <= anchoEtiqueta + 1, dibujo.Width + " px on " + anchoEtiqueta + " mm");
+                        Assert.Equal(dibujo.Width, imagen.ImgWidth);
+                        Assert.Equal(dibujo.Height, imagen.ImgHeight);
+                    }
+                }
+                finally
+                {
+                    form.Dispose();
+                }
+            }
+        }
+
+        /// <summary>
+        /// A multi-line fixed text laid out again for its box (SepararLineas2, as a resize of the
+        /// box does) keeps its text and adds no empty line.
+        /// </summary>
+        [Fact]
+        public void A_multiline_text_wrapped_to_its_box_keeps_its_text_in_lines_that_are_not_empty()
+        {
+            using (ProgramFolder carpeta = new ProgramFolder())
+            using (Impresora(carpeta))
+            using (Dialogos("multilinea"))
+            {
+                FormMain form = new FormMain("English", "");
+                try
+                {
+                    form.getForm().Show();
+                    Pantalla.EsperarBienvenida();
+                    TextLiteralAplink texto = (TextLiteralAplink)form.ctrl.CrearObjetoFixedText();
+                    texto.text = "LOT 2024 BESTBEFOREENDOFDECEMBER 31/12"; texto.fuente = "DejaVu Sans"; texto.tamano = 10;
+                    texto.Multilinea = true;
+                    texto.Multilinea_Ancho = TextRenderer.MeasureText("EXPIRY DA\r\n", form.ctrl.TraerFuenteDelObjetoBMP(0, texto)).Width;
+                    string[] lineas = ((string)Llamar(form, "SepararLineas2", texto)).Split(new[] { form.ctrl.espacioMultilinea }, StringSplitOptions.None);
+                    Assert.Equal("", lineas.Last());
+                    lineas = lineas.Take(lineas.Length - 1).ToArray();
+                    Assert.True(lineas.Length > 2, string.Join("|", lineas));
+                    Assert.Equal(texto.text, string.Concat(lineas));
+                    Assert.DoesNotContain(lineas, l => l.Trim().Length == 0);
+                }
+                finally
+                {
+                    form.Dispose();
+                }
+            }
+        }
+
         [Fact]
         public void Message_boxes_return_the_answer_clicked()
         {
