@@ -342,9 +342,10 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                         default:
                                             if (!(objeto is ImageAplink))
                                             {
-                                                long intID6 = ctrl.addListObject(objeto, CreateGraphics(), (ctrlPrincipal.FieldTypes)Enum.Parse(typeof(ctrlPrincipal.FieldTypes), getTipoSegunObjeto(objeto).ToString()), true);
+                                                GenericCanvas.CanvasItem.FieldTypes tipo6 = getTipoSegunObjeto(objeto);
+                                                long intID6 = ctrl.addListObject(objeto, CreateGraphics(), (ctrlPrincipal.FieldTypes)Enum.Parse(typeof(ctrlPrincipal.FieldTypes), tipo6.ToString()), true);
                                                 Bitmap image6 = ctrl.getListObjectsBitmap(intID6, null);
-                                                canvas.AddItem(intID6, image6, Convert.ToSingle(objeto.PositionX), Convert.ToSingle(objeto.PositionY), objeto.Alignment, objeto.Rotation.ToString(), getTipoSegunObjeto(objeto), false, false, false);
+                                                canvas.AddItem(intID6, image6, Convert.ToSingle(objeto.PositionX), Convert.ToSingle(objeto.PositionY), objeto.Alignment, objeto.Rotation.ToString(), tipo6, false, false, false);
                                                 canvas.UnselectAllItems();
                                             }
                                             break;

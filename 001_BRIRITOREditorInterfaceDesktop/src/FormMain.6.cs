@@ -437,12 +437,6 @@ namespace BRIRITOR.Editor.Interface.Desktop
             Bitmap bmp_redimensionada = new Bitmap(bmpRetocarImagen);
             if (flag == 1)
             {
-                Size size;
-
-                size = new Size(Convert.ToInt32(ctrl.MilimetersToPixel180(imagenAnchoMilimeters)), Convert.ToInt32(ctrl.MilimetersToPixel180(imagenAltoMilimeters)));
-
-                bmp_redimensionada = new Bitmap(bmpRetocarImagen, size);
-
                 double canvasWidth_asMilimeters = canvas.intCanvasWidthMilimeters;
                 double canvasHeight_asMilimeters = canvas.intCanvasHeightMilimeters;
 

@@ -929,13 +929,11 @@ public class pnlBarcodeAdvanced : UserControl {
       }
       else {
         if (char.IsNumber(e.KeyChar) && ((TextBoxCustomize) sender).Text != string.Empty) {
-          int valorActual = 1;
           try {
-            valorActual = Convert.ToInt32(((TextBoxCustomize) sender).Text);
+            Convert.ToInt32(((TextBoxCustomize) sender).Text);
           }
           catch {
             ((TextBoxCustomize) sender).Text = "1";
-            valorActual = Convert.ToInt32(((TextBoxCustomize) sender).Text);
           }
           TextBoxCustomize caja = (TextBoxCustomize) sender;
           int nuevoValor = Convert.ToInt32(caja.Text.Remove(caja.SelectionStart, caja.SelectionLength).Insert(caja.SelectionStart, e.KeyChar.ToString()));
