@@ -711,8 +711,12 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                     this.Close();
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                Log.Error(MethodBase.GetCurrentMethod().ReflectedType.FullName + "."
+                     + System.Reflection.MethodBase.GetCurrentMethod().Name + "\n" + ex.ToString());
+
+                new frmMensajeUnicoOk(ctrl.Traductor("Frm_Message_Title_Error"), ctrl.Traductor("Frm_Error_Process_Printing"), 1, true, false, "", 0, "").ShowDialog();
                 return false;
             }
 
@@ -1096,10 +1100,10 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                                 string nombreTTF = "ARIAL";
                                 if (listaDeFuentes != null)
                                 {
-                                    // A face missing from listaDeFuentes throws
-                                    // KeyNotFoundException. The method's catch then returns false
-                                    // and the remaining objects are skipped.
-                                    nombreTTF = listaDeFuentes[obj.fuente];
+                                    // A face missing from listaDeFuentes gets no TTF name, so,
+                                    // like a face whose TTF is missing, only its object gets no
+                                    // font file.
+                                    listaDeFuentes.TryGetValue(obj.fuente, out nombreTTF);
                                 }
 
                                 // A face whose TTF is not in the system Fonts folder under that
@@ -1114,6 +1118,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                                     System.Drawing.Font fuenteActual = ctrl.TraerFuenteDelObjetoBMP(ctrlPrincipal.FieldTypes.FixedText, obj);
                                     
                                     float rotulo = graphics.MeasureString(text, fuenteActual).Width;
+                                    graphics.Dispose();
 
                                     bool bolBadCoding = false;
                                     bool caracolChars = ctrl.verSiHayQueCrearElMapa(text, out bolBadCoding);
@@ -1196,7 +1201,11 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                         else if (ListaObjetosFormato[i] is TextLiteralAplink)
                         {
 
-                            System.Drawing.Bitmap imagenBmp = ctrl.getObjetoTextocomoBitmap(this.CreateGraphics(), (TextObject)ListaObjetosFormato[i]);
+                            System.Drawing.Bitmap imagenBmp;
+                            using (System.Drawing.Graphics graphicsLiteral = this.CreateGraphics())
+                            {
+                                imagenBmp = ctrl.getObjetoTextocomoBitmap(graphicsLiteral, (TextObject)ListaObjetosFormato[i]);
+                            }
 
                             DateTime now = DateTime.Now;
 
@@ -1299,8 +1308,10 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                 Refresh();
 
             }
-            catch(Exception )
+            catch(Exception ex)
             {
+                Log.Error(MethodBase.GetCurrentMethod().ReflectedType.FullName + "."
+                     + System.Reflection.MethodBase.GetCurrentMethod().Name + "\n" + ex.ToString());
                 return false; 
             }
 
@@ -1321,13 +1332,13 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             }
             else
             {
-                int z = c.instancia.RecuperarFicheroRutasCompletas(ctrl.machine.PRINTER_IP, "C:\\BRIRITOR\\CONFIGURATION\\FormatsIndexTJX.ini", "0:/FormatsIndexTJX.ini");
+                int z = c.instancia.RecuperarFicheroRutasCompletas(p.PRINTER_IP, "C:\\BRIRITOR\\CONFIGURATION\\FormatsIndexTJX.ini", "0:/FormatsIndexTJX.ini");
 
                 // The download is retried once, and the index is rebuilt and uploaded only after a
                 // successful download.
                 if (z != 0)
                 {
-                    z = c.instancia.RecuperarFicheroRutasCompletas(ctrl.machine.PRINTER_IP, "C:\\BRIRITOR\\CONFIGURATION\\FormatsIndexTJX.ini", "0:/FormatsIndexTJX.ini");
+                    z = c.instancia.RecuperarFicheroRutasCompletas(p.PRINTER_IP, "C:\\BRIRITOR\\CONFIGURATION\\FormatsIndexTJX.ini", "0:/FormatsIndexTJX.ini");
                 }
 
                 if (z == 0)
@@ -1336,7 +1347,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 
                     if (ok)
                     {
-                        z = c.instancia.EnviarFicheroRutasCompletas(ctrl.machine.PRINTER_IP, "C:\\BRIRITOR\\CONFIGURATION\\FormatsIndexTJX.ini", "0:\\FormatsIndexTJX.ini");
+                        z = c.instancia.EnviarFicheroRutasCompletas(p.PRINTER_IP, "C:\\BRIRITOR\\CONFIGURATION\\FormatsIndexTJX.ini", "0:\\FormatsIndexTJX.ini");
                     }
 
                 }
@@ -1817,6 +1828,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 
                         System.Drawing.Bitmap bmp_ = new Bitmap(imagen2, width, height);
 
+                        imagen2.Dispose();
+
                         bmp_.Save("C:/BRIRITOR/IMAGES/imagenTIJTmp.bmp", System.Drawing.Imaging.ImageFormat.Bmp);
 
                         bmp_.Dispose();
@@ -1837,8 +1850,10 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                         }
                         c.instancia.EnviarFicheroRutasCompletas(p.PRINTER_IP, "C:/BRIRITOR/IMAGES/imagenTIJTmpRotateEnvio.bmp", aux);
                     }
-                    catch
+                    catch (Exception exe)
                     {
+                        Log.Error(MethodBase.GetCurrentMethod().ReflectedType.FullName + "."
+                                  + System.Reflection.MethodBase.GetCurrentMethod().Name + "\n" + exe.ToString());
                     }
                 }
                 else if (coleccion[i] is BarcodeFormulaAplink)
