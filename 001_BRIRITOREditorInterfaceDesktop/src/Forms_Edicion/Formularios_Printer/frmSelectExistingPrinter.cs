@@ -73,6 +73,9 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             }
             else
             {
+                object[] _attr = Assembly.GetExecutingAssembly().GetCustomAttributes(typeof(AssemblyProductAttribute), false);
+                string sProgramaAsociado = _attr.Length == 0 ? Assembly.GetEntryAssembly().GetName().Name : ((AssemblyProductAttribute)_attr[0]).Product;
+                this.listaImpresoras = new LecturaEscriturArchivoPrintersXML().Load(sProgramaAsociado);
                 CargarImpresoras();
             }
             ConfigurarIdiomasDeLaPantalla();
@@ -128,7 +131,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             var LEC = new LecturaEscrituraFicheroConfiguacionVersionEscritorio((ruta + "\\" + sProgramaAsociado.ToString()));
             string impresoraSeleccionada = LEC.getIDImpresoraSeleccionada();
 
-            if (listaImpresoras.listPrinters.Count > 0)
+            if (listaImpresoras != null && listaImpresoras.listPrinters.Count > 0)
             {
                 for (int i = 0; i < listaImpresoras.listPrinters.Count; i++)
                 {
@@ -140,6 +143,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                         // another printer is picked in its place. The result can be an empty
                         // string.
                         impresoraSeleccionada = cambiaripresoraSeleccionada();
+                        break;
                     }
                 }
             }
@@ -655,6 +659,9 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                 SolidBrush fontBrush = new SolidBrush(Color.White);//Color textos de la fila
 
                 e.Graphics.DrawString(e.SubItem.Text, font, fontBrush, e.Bounds, stringFormat);
+                fontBrush.Dispose();
+                borderPen.Dispose();
+                backBrush.Dispose();
             }
             else
             {
@@ -662,6 +669,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                 // item colours show.
                 e.DrawDefault = true;
             }
+            font.Dispose();
+            stringFormat.Dispose();
         }
 
         /// <summary>
