@@ -79,10 +79,12 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.pn
             drNewFila = dtsTable.NewRow();
             drNewFila[0] = "250";
             drNewFila[1] = "175";
+            dtsTable.Rows.Add(drNewFila);
             //Galvo
             drNewFila = dtsTable.NewRow();
             drNewFila[0] = "340";
             drNewFila[1] = "210";
+            dtsTable.Rows.Add(drNewFila);
             drNewFila = dtsTable.NewRow();            
             drNewFila[0] = "360";
             drNewFila[1] = "250";
@@ -98,9 +100,11 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.pn
             drNewFila = dtsTable.NewRow();            
             drNewFila[0] = "445";
             drNewFila[1] = "314";
+            dtsTable.Rows.Add(drNewFila);
             drNewFila = dtsTable.NewRow();            
             drNewFila[0] = "482";
             drNewFila[1] = "340";
+            dtsTable.Rows.Add(drNewFila);
             drNewFila = dtsTable.NewRow();            
             drNewFila[0] = "520";
             drNewFila[1] = "366";
