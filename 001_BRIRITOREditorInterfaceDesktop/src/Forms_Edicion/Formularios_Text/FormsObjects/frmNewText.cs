@@ -97,7 +97,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.Forms
                 pText = txtValueText.Text;
 
                 //Validacion carecter no soportado
-                bool soporta = false;
+                bool soporta = true;
                 char chrNoSoportado = ' ';
                 for (int i = 0; i < pText.Length; i++)
                 {
@@ -116,8 +116,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.Forms
                                         string nombreFuente = ctrl.configuracion.getFuenteGuardada();
                                         float tamañoFuente = Convert.ToSingle(ctrl.configuracion.getSizeFuenteGuardada());
 
-                                        Font fuenteGuardadaPorUsuario = new Font(nombreFuente, tamañoFuente);
-                                        soporta = ctrl.FuenteSoportaEsteCaracter(pText[i], fuenteGuardadaPorUsuario);
+                                        using (Font fuenteGuardadaPorUsuario = new Font(nombreFuente, tamañoFuente))
+                                            soporta = ctrl.FuenteSoportaEsteCaracter(pText[i], fuenteGuardadaPorUsuario);
                                     }
                                     catch
                                     {
