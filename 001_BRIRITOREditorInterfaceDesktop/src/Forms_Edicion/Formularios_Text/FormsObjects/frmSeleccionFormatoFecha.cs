@@ -216,11 +216,16 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.Forms
                 e.Graphics.FillRectangle(backBrush, e.Bounds);
                 SolidBrush blueBrush = new SolidBrush(Color.White);
                 e.Graphics.DrawString(e.SubItem.Text, font, blueBrush, e.Bounds, drawformat);
+                blueBrush.Dispose();
+                borderPen.Dispose();
+                backBrush.Dispose();
             }
             else
             {
                 e.DrawDefault = true;
             }
+            font.Dispose();
+            drawformat.Dispose();
         }
 
        
