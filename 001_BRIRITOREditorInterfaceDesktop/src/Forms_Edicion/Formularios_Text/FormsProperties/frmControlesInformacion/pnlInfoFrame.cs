@@ -168,13 +168,13 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.Forms
                 if (pFrameHeight == 0)
                 {
                     pFrameHeight = 50;
-                    this.txtValueFrameHeight.Text = "15";
+                    this.txtValueFrameHeight.Text = pFrameHeight.ToString();
 
                 }
                 if (pFrameWidth == 0)
                 {
                     pFrameWidth = 50;
-                    this.txtValueFrameWidth.Text = "15";
+                    this.txtValueFrameWidth.Text = pFrameWidth.ToString();
                 }
 
                 frmMensajeUnicoOk msj = null;
@@ -189,7 +189,6 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.Forms
                 if (pFrameHeight <= 0)
                 {
                     msj = new frmMensajeUnicoOk(ctrl.Traductor("Frm_Prop_Frame_ERRORS"), ctrl.Traductor("Frm_Prop_Frame_Error_Conversion"), 1); //  "Error al convertir el alto. El alto será 1"
-                    msj.ShowDialog();
                     pFrameHeight = 1;
                 }
                 if (pFrameWidth <= 0)
