@@ -59,9 +59,11 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.Forms
             txtNombreImagen.Text = objImg.Name;
             // Path.GetFullPath throws on an empty label, which is what is left when no folder was
             // resolved.
-            objImg.pathSelected = Path.GetFullPath(lblValueRuta.Text);
+            if (!String.IsNullOrEmpty(lblValueRuta.Text))
+                objImg.pathSelected = Path.GetFullPath(lblValueRuta.Text);
             ImagenVariable(objImg);
-            PasarParametrosAOtroPanel();
+            if (!String.IsNullOrEmpty(lblValueRuta.Text))
+                PasarParametrosAOtroPanel();
             primeraCarga = false;
             
         }
@@ -161,10 +163,10 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.Forms
                         // Last character of the file name without its extension; names of two
                         // characters or fewer never reach this line.
                         string substring = (String)nuevaImagen.Substring(nuevaImagen.Length - 1, 1);
-                        // Exact string comparison: the same folder written with backslashes or
-                        // without the trailing slash takes the else branch and keeps files ending
-                        // in d or t.
-                        if (ruta.Equals(@"C:/BRIRITOR/IMAGES/"))
+                        // Compared as full paths ignoring letter case and the trailing slash, so
+                        // the same folder written with backslashes or without the trailing slash
+                        // also drops files ending in d or t.
+                        if (String.Equals(Path.GetFullPath(ruta).TrimEnd('\\', '/'), Path.GetFullPath(@"C:/BRIRITOR/IMAGES/").TrimEnd('\\', '/'), StringComparison.OrdinalIgnoreCase))
                         {
                             if (!substring.Equals("d") && !substring.Equals("t") && !Path.GetExtension(myFiles[i]).ToLower().Equals(".gif"))
                             {
@@ -950,7 +952,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.Forms
                 FileInfo info = new FileInfo((string)ruta);
                 if (info != null)
                 {
-                    Bitmap bmp = new Bitmap((string)ruta);
+                    using (Bitmap bmp = new Bitmap((string)ruta))
                     if (bmp != null)
                     {
                         if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Aplink)
@@ -995,13 +997,14 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.Forms
             lblWidthImageMM.Visible = ver;
         }
         /// <summary>
-        /// A name label reading "Name" is taken as no image chosen. Otherwise the stored path is
+        /// A name label reading "Name" or its translation, or an empty image name, is taken as no
+        /// image chosen. Otherwise the stored path is
         /// folder text and file name joined by Path.Combine, e.g. C:\Imgs and logo.png give C:\Imgs\logo.png.
         /// </summary>
         public void guardarEnPropiedades()
         {
             pNombreImagen = txtNombreImagen.Text;
-            if (lblNameImage.Text.Equals("Name"))
+            if (lblNameImage.Text.Equals("Name") || lblNameImage.Text.Equals(ctrl.Traductor("Frm_Prop_Image_Name")) || String.IsNullOrEmpty(objImg.nameImageSelected))
             {
                 imageSeleccionada = String.Empty;
             }
@@ -1082,6 +1085,12 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.Forms
                             }
                             if (!encontrado)
                             {
+                                // As in picAvanzar_Click, the last page is not freed, since
+                                // nothing replaces it.
+                                if (PaginaActual < totalPaginas)
+                                {
+                                    limpiarPictures();
+                                }
                                 AvanzarListaDeImagenes();
                             }
                         }
