@@ -331,7 +331,11 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.Forms
                     }
                 }
             }
-            catch { }
+            catch (System.Exception ex)
+            {
+                Log.Error(ex.Message, ex);
+                this.BorrarVistaPrevia();
+            }
         }
 
         /// <summary>
@@ -355,6 +359,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.Forms
             try
             {
                 int _indice = 0;
+                this.lblValueRuta.Text = ruta;
                 this.imageSeleccionada = string.Empty;
                 System.Collections.Generic.Dictionary<int, string> _diccinario = new System.Collections.Generic.Dictionary<int, string>();
                 lstListaImagenes.Items.Clear();
@@ -383,7 +388,11 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.Forms
                     this.BorrarVistaPrevia();
                 }
             }
-            catch { }
+            catch (System.Exception ex)
+            {
+                Log.Error(ex.Message, ex);
+                this.BorrarVistaPrevia();
+            }
         }
 
         /// <summary>
@@ -399,8 +408,15 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.Forms
 
             using (System.IO.FileStream fs = new System.IO.FileStream(ruta, System.IO.FileMode.Open, System.IO.FileAccess.Read))
             {
-                System.Drawing.Image newImage = System.Drawing.Image.FromStream(fs);
+                System.Drawing.Image _imagenStream = System.Drawing.Image.FromStream(fs);
+                System.Drawing.Image newImage = new System.Drawing.Bitmap(_imagenStream);
+                _imagenStream.Dispose();
+                System.Drawing.Image _imagenAnterior = this.picPreview.BackgroundImage;
                 this.picPreview.BackgroundImage = newImage;
+                if (_imagenAnterior != null)
+                {
+                    _imagenAnterior.Dispose();
+                }
                 this.picPreview.BackgroundImageLayout= System.Windows.Forms.ImageLayout.Zoom;
 
                 decimal _widthMM = System.Convert.ToDecimal(newImage.Width * 25.4 / 180);
@@ -475,6 +491,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.Forms
         {
             try
             {
+                this.mostrarImagenSeleccionada();
                 string[] ficheros = this.DevolverImagenesRuta(this.RutaActual);
                 System.Collections.Generic.List<string> _lista = new System.Collections.Generic.List<string>();
                 System.Collections.Generic.List<string> _listaAInvertir = new System.Collections.Generic.List<string>();
@@ -490,7 +507,6 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.Forms
                 }
 
                 this.cargarListaOrdenada(_listaAInvertir);
-                this.mostrarImagenSeleccionada();
             }
             catch { }
         }
@@ -504,6 +520,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.Forms
         {
             try
             {
+                this.mostrarImagenSeleccionada();
                 string[] ficheros = this.DevolverImagenesRuta(this.RutaActual);
                 System.Collections.Generic.List<string> _lista = new System.Collections.Generic.List<string>();
 
@@ -513,7 +530,6 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.Forms
                           select item).ToList();
 
                 this.cargarListaOrdenada(_lista);
-                this.mostrarImagenSeleccionada();
             }
             catch { }
         }
@@ -585,11 +601,16 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.Forms
                     e.Graphics.FillRectangle(_brush1, e.Bounds);
                     System.Drawing.SolidBrush _brush = new System.Drawing.SolidBrush(System.Drawing.Color.White);
                     e.Graphics.DrawString(e.SubItem.Text, _font, _brush, e.Bounds, _format);
+                    _brush.Dispose();
+                    _pen.Dispose();
+                    _brush1.Dispose();
                 }
                 else
                 {
                     e.DrawDefault = true;
                 }
+                _font.Dispose();
+                _format.Dispose();
             
         }
 
