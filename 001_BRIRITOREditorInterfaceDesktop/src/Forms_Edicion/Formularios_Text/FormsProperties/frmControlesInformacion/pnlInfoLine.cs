@@ -237,6 +237,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.Forms
                 txtValueWidth.Text = frmNumeric.getValue().ToString();
                 guardarEnPropiedades();
             }
+            frmNumeric.Dispose();
         }
 
         private void picLength_Click(object sender, EventArgs e)
@@ -251,6 +252,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.Forms
                 txtValueLength.Text = frmNumeric.getValue().ToString();
                 guardarEnPropiedades();
             }
+            frmNumeric.Dispose();
         }
 
         /// <summary>
@@ -279,12 +281,13 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.Forms
 
                     pName = txtValueName.Text;
 
-                    // The error dialog does not stop the save. Execution continues with the same
-                    // width.
+                    // The error dialog does not stop the save. Execution continues with a width
+                    // of 1, as the message says.
                     if (pLineWidth <= 0)
                     {
                         frmMensajeUnicoOk NoValido = new frmMensajeUnicoOk(ctrl.Traductor("Frm_Prop_Frame_ERRORS"), ctrl.Traductor("Frm_Prop_Frame_Error_Conversion"), 1);
                         NoValido.ShowDialog();
+                        pLineWidth = 1;
                     }
                     pXinitial = Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(txtInitialX.Text));
                     pYinitial = Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(txtInitialY.Text));
@@ -343,6 +346,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.Forms
                     {
                         frmMensajeUnicoOk NoValido = new frmMensajeUnicoOk(ctrl.Traductor("Frm_Prop_Frame_ERRORS"), ctrl.Traductor("Frm_Prop_Frame_Error_Conversion"), 1);
                         NoValido.ShowDialog();
+                        pLineWidth = 1;
                     }
                     pXinitial = Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(txtValuePosX.Text));
                     pYinitial = Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(txtValuePosY.Text));
@@ -395,6 +399,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.Forms
                 txtValueName.Text = txtFrm.getValue();
                 guardarEnPropiedades();
             }
+            txtFrm.Dispose();
         }
 
         private void txtValueLength_KeyPress(object sender, KeyPressEventArgs e)
