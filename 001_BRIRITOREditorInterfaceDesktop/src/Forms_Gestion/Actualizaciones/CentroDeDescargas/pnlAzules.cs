@@ -76,7 +76,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Actualizaciones.Centro
         private void picUIOffline_Click(object sender, EventArgs e)
         {
             // Shown modally without going through FormMain; blocks until the dialog closes.
-            new frmDownloadsPrinterOffline(ctrl, "MRX72") { ShowInTaskbar = false }.ShowDialog();
+            using (var frm = new frmDownloadsPrinterOffline(ctrl, "MRX72") { ShowInTaskbar = false })
+                frm.ShowDialog();
         }
 
         private void picLanguages_Click(object sender, EventArgs e)
