@@ -63,6 +63,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Actualizaciones.Centro
             frmDownloadsPrinterOffline formulario = new frmDownloadsPrinterOffline(ctrl,"DRASANEX");
             formulario.ShowInTaskbar = false;
             formulario.ShowDialog(); 
+            formulario.Dispose();
         }
 
         private void picAppCode_Click(object sender, EventArgs e)
