@@ -48,6 +48,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Actualizaciones.Centro
             frmDownloadsPrinterOffline formulario = new frmDownloadsPrinterOffline(ctrl, "MRX");
             formulario.ShowInTaskbar = false;
             formulario.ShowDialog();
+            formulario.Dispose();
         }
 
         /// <summary>
