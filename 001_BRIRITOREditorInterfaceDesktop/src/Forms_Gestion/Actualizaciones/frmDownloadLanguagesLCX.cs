@@ -214,6 +214,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Actualizaciones
                         ftp.Login("<FTP_USER>", "<FTP_PASSWORD>");
                     } catch(Exception ex) {
                         Log.Error(System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + System.Reflection.MethodBase.GetCurrentMethod().Name + "\n" + ex.ToString());
+                        ftp.Dispose();
                         ftp = new Ftp();
                         try {
                             ftp.Encoding = Encoding.UTF8;
@@ -223,6 +224,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Actualizaciones
                             Log.Error(System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + System.Reflection.MethodBase.GetCurrentMethod().Name + "\n" + ex2.ToString());
                             frmMensajeUnicoOk frm = new frmMensajeUnicoOk(ctrl.Traductor("Frm_Message_Title_Error"), ex2.Message + "\r\n" + ctrl.Traductor("Frm_Main_FontUploader"), 1, true, false, "", 0, "");
                             frm.ShowDialog();
+                            ftp.Dispose();
+                            return;
                         }
                     }
 
@@ -233,6 +236,11 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Actualizaciones
                     foreach(string _file in fileList)
                     {
                         string pathFtpFile = GetFtpFile(_file);
+                        if(pathFtpFile == string.Empty) {
+                            lista_no_enviadas.Add(_file);
+                            pgrBar.Value += 1;
+                            continue;
+                        }
 						System.Threading.Thread.Sleep(1000);
                         lblNombredeIdiomaCopiada.Text = _file;
                         lblNombredeIdiomaCopiada.Refresh();
@@ -248,6 +256,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Actualizaciones
                         pgrBar.Value += 1;
                         pgrBar.Refresh();
                     }
+                    ftp.Dispose();
                 } else if(pingReply.Status != IPStatus.Success)
                 {
                     frmMensajeUnicoOk msj = new frmMensajeUnicoOk(String.Format(ctrl.Traductor("Frm_Font_Updates_Print_Not_Succes_Title"), impresora.PRINTER_IP), String.Format(ctrl.Traductor("Frm_Font_Updates_Print_Not_Succes"), impresora.PRINTER_NAME), 2, true, false, "", 0, "");
