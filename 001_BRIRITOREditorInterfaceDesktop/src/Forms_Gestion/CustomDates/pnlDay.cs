@@ -49,7 +49,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.CustomDates
                         // string used by the blank branch.
                         if (item.id == i)
                         {
-                            row[1] = coleccion[i].value;
+                            row[1] = item.value;
                             break;
                         }
                     }
