@@ -49,7 +49,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.CustomDates
                         // stays null, not the empty string the blank branch uses.
                         if (item.id == i)
                         {
-                            row[1] = coleccion[i].value;
+                            row[1] = item.value;
                             break;
                         }
                     }
