@@ -48,7 +48,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.CustomDates
                         // With no item of id i, the value cell stays null, not empty.
                         if (item.id == i)
                         {
-                            row[1] = coleccion[i].value;
+                            row[1] = item.value;
                             break;
                         }
                     }
