@@ -47,7 +47,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.CustomDates
                     {
                         if (item.id == i)
                         {
-                            row[1] = coleccion[i].value;
+                            row[1] = item.value;
                             break;
                         }
                     }
