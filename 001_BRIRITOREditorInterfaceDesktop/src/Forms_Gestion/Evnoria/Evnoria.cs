@@ -227,7 +227,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Evnoria
                         k = k / 1.68880000000000;
                         break;
                 }
-                nGotas = (uint)k;
+                nGotas = (double.IsNaN(k) || double.IsInfinity(k) || k <= 0) ? 0 : (k >= uint.MaxValue ? uint.MaxValue : (uint)k);
                 return nGotas;
             }
             catch (Exception ex)
