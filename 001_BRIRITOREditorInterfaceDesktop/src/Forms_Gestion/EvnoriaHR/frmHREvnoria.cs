@@ -30,6 +30,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.EvnoriaHR
         Dictionary<string, List<string>> dicModelosFicheros = new Dictionary<string, List<string>>();
 
         List<string> lstTintas = new List<string>();
+
+        string rutaFicherosListados = string.Empty;
        
         BRIRITOR.Editor.Control.ctrlPrincipal ctrl;
 
@@ -87,12 +89,14 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.EvnoriaHR
             try
             {
                 // If the wve folder cannot be listed, the ph folder is listed instead. Later steps
-                // still build their paths from the wve folder.
+                // copy from whichever folder was listed.
                 ficheros = Directory.GetFiles(rutaWve);
+                rutaFicherosListados = rutaWve;
             }
             catch
             {
-                ficheros = Directory.GetFiles(userFolderPath + "\\BRIRITOR Designer\\BRIRITOR_HR_PC\\pc\\data\\ph");
+                rutaFicherosListados = userFolderPath + "\\BRIRITOR Designer\\BRIRITOR_HR_PC\\pc\\data\\ph";
+                ficheros = Directory.GetFiles(rutaFicherosListados);
             }
             
 
@@ -163,7 +167,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.EvnoriaHR
                         cmbPrinterType.SelectedIndex = 1;
                     }
                 }
-                else
+                else if (cmbPrinterType.Items.Count > 0)
                 {
                     cmbPrinterType.SelectedIndex = 0;
                 }
@@ -308,15 +312,25 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.EvnoriaHR
         /// <param name="e"></param>
         private void cmbColor_DrawItem(object sender, DrawItemEventArgs e)
         {
+            if (e.Index < 0)
+            {
+                return;
+            }
+
             // Get the color name from the items collection
             Color c = ColorTranslator.FromHtml("#" + cmbColor.Items[e.Index].ToString());
 
             // fill the rectangle for the retire one colors name
-            SolidBrush b = new SolidBrush(Color.WhiteSmoke);
-            e.Graphics.FillRectangle(b, e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height);
+            using (SolidBrush b = new SolidBrush(Color.WhiteSmoke))
+            {
+                e.Graphics.FillRectangle(b, e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height);
+            }
 
             // Paint the new color text
-            e.Graphics.DrawString(cmbColor.Items[e.Index].ToString(), e.Font, new SolidBrush(c), e.Bounds);
+            using (SolidBrush bc = new SolidBrush(c))
+            {
+                e.Graphics.DrawString(cmbColor.Items[e.Index].ToString(), e.Font, bc, e.Bounds);
+            }
         }
 
         private void cmbColor_SelectedIndexChanged(object sender, EventArgs e)
@@ -593,11 +607,11 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.EvnoriaHR
                     DataGridViewCell cell = dgGrid.Rows[e.RowIndex].Cells[ctrl.Traductor("Frm_Evnoria_HR_Apply")];
                     Size imageSize = new Size(50, 24);
                     Bitmap orgImage = new Bitmap(Editor.Interface.Desktop.Properties.Resources.recoger, imageSize);
-                    Icon ico = System.Drawing.Icon.FromHandle(orgImage.GetHicon());
-                    e.Graphics.DrawIcon(ico, e.CellBounds.Left + 3, e.CellBounds.Top + 3);
+                    e.Graphics.DrawImage(orgImage, e.CellBounds.Left + 3, e.CellBounds.Top + 3, orgImage.Width, orgImage.Height);
 
-                    dgGrid.Rows[e.RowIndex].Height = ico.Height + 10;
-                    dgGrid.Columns[e.ColumnIndex].Width = ico.Width + 10;
+                    dgGrid.Rows[e.RowIndex].Height = orgImage.Height + 10;
+                    dgGrid.Columns[e.ColumnIndex].Width = orgImage.Width + 10;
+                    orgImage.Dispose();
                     e.Handled = true;
                     return;
                 }
@@ -607,11 +621,11 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.EvnoriaHR
                     DataGridViewCell cell = dgGrid.Rows[e.RowIndex].Cells[ctrl.Traductor("Frm_Evnoria_HR_Preview")];
                     Size imageSize = new Size(28, 24);
                     Bitmap orgImage = new Bitmap(Editor.Interface.Desktop.Properties.Resources.ojo, imageSize);
-                    Icon ico = System.Drawing.Icon.FromHandle(orgImage.GetHicon());
-                    e.Graphics.DrawIcon(ico, e.CellBounds.Left + 20, e.CellBounds.Top + 3);
+                    e.Graphics.DrawImage(orgImage, e.CellBounds.Left + 20, e.CellBounds.Top + 3, orgImage.Width, orgImage.Height);
 
-                    dgGrid.Rows[e.RowIndex].Height = ico.Height + 10;
-                    dgGrid.Columns[e.ColumnIndex].Width = ico.Width + 10;
+                    dgGrid.Rows[e.RowIndex].Height = orgImage.Height + 10;
+                    dgGrid.Columns[e.ColumnIndex].Width = orgImage.Width + 10;
+                    orgImage.Dispose();
                     e.Handled = true;
                 }
             }
@@ -675,7 +689,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.EvnoriaHR
             }
         }
 
-        private void PedirPreviewAlRender(int rowIndex, bool preview)
+        private bool PedirPreviewAlRender(int rowIndex, bool preview)
         {
             // The progress window is created outside the try, so the outer catch can close it
             // before showing the error message.
@@ -712,7 +726,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.EvnoriaHR
                 // The waveform is copied, overwriting any earlier copy, and the JSON is written
                 // before any render command is sent. Those commands name both files only by file
                 // name, so they must already be in place.
-                File.Copy(Path.Combine(rutaWve, ficheroWve), Path.Combine(rutaValoresResExxCorrectos +"\\app\\data\\ph", ficheroWve), true);
+                File.Copy(Path.Combine(rutaFicherosListados, ficheroWve), Path.Combine(rutaValoresResExxCorrectos +"\\app\\data\\ph", ficheroWve), true);
 
                 //Copia el Json en la ruta a renderizar
                 string jsonPath = GuardarFormatoEnJson();
@@ -764,9 +778,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.EvnoriaHR
                     ctrl.rotarBitmapRender270(ref bmp1);
 
 
-                    // CrearFicherosParaEvnoria saves this bitmap. If the image fetch fails, it
-                    // keeps whatever the last successful render stored, which is null before any
-                    // render.
+                    // CrearFicherosParaEvnoria saves this bitmap. If the image fetch fails, it is
+                    // cleared, so no earlier render's bitmap is saved.
                     BitmapParaEvnoria = bmp1;
 
                     picPreview.BackgroundImage = bmp1;
@@ -774,9 +787,10 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.EvnoriaHR
                 }
                 catch
                 {
-                    picPreviewOndas.BackgroundImage = null;
-                    picPreviewOndas.BackgroundImageLayout = ImageLayout.Zoom;
-                    picPreviewOndas.Refresh();
+                    BitmapParaEvnoria = null;
+                    picPreview.BackgroundImage = null;
+                    picPreview.BackgroundImageLayout = ImageLayout.Zoom;
+                    picPreview.Refresh();
                 }
 
                 try
@@ -806,10 +820,12 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.EvnoriaHR
                 }
                 catch
                 {
+                    l.Close();
                     picPreviewOndas.BackgroundImage = null;
                     picPreviewOndas.BackgroundImageLayout = ImageLayout.Zoom;
                     picPreviewOndas.Refresh();
                 }
+                return true;
             }
             catch
             {
@@ -819,6 +835,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.EvnoriaHR
                                 ctrl.Traductor("Frm_Evnoria_HR_Error_1"),
                                 3, true, false, "", 0, "");
                 frmOk.ShowDialog();
+                return false;
             }
         }
 
@@ -885,7 +902,10 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.EvnoriaHR
                                 }
                                 using (FileStream fsa = File.Create(Path.Combine(path, Path.GetFileName(filefromzip.FullName))))
                                 {
-                                    filefromzip.Open().CopyTo(fsa);
+                                    using (Stream entrada = filefromzip.Open())
+                                    {
+                                        entrada.CopyTo(fsa);
+                                    }
                                 }
 
                                 string localUserDataFolder = Environment.GetFolderPath(Environment.SpecialFolder.UserProfile);
@@ -896,7 +916,10 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.EvnoriaHR
                                 }
                                 using (FileStream fsa = File.Create(Path.Combine(format, Path.GetFileName(filefromzip.FullName))))
                                 {
-                                    filefromzip.Open().CopyTo(fsa);
+                                    using (Stream entrada = filefromzip.Open())
+                                    {
+                                        entrada.CopyTo(fsa);
+                                    }
                                 }
                             }
 
@@ -911,7 +934,10 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.EvnoriaHR
                                 }
                                 using (FileStream fsa = File.Create(Path.Combine(path, Path.GetFileName(filefromzip.FullName))))
                                 {
-                                    filefromzip.Open().CopyTo(fsa);
+                                    using (Stream entrada = filefromzip.Open())
+                                    {
+                                        entrada.CopyTo(fsa);
+                                    }
                                 }
                             }
                         }
@@ -985,7 +1011,11 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.EvnoriaHR
         private void CrearFicherosParaEvnoria(int rowIndex)
         {
             //Generar las preview de estos ficheros escogidos.
-            PedirPreviewAlRender(rowIndex, false);
+            // A failed render has already shown its message; nothing is saved.
+            if (!PedirPreviewAlRender(rowIndex, false))
+            {
+                return;
+            }
             try
             {
                 System.IO.Directory.CreateDirectory("C:/BRIRITOR/BITMAPS/EvnoriaHR/");
@@ -1034,6 +1064,11 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.EvnoriaHR
             }
             catch
             {
+                frmMensajeUnicoOk frmOk = new frmMensajeUnicoOk(
+                                ctrl.Traductor("Frm_Message_Title_Warning"),
+                                ctrl.Traductor("Frm_Evnoria_HR_Error_1"),
+                                3, true, false, "", 0, "");
+                frmOk.ShowDialog();
             }
         }
 
