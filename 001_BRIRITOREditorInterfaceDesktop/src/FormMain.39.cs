@@ -664,6 +664,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     dtsExternalVariables.Tables.Add(dt);
                 }
             }
+            wb.Dispose();
             Log.Debug("FIN: " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name);
 
         }
@@ -706,6 +707,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
             {
                 Log.Error(MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name + "\n" + ax.ToString());
                 MessageBox.Show("Error en Fill: " + ax.ToString());
+                conn.Close();
             }
             Log.Debug("FIN: " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name);
         }

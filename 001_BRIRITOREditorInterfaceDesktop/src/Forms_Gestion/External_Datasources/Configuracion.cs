@@ -111,25 +111,27 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.External_Datasources
 
         public DataSet CargarExcel(string rutaBBDD, Configuracion cnf)
         {
-            XLWorkbook xlw = new XLWorkbook(rutaBBDD);
-            DataSet ds = new DataSet();
-            foreach (IXLWorksheet worksheet in xlw.Worksheets)
+            using (XLWorkbook xlw = new XLWorkbook(rutaBBDD))
             {
-                // Dots in sheet names become underscores, so "Q1.2" gives table "Q1_2". Sheets
-                // with no used range still add an empty table, keeping one table per sheet.
-                DataTable dt = new DataTable(worksheet.Name.ToString().Replace(".", "_"));
-                IXLRange rango = worksheet.RangeUsed();
-                if (rango != null)
+                DataSet ds = new DataSet();
+                foreach (IXLWorksheet worksheet in xlw.Worksheets)
                 {
-                    CargarFilasEnLaTablaExcel(rango, dt);
-                    ds.Tables.Add(dt);
+                    // Dots in sheet names become underscores, so "Q1.2" gives table "Q1_2". Sheets
+                    // with no used range still add an empty table, keeping one table per sheet.
+                    DataTable dt = new DataTable(worksheet.Name.ToString().Replace(".", "_"));
+                    IXLRange rango = worksheet.RangeUsed();
+                    if (rango != null)
+                    {
+                        CargarFilasEnLaTablaExcel(rango, dt);
+                        ds.Tables.Add(dt);
+                    }
+                    else
+                    {
+                        ds.Tables.Add(dt);
+                    }
                 }
-                else
-                {
-                    ds.Tables.Add(dt);
-                }
+                return ds;
             }
-            return ds;
         }
 
         public DataSet CargarAcces(string rutaBBDD, Configuracion cnf)
@@ -142,11 +144,12 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.External_Datasources
             }
             catch (Exception ex)
             {
-                // A failed open is logged and shown in a dialog, and loading continues. Fill
-                // errors below are swallowed, which leaves the DataSet empty.
+                // A failed open is logged and shown in a dialog, and the empty DataSet is returned.
+                // Fill errors below are also logged and shown, and the DataSet is left empty.
                 Log.Error(MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name + "\n" + ex.ToString());
                 frmMensajeUnicoOk fmo = new frmMensajeUnicoOk("ERROR", ex.Message, 1);
                 fmo.ShowDialog();
+                return ds;
             }
             // The closing bracket is doubled so that a name such as "a]b" stays one identifier,
             // "[a]]b]".
@@ -157,10 +160,16 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.External_Datasources
             try
             {
                 da.Fill(ds, cnf.pHoja);
-                con.Close();
             }
-            catch
+            catch (Exception ex)
             {
+                Log.Error(MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name + "\n" + ex.ToString());
+                frmMensajeUnicoOk fmo = new frmMensajeUnicoOk("ERROR", ex.Message, 1);
+                fmo.ShowDialog();
+            }
+            finally
+            {
+                con.Close();
             }
 
             return ds;

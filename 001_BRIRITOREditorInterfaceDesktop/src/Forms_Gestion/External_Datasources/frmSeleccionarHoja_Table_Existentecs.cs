@@ -313,6 +313,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.External_Datasources
                 }             
                 
             }
+            xlWorkbook.Dispose();
             #endregion
 
         }
