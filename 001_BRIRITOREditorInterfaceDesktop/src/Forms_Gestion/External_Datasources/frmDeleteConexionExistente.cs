@@ -167,6 +167,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.External_Datasources
                             e.CellStyle.SelectionForeColor = Color.White; 
                         }
                     }
+                    break;
                 }
                 else
                 {
