@@ -157,6 +157,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.External_Datasources
             this.Name = "frmDeleteConexionExistente";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Shown += new System.EventHandler(this.frmDeleteConexionExistente_Shown);
+            this.KeyPreview = true;
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.frmDeleteConexionExistente_KeyDown);
             ((System.ComponentModel.ISupportInitialize)(this.dgRegistros)).EndInit();
             this.pnlDown.ResumeLayout(false);

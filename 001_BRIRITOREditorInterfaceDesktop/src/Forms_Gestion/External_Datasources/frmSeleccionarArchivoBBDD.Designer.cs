@@ -177,6 +177,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.External_Datasources
            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.SizableToolWindow;
            this.Name = "frmSeleccionarArchivoBBDD";
            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+           this.KeyPreview = true;
            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.frmSeleccionarArchivoBBDD_KeyDown);
            ((System.ComponentModel.ISupportInitialize)(this.picFile)).EndInit();
            this.pnlPassword.ResumeLayout(false);

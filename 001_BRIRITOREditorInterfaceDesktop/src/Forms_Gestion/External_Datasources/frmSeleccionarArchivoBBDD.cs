@@ -172,7 +172,6 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.External_Datasources
 
        private void frmSeleccionarArchivoBBDD_KeyDown(object sender, KeyEventArgs e)
        {
-           // KeyPreview is not set, so this fires only when no child control has focus.
            if (e.KeyCode == Keys.Escape)
                picCancel_Click(null, null);  
        }

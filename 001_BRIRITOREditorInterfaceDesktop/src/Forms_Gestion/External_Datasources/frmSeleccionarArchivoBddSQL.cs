@@ -211,22 +211,24 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.External_Datasources
 
             if (File.Exists(path))
             {
-                StreamReader reader = new StreamReader(path);
-                string extension = reader.ReadLine().ToLower();
-                if (extension == "mdf")
+                using (StreamReader reader = new StreamReader(path))
                 {
-                    pPassword = reader.ReadLine();
-                    // The third and fourth lines of the file are skipped. The field order must
-                    // match the order used when the file was written.
-                    reader.ReadLine();
-                    reader.ReadLine();
-                    pNomId = reader.ReadLine();
-                    pIP = reader.ReadLine();
-                    pService = reader.ReadLine();
-                    pBBDDName = reader.ReadLine();
+                    string extension = (reader.ReadLine() ?? string.Empty).ToLower();
+                    if (extension == "mdf")
+                    {
+                        pPassword = reader.ReadLine();
+                        // The third and fourth lines of the file are skipped. The field order must
+                        // match the order used when the file was written.
+                        reader.ReadLine();
+                        reader.ReadLine();
+                        pNomId = reader.ReadLine();
+                        pIP = reader.ReadLine();
+                        pService = reader.ReadLine();
+                        pBBDDName = reader.ReadLine();
+                        reader.Close();
+                    }
                     reader.Close();
                 }
-                reader.Close();
             }
         }
 
@@ -695,7 +697,13 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.External_Datasources
             this.Name = "frmSeleccionarArchivoBddSQL";
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "SQL Database Settings";
+            this.KeyPreview = true;
             this.KeyDown += new KeyEventHandler(this.frmSeleccionarArchivoBddSQL_KeyDown);
+            this.txtUserId.KeyDown += new KeyEventHandler(this.CambiarColor_KeyDown);
+            this.txtPassword.KeyDown += new KeyEventHandler(this.CambiarColor_KeyDown);
+            this.txtIP.KeyDown += new KeyEventHandler(this.CambiarColor_KeyDown);
+            this.txtService.KeyDown += new KeyEventHandler(this.CambiarColor_KeyDown);
+            this.txtBBDDName.KeyDown += new KeyEventHandler(this.CambiarColor_KeyDown);
             ((ISupportInitialize)(this.picPersona)).EndInit();
             this.pnlDown.ResumeLayout(false);
             ((ISupportInitialize)(this.picAccept)).EndInit();

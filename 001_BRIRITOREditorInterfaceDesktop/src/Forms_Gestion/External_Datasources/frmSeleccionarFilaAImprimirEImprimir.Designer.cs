@@ -205,6 +205,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.External_Datasources {
             this.Name = "frmSeleccionarFilaAImprimirEImprimir";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Shown += new System.EventHandler(this.frmSeleccionarFilaAImprimirEImprimir_Shown);
+            this.KeyPreview = true;
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.frmSeleccionarFilaAImprimirEImprimir_KeyDown);
             this.pnlDown.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.picAccept)).EndInit();

@@ -719,6 +719,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.External_Datasources
             this.Name = "frmSeleccionarHoja_Table_Existentecs";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Shown += new System.EventHandler(this.frmSeleccionarHoja_Table_Existentecs_Shown);
+            this.KeyPreview = true;
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.frmSeleccionarHoja_Table_Existentecs_KeyDown);
             this.pnlDown.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.picAccept)).EndInit();
