@@ -159,8 +159,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.External_Datasources {
 
             string cadenaABuscar = EscaparValorLike(txtCadenaDeBusqueda.Text.ToString());
 
-            // For field Nombre and text ab this gives Nombre LIKE '%ab%', a contains-match.
-            string filtro = campoABuscar + " LIKE '%" + cadenaABuscar + "%'";
+            // For field Nombre and text ab this gives Convert([Nombre], 'System.String') LIKE '%ab%', a contains-match.
+            string filtro = "Convert([" + campoABuscar.Replace("\\", "\\\\").Replace("]", "\\]") + "], 'System.String') LIKE '%" + cadenaABuscar + "%'";
 
             // Makes the LIKE comparison ignore case.
             dts.Tables[hojaSeleccionada].CaseSensitive = false;
@@ -459,7 +459,11 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.External_Datasources {
             }
 
 
+            System.Drawing.Bitmap bmpAnterior = bmpVistaPrevia;
             bmpVistaPrevia = ctrl.getBitmapEvnoriaDeLaListaX(loc.getObjectCollection(), widthCanvasMM, heightCanvasMM,false);
+            if (bmpAnterior != null && !ReferenceEquals(bmpAnterior, bmpVistaPrevia)) {
+                bmpAnterior.Dispose();
+            }
         }
 
         /// <summary>
@@ -488,6 +492,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.External_Datasources {
                 pantallaImagen.Height = Convert.ToInt32(((this.heightCanvasMM / 25.4)) * 102.25);
                 pantallaImagen.ShowDialog();
                 pantallaImagen.BringToFront(); 
+                pantallaImagen.Dispose();
             }
             
         }
