@@ -264,9 +264,10 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.External_Datasources
                         this.dgTables.CurrentCell = null;
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
-
+                    Log.Error(System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + System.Reflection.MethodBase.GetCurrentMethod().Name + "\n" + ex.ToString());
+                    this.falloEnCarga = true;
                 }
             }
             // Updates the count only when the selected name matches a table in the DataSet, so it
@@ -355,6 +356,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.External_Datasources
             catch (Exception ex)
             {
                 Log.Error(System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + System.Reflection.MethodBase.GetCurrentMethod().Name + "\n" + ex.ToString());
+                cn.Close();
                 return false;
             }
         }
@@ -391,8 +393,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.External_Datasources
             try
             {
                 dtsExternalVariables = new DataSet();
-                // Any read or parse error is swallowed by the catch below, which leaves
-                // dtsExternalVariables without tables and the configuration untouched.
+                // Any read or parse error is caught below, which leaves dtsExternalVariables
+                // with one empty table, sets falloEnCarga and leaves the configuration untouched.
                 List<string[]> newLines = parseCSV(rutaCSV);
 
                 //Dividimos las columnas
@@ -418,7 +420,9 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.External_Datasources
             }
             catch
             {
-
+                dtsExternalVariables = new DataSet();
+                dtsExternalVariables.Tables.Add(new DataTable(dt.TableName));
+                this.falloEnCarga = true;
             }
         }
         public List<string[]> parseCSV(string path)
