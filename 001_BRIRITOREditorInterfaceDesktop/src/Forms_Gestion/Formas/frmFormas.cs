@@ -218,6 +218,12 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Formas
 
         private void llenarImagenes(String key) {
             lstImagenes.Items.Clear();
+            ImageList anterior = lstImagenes.LargeImageList;
+            lstImagenes.LargeImageList = null;
+            if (anterior != null)
+            {
+                anterior.Dispose();
+            }
             // The root node's text is the translated label, not a category key, so selecting it
             // only clears the thumbnails.
             if (this.dicRutasImagenesTree2.ContainsKey(key))
@@ -228,7 +234,10 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Formas
                 {
                     // Every file in a category folder is loaded as an image, so those folders
                     // should hold only files Image.FromFile can read.
-                    img.Images.Add(Image.FromFile(lista[i].ToString()));
+                    using (Image imagen = Image.FromFile(lista[i].ToString()))
+                    {
+                        img.Images.Add(new Bitmap(imagen));
+                    }
                     lstImagenes.View = View.LargeIcon;
                     img.ImageSize = new Size(40, 40);
                     lstImagenes.LargeImageList = img;
@@ -249,9 +258,9 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Formas
 
         private void picAccept_Click(object sender, EventArgs e)
         {
-            SaliryGuardar = true;
             if (lstImagenes.SelectedItems.Count > 0)
             {
+                SaliryGuardar = true;
                 ListViewItem p = (ListViewItem)lstImagenes.SelectedItems[0];
 
                 // Each item's Tag holds the category name, the dictionary key, not the image path.
