@@ -431,10 +431,11 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.LimpiarFicherosAntiguo
         /// </summary>
         private void llenarImagenesNoUtilizadasPorOrdenAlfabetico()
         {
+            clsLongProcess obj = null;
             try
             {
 
-                clsLongProcess obj = new clsLongProcess(ctrl, "", "");
+                obj = new clsLongProcess(ctrl, "", "");
                 List<String> imagenesNoUtilizadas = new List<String>();
                 // There is no Exists check here. A missing IMAGES folder throws, the catch below
                 // swallows it, and the image tree keeps its previous contents because Clear has
@@ -494,16 +495,17 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.LimpiarFicherosAntiguo
             }
             catch
             {
-
+                if (obj != null) { obj.Close(); }
             }
         }
 
         private void llenarImagenesNoUtilizadasPorUltimoAcceso()
         {
+            clsLongProcess obj = null;
             try
             {
 
-                clsLongProcess obj = new clsLongProcess(ctrl, "", "");
+                obj = new clsLongProcess(ctrl, "", "");
                 List<String> imagenesNoUtilizadas = new List<String>();
                 string[] todasLasImagenesDeIMAGES = Directory.GetFiles("C:/BRIRITOR/IMAGES");
                 List<String> nombreTodasLasImagenesDeimages = new List<string>();
@@ -554,16 +556,17 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.LimpiarFicherosAntiguo
             }
             catch
             {
-
+                if (obj != null) { obj.Close(); }
             }
         }
 
         private void llenarImagenesNoUtilizadasPorCreacion()
         {
+            clsLongProcess obj = null;
             try
             {
 
-                clsLongProcess obj = new clsLongProcess(ctrl, "", "");
+                obj = new clsLongProcess(ctrl, "", "");
                 List<String> imagenesNoUtilizadas = new List<String>();
                 string[] todasLasImagenesDeIMAGES = Directory.GetFiles("C:/BRIRITOR/IMAGES");
                 List<String> nombreTodasLasImagenesDeimages = new List<string>();
@@ -612,7 +615,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.LimpiarFicherosAntiguo
             }
             catch
             {
-
+                if (obj != null) { obj.Close(); }
             }
         }
 
@@ -747,8 +750,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.LimpiarFicherosAntiguo
             {
                 // ExpandAll also opens each file's "Creation time" and "Last acces" lines.
                 treeFormats.Nodes[0].ExpandAll();
-                treeConfigurations.Nodes[0].ExpandAll();
-                treeImagesNoUtilizadas.Nodes[0].ExpandAll();
+                if (treeConfigurations.Nodes.Count > 0) { treeConfigurations.Nodes[0].ExpandAll(); }
+                if (treeImagesNoUtilizadas.Nodes.Count > 0) { treeImagesNoUtilizadas.Nodes[0].ExpandAll(); }
             }
 
             rdoExpandAll.Checked = true;
@@ -763,10 +766,16 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.LimpiarFicherosAntiguo
                 // expanding it again leaves only the file level open, with the time lines hidden.
                 treeFormats.Nodes[0].Collapse();
                 treeFormats.Nodes[0].Expand();
-                treeConfigurations.Nodes[0].Collapse();
-                treeConfigurations.Nodes[0].Expand();
-                treeImagesNoUtilizadas.Nodes[0].Collapse();
-                treeImagesNoUtilizadas.Nodes[0].Expand();
+                if (treeConfigurations.Nodes.Count > 0)
+                {
+                    treeConfigurations.Nodes[0].Collapse();
+                    treeConfigurations.Nodes[0].Expand();
+                }
+                if (treeImagesNoUtilizadas.Nodes.Count > 0)
+                {
+                    treeImagesNoUtilizadas.Nodes[0].Collapse();
+                    treeImagesNoUtilizadas.Nodes[0].Expand();
+                }
             }
 
             rdoCollect.Checked = true;
@@ -817,7 +826,12 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.LimpiarFicherosAntiguo
                 {
                     if (selectNode.Parent.Tag != null)
                     {
-                        HacerPreview(false, selectNode.Parent.Tag.ToString());
+                        string rutaFromato = selectNode.Parent.Tag.ToString().Replace("CONFIGURATION", "FORMAT");
+                        rutaFromato = rutaFromato.Replace(".ubc", ".ubf");
+                        if (File.Exists(rutaFromato))
+                        {
+                            HacerPreview(false, rutaFromato);
+                        }
                     }
                 }
             }
@@ -852,7 +866,9 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.LimpiarFicherosAntiguo
                 // GDI+ holds this file open for as long as the bitmap lives. That is why every
                 // delete handler disposes the preview before deleting.
                 Bitmap bp = new Bitmap(ruta);
+                Image anterior = picMuestra.BackgroundImage;
                 picMuestra.BackgroundImage = bp;
+                if (anterior != null) { anterior.Dispose(); }
                 // The last previewed path is what picAbrirFormato_Click hands back. Only a path
                 // ending in ".ubf" is accepted there.
                 picMuestra.Tag = ruta;
