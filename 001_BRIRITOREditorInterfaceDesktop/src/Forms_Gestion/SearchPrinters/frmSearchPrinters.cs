@@ -70,6 +70,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.SearchPrinters
             worker.DoWork += new DoWorkEventHandler(worker_DoWork);
             worker.ProgressChanged += new ProgressChangedEventHandler(worker_ProgressChanged);
             worker.WorkerSupportsCancellation = true;
+            workerTJX.WorkerSupportsCancellation = true;
             worker.RunWorkerCompleted += Worker_RunWorkerCompleted;
             this.Text = ctrl.Traductor("frmMensajeSearchPrinter");
             this.tabPage1.Text = ctrl.Traductor("frmSearchPrinterBRIRITORPrinters");
@@ -303,12 +304,23 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.SearchPrinters
                         //Estructuramos la ip
                         IPAddress i_ip = IPAddress.Parse(ipAComprobar);
                         //Realizamos el PING
-                        Ping ping = new Ping();
+                        IPStatus estadoPing = IPStatus.Unknown;
+                        try
+                        {
+                            using (Ping ping = new Ping())
+                            {
+                                estadoPing = ping.Send(i_ip, timeOut).Status;
+                            }
+                        }
+                        catch (Exception exPing)
+                        {
+                            Log.Error(ipAComprobar + "\n" + exPing.ToString());
+                        }
 
                         //Si el estado es distinto de respondido tendremos la informaciń 
                         //desconozco si la máquina no esta encendida o no la deja hacer ping.
                         //Comprobamos que haga el ping
-                        if (ping.Send(i_ip, timeOut).Status == IPStatus.Success)
+                        if (estadoPing == IPStatus.Success)
                         {
                             //comprobamos que tenga el puerto 9900 abierto, que es por el que escucha nuestras impresoras.
                             if (IsPortOpen(ipAComprobar, 9900))
@@ -324,7 +336,15 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.SearchPrinters
                                 //creamos un commando versión y this hacemos el send, siendo el tipo de salida
                                 //el comando de la impresora delvolviendo un BRIRITOR.Aplink.API.Commands.VersionAnswer
                                 //que contiene las librerías y su versión recibidas.
-                                VersionAnswer answer = new BRIRITOR.Aplink.API.Commands.Version().Send(imp);
+                                VersionAnswer answer = null;
+                                try
+                                {
+                                    answer = new BRIRITOR.Aplink.API.Commands.Version().Send(imp);
+                                }
+                                catch (Exception exVersion)
+                                {
+                                    Log.Error(ipAComprobar + "\n" + exVersion.ToString());
+                                }
 
                                 string Version = string.Empty;
                                 if (answer != null && answer.Versions != null)
@@ -466,7 +486,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.SearchPrinters
             }
             catch (Exception ex)
             {
-                // Any exception thrown while probing one address stops the whole loop. It is only
+                // Any other exception thrown while probing one address stops the whole loop. It is only
                 // logged here, so the completed event still fires without an error.
                 Log.Error(System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + System.Reflection.MethodBase.GetCurrentMethod().Name + "\n" + ex.ToString());
             }
@@ -803,7 +823,10 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.SearchPrinters
             _StringFlags.Alignment = StringAlignment.Center;
             _StringFlags.LineAlignment = StringAlignment.Center;
             // The text is centred in the rectangle from GetTabRect, not in e.Bounds.
-            g.DrawString(_TabPage.Text, _TabFont, _TextBrush, _TabBounds, new StringFormat(_StringFlags));
+            g.DrawString(_TabPage.Text, _TabFont, _TextBrush, _TabBounds, _StringFlags);
+            _StringFlags.Dispose();
+            _TabFont.Dispose();
+            _TextBrush.Dispose();
 
         }
 
