@@ -495,12 +495,14 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Tables
                 Pen pen = new Pen(this.objTable.lstLines[i].Color, Convert.ToSingle(this.lineWidth)); //Crea un lapiz con la medida de ancho y de color seleccionado
                 if (objTable.lstLines[i].Color == Color.Red)
                 {
+                    pen.Dispose();
                     pen = new Pen(this.objTable.lstLines[i].Color, Convert.ToSingle(this.lineWidth * 4));
                 }
                 // On save this width replaces both of the above for every line: lineWidth × 102 /
                 // 25.4, so 0.5 gives about 2.01 px.
                 if (guardarImagen == true)
                 {
+                    pen.Dispose();
                     pen = new Pen(this.objTable.lstLines[i].Color, Convert.ToSingle(this.lineWidth * 102.0 / 25.4));
                 }
               
@@ -511,6 +513,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Tables
                 graphics.DrawLine(pen, startPoint, endPoint);//Pinta la linea desde el inicio hasta el fin del lapiz.
                 pen.Dispose();
             }
+            graphics.Dispose();
             this.picPreview.BackgroundImage = bitmap;
             this.picPreview.BackgroundImageLayout = ImageLayout.Zoom;
             // Each repaint makes a new bitmap and swaps it into the preview. The forced collection
