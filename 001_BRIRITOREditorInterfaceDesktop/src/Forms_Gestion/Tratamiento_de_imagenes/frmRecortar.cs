@@ -95,8 +95,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Tratamiento_de_imagene
                 {
                     try
                     {
-                        int x1 = Convert.ToInt32(puntoInicio.X);
-                        int y1 = Convert.ToInt32(puntoInicio.Y);
+                        int x1 = Convert.ToInt32(Math.Min(puntoInicio.X, X));
+                        int y1 = Convert.ToInt32(Math.Min(puntoInicio.Y, Y));
                         // Largo holds the horizontal extent and Ancho the vertical one, so Largo1
                         // is the width.
                         int Largo1 = Convert.ToInt32(Largo.Text);
@@ -109,12 +109,18 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Tratamiento_de_imagene
                         this.recorte = new Rectangle(x1, y1, Largo1, Ancho1);
                         // Drawn straight onto the control surface, so it is lost on the next
                         // repaint.
-                        picBitmap.CreateGraphics().DrawRectangle(p, recorte);
+                        using (Graphics gPicBitmap = picBitmap.CreateGraphics()) gPicBitmap.DrawRectangle(p, recorte);
                         Bitmap bmRecorte2 = new Bitmap(BRIRITOR.Editor.Interface.Desktop.Properties.Resources.tijeras, recorte.Width, recorte.Height);
                         Graphics gmRecorte2 = Graphics.FromImage(bmRecorte2);
                         gmRecorte2.DrawImage(bmRecorte2, recorte);
                         graph.DrawImage(bmpReducido, 0, 0, recorte, GraphicsUnit.Pixel);
+                        Image bmAnterior = pictureBoxDestino.Image;
                         pictureBoxDestino.Image = bmRecorte;
+                        if (bmAnterior != null) bmAnterior.Dispose();
+                        gmRecorte2.Dispose();
+                        bmRecorte2.Dispose();
+                        graph.Dispose();
+                        p.Dispose();
                     }
                     catch (Exception ex)
                     {
@@ -122,6 +128,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Tratamiento_de_imagene
                         MessageBox.Show("Surgio un Error: " + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error); 
                     }
                 }
+                bmpReducido.Dispose();
             }
         }
 
