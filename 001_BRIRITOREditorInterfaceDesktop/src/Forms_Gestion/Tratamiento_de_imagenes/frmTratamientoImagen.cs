@@ -90,29 +90,27 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Tratamiento_de_imagene
         /// </summary>
         private void cambiarDeColores()
         {
-            Color colorActual = BitmapConverter.QueColorEs(new Bitmap(pic1.BackgroundImage));
-            if (objeto.Color != colorActual)
-                pic1.BackgroundImage = BitmapConverter.ConvertirDeUnColorAOtro(ctrl, new Bitmap(pic1.BackgroundImage), 1, colorActual, objeto.Color, true);
+            recolorear(pic1);
+            recolorear(pic2);
+            recolorear(pic3);
+            recolorear(pic4);
+            recolorear(pic5);
+            recolorear(pic6);
+        }
 
-            colorActual = BitmapConverter.QueColorEs(new Bitmap(pic2.BackgroundImage));
+        private void recolorear(PictureBox pic)
+        {
+            Image anterior = pic.BackgroundImage;
+            Bitmap copia = new Bitmap(anterior);
+            Color colorActual = BitmapConverter.QueColorEs(copia);
+            copia.Dispose();
             if (objeto.Color != colorActual)
-                pic2.BackgroundImage = BitmapConverter.ConvertirDeUnColorAOtro(ctrl, new Bitmap(pic2.BackgroundImage), 1, colorActual, objeto.Color, true);
-
-            colorActual = BitmapConverter.QueColorEs(new Bitmap(pic3.BackgroundImage));
-            if (objeto.Color != colorActual)
-                pic3.BackgroundImage = BitmapConverter.ConvertirDeUnColorAOtro(ctrl, new Bitmap(pic3.BackgroundImage), 1, colorActual, objeto.Color, true);
-
-            colorActual = BitmapConverter.QueColorEs(new Bitmap(pic4.BackgroundImage));
-            if (objeto.Color != colorActual)
-                pic4.BackgroundImage = BitmapConverter.ConvertirDeUnColorAOtro(ctrl, new Bitmap(pic4.BackgroundImage), 1, colorActual, objeto.Color, true);
-
-            colorActual = BitmapConverter.QueColorEs(new Bitmap(pic5.BackgroundImage));
-            if (objeto.Color != colorActual)
-                pic5.BackgroundImage = BitmapConverter.ConvertirDeUnColorAOtro(ctrl, new Bitmap(pic5.BackgroundImage), 1, colorActual, objeto.Color, true);
-
-            colorActual = BitmapConverter.QueColorEs(new Bitmap(pic6.BackgroundImage));
-            if (objeto.Color != colorActual)
-                pic6.BackgroundImage = BitmapConverter.ConvertirDeUnColorAOtro(ctrl, new Bitmap(pic6.BackgroundImage), 1, colorActual, objeto.Color, true);
+            {
+                copia = new Bitmap(anterior);
+                pic.BackgroundImage = BitmapConverter.ConvertirDeUnColorAOtro(ctrl, copia, 1, colorActual, objeto.Color, true);
+                if (!ReferenceEquals(pic.BackgroundImage, copia)) copia.Dispose();
+                if (!ReferenceEquals(pic.BackgroundImage, anterior)) anterior.Dispose();
+            }
         }
 
         private void ConfigurarIdiomas()
@@ -366,6 +364,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Tratamiento_de_imagene
 
                 this.Close();
             }
+            frmTratamientoImagenAvanzada.Dispose();
         }
 
         /// <summary>
