@@ -291,8 +291,30 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Tratamiento_de_imagene
             this.picImagen.BackgroundImage = objetoTratamiento.ImagenOriginalGuardada;
         }
 
+        private bool hayEfectoEnCurso()
+        {
+            return pasarABlancoYNegro.IsBusy || pasarAEscalaDeGrises.IsBusy || pasarAInvertirColores.IsBusy || pasarAContour.IsBusy || pasarABlur.IsBusy || pasarAEstructura.IsBusy || pasarATipoMascara.IsBusy;
+        }
+
+        private void ocultarBarraTrasUnSegundo(System.Windows.Forms.Control barra)
+        {
+            System.Windows.Forms.Timer temporizador = new System.Windows.Forms.Timer();
+            temporizador.Interval = 1000;
+            temporizador.Tick += delegate
+            {
+                temporizador.Stop();
+                temporizador.Dispose();
+                if (!barra.IsDisposed)
+                {
+                    barra.Visible = false;
+                }
+            };
+            temporizador.Start();
+        }
+
         private void picBlancoYNegro_Click(object sender, System.EventArgs e)
         {
+            if (hayEfectoEnCurso()) return;
             prgbarBlancoYNegro.Visible = true;
             pasarABlancoYNegro = new BackgroundWorker();
             // A new worker is created on each click and wired to the handlers. DoWork reports
@@ -340,10 +362,9 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Tratamiento_de_imagene
             this.picImagen.BackgroundImage = imagenCorregida;
             this.prgbarBlancoYNegro.Value = 100;
 
-            // Keeps the full bar on screen for a second before hiding it. The sleep holds the UI
-            // thread for that time.
-            System.Threading.Thread.Sleep(1000);
-            this.prgbarBlancoYNegro.Visible = false;
+            // Keeps the full bar on screen for a second before hiding it, without holding the UI
+            // thread.
+            ocultarBarraTrasUnSegundo(this.prgbarBlancoYNegro);
         }
 
         /// <summary>Trata de coger el bitmap y realizar una acción</summary>
@@ -384,6 +405,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Tratamiento_de_imagene
 
         private void picEscalaGrises_Click(object sender, System.EventArgs e)
         {
+            if (hayEfectoEnCurso()) return;
             this.prgbarGrayEscale.Visible = true;
             pasarAEscalaDeGrises = new BackgroundWorker();
             pasarAEscalaDeGrises.DoWork += new DoWorkEventHandler(pasarAEscalaDeGrises_DoWork);
@@ -440,8 +462,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Tratamiento_de_imagene
             this.picImagen.BackgroundImage = imagenCorregida;
             this.prgbarGrayEscale.Value = 100;
 
-            System.Threading.Thread.Sleep(1000);
-            this.prgbarGrayEscale.Visible = false;
+            ocultarBarraTrasUnSegundo(this.prgbarGrayEscale);
         }
 
         private void pasarAEscalaDeGrises_ProgressChanged(object sender, ProgressChangedEventArgs e)
@@ -452,6 +473,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Tratamiento_de_imagene
 
         private void picInvert_Click(object sender, System.EventArgs e)
         {
+            if (hayEfectoEnCurso()) return;
             this.prgbarInvert.Visible = true;
             pasarAInvertirColores = new BackgroundWorker();
             pasarAInvertirColores.DoWork += new DoWorkEventHandler(pasarAInvertirColores_DoWork);
@@ -486,8 +508,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Tratamiento_de_imagene
             this.picImagen.BackgroundImage = imagenCorregida;
             this.prgbarInvert.Value = 100;
 
-            System.Threading.Thread.Sleep(1000);
-            this.prgbarInvert.Visible = false;
+            ocultarBarraTrasUnSegundo(this.prgbarInvert);
         }
 
         private void pasarAInvertirColores_DoWork(object sender, DoWorkEventArgs e)
@@ -519,6 +540,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Tratamiento_de_imagene
 
         private void picContornos_Click(object sender, System.EventArgs e)
         {
+            if (hayEfectoEnCurso()) return;
             this.prgbarContour.Visible = true;
             pasarAContour = new BackgroundWorker();
             pasarAContour.DoWork += new DoWorkEventHandler(pasarAContour_DoWork);
@@ -556,8 +578,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Tratamiento_de_imagene
             Bitmap imagenCorregida = (Bitmap)e.Result;
             this.picImagen.BackgroundImage = imagenCorregida;
             this.prgbarContour.Value = 100;
-            System.Threading.Thread.Sleep(1000);
-            this.prgbarContour.Visible = false;
+            ocultarBarraTrasUnSegundo(this.prgbarContour);
         }
 
         /// <summary>Trata de coger el bitmap y realizar una acción</summary>
@@ -595,6 +616,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Tratamiento_de_imagene
 
         private void picDistorsion_Click(object sender, System.EventArgs e)
         {
+            if (hayEfectoEnCurso()) return;
             this.prgbarBlur.Visible = true;
             pasarABlur = new BackgroundWorker();
             pasarABlur.DoWork += new DoWorkEventHandler(pasarABlur_DoWork);
@@ -628,8 +650,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Tratamiento_de_imagene
             Bitmap imagenCorregida = (Bitmap)e.Result;
             this.picImagen.BackgroundImage = imagenCorregida;
             this.prgbarBlur.Value = 100;
-            System.Threading.Thread.Sleep(1000);
-            this.prgbarBlur.Visible = false;
+            ocultarBarraTrasUnSegundo(this.prgbarBlur);
         }
 
         /// <summary>Trata de coger el bitmap y realizar una acción</summary>
@@ -665,6 +686,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Tratamiento_de_imagene
 
         private void picPerimetro_Click(object sender, System.EventArgs e)
         {
+            if (hayEfectoEnCurso()) return;
             this.prgbarEstructura.Visible = true;
             pasarAEstructura = new BackgroundWorker();
             pasarAEstructura.DoWork += new DoWorkEventHandler(pasarAEstructura_DoWork);
@@ -715,8 +737,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Tratamiento_de_imagene
             Bitmap imagenCorregida = (Bitmap)e.Result;
             this.picImagen.BackgroundImage = imagenCorregida;
             this.prgbarEstructura.Value = 100;
-            System.Threading.Thread.Sleep(1000);
-            this.prgbarEstructura.Visible = false;
+            ocultarBarraTrasUnSegundo(this.prgbarEstructura);
         }
 
         /// <summary>Trata de coger el bitmap y realizar una acción</summary>
@@ -762,6 +783,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Tratamiento_de_imagene
 
         private void picMascara_Click(object sender, System.EventArgs e)
         {
+            if (hayEfectoEnCurso()) return;
             this.prgbarTipoMascara.Visible = true;
             pasarATipoMascara = new BackgroundWorker();
             pasarATipoMascara.DoWork += new DoWorkEventHandler(pasarATipoMascara_DoWork);
@@ -809,8 +831,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Tratamiento_de_imagene
             Bitmap imagenCorregida = (Bitmap)e.Result;
             this.picImagen.BackgroundImage = imagenCorregida;
             this.prgbarTipoMascara.Value = 100;
-            System.Threading.Thread.Sleep(1000);
-            this.prgbarTipoMascara.Visible = false;
+            ocultarBarraTrasUnSegundo(this.prgbarTipoMascara);
         }
 
         /// <summary>Trata de coger el bitmap y realizar una acción</summary>
@@ -971,6 +992,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Tratamiento_de_imagene
                 this.bmpModificado = frmRecortar.bmpGuardada;
                 picImagen.BackgroundImage = this.bmpModificado;
             }
+            frmRecortar.Dispose();
         }
 
         private void picTijeras_Click(object sender, EventArgs e)
@@ -987,7 +1009,11 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Tratamiento_de_imagene
         /// </summary>
         private void picImagen_BackgroundImageChanged(object sender, EventArgs e)
         {
-            Color colorImagen = Persistance.BitmapConverter.QueColorEs(new Bitmap(picImagen.BackgroundImage));
+            Color colorImagen;
+            using (Bitmap copiaColor = new Bitmap(picImagen.BackgroundImage))
+            {
+                colorImagen = Persistance.BitmapConverter.QueColorEs(copiaColor);
+            }
             if (obj.Color != colorImagen)
             {
                 // Works on a new copy of the picture so the conversion never reads the bitmap it
