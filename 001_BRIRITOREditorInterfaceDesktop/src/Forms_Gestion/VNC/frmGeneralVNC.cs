@@ -73,6 +73,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.VNC
                     System.Net.NetworkInformation.Ping ping = new System.Net.NetworkInformation.Ping();
                     int intTime_out = 100;
                     System.Net.NetworkInformation.PingReply rep = ping.Send(listaOtros[i].PRINTER_IP, intTime_out);
+                    ping.Dispose();
                     //Si llega a hacer ping a la impresora es que existe, entonces la mostrara en la lista de impresoras
                     string estado = rep.Status.ToString();
                     if (estado.Equals(System.Net.NetworkInformation.IPStatus.Success.ToString()))
@@ -119,7 +120,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.VNC
                     {
                         // Get versions from printer
                         string AppVersion = versionAnswer.Versions[0].Version.ToString();
-                        string MachineVer = versionAnswer.Versions[1].Version.ToString();
+                        string MachineVer = versionAnswer.Versions.Count > 1 ? versionAnswer.Versions[1].Version.ToString() : string.Empty;
 
                         try
                         {
