@@ -131,7 +131,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
 		private Panel pnlAceptarCancelar;
 
 		/// <summary>
-		/// ID the pressed ID combo showed before its drop-down changed it; read by the swap.
+		/// ID the pressed ID combo showed before its drop-down changed it.
 		/// </summary>
 		private int valorAntiguoDelCombo;
 
@@ -178,6 +178,17 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
 			this.llenarCombosCabezales();
 			this.inicializarCabezales();
 			this.seleccionarValoresIniciales();
+			// A stored colour left at index 0 raises no change event, so its picture is set here.
+			if (this.cabezales >= 2 && this.pnuevoCabezales.Count == this.cabezales)
+			{
+				foreach (ComboBox cmb in new ComboBox[] { this.cmbColor1, this.cmbColor2, this.cmbColor3, this.cmbColor4, this.cmbColor5, this.cmbColor6, this.cmbColor7, this.cmbColor8 })
+				{
+					if (cmb.Enabled)
+					{
+						this.cmbColor_SelectedIndexChanged(cmb, EventArgs.Empty);
+					}
+				}
+			}
 		}
 
 		/// <summary>
@@ -1024,7 +1035,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
 
 		/// <summary>
 		/// Keeps every head's ID unique by swapping. Example with three heads holding IDs 1, 2, 3:
-		/// the operator presses the first combo, so MouseDown saves 1, and picks 3. lblCabezal1
+		/// the operator picks 3 in the first combo, whose label still shows the old ID 1. lblCabezal1
 		/// becomes 3, and the third combo, which held 3, is set to 1 and its label follows. That
 		/// assignment raises this handler again for the third combo. No other combo holds 1 any
 		/// more, so the chain stops after one swap.
@@ -1036,6 +1047,9 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
 			{
 				KeyValuePair<int, int> keyValuePair = (KeyValuePair<int, int>)comboBox.SelectedItem;
 				int value = keyValuePair.Value;
+				// The big label still holds the ID before this change; "-" while binding reads as 0.
+				int valorAntiguo;
+				int.TryParse(this.traerLabelDelCombo(comboBox).Text, out valorAntiguo);
 				// Dispatch is on the designer Name strings, so a renamed control no longer gets
 				// its label updated.
 				string name = comboBox.Name;
@@ -1101,11 +1115,11 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
 				{
 					// Setting SelectedValue re-enters this handler for comboBox2. The search then
 					// finds no other holder of the old ID, which ends the recursion. The swap
-					// relies on valorAntiguoDelCombo holding the ID this combo had before the
-					// change, and only the MouseDown handler sets it.
-					comboBox2.SelectedValue = this.valorAntiguoDelCombo;
+					// relies on valorAntiguo holding the ID this combo had before the
+					// change, read from its big label.
+					comboBox2.SelectedValue = valorAntiguo;
 					comboBox2.Update();
-					labelIdCabezal.Text = this.valorAntiguoDelCombo.ToString();
+					labelIdCabezal.Text = valorAntiguo.ToString();
 				}
 			}
 		}
@@ -1195,9 +1209,16 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
 			return null;
 		}
 
+		private Label traerLabelDelCombo(ComboBox cmb)
+		{
+			ComboBox[] combos = new ComboBox[] { this.cmbIDCabezal1, this.cmbIDCabezal2, this.cmbIDCabezal3, this.cmbIDCabezal4, this.cmbIDCabezal5, this.cmbIDCabezal6, this.cmbIDCabezal7, this.cmbIDCabezal8 };
+			Label[] labels = new Label[] { this.lblCabezal1, this.lblCabezal2, this.lblCabezal3, this.lblCabezal4, this.lblCabezal5, this.lblCabezal6, this.lblCabezal7, this.lblCabezal8 };
+			return labels[Array.IndexOf(combos, cmb)];
+		}
+
 		/// <summary>
-		/// Remembers the ID shown before the drop-down opens, for the swap in
-		/// CambiarIdCabezal_SelectedIndexChanged. Inactive slots are disabled and get no mouse
+		/// Remembers the ID shown before the drop-down opens.
+		/// Inactive slots are disabled and get no mouse
 		/// input, so this cast never meets their null SelectedItem.
 		/// </summary>
 		private void GuardarIDAntiguoDelComboSeleccinado_MouseDown(object sender, MouseEventArgs e)
