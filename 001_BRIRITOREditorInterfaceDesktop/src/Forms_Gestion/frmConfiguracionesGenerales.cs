@@ -372,6 +372,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion {
                 // open and shows the error.
                 this.Close();
             } catch (Exception ex) {
+                SalirYGuardar = false;
                 // The log entry is the class and method name, followed by the full exception text.
                 Log.Error(System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + System.Reflection.MethodBase.GetCurrentMethod().Name + "\n" + ex.ToString());
                 frmMensajeUnicoOk frm = new frmMensajeUnicoOk(ctrl.Traductor("Frm_Conf_Gnrals_Error"), ex.Message, 1);
