@@ -401,6 +401,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion {
                     // On failure the method returns without closing the form.
                     if (ctrl.copiarUnFormatoHR("C:\\BRIRITOR\\", rutaUSB, lista, ref BarraDeProgreso, ref lblMensajes, esProdOFF).ToUpper().Equals("ERROR")) {
                         pexportarCorrecto = false;
+                        this.Enabled = true;
                         return;
                     } else {
                         pexportarCorrecto = true;
@@ -454,6 +455,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion {
                         if (ctrl.copiarUnFormato(this.CreateGraphics(), "C:\\BRIRITOR\\",
                             rutaUSB, lista, ref BarraDeProgreso, ref lblMensajes, esProdOFF, "MRX 735", isTIIformat).ToUpper().Equals("ERROR")) {
                             pexportarCorrecto = false;
+                            this.Enabled = true;
                             return;
                         }
                     } else {
@@ -461,6 +463,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion {
                         if (ctrl.copiarUnFormato(this.CreateGraphics(), "C:\\BRIRITOR\\",
                             rutaUSB, lista, ref BarraDeProgreso, ref lblMensajes, esProdOFF, "MRX72", isTIIformat).ToUpper().Equals("ERROR")) {
                             pexportarCorrecto = false;
+                            this.Enabled = true;
                             return;
                         }
                     }
@@ -708,7 +711,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion {
                         pexportarCorrecto = false;
                         this.Close();
                     }
-                    pexportarCorrecto = true;
+                    pexportarCorrecto = execute;
 
                 } else {
                     frmMensajeUnicoOk frm = new frmMensajeUnicoOk(ctrl.Traductor("Frm_Message_Title_Info"), ctrl.Traductor("Frm_Export_USB_Updates_Print_Offline"), MensajeIconoMostrar.Warning, true);
@@ -856,12 +859,16 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion {
                     lblMensajes.Visible = true;
                     lblMensajes.Text = formatoABorrar;
                     ctrl.BorrarUnFormatoCoUSB("C:\\BRIRITOR\\", formatoABorrar, ref BarraDeProgreso, ref lblMensajes);
+                    for (int i = 1; i < listViewC.SelectedItems.Count; i++) {
+                        lblMensajes.Text = listViewC.SelectedItems[i].Text;
+                        ctrl.BorrarUnFormatoCoUSB("C:\\BRIRITOR\\", listViewC.SelectedItems[i].Text, ref BarraDeProgreso, ref lblMensajes);
+                    }
                     BarraDeProgreso.Value = 0;
                     BarraDeProgreso.Visible = false;
                     lblMensajes.Visible = false;
                     //Remove from listBox
-                    for (int i = 0; i < listViewC.SelectedItems.Count; i++) {
-                        listViewC.Items.Remove(listViewC.SelectedItems[i]);
+                    while (listViewC.SelectedItems.Count > 0) {
+                        listViewC.Items.Remove(listViewC.SelectedItems[0]);
                     }
                 }
             } catch {
@@ -956,9 +963,14 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion {
                 e.Graphics.FillRectangle(brush, e.Bounds);
                 SolidBrush sb = new SolidBrush(Color.White);
                 e.Graphics.DrawString(e.SubItem.Text, myFont, sb, e.Bounds, sf);
+                sb.Dispose();
+                myPen.Dispose();
+                brush.Dispose();
             } else {
                 e.DrawDefault = true;
             }
+            myFont.Dispose();
+            sf.Dispose();
         }
 
         private void listViewC_DrawColumnHeader(object sender, DrawListViewColumnHeaderEventArgs e) {
@@ -981,9 +993,14 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion {
                 e.Graphics.FillRectangle(brush, e.Bounds);
                 SolidBrush sb = new SolidBrush(Color.White);
                 e.Graphics.DrawString(e.SubItem.Text, myFont, sb, e.Bounds, sf);
+                sb.Dispose();
+                myPen.Dispose();
+                brush.Dispose();
             } else {
                 e.DrawDefault = true;
             }
+            myFont.Dispose();
+            sf.Dispose();
         }
 
         private void listViewUSB_DrawColumnHeader(object sender, DrawListViewColumnHeaderEventArgs e) {
@@ -1201,10 +1218,10 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion {
 
                 if (ctrl.machine.PMAQUINA.RESOLUCION_HORIZONTAL == 0)
                 {
-                    if (ctrl.machine.PMAQUINA.RESOLUCION_VERTICAL == 600 && ctrl.machine.PMAQUINA.RESOLUCION_HORIZONTAL > 600) {
-                        ctrl.machine.PMAQUINA.RESOLUCION_HORIZONTAL = 600;
+                    if (ctrl.machine.PMAQUINA.RESOLUCION_VERTICAL == 600 && resolucionHorizontalFormato > 600) {
+                        resolucionHorizontalFormato = 600;
                     }
-                    sw.WriteLine("dpi=" + ctrl.machine.PMAQUINA.RESOLUCION_HORIZONTAL + "," + ctrl.machine.PMAQUINA.RESOLUCION_VERTICAL);
+                    sw.WriteLine("dpi=" + resolucionHorizontalFormato + "," + ctrl.machine.PMAQUINA.RESOLUCION_VERTICAL);
                 } else {
                     // Forces 600 on the object collection, the machine and tijPrint. These writes
                     // stay on the shared objects after this method returns, not only in the file.
@@ -1407,6 +1424,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion {
                             Font myFont = ctrl.TraerFuenteDelObjetoBMP(ctrlPrincipal.FieldTypes.None, temp);
                             System.Drawing.Graphics g = this.CreateGraphics();
                             var tamañoEnMM = g.MeasureString(texto, myFont).Width;
+                            g.Dispose();
 
                             //Añadimos en el nombre de la fuente el tamaño de la resolución
                             nombreFuente = nombreFuente + "_" + ctrl.machine.PMAQUINA.RESOLUCION_HORIZONTAL + "_" + ctrl.machine.PMAQUINA.RESOLUCION_VERTICAL + "_" + temp.tamano;
@@ -1416,6 +1434,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion {
                             // and the size. "Arial Black" at 300 x 300 and size 12 gives
                             // ArialBlack_300_300_12.fnt.
                             tijp_f_t.instancia.GenerarFuentes(ctrl.machine.PRINTER_IP, myFont.Name, texto, tamañoEnMM, System.IO.Path.Combine(FuenteDelsistema, nameFont + ".ttf"), pathFuentesExistenteTIJ + "/" + nombreFuente + ".fnt", temp.tamano, ctrl.machine.PMAQUINA.RESOLUCION_HORIZONTAL, ctrl.machine.PMAQUINA.RESOLUCION_VERTICAL, false, contieneAcento);
+                            myFont.Dispose();
                             fuentesEnviadas.Add(pathFuentesExistenteTIJ + "/" + nombreFuente + ".fnt");
                             // The name stored on the object gets a suffix unless execute is false
                             // and the text has no accent. The suffix is "_<format>_Cirilico" for
@@ -1438,7 +1457,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion {
                 }
                 return fuentesEnviadas;
             } catch {
-                return new List<string>();
+                throw;
             }
 
         }
