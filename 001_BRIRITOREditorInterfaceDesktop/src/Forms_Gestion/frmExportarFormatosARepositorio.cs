@@ -159,8 +159,10 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
                     verVentana = false;
 				}
 			}
-            catch
+            catch (Exception ex)
             {
+                Log.Error(MethodInfo.GetCurrentMethod().ReflectedType.FullName + "." + MethodInfo.GetCurrentMethod().Name + "\n" + ex.ToString());
+                verVentana = false;
             }
             finally
             {
@@ -441,8 +443,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
                         }
                     }
 
-                    porcentajeBarraProgreso = porcentajeBarraProgreso / formatosEnLaImpresora.Count;
-                    actualizarBarraProgreso(porcentajeBarraProgreso, 50);
+                    actualizarBarraProgreso(porcentajeBarraProgreso / formatosEnLaImpresora.Count, 50);
                 }
             }
 
@@ -525,8 +526,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
                 {
 
                     listViewRepositorio.Items.Add(nomFF);
-                    porcentajeBarraProgreso = porcentajeBarraProgreso / nameFormatsRepository.Count;
-                    actualizarBarraProgreso(porcentajeBarraProgreso, 100);
+                    actualizarBarraProgreso(porcentajeBarraProgreso / nameFormatsRepository.Count, 100);
                 }
                 if (listViewRepositorio.Items.Count == 0)
                 {
@@ -578,8 +578,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
         /// </summary>
         private bool SolicitarNombresFormatosAlRepositorio()
         {
-            // Sends one FORMAT_LIST_PRINT_HEAD request with altura as Value and parses only what
-            // the first Receive returns, at most 10 KiB. If that is not complete XML, the parse
+            // Sends one FORMAT_LIST_PRINT_HEAD request with altura as Value and receives until the
+            // reply is complete XML or the server closes. If it is still not complete XML, the parse
             // error is logged and the method still returns true, leaving the list empty or partly
             // filled. Only connection or send failures show the error dialog and return false.
             Log.Debug("INI: " + MethodInfo.GetCurrentMethod().ReflectedType.FullName + "." + MethodInfo.GetCurrentMethod().Name);
@@ -591,15 +591,26 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
                 // rather than holding the previous printer's names.
                 nameFormatsRepository.Clear();//Reiniciamos la Lista
                 string sRequestFormatList = @"<PROTOCOL><FORMAT_LIST_PRINT_HEAD Value=""{0}""></FORMAT_LIST_PRINT_HEAD></PROTOCOL>";
-                Socket server = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+                using (Socket server = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp))
+                {
                 // IPAddress.Parse throws when ipRepositorio is empty or not a literal address. The
                 // outer catch then shows the TCP error and returns false.
                 server.Connect(new IPEndPoint(IPAddress.Parse(ipRepositorio), puertoRepositorio));
                 byte[] toSend = Encoding.UTF8.GetBytes(string.Format(sRequestFormatList,altura));
                 server.Send(toSend, toSend.Length, SocketFlags.None);
                 byte[] toReceive = new byte[10 * 1024];
-                int iRet = server.Receive(toReceive);
-                string xmlString = Encoding.UTF8.GetString(toReceive, 0, iRet);
+                MemoryStream recibido = new MemoryStream();
+                string xmlString = string.Empty;
+                int iRet;
+                while ((iRet = server.Receive(toReceive)) > 0)
+                {
+                    recibido.Write(toReceive, 0, iRet);
+                    xmlString = Encoding.UTF8.GetString(recibido.ToArray());
+                    if (frmImportarFormatoDesdeRepositorio.EsXmlCompleto(xmlString))
+                    {
+                        break;
+                    }
+                }
 
                 try
                 {
@@ -624,6 +635,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
                 catch (Exception ex)
                 {
                     Log.Error(MethodInfo.GetCurrentMethod().ReflectedType.FullName + "." + MethodInfo.GetCurrentMethod().Name + "\n" + ex.ToString());
+                }
                 }
             }
             catch (Exception ex)
@@ -720,10 +732,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
 						frmMensajeUnicoOk showMessageBox = new frmMensajeUnicoOk("", ctrl.Traductor("Frm_Export_Correct_Delete_Correct"), 2, true, false, "", 0,"");
 						
 						showMessageBox.ShowDialog();
-						for (int j = listViewRepositorio.SelectedItems.Count - 1; j >= 0; j--)
-						{
-							listViewRepositorio.Items.Remove(listViewRepositorio.SelectedItems[j]);
-						}
+						listViewRepositorio.Items.Remove(item);
 					}
 
                     BarraDeProgreso.Value = 0;
@@ -794,10 +803,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
                         BarraDeProgreso.Visible = false;
                         lblMensajes.Visible = false;
 
-                        for (int j = listViewC.SelectedItems.Count - 1; j >= 0; j--)
-                        {
-                            listViewC.Items.Remove(listViewC.SelectedItems[j]);
-                        }
+                        listViewC.Items.Remove(item);
                     }
 
                 }
@@ -839,11 +845,16 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
                 SolidBrush brush2 = new SolidBrush(Color.White);
 
                 e.Graphics.DrawString(e.SubItem.Text, treeFont, brush2, e.Bounds, sf);
+                brush.Dispose();
+                blackPen.Dispose();
+                brush2.Dispose();
             }
             else
             {
                 e.DrawDefault = true;
             }
+            treeFont.Dispose();
+            sf.Dispose();
 
             Log.Debug("FIN: " + MethodInfo.GetCurrentMethod().ReflectedType.FullName + "." + MethodInfo.GetCurrentMethod().Name);
         }
@@ -1965,11 +1976,16 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
                 SolidBrush brush2 = new SolidBrush(Color.White);
 
                 e.Graphics.DrawString(e.SubItem.Text, treeFont, brush2, e.Bounds, sf);
+                brush.Dispose();
+                blackPen.Dispose();
+                brush2.Dispose();
             }
             else
             {
                 e.DrawDefault = true;
             }
+            treeFont.Dispose();
+            sf.Dispose();
 
             Log.Debug("FIN: " + MethodInfo.GetCurrentMethod().ReflectedType.FullName + "." + MethodInfo.GetCurrentMethod().Name);
         }
@@ -2049,11 +2065,10 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
 			{
 				stringEnFichero = System.IO.File.ReadAllText(file2.FullName);
 				lblMensajes.Text = "Sending file " + file2.Name;
-				porcentajeBarraProgreso = porcentajeBarraProgreso / di2.GetFiles().Length;
 				isExported = EnviarARepositorioTCP(stringEnFichero,file2.Name);
 				if (!isExported)
 					return isExported;
-				actualizarBarraProgreso(porcentajeBarraProgreso, 100);
+				actualizarBarraProgreso(porcentajeBarraProgreso / di2.GetFiles().Length, 100);
 			}
 			BarraDeProgreso.Value = 100;
             Log.Debug("FIN: " + MethodInfo.GetCurrentMethod().ReflectedType.FullName + "." + MethodInfo.GetCurrentMethod().Name);
@@ -2182,7 +2197,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
 			try
 			{
 				string sRequestKeepAlive = @"<PROTOCOL><KEEPALIVE/></PROTOCOL>";
-				Socket server = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+				using (Socket server = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp))
+				{
 				server.Connect(new IPEndPoint(IPAddress.Parse(ipRepositorio), Convert.ToInt32(puertoRepositorio)));
 				byte[] toSend = Encoding.UTF8.GetBytes(string.Format(sRequestKeepAlive));
 				server.Send(toSend, toSend.Length, SocketFlags.None);
@@ -2196,6 +2212,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
 				else
 				{
 					hay = false;
+				}
 				}
 			}
 			catch (Exception ex)
