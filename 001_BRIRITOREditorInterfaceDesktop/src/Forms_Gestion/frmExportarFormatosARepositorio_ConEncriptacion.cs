@@ -78,8 +78,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
         /// <summary>
         /// While this is true, CargarArbolCSegunAltura returns without touching listViewC. The
         /// constructor sets it before InitializeComponent and clears it only after
-        /// InicializarObjetos returns. If anything in between throws, the empty catch leaves it
-        /// true, and the local list then never loads for the life of the form.
+        /// InicializarObjetos returns. If anything in between throws, the catch leaves it true and
+        /// clears verVentana, so the form closes once shown.
         /// </summary>
         bool Inicializando = true;
         #endregion
@@ -119,8 +119,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
         {
             Log.Debug("INI: " + System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + System.Reflection.MethodBase.GetCurrentMethod().Name);
             p = new Forms_Messages.FrmLongProcess.clsLongProcess(ctrl, "", "");
-            // Any exception during set-up is swallowed. The long-process window is still closed,
-            // and the form may show partly initialised.
+            // Any exception during set-up is logged and not rethrown. The long-process window is
+            // still closed, and the form closes once shown.
             try
             {
                 this.Inicializando = true;
@@ -140,8 +140,11 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
                 InicializarObjetos();
                 this.Inicializando = false;
             }
-            catch 
-            { }
+            catch (Exception ex)
+            {
+                Log.Error(System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + System.Reflection.MethodBase.GetCurrentMethod().Name + "\n" + ex.ToString());
+                verVentana = false;
+            }
             finally
             {
                 if (p != null)
@@ -184,6 +187,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
             // Shows the repository name if there is one, otherwise its IP.
             txtCarpeta.Text = (!String.IsNullOrEmpty(repositorio.nomRepositorio)) ? repositorio.nomRepositorio : repositorio.ipRepositorio;
             txtCarpeta.Enabled = false;
+            rutaRepositorio = pathTemp;
             lblDestinationFolder.Visible = true;
            
             picPasarFormato.Visible = true;
@@ -479,11 +483,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
                             }
                         }
 
-                        // sumar is divided again on every pass, so the step shrinks geometrically.
-                        // With 4 files and a cap of 50, the steps are 12.5, 3.125, 0.78 and 0.2,
-                        // and the bar goes 12, 15, 16, 17.
-                        sumar = sumar / filespath.Count;
-                        actualizarBarraProgreso(sumar, 50);
+                        actualizarBarraProgreso(sumar / filespath.Count, 50);
                     }
                 }
 
@@ -664,8 +664,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
                 foreach (string s in this.nameFormatsRepository)
                 {
                     this.listViewRepositorio.Items.Add(s);
-                    sumar = sumar / this.nameFormatsRepository.Count;
-                    actualizarBarraProgreso(sumar, 100);
+                    actualizarBarraProgreso(sumar / this.nameFormatsRepository.Count, 100);
                 }
                 // Placeholder row shown when the group has no formats at this height.
                 if (this.listViewRepositorio.Items.Count == 0)
@@ -705,8 +704,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
                     foreach (string s in this.nameGroupsRepository)
                     {
                         this.cmbGrupo.Items.Add(s);
-                        sumar = sumar / this.nameGroupsRepository.Count;
-                        actualizarBarraProgreso(sumar, 100);
+                        actualizarBarraProgreso(sumar / this.nameGroupsRepository.Count, 100);
                     }
                     grupo = cmbGrupo.Items[0].ToString();
                     // grupo is assigned before this line. Setting SelectedIndex raises
@@ -741,20 +739,29 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
             // listing request.
             altura = alturaSeleccionada;
             string response = string.Empty;
+            System.Net.Sockets.Socket serverSocket = null;
             try
             {
                 nameFormatsRepository.Clear();
                 string frm = "<PROTOCOL><FORMAT_LIST_PRINT_HEAD Value=\"{0}\" Group=\"{1}\"></FORMAT_LIST_PRINT_HEAD></PROTOCOL>";
-                System.Net.Sockets.Socket serverSocket = new System.Net.Sockets.Socket(System.Net.Sockets.AddressFamily.InterNetwork, System.Net.Sockets.SocketType.Stream, System.Net.Sockets.ProtocolType.Tcp);
+                serverSocket = new System.Net.Sockets.Socket(System.Net.Sockets.AddressFamily.InterNetwork, System.Net.Sockets.SocketType.Stream, System.Net.Sockets.ProtocolType.Tcp);
                 serverSocket.Connect(new System.Net.IPEndPoint(System.Net.IPAddress.Parse(repositorio.ipRepositorio), repositorio.puertoRepositorio));
                 byte[] buffer = System.Text.Encoding.UTF8.GetBytes(string.Format(frm, this.altura, this.grupo));
                 serverSocket.Send(buffer, buffer.Length, System.Net.Sockets.SocketFlags.None);
                 byte[] data = new byte[1024*10];
-                // Only one Receive is made, into a 10240-byte buffer. A longer reply, or one that
-                // arrives in several pieces, is cut off. LoadXml then fails and the inner catch
-                // logs it, which leaves the list empty while the method still returns true.
-                int dataReceived = serverSocket.Receive(data);
-                response = System.Text.Encoding.UTF8.GetString(data, 0, dataReceived);
+                // Receives until the reply is a complete XML document or the server closes the
+                // connection, so a long reply or one that arrives in several pieces is read whole.
+                System.IO.MemoryStream recibido = new System.IO.MemoryStream();
+                int dataReceived;
+                while ((dataReceived = serverSocket.Receive(data)) > 0)
+                {
+                    recibido.Write(data, 0, dataReceived);
+                    response = System.Text.Encoding.UTF8.GetString(recibido.ToArray());
+                    if (frmImportarFormatoDesdeRepositorio.EsXmlCompleto(response))
+                    {
+                        break;
+                    }
+                }
                 try
                 {
                     XmlDocument xmlResponseDocument = new XmlDocument();
@@ -783,6 +790,13 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
                 frmMensaje.ShowDialog();
                 Log.Error(System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + System.Reflection.MethodBase.GetCurrentMethod().Name + "\nError al solicitar nombres de formatos al Repositorio"+ex.ToString());
                 return false;
+            }
+            finally
+            {
+                if (serverSocket != null)
+                {
+                    serverSocket.Close();
+                }
             }
             Log.Debug("FIN: " + System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + System.Reflection.MethodBase.GetCurrentMethod().Name);
             return true;
@@ -902,13 +916,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
                     {
                         frmMensajeUnicoOk frmMensaje = new frmMensajeUnicoOk("", ctrl.Traductor("Frm_Export_Correct_Delete_Correct"), (int)frmMensajeUnicoOk.IconList.iInformaction, true, false, "",0, "");
                         frmMensaje.ShowDialog();
-                        // On success every selected row is removed, not only the one just deleted.
-                        // Rows are removed from last to first because each removal shrinks
-                        // SelectedItems.
-                        for (int i = this.listViewRepositorio.SelectedItems.Count - 1; i >= 0; i--)
-                        {
-                            this.listViewRepositorio.Items.Remove(this.listViewRepositorio.SelectedItems[i]);
-                        }
+                        this.listViewRepositorio.Items.Remove(lVI);
                     }
                     ((System.Windows.Forms.ProgressBar)(this.BarraDeProgreso)).Value = 0;
                     ((System.Windows.Forms.ProgressBar)(this.BarraDeProgreso)).Visible = false;
@@ -972,12 +980,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
                         ((System.Windows.Forms.ProgressBar)(this.BarraDeProgreso)).Visible = false;
                         lblMensajes.Visible = false;
 
-                        // All selected rows are removed after each call, from last to first,
-                        // because removing a row changes SelectedItems.
-                        for (int i = this.listViewC.SelectedItems.Count - 1; i >= 0; i--)
-                        {
-                            this.listViewC.Items.Remove(this.listViewC.SelectedItems[i]);
-                        }
+                        this.listViewC.Items.Remove(lVI);
 
                     }
                 }
@@ -996,7 +999,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
             Log.Debug("INI: " + System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + System.Reflection.MethodBase.GetCurrentMethod().Name);
 
             // Machines named MULTIHEAD PRINTER get a message instead of a mode change.
-            if (!ctrl.machine.PMAQUINA.NAME.ToUpper().Equals("MULTIHEAD PRINTER") && !ctrl.machine.PMAQUINA.NAME.ToUpper().Equals("MULTIHEAD (X Serie)"))
+            if (!ctrl.machine.PMAQUINA.NAME.ToUpper().Equals("MULTIHEAD PRINTER") && !ctrl.machine.PMAQUINA.NAME.ToUpper().Equals("MULTIHEAD (X SERIE)"))
             {
                 // Tags are the strings "on" and "off". The designer starts them as "true", which
                 // matches neither branch until picCurrentFormat_Click has run once.
@@ -1191,15 +1194,12 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
             {
                 content = File.ReadAllText(f.FullName);
                 lblMensajes.Text = "Sending file " + f.Name;
-                // Same cumulative division as in the local list. With 2 files the bar goes 50,
-                // then 75, and is then set to 100 after the loop.
-                sumar = sumar / DI.GetFiles().Length;
                 enviado = EnviarARepositorioTCP(content, f.Name);
                 if (!enviado)
                 {
                     return enviado;
                 }
-                actualizarBarraProgreso(sumar, 100);
+                actualizarBarraProgreso(sumar / DI.GetFiles().Length, 100);
             }
 
             ((System.Windows.Forms.ProgressBar)(this.BarraDeProgreso)).Value = 100;  
@@ -1368,11 +1368,16 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
                 e.Graphics.FillRectangle(dibu2, e.Bounds);
                 SolidBrush whiteDibu = new System.Drawing.SolidBrush(System.Drawing.Color.White);
                 e.Graphics.DrawString(e.SubItem.Text, myfont, whiteDibu, e.Bounds, f);
+                whiteDibu.Dispose();
+                sel.Dispose();
+                dibu2.Dispose();
             }
             else
             {
                 e.DrawDefault = true;
             }
+            f.Dispose();
+            myfont.Dispose();
             Log.Debug("FIN: " + System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + System.Reflection.MethodBase.GetCurrentMethod().Name);
         }
 
@@ -1482,11 +1487,16 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
                 e.Graphics.FillRectangle(dibu2, e.Bounds);
                 SolidBrush whiteDibu = new System.Drawing.SolidBrush(System.Drawing.Color.White);
                 e.Graphics.DrawString(e.SubItem.Text, myfont, whiteDibu, e.Bounds, f);
+                whiteDibu.Dispose();
+                sel.Dispose();
+                dibu2.Dispose();
             }
             else
             {
                 e.DrawDefault = true;
             }
+            f.Dispose();
+            myfont.Dispose();
             Log.Debug("FIN: " + System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + System.Reflection.MethodBase.GetCurrentMethod().Name);
         }
 
