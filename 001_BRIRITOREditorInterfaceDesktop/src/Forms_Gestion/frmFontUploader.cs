@@ -108,10 +108,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
                     lblRuta.Text = rutamostrar;
                 }
                 fileList = Directory.GetFiles(ruta);
-                if (fileList.Length > 0)
-                {
-                    chkListFonts.Items.Clear();
-                }
+                chkListFonts.Items.Clear();
                 for (int i = 0; i < fileList.Length; i++)
                 {
                     string extension = (Path.GetExtension(fileList[i].ToString().ToLower()));
@@ -215,6 +212,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
                     if (ping1.Send(direccionIp, timeout).Status == IPStatus.Success)
                     {
                         Ftp ubstechFTP = new Ftp();
+                        try
+                        {
                         ubstechFTP.Encoding = System.Text.Encoding.UTF8;
                         ubstechFTP.Connect(impresora.PRINTER_IP);
 
@@ -238,6 +237,11 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
                             }
                             pgrBar.Value = pgrBar.Value + 1;
                             pgrBar.Refresh();
+                        }
+                        }
+                        finally
+                        {
+                            ubstechFTP.Dispose();
                         }
                     }
                     else if (reply.Status != IPStatus.Success)
@@ -291,6 +295,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
                             Log.Error(MethodBase.GetCurrentMethod().ReflectedType.FullName + "." +
                                       MethodBase.GetCurrentMethod().Name + "\n" + exp.ToString());
 
+                            ubstechFTP.Dispose();
                             ubstechFTP = new Ftp();
                             try
                             {
@@ -308,6 +313,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
                                                   ex.Message + "\r\n" + ctrl.Traductor("Frm_Main_FontUploader"), 1, true, false, "",
                                                   0, "");
                                 msg4.ShowDialog();
+                                ubstechFTP.Dispose();
+                                return;
                             }
                         }
 
@@ -333,7 +340,14 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
 
 
                                     ReloadFonts RF = new ReloadFonts();
-                                    RF.Send(printer);
+                                    try
+                                    {
+                                        RF.Send(printer);
+                                    }
+                                    catch (Exception rfEx)
+                                    {
+                                        Log.Warn(rfEx.ToString());
+                                    }
 
                                 }
                                 catch (Exception ex)
@@ -349,6 +363,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
                             pgrBar.Value = pgrBar.Value + 1;
                             pgrBar.Refresh();
                         }
+                        ubstechFTP.Dispose();
                     }
                     else if (reply.Status != IPStatus.Success)
                     {
@@ -379,8 +394,10 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
 
                 #endregion
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Log.Error(MethodBase.GetCurrentMethod().ReflectedType.FullName + "." +
+                          MethodBase.GetCurrentMethod().Name + "\n" + ex.ToString());
                 frmMensajeUnicoOk msg2 =
                             new frmMensajeUnicoOk(ctrl.Traductor("Frm_Font_Updates_ERROR_Procces_Title"),
                                                   ctrl.Traductor("Frm_Font_Updates_ERRO_Procces"), 2, true, false, "",
