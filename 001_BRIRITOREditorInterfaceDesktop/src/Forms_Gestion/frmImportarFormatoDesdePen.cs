@@ -38,6 +38,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
         private void CargarUnidadesYFormatosUSB()
         {
             listViewUSB.Items.Clear();
+            listViewUSB.Groups.Clear();
             // PNC70 formats are read from the drive's LABELS folder and tagged "HR". The other
             // models read FORMAT ("mrx") and FORMATLCX ("lcx"). The tag tells the copy step which
             // group each file came from.
@@ -163,11 +164,13 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
                 {
                     frmMensajeUnicoOk mensaje = new frmMensajeUnicoOk("", ctrl.Traductor("Frm_Import_Error"), 2, true, false, "", 0, "");
                     mensaje.ShowDialog();
+                    mensaje.Dispose();
                 }
                 else
                 {
                     frmMensajeUnicoOk mensaje = new frmMensajeUnicoOk(ctrl.Traductor("Frm_Message_Title_Info"), ctrl.Traductor("Frm_Import_Correct_Import"), 3, true, false, "", 0, "");
                     mensaje.ShowDialog();
+                    mensaje.Dispose();
                 }
                 BarraDeProgreso.Visible = false;
                 BarraDeProgreso.Value = 0;
@@ -265,6 +268,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
                 }
                 frmMensajeUnicoOk mensaje = new frmMensajeUnicoOk("", ctrl.Traductor("Frm_Import_Correct_Delete_Correct_Import"), 2, true, false, "", 0, "");
                 mensaje.ShowDialog();
+                mensaje.Dispose();
                 BarraDeProgreso.Value = 0;
                 BarraDeProgreso.Visible = false;
                 lblMensajes.Visible = false;
@@ -273,6 +277,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
             {
                 frmMensajeUnicoOk mensaje = new frmMensajeUnicoOk("", ctrl.Traductor("Frm_Import_Error_DeleteFormat_Import"), 1, true, false, "", 0, "");
                 mensaje.ShowDialog();
+                mensaje.Dispose();
             }
         }
 
@@ -327,6 +332,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
                 }
                 frmMensajeUnicoOk mensaje = new frmMensajeUnicoOk("", ctrl.Traductor("Frm_Import_Correct_Delete_Correct_Import"), 2, true, false, "", 0, "");
                 mensaje.ShowDialog();
+                mensaje.Dispose();
                 BarraDeProgreso.Value = 0;
                 BarraDeProgreso.Visible = false;
                 lblMensajes.Visible = false;
@@ -335,6 +341,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
             {
                 frmMensajeUnicoOk mensaje = new frmMensajeUnicoOk("", ctrl.Traductor("Frm_Import_Error_DeleteFormat_Import"), 1, true, false, "", 0, "");
                 mensaje.ShowDialog();
+                mensaje.Dispose();
             }
         }
 
@@ -431,12 +438,16 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
                 e.Graphics.FillRectangle(Brush0, e.Bounds);
                 SolidBrush Brush = new SolidBrush(Color.White);
                 e.Graphics.DrawString(e.SubItem.Text, font, Brush, e.Bounds, sf);
+                Brush0.Dispose();
+                Brush.Dispose();
                 
             }
             else
             {
                 e.DrawDefault = true;
             }
+            font.Dispose();
+            sf.Dispose();
         }
 
         private void listViewC_DrawColumnHeader(object sender, DrawListViewColumnHeaderEventArgs e)
@@ -461,12 +472,16 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
                 e.Graphics.FillRectangle(Brush0, e.Bounds);
                 SolidBrush Brush = new SolidBrush(Color.White);
                 e.Graphics.DrawString(e.SubItem.Text, font, Brush, e.Bounds, sf);
+                Brush0.Dispose();
+                Brush.Dispose();
 
             }
             else
             {
                 e.DrawDefault = true;
             }
+            font.Dispose();
+            sf.Dispose();
         }
     }
 }
