@@ -87,7 +87,11 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
 					verVentana = false;
 				}
 			}
-			catch{}
+			catch (Exception ex)
+			{
+				log.Error(System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + System.Reflection.MethodBase.GetCurrentMethod().Name + "\n" + ex.ToString());
+				verVentana = false;
+			}
 			finally {
 				if (p != null)
 				p.Close();
@@ -186,7 +190,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
 							this.listViewC.Items.Add(nombresArchivosAEnviar[i].ToString());
 							}
 						}
-					valorASumarEnLaBarraDeProgreso = valorASumarEnLaBarraDeProgreso / nombresArchivosAEnviar.Count;
+					valorASumarEnLaBarraDeProgreso = 50.0 / nombresArchivosAEnviar.Count;
 					this.actualizarBarraProgreso(valorASumarEnLaBarraDeProgreso, 50);					
                     }					
                 }
@@ -244,8 +248,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
 				foreach (string nombreArchivo in nameFormatsRepository)
 				{											
 					listViewRepositorio.Items.Add(nombreArchivo);
-					valorASumarEnLaBarraDeProgreso = valorASumarEnLaBarraDeProgreso / nameFormatsRepository.Count;
-					actualizarBarraProgreso(valorASumarEnLaBarraDeProgreso, 100);
+					actualizarBarraProgreso(valorASumarEnLaBarraDeProgreso / nameFormatsRepository.Count, 100);
 				}
 				// An empty repository list gets a placeholder item and hides the delete button;
 				// otherwise the first item is preselected.
@@ -325,19 +328,31 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
 							+ "<FORMAT_LIST_PRINT_HEAD Value=\"{0}\"></FORMAT_LIST_PRINT_HEAD>"
 							+ "</PROTOCOL>";
 
-				Socket repository = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-				repository.Connect(new IPEndPoint(IPAddress.Parse(ipRepositorio), this.puertoRepositorio));
+				string datosRecibidos = string.Empty;
+				using (Socket repository = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp))
+				{
+					repository.Connect(new IPEndPoint(IPAddress.Parse(ipRepositorio), this.puertoRepositorio));
 
-				byte[] buffer = System.Text.Encoding.UTF8.GetBytes(string.Format(message, this.altura));
-				repository.Send(buffer, buffer.Length, SocketFlags.None);
+					byte[] buffer = System.Text.Encoding.UTF8.GetBytes(string.Format(message, this.altura));
+					repository.Send(buffer, buffer.Length, SocketFlags.None);
 
-				// A single Receive into 10240 bytes. A longer reply, or one that is not
-				// well-formed XML, fails in LoadXml; the inner catch only logs it, so the method
-				// still returns true with an empty list. Only connect, send or receive failures
-				// show the error dialog and return false.
-				byte[] receiveBuffer = new byte[10240];
-				int rec = repository.Receive(receiveBuffer);
-                string datosRecibidos = System.Text.Encoding.UTF8.GetString(receiveBuffer, 0, rec);
+					// Receives in chunks of 10240 bytes until the reply is well-formed XML or the
+					// connection closes. A reply that is still not well-formed fails in LoadXml; the
+					// inner catch only logs it, so the method still returns true with an empty list.
+					// Only connect, send or receive failures show the error dialog and return false.
+					byte[] receiveBuffer = new byte[10240];
+					List<byte> recibidos = new List<byte>();
+					int rec;
+					while ((rec = repository.Receive(receiveBuffer)) > 0)
+					{
+						recibidos.AddRange(receiveBuffer.Take(rec));
+						datosRecibidos = System.Text.Encoding.UTF8.GetString(recibidos.ToArray());
+						if (EsXmlCompleto(datosRecibidos))
+						{
+							break;
+						}
+					}
+				}
 
                 try
                 {					
@@ -373,6 +388,21 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
 			}
 			log.Debug("FIN: " + System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + System.Reflection.MethodBase.GetCurrentMethod().Name);
 			return true;
+		}
+
+		internal static bool EsXmlCompleto(string datos)
+		{
+			try
+			{
+				XmlDocument doc = new XmlDocument();
+				doc.XmlResolver = null;
+				doc.LoadXml(datos);
+				return true;
+			}
+			catch (XmlException)
+			{
+				return false;
+			}
 		}
 
 		public double getAlturaTotalFormato(string file)
@@ -461,7 +491,6 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
 			foreach (string nameFile in lista)
 			{
 				this.lblMensajes.Text = "Receiving file " + nameFile;
-				valorPorFormato = valorPorFormato / lista.Count;
 				datos = LeerFormatoDesdeRepositorioTCP(nameFile);	
 				// Stops at the first format that comes back empty; formats saved in earlier passes
 				// stay on disk. With nothing selected the loop does not run and the method returns
@@ -474,7 +503,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
 				{
 					GuardarFormatoEnC(datos);
 				}
-				this.actualizarBarraProgreso(valorPorFormato, 100);
+				this.actualizarBarraProgreso(valorPorFormato / lista.Count, 100);
 			}
 
 			this.BarraDeProgreso.Value = 100;
@@ -753,7 +782,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
 							   + "</PROTOCOL>";
 		
 
-				Socket repository = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+				using (Socket repository = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp))
+				{
 				// With no port configured the connection goes to port 0 and fails. Any exception
 				// returns false without a dialog; the constructor shows the error.
 				repository.Connect(new IPEndPoint(IPAddress.Parse(ipRepositorio), Convert.ToInt32(puertoRepositorio)));				
@@ -768,6 +798,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
 				else
 				{
 					conectado = false;
+				}
 				}
 			}
 			catch (Exception ex)
@@ -856,10 +887,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
 					{
 						frmMensajeUnicoOk fm = new frmMensajeUnicoOk(string.Empty, ctrl.Traductor("Frm_Export_Correct_Delete_Correct"), (int)frmMensajeUnicoOk.MessageFormType.InformationOK, true, false, "", 0, "");
 						fm.ShowDialog();
-                        for (int i = listViewRepositorio.SelectedItems.Count - 1; i >= 0; i--)
-                        {
-                            listViewRepositorio.Items.Remove(listViewRepositorio.SelectedItems[i]);
-                        }
+                        listViewRepositorio.Items.Remove(item);
 						
 					}
 					this.BarraDeProgreso.Value = 0;
@@ -977,10 +1005,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
 						this.BarraDeProgreso.Value = 0;
 						BarraDeProgreso.Visible = false;
 						lblMensajes.Visible = false;
-						for (int i = listViewC.SelectedItems.Count - 1; i >= 0; i--)
-						{
-							listViewC.Items.Remove(listViewC.SelectedItems[i]);
-						}
+						listViewC.Items.Remove(item);
 					}
 				}
 			}
@@ -1078,11 +1103,16 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
 
 				SolidBrush myBrushText = new SolidBrush(Color.White);
 				e.Graphics.DrawString(e.SubItem.Text, newFont, myBrushText, e.Bounds, Stringformat);
+				myBrushText.Dispose();
+				thePen.Dispose();
+				myBrushBackground.Dispose();
 			}
 			else
 			{
 				e.DrawDefault = true;
 			}
+			newFont.Dispose();
+			Stringformat.Dispose();
 		}
 		private void listViewC_DrawColumnHeader(object sender, System.Windows.Forms.DrawListViewColumnHeaderEventArgs e)
 		{
@@ -1106,11 +1136,16 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
 
 				SolidBrush myBrushText = new SolidBrush(Color.White);
 				e.Graphics.DrawString(e.SubItem.Text, newFont, myBrushText, e.Bounds, Stringformat);
+				myBrushText.Dispose();
+				thePen.Dispose();
+				myBrushBackground.Dispose();
 			}
 			else
 			{
 				e.DrawDefault = true;
 			}
+			newFont.Dispose();
+			Stringformat.Dispose();
 		}
 		#endregion
 
