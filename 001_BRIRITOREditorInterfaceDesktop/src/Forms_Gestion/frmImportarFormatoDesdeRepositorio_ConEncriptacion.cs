@@ -111,7 +111,11 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
 
                 this.InicializarObjetos();
             }
-            catch { }
+            catch (Exception ex)
+            {
+                Log.Error(MethodInfo.GetCurrentMethod().ReflectedType.FullName + "." + MethodInfo.GetCurrentMethod().Name + "\n" + ex.ToString());
+                this.verVentana = false;
+            }
             finally
             {
                 if (p != null) p.Close();
@@ -237,8 +241,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
                                 }
                             }
                         }
-                        val = val / listaFormatos.Count;
-                        this.actualizarBarraProgreso(val, 50);
+                        this.actualizarBarraProgreso(val / listaFormatos.Count, 50);
                     } // Fin for
                 }
             } // Fin if
@@ -322,15 +325,15 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
             if (this.SolicitarNombresFormatosAlRepositorio()) // Conecta al repositorio, solicita los formatos, los guarda en el List<string[]>
             {
                 this.listViewRepositorio.Items.Clear();// Limpia el listview de formatos del repositorio.
-                this.listViewRepositorio.Columns.Add("Version");
+                if (!this.listViewRepositorio.Columns.Cast<ColumnHeader>().Any(c => c.Text == "Version"))
+                    this.listViewRepositorio.Columns.Add("Version");
 
 
                 foreach (string[] item in this.nameFormatsRepository) // Se incluye cada uno de los formatos al listview.
                 {
                     ListViewItem item1 = new ListViewItem(new String[] { item[0], "v." + item[1] });
                     this.listViewRepositorio.Items.Add(item1);
-                    val = val / this.nameFormatsRepository.Count;
-                    this.actualizarBarraProgreso(val, 100);
+                    this.actualizarBarraProgreso(val / this.nameFormatsRepository.Count, 100);
                 }
 
                 if (listViewRepositorio.Items.Count == 0)
@@ -436,14 +439,24 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
                 protocolo = "<PROTOCOL><FORMAT_LIST_PRINT_HEAD Value=\"{0}\" Group=\"{1}\"></FORMAT_LIST_PRINT_HEAD></PROTOCOL>";
 
                 // Se establece la conexión con el reositorio
-                Socket server = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-                server.Connect(new IPEndPoint(IPAddress.Parse(this.repositorio.ipRepositorio), this.repositorio.puertoRepositorio));
-                byte[] msg = System.Text.Encoding.UTF8.GetBytes(string.Format(protocolo, this.altura, System.Security.SecurityElement.Escape(this.grupo)));
-                server.Send(msg, msg.Length, SocketFlags.None);
-                byte[] buffer = new byte[10240];
-                int bytes = server.Receive(buffer);
-                server.Close();
-                string datos = System.Text.Encoding.UTF8.GetString(buffer, 0, bytes);
+                string datos = string.Empty;
+                using (Socket server = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp))
+                {
+                    server.Connect(new IPEndPoint(IPAddress.Parse(this.repositorio.ipRepositorio), this.repositorio.puertoRepositorio));
+                    byte[] msg = System.Text.Encoding.UTF8.GetBytes(string.Format(protocolo, this.altura, System.Security.SecurityElement.Escape(this.grupo)));
+                    server.Send(msg, msg.Length, SocketFlags.None);
+                    // Se recibe hasta tener un XML completo o hasta que el repositorio cierre
+                    byte[] buffer = new byte[10240];
+                    MemoryStream recibido = new MemoryStream();
+                    int bytes;
+                    while ((bytes = server.Receive(buffer)) > 0)
+                    {
+                        recibido.Write(buffer, 0, bytes);
+                        datos = System.Text.Encoding.UTF8.GetString(recibido.ToArray());
+                        if (frmImportarFormatoDesdeRepositorio.EsXmlCompleto(datos))
+                            break;
+                    }
+                }
 
                 try
                 {
@@ -589,8 +602,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
                     foreach (string item in this.nameGroupsRepository) // Se incluye cada uno de los grupos al combo.
                     {
                         this.cmbGrupo.Items.Add(item);
-                        val = val / this.nameGroupsRepository.Count;
-                        this.actualizarBarraProgreso(val, 100);
+                        this.actualizarBarraProgreso(val / this.nameGroupsRepository.Count, 100);
                     }
                     this.grupo = this.cmbGrupo.Items[0].ToString();
                     this.cmbGrupo.SelectedIndex = 0;
@@ -710,15 +722,13 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
             foreach (string nameFile2 in this.lista)
             {
                 this.lblMensajes.Text = "Receiving file " + nameFile2;
-                val = val / this.lista.Count;
-
                 fileContentEncriptado = this.LeerFormatoDesdeRepositorioTCP(nameFile2);
                 if (string.IsNullOrEmpty(fileContentEncriptado))
                     return false;
 
                 string fileContent = this.DesencriptarDatos(fileContentEncriptado);
                 this.GuardarFormatoEnC(fileContent);
-                this.actualizarBarraProgreso(val, 100);
+                this.actualizarBarraProgreso(val / this.lista.Count, 100);
             }
             this.BarraDeProgreso.Value = 100;
 
@@ -924,15 +934,19 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
             {
                 bytes = bytes.Replace("[DATA]", "");
                 byte[] s = System.Convert.FromBase64String(bytes);
-                MemoryStream ms = new MemoryStream(s, 0, s.Length);
-                ms.Write(s, 0, s.Length);
-                System.Drawing.Image img = System.Drawing.Image.FromStream(ms, true);
-                nombre = nombre.Replace("/", @"\");
-                if (File.Exists(nombre))
+                using (MemoryStream ms = new MemoryStream(s, 0, s.Length))
                 {
-                    File.Delete(nombre);
+                    ms.Write(s, 0, s.Length);
+                    using (System.Drawing.Image img = System.Drawing.Image.FromStream(ms, true))
+                    {
+                        nombre = nombre.Replace("/", @"\");
+                        if (File.Exists(nombre))
+                        {
+                            File.Delete(nombre);
+                        }
+                        img.Save(nombre);
+                    }
                 }
-                img.Save(nombre);
             }
             catch
             {
@@ -1045,10 +1059,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
                         frmMensajeUnicoOk borradoCorrecto = new frmMensajeUnicoOk("",
                             this.ctrl.Traductor("Frm_Export_Correct_Delete_Correct"), 2, true);
                         borradoCorrecto.ShowDialog();
-                        for (int i = (this.listViewRepositorio.SelectedItems.Count - 1); i >= 0; i--)
-                        {
-                            this.listViewRepositorio.Items.Remove(this.listViewRepositorio.SelectedItems[i]);
-                        }
+                        this.listViewRepositorio.Items.Remove(itemSeleccionado);
                     }
 
                     this.BarraDeProgreso.Value = 0;
@@ -1173,10 +1184,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
                         this.BarraDeProgreso.Value = 0;
                         this.BarraDeProgreso.Visible = false;
                         this.lblMensajes.Visible = false;
-                        for (int i = (this.listViewC.SelectedItems.Count - 1); i >= 0; i--)
-                        {
-                            this.listViewC.Items.Remove(this.listViewC.SelectedItems[i]);
-                        }
+                        this.listViewC.Items.Remove(itemSeleccionado);
                     }
                 }
             }
@@ -1211,19 +1219,25 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
 
         private void listViewRepositorio_DrawSubItem(object sender, DrawListViewSubItemEventArgs e)
         {
-            Font fuente_bold = new Font(this.listViewRepositorio.Font, FontStyle.Bold);
-            StringFormat stringFormat = new StringFormat();
-            stringFormat.LineAlignment = StringAlignment.Center;
-
-            if (((e.ItemState & ListViewItemStates.Selected) == ListViewItemStates.Selected) &&
-                ((e.ItemState & ListViewItemStates.Focused) == ListViewItemStates.Focused))
+            using (Font fuente_bold = new Font(this.listViewRepositorio.Font, FontStyle.Bold))
+            using (StringFormat stringFormat = new StringFormat())
             {
-                e.Graphics.TranslateTransform(4, 0);
-                SolidBrush bgcolor = new SolidBrush(Color.FromArgb(0, 32, 91));
-                e.Graphics.FillRectangle(bgcolor, e.Bounds);
-                SolidBrush letra = new SolidBrush(Color.White);
-                e.Graphics.DrawString(e.SubItem.Text, fuente_bold, letra, e.Bounds, stringFormat);
-                return;
+                stringFormat.LineAlignment = StringAlignment.Center;
+
+                if (((e.ItemState & ListViewItemStates.Selected) == ListViewItemStates.Selected) &&
+                    ((e.ItemState & ListViewItemStates.Focused) == ListViewItemStates.Focused))
+                {
+                    e.Graphics.TranslateTransform(4, 0);
+                    using (SolidBrush bgcolor = new SolidBrush(Color.FromArgb(0, 32, 91)))
+                    {
+                        e.Graphics.FillRectangle(bgcolor, e.Bounds);
+                    }
+                    using (SolidBrush letra = new SolidBrush(Color.White))
+                    {
+                        e.Graphics.DrawString(e.SubItem.Text, fuente_bold, letra, e.Bounds, stringFormat);
+                    }
+                    return;
+                }
             }
             e.DrawDefault = true;
         }
@@ -1235,19 +1249,25 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
 
         private void listViewC_DrawSubItem(object sender, DrawListViewSubItemEventArgs e)
         {
-            Font fuente_bold = new Font(this.listViewC.Font, FontStyle.Bold);
-            StringFormat stringFormat = new StringFormat();
-            stringFormat.LineAlignment = StringAlignment.Center;
-
-            if (((e.ItemState & ListViewItemStates.Selected) == ListViewItemStates.Selected) &&
-                ((e.ItemState & ListViewItemStates.Focused) == ListViewItemStates.Focused))
+            using (Font fuente_bold = new Font(this.listViewC.Font, FontStyle.Bold))
+            using (StringFormat stringFormat = new StringFormat())
             {
-                e.Graphics.TranslateTransform(4, 0);
-                SolidBrush bgcolor = new SolidBrush(Color.FromArgb(0, 32, 91));
-                e.Graphics.FillRectangle(bgcolor, e.Bounds);
-                SolidBrush letra = new SolidBrush(Color.White);
-                e.Graphics.DrawString(e.SubItem.Text, fuente_bold, letra, e.Bounds, stringFormat);
-                return;
+                stringFormat.LineAlignment = StringAlignment.Center;
+
+                if (((e.ItemState & ListViewItemStates.Selected) == ListViewItemStates.Selected) &&
+                    ((e.ItemState & ListViewItemStates.Focused) == ListViewItemStates.Focused))
+                {
+                    e.Graphics.TranslateTransform(4, 0);
+                    using (SolidBrush bgcolor = new SolidBrush(Color.FromArgb(0, 32, 91)))
+                    {
+                        e.Graphics.FillRectangle(bgcolor, e.Bounds);
+                    }
+                    using (SolidBrush letra = new SolidBrush(Color.White))
+                    {
+                        e.Graphics.DrawString(e.SubItem.Text, fuente_bold, letra, e.Bounds, stringFormat);
+                    }
+                    return;
+                }
             }
             e.DrawDefault = true;
         }
