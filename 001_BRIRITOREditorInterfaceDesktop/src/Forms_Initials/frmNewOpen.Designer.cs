@@ -204,6 +204,12 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Initials {
                 BRIRITOR.Editor.Persistance.PrinterList printers = (new BRIRITOR.Editor.Persistance.LecturaEscriturArchivoPrintersXML()).Load(companyName);
                 BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.frmSelectExistingPrinter selectexistingprinter = new BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.frmSelectExistingPrinter(this.ctrl, printers, null, false);
                 selectexistingprinter.ShowDialog();
+                if(selectexistingprinter.SalirYGuardar) {
+                    this.AbrirFormato = false;
+                    this.NuevoFormato = true;
+                    this.CerradoPorUsuario = "no";
+                    this.Close();
+                }
             } else {
                 BRIRITOR.Editor.Persistance.PrinterList printers = (new BRIRITOR.Editor.Persistance.LecturaEscriturArchivoPrintersXML()).Load(companyName);
                 if(printers != null && printers.listPrinters.Count > 0) {
@@ -300,11 +306,14 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Initials {
         private void lstFormats_DrawItem(object sender, System.Windows.Forms.DrawItemEventArgs e) {
             e.DrawBackground();
             if((e.State & System.Windows.Forms.DrawItemState.Selected) == System.Windows.Forms.DrawItemState.Selected) {
-                System.Drawing.SolidBrush selectedBrush = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(0, 32, 91));
-                e.Graphics.FillRectangle(selectedBrush, e.Bounds);
+                using(System.Drawing.SolidBrush selectedBrush = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(0, 32, 91))) {
+                    e.Graphics.FillRectangle(selectedBrush, e.Bounds);
+                }
             }
-            using(System.Drawing.SolidBrush drawBrush = new System.Drawing.SolidBrush(e.ForeColor)) {
-                e.Graphics.DrawString(this.lstFormats.GetItemText(this.lstFormats.Items[e.Index]), e.Font, drawBrush, e.Bounds);
+            if(e.Index >= 0) {
+                using(System.Drawing.SolidBrush drawBrush = new System.Drawing.SolidBrush(e.ForeColor)) {
+                    e.Graphics.DrawString(this.lstFormats.GetItemText(this.lstFormats.Items[e.Index]), e.Font, drawBrush, e.Bounds);
+                }
             }
             e.DrawFocusRectangle();
         }
