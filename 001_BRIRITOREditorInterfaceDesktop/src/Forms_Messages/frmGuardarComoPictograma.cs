@@ -86,6 +86,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Messages
             // until the example is closed.
             globo = new frmGloboEjemploPictograma();
             globo.ShowDialog();
+            globo.Dispose();
         }
    
       
