@@ -79,6 +79,16 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Messages
 
 
 
+        private void mostrarImagen(string archivo)
+        {
+            Image anterior = picImagen.BackgroundImage;
+            picImagen.BackgroundImage = Image.FromFile(archivo);
+            if (anterior != null)
+            {
+                anterior.Dispose();
+            }
+        }
+
         #endregion
         #region[eventos]
         private void picAccept_Click(object sender, EventArgs e)
@@ -109,7 +119,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Messages
 
                     if (lstImagenes.Count > 0)
                     {
-                        picImagen.BackgroundImage = Image.FromFile(lstImagenes[0]);
+                        mostrarImagen(lstImagenes[0]);
                         picImagen.Visible = true;
                         picImagen.Refresh();
                         // Tag holds the zero-based index of the page shown, while the counter is
@@ -145,7 +155,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Messages
 
                     if (lstImagenes.Count > 0)
                     {
-                        picImagen.BackgroundImage = Image.FromFile(lstImagenes[0]);
+                        mostrarImagen(lstImagenes[0]);
                         picImagen.Visible = true;
                         picImagen.Refresh();
                         picImagen.Tag = "0";
@@ -179,17 +189,17 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Messages
                         if (posicion - 1 < 0)
                         {
                             posicion = lstImagenes.Count - 1;
+                            mostrarImagen(lstImagenes[posicion]);
                             picImagen.Tag = posicion.ToString();
-                            picImagen.BackgroundImage = Image.FromFile(lstImagenes[posicion]);
                             picImagen.Visible = true;
                             picImagen.Refresh();
                             lblStatus.Text = Convert.ToInt16(Convert.ToInt16(posicion) + 1).ToString() + "/" + lstImagenes.Count.ToString();  
                         }
                         else
                         {
+                            mostrarImagen(lstImagenes[posicion - 1]);
                             picImagen.Tag = posicion - 1;
                             posicion = Convert.ToInt16(picImagen.Tag);
-                            picImagen.BackgroundImage = Image.FromFile(lstImagenes[posicion]);
                             picImagen.Visible = true;
                             picImagen.Refresh();
                             lblStatus.Text = Convert.ToInt16(Convert.ToInt16(posicion) + 1).ToString() + "/" + lstImagenes.Count.ToString();  
@@ -214,9 +224,9 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Messages
                         int posicion = Convert.ToInt16(picImagen.Tag);
                         if (posicion + 1 < lstImagenes.Count)
                         {
+                            mostrarImagen(lstImagenes[posicion + 1]);
                             picImagen.Tag = posicion + 1;
                             posicion = Convert.ToInt16(picImagen.Tag);
-                            picImagen.BackgroundImage = Image.FromFile(lstImagenes[posicion]);
                             picImagen.Visible = true;
                             picImagen.Refresh();
                             lblStatus.Text = Convert.ToInt16(Convert.ToInt16(posicion) + 1).ToString() + "/" + lstImagenes.Count.ToString();  
@@ -224,8 +234,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Messages
                         else
                         {
                             posicion = 0;
+                            mostrarImagen(lstImagenes[posicion]);
                             picImagen.Tag = posicion.ToString();
-                            picImagen.BackgroundImage = Image.FromFile(lstImagenes[posicion]);
                             picImagen.Visible = true;
                             picImagen.Refresh();
                             lblStatus.Text = Convert.ToInt16(Convert.ToInt16(posicion) + 1).ToString() + "/" + lstImagenes.Count.ToString();
