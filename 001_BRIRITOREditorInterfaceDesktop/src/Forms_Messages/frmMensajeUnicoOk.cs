@@ -179,6 +179,12 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Messages
 				{
 					this.pNoMostrarMas = this.chkNoMostrarMas.Checked;
 				}
+				if (this.tiempoDeEjecucion != null)
+				{
+					this.tiempoDeEjecucion.Stop();
+					this.tiempoDeEjecucion.Dispose();
+					this.tiempoDeEjecucion = null;
+				}
 				base.Close();
 			}
 			catch (Exception message)
