@@ -87,6 +87,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Messages
                 tiempoDeEjecucion.Tick += new EventHandler(cerrarPantalla);
                 tiempoDeEjecucion.Interval = Milisegundos;
                 tiempoDeEjecucion.Start();
+                this.FormClosed += (s, a) => { tiempoDeEjecucion.Stop(); tiempoDeEjecucion.Dispose(); };
             }
 
         }
