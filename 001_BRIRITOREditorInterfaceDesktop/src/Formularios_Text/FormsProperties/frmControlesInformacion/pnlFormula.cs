@@ -215,6 +215,10 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties.frm
 
                     EjemploDeLaFormula();
             }
+            else if (flag)
+            {
+                this.AñadirMod10Total();
+            }
         }
 
         private void picAddObjects_Click(object sender, EventArgs e)
@@ -271,6 +275,10 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties.frm
 
                 EjemploDeLaFormula();
             }
+            else if (flag)
+            {
+                this.AñadirMod10Total();
+            }
         }
 
         /// <summary>
@@ -324,17 +332,17 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties.frm
                             if (elementos[i] is TextVariableAplink
                                 && ((TextVariableAplink)elementos[i]).NombreVariable != string.Empty)
                             {
-                                this.lblValueFormula.Text = this.lblValueFormula.Text + "&" + ((TextVariableAplink)elementos[i]).NombreVariable;
+                                this.lblValueFormula.Text = this.lblValueFormula.Text + "&" + ((TextVariableAplink)elementos[i]).NombreVariable.Replace(" ", "");
                             }
                             else if (elementos[i] is TextCounterAplink
                                 && ((TextCounterAplink)elementos[i]).NombreVariable != string.Empty)
                             {
-                                this.lblValueFormula.Text = this.lblValueFormula.Text + "&" + ((TextCounterAplink)elementos[i]).NombreVariable;
+                                this.lblValueFormula.Text = this.lblValueFormula.Text + "&" + ((TextCounterAplink)elementos[i]).NombreVariable.Replace(" ", "");
                             }
                             else if (elementos[i] is TextDateTimeAplink
                                 && ((TextDateTimeAplink)elementos[i]).NombreVariable != string.Empty)
                             {
-                                this.lblValueFormula.Text = this.lblValueFormula.Text + "&" + ((TextDateTimeAplink)elementos[i]).NombreVariable;
+                                this.lblValueFormula.Text = this.lblValueFormula.Text + "&" + ((TextDateTimeAplink)elementos[i]).NombreVariable.Replace(" ", "");
                             }
                             else if (elementos[i] is TextLiteralAplink
                                 && ((TextLiteralAplink)elementos[i]).Name != string.Empty)
@@ -352,15 +360,15 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties.frm
                         {
                             if (elementos[i] is TextVariableAplink && ((TextVariableAplink)elementos[i]).NombreVariable != string.Empty)
                             {
-                                this.lblValueFormula.Text = ((TextVariableAplink)elementos[i]).NombreVariable;
+                                this.lblValueFormula.Text = ((TextVariableAplink)elementos[i]).NombreVariable.Replace(" ", "");
                             }
                             else if (elementos[i] is TextCounterAplink && ((TextCounterAplink)elementos[i]).NombreVariable != string.Empty)
                             {
-                                this.lblValueFormula.Text = ((TextCounterAplink)elementos[i]).NombreVariable;
+                                this.lblValueFormula.Text = ((TextCounterAplink)elementos[i]).NombreVariable.Replace(" ", "");
                             }
                             else if (elementos[i] is TextDateTimeAplink && ((TextDateTimeAplink)elementos[i]).NombreVariable != string.Empty)
                             {
-                                this.lblValueFormula.Text = ((TextDateTimeAplink)elementos[i]).NombreVariable;
+                                this.lblValueFormula.Text = ((TextDateTimeAplink)elementos[i]).NombreVariable.Replace(" ", "");
                             }
                             else if (elementos[i] is TextLiteralAplink && ((TextLiteralAplink)elementos[i]).Name != string.Empty)
                             {
@@ -420,8 +428,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties.frm
             {
                 this.ChkModul10.Enabled = true;
                 this.txtMuestraDeLaFormula.Text = this.ctrl.InterpretarFormula(this.lblValueFormula.Text);
-                // Exceptions from the branches below, such as Convert.ToInt64 in AñadirMod10Total,
-                // are swallowed here.
+                // Exceptions from the branches below are swallowed here.
                 try
                 {
                     // All returns true for an empty preview, so an empty result counts as numeric.
@@ -480,9 +487,15 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties.frm
             this.lblValueFormula.Text.Replace("&&", "&").Replace("&(", "(");
             int num = 0;
             // The preview must be digits only and fit an Int64, at most 9223372036854775807;
-            // otherwise Convert.ToInt64 throws. The digit is appended to the current preview text
-            // rather than recomputed from the new label.
-            num = this.ctrl.Modulo10(Convert.ToInt64(this.txtMuestraDeLaFormula.Text));
+            // otherwise the term is stripped again and the option turned off. The digit is
+            // appended to the current preview text rather than recomputed from the new label.
+            long valor;
+            if (!long.TryParse(this.txtMuestraDeLaFormula.Text, out valor))
+            {
+                this.ShowErrorNotAvailableCheckDigit();
+                return;
+            }
+            num = this.ctrl.Modulo10(valor);
             this.txtMuestraDeLaFormula.Text += num.ToString();
             this.obj.listaDeObjetos = this.plistadoDeObjetosEnLaFormula; 
         }
@@ -532,11 +545,16 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties.frm
                 e.Graphics.FillRectangle(solidBrush, e.Bounds);
                 SolidBrush brush = new SolidBrush(Color.White);
                 e.Graphics.DrawString(e.SubItem.Text, font, brush, e.Bounds, stringFormat);
+                brush.Dispose();
+                pen.Dispose();
+                solidBrush.Dispose();
             }
             else
             {
                 e.DrawDefault = true;
             }
+            font.Dispose();
+            stringFormat.Dispose();
         }
 
         private void txtValueFormulaName_TextChanged(object sender, EventArgs e)
