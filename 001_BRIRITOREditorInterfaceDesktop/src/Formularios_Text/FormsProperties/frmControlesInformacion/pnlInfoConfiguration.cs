@@ -67,6 +67,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties.frm
             string path = "C:/BRIRITOR/INTERFACE/Laser.cfg";
             string elemento = String.Empty;
             System.Xml.XmlTextReader textReader = new System.Xml.XmlTextReader(path);
+            try
+            {
             // With no resolver, external resources referenced by the file are not fetched.
             textReader.XmlResolver = null;
 
@@ -144,7 +146,11 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties.frm
             // For example, Model LSR40, GainArea 105 and GainFocal 150 give "<Model> 40 w, <Area>
             // 105 mm, <Focal> 150 mm, <Beam> <GainHD> ", with translated labels.
             lblModel.Text = ctrl.Traductor("Frm_Info_Config_Model") + " " + strModel + ", " + ctrl.Traductor("Frm_Info_Config_Area") + " " + strGainArea + " mm, " + ctrl.Traductor("Frm_Info_Config_Focal") + " " + strGainFocal + " mm, " + ctrl.Traductor("Frm_Info_Config_Beam") + " " + strGainHD + " ";
-            textReader.Close();
+            }
+            finally
+            {
+                textReader.Close();
+            }
         }
         private void ConfigurarIdiomas()
         {
