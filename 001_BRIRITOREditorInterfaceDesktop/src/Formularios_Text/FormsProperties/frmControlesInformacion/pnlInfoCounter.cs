@@ -85,6 +85,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties.frm
 
         private PictureBox picExternalDataSource;
 
+        private ContextMenu mnuColumnas;
+
         /// <summary>
         /// obj must implement iCounterObject and be a TextCounterAplink; the casts here and in the
         /// helpers throw InvalidCastException otherwise.
@@ -187,9 +189,9 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties.frm
             }
             // The digit count is set before restart, end and step because its TextChanged handler
             // resets those three to "1", "1" and nines.
-            if (counter.CounterMinimumDigits <= 0)
+            if (counter.CounterMinimumDigits <= 1)
             {
-                txtValueDigitsCounter.Text = "1";
+                txtValueDigitsCounter.Text = txtValueCounter.Text.Length.ToString();
             }
             else
             {
@@ -474,7 +476,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties.frm
                     // With 2 to 9 digits the value is re-padded, restart and step reset to "1",
                     // and the end set to nines. "0042" with 3 digits becomes "042" and the end
                     // "999"; "5" becomes "005". PadLeft never truncates, so a wider value is kept.
-                    if (result <= 9 && result != 1)
+                    if (result <= 9 && result > 1)
                     {
                         if (!string.IsNullOrEmpty(txtValueCounter.Text) && txtValueCounter.Text.Length != result)
                         {
@@ -643,7 +645,12 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties.frm
             {
                 // Reached only when a dataset is loaded and holds the selected sheet. The menu
                 // gets one entry per column, named after it.
+                if (mnuColumnas != null)
+                {
+                    mnuColumnas.Dispose();
+                }
                 ContextMenu contextMenu = new ContextMenu();
+                mnuColumnas = contextMenu;
                 for (int i = 0; i < ctrl.dtsExternalDatasources.Tables[ctrl.hojaSeleccionada].Columns.Count; i++)
                 {
                     MenuItem menuItem = new MenuItem();
@@ -685,6 +692,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties.frm
                             txtValueCounter.Text = result.ToString();
                             pEsDeExternalDatasource = true;
                             pNombreExternalDatasourcesInicioContador = menuItem.Text;
+                            picExternalDataSource.Tag = "off";
                             picExternalDataSource.BackgroundImage = BRIRITOR.Editor.Interface.Desktop.Properties.Resources.ExternalVariablesDeshacer;
                         }
                         catch
@@ -714,6 +722,10 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties.frm
             if (disposing && components != null)
             {
                 components.Dispose();
+            }
+            if (disposing && mnuColumnas != null)
+            {
+                mnuColumnas.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -10,6 +10,10 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties.frm
             {
                 components.Dispose();
             }
+            if (disposing && mnuColumnas != null)
+            {
+                mnuColumnas.Dispose();
+            }
             base.Dispose(disposing);
         }
 

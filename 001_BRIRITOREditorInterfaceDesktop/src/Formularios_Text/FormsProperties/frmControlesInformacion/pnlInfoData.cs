@@ -41,6 +41,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties.frm
 
         #region Variables Interiores
         private MonthCalendar calendario;
+        private System.Windows.Forms.ContextMenu mnuColumnas;
         ctrlPrincipal ctrl;
         List<string> idiomasDisponibles;
         /// <summary>
@@ -792,7 +793,12 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties.frm
                 ctrl.hojaSeleccionada != string.Empty &&
                 ctrl.dtsExternalDatasources.Tables.Contains(ctrl.hojaSeleccionada))
             {
+                if (mnuColumnas != null)
+                {
+                    mnuColumnas.Dispose();
+                }
                 System.Windows.Forms.ContextMenu mnu = new System.Windows.Forms.ContextMenu();
+                mnuColumnas = mnu;
 
                 // Each item's Name and Text are the column name, and mnuItem_click reads the
                 // column from Text.
