@@ -525,12 +525,14 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties.frm
                     frmFormatoFechas msgData = new frmFormatoFechas(ctrl.Traductor("Frm_Prop_Data_info_title"), ctrl.Traductor("Frm_Prop_Data_Info_Dates"), ctrl.Traductor("Frm_Prop_Data_Info_CustomDates"), 2, true, false, "", 0);
                     msgData.ShowInTaskbar = false;
                     msgData.ShowDialog();
+                    msgData.Dispose();
                 }
                 else if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.TJX)
                 {
                     frmFormatoFechasTJX msgData = new frmFormatoFechasTJX(ctrl.Traductor("Frm_Prop_Data_info_title"), ctrl.Traductor("frm_Information_Date_TJX"), string.Empty, 2, true, false, "", 0);
                     msgData.ShowInTaskbar = false;
                     msgData.ShowDialog();
+                    msgData.Dispose();
                 }
             }
             catch
@@ -849,6 +851,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties.frm
                             this.txtValueOffset.Text = n_offset.ToString();
                             this.pEsternalDatasources = true;
                             this.pNombreExternalDatasourcesOffset = mnuItem.Text;
+                            this.picExternalDataSource.Tag = "off";
 
                             this.picExternalDataSource.BackgroundImage = BRIRITOR.Editor.Interface.Desktop.Properties.Resources.ExternalVariablesDeshacer;
                         }
@@ -874,6 +877,10 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties.frm
         /// <param name="e"></param>
         private void picVerCalendar_Click(object sender, EventArgs e)
         {
+            if (calendario != null)
+            {
+                calendario.Dispose();
+            }
             calendario = new MonthCalendar();
             calendario.ShowToday = false;
             this.Controls.Add(calendario);
@@ -887,7 +894,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties.frm
             calendario.MouseLeave += new EventHandler(calendario_MouseLeave);
             calendario.DateSelected += new DateRangeEventHandler(calendario_DateSelected);
 
-            if (txtValueOffset.Text != null)
+            int offsetCalendario;
+            if (txtValueOffset.Text != null && Int32.TryParse(txtValueOffset.Text, out offsetCalendario))
             {
                 DateTime fecha = DateTime.Now;
                 DateTime fecha_offset = DateTime.Now;
@@ -1009,7 +1017,10 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties.frm
             int acumulador = 0;
 
             //Pasamos los trozos de texto y guardamos en acumulador las letras con las que cuenta
-            acumuladorSimbolos.Add(separadorForamatoTJX[0][0].ToString());
+            if (separadorForamatoTJX[0].Length > 0)
+            {
+                acumuladorSimbolos.Add(separadorForamatoTJX[0][0].ToString());
+            }
             // Only the first token is grouped into runs of equal letters: "ddMM/yyyy" gives "dd"
             // and "MM".
             for (int i = 1; i < separadorForamatoTJX[0].Length; i++)
