@@ -170,6 +170,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties.frm
                 txtValueName.Text = keyboard.getValue();
                 pNomVariable = keyboard.getValue();
             }
+            keyboard.Dispose();
         }
 
         private void piucValueVar_Click(object sender, System.EventArgs e)
@@ -182,6 +183,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties.frm
                 txtValueVar.Text = keyboard.getValue();
                 pValorVarialbe = keyboard.getValue();
             }
+            keyboard.Dispose();
         }
 
         #endregion
