@@ -697,18 +697,18 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
         }
 
         /// <summary>
-        /// Switches between "Yes" and "No". The Tag must be set first, because Equals on a null Tag
-        /// throws.
+        /// Switches between "Yes" and "No". A null Tag matches neither, so the switch stays as it
+        /// is.
         /// </summary>
         private void picImprimir_Click(object sender, System.EventArgs e)
         {
-            if (picImprimir.Tag.Equals("No"))
+            if ("No".Equals(picImprimir.Tag))
             {
                 picImprimir.BackgroundImage = global::BRIRITOR.Editor.Interface.Desktop.Properties.Resources.switch_ok;
                 picImprimir.Tag = "Yes";
                 this.pprintable = "Yes";
             }
-            else if (picImprimir.Tag.Equals("Yes"))
+            else if ("Yes".Equals(picImprimir.Tag))
             {
                 picImprimir.BackgroundImage = global::BRIRITOR.Editor.Interface.Desktop.Properties.Resources.switch_x;
                 picImprimir.Tag = "No";
@@ -718,8 +718,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
 
         /// <summary>
         /// Copies what is on screen into the p* properties. If no anchor button is Beige, panchor
-        /// keeps its value. picImprimir.Tag must already be set, and only llenarImprimirYColor and
-        /// picImprimir_Click set it.
+        /// keeps its value. If picImprimir.Tag is not set, pprintable keeps its value. Only
+        /// llenarImprimirYColor and picImprimir_Click set it.
         /// </summary>
         public void llenarPropiedadesParaConfguracionGeneral()
         {
@@ -738,14 +738,15 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
                 this.panchor = "3";
             }
 
-            this.pprintable = picImprimir.Tag.ToString();
+            if (picImprimir.Tag != null)
+                this.pprintable = picImprimir.Tag.ToString();
 
-            // On FIJA this rebuilds the swatches from obj.Color and leaves pcolor and pColorString
+            // On FIJA this rebuilds the swatches from obj.HRColor and leaves pcolor and pColorString
             // as they were.
             if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.HR)
             {
                 Color ColorHR = obj.HRColor;
-                picColorHR.BackColor = obj.Color;
+                picColorHR.BackColor = obj.HRColor.Name.Equals("0") ? Color.Black : ColorHR;
                 CargarColorHR();
             }
             else
