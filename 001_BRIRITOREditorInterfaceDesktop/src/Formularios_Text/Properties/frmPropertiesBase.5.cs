@@ -101,13 +101,15 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
 
                         objImage.ImagenOriginalHRPath = inf.imageSeleccionada;
 
-                        // A failed read is ignored, and imgOriginal64 keeps its previous value.
+                        // A failed read is logged, and imgOriginal64 is cleared.
                         try
                         {
                             objImage.imgOriginal64 = ctrl.getImage(objImage.Path);
                         }
                         catch (Exception ex)
                         {
+                            objImage.imgOriginal64 = null;
+                            if (Log.IsErrorEnabled) { Log.Error(MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name + "\n" + ex.ToString()); }
                         }
 
                         #endregion
@@ -212,10 +214,10 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
 
                     DirectoryInfo mydir = new DirectoryInfo(objImage.Path);
 
-                    // For a pictogram, every file in the images folder whose path contains the
-                    // pictogram name is deleted, including files whose names only contain it as a
-                    // substring. image1 is already in memory, so losing the source file does not
-                    // affect the resize. Deletion failures are ignored.
+                    // For a pictogram, every file in the images folder whose name without
+                    // extension equals the pictogram name is deleted. image1 is already in memory,
+                    // so losing the source file does not affect the resize. Deletion failures are
+                    // ignored.
                     if (objImage.bolPictograma)
                     {
                         string nombrepictograma = Path.GetFileNameWithoutExtension(objImage.Path);
@@ -224,7 +226,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
 
                         for (int m = 0; m < ficherospictograma.Length; m++)
                         {
-                            if (ficherospictograma[m].ToString().Contains(nombrepictograma))
+                            if (string.Equals(Path.GetFileNameWithoutExtension(ficherospictograma[m]), nombrepictograma, StringComparison.OrdinalIgnoreCase))
                             {
                                 try
                                 {
@@ -451,6 +453,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
                         image.SetResolution(96f, 96f);
                         Bitmap image13 = new Bitmap(image, anchodestino, altodestino);
                         image13.Save(@"C:/BRIRITOR/IMAGES/" + objImage.Name + ".gif", ImageFormat.Gif);
+                        image13.Dispose();
 
                         string path1 = objImage.Path;
                         objImage.ImgRedimensionada = false;
@@ -504,7 +507,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
             double siTienesSizeMandaloAChequear = 0;
             if (double.TryParse(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(pnlText.psize), out siTienesSizeMandaloAChequear))
             {
-                objForm.tamano = double.Parse(pnlText.psize);
+                objForm.tamano = siTienesSizeMandaloAChequear;
             }
             else
             {
@@ -631,8 +634,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
                 bool correcto = true;
                 char caracterquenosoporta = ' ';
                 // Each character other than CR, LF and tab is tested against a font built from
-                // obj.fuente and obj.tamano. These are still the previous values, because fuente
-                // and tamano are only taken from the panel further down.
+                // the panel's font and obj.tamano. The size is still the previous value, because
+                // tamano is only taken from the panel further down.
                 for (int i = 0; i < obj.text.Length; i++)
                 {
                     if (!obj.text[i].ToString().Equals("\r"))
@@ -643,10 +646,12 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
                             {
                                 try
                                 {
-                                    string nombredelafuente = obj.fuente;
+                                    string nombredelafuente = pnlText.pfuente;
                                     float tamañodelafuente = Convert.ToSingle(obj.tamano);
-                                    Font tmpfont = new Font(nombredelafuente, tamañodelafuente);
-                                    correcto = ctrl.FuenteSoportaEsteCaracter(obj.text[i], tmpfont);
+                                    using (Font tmpfont = new Font(nombredelafuente, tamañodelafuente))
+                                    {
+                                        correcto = ctrl.FuenteSoportaEsteCaracter(obj.text[i], tmpfont);
+                                    }
                                 }
                                 catch
                                 {
@@ -667,7 +672,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
                 if (correcto == false)
                 {
                     char tmpchar = caracterquenosoporta;
-                    string hextmp = string.Empty;
+                    string hextmp = ((int)tmpchar).ToString("X4");
                     frmMensajeUnicoOk mensaje = new frmMensajeUnicoOk(ctrl.Traductor("Frm_Message_Title_Warning"), string.Format(ctrl.Traductor("Frm_New_Text_Characters_supported"), tmpchar, hextmp), 3, true, false, "", 0, "");
                     mensaje.ShowDialog();
 
@@ -706,7 +711,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
             double siTienesSizeMandaloAChequear = 0;
             if (double.TryParse(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(pnlText.psize), out siTienesSizeMandaloAChequear))
             {
-                obj.tamano = double.Parse(pnlText.psize);
+                obj.tamano = siTienesSizeMandaloAChequear;
             }
             else
             {

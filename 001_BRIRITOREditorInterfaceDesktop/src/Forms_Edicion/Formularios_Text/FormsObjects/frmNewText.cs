@@ -143,7 +143,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.Forms
                 {
                     char noSoportado = chrNoSoportado;
 
-                    string elementosNoSoportados = string.Empty;
+                    string elementosNoSoportados = ((int)noSoportado).ToString("X4");
                     Forms_Messages.frmMensajeUnicoOk frmAviso = new Forms_Messages.frmMensajeUnicoOk(ctrl.Traductor("Frm_Message_Title_Warning"), string.Format(ctrl.Traductor("Frm_New_Text_Characters_supported"), noSoportado, elementosNoSoportados), 3, true);
                     frmAviso.ShowDialog();                   
                 }
