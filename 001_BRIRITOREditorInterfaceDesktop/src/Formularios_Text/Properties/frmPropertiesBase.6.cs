@@ -218,9 +218,10 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties {
     /// </summary>
     private string SepararLineas(string texto, TextBox txtValueText) {
       string returnString = string.Empty;
+      Graphics g = null;
 
       try {
-        Graphics g = this.CreateGraphics();
+        g = this.CreateGraphics();
         ArrayList alString = new ArrayList();
         bool skip = false;
 
@@ -249,6 +250,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties {
             }
             else {
               int howFar = 0;
+              bool hayCorte = false;
               // The backward search stops before index 0, so a leading space is never used as a
               // break.
               for (int j = returnString.Length - 1; j > 0; j--) {
@@ -257,13 +259,19 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties {
                   returnString = returnString.Substring(0, j);
 
                   alString.Add(returnString + "\r\n");
-                  returnString = texto[j].ToString();
+                  returnString = texto[i - howFar].ToString();
                   // i moves back by the number of characters scanned, so those characters are
                   // measured again on the next line.
                   i -= howFar;
                   skip = true;
+                  hayCorte = true;
                   break;
                 }
+              }
+              if (!hayCorte) {
+                alString.Add(returnString + "\r\n");
+                returnString = texto[i].ToString();
+                skip = false;
               }
             }
           }
@@ -303,6 +311,11 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties {
       catch (System.Exception e) {
         Log.Error(System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.FullName + "." +
                                                     System.Reflection.MethodBase.GetCurrentMethod().Name + "\n" + e.ToString());
+      }
+      finally {
+        if (g != null) {
+          g.Dispose();
+        }
       }
 
       return returnString;
