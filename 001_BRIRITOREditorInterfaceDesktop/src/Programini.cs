@@ -33,6 +33,9 @@ namespace BRIRITOR.Editor.Interface.Desktop
 		[STAThread]
 		private static void Main()
 		{
+			// Both calls must come before the first window of the process is created.
+			Application.EnableVisualStyles();
+			Application.SetCompatibleTextRenderingDefault(defaultValue: false);
 			// log4net is configured from log4net.config beside the executable before anything is
 			// logged.
 			XmlConfigurator.Configure(new FileInfo(Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "log4net.config")));
@@ -52,14 +55,17 @@ namespace BRIRITOR.Editor.Interface.Desktop
 				int processesByName = 0;
 				Process process = null;
 				Process[] array = procesos;
-				// process ends up as the last match in the order GetProcesses returns them, and
-				// processesByName counts this process too.
+				// process ends up as this process's own entry, and processesByName counts this
+				// process too.
 				foreach (Process proc in array)
 				{
 					if (proc.ProcessName.ToString().Equals(name))
 					{
 						processesByName++;
-						process = proc;
+						if (proc.Id == Process.GetCurrentProcess().Id)
+						{
+							process = proc;
+						}
 					}
 				}
 				string[] args = Environment.GetCommandLineArgs();
@@ -170,10 +176,11 @@ namespace BRIRITOR.Editor.Interface.Desktop
 						}
 						catch (Exception ex)
 						{
-							// If the move fails, the legacy folder is still deleted and the error
-							// shown; its contents are not kept.
+							// If the move fails, the contents are copied into place, then the
+							// legacy folder is deleted and the error shown.
 							Programini.Log.Error(MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name + "\n" + ex.ToString());
 							Programini.Log.Error(MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name + "\n[ERROR] Error al gestionar directorio antiguo");
+							CopyDirectory(new DirectoryInfo(rootPathOld), new DirectoryInfo(rootpath));
 							ClearFolder(rootPathOld);
 							Directory.Delete(rootPathOld);
 							new frmMensajeUnicoOk("", ex.Message.ToString(), 1, verBotonOk: true, verNoMostrarMas: false, "", 0).ShowDialog();
@@ -287,9 +294,6 @@ namespace BRIRITOR.Editor.Interface.Desktop
 					}
 					Programini.Log.Info("Idioma = " + idioma);
 					List<Process> processesByName = new List<Process>();
-					// Both calls must come before the first window of the process is created.
-					Application.EnableVisualStyles();
-					Application.SetCompatibleTextRenderingDefault(defaultValue: false);
 					try
 					{
 						Programini.Log.Info("[OK] Se comprueba que no puedan existir dos instancias a la vez");
@@ -313,8 +317,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 					}
 					// With another instance running, this process never opens a window. If the
 					// Process folder already existed and a file was passed, that file is copied
-					// there and this process exits; File.Copy does not overwrite, so a same-named
-					// file already there raises E-006.
+					// there and this process exits, replacing a same-named file already there.
 					if (processesByName.Count > 1)
 					{
 						try
@@ -331,7 +334,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 							{
 								string sourcePath = arrPar[1];
 								string destPath = Path.Combine(copiarLabel, Path.GetFileName(arrPar[1]));
-								File.Copy(sourcePath, destPath);
+								File.Copy(sourcePath, destPath, overwrite: true);
 								Application.Exit();
 								return;
 							}
@@ -421,8 +424,6 @@ namespace BRIRITOR.Editor.Interface.Desktop
 				{
 					// No configuration yet: one is created in English, and ae is queried for the
 					// language only after CrearConfiguracionXML has written it.
-					Application.EnableVisualStyles();
-					Application.SetCompatibleTextRenderingDefault(defaultValue: false);
 					LecturaEscrituraFicheroConfiguacionVersionEscritorio ae = new LecturaEscrituraFicheroConfiguacionVersionEscritorio(rootpath);
 					new ctrlPrincipal().CrearConfiguracionXML("English", rootdir);
 					FormMain am = new FormMain(ae.getIdiomaGuardado(), "");
