@@ -158,6 +158,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Repositorio
 			{
 				frmMensajeUnicoOk frm = new frmMensajeUnicoOk(ctrl.Traductor("Frm_Message_Title_Error"), ctrl.Traductor("Frm_Message_Error_TCP_Repository"), 1, verBotonOk: true, verNoMostrarMas: false, "", 0);
 				frm.ShowDialog();
+				frm.Dispose();
 				return false;
 			}
 			return true;
