@@ -10,7 +10,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Repositorio
 {
     public class RepositoryClientSocket
     {
-        static ManualResetEvent receiveDone = new ManualResetEvent(false);
+        private readonly ManualResetEvent receiveDone = new ManualResetEvent(false);
         private static readonly ILog Log = LogManager.GetLogger("DesignerLog");
         private string response = string.Empty;
 
@@ -34,14 +34,13 @@ namespace BRIRITOR.Editor.Interface.Desktop.Repositorio
                     sender.Send(msg, msg.Length, SocketFlags.None);
 
                     // Receive the response from the remote device.
+                    this.response = string.Empty;
+                    receiveDone.Reset();
                     Receive(sender);
                     receiveDone.WaitOne();
 
                     // The callback stores the decoded reply in the field, which the local variable
-                    // of the same name hides, so this wait reads this.response.
-                    while (string.IsNullOrEmpty(this.response))                        
-                        Thread.Sleep(10);
-                    
+                    // of the same name hides, so this.response is read here.
                     if (!string.IsNullOrEmpty(this.response))
                     {
                         response = this.response;
@@ -123,7 +122,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Repositorio
                 }
                 else
                 {
-                    response = Encoding.UTF8.GetString(this.buffer, 0, this.buffer.Length);
+                    response = this.buffer != null ? Encoding.UTF8.GetString(this.buffer, 0, this.buffer.Length) : string.Empty;
                     // Cleared so a later request on this instance starts from an empty reply.
                     this.buffer = null;
                     receiveDone.Set();
@@ -133,6 +132,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Repositorio
             }            
             catch
             {
+                this.buffer = null;
+                receiveDone.Set();
                                        
             }
 
