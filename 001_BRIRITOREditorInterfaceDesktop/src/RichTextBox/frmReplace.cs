@@ -73,7 +73,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.RichTextBox
                 _StringStart = (int)(mMain.RichTextBox.Text.IndexOf(txtSearchTerm.Text, compType));
 
                 // Si se puede encontrar la cadena...
-                if (_StringStart == 0 || _StringStart < 0)
+                if (_StringStart < 0)
                 {
                     System.Windows.Forms.MessageBox.Show("String: " + txtSearchTerm.Text.ToString() + " not found", "No Matches", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
                     return;
@@ -117,7 +117,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.RichTextBox
                 var _StringStart = default(int);
 
                 // La búsqueda comienza en el carácter después del punto de selección actual.
-                _StringStart = mMain.RichTextBox.SelectionStart + 2;
+                _StringStart = mMain.RichTextBox.SelectionStart + 1;
 
                 System.StringComparison compType;
                 if ((this.chkMatchCase.Checked))
@@ -188,7 +188,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.RichTextBox
                 _StringStart = (int)(mMain.RichTextBox.Text.IndexOf(txtSearchTerm.Text, compType));
 
                 // Si se puede encontrar la cadena...
-                if (_StringStart == 0 || _StringStart < 0)
+                if (_StringStart < 0)
                 {
                     System.Windows.Forms.MessageBox.Show("String: " + txtSearchTerm.Text.ToString() + " not found", "No Matches", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
                     return;
@@ -220,7 +220,6 @@ namespace BRIRITOR.Editor.Interface.Desktop.RichTextBox
         {
             try
             {
-                mMain.RichTextBox.Rtf = mMain.RichTextBox.Rtf.Replace(txtSearchTerm.Text.Trim(), txtReplacementText.Text.Trim());
                 System.StringComparison compType;
                 if ((this.chkMatchCase.Checked))
                 {
@@ -230,8 +229,19 @@ namespace BRIRITOR.Editor.Interface.Desktop.RichTextBox
                 {
                     compType = System.StringComparison.OrdinalIgnoreCase;
                 }
+                var _Term = txtSearchTerm.Text.Trim();
+                var _Replacement = txtReplacementText.Text.Trim();
+                var _Pos = _Term.Length == 0 ? -1 : mMain.RichTextBox.Text.IndexOf(_Term, compType);
+                while (_Pos >= 0)
+                {
+                    mMain.RichTextBox.Select(_Pos, _Term.Length);
+                    mMain.RichTextBox.SelectedText = _Replacement;
+                    _Pos += _Replacement.Length;
+                    _Pos = _Pos > mMain.RichTextBox.Text.Length ? -1 : mMain.RichTextBox.Text.IndexOf(_Term, _Pos, compType);
+                }
                 var _StringStart = mMain.RichTextBox.Text.IndexOf(txtReplacementText.Text, compType);
-                mMain.RichTextBox.Select(_StringStart, txtReplacementText.Text.Length);
+                if (_StringStart >= 0)
+                    mMain.RichTextBox.Select(_StringStart, txtReplacementText.Text.Length);
                 mMain.RichTextBox.ScrollToCaret();
 
                 // Necesario para impedir que el programa principal use el comando
