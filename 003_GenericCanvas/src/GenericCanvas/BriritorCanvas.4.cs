@@ -74,23 +74,22 @@ using System.Windows.Forms;
                     }
                     else
                     {
-                        try
+                        foreach (long selected in this.lstSelectedObjects)
                         {
-                            
-                            foreach (long selected in this.lstSelectedObjects)
+                            try
                             {
                                 sourceX = (int)Items[selected].X;
                                 sourceY = (int)Items[selected].Y;
-                                sourceFinalX = (int)Items[dragObject].sourceFinalX;
-                                sourceFinalY = (int)Items[dragObject].sourceFinalY;
+                                sourceFinalX = (int)Items[selected].sourceFinalX;
+                                sourceFinalY = (int)Items[selected].sourceFinalY;
                                 ObjectMove(selected, this.PixelToMilimeter(sourceX), this.PixelToMilimeter(sourceY), this.PixelToMilimeter(sourceFinalX), this.PixelToMilimeter(sourceFinalY), true);
                                 this.Items[selected].sourceX = Items[selected].X;
                                 this.Items[selected].sourceY = Items[selected].Y;
                             }
-                        }
-                        catch
-                        {
-
+                            catch (Exception ex)
+                            {
+                                LogManager.GetLogger(typeof(BriritorCanvas)).Error(ex.Message, ex);
+                            }
                         }
                     }
                         
@@ -322,6 +321,7 @@ using System.Windows.Forms;
 
                     this.dicCuadrado = new Dictionary<string, string>();
                     this.dicCuadrado = this.CrearUnCuadrado(p, this.puntoInicialCuadrado, g);
+                    g.Dispose();
                     #endregion
                 }
                 // Mientras se está dibujando el cuadrado y se da clic en la imagen.
@@ -334,6 +334,7 @@ using System.Windows.Forms;
                     this.puntoInicialCuadrado = p;
                     this.dicCuadrado = new Dictionary<string, string>();
                     dicCuadrado = this.CrearUnCuadrado(p, this.puntoInicialCuadrado, g);
+                    g.Dispose();
 
                     this.dibujarElCuadrado = false;
                     #endregion
@@ -390,6 +391,7 @@ using System.Windows.Forms;
                                 this.idFrameSeleccionado = this.SelectedObjects[0];
                                 break;
                         }
+                        g.Dispose();
                     }
                 }
                 else if (this.OrdenDedibujarUnCirculoDadoPorElMain == true && this.dibujarElCirculo == false)
@@ -403,6 +405,7 @@ using System.Windows.Forms;
 
                     this.dicCirculo = new Dictionary<string, string>();
                     this.dicCirculo = this.CrearUnCirculo(p, this.puntoInicialCirculo, g);
+                    g.Dispose();
                 }
                 else if (this.dibujarElCirculo == true)
                 {
@@ -412,6 +415,7 @@ using System.Windows.Forms;
                     this.puntoInicialCirculo = p;
                     this.dicCirculo = new Dictionary<string, string>();
                     dicCirculo = this.CrearUnCirculo(p, this.puntoInicialCirculo, g);
+                    g.Dispose();
 
                     this.dibujarElCirculo = false;
                 }
@@ -441,6 +445,7 @@ using System.Windows.Forms;
                         dicLinea = this.CrearUnLine(p, this.puntoInicialLinea, g);
                     }
                     #endregion
+                    g.Dispose();
 
                 }
                 // Mientras se está dibujando la línea y se da clic en la imagen.
@@ -462,6 +467,7 @@ using System.Windows.Forms;
                         dicLinea = this.CrearUnLine(p, this.puntoInicialLinea, g);
                     }
                     this.dibujarLaLinea = false;
+                    g.Dispose();
                     #endregion
                 }
                 else if (this.IdencimaDeUnControlParaRedimensionarLinea > 0 && this.IdencimaDeUnControlParaRedimensionarLinea < 3)
@@ -529,6 +535,7 @@ using System.Windows.Forms;
                                 }
                                 break;
                         }
+                        g.Dispose();
                     }
                 }
             }
@@ -536,11 +543,13 @@ using System.Windows.Forms;
             {
                 #region "RESETEAR LAS VARIABLES AL CLIC EN EL CANVAS PARTE DE COMPORTAMIENTOS ERRONEOS COMO SON
                 this.IdencimaDeUnControlParaRedimensionar = 0;
-                this.idFrameSeleccionado = -1;
                 if (this.clicEnUnCuadradito == true && this.Items.ContainsKey(idFrameSeleccionado) && this.Items[idFrameSeleccionado].tipoDeObjeto != CanvasItem.FieldTypes.BasicText)
                 {
                     this.clicEnUnCuadradito = false;
                 }
+                // A text keeps its handle and its id, which the mouse up resizes.
+                if (this.clicEnUnCuadradito == false)
+                    this.idFrameSeleccionado = -1;
 
                 this.IdencimaDeUnControlParaRedimensionarLinea = 0;
                 this.idLineaSeleccionado = -1;
