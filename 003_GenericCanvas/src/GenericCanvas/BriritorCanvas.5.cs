@@ -154,7 +154,7 @@ namespace GenericCanvas
                             float aux = CalcularXSegunAnchorage(Items[id].Anchor, Items[id].X, Items[id].BoundaryBox(sngZoomFactor, intZoomPct).Width, 2);
                             if (Items[lstSelectedObjects[0]].Anchor != Items[id].Anchor)
                             {
-                                Items[id].X = CalcularXSegunAnchorage(Items[id].Anchor, value_Comparar, Items[id].BoundaryBox(sngZoomFactor, intZoomPct).Width, 2);
+                                Items[id].X = CalcularXSegunAnchorage(Items[id].Anchor, value_Comparar, Items[id].BoundaryBox(1, 100).Width, 2);
                                 Items[id].sourceX = Items[id].X;
                             }
                             else
@@ -504,7 +504,7 @@ namespace GenericCanvas
 
         private void BriritorCanvas_KeyUp(object sender, KeyEventArgs e)
         {
-            if (e.Modifiers == Keys.Control)
+            if (e.KeyCode == Keys.ControlKey)
             {
                 bControlPressed = false;
             }
@@ -785,12 +785,16 @@ namespace GenericCanvas
                             lapiz.DashStyle = System.Drawing.Drawing2D.DashStyle.DashDot;
                             Graphics g1 = Graphics.FromImage(this.picCanvas.Image);
                             g1.DrawRectangle(lapiz, posicionDelRectanguloAbajo);
+                            lapiz.Dispose();
+                            g1.Dispose();
                             float heightAColorearNegroGrande = bottonY - puntosDeCorteCabezales[i];
                             Rectangle posicionDelRectanguloArriba = new Rectangle(Convert.ToInt32(posicionX), Convert.ToInt32(puntosDeCorteCabezales[i]), Convert.ToInt32(AnchuraCabezal), Convert.ToInt32(heightAColorearNegroGrande));
                             Pen lapizRojo = new Pen(Color.DarkRed, 2);
                             lapizRojo.DashStyle = System.Drawing.Drawing2D.DashStyle.DashDot;
                             Graphics g2 = Graphics.FromImage(this.picCanvas.Image);
                             g2.DrawRectangle(lapizRojo, posicionDelRectanguloArriba);
+                            lapizRojo.Dispose();
+                            g2.Dispose();
                             posicionY = puntosDeCorteCabezales[i];
                         }
                         else if (posicionY < posicionYOrigen && posicionYOrigen != this.picCanvas.Image.Height)//Si es menos te recalcula la posiciónY para que no de error de espejo
@@ -816,6 +820,8 @@ namespace GenericCanvas
                                 lapizRojo.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
                                 Graphics g2 = Graphics.FromImage(picCanvas.Image);
                                 g2.DrawRectangle(lapizRojo, posicionDelRectanguloArriba);
+                                lapizRojo.Dispose();
+                                g2.Dispose();
                                 posicionY = puntosDeCorteCabezales[i];
                             }
                             else
@@ -846,6 +852,8 @@ namespace GenericCanvas
                                 lapizRojo.DashStyle = System.Drawing.Drawing2D.DashStyle.DashDot;
                                 Graphics g2 = Graphics.FromImage(this.picCanvas.Image);
                                 g2.DrawRectangle(lapizRojo, posicionDelRectanguloArriba);
+                                lapizRojo.Dispose();
+                                g2.Dispose();
                             }
                         }
                         if (i == (puntosDeCorteCabezales.Count - 1))
