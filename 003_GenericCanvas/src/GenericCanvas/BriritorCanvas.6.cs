@@ -338,7 +338,7 @@ namespace GenericCanvas
                 pen.DashStyle = DashStyle.Dash;
 
                 var penEjeCentra = new Pen(Color.GreenYellow, 8);
-                pen.DashStyle = DashStyle.Solid;
+                penEjeCentra.DashStyle = DashStyle.Solid;
 
                 // The 10×10 ellipse is offset by 5 so that it is centred on the point where the
                 // two guides cross.
@@ -352,6 +352,9 @@ namespace GenericCanvas
                     //pintamos una línea horizontal
                     g.DrawLine(pen, widthDeLaReglaVertical, altoMitadDeLaImagen + movimientoDevertical,
                     picCanvas.Image.Width, altoMitadDeLaImagen + movimientoDevertical);
+
+                pen.Dispose();
+                penEjeCentra.Dispose();
             }
         }
 
@@ -364,11 +367,11 @@ namespace GenericCanvas
         public Bitmap cropAtRect(Bitmap b, Rectangle r)
         {
             var nb = new Bitmap(r.Width, r.Height);
+            // Runs before anything is drawn, so it affects only the empty bitmap, and white
+            // pixels copied from b stay opaque.
+            nb.MakeTransparent(Color.White);
             using (Graphics g = Graphics.FromImage(nb))
             {
-                // Runs before anything is drawn, so it affects only the empty bitmap, and white
-                // pixels copied from b stay opaque.
-                nb.MakeTransparent(Color.White);
                 g.DrawImage(b, -r.X, -r.Y);
                 return nb;
             }
@@ -385,6 +388,7 @@ namespace GenericCanvas
             // their alpha.
             graphics.CompositingMode = CompositingMode.SourceOver;
             graphics.DrawImage(bitmap, 0, 0);
+            graphics.Dispose();
 
             return result;
         }
@@ -424,19 +428,23 @@ namespace GenericCanvas
             {
                 // Format32bppRgb ignores alpha, so clearing to white and drawing on top flattens
                 // any transparency onto white.
-                var canvas = new Bitmap(
+                using (var canvas = new Bitmap(
                     Items[id].Image.Width,
                     Items[id].Image.Height,
                     PixelFormat.Format32bppRgb
-                );
-                var g2 = Graphics.FromImage(canvas);
-                g2.Clear(Color.White);
-                g2.DrawImage(Items[id].Image, 0, 0, Items[id].Image.Width, Items[id].Image.Height);
-                // Copies the result into a separate bitmap so that canvas can be disposed here;
-                // the caller owns the copy.
-                var newbmp = new Bitmap(canvas);
-                canvas.Dispose();
-                return newbmp;
+                ))
+                {
+                    using (var g2 = Graphics.FromImage(canvas))
+                    {
+                        g2.Clear(Color.White);
+                        g2.DrawImage(Items[id].Image, 0, 0, Items[id].Image.Width, Items[id].Image.Height);
+                    }
+                    // Copies the result into a separate bitmap so that canvas can be disposed here;
+                    // the caller owns the copy.
+                    var newbmp = new Bitmap(canvas);
+                    canvas.Dispose();
+                    return newbmp;
+                }
             }
             catch (Exception)
             {
