@@ -406,7 +406,10 @@ namespace GenericCanvas
             this.intCanvasWidth = System.Convert.ToInt32(MilimeterToPixel(width) + C_RULER_V_WIDTH);
             this.intCanvasHeight = System.Convert.ToInt32(MilimeterToPixel(height) + C_RULER_H_HEIGHT);
 
+            System.Drawing.Image imagenAnterior = this.picCanvas.Image;
             this.picCanvas.Image = null;
+            if (imagenAnterior != null)
+                imagenAnterior.Dispose();
             
             this.intZoomPct = 1;
             this.ZoomPct = 100;
@@ -419,10 +422,13 @@ namespace GenericCanvas
         #region Manejo de imagenes
         public void ResizeCanvas()
         {
+            System.Drawing.Image imagenAnterior = this.picCanvas.Image;
             this.picCanvas.Image = new System.Drawing.Bitmap(
                     (int)(((this.intCanvasWidth - C_RULER_V_WIDTH) * this.sngZoomFactor) + C_RULER_V_WIDTH),
                     (int)(((this.intCanvasHeight - C_RULER_H_HEIGHT) * this.sngZoomFactor) + C_RULER_H_HEIGHT),
                     System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+            if (imagenAnterior != null)
+                imagenAnterior.Dispose();
 
         }
 
@@ -693,6 +699,7 @@ namespace GenericCanvas
                 g.DrawRectangle(p, XX, YY - alto, ancho, alto);
                 this.rectangulo = new RectanguloMultiseleccion(XX, YY - alto, ancho, alto);
             }
+            p.Dispose();
 
         }
         #endregion
