@@ -158,5 +158,66 @@ namespace BRIRITOR.Tests
                 }
             }
         }
+
+        /// <summary>
+        /// A repository holding more formats than one 10 KB read carries: the import screen lists
+        /// them all, its list answer read whole.
+        /// </summary>
+        [Theory]
+        [InlineData("2.0")]
+        [InlineData("")]
+        public void LongRepositoryList_IsListedWhole_OnTheImportScreen(string version)
+        {
+            using (var carpeta = new ProgramFolder())
+            {
+                string[] nombres = Enumerable.Range(0, 400).Select(i => "formato_del_repositorio_" + i.ToString("000") + ".ubf").ToArray();
+                Directory.CreateDirectory(Path.Combine(carpeta.Root, "repo"));
+                new XElement("REPOSITORY", nombres.Select(n => new XElement("FORMAT", new XAttribute("Name", n), new XAttribute("Height", "72"),
+                    new XAttribute("Group", "G1"), new XAttribute("Version", 1), "<FORMAT/>"))).Save(Path.Combine(carpeta.Root, "repo", "repository.xml"));
+                using (Servidor(carpeta, version))
+                {
+                    FormMain main = null;
+                    try
+                    {
+                        main = new FormMain(new LecturaEscrituraFicheroConfiguacionVersionEscritorio(carpeta.Profile).getIdiomaGuardado(), "");
+                        Pantalla.EsperarBienvenida();
+                        var repositorio = new Repositorio(main.ctrl, main);
+                        Assert.True(repositorio.ComprobarConexion());
+                        Form importar = repositorio.versionEncriptada ? (Form)new frmImportarFormatoDesdeRepositorio_ConEncriptacion(main.ctrl, main, repositorio) : new frmImportarFormatoDesdeRepositorio(main.ctrl, main);
+                        string[] listados = null;
+                        using (importar)
+                            CierraSola(importar, () => { listados = Campo<ListView>(importar, "listViewRepositorio").Items.Cast<ListViewItem>().Select(i => i.Text).ToArray(); importar.Close(); });
+                        Assert.Equal(nombres, listados);
+                    }
+                    finally
+                    {
+                        main?.Dispose();
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// The connection check of FormMain.12 against a host that takes the connection and closes
+        /// it without an answer: "not connected", at once, instead of waiting for ever.
+        /// </summary>
+        [Fact]
+        public void ConnectionCheck_HostClosesWithoutAnswer_IsNotConnected()
+        {
+            var oyente = new TcpListener(IPAddress.Loopback, 0);
+            oyente.Start();
+            try
+            {
+                new Thread(() => { while (true) oyente.AcceptTcpClient().Close(); }) { IsBackground = true }.Start();
+                var repositorio = new Repositorio(null, null) { ipRepositorio = "127.0.0.1", puertoRepositorio = ((IPEndPoint)oyente.LocalEndpoint).Port };
+                var comprobacion = System.Threading.Tasks.Task.Run(() => repositorio.ComprobarConexion());
+                Assert.True(comprobacion.Wait(10000), "the check still waits");
+                Assert.False(comprobacion.Result);
+            }
+            finally
+            {
+                oyente.Stop();
+            }
+        }
     }
 }
