@@ -161,6 +161,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.External_Datasources
                 // Seleccione una file
                 frmMensajeUnicoOk mensaje = new frmMensajeUnicoOk(ctrl.Traductor("Frm_Load_BBDD_Exist"), ctrl.Traductor("Frm_Load_BBDD_Select_a_File"), 3, true);
                 mensaje.ShowDialog();
+                mensaje.Dispose();
             }
 
        }
