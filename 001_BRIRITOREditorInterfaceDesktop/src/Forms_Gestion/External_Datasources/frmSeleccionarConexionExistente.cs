@@ -159,7 +159,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.External_Datasources
                 // the type of the last file read, until a row click reloads it.
                 tipoConexion = sr.ReadLine();
 
-                switch (tipoConexion.ToLower())
+                switch ((tipoConexion ?? string.Empty).ToLower())
                 {
                     case "excel":
                         {
@@ -256,7 +256,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.External_Datasources
             Configuracion.getConfig().pRutaBBDD = this.pRutaBBDD;
             Configuracion.getConfig().pConexion = this.pConexion;
 
-            switch (tipoConexion.ToLower())
+            switch ((tipoConexion ?? string.Empty).ToLower())
             {
                 case "excel": if (cargarHojas(pRutaBBDD))//Cargar las hojas que hay en el excel
                     {
@@ -328,7 +328,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.External_Datasources
             {
 
                 listHojas_Tables.Clear();
-                OleDbConnection con = new OleDbConnection(pConexion);
+                using (OleDbConnection con = new OleDbConnection(pConexion))
+                {
                 try
                 {
                     con.Open();
@@ -362,14 +363,19 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.External_Datasources
                         row[2] = row[2].ToString().Replace(".", "_");//Para que puedas cargar tablas que son de un sistema. Ejem.> systables ---> systables_
                         listHojas_Tables.Add(row[2].ToString());
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        Log.Error(MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name + "\n" + ex.ToString());
                     }
                 }
                 return true;
+                }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Log.Error(MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name + "\n" + ex.ToString());
+                frmMensajeUnicoOk mess = new frmMensajeUnicoOk(ctrl.Traductor("Frm_Message_Title_Error"), ctrl.Traductor("Frm_Load_BBDD_Load_Error_Read_File") + "\n" + ex.Message, 1, true, false, "", 0, "");
+                mess.ShowDialog();
                 return false;
             }
         }
@@ -505,10 +511,10 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.External_Datasources
                 }
                 return true;
             }
-            catch (IOException ex)
+            catch (Exception ex) when (ex is IOException || ex is SqlException)
             {
-                // Only IOException is handled here. Other exceptions, such as a SqlException from
-                // Open, propagate out of this method.
+                // IOException and SqlException (for example from Open) are handled here. Other
+                // exceptions propagate out of this method.
                 Log.Error(MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name + "\n" + ex.ToString());
                 frmMensajeUnicoOk mess = new frmMensajeUnicoOk("", ctrl.Traductor("Frm_Load_BBDD_Load_Error_Read_File") + "\n" + ex.Message, 1, true, false, "", 0, "");
                 mess.ShowDialog();
@@ -568,7 +574,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.External_Datasources
                 using (StreamReader sr = new StreamReader(ruta))
                 {
                 tipoConexion = sr.ReadLine();
-                switch (tipoConexion.ToLower())
+                switch ((tipoConexion ?? string.Empty).ToLower())
                 {
                     case "excel":
                         {
@@ -765,6 +771,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.External_Datasources
             this.Controls.Add(this.lblTitle);
             this.Controls.Add(this.dgConnections);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
+            this.KeyPreview = true;
             this.Name = "frmSeleccionarConexionExistente";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Shown += new System.EventHandler(this.frmSeleccionarConexionExistente_Shown);
