@@ -150,6 +150,59 @@ namespace BRIRITOR.Tests
             }
         }
 
+        /// <summary>
+        /// FormMain.41's row picker: searching a column whose name holds a hyphen, or a numeric
+        /// column as an Access or SQL table brings, filters the rows.
+        /// </summary>
+        [Fact]
+        public void RowSearch_OnAHyphenatedOrNumericColumn_FiltersTheRows()
+        {
+            using (new ProgramFolder())
+            {
+                var tabla = new DataTable("Lotes");
+                tabla.Columns.Add("Lote-N");
+                tabla.Columns.Add("Cantidad", typeof(int));
+                tabla.Rows.Add("A-1", 10);
+                tabla.Rows.Add("B-2", 25);
+                var ds = new DataSet();
+                ds.Tables.Add(tabla);
+                using (var filas = new frmSeleccionarFilaAImprimirEImprimir(Controlador(), ds, "Lotes", 0, 100, 50))
+                {
+                    var campo = Campo<ComboBox>(filas, "cmbCampoDeBusqueda");
+                    var texto = Campo<TextBox>(filas, "txtCadenaDeBusqueda");
+                    var registros = Campo<DataGridView>(filas, "dgRegistros");
+                    campo.SelectedItem = "Lote-N";
+                    texto.Text = "B";
+                    Assert.Equal("B-2", ((DataSet)registros.DataSource).Tables["Lotes"].Rows.Cast<DataRow>().Single()["Lote-N"]);
+                    texto.Text = "";
+                    campo.SelectedItem = "Cantidad";
+                    texto.Text = "2";
+                    Assert.Equal(25, ((DataSet)registros.DataSource).Tables["Lotes"].Rows.Cast<DataRow>().Single()["Cantidad"]);
+                }
+            }
+        }
+
+        /// <summary>Data sources > Select connection with an empty file among the saved connections: the others are still listed.</summary>
+        [Fact]
+        public void SelectConnection_WithAnEmptyConnectionFile_ListsTheOthers()
+        {
+            using (var carpeta = new ProgramFolder())
+            {
+                var ctrl = Controlador();
+                string csv = Path.Combine(carpeta.Root, "operarios.csv");
+                File.WriteAllText(csv, "Operario;Turno\r\nANA;1\r\n");
+                Directory.CreateDirectory("C:/BRIRITOR/CONNECTIONS");
+                File.WriteAllText("C:/BRIRITOR/CONNECTIONS/Operarios.txt", "csv\r\n" + ctrl.EncriptarUnaPalabra("") + "\r\n"
+                    + ctrl.EncriptarUnaPalabra("Nothing special") + "\r\n" + csv + "\r\n");
+                File.WriteAllText("C:/BRIRITOR/CONNECTIONS/Vacia.txt", "");
+                using (var conexiones = new frmSeleccionarConexionExistente(ctrl))
+                {
+                    var grid = Campo<DataGridView>(conexiones, "dgConnections");
+                    Assert.Contains(grid.Rows.Cast<DataGridViewRow>(), r => (string)r.Cells[0].Value == "Operarios" && (string)r.Tag == "on");
+                }
+            }
+        }
+
         [Fact]
         public void ImageTreatment_BlackAndWhite_IsReturned()
         {
