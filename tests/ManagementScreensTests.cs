@@ -230,6 +230,31 @@ namespace BRIRITOR.Tests
             }
         }
 
+        /// <summary>Image treatment > crop (frmRecortar): a frame dragged up and to the left crops the area it covers.</summary>
+        [Fact]
+        public void ImageCrop_DraggedUpAndLeft_CropsTheFramedArea()
+        {
+            using (new ProgramFolder())
+            {
+                var imagen = new Bitmap(100, 100);
+                using (Graphics g = Graphics.FromImage(imagen))
+                {
+                    g.Clear(Color.White);
+                    g.FillRectangle(Brushes.Black, 0, 0, 50, 50);
+                }
+                using (var frm = new frmRecortar(Controlador(), imagen))
+                {
+                    frm.Show();
+                    Llamar(frm, "picBitmap_MouseDown", null, new MouseEventArgs(MouseButtons.Left, 1, 40, 40, 0));
+                    Llamar(frm, "picBitmap_MouseMove", null, new MouseEventArgs(MouseButtons.Left, 0, 10, 10, 0));
+                    Llamar(frm, "picSend_Click", null, EventArgs.Empty);
+
+                    Assert.True(frm.salirYGuardar);
+                    Assert.Equal(Color.Black.ToArgb(), frm.bmpGuardada.GetPixel(frm.bmpGuardada.Width / 2, frm.bmpGuardada.Height / 2).ToArgb());
+                }
+            }
+        }
+
         [Fact]
         public void CustomDates_SavedAndLoadedBack()
         {
@@ -375,6 +400,9 @@ namespace BRIRITOR.Tests
                 frm.llenarArbol_2();
                 var arbol = Campo<TreeView>(frm, "treeTab2");
                 Llamar(frm, "treeTab2_AfterSelect", arbol, new TreeViewEventArgs(arbol.Nodes[0].Nodes[0]));
+                // Accept with nothing chosen only asks for a choice: the caller must not load an image.
+                Llamar(frm, "picAccept_Click", null, EventArgs.Empty);
+                Assert.False(frm.SaliryGuardar);
                 Campo<ListView>(frm, "lstImagenes").Items[0].Selected = true;
                 Llamar(frm, "picAccept_Click", null, EventArgs.Empty);
                 Assert.True(frm.SaliryGuardar);
