@@ -14,6 +14,7 @@ using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.External_Datasources;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
 using BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties;
+using BRIRITOR.Editor.Interface.Desktop.RichTextBox;
 using BRIRITOR.Editor.Persistance;
 using Neodynamic.WinControls.BarcodeProfessional;
 using Xunit;
@@ -888,6 +889,36 @@ namespace BRIRITOR.Tests
                     aviso.ShowDialog();
                     Assert.True(aviso.pNoMostrarMas);
                 }
+            }
+        }
+
+        /// <summary>
+        /// Rich text > Find/Replace (frmReplace): Find selects a match at the very start, and
+        /// Replace All, with Match Case off, replaces every match whatever its case.
+        /// </summary>
+        [Fact]
+        public void Find_selects_a_match_at_the_start_and_Replace_All_ignores_case_when_asked()
+        {
+            using (new ProgramFolder())
+            using (frmTextRichBox editor = new frmTextRichBox(Controlador(), null, new Size(600, 400)))
+            using (frmReplace buscar = new frmReplace(editor))
+            using (Timer t = new Timer { Interval = 200 })
+            {
+                // A "not found" or error box is closed as a user would.
+                t.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) f.Close(); };
+                t.Start();
+                editor.Show();
+                editor.RichTextBox.Text = "abc and ABC";
+                Buscar<TextBox>(buscar, "txtSearchTerm").Text = "abc";
+                Buscar<CheckBox>(buscar, "chkMatchCase").Checked = false;
+
+                Pulsar(Buscar<Control>(buscar, "picFind"));
+                Assert.Equal(0, editor.RichTextBox.SelectionStart);
+                Assert.Equal(3, editor.RichTextBox.SelectionLength);
+
+                Buscar<TextBox>(buscar, "txtReplacementText").Text = "xyz";
+                Pulsar(Buscar<Control>(buscar, "picRemplaceAll"));
+                Assert.Equal("xyz and xyz", editor.RichTextBox.Text);
             }
         }
     }
