@@ -24,6 +24,7 @@ using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.CustomDates;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.EvnoriaHR;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.External_Datasources;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.ImportarImagenes;
+using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.LimpiarFicherosAntiguos;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Formas;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.SearchPrinters;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Tratamiento_de_imagenes;
@@ -358,6 +359,28 @@ namespace BRIRITOR.Tests
                 {
                     render?.Dispose();
                     if (nuevo) Directory.Delete(hr, true);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Tools > Clean old files (FormMain.47) with no IMAGES folder: the image tree stays empty,
+        /// the wait notice of its fill closes, and Expand all / Collapse still act on the others.
+        /// </summary>
+        [Fact]
+        public void CleanFiles_WithoutImagesFolder_ClosesItsNotice_AndExpandsAndCollapses()
+        {
+            using (new ProgramFolder())
+            {
+                File.WriteAllText("C:/BRIRITOR/CONFIGURATION/viejo.ubc", "");
+                Directory.Delete("C:/BRIRITOR/IMAGES");
+                using (var frm = new frmCleanFiles(Controlador()))
+                {
+                    Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f.Name == "frmAviso");
+                    TreeNode viejo = Campo<TreeView>(frm, "treeConfigurations").Nodes[0].Nodes[0];
+                    Llamar(frm, "rdoExpandAll_MouseClick", null, null);
+                    Assert.True(viejo.IsExpanded);
+                    Llamar(frm, "rdoCollect_MouseClick", null, null);
                 }
             }
         }
