@@ -112,5 +112,26 @@ namespace BRIRITOR.Tests
                 Assert.Contains("Line 2", textos);
             }
         }
+
+        /// <summary>
+        /// In Lite the saved printer (ID 1) is a pro model and so is the only other one: there is
+        /// no printer to put in its place, and the picker still opens with both listed.
+        /// </summary>
+        [Fact]
+        public void SelectExisting_InLite_WithOnlyProPrinters_ListsThem()
+        {
+            using (new ProgramFolder())
+            {
+                var ctrl = Controlador(9900);
+                PrinterList lista = new LecturaEscriturArchivoPrintersXML().Load(ProgramFolder.AppName);
+                Printer otra = new LecturaEscriturArchivoPrintersXML().Load(ProgramFolder.AppName).listPrinters[0];
+                otra.ID = 2;
+                otra.PRINTER_NAME = "Line 2";
+                lista.listPrinters.Add(otra);
+                foreach (Printer p in lista.listPrinters) p.PMAQUINA.NAME = "MRX140";
+                using (var frm = new frmSelectExistingPrinter(ctrl, lista, null, false))
+                    Assert.Equal(2, Campo<ListView>(frm, "lstPrinters").Items.Count);
+            }
+        }
     }
 }
