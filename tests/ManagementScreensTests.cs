@@ -485,6 +485,19 @@ namespace BRIRITOR.Tests
         }
 
         /// <summary>
+        /// FormMain.48's remote screen lists a printer whose version answer holds one entry: its
+        /// machine version, missing, is taken as the minimum.
+        /// </summary>
+        [Fact]
+        public void RemoteScreen_APrinterAnsweringOneVersion_IsSupported()
+        {
+            using (var carpeta = new ProgramFolder())
+            using (new StandIn("printer --dir \"" + Path.Combine(carpeta.Root, "printer") + "\" --model aplink --versions \"Aplink Runtime=2.18\"", 9900))
+            using (var frm = new BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.VNC.frmGeneralVNC(Controlador()))
+                Assert.True(frm.VersionV2Soportada("127.0.0.1"));
+        }
+
+        /// <summary>
         /// FormMain.46 shows the search modally; Cancel in its range dialog closes the search
         /// without a scan, and the program goes on.
         /// </summary>
