@@ -286,6 +286,32 @@ namespace BRIRITOR.Tests
         }
 
         /// <summary>
+        /// A saved set whose items are not in id order (the seconds grid sorted by its first
+        /// column before saving, or a file written elsewhere): each row shows the value of its id.
+        /// </summary>
+        [Fact]
+        public void CustomDates_LoadedOutOfIdOrder_ShowEachValueOnItsRow()
+        {
+            using (new ProgramFolder())
+            using (new Dialogos())
+            {
+                var coleccion = new CustomDateCollection();
+                foreach (var periodo in new[] { Tuple.Create("seconds", 60), Tuple.Create("minutes", 60), Tuple.Create("hours", 24), Tuple.Create("days", 31), Tuple.Create("months", 12), Tuple.Create("years", 500) })
+                {
+                    var valores = new CustomDate();
+                    for (int id = periodo.Item2 - 1; id >= 0; id--) valores.Add(new CustomDateItem(periodo.Item1, id, "V" + id));
+                    coleccion.coleccion.Add(valores);
+                }
+                using (var frm = new frmCustomDates(Controlador(), coleccion))
+                {
+                    foreach (var grid in new[] { Campo<pnlSeconds>(frm, "pnlseconds").dgSeconds, Campo<pnlMinutes>(frm, "pnlminutes").dgMinutes, Campo<pnlHour>(frm, "pnlhours").dgHour,
+                                                 Campo<pnlDay>(frm, "pnlday").dgDay, Campo<pnlMonth>(frm, "pnlmonth").dgMonth, Campo<pnlYears>(frm, "pnlyears").dgYears })
+                        Assert.Equal("V1", grid.Rows[1].Cells[1].Value);
+                }
+            }
+        }
+
+        /// <summary>
         /// Custom dates sent to an older Aplink printer (an MRX 735) go up by FTP to its root; the
         /// printer's FTP stand-in (port 21, which Rebex.Net.Ftp.Connect(host) fixes) is started here.
         /// </summary>
@@ -545,6 +571,29 @@ namespace BRIRITOR.Tests
                     foreach (string f in new[] { "Uno.ttf", "Dos.ttf" })
                         Assert.Equal(File.ReadAllBytes(Path.Combine(fuentes, f)), File.ReadAllBytes(Path.Combine(dir, "SDCARD", "FONTS", f)));
                     Assert.Empty(Directory.GetFiles(Path.Combine(dir, "FFSDISK", "FONTS")));
+                }
+            }
+        }
+
+        /// <summary>
+        /// Download Centre > Fonts: a folder without fonts chosen after one with fonts lists none,
+        /// so the old names are not sent from the new folder.
+        /// </summary>
+        [Fact]
+        public void DownloadCentre_Fonts_AFolderWithoutFontsChosen_ListsNone()
+        {
+            using (var carpeta = new ProgramFolder())
+            using (new Dialogos())
+            {
+                string fuentes = Path.Combine(carpeta.Root, "fuentes"), vacia = Path.Combine(carpeta.Root, "vacia");
+                Directory.CreateDirectory(fuentes);
+                Directory.CreateDirectory(vacia);
+                File.WriteAllBytes(Path.Combine(fuentes, "Uno.ttf"), new byte[] { 0, 1, 0, 0, 7 });
+                using (var frm = new frmFontUploader(Controlador(), true))
+                {
+                    Llamar(frm, "cargarFuentes", fuentes); // picChangeRuta_Click, twice
+                    Llamar(frm, "cargarFuentes", vacia);
+                    Assert.Empty(Campo<CheckedListBox>(frm, "chkListFonts").Items);
                 }
             }
         }
