@@ -103,6 +103,17 @@ namespace BRIRITOR.Tests
                     Assert.Equal("LOTE 42", leidos.OfType<TextLiteralAplink>().Single().text);
                     Assert.Equal(logo, leidos.OfType<ImageAplink>().Single().Path);
                     Assert.True(File.Exists(logo));
+
+                    // Two local labels selected on the export screen and deleted, yes answered: both leave the disk.
+                    File.Copy("C:/BRIRITOR/FORMAT/lote.ubf", "C:/BRIRITOR/FORMAT/lote2.ubf");
+                    var borrar = new frmExportarFormatos(ctrl, "lote", false);
+                    Llamar(borrar, "CargarArbolC"); // as InicializarObjetos does once a drive is listed
+                    ListView locales = Campo<ListView>(borrar, "listViewC");
+                    Assert.NotEqual(IntPtr.Zero, locales.Handle); // Mono keeps a selection only once the list has its window
+                    foreach (ListViewItem i in locales.Items) i.Selected = true;
+                    Click(borrar, "picBorrarFormatoC_Click");
+                    Assert.False(File.Exists("C:/BRIRITOR/FORMAT/lote.ubf"));
+                    Assert.False(File.Exists("C:/BRIRITOR/FORMAT/lote2.ubf"));
                 }
                 finally
                 {
