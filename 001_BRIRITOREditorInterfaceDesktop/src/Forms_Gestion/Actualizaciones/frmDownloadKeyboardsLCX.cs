@@ -80,6 +80,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Actualizaciones
                 catch (Exception ex)
                 {
                     Log.Error(MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name + "\n" + ex.ToString());
+                    ftp.Dispose();
                     ftp = new Ftp();
                     ftp.Encoding = Encoding.UTF8;
                     ftp.Connect(ctrl.machine.PRINTER_IP);
