@@ -14,6 +14,7 @@ using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.External_Datasources;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
 using BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties;
+using BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties.frmControlesInformacion;
 using BRIRITOR.Editor.Interface.Desktop.RichTextBox;
 using BRIRITOR.Editor.Persistance;
 using Neodynamic.WinControls.BarcodeProfessional;
@@ -862,6 +863,72 @@ namespace BRIRITOR.Tests
                 {
                     form.Dispose();
                 }
+            }
+        }
+
+        /// <summary>
+        /// A counter placed at one minimum digit (as FormMain places one) whose value has grown
+        /// to two digits, opened in its dialog and accepted: the value stays whole.
+        /// </summary>
+        [Fact]
+        public void Counter_dialog_keeps_a_value_longer_than_its_minimum_digits()
+        {
+            using (new ProgramFolder())
+            {
+                ctrlPrincipal ctrl = Controlador();
+                TextCounterAplink contador = (TextCounterAplink)ctrl.CrearObjetoCounter();
+                contador.text = "42"; contador.CounterValue = 42; contador.CounterMinimumDigits = 1; contador.CounterStartValue = 1;
+                contador.CounterEndValue = 9999; contador.CounterJump = 1; contador.CounterDirection = 1; contador.NombreVariable = "CNT";
+                using (frmPropertiesBase form = new frmPropertiesBase(contador, ctrl, null, false))
+                {
+                    form.Show();
+                    Assert.Empty(SinMensajes(() => form.picAccept_Click(null, EventArgs.Empty)));
+                }
+                Assert.Equal("42|42", contador.text + "|" + contador.CounterValue);
+            }
+        }
+
+        /// <summary>A line given a width of 0 is told that 1 is used, and 1 is what it keeps.</summary>
+        [Fact]
+        public void Line_dialog_saves_a_width_of_0_as_the_1_its_message_names()
+        {
+            using (new ProgramFolder())
+            {
+                ctrlPrincipal ctrl = Controlador();
+                LineAplink linea = (LineAplink)ctrl.CrearObjetoLinea();
+                linea.PositionX = 2; linea.PositionY = 11; linea.LineLength = 30; linea.LineWidth = 0.5;
+                linea.posicionXFinal = 32; linea.posicionYFinal = 11; linea.Alignment = "1";
+                using (frmPropertiesBase form = new frmPropertiesBase(linea, ctrl, null, false))
+                {
+                    form.Show();
+                    Buscar<Control>(form, "txtValueWidth").Text = "0";
+                    Assert.NotEmpty(SinMensajes(() => form.picAccept_Click(null, EventArgs.Empty)));
+                }
+                Assert.Equal(1, linea.LineWidth);
+            }
+        }
+
+        /// <summary>
+        /// A formula of 20 digits, too long for a check digit: asking for one is refused with a
+        /// message, and text added after it goes in plainly.
+        /// </summary>
+        [Fact]
+        public void Formula_panel_refuses_a_check_digit_on_20_digits_and_then_takes_more_text()
+        {
+            using (new ProgramFolder())
+            using (Form f = new Form())
+            {
+                ctrlPrincipal ctrl = Controlador();
+                pnlFormula panel = new pnlFormula((TextFormulaAplink)ctrl.CrearObjetoFormula(), ctrl);
+                f.Controls.Add(panel);
+                f.Show();
+                Control texto = Buscar<Control>(panel, "txtTextoFijo");
+                texto.Text = "12345678901234567890";
+                Pulsar(Buscar<Control>(panel, "picIntroducirTextoFijo"));
+                Assert.NotEmpty(SinMensajes(() => Buscar<CheckBox>(panel, "ChkModul10").Checked = true));
+                texto.Text = "5";
+                SinMensajes(() => Pulsar(Buscar<Control>(panel, "picIntroducirTextoFijo")));
+                Assert.Equal("\"12345678901234567890\"&\"5\"", Buscar<Control>(panel, "lblValueFormula").Text);
             }
         }
 
