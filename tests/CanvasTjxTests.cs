@@ -41,6 +41,52 @@ namespace BRIRITOR.Tests
         }
 
         [Fact]
+        public void Canvas_HandleClickWhileShapesAreIgnored_DoesNotThrowOnMouseUp()
+        {
+            foreach (var tipo in new[] { CanvasItem.FieldTypes.Frame, CanvasItem.FieldTypes.BasicText })
+            {
+                var canvas = new BriritorCanvas();
+                canvas.SetSize(100, 50);
+                canvas.AddItem(4, new Bitmap(40, 20), 10f, 5f, "1", "Rotate_0", tipo);
+                canvas.SelectItem(4);
+                long redimensionado = -1;
+                canvas.CanvasMouseUp += (x, y, ancho, alto, id) => redimensionado = id;
+                canvas.objectDragDrop += ruta => { };
+                canvas.ignorarFormas = true;
+                canvas.diccuadraditosParaRedimensionar = new System.Collections.Generic.Dictionary<int, Point>
+                    { { 1, new Point(76, 47) }, { 2, new Point(76, 67) }, { 3, new Point(116, 47) }, { 4, new Point(116, 67) } };
+                canvas.IdencimaDeUnControlParaRedimensionar = 1;
+
+                var e = new MouseEventArgs(MouseButtons.Left, 1, 300, 180, 0);
+                typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(canvas.picCanvas, new object[] { e });
+                typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(canvas.picCanvas, new object[] { e });
+
+                // A shape is left as it is; a text is still resized from its handle.
+                Assert.Equal(tipo == CanvasItem.FieldTypes.BasicText ? 4 : -1, redimensionado);
+            }
+        }
+
+        [Fact]
+        public void Canvas_RightAlignWhileZoomed_PutsEachRightEdgeOnTheFirstObjects()
+        {
+            var canvas = new BriritorCanvas();
+            canvas.SetSize(100, 50);
+            canvas.ZoomPct = 200;
+            canvas.AddItem(1, new Bitmap(40, 20), 10f, 5f, "1", "Rotate_0", CanvasItem.FieldTypes.FixedText);
+            canvas.AddItem(2, new Bitmap(20, 20), 5f, 15f, "1", "Rotate_0", CanvasItem.FieldTypes.FixedText);
+            canvas.AddItem(3, new Bitmap(20, 20), 5f, 25f, "2", "Rotate_0", CanvasItem.FieldTypes.FixedText);
+            canvas.lstSelectedObjects.Clear();
+            canvas.lstSelectedObjects.AddRange(new long[] { 1, 2, 3 });
+
+            canvas.rightToolStripMenuItem_Click(null, System.EventArgs.Empty);
+
+            // Same anchor and another anchor (top centre) both end on the first object's right edge.
+            float derecha = canvas.getItem(1).BoundaryBox(1, 100).Right;
+            Assert.Equal(derecha, canvas.getItem(2).BoundaryBox(1, 100).Right, 0);
+            Assert.Equal(derecha, canvas.getItem(3).BoundaryBox(1, 100).Right, 0);
+        }
+
+        [Fact]
         public void TJXControl_PicksItsImplementationFromTheVersionThePrinterAnswers()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
