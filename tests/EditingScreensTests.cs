@@ -120,6 +120,31 @@ namespace BRIRITOR.Tests
         }
 
         [Fact]
+        public void Properties_dialog_takes_a_font_size_typed_with_a_decimal_comma()
+        {
+            using (new ProgramFolder())
+            {
+                ctrlPrincipal ctrl = Controlador();
+                TextLiteralAplink texto = (TextLiteralAplink)ctrl.CrearObjetoFixedText();
+                texto.text = "HELLO";
+                texto.fuente = "DejaVu Sans";
+                texto.tamano = 10;
+                texto.Alignment = "1";
+                long id = -1;
+                Dibujar(ctrl, texto, ctrlPrincipal.FieldTypes.FixedText, ref id);
+                texto.TextOrigen = texto.text;
+
+                using (frmPropertiesBase form = new frmPropertiesBase(texto, ctrl, null, false))
+                {
+                    form.Show();
+                    Buscar<ComboBox>(form, "cmbFontSize").Text = "10,5";
+                    Assert.Empty(SinMensajes(() => form.picAccept_Click(null, EventArgs.Empty)));
+                }
+                Assert.Equal(10.5, texto.tamano);
+            }
+        }
+
+        [Fact]
         public void Barcode_panel_changes_symbology_and_code_and_the_barcode_is_drawn()
         {
             using (new ProgramFolder())
