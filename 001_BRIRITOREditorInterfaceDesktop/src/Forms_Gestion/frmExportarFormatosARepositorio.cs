@@ -598,19 +598,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
                 server.Connect(new IPEndPoint(IPAddress.Parse(ipRepositorio), puertoRepositorio));
                 byte[] toSend = Encoding.UTF8.GetBytes(string.Format(sRequestFormatList,altura));
                 server.Send(toSend, toSend.Length, SocketFlags.None);
-                byte[] toReceive = new byte[10 * 1024];
-                MemoryStream recibido = new MemoryStream();
-                string xmlString = string.Empty;
-                int iRet;
-                while ((iRet = server.Receive(toReceive)) > 0)
-                {
-                    recibido.Write(toReceive, 0, iRet);
-                    xmlString = Encoding.UTF8.GetString(recibido.ToArray());
-                    if (frmImportarFormatoDesdeRepositorio.EsXmlCompleto(xmlString))
-                    {
-                        break;
-                    }
-                }
+                string xmlString = frmImportarFormatoDesdeRepositorio.RecibirXmlCompleto(server);
 
                 try
                 {

@@ -748,20 +748,9 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
                 serverSocket.Connect(new System.Net.IPEndPoint(System.Net.IPAddress.Parse(repositorio.ipRepositorio), repositorio.puertoRepositorio));
                 byte[] buffer = System.Text.Encoding.UTF8.GetBytes(string.Format(frm, this.altura, this.grupo));
                 serverSocket.Send(buffer, buffer.Length, System.Net.Sockets.SocketFlags.None);
-                byte[] data = new byte[1024*10];
                 // Receives until the reply is a complete XML document or the server closes the
                 // connection, so a long reply or one that arrives in several pieces is read whole.
-                System.IO.MemoryStream recibido = new System.IO.MemoryStream();
-                int dataReceived;
-                while ((dataReceived = serverSocket.Receive(data)) > 0)
-                {
-                    recibido.Write(data, 0, dataReceived);
-                    response = System.Text.Encoding.UTF8.GetString(recibido.ToArray());
-                    if (frmImportarFormatoDesdeRepositorio.EsXmlCompleto(response))
-                    {
-                        break;
-                    }
-                }
+                response = frmImportarFormatoDesdeRepositorio.RecibirXmlCompleto(serverSocket);
                 try
                 {
                     XmlDocument xmlResponseDocument = new XmlDocument();

@@ -336,22 +336,10 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
 					byte[] buffer = System.Text.Encoding.UTF8.GetBytes(string.Format(message, this.altura));
 					repository.Send(buffer, buffer.Length, SocketFlags.None);
 
-					// Receives in chunks of 10240 bytes until the reply is well-formed XML or the
-					// connection closes. A reply that is still not well-formed fails in LoadXml; the
-					// inner catch only logs it, so the method still returns true with an empty list.
-					// Only connect, send or receive failures show the error dialog and return false.
-					byte[] receiveBuffer = new byte[10240];
-					List<byte> recibidos = new List<byte>();
-					int rec;
-					while ((rec = repository.Receive(receiveBuffer)) > 0)
-					{
-						recibidos.AddRange(receiveBuffer.Take(rec));
-						datosRecibidos = System.Text.Encoding.UTF8.GetString(recibidos.ToArray());
-						if (EsXmlCompleto(datosRecibidos))
-						{
-							break;
-						}
-					}
+					// A reply that is still not well-formed fails in LoadXml; the inner catch only
+					// logs it, so the method still returns true with an empty list. Only connect,
+					// send or receive failures show the error dialog and return false.
+					datosRecibidos = RecibirXmlCompleto(repository);
 				}
 
                 try
@@ -390,7 +378,29 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
 			return true;
 		}
 
-		internal static bool EsXmlCompleto(string datos)
+		/// <summary>
+		/// Receives in chunks of 10240 bytes until the reply is well-formed XML or the connection
+		/// closes, and returns what was received. The repository screens read their lists with it.
+		/// </summary>
+		internal static string RecibirXmlCompleto(Socket socket)
+		{
+			byte[] receiveBuffer = new byte[10240];
+			MemoryStream recibidos = new MemoryStream();
+			string datos = string.Empty;
+			int rec;
+			while ((rec = socket.Receive(receiveBuffer)) > 0)
+			{
+				recibidos.Write(receiveBuffer, 0, rec);
+				datos = Encoding.UTF8.GetString(recibidos.ToArray());
+				if (EsXmlCompleto(datos))
+				{
+					break;
+				}
+			}
+			return datos;
+		}
+
+		private static bool EsXmlCompleto(string datos)
 		{
 			try
 			{

@@ -446,16 +446,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
                     byte[] msg = System.Text.Encoding.UTF8.GetBytes(string.Format(protocolo, this.altura, System.Security.SecurityElement.Escape(this.grupo)));
                     server.Send(msg, msg.Length, SocketFlags.None);
                     // Se recibe hasta tener un XML completo o hasta que el repositorio cierre
-                    byte[] buffer = new byte[10240];
-                    MemoryStream recibido = new MemoryStream();
-                    int bytes;
-                    while ((bytes = server.Receive(buffer)) > 0)
-                    {
-                        recibido.Write(buffer, 0, bytes);
-                        datos = System.Text.Encoding.UTF8.GetString(recibido.ToArray());
-                        if (frmImportarFormatoDesdeRepositorio.EsXmlCompleto(datos))
-                            break;
-                    }
+                    datos = frmImportarFormatoDesdeRepositorio.RecibirXmlCompleto(server);
                 }
 
                 try
