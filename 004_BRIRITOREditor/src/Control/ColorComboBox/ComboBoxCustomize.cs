@@ -45,6 +45,7 @@ namespace BRIRITOR.Editor.Control.ColorComboBox
             Pen pen = new Pen(color);
             g.DrawRectangle(pen, drawRect);
             pen.Dispose();
+            g.Dispose();
         }
 
 
@@ -83,6 +84,9 @@ namespace BRIRITOR.Editor.Control.ColorComboBox
                     // larger than the control font, so 8.25 pt becomes 10.25 pt.
                     Font fuente = new Font(e.Font.FontFamily, tamañoFuente + 2);
                     e.Graphics.DrawString(GetItemText(Items[e.Index]), fuente, brushWindow, e.Bounds);
+                    fuente.Dispose();
+                    brushWindow.Dispose();
+                    myBrush.Dispose();
                     base.OnDrawItem(e);
                 }
                 else
@@ -95,6 +99,8 @@ namespace BRIRITOR.Editor.Control.ColorComboBox
                         SolidBrush brushWindowText = new SolidBrush(Color.FromArgb(0, 32, 91));
                         e.Graphics.FillRectangle(myBrush, e.Bounds);
                         e.Graphics.DrawString(GetItemText(Items[e.Index]), e.Font, brushWindowText, e.Bounds);
+                        brushWindowText.Dispose();
+                        myBrush.Dispose();
                     }
                     else if (!Focused && Enabled)
                     {
@@ -102,6 +108,8 @@ namespace BRIRITOR.Editor.Control.ColorComboBox
                         SolidBrush brushWindowText = new SolidBrush(Color.FromArgb(0, 32, 91));
                         e.Graphics.FillRectangle(myBrush, e.Bounds);
                         e.Graphics.DrawString(GetItemText(Items[e.Index]), e.Font, brushWindowText, e.Bounds);
+                        brushWindowText.Dispose();
+                        myBrush.Dispose();
                     }
                     else if (!Enabled)
                     {
@@ -109,6 +117,8 @@ namespace BRIRITOR.Editor.Control.ColorComboBox
                         SolidBrush brushWindowText = new SolidBrush(Color.FromArgb(58, 58, 58));
                         e.Graphics.FillRectangle(myBrush, e.Bounds);
                         e.Graphics.DrawString(GetItemText(Items[e.Index]), e.Font, brushWindowText, e.Bounds);
+                        brushWindowText.Dispose();
+                        myBrush.Dispose();
                     }
 
 
@@ -131,7 +141,7 @@ namespace BRIRITOR.Editor.Control.ColorComboBox
                 BackColor = Color.FromArgb(216, 216, 216);
                 ForeColor = Color.Black;
             }
-            base.OnEnabledChanged(e);
+            base.OnParentEnabledChanged(e);
         }
     }
 }
