@@ -43,6 +43,7 @@ namespace BRIRITOR.Editor.Control.Colores
                                                                        ((e.State & DrawItemState.Focus) == DrawItemState.Focus) ? DrawItemState.Focus : DrawItemState.None, foreColor,
                                                                        this.BackColor);
                         base.OnDrawItem(diea);
+                        font.Dispose();
                     }
                     else if (GetItemCheckState(e.Index) == CheckState.Checked)
                     {
@@ -57,6 +58,7 @@ namespace BRIRITOR.Editor.Control.Colores
                                                                       ((e.State & DrawItemState.Focus) == DrawItemState.Focus) ? DrawItemState.Focus : DrawItemState.None, foreColor,
                                                                        this.BackColor);
                         base.OnDrawItem(diea);
+                        font.Dispose();
                     }
                 }
             }
