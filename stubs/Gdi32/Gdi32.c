@@ -1,12 +1,15 @@
 /* Stand-in for the Windows Gdi32.dll under that spelling (Mono's own config maps only "gdi32.dll"
  * to libgdiplus), built as libGdi32.so, the name Mono probes for "Gdi32.dll". It holds what 004
- * calls: CreateRoundRectRgn for its rounded text boxes (ColoresTextBox), and for BitmapConverter.
- * CopyToBpp (the 1-bit images a TJX print sends) the gdi32/user32 calls GetDC, ReleaseDC,
- * CreateCompatibleDC, DeleteDC, SelectObject, CreateDIBSection, BitBlt and DeleteObject, which
- * BRIRITOR.Editor.dll.config maps here. Regions and bitmaps are made by libgdiplus: under Mono a
- * region handle is a GpRegion (Region.FromHrgn copies it) and a bitmap handle a GpBitmap
+ * calls: CreateRoundRectRgn and DeleteObject for its rounded text boxes (ColoresTextBox), and for
+ * BitmapConverter.CopyToBpp (the 1-bit images a TJX print sends) the gdi32/user32 calls GetDC,
+ * ReleaseDC, CreateCompatibleDC, DeleteDC, SelectObject, CreateDIBSection, BitBlt and DeleteObject,
+ * which BRIRITOR.Editor.dll.config maps here. Regions and bitmaps are made by libgdiplus: under Mono
+ * a region handle is a GpRegion (Region.FromHrgn copies it) and a bitmap handle a GpBitmap
  * (Bitmap.GetHbitmap and Image.FromHbitmap clone one), so a DIB section is a GpBitmap of its
- * depth and palette, and a device context here only holds the bitmap selected into it. */
+ * depth and palette, and a device context here only holds the bitmap selected into it. Both begin
+ * with a type that reads 1 for a rounded region as for a bitmap, so DeleteObject knows a region by
+ * the list of those handed out here and frees it with GdipDeleteRegion, any other handle as a
+ * bitmap. */
 typedef void GpPath;
 typedef void GpRegion;
 extern int GdipCreatePath(int fillMode, GpPath **path);
@@ -15,6 +18,12 @@ extern int GdipAddPathRectangle(GpPath *path, float x, float y, float w, float h
 extern int GdipClosePathFigure(GpPath *path);
 extern int GdipCreateRegionPath(GpPath *path, GpRegion **region);
 extern int GdipDeletePath(GpPath *path);
+extern int GdipDeleteRegion(GpRegion *region);
+
+/* The regions handed out and not yet deleted. Past MAX_RGNS a region is not listed: only code that
+ * never deletes its regions gets there. */
+#define MAX_RGNS 64
+static GpRegion *rgns[MAX_RGNS];
 
 /* The rectangle (left, top)-(right, bottom), right and bottom outside it, with corners of the
  * ellipse wEll x hEll; NULL when no region could be made. */
@@ -40,6 +49,8 @@ void *CreateRoundRectRgn(int left, int top, int right, int bottom, int wEll, int
     }
     if (GdipCreateRegionPath(path, &region) != 0) region = 0;
     GdipDeletePath(path);
+    for (int i = 0; region && i < MAX_RGNS; i++)
+        if (!rgns[i]) { rgns[i] = region; break; }
     return region;
 }
 
@@ -103,7 +114,12 @@ void *SelectObject(void *hdc, void *obj)
     return before;
 }
 
-int DeleteObject(void *obj) { return obj && GdipDisposeImage(obj) == 0; }
+int DeleteObject(void *obj)
+{
+    for (int i = 0; obj && i < MAX_RGNS; i++)
+        if (rgns[i] == obj) { rgns[i] = 0; return GdipDeleteRegion(obj) == 0; }
+    return obj && GdipDisposeImage(obj) == 0;
+}
 
 /* A bitmap of the header's size and depth (1, 8, 24 or 32 bits) with its colour table; *bits gets
  * its pixel memory. */

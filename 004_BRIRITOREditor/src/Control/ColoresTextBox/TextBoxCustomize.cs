@@ -22,6 +22,9 @@ namespace BRIRITOR.Editor.Control.ColoresTextBox
             int nHeightEllipse // height of ellipse
         );
 
+        [DllImport("Gdi32.dll")]
+        private static extern bool DeleteObject(IntPtr hObject);
+
         bool entraPrimeraVez = true;
 
         public TextBoxCustomize()
@@ -42,7 +45,7 @@ namespace BRIRITOR.Editor.Control.ColoresTextBox
                 BackColor = Color.FromArgb(216, 216, 216);
                 ForeColor = Color.Black;
             }
-            base.OnEnabledChanged(e);
+            base.OnParentEnabledChanged(e);
 
             RedondearText(this);
         }
@@ -73,6 +76,7 @@ namespace BRIRITOR.Editor.Control.ColoresTextBox
             Pen pen = new Pen(color);
             g.DrawRectangle(pen, drawRect);
             pen.Dispose();
+            g.Dispose();
             RedondearText(this);
         }
 
@@ -94,6 +98,7 @@ namespace BRIRITOR.Editor.Control.ColoresTextBox
                 BackColor = Color.FromArgb(216, 216, 216);
                 ForeColor = Color.FromArgb(0, 32, 91);
                 BorderStyle = BorderStyle.FixedSingle;
+                base.OnEnabledChanged(e);
                 return;
             }
             BackColor = Color.White;
@@ -109,14 +114,16 @@ namespace BRIRITOR.Editor.Control.ColoresTextBox
             if (SelectedText.Length > 0)
             {
                 int margin = 2;
-                Point leftcorner = new Point(Location.X - margin, Location.Y - margin);
-                Size size = new Size(SelectedText.Length + 2 * margin, Height + 2 * margin);
+                Point start = GetPositionFromCharIndex(SelectionStart);
+                Point leftcorner = new Point(start.X - margin, start.Y - margin);
+                Size size = new Size(TextRenderer.MeasureText(SelectedText, Font).Width + 2 * margin, Height + 2 * margin);
                 Graphics g = CreateGraphics();
                 Rectangle drawRect = new Rectangle(leftcorner, size);
 
                 Pen pen = new Pen(Color.FromArgb(0, 32, 91));
                 g.DrawRectangle(pen, drawRect);
                 pen.Dispose();
+                g.Dispose();
             }
             base.OnMouseMove(e);
             RedondearText(this);
@@ -144,7 +151,9 @@ namespace BRIRITOR.Editor.Control.ColoresTextBox
             txt.BorderStyle = BorderStyle.FixedSingle;
             // The region is inset 5 pixels on the right and bottom, with 5-pixel corner curves.
             // For a 100x20 box it keeps x 1 to 95 and y 1 to 15.
-            txt.Region = System.Drawing.Region.FromHrgn(CreateRoundRectRgn(1, 1, txt.Width-5, txt.Height-5, 5, 5));
+            IntPtr hrgn = CreateRoundRectRgn(1, 1, txt.Width-5, txt.Height-5, 5, 5);
+            txt.Region = System.Drawing.Region.FromHrgn(hrgn);
+            DeleteObject(hrgn);
             return txt;
         }
         public override void Refresh()
