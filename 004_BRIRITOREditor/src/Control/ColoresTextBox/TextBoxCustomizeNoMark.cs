@@ -22,6 +22,9 @@ namespace BRIRITOR.Editor.Control.ColoresTextBox
             int nHeightEllipse // height of ellipse
         );
 
+        [DllImport("Gdi32.dll")]
+        private static extern bool DeleteObject(IntPtr hObject);
+
         bool entraPrimeraVez = true;
 
         public TextBoxCustomizeNoMark()
@@ -59,12 +62,13 @@ namespace BRIRITOR.Editor.Control.ColoresTextBox
             int margin = 2;
             Point leftcorner = new Point(Location.X - margin, Location.Y - margin);
             Size size = new Size(Width + 2 * margin, Height + 2 * margin);
-            Graphics g = CreateGraphics();
+            Graphics g = Parent.CreateGraphics();
             Rectangle drawRect = new Rectangle(leftcorner, size);
 
             Pen pen = new Pen(color);
             g.DrawRectangle(pen, drawRect);
             pen.Dispose();
+            g.Dispose();
             RedondearText(this);
         }
 
@@ -129,7 +133,9 @@ namespace BRIRITOR.Editor.Control.ColoresTextBox
             // The region runs from (1,1) to the control's width and height, with 15-pixel corner
             // curves. For a 100x20 box it spans x 1 to 100 and y 1 to 20, so the top row and the
             // left column are clipped.
-            txt.Region = System.Drawing.Region.FromHrgn(CreateRoundRectRgn(1, 1, txt.Width, txt.Height, 15, 15));
+            IntPtr hrgn = CreateRoundRectRgn(1, 1, txt.Width, txt.Height, 15, 15);
+            txt.Region = System.Drawing.Region.FromHrgn(hrgn);
+            DeleteObject(hrgn);
             return txt;
         }
         public override void Refresh()
