@@ -248,7 +248,7 @@ namespace BRIRITOR.Editor.Control
 
                                     string textoPintar = to.text.Replace(espacioMultilinea, "");
                                     //DEV-5774
-                                    textoPintar = to.text.Replace("\r\n", "");
+                                    textoPintar = textoPintar.Replace("\r\n", "");
                                     g.DrawString(textoPintar, fuente, new SolidBrush(colorLetra), rectangulo, stringformat);
                                 }
                                 else
@@ -441,10 +441,10 @@ namespace BRIRITOR.Editor.Control
                                 {
                                     // Micro QR, GS1 DataMatrix and GS1-wizard QR share the same
                                     // rule. A non-empty code is encoded and copied into text. If
-                                    // code is empty, the text is encoded instead.
+                                    // code is empty, the text is interpreted and encoded.
                                     if (iBarcode.Symbology == Symbology.MicroQRCode)
                                     {
-                                        if (iBarcode.code != null || iBarcode.code != string.Empty)
+                                        if (iBarcode.code != null && iBarcode.code != string.Empty)
                                         {
                                             b.Code = iBarcode.code;
                                             if (b.Code != null && b.Code != string.Empty)
@@ -462,7 +462,7 @@ namespace BRIRITOR.Editor.Control
                                     }
                                     else if (iBarcode.Symbology == Symbology.GS1DataMatrix)
                                     {
-                                        if (iBarcode.code != null || iBarcode.code != string.Empty)
+                                        if (iBarcode.code != null && iBarcode.code != string.Empty)
                                         {
                                             b.Code = iBarcode.code;
                                             if (b.Code != null && b.Code != string.Empty)
@@ -480,7 +480,7 @@ namespace BRIRITOR.Editor.Control
                                     }
                                     else if (iBarcode.Symbology == Symbology.QRCode && iBarcode.WizardGS1)
                                     {
-                                        if (iBarcode.code != null || iBarcode.code != string.Empty)
+                                        if (iBarcode.code != null && iBarcode.code != string.Empty)
                                         {
                                             b.Code = iBarcode.code;
                                             if (b.Code != null && b.Code != string.Empty)
@@ -1094,7 +1094,7 @@ namespace BRIRITOR.Editor.Control
                                 {
                                     if (iBarcode.Symbology == Symbology.MicroQRCode)
                                     {
-                                        if (iBarcode.code != null || iBarcode.code != string.Empty)
+                                        if (iBarcode.code != null && iBarcode.code != string.Empty)
                                         {
                                             b.Code = iBarcode.code;
                                             if (b.Code != null && b.Code != string.Empty)
@@ -1112,7 +1112,7 @@ namespace BRIRITOR.Editor.Control
                                     }
                                     else if (iBarcode.Symbology == Symbology.GS1DataMatrix)
                                     {
-                                        if (iBarcode.code != null || iBarcode.code != string.Empty)
+                                        if (iBarcode.code != null && iBarcode.code != string.Empty)
                                         {
                                             b.Code = iBarcode.code;
                                             if (b.Code != null && b.Code != string.Empty)
@@ -1130,7 +1130,7 @@ namespace BRIRITOR.Editor.Control
                                     }
                                     else if (iBarcode.Symbology == Symbology.QRCode && iBarcode.WizardGS1)
                                     {
-                                        if (iBarcode.code != null || iBarcode.code != string.Empty)
+                                        if (iBarcode.code != null && iBarcode.code != string.Empty)
                                         {
                                             b.Code = iBarcode.code;
                                             if (b.Code != null && b.Code != string.Empty)
@@ -1686,12 +1686,12 @@ namespace BRIRITOR.Editor.Control
                                     if (separarVersionDesigner.Length > 1)
                                     {
                                         // The first two dot-separated parts of the saved designer
-                                        // version are joined as digits and compared as one number.
+                                        // version give major × 100 + minor, compared as one number.
                                         // "2.49" becomes 249 and takes the newer drawing path,
                                         // while "2.48.1" becomes 248 and takes the older one. A
                                         // version without a dot gives 0. Non-numeric parts make
                                         // Convert.ToInt16 throw.
-                                        codigoHeginaInt = Convert.ToInt16(separarVersionDesigner[0] + separarVersionDesigner[1]);
+                                        codigoHeginaInt = Convert.ToInt16(separarVersionDesigner[0]) * 100 + Convert.ToInt16(separarVersionDesigner[1]);
                                     }
                                 }
 
@@ -1812,6 +1812,7 @@ namespace BRIRITOR.Editor.Control
 
                                         Size s = new Size(width, height);
                                         imagenResultado = new Bitmap(anterior, s);
+                                        anterior.Dispose();
                                         // White becomes transparent only for file-based images.
                                         // Base64 images and the placeholder keep their white.
                                         imagenResultado.MakeTransparent(Color.White);
