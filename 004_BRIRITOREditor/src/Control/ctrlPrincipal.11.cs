@@ -616,7 +616,7 @@ namespace BRIRITOR.Editor.Control
                             {
                                 if (barcode.Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.GS1_128)
                                 {
-                                    if (barcode.code != null || barcode.code != string.Empty)
+                                    if (barcode.code != null && barcode.code != string.Empty)
                                     {
                                         // The library's Code is read back after assignment. When
                                         // it holds data, that becomes the object's text; otherwise
@@ -648,7 +648,7 @@ namespace BRIRITOR.Editor.Control
                                     // model is changed to match.
                                     barcode.posicionDelCodigo = BRIRITOR.Editor.Domain.Barcodes.PosicionDelCodigo.NoVisible;
                                     Barcode.DisplayCode = false;
-                                    if (barcode.code != null || barcode.code != string.Empty)
+                                    if (barcode.code != null && barcode.code != string.Empty)
                                     {
                                         Barcode.Code = barcode.code;
                                         if (Barcode.Code != null && Barcode.Code != string.Empty)
@@ -674,7 +674,7 @@ namespace BRIRITOR.Editor.Control
                                 else if (barcode.Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.QRCode
                               && barcode.WizardGS1)
                                 {
-                                    if (barcode.code != null || barcode.code != string.Empty)
+                                    if (barcode.code != null && barcode.code != string.Empty)
                                     {
                                         Barcode.Code = barcode.code;
                                         if (Barcode.Code != null && Barcode.Code != string.Empty)
@@ -1789,6 +1789,7 @@ namespace BRIRITOR.Editor.Control
                         // getImagenBarcodeTIJ is called when none is cached.
                         BRIRITOR.Editor.Domain.Barcodes.BarcodeFormulaAplink item =
                             (BRIRITOR.Editor.Domain.Barcodes.BarcodeFormulaAplink)objetoGUI;
+                        bool anadidoDesdeCache = false;
                         if (item.imagenBitmapBarcodeTIJ != null)
                         {
                             long idOrden = listaDeRetorno.Add(
@@ -1796,6 +1797,7 @@ namespace BRIRITOR.Editor.Control
                                 item.imagenBitmapBarcodeTIJ
                             );
                             item.intIdOrden = idOrden;
+                            anadidoDesdeCache = true;
                         }
                         else if (item.imagenBitmapBarcodeTIJ == null)
                         {
@@ -1844,11 +1846,14 @@ namespace BRIRITOR.Editor.Control
                                 item.imagenBitmapBarcodeTIJ = imagenRotada;
                                 break;
                         }
-                        long IdOrden2 = listaDeRetorno.Add(
-                            item,
-                            item.imagenBitmapBarcodeTIJ
-                        );
-                        item.intIdOrden = IdOrden2;
+                        if (!anadidoDesdeCache)
+                        {
+                            long IdOrden2 = listaDeRetorno.Add(
+                                item,
+                                item.imagenBitmapBarcodeTIJ
+                            );
+                            item.intIdOrden = IdOrden2;
+                        }
                     }
                 }
                 else if (fieldType == ctrlPrincipal.FieldTypes.Frame)
@@ -2030,7 +2035,6 @@ namespace BRIRITOR.Editor.Control
                                     (int)Convert.ToInt16(lineaConfiguracion.posicionXFinal / 25.4 * 102.25d),
                                     Convert.ToInt32(lineaConfiguracion.posicionYFinal / 25.4 * 102.25d)
                                 );
-                                g.DrawLine(p, p1, p2);
                                 // The bitmap size comes from the visible clip of g. That is the
                                 // surface of the last bitmap drawn earlier in the loop, or the
                                 // caller's surface when nothing was drawn yet.
@@ -2039,6 +2043,10 @@ namespace BRIRITOR.Editor.Control
                                     Convert.ToInt32(g.VisibleClipBounds.Height),
                                     g
                                 );
+                                using (System.Drawing.Graphics gLinea = System.Drawing.Graphics.FromImage(b))
+                                {
+                                    gLinea.DrawLine(p, p1, p2);
+                                }
                                 long idOrden = listaDeRetorno.Add(lineaConfiguracion, b);
                                 if (idOrden > -1)
                                 {
@@ -2068,8 +2076,12 @@ namespace BRIRITOR.Editor.Control
                                     Convert.ToSingle(
                                         MilimetersToPixel(lineaConfiguracion.PositionY)
                                     ),
-                                    lineaConfiguracion.posicionXFinal,
-                                    lineaConfiguracion.posicionYFinal
+                                    Convert.ToSingle(
+                                        MilimetersToPixel(lineaConfiguracion.posicionXFinal)
+                                    ),
+                                    Convert.ToSingle(
+                                        MilimetersToPixel(lineaConfiguracion.posicionYFinal)
+                                    )
                                 );
                                 // Zebra lines are drawn straight onto g and added with no bitmap.
                                 long idOrden = listaDeRetorno.Add(
@@ -2255,6 +2267,7 @@ namespace BRIRITOR.Editor.Control
                                 myImage.SetResolution(C_SCREEN_DPI, C_SCREEN_DPI);
                                 Imagen.ImgHeightManual = alto;
                                 Imagen.ImgWidthManual = ancho;
+                                img.Dispose();
                             }
                             else
                             {
@@ -2320,6 +2333,7 @@ namespace BRIRITOR.Editor.Control
                                     new System.Drawing.Size(ancho, alto)
                                 );
                                 myImage.SetResolution(C_SCREEN_DPI, C_SCREEN_DPI);
+                                img.Dispose();
                             }
                             else
                             {
