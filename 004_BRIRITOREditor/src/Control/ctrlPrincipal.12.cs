@@ -235,7 +235,7 @@ namespace BRIRITOR.Editor.Control
                             LineAplink lineaAux = (LineAplink)ColeccionDeObjetosParaExportarAEvnoria.getObject(imageKey);
                             // The (int) cast truncates the pen width. 0.5 mm gives 0.5 * 102.25 /
                             // 25.4 = 2.01, so 2 px. Any LineWidth below about 0.25 mm gives 0.
-                            System.Drawing.Pen p = new System.Drawing.Pen(new SolidBrush(Color.Black), (float)(int)(lineaAux.LineWidth * 102.25 / 25.4));
+                            using (SolidBrush brush = new SolidBrush(Color.Black)) using (System.Drawing.Pen p = new System.Drawing.Pen(brush, (float)(int)(lineaAux.LineWidth * 102.25 / 25.4)))
 
                             // Each coordinate is rounded to a whole pixel. A start at 10 mm gives
                             // 10 * 180 / 25.4 = 70.87, drawn at 71.
@@ -248,7 +248,7 @@ namespace BRIRITOR.Editor.Control
                         {
                             lineainversa = true;
                             LineAplink lineaAuxi = (LineAplink)ColeccionDeObjetosParaExportarAEvnoria.getObject(imageKey);
-                            System.Drawing.Pen p = new System.Drawing.Pen(new SolidBrush(Color.Black), (float)(int)(lineaAuxi.LineWidth * 102.25 / 25.4));
+                            using (SolidBrush brush = new SolidBrush(Color.Black)) using (System.Drawing.Pen p = new System.Drawing.Pen(brush, (float)(int)(lineaAuxi.LineWidth * 102.25 / 25.4)))
 
                             g.DrawLine(p, Convert.ToInt32(Convert.ToSingle(lineaAuxi.PositionX * 180 / 25.4)),
                                 Convert.ToInt32(Convert.ToSingle(lineaAuxi.PositionY * 180 / 25.4)),
@@ -267,6 +267,7 @@ namespace BRIRITOR.Editor.Control
                         Graphics gAux = Graphics.FromImage(nuevoBmp);
                         gAux.PixelOffsetMode = PixelOffsetMode.Half; //without this, the text would be displaced from objects
                         gAux.InterpolationMode = InterpolationMode.NearestNeighbor;
+                        gAux.Dispose();
                         // Clearing white on the object's own bitmap keeps its white background
                         // from covering objects drawn earlier.
                         nuevoBmp.MakeTransparent(Color.White);
@@ -288,6 +289,8 @@ namespace BRIRITOR.Editor.Control
                 }
 
             }
+
+            g.Dispose();
 
             // Only the stored DPI changes. The pixel size computed from C_SCREEN_EVNORIA stays as
             // it is.
