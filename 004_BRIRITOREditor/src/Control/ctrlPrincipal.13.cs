@@ -60,8 +60,8 @@ namespace BRIRITOR.Editor.Control
                     switch (rotation)
                     {
                         case "Rotate_0": Xreal = X; break;
-                        case "Rotate_90": Xreal = X - objectWidth; break;
-                        case "Rotate_180": Xreal = X - objectWidth; break;
+                        case "Rotate_90": Xreal = X - (objectWidth * 25.4 / C_SCREEN_EVNORIA); break;
+                        case "Rotate_180": Xreal = X - (objectWidth * 25.4 / C_SCREEN_EVNORIA); break;
                         case "Rotate_270": Xreal = X; break;
                         default: break;
                     }
@@ -263,6 +263,7 @@ namespace BRIRITOR.Editor.Control
                         Graphics g2 = Graphics.FromImage(b);
                         g2.PixelOffsetMode = PixelOffsetMode.Half;
                         g2.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.NearestNeighbor;
+                        g2.Dispose();
 
                         // White pixels become transparent so an element's background does not hide
                         // what was drawn before it. Images are left out so their white areas stay
@@ -281,6 +282,7 @@ namespace BRIRITOR.Editor.Control
                     g.DrawImage(b, x, y);
                 }
             }
+            g.Dispose();
             // Only the stored resolution changes, not the pixels. It is set after drawing so the
             // page maps back to its size in millimetres at C_SCREEN_EVNORIA dots per inch.
             B.SetResolution(C_SCREEN_EVNORIA, C_SCREEN_EVNORIA);
@@ -316,7 +318,7 @@ namespace BRIRITOR.Editor.Control
             for (int i = 0; i < ListaObjetosFormato.Count; i++)
             {
                 //Carga de hasta 1000 objetos;
-                if (ListaObjetosFormato.Count > 1000)
+                if (i >= 1000)
                 {
                     break;
                 }
@@ -395,6 +397,7 @@ namespace BRIRITOR.Editor.Control
                     Graphics g2 = Graphics.FromImage(b);
                     g2.PixelOffsetMode = PixelOffsetMode.Half;
                     g2.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.NearestNeighbor;
+                    g2.Dispose();
 
                     // Images are not excluded here, so white areas inside pictures turn
                     // transparent too.
@@ -407,6 +410,7 @@ namespace BRIRITOR.Editor.Control
                 }
             }
 
+            g.Dispose();
             B.SetResolution(C_SCREEN_EVNORIA, C_SCREEN_EVNORIA);
 
             Log.Debug("FIN: " + System.Reflection.MethodInfo.GetCurrentMethod().ReflectedType.FullName + "." + System.Reflection.MethodInfo.GetCurrentMethod().Name);
@@ -497,6 +501,7 @@ namespace BRIRITOR.Editor.Control
                             Graphics g2 = Graphics.FromImage(b);
                             g2.PixelOffsetMode = PixelOffsetMode.Half;
                             g2.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.NearestNeighbor;
+                            g2.Dispose();
 
                             b.MakeTransparent(Color.White);
                         }
@@ -508,6 +513,7 @@ namespace BRIRITOR.Editor.Control
                     catch { }
                 }
 
+                g.Dispose();
                 B.SetResolution(C_SCREEN_EVNORIA, C_SCREEN_EVNORIA);
                 return B;
             }
