@@ -189,7 +189,10 @@ namespace BRIRITOR.Editor.Control
                                         }
                                         else if (textoRetorno[textoRetornoLenght - 1].ToString().Equals(")"))
                                         {
-                                            textoRetorno = textoRetorno.Remove(textoRetornoLenght, 1);
+                                            // The character after the last code, the padding zero that
+                                            // the check digit replaces, goes. A code at the end has none.
+                                            if (textoRetornoLenght < textoRetorno.Length)
+                                                textoRetorno = textoRetorno.Remove(textoRetornoLenght, 1);
                                             removeBracket = true;
                                         }
                                         textoRetornoLenght--;
@@ -216,7 +219,7 @@ namespace BRIRITOR.Editor.Control
                         }
 
                     }
-                    else if (item.Trim().ToString().Contains("Right"))
+                    else if (item.Trim().ToString().Contains("Right") && checkDigit && longitud != string.Empty)
                     {
                         if (!diccionarioDeCodificaciones.ContainsKey(longitud))
                         {
@@ -397,11 +400,12 @@ namespace BRIRITOR.Editor.Control
             }
 
             // Any letter or parenthesis left in the result skips the check digit, and only a
-            // warning is logged. All() is also true for an empty string. The text must be
-            // non-empty and fit in a long: up to 18 digits always fit.
-            if (textoRetorno.All(c => char.IsNumber(c)))
+            // warning is logged. All() is also true for an empty string, so empty text, like
+            // text that does not fit in a long, also skips the check digit.
+            long valorNumerico;
+            if (textoRetorno.All(c => char.IsNumber(c)) && long.TryParse(textoRetorno, out valorNumerico))
             {
-                int checkDigitValue = Modulo10(Convert.ToInt64(textoRetorno));
+                int checkDigitValue = Modulo10(valorNumerico);
 
                 textoRetorno += checkDigitValue.ToString();
             }
@@ -701,7 +705,10 @@ namespace BRIRITOR.Editor.Control
                                         }
                                         else if (textoRetorno[textoRetornoLenght - 1].ToString().Equals(")"))
                                         {
-                                            textoRetorno = textoRetorno.Remove(textoRetornoLenght, 1);
+                                            // The character after the last code, the padding zero that
+                                            // the check digit replaces, goes. A code at the end has none.
+                                            if (textoRetornoLenght < textoRetorno.Length)
+                                                textoRetorno = textoRetorno.Remove(textoRetornoLenght, 1);
                                             removeBracket = true;
                                         }
                                         textoRetornoLenght--;
@@ -724,7 +731,7 @@ namespace BRIRITOR.Editor.Control
                         }
 
                     }
-                    else if (item.Trim().ToString().Contains("Right"))
+                    else if (item.Trim().ToString().Contains("Right") && checkDigit && longitud != string.Empty)
                     {
                         if (!diccionarioDeCodificaciones.ContainsKey(longitud))
                         {
