@@ -200,12 +200,18 @@ namespace BRIRITOR.Editor.Control
 
                 if (PrinterList != null)
                 {
+                    bool encontrada = false;
                     for (int i = 0; i < PrinterList.listPrinters.Count; i++)
                     {
                         if (PrinterList.listPrinters[i].ID == machine.ID)
                         {
                             PrinterList.listPrinters[i] = machine;
+                            encontrada = true;
                         }
+                    }
+                    if (!encontrada)
+                    {
+                        PrinterList.listPrinters.Add(machine);
                     }
                     escritura.setListaDeImpresoras(PrinterList.listPrinters);
 
@@ -682,6 +688,8 @@ namespace BRIRITOR.Editor.Control
                     
                     string dir = culturezDir + "\\" + AppName.ToString();
 
+                    if (e.Error != null)
+                        throw e.Error;
                     if (System.IO.Directory.Exists(Path.Combine(dir, "Upgrade_MRX")))
                     {
                         string directorio = Path.Combine(dir, "Upgrade_MRX");
@@ -695,28 +703,41 @@ namespace BRIRITOR.Editor.Control
 
                                 for (int i = 0; i < UpdateActualPrinterMRX.Count; i++)
                                 {
-                                    int timeout = 500;//miliseconds
-                                    System.Net.IPAddress ip = System.Net.IPAddress.Parse(UpdateActualPrinterMRX[i].ToString());
-                                    Ping pingSender = new Ping();
-
-                                    PingReply reply = pingSender.Send(ip, timeout);
-
-                                    if (reply.Status == IPStatus.Success)
+                                    try
                                     {
-                                        Rebex.Net.Ftp ftp1 = new Rebex.Net.Ftp();
-                                        ftp1.Encoding = System.Text.Encoding.UTF8;
-                                        ftp1.Connect(UpdateActualPrinterMRX[i].ToString());
-                                        ftp1.Login(usuario, pass);
-                                        ftp1.PutFile(destPath, "aplinkupgrade.afp");
+                                        int timeout = 500;//miliseconds
+                                        System.Net.IPAddress ip = System.Net.IPAddress.Parse(UpdateActualPrinterMRX[i].ToString());
+                                        Ping pingSender = new Ping();
+
+                                        PingReply reply = pingSender.Send(ip, timeout);
+
+                                        if (reply.Status == IPStatus.Success)
+                                        {
+                                            using (Rebex.Net.Ftp ftp1 = new Rebex.Net.Ftp())
+                                            {
+                                                ftp1.Encoding = System.Text.Encoding.UTF8;
+                                                ftp1.Connect(UpdateActualPrinterMRX[i].ToString());
+                                                ftp1.Login(usuario, pass);
+                                                ftp1.PutFile(destPath, "aplinkupgrade.afp");
+                                            }
+                                        }
+                                    }
+                                    catch (Exception ex)
+                                    {
+                                        Log.Debug("ERROR: " + UpdateActualPrinterMRX[i] + " " + ex.ToString());
                                     }
                                 }
                             }
                         }
                     }
-                    UpdateActualPrinterMRX = new ArrayList();
                 }
-                catch
+                catch (Exception ex)
                 {
+                    Log.Debug("ERROR: " + ex.ToString());
+                }
+                finally
+                {
+                    UpdateActualPrinterMRX = new ArrayList();
                 }
                 Log.Debug("FIN: " + System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + System.Reflection.MethodBase.GetCurrentMethod().Name);
         }
@@ -771,6 +792,8 @@ namespace BRIRITOR.Editor.Control
                     
                     string dir = culturezDir + "\\" + AppName.ToString();
 
+                    if (e.Error != null)
+                        throw e.Error;
                     if (System.IO.Directory.Exists(Path.Combine(dir, "Upgrade_MR2")))
                     {
                         string directorio = Path.Combine(dir, "Upgrade_MR2");
@@ -784,28 +807,41 @@ namespace BRIRITOR.Editor.Control
 
                                 for (int i = 0; i < UpdateActualPrinterMR2.Count; i++)
                                 {
-                                    int timeout = 500;//miliseconds
-                                    System.Net.IPAddress ip = System.Net.IPAddress.Parse(UpdateActualPrinterMR2[i].ToString());
-                                    Ping pingSender = new Ping();
-
-                                    PingReply reply = pingSender.Send(ip, timeout);
-
-                                    if (reply.Status == IPStatus.Success)
+                                    try
                                     {
-                                        Rebex.Net.Ftp ftp1 = new Rebex.Net.Ftp();
-                                        ftp1.Encoding = System.Text.Encoding.UTF8;
-                                        ftp1.Connect(UpdateActualPrinterMR2[i].ToString());
-                                        ftp1.Login(usuario, pass);
-                                        ftp1.PutFile(destPath, "aplinkupgrade.afp");
+                                        int timeout = 500;//miliseconds
+                                        System.Net.IPAddress ip = System.Net.IPAddress.Parse(UpdateActualPrinterMR2[i].ToString());
+                                        Ping pingSender = new Ping();
+
+                                        PingReply reply = pingSender.Send(ip, timeout);
+
+                                        if (reply.Status == IPStatus.Success)
+                                        {
+                                            using (Rebex.Net.Ftp ftp1 = new Rebex.Net.Ftp())
+                                            {
+                                                ftp1.Encoding = System.Text.Encoding.UTF8;
+                                                ftp1.Connect(UpdateActualPrinterMR2[i].ToString());
+                                                ftp1.Login(usuario, pass);
+                                                ftp1.PutFile(destPath, "aplinkupgrade.afp");
+                                            }
+                                        }
+                                    }
+                                    catch (Exception ex)
+                                    {
+                                        Log.Debug("ERROR: " + UpdateActualPrinterMR2[i] + " " + ex.ToString());
                                     }
                                 }
                             }
                         }
                     }
-                    UpdateActualPrinterMR2 = new ArrayList();
                 }
-                catch
+                catch (Exception ex)
                 {
+                    Log.Debug("ERROR: " + ex.ToString());
+                }
+                finally
+                {
+                    UpdateActualPrinterMR2 = new ArrayList();
                 }
                 Log.Debug("FIN: " + System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + System.Reflection.MethodBase.GetCurrentMethod().Name);
         }
@@ -828,12 +864,15 @@ namespace BRIRITOR.Editor.Control
             reqFTP.Timeout = 50000;
             reqFTP.Credentials = new NetworkCredential(usuario, pass);
             StreamReader directory = null;
-            directory = new StreamReader(reqFTP.GetResponse().GetResponseStream());
-            string line = directory.ReadLine();
-            while (!string.IsNullOrEmpty(line))
+            using (WebResponse response = reqFTP.GetResponse())
+            using (directory = new StreamReader(response.GetResponseStream()))
             {
-                result.Add(line);
-                line = directory.ReadLine();
+                string line = directory.ReadLine();
+                while (!string.IsNullOrEmpty(line))
+                {
+                    result.Add(line);
+                    line = directory.ReadLine();
+                }
             }
             result.Sort();
             return result;
