@@ -82,6 +82,7 @@ namespace BRIRITOR.Editor.Control
                                     }
                                     catch (Exception)
                                     {
+                                        ftp.Dispose();
                                         ftp = new Ftp();
                                         printer = new BRIRITOR.Aplink.API.Printer();
                                         try
@@ -101,6 +102,8 @@ namespace BRIRITOR.Editor.Control
 
                                     String outputFile = "\\SDCard\\" + Path.GetFileName(destPath);
 
+                                    try
+                                    {
                                     FileInfo fi = new FileInfo(destPath);
                                     if (fi.Length > 50)
                                     {
@@ -111,6 +114,11 @@ namespace BRIRITOR.Editor.Control
                                     {
                                         MessageBox.Show(Traductor("Frm_Update_Aplink_0_Bytes_error"));
                                         descargaFallida = true;
+                                    }
+                                    }
+                                    finally
+                                    {
+                                        ftp.Dispose();
                                     }
                                 }
                             }
@@ -231,7 +239,7 @@ namespace BRIRITOR.Editor.Control
                                 int timeout = 500;
                                 IPAddress address = IPAddress.Parse(UpdateActualPrinterHRX[i].ToString());
                                 Ping p = new Ping();
-                                PingReply reply = p.Send(ip, timeout);
+                                PingReply reply = p.Send(address, timeout);
                                 string mensajeRespuesta = string.Empty;
                                 if (reply.Status == IPStatus.Success)
                                 {
@@ -336,11 +344,13 @@ namespace BRIRITOR.Editor.Control
                     string mensajeRespuesta = string.Empty;
                     if (reply.Status == IPStatus.Success)
                     {
-                        Ftp ftp = new Ftp();
-                        ftp.Encoding = Encoding.UTF8;
-                        ftp.Connect(machine.PRINTER_IP);
-                        ftp.Login("Administrator", "<FTP_ADMIN_PASSWORD>");
-                        ftp.PutFile(destPath, "aplinkupgrade.afp");
+                        using (Ftp ftp = new Ftp())
+                        {
+                            ftp.Encoding = Encoding.UTF8;
+                            ftp.Connect(machine.PRINTER_IP);
+                            ftp.Login("Administrator", "<FTP_ADMIN_PASSWORD>");
+                            ftp.PutFile(destPath, "aplinkupgrade.afp");
+                        }
                     }
                 }
             }
@@ -381,6 +391,10 @@ namespace BRIRITOR.Editor.Control
             {
                 Log.Error(MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name + "\n" + ex.ToString());
                 return -1;
+            }
+            finally
+            {
+                map.Dispose();
             }
         }
 
