@@ -229,7 +229,7 @@ namespace BRIRITOR.Editor.Control
                                 }
                                 else
                                 {
-                                    if (objetoBarcode.diccheckDigitsEnIA == null || !objetoBarcode.diccheckDigitsEnIA.ContainsKey(dic.Key.Trim()))
+                                    if (objetoBarcode.diccheckDigitsEnIA == null || !objetoBarcode.diccheckDigitsEnIA.ContainsKey(dic.Key.Trim()) || !objetoBarcode.diccheckDigitsEnIA[dic.Key.Trim()])
                                     {
                                         if (cadena == string.Empty)
                                         {
@@ -281,7 +281,7 @@ namespace BRIRITOR.Editor.Control
                             }
                             else
                             {
-                                if ((objetoBarcode.diccheckDigitsEnIA != null) && (objetoBarcode.diccheckDigitsEnIA.ContainsKey(dic.Key)))
+                                if ((objetoBarcode.diccheckDigitsEnIA != null) && (objetoBarcode.diccheckDigitsEnIA.ContainsKey(dic.Key)) && objetoBarcode.diccheckDigitsEnIA[dic.Key])
                                 {
                                     string strTextoAUsar = dic.Value.Substring(1, dic.Value.Length - 1);
                                     if (cadena == string.Empty)
