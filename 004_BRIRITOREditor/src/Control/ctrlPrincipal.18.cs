@@ -64,7 +64,7 @@ namespace BRIRITOR.Editor.Control
                 {
                     break;
                 }
-                for (int j = bmp.Height - 1; j > 0; j--)
+                for (int j = bmp.Height - 1; j >= 0; j--)
                 {
                     Color pixelColor = bmp.GetPixel(i, j);
                     if (pixelColor.A != 0)
@@ -155,8 +155,10 @@ namespace BRIRITOR.Editor.Control
             // new Bitmap throws ArgumentException for a zero width or height, so section must have
             // a positive size.
             var bitmap = new Bitmap(section.Width, section.Height);
-            Graphics g = Graphics.FromImage(bitmap);
-            g.DrawImage(source, 0, 0, section, GraphicsUnit.Pixel);
+            using (Graphics g = Graphics.FromImage(bitmap))
+            {
+                g.DrawImage(source, 0, 0, section, GraphicsUnit.Pixel);
+            }
             Log.Debug("FIN: " + System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + System.Reflection.MethodBase.GetCurrentMethod().Name);
             return bitmap;
         }
@@ -306,6 +308,8 @@ namespace BRIRITOR.Editor.Control
             }
             getFilenameUBFToUBC(rutaFormato);
             System.IO.StreamWriter sw = System.IO.File.CreateText(ruta);            
+            try
+            {
             string prueba = System.IO.Path.GetFileNameWithoutExtension(rutaFormato);
             // Path.Combine returns its second argument when that is rooted, so for an absolute
             // rutaFormato this is rutaFormato itself.
@@ -437,7 +441,7 @@ namespace BRIRITOR.Editor.Control
                     }
                     else
                     {
-                        string cad = (o.CounterStartValue.ToString());
+                        string cad = (o.CounterValue.ToString());
                         cad = cad.PadLeft(8, '0');
                         sw.WriteLine("Count" + aa + "=" + cad);
                         if (o.NombreVariable != null) { dic.Add("Count" + aa.ToString(), o.NombreVariable); }
@@ -506,7 +510,11 @@ namespace BRIRITOR.Editor.Control
 
                 }
             }
-            sw.Close();
+            }
+            finally
+            {
+                sw.Close();
+            }
 
             // abstract.txt holds only the format file name without extension, not upper-cased as
             // in name=. It is overwritten on each call.
@@ -550,6 +558,8 @@ namespace BRIRITOR.Editor.Control
                 System.IO.File.Delete(ruta);
             }
             System.IO.StreamWriter sw = System.IO.File.CreateText(ruta);            
+            try
+            {
             string prueba = System.IO.Path.GetFileNameWithoutExtension(rutaFormato);
             string pathFormatoNombreMasExtension = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(rutaFormato), (rutaFormato));
             sw.WriteLine("[version]");
@@ -632,7 +642,7 @@ namespace BRIRITOR.Editor.Control
                 p.tijPrint.delay_right = delayRight;
                 p.tijPrint.rev_print = rev_print;
                 p.tijPrint.rev_vert = rev_vert;
-                p.tijPrint.horizres = rev_horiz;
+                p.tijPrint.rev_hor = rev_horiz;
                 
             }
             //PARA FORMATOS SIMPLES EL CONSUMO SE HACE CON UBF            
@@ -717,8 +727,12 @@ namespace BRIRITOR.Editor.Control
 
                 }
             }
-            sw.Close();
-            sw.Dispose();
+            }
+            finally
+            {
+                sw.Close();
+                sw.Dispose();
+            }
 
             
             using (System.IO.StreamWriter sr2 = new System.IO.StreamWriter(System.IO.Path.Combine(mydocpath , "abstract.txt")))
