@@ -183,7 +183,7 @@ namespace BRIRITOR.Editor.Control
                 if (error != 0 || arrayle.Count == 0)
                 {
                     // no se cumple ningun condicional anterior veo si el cartucho soporta conf ini
-                    error = tjxcontrol.instancia.TraerConfigIni(pPrinter.ToString(), out arrayle);
+                    error = tjxcontrol.instancia.TraerConfigIni(pPrinter.PRINTER_IP.ToString(), out arrayle);
                     if (error == 0)
                     {
                         string datoTipo = string.Empty;
@@ -406,10 +406,15 @@ namespace BRIRITOR.Editor.Control
                 UserKey = UserKey.OpenSubKey("SOFTWARE\\\\Microsoft\\\\Windows NT\\\\CurrentVersion\\\\Fonts");
                 RegistryKey CurrentUserKey = Microsoft.Win32.Registry.CurrentUser;
                 RegistryKey UserKeylocal = CurrentUserKey.OpenSubKey("SOFTWARE\\\\Microsoft\\\\Windows NT\\\\CurrentVersion\\\\Fonts");
-                // Both lists are read before any search, so a missing Fonts key in either hive
-                // raises an exception, which the catch turns into an empty result.
+                // Both lists are read before any search. A missing per-user Fonts key gives an
+                // empty per-user list, and a missing machine-wide key ends in the catch.
                 string[] fuentes = UserKey.GetValueNames();
-                string[] fuentesdefuente = UserKeylocal.GetValueNames();
+                UserKey.Close();
+                string[] fuentesdefuente = UserKeylocal != null ? UserKeylocal.GetValueNames() : new string[0];
+                if (UserKeylocal != null)
+                {
+                    UserKeylocal.Close();
+                }
 
                 foreach (string f in fuentes)
                 {
@@ -447,14 +452,16 @@ namespace BRIRITOR.Editor.Control
             Log.Debug("INI: " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name);
             IntPtr hdc = _PruebaFuenteCaracterBitmap.GetHdc();
             ushort[] glyphIndices = null;
+            IntPtr hFont = IntPtr.Zero;
+            IntPtr hFontAnterior = IntPtr.Zero;
 
             try
             {
                 // Note the font is selected into the device context of
                 // _PruebaFuenteCaracterBitmap, not drawn, so the bitmap's content is irrelevant.
-                IntPtr hFont = font.ToHfont();
+                hFont = font.ToHfont();
 
-                SelectObject(hdc, hFont);
+                hFontAnterior = SelectObject(hdc, hFont);
 
                 string requestedSubstitutionForDisplay = new string(c, 1);
 
@@ -469,12 +476,23 @@ namespace BRIRITOR.Editor.Control
             {
                 // The HDC must be released before the bitmap is used again by GDI+, so this is in
                 // finally even when glyph lookup throws.
+                if (hFontAnterior != IntPtr.Zero)
+                {
+                    SelectObject(hdc, hFontAnterior);
+                }
+                if (hFont != IntPtr.Zero)
+                {
+                    EliminarObjetoGdi(hFont);
+                }
                 _PruebaFuenteCaracterBitmap.ReleaseHdc(hdc);
             }
 
             Log.Debug("FIN: " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name);
             return glyphIndices[0] != '\uffff';
         }
+
+        [System.Runtime.InteropServices.DllImport("gdi32.dll", EntryPoint = "DeleteObject")]
+        private static extern bool EliminarObjetoGdi(IntPtr hObject);
         #endregion
 
         #region Ancho Canvas de acuerdo al modelo de impresora <<
