@@ -361,6 +361,7 @@ namespace BRIRITOR.Editor.Control
                     {
                         lbTrue = true;
                     }
+                    fuenteTmp.Dispose();
                 }
             }
             catch { }
