@@ -39,6 +39,8 @@ namespace BRIRITOR.Editor.Control
                     }
                 }
 
+                installedFonts.Close();
+
                 fontNames = response.ToArray();
 
                 return fontNames;
@@ -91,6 +93,23 @@ namespace BRIRITOR.Editor.Control
             }
         }
 
+        private static string UnescapeHex(string hex)
+        {
+            StringBuilder sb = new StringBuilder(hex.Length);
+            for (int i = 0; i < hex.Length; i += 2)
+            {
+                // Whole bytes only, in one pass, so an unescaped 7C is not read again with the byte after it.
+                if (i + 3 < hex.Length && string.CompareOrdinal(hex, i, "7c5", 0, 3) == 0 && hex[i + 3] >= 'b' && hex[i + 3] <= 'd')
+                {
+                    sb.Append('7').Append(hex[i + 3]);
+                    i += 2;
+                }
+                else
+                    sb.Append(hex, i, Math.Min(2, hex.Length - i));
+            }
+            return sb.ToString();
+        }
+
         /// <summary>
         /// Convierte un Array de bytes con la información de una imagen en un objeto de tipo Image
         /// </summary>
@@ -110,9 +129,7 @@ namespace BRIRITOR.Editor.Control
                 // Undoes the escaping only after the framing is removed: the pair 7C 5B becomes
                 // 7B, 7C 5C becomes 7C and 7C 5D becomes 7D. The patterns are lowercase because
                 // ByteArrayToString writes lowercase hex.
-                parseado = parseado.Replace("7c5b", "7b");
-                parseado = parseado.Replace("7c5c", "7c");
-                parseado = parseado.Replace("7c5d", "7d");
+                parseado = UnescapeHex(parseado);
 
                 // Runs before the Bitmap is built, so data shorter than 54 bytes, or a null from
                 // HexStringToBytes, throws here and the method returns null.
@@ -143,11 +160,12 @@ namespace BRIRITOR.Editor.Control
                 BmpBitmapEncoder enc = new BmpBitmapEncoder();
                 enc.Frames.Add(BitmapFrame.Create(bitmapImage));
                 enc.Save(outStream);
-                Bitmap bitmap = new Bitmap(outStream);
-
-                // Returns a copy, because a GDI+ Bitmap built from a stream needs that stream
-                // open, and outStream is disposed on return.
-                return new Bitmap(bitmap);
+                using (Bitmap bitmap = new Bitmap(outStream))
+                {
+                    // Returns a copy, because a GDI+ Bitmap built from a stream needs that stream
+                    // open, and outStream is disposed on return.
+                    return new Bitmap(bitmap);
+                }
             }
         }
 
