@@ -508,10 +508,13 @@ namespace BRIRITOR.Editor.Control
                                     Font fuente = TraerFuenteDelObjetoBMP(FieldTypes.FixedText, objeto);
                                     g.DrawString(((TextObject)objeto).text, fuente, Brushes.Black, rectF1);
                                     g.Flush();
+                                    g.Dispose();
                                     // The width and height stored below come from the cropped
                                     // bitmap, so after this step the object's size on the label is
                                     // its pixel size.
+                                    Bitmap sinRecortar = b;
                                     b = RecortarBitmap(b);
+                                    if (!ReferenceEquals(sinRecortar, b)) sinRecortar.Dispose();
                                     // The image is named after the current time to the
                                     // millisecond. The path is kept on the object so the saved
                                     // format refers to this file.
@@ -533,7 +536,10 @@ namespace BRIRITOR.Editor.Control
                                     Font fuente = TraerFuenteDelObjetoBMP(FieldTypes.FixedText, objeto);
                                     g.DrawString(((TextObject)objeto).text, fuente, Brushes.Black, rectF1);
                                     g.Flush();
+                                    g.Dispose();
+                                    Bitmap sinRecortar = b;
                                     b = RecortarBitmap(b);
+                                    if (!ReferenceEquals(sinRecortar, b)) sinRecortar.Dispose();
                                     string path = @"C:/BRIRITOR/IMAGES/" + System.DateTime.Now.ToString("yyyyMMddHHmmssfff") + ".bmp";
 
                                     b.Save(path);
