@@ -483,7 +483,7 @@ namespace BRIRITOR.Editor.Control
             foreach (LabelObject obj in getColeccionDeObjetos())
                 if (obj.CanvasObject is iFormulaObject)
                     if ((obj.CanvasObject as iFormulaObject).FormulaName == null)
-                        return false;
+                        continue;
                     else if ((obj.CanvasObject as iFormulaObject).FormulaName.Contains(varName))
                         return true;
             Log.Debug("FIN: " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name);
@@ -552,7 +552,7 @@ namespace BRIRITOR.Editor.Control
                         }
                         else if (format[i] == '"' && !contador)
                         {
-                            newFormat = newFormat + ParseDate(fecha, resto, culture);
+                            if (resto != string.Empty) { newFormat = newFormat + ParseDate(fecha, resto, culture); }
                             contador = true;
                         }
                         else if (format[i] == '"' && contador)
@@ -647,7 +647,7 @@ namespace BRIRITOR.Editor.Control
             format = format.Replace("****", "hh");
             format = format.Replace("***", "%h");
 
-            format = format.Replace("am|pm", "tt");
+            format = format.Replace("aM|pM", "tt");
 
             // Editor minutes are written with "n": "nn" becomes "mm" and "n" becomes "%m". The
             // month conversion has already run, so these "m" letters stay minutes.
