@@ -113,7 +113,9 @@ namespace BRIRITOR.Editor.Control
                         double valorH = objeto.imagenBitmapBarcodeTIJ.Height * 180 / 300 * 1.4;
                         size = new System.Drawing.Size(System.Convert.ToInt16(valorW), System.Convert.ToInt16(valorH));
                     }
-                    objeto.imagenBitmapBarcodeTIJ = new System.Drawing.Bitmap(objeto.imagenBitmapBarcodeTIJ, size);//Redimensiona el tamaño para Windows
+                    System.Drawing.Bitmap imagenOriginal = objeto.imagenBitmapBarcodeTIJ;
+                    objeto.imagenBitmapBarcodeTIJ = new System.Drawing.Bitmap(imagenOriginal, size);//Redimensiona el tamaño para Windows
+                    imagenOriginal.Dispose();
                 }
                 catch (Exception exc)
                 {
@@ -804,7 +806,7 @@ namespace BRIRITOR.Editor.Control
                         System.Convert.ToInt32(imagen.Height * 102.25 / 180.0));
                         objectAux.imagenBitmapBarcodeTIJ = new System.Drawing.Bitmap(imagen, size);
 
-                        return imagen;
+                        return objectAux.imagenBitmapBarcodeTIJ;
                     }
                 }
                 #endregion
