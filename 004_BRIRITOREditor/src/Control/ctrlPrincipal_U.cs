@@ -136,9 +136,9 @@ namespace BRIRITOR.Editor.Control
                                     objectParaExportar = CargarUbf(pathFormat, out widthExport, out heightExport, MachineTypes.Aplink);
                                 }
                             }
-                            catch
+                            catch (Exception exCarga)
                             {
-
+                                Log.Error(MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name + "\n" + exCarga.ToString());
                             }
 
                             if (objectParaExportar != null)
@@ -436,15 +436,18 @@ namespace BRIRITOR.Editor.Control
                 if (objList[i] is TextLiteralAplink && ((TextLiteralAplink)objList[i]).Multilinea)
                 {
                     // The 100x100 bitmap only supplies a Graphics for devolverBitmapDelMultilinea.
-                    Graphics g = Graphics.FromImage(new Bitmap(100, 100));
+                    Bitmap lienzo = new Bitmap(100, 100);
+                    Graphics g = Graphics.FromImage(lienzo);
                     Bitmap miBMP = devolverBitmapDelMultilinea(((TextLiteralAplink)objList[i]), g);
 
                     // An image already on disk takes precedence over the freshly rendered one;
                     // only its content is encoded.
                     if (((TextLiteralAplink)objList[i]).enviarComoImagenFijaPath != null && ((TextLiteralAplink)objList[i]).enviarComoImagenFijaPath != String.Empty)
                     {
-                        miBMP = new Bitmap(((TextLiteralAplink)objList[i]).enviarComoImagenFijaPath);
-                        ((TextLiteralAplink)objList[i]).Imagen_Multilinea = ImagenABase64(miBMP);
+                        using (Bitmap bmpFichero = new Bitmap(((TextLiteralAplink)objList[i]).enviarComoImagenFijaPath))
+                        {
+                            ((TextLiteralAplink)objList[i]).Imagen_Multilinea = ImagenABase64(bmpFichero);
+                        }
                     }
                     else
                     {
@@ -464,6 +467,13 @@ namespace BRIRITOR.Editor.Control
                         ((TextObject)objList[i]).Imagen_Multilinea = bytesA64;
                         ((TextLiteralAplink)objList[i]).Imagen_Multilinea = bytesA64;
                     }
+
+                    if (miBMP != null)
+                    {
+                        miBMP.Dispose();
+                    }
+                    g.Dispose();
+                    lienzo.Dispose();
                 }
             }
         }
@@ -793,7 +803,8 @@ namespace BRIRITOR.Editor.Control
                                     // carries the new path and base64 data.
                                     if (string.IsNullOrEmpty(pathFontMultiLinea))
                                     {
-                                        Graphics g2 = Graphics.FromImage(new Bitmap(100, 100));
+                                        Bitmap lienzo2 = new Bitmap(100, 100);
+                                        Graphics g2 = Graphics.FromImage(lienzo2);
                                         Bitmap miBMP = devolverBitmapDelMultilinea(((BRIRITOR.Editor.Domain.TextLiteralAplink)objectParaExportar[j]), g2);
 
                                         string UBXname_Multilinea = System.DateTime.Now.ToString("ddMMyyyyssfff") + ".bmp";
@@ -809,6 +820,10 @@ namespace BRIRITOR.Editor.Control
 
                                         ((BRIRITOR.Editor.Domain.TextObject)objectParaExportar[j]).Imagen_Multilinea = bytesA64;
                                         ((BRIRITOR.Editor.Domain.TextLiteralAplink)objectParaExportar[j]).Imagen_Multilinea = bytesA64;
+
+                                        miBMP.Dispose();
+                                        g2.Dispose();
+                                        lienzo2.Dispose();
 
                                         GuardarUbf(pathFormatFile, widthExport, heightExport, maquina, true, machine, true, false);
 
