@@ -805,6 +805,7 @@ namespace BRIRITOR.Editor.Core.Persistance.InterpretarZPL
                             // always has a bitmap to save.
                             BMP = Base64ABitmap(labelobject.ImagePath);
                             DateTime fecha = System.DateTime.Now;
+                            while (File.Exists("C:/BRIRITOR/IMAGES/" + fecha.ToString("ddMMyyyymmsssfff") + ".bmp")) fecha = fecha.AddMilliseconds(1);
                             string b = fecha.ToString("ddMMyyyymmsssfff");
                             b = "C:/BRIRITOR/IMAGES/" + b + ".bmp";
                             // The decoded image is written to disk so that the design object can
@@ -973,7 +974,10 @@ namespace BRIRITOR.Editor.Core.Persistance.InterpretarZPL
                 ms.Write(fileBytes, 0, fileBytes.Length);
                 // The decoded image is copied into a new Bitmap so that the result does not depend
                 // on the stream it was read from.
-                bitmap = new Bitmap(System.Drawing.Image.FromStream(ms, true, true));
+                using (System.Drawing.Image imagen = System.Drawing.Image.FromStream(ms, true, true))
+                {
+                    bitmap = new Bitmap(imagen);
+                }
             }
             catch { }
             return bitmap;
