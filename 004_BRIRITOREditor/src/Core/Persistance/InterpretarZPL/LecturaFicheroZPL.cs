@@ -699,8 +699,9 @@ namespace BRIRITOR.Editor.Core.Persistance.InterpretarZPL
                             }
                         }
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
+                        Log.Error(MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name + "\n" + texto[j] + "\n" + ex.ToString());
                     }
                 }
             }
@@ -954,7 +955,7 @@ namespace BRIRITOR.Editor.Core.Persistance.InterpretarZPL
             obj.FieldClass = LabelObject.FieldClasses.Barcode;
 
             string[] atributos = atributo.Replace("^B7", "").Split(',');
-            for (int i = 0; i < atributos.Length; i++)
+            for (int i = 1; i < atributos.Length && i < 2; i++)
             {
                 try
                 {
@@ -1756,6 +1757,10 @@ namespace BRIRITOR.Editor.Core.Persistance.InterpretarZPL
             string[] atributos = atributo.Replace("^BR", "").Split(',');
             for (int i = 0; i < atributos.Length; i++)
             {
+                if (i == 1)
+                {
+                    continue;
+                }
                 try
                 {
                     atributos[i] = Convert.ToInt32((Convert.ToInt32(atributos[i]) * 102.25) / 180).ToString();
@@ -1988,9 +1993,9 @@ namespace BRIRITOR.Editor.Core.Persistance.InterpretarZPL
             {
                 obj.Rotation = TraerRotacion(atributos[0]);
             }
-            if (atributos.Length > 2)
+            if (atributos.Length > 1)
             {
-                string character3 = atributos[2].ToString();
+                string character3 = atributos[1].ToString();
                 obj.BarcodeBarWidth = PasarDePuntosaMilimetros(Convert.ToDouble(character3), this.dpi);
             }
 
@@ -2049,7 +2054,6 @@ namespace BRIRITOR.Editor.Core.Persistance.InterpretarZPL
                 {
                     double character3 = Convert.ToDouble(atributos[2]) * 180 / dpi;
                     obj.BarcodeBarHeight = PasarDePuntosaMilimetros(character3, dpi);
-                    obj.Barcode2DModule = PasarDePuntosaMilimetros(character3, dpi);
                 }
                 catch
                 {
@@ -2191,7 +2195,7 @@ namespace BRIRITOR.Editor.Core.Persistance.InterpretarZPL
 
             string[] atributos = atributo.Replace(":Z64:" + formatCode, string.Empty).Split(',');
             atributos[0] = atributos[0].Replace(".GRF", string.Empty);
-            atributos[0] = atributos[0].Replace("^DGR:", string.Empty);
+            atributos[0] = atributos[0].Replace("~DGR:", string.Empty);
 
 
             obj.VariableName = atributos[0];
@@ -2373,7 +2377,7 @@ namespace BRIRITOR.Editor.Core.Persistance.InterpretarZPL
                 obj.DateTimeFormat = formatoDeFecha(valorFieldData);
                 try
                 {
-                    string fechaResultado = this.ParsePieceDate(now, obj.DateTimeFormat, System.Globalization.CultureInfo.CurrentCulture);
+                    string fechaResultado = this.ParsePieceDate(now, obj.DateTimeFormat, new System.Globalization.CultureInfo("es-US"));
                     obj.TextValue = fechaResultado;
                     obj.TextValueCalculated = fechaResultado;
                 }
@@ -3557,7 +3561,7 @@ namespace BRIRITOR.Editor.Core.Persistance.InterpretarZPL
         public LabelObject funcionXG(string atributo, LabelObject obj)
         {
             string[] atributos = atributo.Replace("^XG", string.Empty).Split(',');
-            int[] num1 = new int[2];
+            int[] num1 = new int[] { 1, 1 };
             if (atributos.Length >= 1)
             {
                 obj.VariableName = atributos[0].Replace("R:", "");
@@ -3581,12 +3585,16 @@ namespace BRIRITOR.Editor.Core.Persistance.InterpretarZPL
                         this.lstBaseObject[i].VariableName.Equals(obj.VariableName))
                     {
                         //es una imagen, porque estoy en la última posición
-                        if (num1[0] != 1 && num1[1] != 1 && this.lstBaseObject[i].ImagePath != null
+                        if ((num1[0] != 1 || num1[1] != 1) && this.lstBaseObject[i].ImagePath != null
                                         && this.lstBaseObject[i].ImagePath != string.Empty)
                         {
-                            FileStream fs = new FileStream(this.lstBaseObject[i].ImagePath, FileMode.Open, FileAccess.Read);
-                            Bitmap immagine = new Bitmap(Bitmap.FromStream(fs));
-                            fs.Close();
+                            Bitmap immagine;
+                            using (FileStream fs = new FileStream(this.lstBaseObject[i].ImagePath, FileMode.Open, FileAccess.Read))
+                            using (Image original = Bitmap.FromStream(fs))
+                            {
+                                immagine = new Bitmap(original);
+                                fs.Close();
+                            }
                             Bitmap imgScaled = new Bitmap(immagine, immagine.Width * num1[0], immagine.Height * num1[1]);
                             immagine.Dispose();
                             try
@@ -3596,6 +3604,10 @@ namespace BRIRITOR.Editor.Core.Persistance.InterpretarZPL
                             }
                             catch
                             {
+                            }
+                            finally
+                            {
+                                imgScaled.Dispose();
                             }
                         }
 
@@ -3996,6 +4008,7 @@ namespace BRIRITOR.Editor.Core.Persistance.InterpretarZPL
         private string formatoDeFecha(string formato)
         {
 
+            System.Globalization.CultureInfo culturaPrevia = Thread.CurrentThread.CurrentCulture;
             Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("es-US");
 
             string formatoTemp = string.Empty;
@@ -4035,11 +4048,11 @@ namespace BRIRITOR.Editor.Core.Persistance.InterpretarZPL
                         continue;
 
                     case 'I':
-                        formatoTemp += "h";
+                        formatoTemp += "hhhh";
                         continue;
 
                     case 'M':
-                        formatoTemp += "mm";
+                        formatoTemp += "nn";
                         continue;
 
                     case 'H':
@@ -4066,6 +4079,7 @@ namespace BRIRITOR.Editor.Core.Persistance.InterpretarZPL
 
             }
 
+            Thread.CurrentThread.CurrentCulture = culturaPrevia;
             return formatoTemp;
         }
         #endregion
