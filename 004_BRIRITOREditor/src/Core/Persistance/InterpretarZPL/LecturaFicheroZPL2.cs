@@ -207,6 +207,8 @@ namespace BRIRITOR.Editor.Core.Persistance.InterpretarZPL
                 {
 
                     #region "inicio correcion de objetos"
+                    try
+                    {
                     if (texto[i].Length > 3)
                         switch (texto[i].Substring(0, 3))
                         {
@@ -747,6 +749,8 @@ namespace BRIRITOR.Editor.Core.Persistance.InterpretarZPL
                             default:
                                 break;
                         }
+                    }
+                    catch { }
                     #endregion
                 }
                 cantidadDeObjetos++;
@@ -1514,6 +1518,7 @@ namespace BRIRITOR.Editor.Core.Persistance.InterpretarZPL
             obj.FieldType = LabelObject.FieldTypes.Formula;
             obj.FieldClass = LabelObject.FieldClasses.Barcode;
             String[] valores = atributo.Replace("^BR", "").Split(new char[] { ',' });
+            string tipoSimbologia = valores.Length > 1 ? valores[1] : string.Empty;
             for (int i = 0; i < valores.Length; i++)
                 try
                 {
@@ -1532,7 +1537,7 @@ namespace BRIRITOR.Editor.Core.Persistance.InterpretarZPL
             }
             if (valores.Length > 1)
             {
-                switch (valores[1].ToString())
+                switch (tipoSimbologia)
                 {
                     case "1":
                         obj.Symbology = LabelObject.BarcodeSymbology.CODE_DATABAR_EXPANDED_STACKED;
@@ -1946,7 +1951,7 @@ namespace BRIRITOR.Editor.Core.Persistance.InterpretarZPL
                 obj.HeightSize = largoImagen;
 
                 Size maximo = new Size(Convert.ToInt32(obj.WidthSize), Convert.ToInt32(obj.HeightSize));
-                obj.Bitmap = (Bitmap)ResizePicture(obj.Bitmap, maximo);
+                obj.Bitmap = (Bitmap)ResizePicture(bit, maximo);
             
 
 
@@ -1989,7 +1994,7 @@ namespace BRIRITOR.Editor.Core.Persistance.InterpretarZPL
                 {
                     bmptemp.Save(ms, ImageFormat.Jpeg);
 
-                    string base64 = Convert.ToBase64String(ms.GetBuffer()); //Get Base64
+                    string base64 = Convert.ToBase64String(ms.ToArray()); //Get Base64
                     obj.ImagePath = "[DATA]"+base64;
                 }
 
@@ -2130,13 +2135,15 @@ namespace BRIRITOR.Editor.Core.Persistance.InterpretarZPL
                 obj.DateTimeFormat = formatoDeFecha(cadena);
                 try
                 {
-                    string fecha = ParsePieceDate(time, obj.DateTimeFormat, CultureInfo.CurrentCulture);
+                    string fecha = ParsePieceDate(time, obj.DateTimeFormat, new CultureInfo("es-US"));
                     obj.TextValue = fecha;
                     obj.TextValueCalculated = fecha;
                 }
                 catch { }
 
                 salirDeFuncion = true;
+                clockSeparator = null;
+                return obj;
             }
 
             if (obj.FieldClass == LabelObject.FieldClasses.Barcode)
@@ -2395,13 +2402,13 @@ namespace BRIRITOR.Editor.Core.Persistance.InterpretarZPL
 
             if (valores.Length > 0)
             {
-                int diemetro = Convert.ToInt32(valores[0].ToString());
+                int diemetro = Convert.ToInt32(Convert.ToDouble(valores[0].ToString()));
                 obj.Length = diemetro;
                 obj.BoxHeight = diemetro;
             }
             if (valores.Length > 1)
             {
-                int grosor = Convert.ToInt32(valores[1].ToString());
+                int grosor = Convert.ToInt32(Convert.ToDouble(valores[1].ToString()));
                 obj.Thickness = grosor;
             }
 
@@ -2423,11 +2430,11 @@ namespace BRIRITOR.Editor.Core.Persistance.InterpretarZPL
                 catch { }
             }
 
-                int ancho = Convert.ToInt32(valores[0]);
+                int ancho = Convert.ToInt32(Convert.ToDouble(valores[0]));
                 ancho = Convert.ToInt32(ancho * 180 / 117.51);
-                int alto = Convert.ToInt32(valores[1]);
+                int alto = Convert.ToInt32(Convert.ToDouble(valores[1]));
                 alto = Convert.ToInt32(alto * 180 / 117.51);
-                int grosor = Convert.ToInt32(valores[2]);
+                int grosor = Convert.ToInt32(Convert.ToDouble(valores[2]));
 
 
 
@@ -2862,7 +2869,7 @@ namespace BRIRITOR.Editor.Core.Persistance.InterpretarZPL
         
         public LabelObject funcionMM(string atributo, LabelObject obj)
         {
-            return null;
+            return obj;
         }//funcionMM
         
         public LabelObject funcionMN(string atributo, LabelObject obj)
@@ -3557,6 +3564,7 @@ namespace BRIRITOR.Editor.Core.Persistance.InterpretarZPL
 
         private string formatoDeFecha(string formato)
         {
+            CultureInfo culturaAnterior = Thread.CurrentThread.CurrentCulture;
             Thread.CurrentThread.CurrentCulture = new CultureInfo("es-US");
             string lector = string.Empty;
             char[] caracteres = formato.ToCharArray();
@@ -3582,7 +3590,7 @@ namespace BRIRITOR.Editor.Core.Persistance.InterpretarZPL
                                 break;
                     case 'M' :  lector += "mm";
                                 break;
-                    case 'H' :  lector = "h";
+                    case 'H' :  lector += "h";
                                 break;
                     case 'p' :  if (DateTime.Now.ToString("tt") == "AM")
                                     lector += @"'AM'";
@@ -3597,6 +3605,7 @@ namespace BRIRITOR.Editor.Core.Persistance.InterpretarZPL
                                 break;
                 }
             }
+            Thread.CurrentThread.CurrentCulture = culturaAnterior;
             return lector;
         }//formatoDeFecha
 
