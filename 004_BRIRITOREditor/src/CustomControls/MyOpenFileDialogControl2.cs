@@ -103,9 +103,16 @@ namespace CustomControls
                         string tipoMaquina = ctrl.getTipoDeMaquinaDeUnFormato(filePath, -1);
                         string modeloMaquina = ctrl.getModeloMaquina(filePath, -1);
 
+                        //Libero la imagen anterior
+                        if (pbxPreview.Image != null)
+                        {
+                            pbxPreview.Image.Dispose();
+                            pbxPreview.Image = null;
+                        }
+
                         // Only the "HR" type depends on an HR machine being registered; every
                         // other type always goes to the general load below.
-                        if (tipoMaquina.ToUpper().Equals("HR"))
+                        if (tipoMaquina != null && tipoMaquina.ToUpper().Equals("HR"))
                         { 
                             if (ctrl.GetHayMaquinaHRDadaDeAlta())
                             {
@@ -253,6 +260,10 @@ namespace CustomControls
                         {
                             lblWidthValue.Text = anchura.ToString() + " mm";
                         }
+                        else
+                        {
+                            lblWidthValue.Text = string.Empty;
+                        }
                             
                         FileDlgEnableOkBtn = true;
                         this.Refresh();
@@ -264,6 +275,7 @@ namespace CustomControls
                         // name, and the preview shows the not-found image instead.
                         Log.Error(MethodBase.GetCurrentMethod().ReflectedType.FullName + "." +
                             MethodBase.GetCurrentMethod().Name + "\n" + exc.ToString());
+                        progressBar.Visible = false;
                         pbxPreview.Image = (Image)BRIRITOR.Editor.Core.Properties.Resources.IMAGEN_NO_ENCONTRADA;
                     }
                 }
