@@ -256,6 +256,7 @@ namespace BRIRITOR.Editor.Persistance
                 finally
                 {
                     input.UnlockBits(data);
+                    original.Dispose();
                 }
 
                 // Perform the dither, and write to the destination image
@@ -503,10 +504,10 @@ namespace BRIRITOR.Editor.Persistance
             Bitmap newBitmap = new Bitmap(original.Width, original.Height);
 
             //get a graphics object from the new image
-            Graphics g = Graphics.FromImage(newBitmap);
-
+            using (Graphics g = Graphics.FromImage(newBitmap))
             //create some image attributes
-            ImageAttributes attributes = new ImageAttributes();
+            using (ImageAttributes attributes = new ImageAttributes())
+            {
 
             //set the color matrix attribute
             var matrix = new System.Drawing.Imaging.ColorMatrix(new float[][]{
@@ -524,6 +525,7 @@ namespace BRIRITOR.Editor.Persistance
 
             //dispose the Graphics object
             g.Dispose();
+            }
             return newBitmap;
         }
 
@@ -776,10 +778,13 @@ namespace BRIRITOR.Editor.Persistance
             // OpenOrCreate with ReadWrite means a missing path is created as an empty file and
             // yields an empty array. Write access is needed even though only reading happens.
             // Files longer than int.MaxValue bytes make Convert.ToInt32 throw.
-            FileStream fileStream = new FileStream(ruta, FileMode.OpenOrCreate, FileAccess.ReadWrite);
-            byte[] matrizBytes = new byte[fileStream.Length];
+            using (FileStream fileStream = new FileStream(ruta, FileMode.OpenOrCreate, FileAccess.ReadWrite))
+            using (System.IO.BinaryReader reader = new System.IO.BinaryReader(fileStream))
+            {
+                byte[] matrizBytes = new byte[fileStream.Length];
 
-            return new System.IO.BinaryReader(fileStream).ReadBytes(Convert.ToInt32(fileStream.Length));
+                return reader.ReadBytes(Convert.ToInt32(fileStream.Length));
+            }
         }
 
         public static Image Bytes_A_Imagen(byte[] ImgBytes)
@@ -861,6 +866,11 @@ namespace BRIRITOR.Editor.Persistance
             bool isEquals = true;
 
             //A or B may be null
+            if (imgA == null && imgB == null)
+            {
+                return true;
+            }
+
             if (imgA == null && imgB != null)
             { 
                 return false;
@@ -892,7 +902,7 @@ namespace BRIRITOR.Editor.Persistance
             }
 
             //must have the same bytes
-            for (var i = 0; i < (bytesImageA.Length - 1); i++)
+            for (var i = 0; i < bytesImageA.Length; i++)
             {
                 if (bytesImageA[i] != bytesImageB[i])
                 {
@@ -930,21 +940,20 @@ namespace BRIRITOR.Editor.Persistance
             byte[] imageBytes = GetImageBytes(source, ImageLockMode.ReadOnly, out imageData);
             byte[] targetBytes = GetImageBytes(targetImage, ImageLockMode.ReadWrite, out targetData);
 
-            for (int i = 0; i < imageBytes.Length; i += 3)
+            for (int y = 0; y < source.Height; y++)
+            for (int x = 0; x < source.Width; x++)
             {
+                int i = y * imageData.Stride + x * 3;
                 // Despite the names, in 24bpp BGR data offset i + 2 is red (weighted 0.3) and
                 // offset i is blue (weighted 0.11).
                 float bluePixel = imageBytes[i + 2] * 0.3f;
                 float greenPixel = imageBytes[i + 1] * 0.59f;
                 float redPixel = imageBytes[i] * 0.11f;
 
-                if ((i + 3) % (source.Width * 3) > 0)
-                {
-                    // Convert pixel into "gray pixel" (the correct term I don't know).
-                    byte p = (byte)(bluePixel + greenPixel + redPixel);
+                // Convert pixel into "gray pixel" (the correct term I don't know).
+                byte p = (byte)(bluePixel + greenPixel + redPixel);
 
-                    targetBytes[i + 2] = targetBytes[i + 1] = targetBytes[i] = p;
-                }
+                targetBytes[i + 2] = targetBytes[i + 1] = targetBytes[i] = p;
             }
 
             // The copy back must happen while targetData is still locked, before UnlockBits.
