@@ -310,6 +310,8 @@ namespace BRIRITOR.Editor.Persistance
 
                                             Bitmap bt = new Bitmap(bt1, width, altoImagen);
                                             string datasitos = ctrl.ImagenABase64(bt);
+                                            bt.Dispose();
+                                            bt1.Dispose();
 
                                             //decimos que el innerText
                                             datosGrafico.InnerText = datasitos;
@@ -385,7 +387,14 @@ namespace BRIRITOR.Editor.Persistance
                 {
                     if (tcpClient != null && tcpClient.Client != null)
                     {
-                        tcpClient.Client.Shutdown(SocketShutdown.Both);
+                        try
+                        {
+                            tcpClient.Client.Shutdown(SocketShutdown.Both);
+                        }
+                        finally
+                        {
+                            tcpClient.Close();
+                        }
                         tcpClient = null;
                     }
                 }
@@ -710,6 +719,8 @@ namespace BRIRITOR.Editor.Persistance
 
                                             Bitmap bt = new Bitmap(bt1, anchoImagen, altoImagen);
                                             string datasitos = ctrl.ImagenABase64(bt);
+                                            bt.Dispose();
+                                            bt1.Dispose();
 
                                             //decimos que el innerText
                                             datosGrafico.InnerText = datasitos;
@@ -815,7 +826,7 @@ namespace BRIRITOR.Editor.Persistance
                                 nombreImagen = setImage(nodoDat.InnerXml);
                                 // Must read InnerXml before the next statement overwrites the node
                                 // with the image path.
-                                byte[] imageBytes = Convert.FromBase64String(nodoDat.InnerXml);
+                                byte[] imageBytes = Convert.FromBase64String(nodoDat.InnerXml.Replace("[DATA]", ""));
                                 //decimos que el interiorXML es una ruta fisica
 
                                 nodoDat.InnerText = "C:/BRIRITOR/IMAGES/" + nombreImagen;
@@ -832,8 +843,10 @@ namespace BRIRITOR.Editor.Persistance
 
                                 using (MemoryStream memoryStream = new MemoryStream(imageBytes))
                                 {
-                                    Bitmap bm = new Bitmap(memoryStream);
-                                    bm.Save(nodoDat.InnerText);
+                                    using (Bitmap bm = new Bitmap(memoryStream))
+                                    {
+                                        bm.Save(nodoDat.InnerText);
+                                    }
                                 }
                             }catch
                             { }
@@ -986,59 +999,79 @@ namespace BRIRITOR.Editor.Persistance
                 // current time, and a failed delete afterwards is ignored.
                 string ahora = DateTime.Now.ToString("ddmmyyhhmmssfff");
                 Bitmap bmp = new Bitmap(path);
-
-                //Introducimos el color
-                Color colorDetectado = BitmapConverter.QueColorEs(bmp);
-
-                if (colorDetectado != Color.Black)
-                {
-                    bmp = BitmapConverter.ConvertirDeUnColorAOtro(ctrl, bmp, 1, colorDetectado, Color.Black, true);
-                }
-
-                //A partir de aquí sigo igual
-                Bitmap refractado = BitmapConverter.ConvertBitmap(bmp, BitmapConverter.ConversionAlgorithm.FloydSteinberg);
-
-                string newPath = "C:/BRIRITOR/IMAGES/" + ahora + ".bmp";
-                refractado.Save(newPath);
-                ret = Convert.ToBase64String(System.IO.File.ReadAllBytes(newPath));
-
-                bmp.Dispose();
-                refractado.Dispose();
-
+                Bitmap original = bmp;
+                Bitmap refractado = null;
                 try
                 {
-                    System.IO.File.Delete(newPath);
+                    //Introducimos el color
+                    Color colorDetectado = BitmapConverter.QueColorEs(bmp);
+
+                    if (colorDetectado != Color.Black)
+                    {
+                        bmp = BitmapConverter.ConvertirDeUnColorAOtro(ctrl, bmp, 1, colorDetectado, Color.Black, true);
+                    }
+
+                    //A partir de aquí sigo igual
+                    refractado = BitmapConverter.ConvertBitmap(bmp, BitmapConverter.ConversionAlgorithm.FloydSteinberg);
+
+                    string newPath = "C:/BRIRITOR/IMAGES/" + ahora + ".bmp";
+                    refractado.Save(newPath);
+                    ret = Convert.ToBase64String(System.IO.File.ReadAllBytes(newPath));
+
+                    bmp.Dispose();
+                    refractado.Dispose();
+
+                    try
+                    {
+                        System.IO.File.Delete(newPath);
+                    }
+                    catch
+                    { }
                 }
-                catch
-                { }
+                finally
+                {
+                    original.Dispose();
+                    bmp.Dispose();
+                    if (refractado != null) refractado.Dispose();
+                }
             }
             else
             {
                 string ahora = DateTime.Now.ToString("ddmmyyhhmmssfff");
                 string newPath = "C:/BRIRITOR/IMAGES/" + ahora + ".bmp";
                 Bitmap bmp = new Bitmap(path);
-
-                //Introducimos el color
-                Color colorDetectado = BitmapConverter.QueColorEs(bmp);
-
-                if (colorDetectado != Color.Black)
-                {
-                    bmp = BitmapConverter.ConvertirDeUnColorAOtro(ctrl, bmp, 1, colorDetectado, Color.Black, true);
-                }
-                //A partir de aquí sigo igual
-                Bitmap refractado = BitmapConverter.ConvertBitmap(bmp, BitmapConverter.ConversionAlgorithm.FloydSteinberg);
-                refractado.Save(newPath);
-
-                ret = Convert.ToBase64String(File.ReadAllBytes(newPath));
-
-                bmp.Dispose();
-                refractado.Dispose();
+                Bitmap original = bmp;
+                Bitmap refractado = null;
                 try
                 {
-                    File.Delete(newPath);
+                    //Introducimos el color
+                    Color colorDetectado = BitmapConverter.QueColorEs(bmp);
+
+                    if (colorDetectado != Color.Black)
+                    {
+                        bmp = BitmapConverter.ConvertirDeUnColorAOtro(ctrl, bmp, 1, colorDetectado, Color.Black, true);
+                    }
+                    //A partir de aquí sigo igual
+                    refractado = BitmapConverter.ConvertBitmap(bmp, BitmapConverter.ConversionAlgorithm.FloydSteinberg);
+                    refractado.Save(newPath);
+
+                    ret = Convert.ToBase64String(File.ReadAllBytes(newPath));
+
+                    bmp.Dispose();
+                    refractado.Dispose();
+                    try
+                    {
+                        File.Delete(newPath);
+                    }
+                    catch
+                    { }
                 }
-                catch
-                { }
+                finally
+                {
+                    original.Dispose();
+                    bmp.Dispose();
+                    if (refractado != null) refractado.Dispose();
+                }
             }
 
             return ret;
@@ -1046,7 +1079,7 @@ namespace BRIRITOR.Editor.Persistance
 
         /// <summary>
         /// Saves base64 image data, after removing any "[DATA]" marker, as a new BMP named from the
-        /// current time in the form yyMMddHHmmssffff, and returns that name. Input that cannot be
+        /// current time in the form yyMMddHHmmssffff, moved on while an image of that name exists, and returns that name. Input that cannot be
         /// decoded or read as an image is returned without the marker and treated as an existing
         /// file name.
         /// </summary>
@@ -1059,12 +1092,17 @@ namespace BRIRITOR.Editor.Persistance
                 bytes = bytes.Replace("[DATA]", "");
                 //cambiamos la Base64 a un fichero fisico
                 byte[] imageBytes = Convert.FromBase64String(bytes);
-                MemoryStream ms = new MemoryStream(imageBytes, 0, imageBytes.Length);
-                ms.Write(imageBytes, 0, imageBytes.Length);
-                Image returnImage = System.Drawing.Image.FromStream(ms, true, true);
-
-                nombreImagen = System.DateTime.Now.ToString("yyMMddHHmmssffff") + ".bmp";
-                returnImage.Save("C:/BRIRITOR/IMAGES/" + nombreImagen);
+                using (MemoryStream ms = new MemoryStream(imageBytes, 0, imageBytes.Length))
+                {
+                    ms.Write(imageBytes, 0, imageBytes.Length);
+                    using (Image returnImage = System.Drawing.Image.FromStream(ms, true, true))
+                    {
+                        DateTime hora = System.DateTime.Now;
+                        while (File.Exists("C:/BRIRITOR/IMAGES/" + hora.ToString("yyMMddHHmmssffff") + ".bmp")) hora = hora.AddTicks(1000);
+                        nombreImagen = hora.ToString("yyMMddHHmmssffff") + ".bmp";
+                        returnImage.Save("C:/BRIRITOR/IMAGES/" + nombreImagen);
+                    }
+                }
             }
             catch
             {
