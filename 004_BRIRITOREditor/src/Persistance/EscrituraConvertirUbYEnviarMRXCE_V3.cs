@@ -556,7 +556,9 @@ namespace BRIRITOR.Editor.Persistance
                     if (tClient != null)
                         if (tClient.Client != null)
                         {
-                            tClient.Client.Shutdown(SocketShutdown.Both);
+                            if (tClient.Client.Connected)
+                                tClient.Client.Shutdown(SocketShutdown.Both);
+                            tClient.Close();
                             tClient = null;
                         }
                 }
@@ -1070,7 +1072,7 @@ namespace BRIRITOR.Editor.Persistance
 
                                 // The Base64 text must be decoded here, before the next line
                                 // replaces the node text with the image path.
-                                byte[] image = Convert.FromBase64String(nodoArbol.InnerXml);
+                                byte[] image = Convert.FromBase64String(nodoArbol.InnerXml.Replace("[DATA]", ""));
                                 nodoArbol.InnerText = @"C:/BRIRITOR/IMAGES/" + numeroImagen;
                                 // TEXTO_FIJO and NOMBRE_GRAFICO are repointed only if they appear
                                 // before DATOS_GRAFICO in the same field. A later one keeps its
@@ -1423,13 +1425,17 @@ namespace BRIRITOR.Editor.Persistance
                 bytes = bytes.Replace("[DATA]", "");
 
                 byte[] binaryData = Convert.FromBase64String(bytes);
-                System.IO.MemoryStream _MemoryStream = new System.IO.MemoryStream(binaryData, 0, binaryData.Length);
-                _MemoryStream.Write(binaryData, 0, binaryData.Length);
-                Image returnImage = Image.FromStream(_MemoryStream, true, true);
-                // The name comes from the clock to a tenth of a millisecond, so two images saved
-                // within the same tick share a name.
-                retorno = DateTime.Now.ToString("yyMMddHHmmssffff") + ".bmp";
-                returnImage.Save(@"C:/BRIRITOR/IMAGES/" + retorno);
+                using (System.IO.MemoryStream _MemoryStream = new System.IO.MemoryStream(binaryData, 0, binaryData.Length))
+                {
+                    _MemoryStream.Write(binaryData, 0, binaryData.Length);
+                    using (Image returnImage = Image.FromStream(_MemoryStream, true, true))
+                    {
+                        // The name comes from the clock to a tenth of a millisecond, so two images saved
+                        // within the same tick share a name.
+                        retorno = DateTime.Now.ToString("yyMMddHHmmssffff") + ".bmp";
+                        returnImage.Save(@"C:/BRIRITOR/IMAGES/" + retorno);
+                    }
+                }
             }
             catch
             {
