@@ -513,7 +513,14 @@ namespace BRIRITOR.Editor.Persistance
                     // Shutdown is in finally so it runs both after a reply and after an error.
                     if (TCP != null && (TCP.Client != null))
                     {
-                        TCP.Client.Shutdown(SocketShutdown.Both); TCP = null;
+                        try
+                        {
+                            TCP.Client.Shutdown(SocketShutdown.Both);
+                        }
+                        finally
+                        {
+                            TCP.Close(); TCP = null;
+                        }
                     }
                 }
             }
@@ -961,8 +968,10 @@ namespace BRIRITOR.Editor.Persistance
                                 }
                                 using (var ms = new System.IO.MemoryStream(imageBytes))
                                 {
-                                    Bitmap image = new Bitmap(ms);
-                                    image.Save(node.InnerText);
+                                    using (Bitmap image = new Bitmap(ms))
+                                    {
+                                        image.Save(node.InnerText);
+                                    }
                                 }
 
                             }
@@ -1017,7 +1026,7 @@ namespace BRIRITOR.Editor.Persistance
                     bool encontrado = false;
                     while (!encontrado)
                     {
-                        if (File.Exists("C:/BRIRITOR/FORMAT/" + Path.GetFileName(nameAndPath) + i.ToString()))
+                        if (File.Exists("C:/BRIRITOR/FORMAT/" + Path.GetFileNameWithoutExtension(nameAndPath) + i.ToString() + ".ubf"))
                         {
                             i++;
                         }
@@ -1132,7 +1141,9 @@ namespace BRIRITOR.Editor.Persistance
 
                 if (detectedBitmapColor != Color.Black)
                 {
+                    Bitmap original = data;
                     data = BitmapConverter.ConvertirDeUnColorAOtro(ctrl, data, 1, detectedBitmapColor, Color.Black, true);
+                    original.Dispose();
                 }
 
                 //****** nueva version optima de la creacin de guardado de la imagen
@@ -1161,7 +1172,9 @@ namespace BRIRITOR.Editor.Persistance
 
                 if (detectedBitmapColor != Color.Black)
                 {
+                    Bitmap original = data;
                     data = BitmapConverter.ConvertirDeUnColorAOtro(ctrl, data, 1, detectedBitmapColor, Color.Black, true);
+                    original.Dispose();
                 }
                 //****** nueva version optima de la creacin de guardado de la imagen
                 var ms = BitmapConverter.ConvertBitmap(data, BitmapConverter.ConversionAlgorithm.FloydSteinberg);
