@@ -39,8 +39,8 @@ namespace BRIRITOR.Editor.Persistance
             if (Directory.Exists(Path.Combine(GetRunningPath(), "LANG")))
             {
                 arreglo_archivos = Directory.GetFiles(Path.Combine(GetRunningPath(), "LANG"));
-                // Sized for every file but one; slots left unfilled stay null.
-                rutas_idiomas = new string[arreglo_archivos.Length-1];
+                // Sized for every file but one, or for every kept file if more; slots left unfilled stay null.
+                rutas_idiomas = new string[Math.Max(arreglo_archivos.Length-1, arreglo_archivos.Count(f => !f.Contains("language")))];
                 for (int i=0;i< arreglo_archivos.Length;i++)
                 { 
                     if(!arreglo_archivos[i].Contains("language"))
@@ -62,10 +62,11 @@ namespace BRIRITOR.Editor.Persistance
         /// </summary>
         public Dictionary<string, string> CargarNuevoIdioma(string ruta)
         {
+            StreamReader reader = null;
             try
             {
                 Dictionary<string, string> diccionario = new Dictionary<string, string>();
-                StreamReader reader = File.OpenText(ruta);
+                reader = File.OpenText(ruta);
                 string liniea;
                 do
                 {
@@ -103,6 +104,13 @@ namespace BRIRITOR.Editor.Persistance
 
                 return null;
             }
+            finally
+            {
+                if (reader != null)
+                {
+                    reader.Dispose();
+                }
+            }
         }
 
         /// <summary>
@@ -112,10 +120,11 @@ namespace BRIRITOR.Editor.Persistance
         /// </summary>
         public Dictionary<string, string> CargarIdiomasDisponibles()
         {
+            StreamReader reader = null;
             try
             {
                 Dictionary<string, string> diccionario = new Dictionary<string, string>();
-                StreamReader reader = File.OpenText(Path.Combine(Path.Combine(GetRunningPath(), "LANG"), "languages.ini"));
+                reader = File.OpenText(Path.Combine(Path.Combine(GetRunningPath(), "LANG"), "languages.ini"));
                 string liniea;
                 do
                 {
@@ -142,6 +151,13 @@ namespace BRIRITOR.Editor.Persistance
                               MethodBase.GetCurrentMethod().Name + "\n" + er.ToString());
 
                 return null;
+            }
+            finally
+            {
+                if (reader != null)
+                {
+                    reader.Dispose();
+                }
             }
         }
 
