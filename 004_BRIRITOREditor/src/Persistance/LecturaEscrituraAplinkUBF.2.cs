@@ -96,7 +96,7 @@ namespace BRIRITOR.Editor.Persistance {
                             case 1:
                                 if (ctrl != null)
                                     canvasHeight = System.Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture("17"));
-                                else canvasHeight = 170;
+                                else canvasHeight = 17;
                                 break;
                             case 2:
                                 if (ctrl != null)
@@ -254,8 +254,8 @@ namespace BRIRITOR.Editor.Persistance {
                     {
                         // The value of the first child is read. A first child that is an element
                         // has a null value, which sends the code to the design's size below.
-                        string sAlturatotal = nodeAlturatotal.FirstChild.Value;
-                        string sLongitud = nodeLongitud.FirstChild.Value;
+                        string sAlturatotal = nodeAlturatotal.FirstChild != null ? nodeAlturatotal.FirstChild.Value : null;
+                        string sLongitud = nodeLongitud.FirstChild != null ? nodeLongitud.FirstChild.Value : null;
                         //Comprobar que ALTURATOTAL y LONGITUD es correcto...
                         if (sAlturatotal != null && sLongitud != null)
                         {
