@@ -97,11 +97,14 @@ namespace BRIRITOR.Editor.Persistance
                     {
                         if (ctrl != null)
                         {
-                            // A non-numeric selected-line value throws here. The shared catch then
-                            // skips the remaining header reads, including the sheet and the
-                            // designer version.
-                            int valorActualizado = Convert.ToInt32(nd.InnerText);
-                            ctrl.setTMPdataBaseConnectionFilaSeleccionada(valorActualizado);
+                            // A non-numeric selected-line value is not passed on, and the
+                            // remaining header reads, including the sheet and the designer
+                            // version, still run.
+                            int valorActualizado;
+                            if (int.TryParse(nd.InnerText, out valorActualizado))
+                            {
+                                ctrl.setTMPdataBaseConnectionFilaSeleccionada(valorActualizado);
+                            }
                         }
                     }
                 }
@@ -131,18 +134,19 @@ namespace BRIRITOR.Editor.Persistance
                     }
                 }
                  nodeList = doc.SelectNodes("FORMAT/CONFIGURATION");
-                if (nodeList != null)
+                if (nodeList != null && nodeList.Count > 0)
                 {
                     // CreateAttribute returns a detached attribute, and the document itself is not
                     // changed. From here on, att holds the version "2" that the position and
-                    // barcode branches below compare against. SelectNodes returns an empty list
-                    // rather than null, so this line runs whenever the reads above did not throw.
+                    // barcode branches below compare against. This runs only when at least one
+                    // CONFIGURATION node is present.
                     att = doc.CreateAttribute("FORMAT");
                     att.Value = "2";
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Log.Error(MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name + "\n" + ex.ToString());
             }
             try
             {
@@ -1240,8 +1244,8 @@ namespace BRIRITOR.Editor.Persistance
                                             (objectDomain as TextLiteralAplink).Imagen_Multilinea = xminode.InnerText;
 
                                             // Any failure while decoding, resizing or saving is
-                                            // swallowed here. The object keeps the path assigned
-                                            // just above whether or not the file was written.
+                                            // logged here. The fixed-image path is set only after
+                                            // the file has been written.
                                             try
                                             {
                                                 if (objectDomain is TextLiteralAplink)
@@ -1254,28 +1258,31 @@ namespace BRIRITOR.Editor.Persistance
                                                     // view.
                                                     var hoy = DateTime.Now;
                                                     var segundoFinal = hoy.ToString("ddmmssfff");
-                                                    (objectDomain as TextLiteralAplink).enviarComoImagenFijaPath = @"C:/BRIRITOR/IMAGES/" + segundoFinal + ".bmp";
-                                                    (objectDomain as TextObject).enviarComoImagenFijaPath = (objectDomain as TextObject).enviarComoImagenFijaPath = @"C:/BRIRITOR/IMAGES/" + segundoFinal + ".bmp";
-                                                    var bitmapNoTratado = ctrl.Base64ABitmap(xminode.InnerText);
-                                                    // Each side is scaled by 102.25/180 and rounded by
-                                                    // Convert.ToInt32, which rounds halves to even. For
-                                                    // example, a 360 px wide bitmap gives 204.5, which
-                                                    // rounds to 204. A 180 px high bitmap gives exactly
-                                                    // 102.25, which becomes 102.
-                                                    int elAncho = Convert.ToInt32(bitmapNoTratado.Width * 102.25 / 180);
-                                                    int elAlto = Convert.ToInt32(bitmapNoTratado.Height * 102.25 / 180);
-                                                    var imgResize = new Bitmap(bitmapNoTratado, elAncho, elAlto);
-                                                    var bitmapFinal = BitmapConverter.ConvertBitmap(imgResize, BitmapConverter.ConversionAlgorithm.None);
-                                                    bitmapFinal.Save((objectDomain as TextLiteralAplink).enviarComoImagenFijaPath);
+                                                    var rutaImagenFija = @"C:/BRIRITOR/IMAGES/" + segundoFinal + ".bmp";
+                                                    using (var bitmapNoTratado = ctrl.Base64ABitmap(xminode.InnerText))
+                                                    {
+                                                        // Each side is scaled by 102.25/180 and rounded by
+                                                        // Convert.ToInt32, which rounds halves to even. For
+                                                        // example, a 360 px wide bitmap gives 204.5, which
+                                                        // rounds to 204. A 180 px high bitmap gives exactly
+                                                        // 102.25, which becomes 102.
+                                                        int elAncho = Convert.ToInt32(bitmapNoTratado.Width * 102.25 / 180);
+                                                        int elAlto = Convert.ToInt32(bitmapNoTratado.Height * 102.25 / 180);
+                                                        using (var imgResize = new Bitmap(bitmapNoTratado, elAncho, elAlto))
+                                                        using (var bitmapFinal = BitmapConverter.ConvertBitmap(imgResize, BitmapConverter.ConversionAlgorithm.None))
+                                                        {
+                                                            bitmapFinal.Save(rutaImagenFija);
+                                                        }
+                                                    }
+                                                    (objectDomain as TextLiteralAplink).enviarComoImagenFijaPath = rutaImagenFija;
+                                                    (objectDomain as TextObject).enviarComoImagenFijaPath = (objectDomain as TextObject).enviarComoImagenFijaPath = rutaImagenFija;
                                                     (objectDomain as TextObject).Imagen_Multilinea = xminode.InnerText;
-                                                    bitmapNoTratado.Dispose();
-                                                    imgResize.Dispose();
-                                                    bitmapFinal.Dispose();
 
                                                 }
                                             }
-                                            catch
+                                            catch (Exception ex)
                                             {
+                                                Log.Error(MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name + "\n" + ex.ToString());
                                             }
 
                                         }
@@ -1570,7 +1577,7 @@ namespace BRIRITOR.Editor.Persistance
                         }
 
                     }
-                    else if (!objectDomain.imagenConObjetosFijos)
+                    else if (objectDomain != null && !objectDomain.imagenConObjetosFijos)
                     {
                         arrSingleObjects.Add(objectDomain);
                     }
