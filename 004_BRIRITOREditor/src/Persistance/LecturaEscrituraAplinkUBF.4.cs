@@ -32,13 +32,13 @@ namespace BRIRITOR.Editor.Persistance
                     return QRCodeEncoding.Numeric;
                 case "ALPHA":
                 case "2":
-                    return QRCodeEncoding.Numeric;
+                    return QRCodeEncoding.AlphaNumeric;
                 case "KANJI":
                 case "3":
-                    return QRCodeEncoding.Numeric;
+                    return QRCodeEncoding.Kanji;
                 case "BYTE":
                 case "4":
-                    return QRCodeEncoding.Numeric;
+                    return QRCodeEncoding.Byte;
                 default:
                     return QRCodeEncoding.Automatic;
             }
@@ -214,7 +214,7 @@ namespace BRIRITOR.Editor.Persistance
             else if (File.Exists("C:\\BRIRITOR\\CONFIGURATION\\" + ccFormatoProtegido)) //comprobacion existencia xml
             {
                 //si el formato ya existe.
-                if ((ComprobarAltura("C:\\BRIRITOR\\CONFIGURATION\\" + ccFormatoProtegido)).ToString().Equals(formatHeight)) //comprobar  altura es la misma
+                if ((ComprobarAltura("C:\\BRIRITOR\\CONFIGURATION\\" + ccFormatoProtegido)).ToString().Equals(formatHeight.ToString())) //comprobar  altura es la misma
                 {
                     //no hagas nada.
                 }
@@ -254,9 +254,8 @@ namespace BRIRITOR.Editor.Persistance
             }
             else
             {
-                // Only a lower-case ".ubf" anywhere in the name is replaced. Any other extension,
-                // or ".UBF", is kept as it is.
-                fileNameWithExtension = fileNameWithExtension.Replace(".ubf", ".ubc");
+                // Whatever extension the name has is replaced by ".ubc".
+                fileNameWithExtension = Path.ChangeExtension(fileNameWithExtension, ".ubc");
             }
 
             // Only the file name is kept. The .ubc always goes to the configuration folder,
