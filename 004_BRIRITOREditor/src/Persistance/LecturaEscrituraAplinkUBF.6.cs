@@ -284,7 +284,6 @@ namespace BRIRITOR.Editor.Persistance
                     //si es objeto imagen -> guardar las propiedades de imagen
                     else if (obj is ImageObject)
                     {
-                        campos.AppendChild(crearNodo(xmldoc, "CLASE_CAMPO", "03"));
                         //Nobre del fichero
                         campos.AppendChild(crearNodo(xmldoc, NombreGrafico, ((ImageObject)obj).Path));
                     }
@@ -733,7 +732,7 @@ namespace BRIRITOR.Editor.Persistance
                     {
                         if (!File.Exists(rutaPictograma))
                         {
-                            File.Copy(item.RutaPictograma, rutaPictograma);
+                            File.Copy(itemimgred.RutaPictograma, rutaPictograma);
                             itemimgred.RutaPictograma = rutaPictograma;
                         }
                     }
@@ -764,6 +763,7 @@ namespace BRIRITOR.Editor.Persistance
                     if (System.IO.File.Exists("C:/BRIRITOR/IMAGES/" + itemimgwhite.Name + ".bmp"))
                         System.IO.File.Delete("C:/BRIRITOR/IMAGES/" + itemimgwhite.Name + ".bmp");
                     Bitmap imageToConvert1 = new Bitmap(img[0]);
+                    imageToConvert1.Dispose();
                     // The machine name is compared in upper case. On these two bicolour models the
                     // layers keep the source's pixel size; elsewhere they are scaled from the
                     // manual size.
@@ -787,6 +787,7 @@ namespace BRIRITOR.Editor.Persistance
 
                     Bitmap convertedImage1 = BitmapConverter.ConvertBitmap(imageToConvert1, BitmapConverter.ConversionAlgorithm.None);
                     Bitmap imageToConvert2 = new Bitmap(img[1]);
+                    imageToConvert2.Dispose();
                     if (ctrl.machine.PMAQUINA.NAME.ToString().ToUpper().Equals("BICOLOR MRX 735") ||
                         ctrl.machine.PMAQUINA.NAME.ToString().ToUpper().Equals("BICOLOR MRX 72"))
                         imageToConvert2 = new Bitmap(img[1], img[1].Width, img[1].Height);
@@ -799,6 +800,12 @@ namespace BRIRITOR.Editor.Persistance
                     convertedImage2.SetResolution(96, 96);
                     convertedImage1.Save("C:/BRIRITOR/IMAGES/" + itemimgred.Name + ".bmp", System.Drawing.Imaging.ImageFormat.Bmp);
                     convertedImage2.Save("C:/BRIRITOR/IMAGES/" + itemimgwhite.Name + ".bmp", System.Drawing.Imaging.ImageFormat.Bmp);
+                    convertedImage1.Dispose();
+                    convertedImage2.Dispose();
+                    imageToConvert1.Dispose();
+                    imageToConvert2.Dispose();
+                    img[0].Dispose();
+                    img[1].Dispose();
                     itemimgwhite.Path = "C:/BRIRITOR/IMAGES/" + itemimgwhite.Name + ".bmp";
                     itemimgred.Path = "C:/BRIRITOR/IMAGES/" + itemimgred.Name + ".bmp";
                     itemimgwhite.Color = System.Drawing.Color.Red;
@@ -827,7 +834,9 @@ namespace BRIRITOR.Editor.Persistance
             using (System.IO.FileStream stream = new FileStream(path, FileMode.Open, FileAccess.Read))
             {
                 Bitmap ImgRed = (Bitmap)Image.FromStream(stream);
-                Bitmap ImgWhite = new Bitmap(BinaryImageBlack(path), ImgRed.Width, ImgRed.Height);
+                var negra = BinaryImageBlack(path);
+                Bitmap ImgWhite = new Bitmap(negra, ImgRed.Width, ImgRed.Height);
+                negra.Dispose();
                 if (ImgWhite != null)
                 {
                     string mypath;
@@ -846,7 +855,9 @@ namespace BRIRITOR.Editor.Persistance
                     // try, so that exception reaches its caller.
                     using (System.IO.FileStream streamWhite = new FileStream(System.IO.Path.Combine(System.IO.Path.Combine(System.IO.Path.Combine(mypath, ctrl.AppName.ToString()), "Pictograms"), "triangle.png"), FileMode.Open, FileAccess.Read))
                     {
-                        Bitmap ImgWhitePath = new Bitmap((Bitmap)Image.FromStream(streamWhite), ImgRed.Width, ImgRed.Height);
+                        Bitmap ImgTriangle = (Bitmap)Image.FromStream(streamWhite);
+                        Bitmap ImgWhitePath = new Bitmap(ImgTriangle, ImgRed.Width, ImgRed.Height);
+                        ImgTriangle.Dispose();
 
                         images.Add(ImgWhite);
                         images.Add(ImgWhitePath);
@@ -854,6 +865,7 @@ namespace BRIRITOR.Editor.Persistance
                         stream.Close();
                     }
                 }
+                ImgRed.Dispose();
             }
 
             return images;
