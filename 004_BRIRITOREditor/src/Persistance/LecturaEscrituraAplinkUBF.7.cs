@@ -57,6 +57,7 @@ namespace BRIRITOR.Editor.Persistance
                             }
                         }
                     }
+                    bm.Dispose();
                     return res;
                 }
                 catch
@@ -110,15 +111,14 @@ namespace BRIRITOR.Editor.Persistance
                 }
                 else
                 {
-                    // Every entry in array already passed the same test, so this loop ends on the
-                    // last one enumerated, not on the latest time. With "0600", "1400" and "2200"
-                    // in that order and the clock at 15:30, the result is the "1400" text.
+                    // Every entry in array already passed the same test, so this loop keeps the
+                    // latest start time among them. With "0600", "1400" and "2200" in that order
+                    // and the clock at 15:30, the result is the "1400" text.
                     string max = array[0].ToString().Replace(":", "");
                     for (int i = 0; i < array.Count; i++)
                     {
                         string hora = array[i].ToString();
-                        DateTime now = DateTime.Now;
-                        if (Convert.ToDateTime(now.ToString("HH:mm")) >= Convert.ToDateTime(hora))
+                        if (Convert.ToDateTime(hora) > Convert.ToDateTime(max.Insert(2, ":")))
                             max = array[i].ToString().Replace(":", "");
                     }
                     obj.text = diccionario[max];
@@ -607,7 +607,7 @@ namespace BRIRITOR.Editor.Persistance
                             }
                             if (obj.Rotation == RotationAngle.Rotate_270)
                             {
-                                r[0] = X - ctrl.PixelToMilimeters102(objectWidth);
+                                r[0] = X - (objectWidth * 180) / 102.25;
                                 r[1] = MilimetersToPoints180(obj.PositionY);
                             }
                         }
@@ -621,9 +621,9 @@ namespace BRIRITOR.Editor.Persistance
                         if (obj.Rotation == RotationAngle.Rotate_90)
                         {
 
-                            // At 90° the left anchor moves X back by twice the scaled width, the
-                            // same as the right anchor does.
-                            r[0] = X - (objectWidth * 180) / 102.25 * 2;
+                            // At 90° the left anchor moves X back by the scaled width, half of
+                            // what the right anchor does.
+                            r[0] = X - (objectWidth * 180) / 102.25;
 
                         }
                         if (obj.Rotation == RotationAngle.Rotate_180)
@@ -712,7 +712,7 @@ namespace BRIRITOR.Editor.Persistance
                     XmlNode m_node = m_xmld.DocumentElement;
 
                     // Only the first child of the root is searched. When the tag is not there, the
-                    // new element is appended directly under the root.
+                    // new element is appended to that first child.
                     foreach (XmlNode info in m_node.ChildNodes[0].ChildNodes)
                     {
                         if (info.Name.Equals(LineLength))
@@ -727,7 +727,7 @@ namespace BRIRITOR.Editor.Persistance
                         m_node = m_xmld.DocumentElement;
                         XmlElement nuevoElemento = m_xmld.CreateElement(LineLength);
                         nuevoElemento.InnerText = longitud.ToString();
-                        m_node.AppendChild(nuevoElemento);
+                        m_node.ChildNodes[0].AppendChild(nuevoElemento);
                     }
                     m_xmld.Save(nombreFichero);
                 }
@@ -768,7 +768,8 @@ namespace BRIRITOR.Editor.Persistance
                         m_node = m_xmld.DocumentElement;
                         XmlElement nuevoElemento = m_xmld.CreateElement(TIJDELAY);
                         nuevoElemento.InnerText = delay.ToString();
-                        m_node.AppendChild(nuevoElemento);
+                        transaction.AppendChild(nuevoElemento);
+                        existe = true;
                     }
                 }
                 m_xmld.Save(ruta);
@@ -807,7 +808,8 @@ namespace BRIRITOR.Editor.Persistance
                         m_node = m_xmld.DocumentElement;
                         XmlElement nuevoElemento = m_xmld.CreateElement("VELOCIDAD");
                         nuevoElemento.InnerText = speed.ToString();
-                        m_node.AppendChild(nuevoElemento);
+                        transaction.AppendChild(nuevoElemento);
+                        existe = true;
                     }
                 }
                 m_xmld.Save(ruta);
@@ -844,7 +846,8 @@ namespace BRIRITOR.Editor.Persistance
                         m_node = m_xmld.DocumentElement;
                         XmlElement nuevoElemento = m_xmld.CreateElement(TIJREV_HORIZ);
                         nuevoElemento.InnerText = revHor.ToString();
-                        m_node.AppendChild(nuevoElemento);
+                        transaction.AppendChild(nuevoElemento);
+                        existe = true;
                     }
                 }
                 m_xmld.Save(ruta);
@@ -881,7 +884,8 @@ namespace BRIRITOR.Editor.Persistance
                         m_node = m_xmld.DocumentElement;
                         XmlElement nuevoElemento = m_xmld.CreateElement(TIJREV_VERT);
                         nuevoElemento.InnerText = revVer.ToString();
-                        m_node.AppendChild(nuevoElemento);
+                        transaction.AppendChild(nuevoElemento);
+                        existe = true;
                     }
                 }
                 m_xmld.Save(ruta);
