@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Globalization;
 using BRIRITOR.Editor.Control;
 using BRIRITOR.Editor.Domain;
 using System.IO;
@@ -78,7 +79,7 @@ namespace BRIRITOR.Editor.Persistance
             double valorRedondeado = 0;
             if (String.IsNullOrEmpty(valor)) return 0;
 
-            double valorDouble = Convert.ToDouble(valor);
+            double valorDouble = Convert.ToDouble(valor.Replace(',', '.'), CultureInfo.InvariantCulture);
             if (valor.Contains('.') || valor.Contains(',')) //Es un multiplicador
             {
                 // Math.Round rounds half to even, so a product of -2.5 (0.25 × 10) becomes -2, not
@@ -112,9 +113,11 @@ namespace BRIRITOR.Editor.Persistance
                 // is, with no swap for 90° or 270°. For example, 409 px × 25.4 / 102.25 = 101.6.
                 if (((TextLiteralAplink)obj).Imagen_Multilinea != null && ((TextLiteralAplink)obj).Imagen_Multilinea != string.Empty)
                 {
-                    Bitmap imag = ctrl.Base64ABitmap(((TextLiteralAplink)obj).Imagen_Multilinea);
-                    width = imag.Width * 25.4 / 102.25;
-                    height = imag.Height * 25.4 / 102.25;
+                    using (Bitmap imag = ctrl.Base64ABitmap(((TextLiteralAplink)obj).Imagen_Multilinea))
+                    {
+                        width = imag.Width * 25.4 / 102.25;
+                        height = imag.Height * 25.4 / 102.25;
+                    }
                 }
                 else
                 {
@@ -282,9 +285,11 @@ namespace BRIRITOR.Editor.Persistance
             {
                 if (((ImageAplink)obj).Path != null && ((ImageAplink)obj).Path != string.Empty)
                 {
-                    Bitmap imag = new Bitmap(((ImageAplink)obj).Path);
-                    obj.objectWidth = Convert.ToInt64(ctrl.PixelToMilimeters180(imag.Width));
-                    obj.objectHeight = Convert.ToInt64(ctrl.PixelToMilimeters180(imag.Height));
+                    using (Bitmap imag = new Bitmap(((ImageAplink)obj).Path))
+                    {
+                        obj.objectWidth = Convert.ToInt64(ctrl.PixelToMilimeters180(imag.Width));
+                        obj.objectHeight = Convert.ToInt64(ctrl.PixelToMilimeters180(imag.Height));
+                    }
                 }
             }
 
