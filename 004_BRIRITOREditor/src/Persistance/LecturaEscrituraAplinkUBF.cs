@@ -506,9 +506,9 @@ namespace BRIRITOR.Editor.Persistance
 
                 if (xmlnd != null && xmlnd.InnerText != String.Empty)
                 {
-                    // int.Parse accepts only whole numbers, so a width with a fractional part
-                    // throws and returns -1, even though the result type is double.
-                    return int.Parse(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(xmlnd.InnerXml));
+                    // The width is parsed as a double, so a width with a fractional part is
+                    // accepted, as it is for the height.
+                    return double.Parse(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(xmlnd.InnerXml));
                 }
                 else
                 {
