@@ -114,7 +114,7 @@ namespace BRIRITOR.Editor.Persistance
                                     if (ctrl != null)
                                         canvasHeight = Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture("17"));
                                     else
-                                        canvasHeight = 170;
+                                        canvasHeight = 17;
                                     break;
                                 case 2:
                                     if (ctrl != null)
@@ -283,13 +283,13 @@ namespace BRIRITOR.Editor.Persistance
                     {
                         XmlDocument configDocument = new XmlFile(UBCname).LoadDocument();
 
-                        XmlNode nodeAltura = configDocument.SelectSingleNode("/CONFIGURACION/MODELO/ALTURATOTAL");
-                        XmlNode nodeAnchura = configDocument.SelectSingleNode("/CONFIGURACION/MODELO/LONGITUD");
+                        XmlNode nodeAltura = configDocument != null ? configDocument.SelectSingleNode("/CONFIGURACION/MODELO/ALTURATOTAL") : null;
+                        XmlNode nodeAnchura = configDocument != null ? configDocument.SelectSingleNode("/CONFIGURACION/MODELO/LONGITUD") : null;
 
                         if (nodeAltura != null && nodeAnchura != null)
                         {
-                            string alturatotal = nodeAltura.FirstChild.Value;
-                            string longitud = nodeAnchura.FirstChild.Value;
+                            string alturatotal = nodeAltura.FirstChild != null ? nodeAltura.FirstChild.Value : null;
+                            string longitud = nodeAnchura.FirstChild != null ? nodeAnchura.FirstChild.Value : null;
 
                             // FirstChild.Value is null when the first child is not a text node. In
                             // that case the sizes come from the design instead.
