@@ -140,7 +140,7 @@ namespace BRIRITOR.Editor.Persistance
                 // every later version check sees 2 instead of the root's own first attribute.
                 xmlnList = doc.SelectNodes("FORMAT/CONFIGURATION");
 
-                if (xmlnList != null)
+                if (xmlnList != null && xmlnList.Count > 0)
                 {
                     //--------------Attribute 1.0 Version antigua--------------
                     XmlAttribute attr0 = doc.CreateAttribute("FORMAT");
@@ -1466,7 +1466,8 @@ namespace BRIRITOR.Editor.Persistance
                                                         // element. Any error while decoding, scaling or
                                                         // saving is swallowed, and the rest of the element
                                                         // still loads.
-                                                        Bitmap bitmap = ctrl.Base64ABitmap(child.InnerText);
+                                                        using (Bitmap bitmap = ctrl.Base64ABitmap(child.InnerText))
+                                                        {
 
                                                         // The bitmap is scaled by 102.25/180 and rounded by
                                                         // Convert.ToInt32, which rounds halves to even, e.g.
@@ -1480,6 +1481,7 @@ namespace BRIRITOR.Editor.Persistance
                                                           
                                                             (obj as TextObject).Imagen_Multilinea = child.InnerText;
                                                             bitmap.Dispose();
+                                                        }
                                                         }
                                                     }
                                                 }
@@ -1576,8 +1578,8 @@ namespace BRIRITOR.Editor.Persistance
                                             // of an already loaded formula text is replaced by
                                             // that text's Name. Only elements earlier in the file
                                             // are searched, and GS1DiccionarioObjetos must already
-                                            // be read. Each replacement starts again from the node
-                                            // text.
+                                            // be read. Replacements are applied one after another
+                                            // to the node text.
                                             if (((BarcodeFormulaAplink)obj).diccodigoObjetosGS1 != null)
                                             {
                                                 foreach (KeyValuePair<string, string> kvp in ((BarcodeFormulaAplink)obj).diccodigoObjetosGS1)
@@ -1587,7 +1589,7 @@ namespace BRIRITOR.Editor.Persistance
                                                     {//recorremos la lista.
                                                         if (objects[i] is TextFormulaAplink && ((TextFormulaAplink)objects[i]).FormulaName.Equals(s))
                                                         {
-                                                            (obj as BarcodeFormulaAplink).FormulaName = child.InnerText.Replace(s, ((TextFormulaAplink)objects[i]).Name);
+                                                            (obj as BarcodeFormulaAplink).FormulaName = (obj as BarcodeFormulaAplink).FormulaName.Replace(s, ((TextFormulaAplink)objects[i]).Name);
                                                         }
                                                     }
                                                 }
