@@ -25,7 +25,9 @@ namespace BRIRITOR.Editor.Persistance
                 // new Bitmap(image, w, h) draws a copy at the given size, so the returned pages
                 // don't depend on the streams opened here. GDI+ needs a FromStream image's stream
                 // open for that image's whole life.
-                Bitmap imagenbit2 = new Bitmap(BinaryImageBlack(gifPath), imagenbit.Width, imagenbit.Height);
+                Bitmap binaria = BinaryImageBlack(gifPath);
+                Bitmap imagenbit2 = new Bitmap(binaria, imagenbit.Width, imagenbit.Height);
+                binaria.Dispose();
                 if (imagenbit2 != null)
                 {
                     // Both branches end at the user profile folder, because the roaming AppData
@@ -39,7 +41,9 @@ namespace BRIRITOR.Editor.Persistance
                     }
                     using (FileStream fileStream = new FileStream(Path.Combine(Path.Combine(Path.Combine(app_datos, ctrl.AppName.ToString()), "Pictograms"), "triangle.png"), FileMode.Open, FileAccess.Read))
                     {
-                        Bitmap triangle = new Bitmap((Bitmap)Bitmap.FromStream(fileStream), imagenbit.Width, imagenbit.Height);
+                        Bitmap trianguloOriginal = (Bitmap)Bitmap.FromStream(fileStream);
+                        Bitmap triangle = new Bitmap(trianguloOriginal, imagenbit.Width, imagenbit.Height);
+                        trianguloOriginal.Dispose();
                         // Page order matters: the black-and-white pictogram comes first, then the
                         // triangle, both scaled to the GIF's size.
                         list.Add(imagenbit2);
@@ -48,6 +52,7 @@ namespace BRIRITOR.Editor.Persistance
                         fs.Close();
                     }
                 }
+                imagenbit.Dispose();
             }
             return list;
         }
@@ -102,6 +107,7 @@ namespace BRIRITOR.Editor.Persistance
                         }
                     }
 
+                    imagenEnrtada.Dispose();
                     return imagenSalida;
                 }
                 catch
@@ -165,17 +171,19 @@ namespace BRIRITOR.Editor.Persistance
                 }
                 else //La lista contiene mas opciones
                 {
-                    // Every entry in claves already passed the same check, so this loop ends on
-                    // the last collected key in dictionary order. The nearest shift is picked only
-                    // if the formula lists shifts in ascending time order. Example: at 15:00 with
+                    // Every entry in claves already passed the same check, so this loop keeps the
+                    // latest started shift, whatever the order of the formula. Example: at 15:00 with
                     // 0600,1300,2200, claves holds 06:00 and 13:00 and the text of 1300 is used.
                     string elMenor = claves[0].ToString().Replace(":", "");
+                    string masProxima = claves[0].ToString();
                     for (int i = 0; i < claves.Count; i++)
                     {
                         string clave = claves[i].ToString();
                         DateTime time = DateTime.Now;
-                        if (Convert.ToDateTime(time.ToString("HH:mm")) >= Convert.ToDateTime(clave))
+                        if (Convert.ToDateTime(time.ToString("HH:mm")) >= Convert.ToDateTime(clave)
+                            && Convert.ToDateTime(clave) >= Convert.ToDateTime(masProxima))
                         {
+                            masProxima = clave;
                             elMenor = claves[i].ToString().Replace(":", ""); //Clave mas proxima a la hora actual
                         }
                     }
@@ -553,7 +561,7 @@ namespace BRIRITOR.Editor.Persistance
                         root = xmldoc.DocumentElement;
                         XmlElement conf = xmldoc.CreateElement(LineLength);
                         conf.InnerText = longitud.ToString();
-                        root.AppendChild(conf);
+                        principal.AppendChild(conf);
                     }
                     xmldoc.Save(filepath);
                 }
@@ -594,7 +602,7 @@ namespace BRIRITOR.Editor.Persistance
                         root = xmldoc.DocumentElement;
                         System.Xml.XmlElement conf = xmldoc.CreateElement(TIJDELAY);
                         conf.InnerText = delay.ToString();
-                        root.AppendChild(conf);
+                        principal.AppendChild(conf);
                     }
                 }
 
@@ -629,7 +637,7 @@ namespace BRIRITOR.Editor.Persistance
                         root = xmldoc.DocumentElement;
                         System.Xml.XmlElement conf = xmldoc.CreateElement("VELOCIDAD");
                         conf.InnerText = speed.ToString();
-                        root.AppendChild(conf);
+                        principal.AppendChild(conf);
                     }
                 }
 
@@ -664,7 +672,7 @@ namespace BRIRITOR.Editor.Persistance
                         root = xmldoc.DocumentElement;
                         System.Xml.XmlElement conf = xmldoc.CreateElement(TIJREV_HORIZ);
                         conf.InnerText = revHor.ToString();
-                        root.AppendChild(conf);
+                        principal.AppendChild(conf);
                     }
                 }
 
@@ -699,7 +707,7 @@ namespace BRIRITOR.Editor.Persistance
                         root = xmldoc.DocumentElement;
                         System.Xml.XmlElement conf = xmldoc.CreateElement(TIJREV_VERT);
                         conf.InnerText = revVer.ToString();
-                        root.AppendChild(conf);
+                        principal.AppendChild(conf);
                     }
                 }
 
@@ -995,8 +1003,14 @@ namespace BRIRITOR.Editor.Persistance
             System.Xml.Serialization.XmlSerializer serializer = new System.Xml.Serialization.XmlSerializer(typeof(CustomDateCollection));
             // StreamWriter overwrites any existing file at ruta.
             System.IO.StreamWriter file = new System.IO.StreamWriter(ruta);
-            serializer.Serialize(file, coleccion);
-            file.Close();
+            try
+            {
+                serializer.Serialize(file, coleccion);
+            }
+            finally
+            {
+                file.Close();
+            }
         }
         /// <summary>
         /// Carga la coleccion de customsdates del .xml pasado en la ruta como parametro
@@ -1008,8 +1022,15 @@ namespace BRIRITOR.Editor.Persistance
             System.Xml.Serialization.XmlSerializer serializer = new System.Xml.Serialization.XmlSerializer(typeof(CustomDateCollection));
             // The file must exist; open and deserialization errors reach the caller.
             System.IO.FileStream file = new System.IO.FileStream(ruta, System.IO.FileMode.Open);
-            CustomDateCollection coleccion = (CustomDateCollection)serializer.Deserialize(file);
-            file.Close();
+            CustomDateCollection coleccion;
+            try
+            {
+                coleccion = (CustomDateCollection)serializer.Deserialize(file);
+            }
+            finally
+            {
+                file.Close();
+            }
             return coleccion;
         }
 
