@@ -1269,10 +1269,11 @@ namespace BRIRITOR.Editor.Persistance
                                     directories[i] = directories[i].Substring(1);
                                 }
                                 // Backslashes become forward slashes, then a single pass turns
-                                // each "//" pair into "/". Example: "C:\a\x.ubf" becomes
+                                // each "//" pair into "/", except a leading "//" of a network
+                                // share, which is kept. Example: "C:\a\x.ubf" becomes
                                 // "C:/a/x.ubf".
                                 directories[i] = directories[i].Replace("\\", "/");
-                                directories[i] = directories[i].Replace("//", "/");
+                                directories[i] = directories[i].StartsWith("//") ? "/" + directories[i].Substring(1).Replace("//", "/") : directories[i].Replace("//", "/");
 
                                 // Duplicates are compared after normalising, so "C:\a\x.ubf" and
                                 // "C:/a/x.ubf" count as one entry.
