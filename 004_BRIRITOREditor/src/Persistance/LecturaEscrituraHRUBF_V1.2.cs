@@ -31,8 +31,8 @@ namespace BRIRITOR.Editor.Persistance
             // is the only record of where a failure happened, so new steps should keep it updated.
             String str = String.Empty;
             // CambiarTextosCodabar changes the texts before the XML is built, and
-            // RetocarTextosCodabar runs only on the success path, just before returning true. A
-            // failed save returns with the texts as changed here.
+            // RetocarTextosCodabar restores them before returning, on the success path and in the
+            // catch alike.
             CambiarTextosCodabar(objectList);
             this.ctrl = ctrl;
             XmlDocument doc = null;
@@ -347,13 +347,16 @@ namespace BRIRITOR.Editor.Persistance
                         // and is handled by the catch below.
                         if (obj.imagenConObjetosFijos)//El objeto es una imagen con texto por lo que el tamaño será lo real sin ningún tipo de recorte
                         {
-                            Bitmap bmp = new Bitmap(Image.FromFile(((ImageAplink)obj).Path));
+                            Image imagenFichero = Image.FromFile(((ImageAplink)obj).Path);
+                            Bitmap bmp = new Bitmap(imagenFichero);
+                            imagenFichero.Dispose();
                             altoMilimetros = bmp.Height;
                             anchoMilimetros = bmp.Width;
                             // Worked example: a height of 409 gives 409 / 102.25 = 4, and 4 × 180
                             // = 720 before rounding.
                             altoEnDmRotacion = Convert.ToDecimal(bmp.Height / 102.25) * 180;
                             anchoEnDmRotacion = Convert.ToDecimal(bmp.Width / 102.25) * 180;
+                            bmp.Dispose();
                         }
                         else
                         {
@@ -450,7 +453,7 @@ namespace BRIRITOR.Editor.Persistance
                             Graphics gformBitmap = Graphics.FromImage(canvasBitmap);
                             gformBitmap.DrawLine(myPen, p1, p2);
                             //Creamos el bitmap para setearlo el el objeto
-                            canvasBitmap = new Bitmap(Convert.ToInt32(anchoMilimetros), Convert.ToInt32(altoMilimetros), gformBitmap);
+                            gformBitmap.Dispose();
                             // The rebuilt bitmap replaces entry intId in the collection, so later
                             // anchor calls that read getBitmap(obj.intIdOrden) see it.
                             this.ctrl.getColeccionDeObjetos().setBitmap(intId, canvasBitmap);
@@ -527,7 +530,7 @@ namespace BRIRITOR.Editor.Persistance
                                     double[] dAnclaLeftTop = new double[2];
                                     if (obj.imagenConObjetosFijos)
                                     {
-                                        Bitmap bmp = new Bitmap(Image.FromFile(((ImageAplink)obj).Path));
+                                        Image.FromFile(((ImageAplink)obj).Path).Dispose();
                                         dAnclaLeftTop = getXYSegunAncla(obj.PositionX, obj.PositionY, obj.Alignment, obj.WidthBitmapRecortado, obj.HeightBitmapRecortado, obj);
                                     }
                                     else
@@ -553,12 +556,12 @@ namespace BRIRITOR.Editor.Persistance
                                         catch
                                         {
                                             // Any exception while computing the anchor, such as a
-                                            // missing bitmap in the collection, leaves index 0 as
-                                            // the raw obj.PositionX and index 1 as -1. -1 is the
+                                            // missing bitmap in the collection, sets index 0 to
+                                            // the converted crop-adjusted X and index 1 to -1. -1 is the
                                             // marker tested right after this block to fall back to
                                             // a Y computed from PositionY; a computed Y of exactly
                                             // -1 is treated the same way as a failure.
-                                            dAnclaLeftTop[0] = obj.PositionX;
+                                            dAnclaLeftTop[0] = MilimetersToPoints180(obj.PositionX - obj.recortarBitmapX);
                                             dAnclaLeftTop[1] = -1;
                                         }
                                     }
@@ -583,7 +586,7 @@ namespace BRIRITOR.Editor.Persistance
                                     double[] dAnclaRightTop = new double[2];
                                     if (obj.imagenConObjetosFijos)
                                     {
-                                        Bitmap bmp = new Bitmap(Image.FromFile(((ImageAplink)obj).Path));
+                                        Image.FromFile(((ImageAplink)obj).Path).Dispose();
                                         dAnclaRightTop = getXYSegunAncla(obj.PositionX, obj.PositionY, obj.Alignment, obj.WidthBitmapRecortado, obj.HeightBitmapRecortado, obj);
                                     }
                                     else
@@ -627,7 +630,7 @@ namespace BRIRITOR.Editor.Persistance
                                     double[] dAnclaRigthBottom = new double[2];
                                     if (obj.imagenConObjetosFijos)
                                     {
-                                        Bitmap bmp = new Bitmap(Image.FromFile(((ImageAplink)obj).Path));
+                                        Image.FromFile(((ImageAplink)obj).Path).Dispose();
                                         dAnclaRigthBottom = getXYSegunAncla(obj.PositionX, obj.PositionY, obj.Alignment, obj.WidthBitmapRecortado, obj.HeightBitmapRecortado, obj);
                                     }
                                     else
@@ -680,7 +683,7 @@ namespace BRIRITOR.Editor.Persistance
                                     double[] dAnclaLeftBottom = new double[2];
                                     if (obj.imagenConObjetosFijos)
                                     {
-                                        Bitmap bmp = new Bitmap(Image.FromFile(((ImageAplink)obj).Path));
+                                        Image.FromFile(((ImageAplink)obj).Path).Dispose();
                                         dAnclaLeftBottom = getXYSegunAncla(obj.PositionX, obj.PositionY, obj.Alignment, obj.WidthBitmapRecortado, obj.HeightBitmapRecortado, obj);
                                     }
                                     else
@@ -698,7 +701,7 @@ namespace BRIRITOR.Editor.Persistance
                                         }
                                         catch
                                         {
-                                            dAnclaLeftBottom[0] = obj.PositionX;
+                                            dAnclaLeftBottom[0] = MilimetersToPoints180(obj.PositionX - obj.recortarBitmapX);
                                             dAnclaLeftBottom[1] = -1;
                                         }
                                     }
@@ -747,7 +750,7 @@ namespace BRIRITOR.Editor.Persistance
                                     // size kept on the object.
                                     if (obj.imagenConObjetosFijos)
                                     {
-                                        Bitmap bmp = new Bitmap(Image.FromFile(((ImageAplink)obj).Path));
+                                        Image.FromFile(((ImageAplink)obj).Path).Dispose();
                                         x = getXYSegunAncla(obj.PositionX, obj.PositionY, obj.Alignment, obj.WidthBitmapRecortado, obj.HeightBitmapRecortado, obj);
                                     }
                                     else
@@ -788,7 +791,7 @@ namespace BRIRITOR.Editor.Persistance
                                     double[] xLeftBottom = new double[2];
                                     if (obj.imagenConObjetosFijos)
                                     {
-                                        Bitmap bmp = new Bitmap(Image.FromFile(((ImageAplink)obj).Path));
+                                        Image.FromFile(((ImageAplink)obj).Path).Dispose();
                                         xLeftBottom = getXYSegunAncla(obj.PositionX, obj.PositionY, obj.Alignment, obj.WidthBitmapRecortado, obj.HeightBitmapRecortado, obj);
                                     }
                                     else
@@ -825,7 +828,7 @@ namespace BRIRITOR.Editor.Persistance
                                     double[] xRightBottom = new double[2];
                                     if (obj.imagenConObjetosFijos)
                                     {
-                                        Bitmap bmp = new Bitmap(Image.FromFile(((ImageAplink)obj).Path));
+                                        Image.FromFile(((ImageAplink)obj).Path).Dispose();
                                         xRightBottom = getXYSegunAncla(obj.PositionX, obj.PositionY, obj.Alignment, obj.WidthBitmapRecortado, obj.HeightBitmapRecortado, obj);
                                     }
                                     else
@@ -886,7 +889,7 @@ namespace BRIRITOR.Editor.Persistance
                                     double[] xLeftTop = new double[2];
                                     if (obj.imagenConObjetosFijos)
                                     {
-                                        Bitmap bmp = new Bitmap(Image.FromFile(((ImageAplink)obj).Path));
+                                        Image.FromFile(((ImageAplink)obj).Path).Dispose();
                                         xLeftTop = getXYSegunAncla(obj.PositionX, obj.PositionY, obj.Alignment, obj.WidthBitmapRecortado, obj.HeightBitmapRecortado, obj);
                                     }
                                     else
@@ -977,7 +980,7 @@ namespace BRIRITOR.Editor.Persistance
                                     double[] arrImagen = new double[2];
                                     if (obj.imagenConObjetosFijos)
                                     {
-                                        Bitmap bmp = new Bitmap(Image.FromFile(((ImageAplink)obj).Path));
+                                        Image.FromFile(((ImageAplink)obj).Path).Dispose();
                                         arrImagen = getXYSegunAncla(obj.PositionX, obj.PositionY, obj.Alignment, obj.WidthBitmapRecortado, obj.HeightBitmapRecortado, obj);
                                     }
                                     else
@@ -995,7 +998,7 @@ namespace BRIRITOR.Editor.Persistance
                                         }
                                         catch
                                         {
-                                            arrImagen[0] = obj.PositionX;
+                                            arrImagen[0] = MilimetersToPoints180(obj.PositionX - obj.recortarBitmapX);
                                             arrImagen[1] = -1;
                                         }
                                     }
@@ -1018,7 +1021,7 @@ namespace BRIRITOR.Editor.Persistance
                                     double[] arrImagenRightTop = new double[2];
                                     if (obj.imagenConObjetosFijos)
                                     {
-                                        Bitmap bmp = new Bitmap(Image.FromFile(((ImageAplink)obj).Path));
+                                        Image.FromFile(((ImageAplink)obj).Path).Dispose();
                                         arrImagenRightTop = getXYSegunAncla(obj.PositionX, obj.PositionY, obj.Alignment, obj.WidthBitmapRecortado, obj.HeightBitmapRecortado, obj);
                                     }
                                     else
@@ -1059,7 +1062,7 @@ namespace BRIRITOR.Editor.Persistance
                                     double[] arrImagenRigthBottom = new double[2];
                                     if (obj.imagenConObjetosFijos)
                                     {
-                                        Bitmap bmp = new Bitmap(Image.FromFile(((ImageAplink)obj).Path));
+                                        Image.FromFile(((ImageAplink)obj).Path).Dispose();
                                         arrImagenRigthBottom = getXYSegunAncla(obj.PositionX, obj.PositionY, obj.Alignment, obj.WidthBitmapRecortado, obj.HeightBitmapRecortado, obj);
                                     }
                                     else
@@ -1107,7 +1110,7 @@ namespace BRIRITOR.Editor.Persistance
                                     double[] arrImagenLeftBottom = new double[2];
                                     if (obj.imagenConObjetosFijos)
                                     {
-                                        Bitmap bmp = new Bitmap(Image.FromFile(((ImageAplink)obj).Path));
+                                        Image.FromFile(((ImageAplink)obj).Path).Dispose();
                                         arrImagenLeftBottom = getXYSegunAncla(obj.PositionX, obj.PositionY, obj.Alignment, obj.WidthBitmapRecortado, obj.HeightBitmapRecortado, obj);
                                     }
                                     else
@@ -1125,7 +1128,7 @@ namespace BRIRITOR.Editor.Persistance
                                         }
                                         catch
                                         {
-                                            arrImagenLeftBottom[0] = obj.PositionX;
+                                            arrImagenLeftBottom[0] = MilimetersToPoints180(obj.PositionX - obj.recortarBitmapX);
                                             arrImagenLeftBottom[1] = -1;
                                         }
                                     }
@@ -1165,7 +1168,7 @@ namespace BRIRITOR.Editor.Persistance
                                     double[] xMultilinea = new double[2];
                                     if (obj.imagenConObjetosFijos)
                                     {
-                                        Bitmap bmp = new Bitmap(Image.FromFile(((ImageAplink)obj).Path));
+                                        Image.FromFile(((ImageAplink)obj).Path).Dispose();
                                         xMultilinea = getXYSegunAncla(obj.PositionX, obj.PositionY, obj.Alignment, obj.WidthBitmapRecortado, obj.HeightBitmapRecortado, obj);
                                     }
                                     else
@@ -1183,7 +1186,7 @@ namespace BRIRITOR.Editor.Persistance
                                         }
                                         catch
                                         {
-                                            xMultilinea[0] = obj.PositionX;
+                                            xMultilinea[0] = MilimetersToPoints180(obj.PositionX - obj.recortarBitmapX);
                                             xMultilinea[1] = -1;
                                         }
                                     }
@@ -1205,7 +1208,7 @@ namespace BRIRITOR.Editor.Persistance
                                     double[] multilineaRotate_90 = new double[2];
                                     if (obj.imagenConObjetosFijos)
                                     {
-                                        Bitmap bmp = new Bitmap(Image.FromFile(((ImageAplink)obj).Path));
+                                        Image.FromFile(((ImageAplink)obj).Path).Dispose();
                                         multilineaRotate_90 = getXYSegunAncla(obj.PositionX, obj.PositionY, obj.Alignment, obj.WidthBitmapRecortado, obj.HeightBitmapRecortado, obj);
                                     }
                                     else
@@ -1245,7 +1248,7 @@ namespace BRIRITOR.Editor.Persistance
                                     double[] multieneaRotate_180 = new double[2];
                                     if (obj.imagenConObjetosFijos)
                                     {
-                                        Bitmap bmp = new Bitmap(Image.FromFile(((ImageAplink)obj).Path));
+                                        Image.FromFile(((ImageAplink)obj).Path).Dispose();
                                         multieneaRotate_180 = getXYSegunAncla(obj.PositionX, obj.PositionY, obj.Alignment, obj.WidthBitmapRecortado, obj.HeightBitmapRecortado, obj);
                                     }
                                     else
@@ -1294,7 +1297,7 @@ namespace BRIRITOR.Editor.Persistance
                                     double[] multilineaRotate_270 = new double[2];
                                     if (obj.imagenConObjetosFijos)
                                     {
-                                        Bitmap bmp = new Bitmap(Image.FromFile(((ImageAplink)obj).Path));
+                                        Image.FromFile(((ImageAplink)obj).Path).Dispose();
                                         multilineaRotate_270 = getXYSegunAncla(obj.PositionX, obj.PositionY, obj.Alignment, obj.WidthBitmapRecortado, obj.HeightBitmapRecortado, obj);
                                     }
                                     else
@@ -1312,7 +1315,7 @@ namespace BRIRITOR.Editor.Persistance
                                         }
                                         catch
                                         {
-                                            multilineaRotate_270[0] = obj.PositionX;
+                                            multilineaRotate_270[0] = MilimetersToPoints180(obj.PositionX - obj.recortarBitmapX);
                                             multilineaRotate_270[1] = -1;
                                         }
                                     }
@@ -1352,7 +1355,7 @@ namespace BRIRITOR.Editor.Persistance
                                     double[] xLeftTop = new double[2];
                                     if (obj.imagenConObjetosFijos)
                                     {
-                                        Bitmap bmp = new Bitmap(Image.FromFile(((ImageAplink)obj).Path));
+                                        Image.FromFile(((ImageAplink)obj).Path).Dispose();
                                         xLeftTop = getXYSegunAncla(obj.PositionX, obj.PositionY, obj.Alignment, obj.WidthBitmapRecortado, obj.HeightBitmapRecortado, obj);
                                     }
                                     else
@@ -1386,7 +1389,7 @@ namespace BRIRITOR.Editor.Persistance
                                     double[] xLeftBottom = new double[2];
                                     if (obj.imagenConObjetosFijos)
                                     {
-                                        Bitmap bmp = new Bitmap(Image.FromFile(((ImageAplink)obj).Path));
+                                        Image.FromFile(((ImageAplink)obj).Path).Dispose();
                                         xLeftBottom = getXYSegunAncla(obj.PositionX, obj.PositionY, obj.Alignment, obj.WidthBitmapRecortado, obj.HeightBitmapRecortado, obj);
                                     }
                                     else
@@ -1414,7 +1417,7 @@ namespace BRIRITOR.Editor.Persistance
                                     double[] xRightBottom = new double[2];
                                     if (obj.imagenConObjetosFijos)
                                     {
-                                        Bitmap bmp = new Bitmap(Image.FromFile(((ImageAplink)obj).Path));
+                                        Image.FromFile(((ImageAplink)obj).Path).Dispose();
                                         xRightBottom = getXYSegunAncla(obj.PositionX, obj.PositionY, obj.Alignment, obj.WidthBitmapRecortado, obj.HeightBitmapRecortado, obj);
                                     }
                                     else
@@ -1458,7 +1461,7 @@ namespace BRIRITOR.Editor.Persistance
                                     double[] xLeftTopRotate_270 = new double[2];
                                     if (obj.imagenConObjetosFijos)
                                     {
-                                        Bitmap bmp = new Bitmap(Image.FromFile(((ImageAplink)obj).Path));
+                                        Image.FromFile(((ImageAplink)obj).Path).Dispose();
                                         xLeftTopRotate_270 = getXYSegunAncla(obj.PositionX, obj.PositionY, obj.Alignment, obj.WidthBitmapRecortado, obj.HeightBitmapRecortado, obj);
                                     }
                                     else
@@ -1585,6 +1588,7 @@ namespace BRIRITOR.Editor.Persistance
                             int size = Convert.ToInt32((obj as TextObject).tamano);
                             str = "enviar como imagen fija es igual a false 16";
                             Font fuente = new Font(nombreFont, size, fontStyle);
+                            fuente.Dispose();
                             str = "enviar como imagen fija es igual a false 17";
                             // Font_file carries the file name GetFontFile returns for the font
                             // name chosen above.
@@ -1719,12 +1723,11 @@ namespace BRIRITOR.Editor.Persistance
                                                     str = "enviar como imagen fija es igual a false 48";
                                                     DateTime now = DateTime.Now;
                                                     str = "enviar como imagen fija es igual a false 49";
-                                                    // The temporary name uses the 12-hour clock and no
-                                                    // date, so the same name comes back every twelve
-                                                    // hours, and two objects saved within the same
+                                                    // The temporary name holds the date and the 24-hour
+                                                    // clock, but two objects saved within the same
                                                     // millisecond get the same name. The save below
                                                     // writes over any file that already has it.
-                                                    String nombreTemporal = now.ToString("hhmmssfff");
+                                                    String nombreTemporal = now.ToString("ddMMyyyyHHmmssfff");
                                                     str = "enviar como imagen fija es igual a false 50";
                                                     ((TextLiteralAplink)obj).enviarComoImagenFijaPath = "C:/BRIRITOR/IMAGES/" + nombreTemporal + ".bmp";
                                                 }
@@ -1837,13 +1840,15 @@ namespace BRIRITOR.Editor.Persistance
                             // on the object for later saves.
                             if (((TextLiteralAplink)obj).enviarComoImagenFijaPath == null)
                             {
-                                Graphics gCanvas = Graphics.FromImage(new Bitmap(100, 100));
+                                Bitmap bmpCanvas = new Bitmap(100, 100);
+                                Graphics gCanvas = Graphics.FromImage(bmpCanvas);
                                 Bitmap bmp = ctrl.devolverBitmapDelMultilinea((TextLiteralAplink)obj, gCanvas);
                                 DateTime now = DateTime.Now;
-                                // hh is the 12-hour clock, so a morning and an evening save at the
-                                // same time of day produce the same name.
-                                String nombreTemporal = now.ToString("ddMMyyyyhhmmssfff");
+                                String nombreTemporal = now.ToString("ddMMyyyyHHmmssfff");
                                 bmp.Save("C:/BRIRITOR/IMAGES/" + nombreTemporal + ".bmp");
+                                bmp.Dispose();
+                                gCanvas.Dispose();
+                                bmpCanvas.Dispose();
                                 ((TextLiteralAplink)obj).enviarComoImagenFijaPath = "C:/BRIRITOR/IMAGES/" + nombreTemporal + ".bmp";
                             }
 
@@ -2100,7 +2105,7 @@ namespace BRIRITOR.Editor.Persistance
                             string diccionarioMaster = string.Empty;
                             if (((BarcodeFormulaAplink)tempBarcodeObject).diccodigoMasterGS1 != null)
                             {
-                                foreach (KeyValuePair<string, string> pairDGS1 in ((BarcodeFormulaAplink)tempBarcodeObject).diccodigoMasterGS1)
+                                foreach (KeyValuePair<string, string> pairDGS1 in new List<KeyValuePair<string, string>>(((BarcodeFormulaAplink)tempBarcodeObject).diccodigoMasterGS1))
                                 {
                                     if (pairDGS1.Value == null || pairDGS1.Value == string.Empty)
                                     {
@@ -2134,11 +2139,11 @@ namespace BRIRITOR.Editor.Persistance
                                     // dictionary writes an empty node.
                                     if (diccionarioMaster == string.Empty)
                                     {
-                                        diccionarioMaster = String.Format("{0}·{1}", pairDGS1.Key, pairDGS1.Value);
+                                        diccionarioMaster = String.Format("{0}·{1}", pairDGS1.Key, ((BarcodeFormulaAplink)tempBarcodeObject).diccodigoMasterGS1[pairDGS1.Key]);
                                     }
                                     else
                                     {
-                                        diccionarioMaster = diccionarioMaster + "·" + String.Format("{0}·{1}", pairDGS1.Key, pairDGS1.Value);
+                                        diccionarioMaster = diccionarioMaster + "·" + String.Format("{0}·{1}", pairDGS1.Key, ((BarcodeFormulaAplink)tempBarcodeObject).diccodigoMasterGS1[pairDGS1.Key]);
                                     }
                                 }
                             }
@@ -2174,7 +2179,7 @@ namespace BRIRITOR.Editor.Persistance
                                 string diccionarioMaster = string.Empty;
                                 if (((BarcodeFormulaAplink)tempBarcodeObject).diccodigoMasterGS1 != null)
                                 {
-                                    foreach (KeyValuePair<string, string> pairDGS1 in ((BarcodeFormulaAplink)tempBarcodeObject).diccodigoMasterGS1)
+                                    foreach (KeyValuePair<string, string> pairDGS1 in new List<KeyValuePair<string, string>>(((BarcodeFormulaAplink)tempBarcodeObject).diccodigoMasterGS1))
                                     {
                                         if (pairDGS1.Value == null || pairDGS1.Value == string.Empty)
                                         {
@@ -2240,7 +2245,7 @@ namespace BRIRITOR.Editor.Persistance
                                 string diccionarioMaster = string.Empty;
                                 if (((BarcodeFormulaAplink)tempBarcodeObject).diccodigoMasterGS1 != null)
                                 {
-                                    foreach (KeyValuePair<string, string> pairDGS1 in ((BarcodeFormulaAplink)tempBarcodeObject).diccodigoMasterGS1)
+                                    foreach (KeyValuePair<string, string> pairDGS1 in new List<KeyValuePair<string, string>>(((BarcodeFormulaAplink)tempBarcodeObject).diccodigoMasterGS1))
                                     {
                                         if (pairDGS1.Value == null || pairDGS1.Value == string.Empty)
                                         {
@@ -2417,6 +2422,8 @@ namespace BRIRITOR.Editor.Persistance
                                     bmpFloydSteinberg.SetResolution(96f, 96f);
                                     bmpFloydSteinberg.Save(pathFileImagenTemporalParaLaHR, ImageFormat.Bmp);
 
+                                    imgHR.Dispose();
+                                    bmpFloydSteinberg.Dispose();
                                     ((ImageObject)obj).Path = pathFileImagenTemporalParaLaHR;
                                     campo.AppendChild(crearNodo(doc, NombreGrafico, ((ImageObject)obj).Path));
                                     campo.AppendChild(crearNodo(doc, Texto, ((ImageObject)obj).Path));
@@ -2480,6 +2487,8 @@ namespace BRIRITOR.Editor.Persistance
                                     bmpFloydSteinberg.SetResolution(96f, 96f);
                                     bmpFloydSteinberg.Save(pathFileImagenTemporalParaLaHR, ImageFormat.Bmp);
 
+                                    imgHR.Dispose();
+                                    bmpFloydSteinberg.Dispose();
                                     ((TextRichObject)obj).Path = pathFileImagenTemporalParaLaHR;
                                     campo.AppendChild(crearNodo(doc, NombreGrafico, ((TextRichObject)obj).Path));
                                     campo.AppendChild(crearNodo(doc, Texto, ((TextRichObject)obj).Path));
@@ -2859,9 +2868,7 @@ namespace BRIRITOR.Editor.Persistance
                                                                 }
                                                                 else
                                                                 {
-                                                                    bool aa = false;
-                                                                    contieneIA128N = aa;
-                                                                    if (aa)
+                                                                    if (contieneIA128N == false)
                                                                     {
                                                                         diccionarioMaster = diccionarioMaster + "&" + pairDGS1.Key + "& Right(\"" + blancos + "\" & " + contenidoFormulaGS1 + " & Modulo10(" + contenidoFormulaGS1 + ")," + tamañoIA + " ) &";
                                                                         dicCheckDigits128 = dicCheckDigits128 + pairDGS1.Key + "-true";
@@ -2972,7 +2979,7 @@ namespace BRIRITOR.Editor.Persistance
                                                     }
                                                 }
                                             }
-                                            else if (!((BarcodeFormulaAplink)obj).diccheckDigitsEnIA.ContainsKey(pairDGS1.Key))
+                                            else if (((BarcodeFormulaAplink)obj).diccheckDigitsEnIA == null || !((BarcodeFormulaAplink)obj).diccheckDigitsEnIA.ContainsKey(pairDGS1.Key))
                                             {
                                                 // Not found and not flagged: key and value are
                                                 // joined literally with &.
@@ -3220,8 +3227,7 @@ namespace BRIRITOR.Editor.Persistance
                     if (!esPictograma)
                         root.AppendChild(campo);
                     count++;
-                    // ultimoCampo keeps the count after the latest object, used as Numero for
-                    // every pictogram.
+                    // ultimoCampo keeps the count after the latest object.
                     ultimoCampo = count;
 
 
@@ -3235,10 +3241,10 @@ namespace BRIRITOR.Editor.Persistance
                     {
                         XmlNode campo = doc.CreateElement("NUMERO_CAMPO");
                         XmlAttribute numero = doc.CreateAttribute("Numero");
-                        // Every pictogram gets the same Numero, ultimoCampo, which is the count
-                        // reached after the last object of the main loop. count is still increased
-                        // for each pictogram but is not read again.
-                        numero.Value = ultimoCampo.ToString();
+                        // Each pictogram takes count as its Numero, starting from the count
+                        // reached after the last object of the main loop and rising by one for
+                        // each pictogram.
+                        numero.Value = count.ToString();
                         campo.Attributes.Append(numero);
 
                         if (obj is ImageObject)
@@ -3303,6 +3309,7 @@ namespace BRIRITOR.Editor.Persistance
                 Log.Error(System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + System.Reflection.MethodBase.GetCurrentMethod().Name + "\n" +
                           System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + System.Reflection.MethodBase.GetCurrentMethod().Name + "\n" + ex.ToString());
                 Log.Error("INI " + MethodBase.GetCurrentMethod().ToString() + " [ERROR] " + str);
+                RetocarTextosCodabar(objectList);
                 return false;
             }
         }
