@@ -177,7 +177,7 @@ namespace BRIRITOR.Editor.Persistance
 								}
 								else
 								{
-									canvasHeight = 170;
+									canvasHeight = 17;
 								}
 								break;
 							case 2:
@@ -380,8 +380,8 @@ namespace BRIRITOR.Editor.Persistance
                     {
                         // FirstChild.Value is null when the element holds no text node directly,
                         // and that case falls back to the layout sizes.
-                        string sAltura = altura.FirstChild.Value;
-                        string sLongitud = longitud.FirstChild.Value;
+                        string sAltura = altura.FirstChild != null ? altura.FirstChild.Value : null;
+                        string sLongitud = longitud.FirstChild != null ? longitud.FirstChild.Value : null;
                         if (sAltura != null && sLongitud != null)
                         {
                             canvasHeight = Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(sAltura));
