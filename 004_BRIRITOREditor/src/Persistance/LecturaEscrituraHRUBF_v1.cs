@@ -265,15 +265,15 @@ namespace BRIRITOR.Editor.Persistance
 
         /// <summary>
         /// Stores ctrl first, because the configuration step reads this.ctrl. It then builds cfg
-        /// and saves the label. The boolean from the configuration step is not used, so the return
-        /// value reflects only SaveLabel_ver, and cfg keeps its incoming value if the configuration
-        /// build fails.
+        /// and saves the label. If the configuration build fails, cfg keeps its incoming value, the
+        /// label is not saved and false is returned.
         /// </summary>
         public bool SaveObjectHR(List<BaseObject> objectList, double formatWidth, double formatHeight, int version,
             Printer maquina, ctrlPrincipal ctrl, bool guardarConfiguracionFormato, ref string retorno, ref string cfg)
         {
             this.ctrl = ctrl;
-            SaveUbcObjectHR_ver(maquina, formatWidth, formatHeight, ref cfg);
+            if (!SaveUbcObjectHR_ver(maquina, formatWidth, formatHeight, ref cfg))
+                return false;
             return SaveLabel_ver(objectList, formatWidth, formatHeight, ctrl, ref retorno, "");
         }
 
