@@ -104,6 +104,7 @@ namespace BRIRITOR.Editor.Persistance
             catch (Exception ex)
             {
                 Log.Error(MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name + "\n" + ex.ToString());
+                throw;
             }
             finally
             {
