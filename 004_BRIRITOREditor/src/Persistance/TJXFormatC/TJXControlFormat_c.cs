@@ -253,6 +253,7 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC
             {
                 Log.Error(MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name + "\n" + ex.ToString());
                 Console.WriteLine("Error: {0}", ex.ToString());
+                levelSocket.Close();
                 return null;
             }
         }
@@ -337,6 +338,8 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC
             {//Me desconecto una vez que recibo la respuesta
                 if (clientSocket != null && clientSocket.IsBound)
                     clientSocket.Disconnect(false);
+                if (clientSocket != null)
+                    clientSocket.Close();
             }
         }
 
