@@ -9,7 +9,8 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
         {
             if (version != null && version != string.Empty)
             {
-                double aux = Convert.ToDouble(CambiarElSeparadorDeDecimalesPorElCulture(version));
+                double aux;
+                double.TryParse(CambiarElSeparadorDeDecimalesPorElCulture(version), out aux);
                 // The switch compares the original text, not the converted number. Only "2.5" to
                 // "2.9" give FormatCV2_9EInferiores, and anything else, including "2,5", gives
                 // FormatCV3_0.
