@@ -5,7 +5,7 @@
  * calls the section writers in a fixed order, and all of them append through GuardarEnArchivo.
  * Objects that never change are drawn once into image 0. Counters, dates and variable barcodes are
  * redrawn into image 1 and moved into one of two alternating print buffers. Because the class is a
- * singleton, fields such as g, file, guardando and LineaEscrita carry over from one generation to
+ * singleton, fields such as g, file and guardando carry over from one generation to
  * the next.
  */
 using System;
@@ -112,7 +112,7 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
         private string file = string.Empty;
 
         /// <summary>
-        /// Every non-comment line this instance has written, in order. DesinstalarFuentes searches
+        /// Every non-comment line written during the current generation, in order. DesinstalarFuentes searches
         /// it so the same uninstall call is not emitted twice.
         /// </summary>
         private List<string> LineaEscrita = new List<string>();
@@ -245,6 +245,7 @@ int done;
             if(File.Exists(devolverRutaFichero())){
                 File.Delete(rutaficher);
             }
+            this.LineaEscrita.Clear();
             // Stored after normalisation, because the writers read the field and not the
             // parameter.
             this.directorio = directorio;
@@ -518,8 +519,8 @@ int done;
         }//end function
 
         /// <summary>
-        /// Emits uninstall calls for the fonts of counters, dates and variables, always by
-        /// generated key even when a sent name was used to install. Both loop variants call it just
+        /// Emits uninstall calls for the fonts of counters, dates and variables, by sent name when
+        /// one was used to install and by generated key otherwise. Both loop variants call it just
         /// before main is closed.
         /// </summary>
         private void DesinstalarFuentes()
@@ -534,7 +535,10 @@ int done;
                     TextObject textObject = (TextObject)var[i];
                     string fuenteName = textObject.fuente.Replace(" ", "");
                     fuenteName = fuenteName + "_" + printer.PMAQUINA.RESOLUCION_HORIZONTAL + "_" + printer.PMAQUINA.RESOLUCION_VERTICAL + "_" + textObject.tamano;
-                    // The exact uninstall line is searched in everything this instance has
+                    if (textObject.nombreDeLaFuenteEnviadaAlTJX != null && textObject.nombreDeLaFuenteEnviadaAlTJX != String.Empty){
+                        fuenteName = textObject.nombreDeLaFuenteEnviadaAlTJX;
+                    }
+                    // The exact uninstall line is searched in everything this generation has
                     // written, so repeated keys produce a single call.
                     if (!LineaEscrita.Contains(@"tijvm_draw_uninstall_font(""" + fuenteName + @""");"))
                     {
@@ -593,7 +597,7 @@ int done;
 
             for (int i = 0; i< this.coleccion.Count;i++){
                 // Fixed text that was pre-rendered to an image file. Loading the Bitmap checks
-                // that the file is readable. Any failure is swallowed, so that object simply emits
+                // that the file is readable. Any failure is logged, and that object simply emits
                 // nothing.
                 if (this.coleccion[i] is TextLiteralAplink)
                 {
@@ -610,6 +614,7 @@ int done;
                         }else{
                             dirimagen = directorio + "/images/" + dirimagen;
                         }
+                        imagen.Dispose();
                         imagen = new Bitmap(literalimage.enviarComoImagenFijaPath);
                         double alto = Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(((double)imagen.Height / (Convert.ToDouble(180))).ToString()));
                         alto = alto * 2.54;
@@ -620,6 +625,7 @@ int done;
                             alto = alto * 20;
                         }
                         double ancho = Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(((double)imagen.Width / (Convert.ToDouble(180))).ToString()));
+                        imagen.Dispose();
                         ancho = ancho * 2.54;
                         if (dpis == 300)
                         {
@@ -633,10 +639,11 @@ int done;
                         // with the whole label width and height in pixels as the size arguments
                         // and 0 last.
                         GuardarEnArchivo(@"tijvm_draw_image_file(""" + dirimagen + @""","+ PasarDeMilimetrosAPixels(literalimage.PositionX,dpis) +"," + PasarDeMilimetrosAPixels(literalimage.PositionY, dpis) + "," + PasarDeMilimetrosAPixels(wmm, dpis) + "," + PasarDeMilimetrosAPixels(hmm, dpis) + ",0);");
-                    }catch{
+                    }catch (Exception _ex_2){
+                        Log.Error(System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + System.Reflection.MethodBase.GetCurrentMethod().Name + "\n" + _ex_2.ToString());
                     }
                 }
-                // Images follow the same pattern as pre-rendered texts, including the silent skip
+                // Images follow the same pattern as pre-rendered texts, including the logged skip
                 // when the file cannot be loaded.
                 if (this.coleccion[i] is ImageAplink){
                     try{
@@ -656,6 +663,7 @@ int done;
                             dirimagen = directorio + "/images/" + dirimagen;
                         }
 
+                        imaget.Dispose();
                         imaget = new Bitmap(imageaplink.Path);
                         double alto = Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(((double)imaget.Height / (Convert.ToDouble(180))).ToString()));
                         alto = alto * 2.54;
@@ -666,6 +674,7 @@ int done;
                             alto = alto * 20;
                         }
                         double ancho = Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(((double)imaget.Width / (Convert.ToDouble(180))).ToString()));
+                        imaget.Dispose();
                         ancho = ancho * 2.54;
                         if (dpis == 300){
                             ancho = ancho * 10;
@@ -675,7 +684,8 @@ int done;
                         int anchoenpixeles = PasarDeMilimetrosAPixels(ancho, Convert.ToInt32(printer.PMAQUINA.RESOLUCION_VERTICAL));
                         int altoenpixeles = PasarDeMilimetrosAPixels(alto, Convert.ToInt32(printer.PMAQUINA.RESOLUCION_VERTICAL));
                         GuardarEnArchivo(@"tijvm_draw_image_file(""" + dirimagen + @"""," + PasarDeMilimetrosAPixels(imageaplink.PositionX, dpis) + "," + PasarDeMilimetrosAPixels(imageaplink.PositionY, dpis) + "," + PasarDeMilimetrosAPixels(wmm, dpis) + "," + PasarDeMilimetrosAPixels(hmm, dpis) + ",0);");
-                    }catch{
+                    }catch (Exception _ex_3){
+                        Log.Error(System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + System.Reflection.MethodBase.GetCurrentMethod().Name + "\n" + _ex_3.ToString());
                     }
                 }
 
@@ -727,6 +737,7 @@ int done;
                         anchomm = anchomm * 10;
                         int anchoenpixeles = PasarDeMilimetrosAPixels(anchomm, Convert.ToInt32(printer.PMAQUINA.RESOLUCION_VERTICAL));
                         int altoenpixeles = PasarDeMilimetrosAPixels(altomm, Convert.ToInt32(printer.PMAQUINA.RESOLUCION_VERTICAL));
+                        td2.Dispose();
                         // Same placement as images: object position in pixels, with the full label
                         // size.
                         GuardarEnArchivo(@"tijvm_draw_image_file(""" + dirimagen + @"""," + PasarDeMilimetrosAPixels(barcodeaplink.PositionX, dpis) + "," + PasarDeMilimetrosAPixels(barcodeaplink.PositionY, dpis) + "," + PasarDeMilimetrosAPixels(wmm, dpis) + "," + PasarDeMilimetrosAPixels(hmm, dpis) + ",0);");
@@ -2127,12 +2138,18 @@ int done;
             // Before leaving, each counter steps back by one jump, wrapping to its end value when
             // at or below its start. With start 1, end 3 and jump 1, 2 becomes 1 and 1 becomes 3,
             // the exact reverse of the upward count. The stored value then matches the image last
-            // selected for printing. The emitted step always subtracts.
+            // selected for printing. Counters counting down add the jump instead, wrapping to
+            // their end value when at or above their start.
             for (int i = 0; i < this.coleccion.Count; i++){
                 if (this.coleccion[i] is TextCounterAplink){
                     TextCounterAplink objeto = (TextCounterAplink)this.coleccion[i];
-                    GuardarEnArchivo("if("+ objeto.NombreVariable +">"+ objeto.CounterStartValue+") {");
-                    GuardarEnArchivo( objeto.NombreVariable +"="+objeto.NombreVariable + " - "+ objeto.CounterJump +";");
+                    if (objeto.CounterDirection == 1){
+                        GuardarEnArchivo("if("+ objeto.NombreVariable +">"+ objeto.CounterStartValue+") {");
+                        GuardarEnArchivo( objeto.NombreVariable +"="+objeto.NombreVariable + " - "+ objeto.CounterJump +";");
+                    }else{
+                        GuardarEnArchivo("if("+ objeto.NombreVariable +"<"+ objeto.CounterStartValue+") {");
+                        GuardarEnArchivo( objeto.NombreVariable +"="+objeto.NombreVariable + " + "+ objeto.CounterJump +";");
+                    }
                     GuardarEnArchivo("}");
                     GuardarEnArchivo("else {");
                     GuardarEnArchivo( objeto.NombreVariable +"=" + objeto.CounterEndValue + ";");
@@ -2160,8 +2177,13 @@ int done;
                 if (this.coleccion[i] is TextCounterAplink)
                 {
                     TextCounterAplink objeto = (TextCounterAplink)this.coleccion[i];
-                    GuardarEnArchivo("if(" + objeto.NombreVariable + ">" + objeto.CounterStartValue + ") {");
-                    GuardarEnArchivo(objeto.NombreVariable + "=" + objeto.NombreVariable + " - " + objeto.CounterJump + ";");
+                    if (objeto.CounterDirection == 1){
+                        GuardarEnArchivo("if(" + objeto.NombreVariable + ">" + objeto.CounterStartValue + ") {");
+                        GuardarEnArchivo(objeto.NombreVariable + "=" + objeto.NombreVariable + " - " + objeto.CounterJump + ";");
+                    }else{
+                        GuardarEnArchivo("if(" + objeto.NombreVariable + "<" + objeto.CounterStartValue + ") {");
+                        GuardarEnArchivo(objeto.NombreVariable + "=" + objeto.NombreVariable + " + " + objeto.CounterJump + ";");
+                    }
                     GuardarEnArchivo("}");
                     GuardarEnArchivo("else {");
                     GuardarEnArchivo(objeto.NombreVariable + "=" + objeto.CounterEndValue + ";");
@@ -3557,7 +3579,7 @@ int done;
             for (int i = 0; i < Text2.Length; i++){
                 if(i == 0){
                     // A piece that is not an object name is a literal. Its quotes are removed and
-                    // it is copied into str, giving char str0[200]; str0 = "LOTA";
+                    // it is copied into str, giving char str0[200]; strcpy(str0,"LOTA");
                     // strcpy(str,str0);.
                     if (!ctrl.ExisteNombreDeObjeto(Text2[i])){
 
@@ -3567,7 +3589,7 @@ int done;
                         if(Text2[i].Contains(@"""")){
                             Text2[i] = Text2[i].Replace(@"""","");
                         }
-                        test = @"str"+ i + @" = """ + Text2[i].ToString()+@""";";
+                        test = @"strcpy(str"+ i + @",""" + Text2[i].ToString()+@""");";
 						Text.Add(test);
 						
 						test = @"strcpy(str,str" + i + @");";
@@ -3589,7 +3611,7 @@ int done;
                             test = @"char str" + i + @"[200];";
                             Text.Add(test);
                             // Variables are referenced by their C buffer name, without quotes.
-                            test = @"str"+i+@" = "+ Text2[i].ToString()+@";";
+                            test = @"strcpy(str"+i+@","+ Text2[i].ToString()+@");";
                             Text.Add(test);
 							test = @"strcpy(str,str"+i+@");";
 							Text.Add(test);
@@ -3633,10 +3655,10 @@ int done;
 
                             if (objeto.FormatoFecha.Contains("d") || objeto.FormatoFecha.Contains("M") || objeto.FormatoFecha.Contains("y")){
                                 string tempformatofecha = crearFormatoFechas(objeto.FormatoFecha.ToString());
-                                Text.Add(@"str" + i + @" = tijvm_datetime_str_get(""" + tempformatofecha.ToString() + @""", year, month, day, hour, minutes, seconds);");
+                                Text.Add(@"strcpy(str" + i + @", tijvm_datetime_str_get(""" + tempformatofecha.ToString() + @""", year, month, day, hour, minutes, seconds));");
                             }else{
                                 string tempformatofecha = crearFormatoFechas(objeto.FormatoFecha.ToString());
-                                Text.Add(@"str" + i + @" = tijvm_datetime_str_get(""" + tempformatofecha + @""", year, month, day, hour, minutes, seconds);");
+                                Text.Add(@"strcpy(str" + i + @", tijvm_datetime_str_get(""" + tempformatofecha + @""", year, month, day, hour, minutes, seconds));");
                             }
                             test = @"strcpy(str,str" + i + @");";
                             Text.Add(test);
@@ -3651,7 +3673,7 @@ int done;
                         if (Text2[i].Contains(@"""")){
                             Text2[i] = Text2[i].Replace(@"""", "");
                         }
-                        test = @"str" + i + @" = """ + Text2[i].ToString() + @""";";
+                        test = @"strcpy(str" + i + @",""" + Text2[i].ToString() + @""");";
                         Text.Add(test);
 						
                         test = @"strcat(str,str" + i + @");";
@@ -3673,7 +3695,7 @@ int done;
                                 Text2[i] = Text2[i].Replace(@"""", "");
                             }
                             Text.Add(test);
-                            test = @"str" + i + @" = " + Text2[i].ToString() + @";";
+                            test = @"strcpy(str" + i + @"," + Text2[i].ToString() + @");";
                             Text.Add(test);
                             test = @"strcat(str,str" + i + @");";
                             Text.Add(test);
@@ -3712,10 +3734,10 @@ int done;
                             Text.Add(test);
                             if (objeto.FormatoFecha.Contains("d") || objeto.FormatoFecha.Contains("M") || objeto.FormatoFecha.Contains("y")){
                                 string tempformatofecha = crearFormatoFechas(objeto.FormatoFecha.ToString());
-                                Text.Add(@"str" + i + @" = tijvm_datetime_str_get(""" + tempformatofecha.ToString() + @""", year, month, day, hour, minutes, seconds);");
+                                Text.Add(@"strcpy(str" + i + @", tijvm_datetime_str_get(""" + tempformatofecha.ToString() + @""", year, month, day, hour, minutes, seconds));");
                             }else{
                                 string tempformatofecha = crearFormatoFechas(objeto.FormatoFecha.ToString());
-                                Text.Add(@"str" + i + @" = tijvm_datetime_str_get(""" + tempformatofecha + @""", year, month, day, hour, minutes, seconds);");
+                                Text.Add(@"strcpy(str" + i + @", tijvm_datetime_str_get(""" + tempformatofecha + @""", year, month, day, hour, minutes, seconds));");
                             }
                             test = @"strcat(str,str" + i + @");";
                             Text.Add(test);
