@@ -248,6 +248,7 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
 
 
             tam = g.MeasureString(obj.text, fuentecalculos);
+            fuentecalculos.Dispose();
 
             // The pixel sizes are converted to millimetres at 180 dpi and rounded to whole
             // millimetres. Index 0 is the width and index 1 is the height.
@@ -298,9 +299,9 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
 
             for (int i = 0; i < CadenaDividida.Length; i++)
             {
-                // Every space is removed, including spaces inside quoted literals, so "Lot 5" is
-                // emitted as "Lot5".
-                nuevaDivision[i] = CadenaDividida[i].ToString().Replace(" ", "");
+                // Spaces around each piece are removed. Spaces inside quoted literals are kept, so
+                // "Lot 5" is emitted as "Lot 5".
+                nuevaDivision[i] = CadenaDividida[i].ToString().Trim();
             }
 
             #region declaración de variables de texto
@@ -404,12 +405,10 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                             }
 
 
-                            // Date parts write their preamble straight to format.c through
-                            // GuardarEnArchivo instead of adding it to arrayDeLineas. Those lines
-                            // therefore reach the file before anything later written from the
-                            // returned array. Every date part reads the clock again and overwrites
-                            // year, month and day.
-                            GuardarEnArchivo(("tijvm_datetime_get(&year, &month, &day, &hour, &minutes, &seconds);"));
+                            // Date parts add their preamble to arrayDeLineas just before their own
+                            // assignment, so each part uses the date computed for it. Every date
+                            // part reads the clock again and overwrites year, month and day.
+                            arrayDeLineas.Add(("tijvm_datetime_get(&year, &month, &day, &hour, &minutes, &seconds);"));
                             int cantidadSegunUnidad = ((TextDateTimeAplink)objV).offsetCaducidad;
                             String unidad = ((TextDateTimeAplink)objV).UnidadCaducidad;
                             // Unit "3" adds days, "4" adds months and "5" adds years to the
@@ -418,13 +417,13 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                             switch (unidad)
                             {
                                 case "3":
-                                    GuardarEnArchivo("tijvm_datetime_add_days(year,month,day," + cantidadSegunUnidad.ToString() + ",&year,&month,&day);");
+                                    arrayDeLineas.Add("tijvm_datetime_add_days(year,month,day," + cantidadSegunUnidad.ToString() + ",&year,&month,&day);");
                                     break;
                                 case "4":
-                                    GuardarEnArchivo("tijvm_datetime_add_months(year,month,day," + cantidadSegunUnidad.ToString() + ",&year,&month,&day);");
+                                    arrayDeLineas.Add("tijvm_datetime_add_months(year,month,day," + cantidadSegunUnidad.ToString() + ",&year,&month,&day);");
                                     break;
                                 case "5":
-                                    GuardarEnArchivo("tijvm_datetime_add_years(year,month,day," + cantidadSegunUnidad.ToString() + ",&year,&month,&day);");
+                                    arrayDeLineas.Add("tijvm_datetime_add_years(year,month,day," + cantidadSegunUnidad.ToString() + ",&year,&month,&day);");
                                     break;
                                 default:
                                     break;
@@ -433,12 +432,12 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                             if (((TextDateTimeAplink)objV).FormatoFecha.Contains("d") || ((TextDateTimeAplink)objV).FormatoFecha.Contains("M") || ((TextDateTimeAplink)objV).FormatoFecha.Contains("y"))
                             {
                                 String formatoIni = crearFormatoFechas(((TextDateTimeAplink)objV).FormatoFecha.ToString());
-                                GuardarEnArchivo("dateini = tijvm_datetime_str_get(\"" + formatoIni.ToString() + "\", year, month, day, hour, minutes, seconds);");
+                                arrayDeLineas.Add("dateini = tijvm_datetime_str_get(\"" + formatoIni.ToString() + "\", year, month, day, hour, minutes, seconds);");
                             }
                             else
                             {
                                 String formatoIni = crearFormatoFechas(((TextDateTimeAplink)objV).FormatoFecha.ToString());
-                                GuardarEnArchivo("dateini = tijvm_datetime_str_get(\"" + formatoIni + "\", year, month, day, hour, minutes, seconds);");
+                                arrayDeLineas.Add("dateini = tijvm_datetime_str_get(\"" + formatoIni + "\", year, month, day, hour, minutes, seconds);");
                             }
                             #endregion
 
@@ -542,20 +541,20 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                                 cambiar = true;
                                 GuardarEnArchivo("int year, month, day, hour, minutes, seconds;");
                             }
-                            GuardarEnArchivo(("tijvm_datetime_get(&year, &month, &day, &hour, &minutes, &seconds);"));
+                            arrayDeLineas.Add(("tijvm_datetime_get(&year, &month, &day, &hour, &minutes, &seconds);"));
 
                             int cantidadSegunUnidad = ((TextDateTimeAplink)objV).offsetCaducidad;
                             String unidad = ((TextDateTimeAplink)objV).UnidadCaducidad;
                             switch (unidad)
                             {
                                 case "3":
-                                    GuardarEnArchivo("tijvm_datetime_add_days(year,month,day," + cantidadSegunUnidad.ToString() + ",&year,&month,&day);");
+                                    arrayDeLineas.Add("tijvm_datetime_add_days(year,month,day," + cantidadSegunUnidad.ToString() + ",&year,&month,&day);");
                                     break;
                                 case "4":
-                                    GuardarEnArchivo("tijvm_datetime_add_months(year,month,day," + cantidadSegunUnidad.ToString() + ",&year,&month,&day);");
+                                    arrayDeLineas.Add("tijvm_datetime_add_months(year,month,day," + cantidadSegunUnidad.ToString() + ",&year,&month,&day);");
                                     break;
                                 case "5":
-                                    GuardarEnArchivo("tijvm_datetime_add_years(year,month,day," + cantidadSegunUnidad.ToString() + ",&year,&month,&day);");
+                                    arrayDeLineas.Add("tijvm_datetime_add_years(year,month,day," + cantidadSegunUnidad.ToString() + ",&year,&month,&day);");
                                     break;
                                 default:
                                     break;
@@ -564,12 +563,12 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                             if (((TextDateTimeAplink)objV).FormatoFecha.Contains("d") || ((TextDateTimeAplink)objV).FormatoFecha.Contains("M") || ((TextDateTimeAplink)objV).FormatoFecha.Contains("y"))
                             {
                                 String formatoIni = crearFormatoFechas(((TextDateTimeAplink)objV).FormatoFecha.ToString());
-                                GuardarEnArchivo("dateini = tijvm_datetime_str_get(\"" + formatoIni.ToString() + "\", year, month, day, hour, minutes, seconds);");
+                                arrayDeLineas.Add("dateini = tijvm_datetime_str_get(\"" + formatoIni.ToString() + "\", year, month, day, hour, minutes, seconds);");
                             }
                             else
                             {
                                 String formatoIni = crearFormatoFechas(((TextDateTimeAplink)objV).FormatoFecha.ToString());
-                                GuardarEnArchivo("dateini = tijvm_datetime_str_get(\"" + formatoIni + "\", year, month, day, hour, minutes, seconds);");
+                                arrayDeLineas.Add("dateini = tijvm_datetime_str_get(\"" + formatoIni + "\", year, month, day, hour, minutes, seconds);");
                             }
                             #endregion
 
