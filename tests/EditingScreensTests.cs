@@ -144,6 +144,27 @@ namespace BRIRITOR.Tests
             }
         }
 
+        /// <summary>
+        /// The image page enables only the panel of the unit chosen: switched to inches and back,
+        /// the millimetre size boxes look enabled again.
+        /// </summary>
+        [Fact]
+        public void Image_page_switched_to_inches_and_back_shows_the_millimetre_boxes_enabled()
+        {
+            using (ProgramFolder carpeta = new ProgramFolder())
+            using (Form form = new Form())
+            {
+                string ruta = Path.Combine(carpeta.Root, "logo.png");
+                using (Bitmap b = new Bitmap(40, 20)) b.Save(ruta, System.Drawing.Imaging.ImageFormat.Png);
+                form.Controls.Add(new BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.FormsProperties.frmControlesInformacion.pnlInfoImageConsulta(new ImageAplink { Name = "Logo", Path = ruta }, Controlador()));
+                form.Show();
+                ComboBox unidad = Buscar<ComboBox>(form, "cmbTipoMedida");
+                unidad.SelectedIndex = 1;
+                unidad.SelectedIndex = 0;
+                Assert.Equal(Color.White, Buscar<TextBox>(form, "txtWidth").BackColor);
+            }
+        }
+
         [Fact]
         public void Barcode_panel_changes_symbology_and_code_and_the_barcode_is_drawn()
         {
