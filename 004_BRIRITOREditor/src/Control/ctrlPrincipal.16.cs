@@ -335,7 +335,7 @@ namespace BRIRITOR.Editor.Control
                 }
                 String LocalLowBRIRITOR = LocalLow + "\\" + AppName.ToString();
 
-                if (Directory.Exists(Path.Combine(LocalLowBRIRITOR, "APLINKUPGRADE")) && System.IO.File.Exists(Path.Combine(Path.Combine(LocalLowBRIRITOR, "APLINKUPGRADE"), "aplinkupgrade.afp")))
+                if (e.Error == null && Directory.Exists(Path.Combine(LocalLowBRIRITOR, "APLINKUPGRADE")) && System.IO.File.Exists(Path.Combine(Path.Combine(LocalLowBRIRITOR, "APLINKUPGRADE"), "aplinkupgrade.afp")))
                 {
                     int timeout = 500;
                     IPAddress address = IPAddress.Parse(machine.PRINTER_IP);
