@@ -632,7 +632,7 @@ namespace BRIRITOR.Editor.Control
                 {
                     break;
                 }
-                for (int j = bmp.Height - 1; j > 0; j--)
+                for (int j = bmp.Height - 1; j >= 0; j--)
                 {
                     Color c = bmp.GetPixel(i, j);
                     if (c.A != 0)
@@ -714,7 +714,7 @@ namespace BRIRITOR.Editor.Control
                 {
                     break;
                 }
-                for (int j = bmp.Height - 1; j > 0; j--)
+                for (int j = bmp.Height - 1; j >= 0; j--)
                 {
                     Color c = bmp.GetPixel(i, j);
                     if (c.A != 0)
@@ -772,7 +772,7 @@ namespace BRIRITOR.Editor.Control
                 {
                     break;
                 }
-                for (int j = bmp.Height - 1; j > 0; j--)
+                for (int j = bmp.Height - 1; j >= 0; j--)
                 {
                     Color c = bmp.GetPixel(i, j);
                     if (c.A != 0)
