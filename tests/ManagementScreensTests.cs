@@ -342,6 +342,36 @@ namespace BRIRITOR.Tests
         }
 
         /// <summary>
+        /// Printer upgrades (frmDownloadsPrinterUpgrades) for an MRX whose upgrade file does not
+        /// download: the empty file the download leaves is not sent to the printer's FTP, and the
+        /// list of printers to upgrade is emptied.
+        /// </summary>
+        [Fact]
+        public void MrxUpgrade_NotDownloaded_SendsNothingToThePrinter()
+        {
+            using (var carpeta = new ProgramFolder())
+            {
+                string dir = Path.Combine(carpeta.Root, "printer");
+                Directory.CreateDirectory(dir);
+                string stubs = Path.Combine(ProgramFolder.RepoRoot, "stubs");
+                using (new StandIn(21, "/usr/bin/python3", "\"" + Path.Combine(stubs, "ftp-standin.py") + "\" --host 127.0.0.1 --port 21 --root \"" + dir + "\" --users \"" + Path.Combine(stubs, "data", "ftp-users.txt") + "\""))
+                {
+                    var ctrl = Controlador();
+                    var cerrado = new TcpListener(IPAddress.Loopback, 0);
+                    cerrado.Start();
+                    int puerto = ((IPEndPoint)cerrado.LocalEndpoint).Port;
+                    cerrado.Stop();
+                    var pendientes = ctrl.UpdateActualPrinterMRX;
+                    pendientes.Add("127.0.0.1");
+                    ctrl.EnviarActualizacionAImpresoraMRX("http://127.0.0.1:" + puerto + "/", "aplinkupgrade.afp", "3.1.0", "12");
+                    for (DateTime fin = DateTime.Now.AddSeconds(20); DateTime.Now < fin && ctrl.UpdateActualPrinterMRX == pendientes; Thread.Sleep(50)) Application.DoEvents();
+                    Assert.Empty(ctrl.UpdateActualPrinterMRX);
+                    Assert.False(File.Exists(Path.Combine(dir, "aplinkupgrade.afp")));
+                }
+            }
+        }
+
+        /// <summary>
         /// File > Export > BMP on an HR printer, the advanced answer (FormMain.21): the consumption
         /// screen lists the HR PC install's waveforms (laid out as start.sh lays them out from
         /// stubs/data) and computes a row's ink through the render (127.0.0.1:9901, fixed in the code).
