@@ -217,6 +217,30 @@ namespace BRIRITOR.Tests
         }
 
         /// <summary>
+        /// The format.ini of a saved label (the basic settings' import, CrearFicheroformatIniBasic)
+        /// takes the horizontal reversal from the label's settings and leaves the printer's
+        /// horizontal resolution as it was.
+        /// </summary>
+        [Fact]
+        public void FormatIniOfASavedLabel_TakesItsHorizontalReversal_AndKeepsTheResolution()
+        {
+            ConImpresoraTJX((carpeta, dirImpresora, p, ctrl) =>
+            {
+                var objetos = new List<BaseObject> { new TextLiteralAplink { Name = "Lote", text = "LOTE 42", fuente = "DejaVu Sans", tamano = 12, PositionX = 2, PositionY = 2, Printable = "Yes", Color = Color.Black } };
+                using (var lienzo = new Bitmap(10, 10))
+                using (Graphics g = Graphics.FromImage(lienzo))
+                    ctrl.addListObjectLista(objetos, g);
+                p.tijPrint.horizres = 600;
+                p.tijPrint.rev_hor = 1;
+                Assert.True(ctrl.GuardarUbf("REVH.ubf", 300, 12.7, "TJX", true, p, true, false));
+                p.tijPrint.rev_hor = 0;
+                string ini = ctrl.CrearFicheroformatIniBasic("C:/BRIRITOR/FORMAT/REVH.ubf", objetos, p);
+                Assert.Contains("rev_horiz=1", File.ReadAllLines(ini));
+                Assert.Equal(600, p.tijPrint.horizres);
+            });
+        }
+
+        /// <summary>
         /// Runs a test with the TJX printer stand-in on port 9900 (its folder passed on), a TJX
         /// printer and a controller for it; XDG_DATA_HOME points into the program folder meanwhile.
         /// </summary>
