@@ -189,11 +189,13 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                 + "\\Fonts");
                 String[] aKeys = new String[0];
                 String[] aKeys2 = new String[0];
-                // Both keys must open. If either is missing, both name lists stay empty and no
-                // files are returned, not even the machine-wide ones.
-                if (rk != null && rkUser != null)
+                // A key that does not open leaves its own list empty; the other is still read.
+                if (rk != null)
                 {
                     aKeys = rk.GetValueNames();
+                }
+                if (rkUser != null)
+                {
                     aKeys2 = rkUser.GetValueNames();
                 }
 
