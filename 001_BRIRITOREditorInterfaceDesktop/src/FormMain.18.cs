@@ -668,13 +668,10 @@ namespace BRIRITOR.Editor.Interface.Desktop {
                 string[] nLli = new string[0];
                 string[] nfi = new string[0];
 
-                // Installed font names are read only when both the machine and the user registry
-                // keys can be opened. Otherwise both lists stay empty and only the check through
-                // ctrl is used.
-                if ((fKey1 != null) && (fKey != null)) {
-                    nLli = fKey1.GetValueNames();
-                    nfi = fKey.GetValueNames();
-                }
+                // Each registry key's font names are read when it opens; a key that does not open
+                // leaves its list empty, and the check through ctrl below still follows.
+                if (fKey1 != null) nLli = fKey1.GetValueNames();
+                if (fKey != null) nfi = fKey.GetValueNames();
                 if (fKey1 != null) fKey1.Close();
                 if (fKey != null) fKey.Close();
 
