@@ -962,7 +962,7 @@ namespace BRIRITOR.Editor.Core.Persistance.InterpretarZPL
             obj.FieldType = LabelObject.FieldTypes.Formula;
             obj.FieldClass = LabelObject.FieldClasses.Barcode;
             String[] valores = atributo.Replace("^B7", "").Split(new char[] { ',' });
-            for (int i = 0; i < valores.Length; i++)
+            for (int i = 1; i < valores.Length && i < 2; i++)
                 try
                 {
                     valores[i] = Convert.ToDouble((Convert.ToDouble(valores[i]) * 180 / this.dpi)).ToString();
@@ -3586,9 +3586,9 @@ namespace BRIRITOR.Editor.Core.Persistance.InterpretarZPL
                                 break;
                     case 'j' :  lector += "jj";
                                 break;
-                    case 'I' :  lector += "h";
+                    case 'I' :  lector += "hhhh";
                                 break;
-                    case 'M' :  lector += "mm";
+                    case 'M' :  lector += "nn";
                                 break;
                     case 'H' :  lector += "h";
                                 break;
