@@ -2385,6 +2385,7 @@ namespace BRIRITOR.Editor.Core.Persistance.InterpretarZPL
                 {
                 }
                 yaCoincide = true;
+                this.clockSeparator = null;
             }
 
 
