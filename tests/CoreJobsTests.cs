@@ -271,6 +271,26 @@ namespace BRIRITOR.Tests
         }
 
         [Fact]
+        public void ZplLabel_WithAClockField_KeepsItsOtherFields()
+        {
+            using (new ProgramFolder())
+            {
+                var ctrl = Controlador(Impresora(ctrlPrincipal.MachineTypes.Aplink, "APLINK", "BICOLOR MRX 72"));
+                // A ZPL file on one line: the header's ^MMT shares the first field.
+                string zpl = "^XA^MMT^FO50,60^A0N,30,30^FDHELLO^FS^FO50,120^A0N,30,30^FC%^FD%I:%M^FS^FO50,180^A0N,30,30^FDWORLD^FS^XZ";
+
+                var lectura = new LecturaFicheroZPL2(203, zpl, ctrl);
+                List<BaseObject> objetos = lectura.lstBaseObject[0].getBaseObject(lectura.lstBaseObject, 203);
+
+                Assert.Equal(new[] { "HELLO", "WORLD" }, objetos.OfType<TextVariableAplink>().Select(t => t.text));
+                var hora = objetos.OfType<TextDateTimeAplink>().Single();
+                // 12-hour hours and minutes, in the editor's date codes, and the time as its text.
+                Assert.Equal("hhhh:nn", hora.FormatoFecha);
+                Assert.Matches(@"^\d\d:\d\d$", hora.text);
+            }
+        }
+
+        [Fact]
         public void TjxFormatC_IsWrittenForASmallLabel()
         {
             using (var carpeta = new ProgramFolder())
