@@ -89,6 +89,33 @@ namespace BRIRITOR.Tests
         }
 
         /// <summary>
+        /// The render's picture, its bytes 7B/7C/7D sent as 7C 5B/5C/5D, is read as drawn: here a
+        /// 7C followed by 5D, and the bytes A7 C5 B0 that hold "7c5b" across a byte boundary.
+        /// </summary>
+        [Fact]
+        public void RenderPicture_WithEscapedBytes_IsReadAsDrawn()
+        {
+            using (new ProgramFolder())
+            using (var dibujo = new Bitmap(2, 1, System.Drawing.Imaging.PixelFormat.Format24bppRgb))
+            using (var bmp = new MemoryStream())
+            {
+                // Stored blue, green, red: 7C 5D A7, then C5 B0 00.
+                dibujo.SetPixel(0, 0, Color.FromArgb(0xA7, 0x5D, 0x7C));
+                dibujo.SetPixel(1, 0, Color.FromArgb(0x00, 0xB0, 0xC5));
+                dibujo.Save(bmp, System.Drawing.Imaging.ImageFormat.Bmp);
+                var respuesta = new List<byte> { 0x7B, (byte)'I', 0, 0, 0, 0, 0 };
+                foreach (byte b in bmp.ToArray())
+                    respuesta.AddRange(b >= 0x7B && b <= 0x7D ? new byte[] { 0x7C, (byte)(b - 0x20) } : new[] { b });
+                respuesta.AddRange(new byte[] { 0, 0x7D });
+
+                var leido = (Bitmap)new ctrlPrincipal(ctrlPrincipal.MachineTypes.HR, ProgramFolder.AppName).byteArrayToImage(respuesta.ToArray());
+
+                Assert.Equal(dibujo.GetPixel(0, 0).ToArgb(), leido.GetPixel(0, 0).ToArgb());
+                Assert.Equal(dibujo.GetPixel(1, 0).ToArgb(), leido.GetPixel(1, 0).ToArgb());
+            }
+        }
+
+        /// <summary>
         /// A circle printed to the HR printer reaches it: the label this program saves is converted
         /// by 010 as a label of this program, whose objects include circles (class 06).
         /// </summary>
