@@ -420,7 +420,7 @@ namespace BRIRITOR.Editor.Control
             string directorio = Path.GetDirectoryName(ruta);
             string name = Path.GetFileName(ruta);
             string carpeta = directorio.Replace("FORMAT", "CONFIGURATION");
-            name = name.Replace(".ubf", ".ubc");
+            name = Path.ChangeExtension(name, ".ubc");
             return Path.Combine(carpeta, name);
         }
         #endregion
