@@ -236,9 +236,8 @@ namespace BRIRITOR.Editor.Persistance
             }
             else
             {
-                // The replace is case-sensitive: "etiqueta.ubf" becomes "etiqueta.ubc", while
-                // "etiqueta.UBF" keeps its name.
-                archivo = archivo.Replace(".ubf", ".ubc");
+                // Whatever extension the name has is replaced by ".ubc".
+                archivo = Path.ChangeExtension(archivo, ".ubc");
             }
 
             // Only the file name is kept. The .ubc always goes to the fixed configuration folder,
