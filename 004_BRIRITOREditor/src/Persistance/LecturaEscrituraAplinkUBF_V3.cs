@@ -483,12 +483,12 @@ namespace BRIRITOR.Editor.Persistance
                 XmlFile myXMLfile = new XmlFile(fileName);
                 XmlDocument xmlDoc = myXMLfile.LoadDocument();
 
-                // Parsed with int.Parse, so only whole numbers succeed. A value with a decimal
-                // part throws, and -1 is returned.
+                // Parsed as a double, so a width with a fractional part is accepted, as it is
+                // for the height.
                 System.Xml.XmlNode nodoAnchura = xmlDoc.SelectSingleNode("/CONFIGURACION/MODELO/LONGITUD");
                 if (nodoAnchura != null && nodoAnchura.InnerText != String.Empty)
                 {
-                    return int.Parse(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(nodoAnchura.InnerXml));
+                    return double.Parse(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(nodoAnchura.InnerXml));
                 }
                 else
                 {
