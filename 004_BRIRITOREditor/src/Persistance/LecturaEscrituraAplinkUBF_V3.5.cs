@@ -304,7 +304,6 @@ namespace BRIRITOR.Editor.Persistance
                     }
                     else if (obj is ImageObject)
                     {
-                        node.AppendChild(this.crearNodo(doc, "CLASE_CAMPO", "03"));
                         node.AppendChild(this.crearNodo(doc, NombreGrafico, ((ImageObject)obj).Path));
                     }
                     else if (obj is LineAplink)
@@ -809,7 +808,7 @@ namespace BRIRITOR.Editor.Persistance
                     {
                         if (!System.IO.File.Exists(rutaClonadd))
                         {
-                            System.IO.File.Copy(item.RutaPictograma, rutaClonadd);
+                            System.IO.File.Copy(d.RutaPictograma, rutaClonadd);
                             d.RutaPictograma = rutaClonadd;
                         }
                     }
