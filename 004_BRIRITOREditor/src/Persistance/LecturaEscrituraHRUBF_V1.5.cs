@@ -876,7 +876,7 @@ namespace BRIRITOR.Editor.Persistance
                     {
                         if (!File.Exists(rut))
                         {
-                            File.Copy(item.RutaPictograma, rut);
+                            File.Copy(itemClonado.RutaPictograma, rut);
                             itemClonado.RutaPictograma = rut;
                         }
 
