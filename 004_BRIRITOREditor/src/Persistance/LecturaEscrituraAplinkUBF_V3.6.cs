@@ -1048,7 +1048,7 @@ namespace BRIRITOR.Editor.Persistance
                 return 0;
             }
 
-            double num = Convert.ToDouble(valor);
+            double num = Convert.ToDouble(valor.Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture);
             if (valor.Contains('.') || valor.Contains(','))
             {
                 valorDevuelto = Math.Round(num * width * -1);
