@@ -48,7 +48,7 @@ namespace BRIRITOR.Editor.Persistance
             if (String.IsNullOrEmpty(valor))
                 return 0;
 
-			double bWA = Convert.ToDouble(valor);
+			double bWA = Convert.ToDouble(valor.Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture);
 			//Cálculo de barWidth
             if (valor.Contains('.') || valor.Contains(',')) //si tiene coma (porque es porcentaje)
             {
