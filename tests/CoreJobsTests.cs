@@ -180,6 +180,23 @@ namespace BRIRITOR.Tests
             }
         }
 
+        /// <summary>The width that opening a label (FormMain.Abrir) and the open dialog read from its .ubc, for the V2 (TJX) and V3 readers.</summary>
+        [Theory]
+        [InlineData("TJX")]
+        [InlineData("BICOLOR MRX 72")]
+        public void Label_SavedWithAFractionalWidth_ReportsThatWidth(string modelo)
+        {
+            using (new ProgramFolder())
+            {
+                var p = modelo == "TJX" ? Impresora(ctrlPrincipal.MachineTypes.TJX, "TJX", modelo) : Impresora(ctrlPrincipal.MachineTypes.Aplink, "APLINK", modelo);
+                p.PMAQUINA.WIDTH = "100.5"; // a TJX label takes the printer's width
+                var ctrl = Controlador(p);
+                Assert.True(ctrl.GuardarUbf("ancho.ubf", 100.5, 12, p.PMAQUINA.TYPE, true, p, true, false));
+
+                Assert.Equal(100.5, ctrl.getTipoDeAnchuraDeUnFormato("C://BRIRITOR/FORMAT/ancho.ubf"));
+            }
+        }
+
         [Fact]
         public void Label_SavedForAPrinterWithFirmwareAbove218_KeepsItsTextSizes()
         {
