@@ -1215,9 +1215,7 @@ int done;
                         switch (symbology){
                             case "8": //Code39
                                 GuardarEnArchivo(@"{");
-                                // Builds str from the formula pieces. Date pieces are written
-                                // straight to the file by calcularTextoDeUnbarcode, so they land
-                                // inside this block ahead of the returned lines.
+                                // Builds str from the formula pieces, inside this block.
                                 string[] texto_code39 = calcularTextoDeUnbarcode(barcodeaplink);
                                 if (texto_code39 != null){
                                     for (int u = 0; u < texto_code39.Length; u++){
@@ -3554,8 +3552,7 @@ int done;
         /// <summary>
         /// Returns the C lines that build a barcode's text in str from its FormulaName. The
         /// '&amp;'-separated pieces are either literals or names of counters, variables or dates.
-        /// Date pieces also write their clock reading straight to the file through
-        /// GuardarEnArchivo, so those lines appear before the returned ones.
+        /// Each date piece reads the clock in the returned lines, just before its own assignment.
         /// </summary>
         private string[] calcularTextoDeUnbarcode(iBarcodeObject obj){
             System.Collections.ArrayList Text = new System.Collections.ArrayList();
@@ -3563,12 +3560,12 @@ int done;
             if (obj.code == null){
                 obj.code = ((BarcodeFormulaAplink)obj).text;
             }
-            // Every space is removed from every piece, including inside literals. The formula "LOT
-            // A" & Counter1 gives the pieces "LOTA", still quoted, and Counter1.
+            // Spaces around each piece are removed, those inside literals kept. The formula "LOT
+            // A" & Counter1 gives the pieces "LOT A", still quoted, and Counter1.
             string[] Text2unformat = ((BarcodeFormulaAplink)obj).FormulaName.ToString().Split('&');
             string[] Text2 = new string[Text2unformat.Length];
             for (int i = 0; i < Text2unformat.Length; i++){
-                Text2[i] = Text2unformat[i].ToString().Replace(" ","");
+                Text2[i] = Text2unformat[i].ToString().Trim();
             }
 	
             // str is declared once per barcode block and receives every piece.
@@ -3579,7 +3576,7 @@ int done;
             for (int i = 0; i < Text2.Length; i++){
                 if(i == 0){
                     // A piece that is not an object name is a literal. Its quotes are removed and
-                    // it is copied into str, giving char str0[200]; strcpy(str0,"LOTA");
+                    // it is copied into str, giving char str0[200]; strcpy(str0,"LOT A");
                     // strcpy(str,str0);.
                     if (!ctrl.ExisteNombreDeObjeto(Text2[i])){
 
@@ -3623,28 +3620,28 @@ int done;
                                 fechaañadida = true;
                                 GuardarEnArchivo(@"int year, month, day, hour, minutes, seconds;");
                             }
-                            GuardarEnArchivo(@"tijvm_datetime_get(&year, &month, &day, &hour, &minutes, &seconds);");
+                            Text.Add(@"tijvm_datetime_get(&year, &month, &day, &hour, &minutes, &seconds);");
   
                             int offsetcaducidad = ((TextDateTimeAplink)temporalaplink).offsetCaducidad;
                             switch (((TextDateTimeAplink)temporalaplink).UnidadCaducidad)
                             {
                                 case "3":
-                                    GuardarEnArchivo(@"tijvm_datetime_add_days(year,month,day," + offsetcaducidad.ToString() + @",&year,&month,&day);");
+                                    Text.Add(@"tijvm_datetime_add_days(year,month,day," + offsetcaducidad.ToString() + @",&year,&month,&day);");
                                     break;
                                 case "4":
-                                    GuardarEnArchivo(@"tijvm_datetime_add_months(year,month,day," + offsetcaducidad.ToString() + @",&year,&month,&day);");
+                                    Text.Add(@"tijvm_datetime_add_months(year,month,day," + offsetcaducidad.ToString() + @",&year,&month,&day);");
                                     break;
                                 case "5":
-                                    GuardarEnArchivo(@"tijvm_datetime_add_years(year,month,day," + offsetcaducidad.ToString() + @",&year,&month,&day);");
+                                    Text.Add(@"tijvm_datetime_add_years(year,month,day," + offsetcaducidad.ToString() + @",&year,&month,&day);");
                                     break;
                             }
                             if (((TextDateTimeAplink)temporalaplink).FormatoFecha.Contains("d") || ((TextDateTimeAplink)temporalaplink).FormatoFecha.Contains("M") || ((TextDateTimeAplink)temporalaplink).FormatoFecha.Contains("y")){
                                 string tempformatofecha = crearFormatoFechas(((TextDateTimeAplink)temporalaplink).FormatoFecha.ToString());
                                 // dateini is set too, in the same way as in the drawing code.
-                                GuardarEnArchivo(@"dateini = tijvm_datetime_str_get(""" + tempformatofecha.ToString() + @""", year, month, day, hour, minutes, seconds);");
+                                Text.Add(@"dateini = tijvm_datetime_str_get(""" + tempformatofecha.ToString() + @""", year, month, day, hour, minutes, seconds);");
                             }else{
                                 string tempformatofecha = crearFormatoFechas(((TextDateTimeAplink)temporalaplink).FormatoFecha.ToString());
-                                GuardarEnArchivo(@"dateini = tijvm_datetime_str_get(""" + tempformatofecha + @""", year, month, day, hour, minutes, seconds);");
+                                Text.Add(@"dateini = tijvm_datetime_str_get(""" + tempformatofecha + @""", year, month, day, hour, minutes, seconds);");
                             }
 
                             TextDateTimeAplink objeto = (TextDateTimeAplink)temporalaplink;
@@ -3666,7 +3663,7 @@ int done;
                     }
                 }else {//else de if i == 0
                     // Pieces after the first use strcat, so str holds the pieces in formula order:
-                    // "LOTA" followed by 00042 gives LOTA00042.
+                    // "LOT A" followed by 00042 gives LOT A00042.
                     if (!ctrl.ExisteNombreDeObjeto(Text2[i])){
                         test = @"char str" + i + @"[200];";
                         Text.Add(test);
@@ -3706,27 +3703,27 @@ int done;
                                 fechaañadida = true;
                                 GuardarEnArchivo(@"int year, month, day, hour, minutes, seconds;");
                             }
-                            GuardarEnArchivo(@"tijvm_datetime_get(&year, &month, &day, &hour, &minutes, &seconds);");
+                            Text.Add(@"tijvm_datetime_get(&year, &month, &day, &hour, &minutes, &seconds);");
 
                             int offsetcaducidad = ((TextDateTimeAplink)temporalaplink).offsetCaducidad;
                             switch (((TextDateTimeAplink)temporalaplink).UnidadCaducidad)
                             {
                                 case "3":
-                                    GuardarEnArchivo(@"tijvm_datetime_add_days(year,month,day," + offsetcaducidad.ToString() + @",&year,&month,&day);");
+                                    Text.Add(@"tijvm_datetime_add_days(year,month,day," + offsetcaducidad.ToString() + @",&year,&month,&day);");
                                     break;
                                 case "4":
-                                    GuardarEnArchivo(@"tijvm_datetime_add_months(year,month,day," + offsetcaducidad.ToString() + @",&year,&month,&day);");
+                                    Text.Add(@"tijvm_datetime_add_months(year,month,day," + offsetcaducidad.ToString() + @",&year,&month,&day);");
                                     break;
                                 case "5":
-                                    GuardarEnArchivo(@"tijvm_datetime_add_years(year,month,day," + offsetcaducidad.ToString() + @",&year,&month,&day);");
+                                    Text.Add(@"tijvm_datetime_add_years(year,month,day," + offsetcaducidad.ToString() + @",&year,&month,&day);");
                                     break;
                             }
                             if (((TextDateTimeAplink)temporalaplink).FormatoFecha.Contains("d") || ((TextDateTimeAplink)temporalaplink).FormatoFecha.Contains("M") || ((TextDateTimeAplink)temporalaplink).FormatoFecha.Contains("y")){
                                 string tempformatofecha = crearFormatoFechas(((TextDateTimeAplink)temporalaplink).FormatoFecha.ToString());
-                                GuardarEnArchivo(@"dateini = tijvm_datetime_str_get(""" + tempformatofecha.ToString() + @""", year, month, day, hour, minutes, seconds);");
+                                Text.Add(@"dateini = tijvm_datetime_str_get(""" + tempformatofecha.ToString() + @""", year, month, day, hour, minutes, seconds);");
                             }else{
                                 string tempformatofecha = crearFormatoFechas(((TextDateTimeAplink)temporalaplink).FormatoFecha.ToString());
-                                GuardarEnArchivo(@"dateini = tijvm_datetime_str_get(""" + tempformatofecha + @""", year, month, day, hour, minutes, seconds);");
+                                Text.Add(@"dateini = tijvm_datetime_str_get(""" + tempformatofecha + @""", year, month, day, hour, minutes, seconds);");
                             }
 
                             TextDateTimeAplink objeto = (TextDateTimeAplink)temporalaplink;
