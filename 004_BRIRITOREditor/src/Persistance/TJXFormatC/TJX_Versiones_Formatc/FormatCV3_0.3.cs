@@ -330,12 +330,13 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
 
                         #region asignacion
                         // Quotes in a literal are removed before it is wrapped in a new pair of
-                        // quotes. A formula piece such as "\"ABC\"" therefore becomes str0="ABC";.
+                        // quotes. A formula piece such as "\"ABC\"" therefore becomes
+                        // strcpy(str0,"ABC");.
                         if (nuevaDivision[i].Contains("\""))
                         {
                             nuevaDivision[i] = nuevaDivision[i].Replace("\"", "");
                         }
-                        dev = "str" + i + "=\"" + (nuevaDivision[i].ToString()) + "\";";
+                        dev = "strcpy(str" + i + ",\"" + (nuevaDivision[i].ToString()) + "\");";
                         dev.Replace(" )", ")");
                         dev.Replace("( ", "(");
                         arrayDeLineas.Add(dev);
@@ -381,7 +382,7 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                             #region declaración de variable texto dinámico
                             // A variable text is assigned by its name, with no quotes, so the
                             // script uses the variable's value at print time.
-                            dev = "str" + i + " = " + nuevaDivision[i].ToString() + ";";
+                            dev = "strcpy(str" + i + "," + nuevaDivision[i].ToString() + ");";
 
                             arrayDeLineas.Add(dev);
                             dev = "strcpy(str,str" + i.ToString() + ");";
@@ -453,12 +454,12 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                             if (tdta.FormatoFecha.Contains("d") || tdta.FormatoFecha.Contains("M") || tdta.FormatoFecha.Contains("y"))
                             {
                                 String format1 = crearFormatoFechas(tdta.FormatoFecha.ToString());
-                                arrayDeLineas.Add("str" + i + " = tijvm_datetime_str_get(\"" + format1.ToString() + "\", year, month, day, hour, minutes, seconds);");
+                                arrayDeLineas.Add("strcpy(str" + i + ", tijvm_datetime_str_get(\"" + format1.ToString() + "\", year, month, day, hour, minutes, seconds));");
                             }
                             else
                             {
                                 String format1 = crearFormatoFechas(tdta.FormatoFecha.ToString());
-                                arrayDeLineas.Add("str" + i + " = tijvm_datetime_str_get(\"" + format1 + "\", year, month, day, hour, minutes, seconds);");
+                                arrayDeLineas.Add("strcpy(str" + i + ", tijvm_datetime_str_get(\"" + format1 + "\", year, month, day, hour, minutes, seconds));");
                             }
                             dev = "strcpy(str,str" + i.ToString() + ");";
                             arrayDeLineas.Add(dev);
@@ -481,7 +482,7 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                         {
                             nuevaDivision[i] = nuevaDivision[i].Replace("\"", "");
                         }
-                        dev = "str" + i + " = \"" + (nuevaDivision[i].ToString()) + "\";";
+                        dev = "strcpy(str" + i + ",\"" + (nuevaDivision[i].ToString()) + "\");";
 
                         arrayDeLineas.Add(dev);
                         dev = "strcat(str,str" + i.ToString() + ");";
@@ -523,7 +524,7 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                             {
                                 nuevaDivision[i] = nuevaDivision[i].Replace("\"", "");
                             }
-                            dev = "str" + i + " = " + nuevaDivision[i].ToString() + ";";
+                            dev = "strcpy(str" + i + "," + nuevaDivision[i].ToString() + ");";
 
                             arrayDeLineas.Add(dev);
                             dev = "strcat(str,str" + i.ToString() + ");";
@@ -587,12 +588,12 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                             if (tdta.FormatoFecha.Contains("d") || tdta.FormatoFecha.Contains("M") || tdta.FormatoFecha.Contains("y"))
                             {
                                 String format1 = crearFormatoFechas(tdta.FormatoFecha.ToString());
-                                arrayDeLineas.Add("str" + i + " = tijvm_datetime_str_get(\"" + format1.ToString() + "\", year, month, day, hour, minutes, seconds);");
+                                arrayDeLineas.Add("strcpy(str" + i + ", tijvm_datetime_str_get(\"" + format1.ToString() + "\", year, month, day, hour, minutes, seconds));");
                             }
                             else
                             {
                                 String format1 = crearFormatoFechas(tdta.FormatoFecha.ToString());
-                                arrayDeLineas.Add("str" + i + " = tijvm_datetime_str_get(\"" + format1 + "\", year, month, day, hour, minutes, seconds);");
+                                arrayDeLineas.Add("strcpy(str" + i + ", tijvm_datetime_str_get(\"" + format1 + "\", year, month, day, hour, minutes, seconds));");
                             }
                             dev = "strcat(str,str" + i.ToString() + ");";
 
