@@ -41,8 +41,8 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
         }
 
         /// <summary>
-        /// All conversions share this one instance. LineaEscrita and dicVariablesLeidas are only
-        /// initialised with the instance, so entries from an earlier call remain for the next.
+        /// All conversions share this one instance. CrearFromatC empties LineaEscrita and
+        /// dicVariablesLeidas, so entries from an earlier call do not reach the next.
         /// </summary>
         public static FormatCV3_0 Instance
         {
@@ -114,6 +114,8 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
             {
                 File.Delete(str5);
             }
+            this.LineaEscrita.Clear();
+            this.dicVariablesLeidas.Clear();
             // The normalised directory must be stored before the block writers below, because they
             // all build paths from this field.
             this.directorio = directorio;
@@ -369,8 +371,8 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
         }
 
         /// <summary>
-        /// Uninstall always uses the computed key, even when a different name was installed. A key
-        /// whose uninstall line is already in LineaEscrita is not emitted again.
+        /// Uninstall uses the name that was installed: the sent name when there is one, else the
+        /// computed key. A name whose uninstall line is already in LineaEscrita is not emitted again.
         /// </summary>
         private void DesinstalarFuentes()
         {
@@ -384,6 +386,10 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                     TextObject obj2 = (TextObject)coleccion[i];
                     string str = obj2.fuente.Replace(" ", "");
                     str = str + "_" + this.printer.PMAQUINA.RESOLUCION_HORIZONTAL + "_" + this.printer.PMAQUINA.RESOLUCION_VERTICAL + "_" + obj2.tamano;
+                    if (obj2.nombreDeLaFuenteEnviadaAlTJX != null && obj2.nombreDeLaFuenteEnviadaAlTJX != string.Empty)
+                    {
+                        str = obj2.nombreDeLaFuenteEnviadaAlTJX;
+                    }
                     if (!this.LineaEscrita.Contains("tijvm_draw_uninstall_font(\"" + str + "\");"))
                     {
                         this.GuardarEnArchivo("tijvm_draw_uninstall_font(\"" + str + "\");");
@@ -414,7 +420,7 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
 
         /// <summary>
         /// The static layer is drawn into bitmap 0. Literals and images that fail to load are
-        /// skipped without logging, and the blank separator line may already have been written for
+        /// skipped and logged, and the blank separator line may already have been written for
         /// them.
         /// </summary>
         private void CargarStaticPart()
@@ -458,6 +464,7 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                         {
                             str = this.directorio + "/images/" + str;
                         }
+                        map.Dispose();
                         map = new Bitmap(aplink.enviarComoImagenFijaPath);
                         double num3 = Convert.ToDouble(this.ctrl.CambiarElSeparadorDeDecimalesPorElCulture((Convert.ToDouble(map.Height) / 180.0).ToString()));
                         num3 *= 2.54;
@@ -470,6 +477,7 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                             num3 *= 20.0;
                         }
                         double num4 = Convert.ToDouble(this.ctrl.CambiarElSeparadorDeDecimalesPorElCulture((Convert.ToDouble(map.Width) / 180.0).ToString()));
+                        map.Dispose();
                         num4 *= 2.54;
                         if (this.dpis == 300)
                         {
@@ -485,8 +493,9 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                         // label, not the image.
                         this.GuardarEnArchivo("tijvm_draw_image_file(\"" + str + "\"," + this.PasarDeMilimetrosAPixels(aplink.PositionX, this.dpis) + "," + this.PasarDeMilimetrosAPixels(aplink.PositionY, this.dpis) + "," + this.PasarDeMilimetrosAPixels(num, this.dpis) + "," + this.PasarDeMilimetrosAPixels(num2, this.dpis) + ",0);");
                     }
-                    catch
+                    catch (Exception exception)
                     {
+                        Log.Error(MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name + "\n" + exception.ToString());
                     }
                 }
                 if (this.coleccion[i] is ImageAplink)
@@ -507,6 +516,7 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                         {
                             str2 = this.directorio + "/images/" + str2;
                         }
+                        map2.Dispose();
                         map2 = new Bitmap(aplink2.Path);
                         double num5 = Convert.ToDouble(this.ctrl.CambiarElSeparadorDeDecimalesPorElCulture((Convert.ToDouble(map2.Height) / 180.0).ToString()));
                         num5 *= 2.54;
@@ -519,6 +529,7 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                             num5 *= 20.0;
                         }
                         double num6 = Convert.ToDouble(this.ctrl.CambiarElSeparadorDeDecimalesPorElCulture((Convert.ToDouble(map2.Width) / 180.0).ToString()));
+                        map2.Dispose();
                         num6 *= 2.54;
                         if (this.dpis == 300)
                         {
@@ -535,8 +546,9 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                         double[] numArray = new double[] { this.ctrl.getXSegunAnclaAdverso(aplink2.PositionX, aplink2.Alignment.ToString(), aplink2.Rotation.ToString(), aplink2.objectWidth, false), this.ctrl.getYSegunAnclaAdverso(aplink2.PositionY, aplink2.Alignment.ToString(), aplink2.Rotation.ToString(), aplink2.objectHeight, false) };
                         this.GuardarEnArchivo("tijvm_draw_image_file(\"" + str2 + "\"," + this.PasarDeMilimetrosAPixels(numArray[0], this.dpis) + "," + this.PasarDeMilimetrosAPixels(numArray[1], this.dpis) + "," + this.PasarDeMilimetrosAPixels(num, this.dpis) + "," + this.PasarDeMilimetrosAPixels(num2, this.dpis) + ",0);");
                     }
-                    catch
+                    catch (Exception exception)
                     {
+                        Log.Error(MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name + "\n" + exception.ToString());
                     }
                 }
                 // Only barcodes marked Fijo are drawn here as bitmaps. Each one is saved as
@@ -619,6 +631,7 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                         Bitmap bitmap3 = new Bitmap(str3);
                         double num9 = Convert.ToDouble(this.ctrl.CambiarElSeparadorDeDecimalesPorElCulture((Convert.ToDouble(bitmap3.Height) / 6.7).ToString()));
                         double num10 = Convert.ToDouble(this.ctrl.CambiarElSeparadorDeDecimalesPorElCulture((Convert.ToDouble(bitmap3.Width) / 6.7).ToString()));
+                        bitmap3.Dispose();
                         // The anchor methods take a size that * 102.25 / 180 gives millimetres: num10 x num9 are millimetres.
                         // Turned 90 or 270, the barcode's height lies along X and its width along Y.
                         bool girado = (objeto.Rotation == RotationAngle.Rotate_90) || (objeto.Rotation == RotationAngle.Rotate_270);
