@@ -1008,15 +1008,23 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
             #region
             // Abort rule: a counter above CounterStartValue drops by CounterJump, and otherwise it
             // is set to CounterEndValue. With start 1, end 100 and jump 1, 50 becomes 49 and 1
-            // becomes 100. The rule is the same for every CounterDirection.
+            // becomes 100. A counter counting down adds CounterJump below CounterStartValue instead.
             for (Int32 valor = 0; valor < coleccion.Count; valor++)
             {
 
                 if (coleccion[valor] is TextCounterAplink)
                 {
                     TextCounterAplink contador = (TextCounterAplink)coleccion[valor];
-                    GuardarEnArchivo("if("+contador.NombreVariable+">"+contador.CounterStartValue+") {");
-                    GuardarEnArchivo(contador.NombreVariable+"="+contador.NombreVariable + " - " + contador.CounterJump+";");
+                    if (contador.CounterDirection == (long)1)
+                    {
+                        GuardarEnArchivo("if("+contador.NombreVariable+">"+contador.CounterStartValue+") {");
+                        GuardarEnArchivo(contador.NombreVariable+"="+contador.NombreVariable + " - " + contador.CounterJump+";");
+                    }
+                    else
+                    {
+                        GuardarEnArchivo("if("+contador.NombreVariable+"<"+contador.CounterStartValue+") {");
+                        GuardarEnArchivo(contador.NombreVariable+"="+contador.NombreVariable + " + " + contador.CounterJump+";");
+                    }
                     GuardarEnArchivo("}");
                     GuardarEnArchivo("else {");
                     GuardarEnArchivo(contador.NombreVariable + "=" + contador.CounterEndValue + ";");
@@ -1055,8 +1063,16 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                 if (coleccion[valor] is TextCounterAplink)
                 {
                     TextCounterAplink contador = (TextCounterAplink)coleccion[valor];
-                    GuardarEnArchivo("if(" + contador.NombreVariable + ">" + contador.CounterStartValue + ") {");
-                    GuardarEnArchivo(contador.NombreVariable + "=" + contador.NombreVariable + " - " + contador.CounterJump + ";");
+                    if (contador.CounterDirection == (long)1)
+                    {
+                        GuardarEnArchivo("if(" + contador.NombreVariable + ">" + contador.CounterStartValue + ") {");
+                        GuardarEnArchivo(contador.NombreVariable + "=" + contador.NombreVariable + " - " + contador.CounterJump + ";");
+                    }
+                    else
+                    {
+                        GuardarEnArchivo("if(" + contador.NombreVariable + "<" + contador.CounterStartValue + ") {");
+                        GuardarEnArchivo(contador.NombreVariable + "=" + contador.NombreVariable + " + " + contador.CounterJump + ";");
+                    }
                     GuardarEnArchivo("}");
                     GuardarEnArchivo("else {");
                     GuardarEnArchivo(contador.NombreVariable + "=" + contador.CounterEndValue + ";");
