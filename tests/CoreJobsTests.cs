@@ -348,6 +348,80 @@ namespace BRIRITOR.Tests
             }
         }
 
+        [Fact]
+        public void TjxFormatC_SecondLabelOfASession_UninstallsTheFontItSent_AndStepsADownCounterBackUp()
+        {
+            using (var carpeta = new ProgramFolder())
+            {
+                string datos = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+                Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(carpeta.Root, "home", "AppData", "Local"));
+                try
+                {
+                    var p = Impresora(ctrlPrincipal.MachineTypes.TJX, "TJX", "TJX");
+                    var ctrl = Controlador(p);
+                    var variable = Texto(new TextVariableAplink(), "ANA", 2, 2);
+                    variable.Name = variable.NombreVariable = "OPERARIO";
+                    var contador = Texto(new TextCounterAplink(), "0007", 20, 2);
+                    contador.Name = contador.NombreVariable = "CNT";
+                    contador.CounterValue = 7; contador.CounterStartValue = 9; contador.CounterEndValue = 1; contador.CounterJump = 1; contador.CounterMinimumDigits = 4; contador.CounterDirection = 2;
+                    // The print form names each font as it sent it to the printer.
+                    variable.nombreDeLaFuenteEnviadaAlTJX = contador.nombreDeLaFuenteEnviadaAlTJX = "DejaVuSans_300_300_12_Label1";
+                    var nombres = new Dictionary<string, string> { { "CNT", "Count1" }, { "OPERARIO", "Var1" } };
+                    // The generator for older firmware (no printer answers) and the one for 3.0 and later.
+                    foreach (var formatC in new[] { new TJXControlFormat_c(p.PRINTER_IP, null, LibreSinEscuchar(), false), new TJXControlFormat_c(p.PRINTER_IP, null, 9900, true) })
+                    {
+                        // Each generator keeps the last Graphics it is given for later labels, so this one stays undisposed.
+                        Graphics g = Graphics.FromImage(new Bitmap(10, 10));
+                        formatC.instancia.CrearFromatC(ctrl, p, "C:\\root\\jobs\\001", nombres, new List<BaseObject> { variable, contador }, null, g);
+                        formatC.instancia.CrearFromatC(ctrl, p, "C:\\root\\jobs\\002", nombres, new List<BaseObject> { contador }, null, g);
+                        string c = File.ReadAllText(formatC.instancia.devolverRutaFichero());
+                        Assert.Contains("tijvm_draw_uninstall_font(\"DejaVuSans_300_300_12_Label1\");", c);
+                        Assert.DoesNotContain("OPERARIO", c);
+                        // On abort the counter steps back to the value last printed: up, as it counts down.
+                        Assert.Contains("CNT=CNT + 1;", c);
+                    }
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("XDG_DATA_HOME", datos);
+                }
+            }
+        }
+
+        [Fact]
+        public void TjxFormatC_BarcodeOfALiteralAndACounter_KeepsTheLiteralsSpace()
+        {
+            using (var carpeta = new ProgramFolder())
+            {
+                string datos = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+                Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(carpeta.Root, "home", "AppData", "Local"));
+                try
+                {
+                    var p = Impresora(ctrlPrincipal.MachineTypes.TJX, "TJX", "TJX");
+                    var ctrl = Controlador(p);
+                    var contador = Texto(new TextCounterAplink(), "0007", 20, 2);
+                    contador.Name = contador.NombreVariable = "CNT";
+                    contador.CounterValue = 7; contador.CounterJump = 1; contador.CounterMinimumDigits = 4; contador.CounterEndValue = 9999;
+                    var codigo = Texto(new BarcodeFormulaAplink(), "LOT A0007", 1, 6);
+                    codigo.Name = "Codigo"; codigo.code = codigo.text; codigo.FormulaName = "\"LOT A\" & CNT"; codigo.SymbologyTIJ = "8";
+                    codigo.Symbology = Symbology.Code39; codigo.BarWidth = 4; codigo.Alignment = "1"; codigo.BarHeight = 8; codigo.tipoDeCodigoVariableOFijo = TipoDeCodigoVariableOFijo.Fijo;
+                    var lista = new List<BaseObject> { contador, codigo };
+                    using (var lienzo = new Bitmap(10, 10))
+                    {
+                        ctrl.addListObjectLista(new List<BaseObject>(lista), Graphics.FromImage(lienzo));
+                        // The generator for 3.0 and later, as the USB export forces it, called without a Graphics as the print forms call it.
+                        var formatC = new TJXControlFormat_c(p.PRINTER_IP, null, 9900, true);
+                        formatC.instancia.CrearFromatC(ctrl, p, "C:\\root\\jobs\\001", new Dictionary<string, string> { { "CNT", "Count1" } }, lista, null, null);
+                        Assert.Contains("strcpy(str0,\"LOT A\");", File.ReadAllText(formatC.instancia.devolverRutaFichero()));
+                    }
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("XDG_DATA_HOME", datos);
+                }
+            }
+        }
+
         private static int LibreSinEscuchar()
         {
             var l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
