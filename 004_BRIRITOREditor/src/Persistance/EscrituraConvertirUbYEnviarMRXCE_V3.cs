@@ -373,6 +373,8 @@ namespace BRIRITOR.Editor.Persistance
 
                                         Bitmap refit = new Bitmap(bitmapFromBase64, newWidth, newHeight);
                                         string cadena = ctrl.ImagenABase64(refit);
+                                        refit.Dispose();
+                                        bitmapFromBase64.Dispose();
 
                                         datosGraficoBase64.InnerText = cadena;
                                         datosGraficoBase64.InnerXml = cadena;
@@ -899,6 +901,8 @@ namespace BRIRITOR.Editor.Persistance
 
                                         Bitmap refit = new Bitmap(bitmapFromBase64, newWidth, newHeight);
                                         string cadena = ctrl.ImagenABase64(refit);
+                                        refit.Dispose();
+                                        bitmapFromBase64.Dispose();
 
                                         datosGraficoBase64.InnerText = cadena;
                                         datosGraficoBase64.InnerXml = cadena;
@@ -1087,8 +1091,8 @@ namespace BRIRITOR.Editor.Persistance
                                 }
                                 using (MemoryStream memstr = new MemoryStream(image))
                                 {
-                                    Bitmap bm = new Bitmap(memstr);
-                                    bm.Save(nodoArbol.InnerText);
+                                    using (Bitmap bm = new Bitmap(memstr))
+                                        bm.Save(nodoArbol.InnerText);
                                 }
                             }
                             catch
@@ -1262,7 +1266,9 @@ namespace BRIRITOR.Editor.Persistance
                 if (color2 != Color.Black)
                 {
                     //Paso de lo encontrado a negro
+                    Bitmap leido = bitmap;
                     bitmap = BitmapConverter.ConvertirDeUnColorAOtro(ctrl, bitmap, 1, color2, Color.Black, true);
+                    leido.Dispose();
 
                 }
 
@@ -1297,7 +1303,9 @@ namespace BRIRITOR.Editor.Persistance
                 if (color2 != color)
                 {
                     //Paso de lo encontrado a negro
+                    Bitmap leido = bitmap;
                     bitmap = BitmapConverter.ConvertirDeUnColorAOtro(ctrl, bitmap, 1, color2, Color.Black, true);
+                    leido.Dispose();
 
                 }
 
@@ -1348,7 +1356,9 @@ namespace BRIRITOR.Editor.Persistance
                 if (color2 != Color.Black)
                 {
                     //Paso de lo encontrado a negro
+                    Bitmap leido = bitmap;
                     bitmap = BitmapConverter.ConvertirDeUnColorAOtro(ctrl, bitmap, 1, color2, Color.Black, true);
+                    leido.Dispose();
 
                 }
 
@@ -1365,6 +1375,7 @@ namespace BRIRITOR.Editor.Persistance
 
                 ajuste.Save(cad);
                 Base64String = Convert.ToBase64String(File.ReadAllBytes(cad));
+                ajuste.Dispose();
 
                 bitmap.Dispose();
                 imagenAImprimir.Dispose();
@@ -1384,7 +1395,9 @@ namespace BRIRITOR.Editor.Persistance
                 if (color2 != Color.Black)
                 {
                     //Paso de lo encontrado a negro
+                    Bitmap leido = bitmap;
                     bitmap = BitmapConverter.ConvertirDeUnColorAOtro(ctrl, bitmap, 1, color2, Color.Black, true);
+                    leido.Dispose();
 
                 }
 
@@ -1430,9 +1443,11 @@ namespace BRIRITOR.Editor.Persistance
                     _MemoryStream.Write(binaryData, 0, binaryData.Length);
                     using (Image returnImage = Image.FromStream(_MemoryStream, true, true))
                     {
-                        // The name comes from the clock to a tenth of a millisecond, so two images saved
-                        // within the same tick share a name.
-                        retorno = DateTime.Now.ToString("yyMMddHHmmssffff") + ".bmp";
+                        // The name comes from the clock to a tenth of a millisecond, moved on by one
+                        // while an image of that name exists.
+                        DateTime hora = DateTime.Now;
+                        while (File.Exists(@"C:/BRIRITOR/IMAGES/" + hora.ToString("yyMMddHHmmssffff") + ".bmp")) hora = hora.AddTicks(1000);
+                        retorno = hora.ToString("yyMMddHHmmssffff") + ".bmp";
                         returnImage.Save(@"C:/BRIRITOR/IMAGES/" + retorno);
                     }
                 }
