@@ -363,6 +363,8 @@ namespace BRIRITOR.Editor.Persistance
                                             int h2 = Convert.ToInt32(imageDataChild.Height * 102.25 / 180d);
                                             Bitmap re = new Bitmap(imageDataChild, w2, h2);
                                             string imagenBedata = ctrl.ImagenABase64(re);
+                                            re.Dispose();
+                                            imageDataChild.Dispose();
 
                                             // Base64 text has no markup characters, so the
                                             // InnerXml assignment leaves the same text the
@@ -864,6 +866,8 @@ namespace BRIRITOR.Editor.Persistance
                                             int h2 = Convert.ToInt32(imageDataChild.Height * 61.12 / 180d);
                                             Bitmap re = new Bitmap(imageDataChild, w2, h2);
                                             string imagenBedata = ctrl.ImagenABase64(re);
+                                            re.Dispose();
+                                            imageDataChild.Dispose();
 
                                             data.InnerText = imagenBedata;
                                             data.InnerXml = imagenBedata;
@@ -955,7 +959,7 @@ namespace BRIRITOR.Editor.Persistance
                             {
                                 name_image = setImage((node.InnerXml));
 
-                                byte[] imageBytes = Convert.FromBase64String(node.InnerXml);
+                                byte[] imageBytes = Convert.FromBase64String(node.InnerXml.Replace("[DATA]", ""));
 
                                 node.InnerText = "C:/BRIRITOR/IMAGES/" + name_image;
                                 if (texto_fijo_node != null)
@@ -1216,11 +1220,17 @@ namespace BRIRITOR.Editor.Persistance
 
                 Byte[] byteArrayIn = Convert.FromBase64String(bytes);
 
-                System.IO.MemoryStream ms = new System.IO.MemoryStream(byteArrayIn, 0, byteArrayIn.Length);
-                ms.Write(byteArrayIn, 0, byteArrayIn.Length);
-                System.Drawing.Image image = System.Drawing.Image.FromStream(ms, true, true);
-                s = DateTime.Now.ToString("yyMMddHHmmssffff") + ".bmp";
-                image.Save("C:/BRIRITOR/IMAGES/" + s);
+                using (System.IO.MemoryStream ms = new System.IO.MemoryStream(byteArrayIn, 0, byteArrayIn.Length))
+                {
+                    ms.Write(byteArrayIn, 0, byteArrayIn.Length);
+                    using (System.Drawing.Image image = System.Drawing.Image.FromStream(ms, true, true))
+                    {
+                        DateTime hora = DateTime.Now;
+                        while (File.Exists("C:/BRIRITOR/IMAGES/" + hora.ToString("yyMMddHHmmssffff") + ".bmp")) hora = hora.AddTicks(1000);
+                        s = hora.ToString("yyMMddHHmmssffff") + ".bmp";
+                        image.Save("C:/BRIRITOR/IMAGES/" + s);
+                    }
+                }
 
 
             }
