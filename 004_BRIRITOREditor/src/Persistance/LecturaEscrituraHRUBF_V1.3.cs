@@ -374,8 +374,8 @@ namespace BRIRITOR.Editor.Persistance
                 {
                     XmlFile xmlFileConfigurationUBC = new XmlFile(filenameUBC);
                     docFormatMaquina = xmlFileConfigurationUBC.LoadDocument();
-                    XmlNode altura = docFormatMaquina.SelectSingleNode("/CONFIGURACION/MODELO/ALTURATOTAL");
-                    XmlNode longitud = docFormatMaquina.SelectSingleNode("/CONFIGURACION/MODELO/LONGITUD");
+                    XmlNode altura = docFormatMaquina != null ? docFormatMaquina.SelectSingleNode("/CONFIGURACION/MODELO/ALTURATOTAL") : null;
+                    XmlNode longitud = docFormatMaquina != null ? docFormatMaquina.SelectSingleNode("/CONFIGURACION/MODELO/LONGITUD") : null;
                     if (altura != null && longitud != null)
                     {
                         // FirstChild.Value is null when the element holds no text node directly,
