@@ -245,9 +245,9 @@ namespace BRIRITOR.Editor.Persistance {
                     // machine settings are copied.
                     XmlDocument configUbc = new XmlFile(fileNameUBC).LoadDocument();
                     XmlNode nodeAlturatotal
-                          = configUbc.SelectSingleNode("/CONFIGURACION/MODELO/ALTURATOTAL");
+                          = configUbc != null ? configUbc.SelectSingleNode("/CONFIGURACION/MODELO/ALTURATOTAL") : null;
                     XmlNode nodeLongitud
-                          = configUbc.SelectSingleNode("/CONFIGURACION/MODELO/LONGITUD");
+                          = configUbc != null ? configUbc.SelectSingleNode("/CONFIGURACION/MODELO/LONGITUD") : null;
                     // Both ALTURATOTAL and LONGITUD must exist. If either is missing, the file
                     // counts as absent and the design's own size is used.
                     if (nodeAlturatotal != null && nodeLongitud != null)
