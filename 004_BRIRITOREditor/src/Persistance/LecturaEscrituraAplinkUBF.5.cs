@@ -2436,7 +2436,7 @@ namespace BRIRITOR.Editor.Persistance
                                     // InvalidCastException here, and the save returns false.
                                     if (((BarcodeFormulaAplink)(object)dummyobj).diccodigoMasterGS1 != null)
                                     {
-                                        foreach (KeyValuePair<string, string> verDiccodigoMaster in ((BarcodeFormulaAplink)(object)dummyobj).diccodigoMasterGS1)
+                                        foreach (KeyValuePair<string, string> verDiccodigoMaster in new List<KeyValuePair<string, string>>(((BarcodeFormulaAplink)(object)dummyobj).diccodigoMasterGS1))
                                         {
                                             if (verDiccodigoMaster.Value == null || verDiccodigoMaster.Value == string.Empty)
                                             {
@@ -2470,11 +2470,11 @@ namespace BRIRITOR.Editor.Persistance
 
                                             if (variablesMaster == string.Empty)
                                             {
-                                                variablesMaster = string.Format("{0}·{1}", verDiccodigoMaster.Key, verDiccodigoMaster.Value);
+                                                variablesMaster = string.Format("{0}·{1}", verDiccodigoMaster.Key, ((BarcodeFormulaAplink)(object)dummyobj).diccodigoMasterGS1[verDiccodigoMaster.Key]);
                                             }
                                             else
                                             {
-                                                variablesMaster += ("·" + string.Format("{0}·{1}", verDiccodigoMaster.Key, verDiccodigoMaster.Value));
+                                                variablesMaster += ("·" + string.Format("{0}·{1}", verDiccodigoMaster.Key, ((BarcodeFormulaAplink)(object)dummyobj).diccodigoMasterGS1[verDiccodigoMaster.Key]));
                                             }
 
                                         }
@@ -2521,7 +2521,7 @@ namespace BRIRITOR.Editor.Persistance
                                             string variablesMaster = string.Empty;
                                             if (((BarcodeFormulaAplink)(object)dummyobj).diccodigoMasterGS1 != null)
                                             {
-                                                foreach (KeyValuePair<string, string> verDiccodigoMaster in ((BarcodeFormulaAplink)(object)dummyobj).diccodigoMasterGS1)
+                                                foreach (KeyValuePair<string, string> verDiccodigoMaster in new List<KeyValuePair<string, string>>(((BarcodeFormulaAplink)(object)dummyobj).diccodigoMasterGS1))
                                                 {
                                                     if (verDiccodigoMaster.Value == null || verDiccodigoMaster.Value == string.Empty)
                                                     {
@@ -2555,11 +2555,11 @@ namespace BRIRITOR.Editor.Persistance
 
                                                     if (variablesMaster == string.Empty)
                                                     {
-                                                        variablesMaster = string.Format("{0}·{1}", verDiccodigoMaster.Key, verDiccodigoMaster.Value);
+                                                        variablesMaster = string.Format("{0}·{1}", verDiccodigoMaster.Key, ((BarcodeFormulaAplink)(object)dummyobj).diccodigoMasterGS1[verDiccodigoMaster.Key]);
                                                     }
                                                     else
                                                     {
-                                                        variablesMaster += ("·" + string.Format("{0}·{1}", verDiccodigoMaster.Key, verDiccodigoMaster.Value));
+                                                        variablesMaster += ("·" + string.Format("{0}·{1}", verDiccodigoMaster.Key, ((BarcodeFormulaAplink)(object)dummyobj).diccodigoMasterGS1[verDiccodigoMaster.Key]));
                                                     }
 
                                                 }
@@ -2600,7 +2600,7 @@ namespace BRIRITOR.Editor.Persistance
                                             string variablesMaster = string.Empty;
                                             if (((BarcodeFormulaAplink)(object)dummyobj).diccodigoMasterGS1 != null)
                                             {
-                                                foreach (KeyValuePair<string, string> verDiccodigoMaster in ((BarcodeFormulaAplink)(object)dummyobj).diccodigoMasterGS1)
+                                                foreach (KeyValuePair<string, string> verDiccodigoMaster in new List<KeyValuePair<string, string>>(((BarcodeFormulaAplink)(object)dummyobj).diccodigoMasterGS1))
                                                 {
                                                     if (verDiccodigoMaster.Value == null || verDiccodigoMaster.Value == string.Empty)
                                                     {
@@ -2634,11 +2634,11 @@ namespace BRIRITOR.Editor.Persistance
 
                                                     if (variablesMaster == string.Empty)
                                                     {
-                                                        variablesMaster = string.Format("{0}·{1}", verDiccodigoMaster.Key, verDiccodigoMaster.Value);
+                                                        variablesMaster = string.Format("{0}·{1}", verDiccodigoMaster.Key, ((BarcodeFormulaAplink)(object)dummyobj).diccodigoMasterGS1[verDiccodigoMaster.Key]);
                                                     }
                                                     else
                                                     {
-                                                        variablesMaster += ("·" + string.Format("{0}·{1}", verDiccodigoMaster.Key, verDiccodigoMaster.Value));
+                                                        variablesMaster += ("·" + string.Format("{0}·{1}", verDiccodigoMaster.Key, ((BarcodeFormulaAplink)(object)dummyobj).diccodigoMasterGS1[verDiccodigoMaster.Key]));
                                                     }
 
                                                 }
