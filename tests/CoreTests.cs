@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using BRIRITOR.Editor.Control;
 using BRIRITOR.Editor.Domain;
+using BRIRITOR.Editor.Domain.Barcodes;
 using BRIRITOR.Editor.Domain.Base_Objects;
 using Xunit;
 
@@ -130,6 +131,23 @@ namespace BRIRITOR.Tests
             Assert.True(tjx.PRINT_SETTINGS_SEND_FONTS);
             Assert.Equal("Linea_2", tjx.PRINTER_NAME);
             Assert.Equal("Linea_1", ctrl.getPrinter(1).PRINTER_NAME);
+        }
+
+        /// <summary>
+        /// A label in the version-3 writer's layout (FORMAT with no Version and no CONFIGURATION)
+        /// keeps its bar height in dots at 180 dpi: 71 dots reopen as 10 mm.
+        /// </summary>
+        [Fact]
+        public void Version3Label_ReopensWithItsBarHeightInMillimetres()
+        {
+            var ctrl = Controlador();
+            string fichero = Path.Combine(dir, "v3_" + Guid.NewGuid().ToString("N") + ".ubf");
+            File.WriteAllText(fichero, "<FORMAT><MACHINE_TYPE>Aplink</MACHINE_TYPE><LABEL_WIDTH>100</LABEL_WIDTH><LABEL_HEIGHT>50</LABEL_HEIGHT>"
+                + "<NUMERO_CAMPO Numero=\"0\"><CLASE_CAMPO>02</CLASE_CAMPO><TIPO_CAMPO>4</TIPO_CAMPO><IMPRIMIR>Yes</IMPRIMIR><POSICION_X>71</POSICION_X>"
+                + "<POSICION_Y>35</POSICION_Y><TEXTO_FIJO>12345678</TEXTO_FIJO><SIMBOLOGIA>03</SIMBOLOGIA><ALTURA_CODBAR>71</ALTURA_CODBAR></NUMERO_CAMPO></FORMAT>");
+
+            var codigo = Assert.IsType<BarcodeFormulaAplink>(Assert.Single(ctrl.CargarUbf(fichero, out double ancho, out double alto)));
+            Assert.Equal(10, codigo.BarHeight, 1);
         }
 
         [Fact]
