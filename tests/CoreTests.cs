@@ -135,7 +135,8 @@ namespace BRIRITOR.Tests
 
         /// <summary>
         /// A label in the version-3 writer's layout (FORMAT with no Version and no CONFIGURATION)
-        /// keeps its bar height in dots at 180 dpi: 71 dots reopen as 10 mm.
+        /// keeps its bar height in dots at 180 dpi: 71 dots reopen as 10 mm. A .ubc beside it that
+        /// is not well formed leaves the label's own sizes.
         /// </summary>
         [Fact]
         public void Version3Label_ReopensWithItsBarHeightInMillimetres()
@@ -145,9 +146,11 @@ namespace BRIRITOR.Tests
             File.WriteAllText(fichero, "<FORMAT><MACHINE_TYPE>Aplink</MACHINE_TYPE><LABEL_WIDTH>100</LABEL_WIDTH><LABEL_HEIGHT>50</LABEL_HEIGHT>"
                 + "<NUMERO_CAMPO Numero=\"0\"><CLASE_CAMPO>02</CLASE_CAMPO><TIPO_CAMPO>4</TIPO_CAMPO><IMPRIMIR>Yes</IMPRIMIR><POSICION_X>71</POSICION_X>"
                 + "<POSICION_Y>35</POSICION_Y><TEXTO_FIJO>12345678</TEXTO_FIJO><SIMBOLOGIA>03</SIMBOLOGIA><ALTURA_CODBAR>71</ALTURA_CODBAR></NUMERO_CAMPO></FORMAT>");
+            File.WriteAllText(Path.ChangeExtension(fichero, "ubc"), "<CONFIGURACION><MODELO>");
 
             var codigo = Assert.IsType<BarcodeFormulaAplink>(Assert.Single(ctrl.CargarUbf(fichero, out double ancho, out double alto)));
             Assert.Equal(10, codigo.BarHeight, 1);
+            Assert.Equal(new[] { 100.0, 50.0 }, new[] { ancho, alto });
         }
 
         [Fact]
