@@ -1175,18 +1175,21 @@ namespace BRIRITOR.Editor.Persistance
                 }
                 else
                 {
-                    // Every entry in arrayTime has already passed, so this loop ends on the last
-                    // one in formula order. Shifts must therefore be listed in ascending time; at
-                    // 15:30 the example yields "B".
+                    // Every entry in arrayTime has already passed, so this loop keeps the latest
+                    // started shift, whatever the order of the formula; at 15:30 the example
+                    // yields "B".
                     string turnoEscogido = arrayTime[0].ToString().Replace(":", "");
+                    string masProxima = arrayTime[0].ToString();
 
                     for (int i = 0; i < arrayTime.Count; i++)
                     {
                         string horaTurno = arrayTime[i].ToString();
                         DateTime date2 = System.DateTime.Now;
                         string date2toString = date2.ToString("HH:mm");
-                        if (Convert.ToDateTime(date2toString) >= Convert.ToDateTime(horaTurno))
+                        if (Convert.ToDateTime(date2toString) >= Convert.ToDateTime(horaTurno)
+                            && Convert.ToDateTime(horaTurno) >= Convert.ToDateTime(masProxima))
                         {
+                            masProxima = horaTurno;
                             turnoEscogido = arrayTime[i].ToString().Replace(":", "");
                         }
                     }
