@@ -1012,7 +1012,9 @@ namespace BRIRITOR.Editor.Persistance
 
                 //ajusto las imagenes a su tamaño correcto
 
-                System.Drawing.Bitmap blackImagen = new System.Drawing.Bitmap(BinaryImageBlack(path), img.Width, img.Height);
+                System.Drawing.Bitmap binaria = BinaryImageBlack(path);
+                System.Drawing.Bitmap blackImagen = new System.Drawing.Bitmap(binaria, img.Width, img.Height);
+                binaria.Dispose();
 
                 if (blackImagen != null)
                 {
@@ -1034,7 +1036,9 @@ namespace BRIRITOR.Editor.Persistance
                     {
                         // Drawing into a new Bitmap copies the pixels, so the image stays valid
                         // after fs2 is closed.
-                        System.Drawing.Bitmap redImage = new System.Drawing.Bitmap((System.Drawing.Bitmap)Image.FromStream(fs2), img.Width, img.Height);
+                        System.Drawing.Bitmap trianguloOriginal = (System.Drawing.Bitmap)Image.FromStream(fs2);
+                        System.Drawing.Bitmap redImage = new System.Drawing.Bitmap(trianguloOriginal, img.Width, img.Height);
+                        trianguloOriginal.Dispose();
 
                         ListaImagenesNegrasRojas.Add(blackImagen);
                         ListaImagenesNegrasRojas.Add(redImage);
@@ -1049,6 +1053,7 @@ namespace BRIRITOR.Editor.Persistance
 
 
                 }
+                img.Dispose();
             }
 
             return ListaImagenesNegrasRojas;
@@ -1108,6 +1113,7 @@ namespace BRIRITOR.Editor.Persistance
 
 
                     }
+                    orig.Dispose();
                     return blackImage;
                 }
                 catch
