@@ -326,12 +326,12 @@ namespace BRIRITOR.Editor.Control
                         // Lets tilde escape sequences in the code be processed by the library.
                         barcode.QRCodeProcessTilde = true;
                         // For a fixed code, code takes priority and is copied into text. When code
-                        // is empty, text is used as the code.
+                        // is empty, text is interpreted as a formula and used as the code.
                         if (pThead.tipoDeCodigoVariableOFijo == Domain.Barcodes.TipoDeCodigoVariableOFijo.Fijo)//El codigo es fijo
                         {
                             if (pThead.Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.GS1_128) //GS1-128
                             {
-                                if (pThead.code != null || pThead.code != string.Empty)
+                                if (pThead.code != null && pThead.code != string.Empty)
                                 {
                                     barcode.Code = pThead.code;
                                     if (barcode.Code != null && barcode.Code != string.Empty)
@@ -358,7 +358,7 @@ namespace BRIRITOR.Editor.Control
                                 pThead.posicionDelCodigo = Domain.Barcodes.PosicionDelCodigo.NoVisible;
                                 barcode.DisplayCode = false;
 
-                                if (pThead.code != null || pThead.code != string.Empty)
+                                if (pThead.code != null && pThead.code != string.Empty)
                                 {
                                     barcode.Code = pThead.code;
                                     if (barcode.Code != null && barcode.Code != string.Empty)
@@ -381,7 +381,7 @@ namespace BRIRITOR.Editor.Control
                             }
                             else if (pThead.Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.QRCode && pThead.WizardGS1 == true) //QRCode
                             {
-                                if (pThead.code != null || pThead.code != string.Empty)
+                                if (pThead.code != null && pThead.code != string.Empty)
                                 {
                                     barcode.Code = pThead.code;
                                     if (barcode.Code != null && barcode.Code != string.Empty)

@@ -633,11 +633,11 @@ namespace BRIRITOR.Editor.Control
                                     //Asignar texto al codigo y controlar si es el campo del codigo está vacio, añadirle el texto del objeto al código
                                     if (barcodeObj.Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.GS1DataBarExpandedStacked)
                                     {
-                                        if (barcodeObj.code != null || barcodeObj.code != string.Empty)
+                                        if (barcodeObj.code != null && barcodeObj.code != string.Empty)
                                         {
                                             // For GS1 DataBar Expanded Stacked, a non-empty code
-                                            // wins and is copied into text. An empty code falls
-                                            // back to the object's text.
+                                            // wins and is copied into text. An empty code is
+                                            // interpreted from the object's text below.
                                             barcode.Code = barcodeObj.code;
                                             if (barcode.Code != null && barcode.Code != string.Empty)
                                             {
@@ -666,7 +666,7 @@ namespace BRIRITOR.Editor.Control
                                         barcodeObj.posicionDelCodigo = PosicionDelCodigo.NoVisible;
                                         barcode.DisplayCode = false;
 
-                                        if (barcodeObj.code != null || barcodeObj.code != string.Empty)
+                                        if (barcodeObj.code != null && barcodeObj.code != string.Empty)
                                         {
                                             barcode.Code = barcodeObj.code;
                                             if (barcode.Code != null && barcode.Code != string.Empty)
@@ -693,7 +693,7 @@ namespace BRIRITOR.Editor.Control
                                     {
                                         // QR codes built by the GS1 wizard follow the same
                                         // code-or-text rule as the GS1 symbologies above.
-                                        if (barcodeObj.code != null || barcodeObj.code != string.Empty)
+                                        if (barcodeObj.code != null && barcodeObj.code != string.Empty)
                                         {
                                             barcode.Code = barcodeObj.code;
                                             if (barcode.Code != null && barcode.Code != string.Empty)
@@ -1584,7 +1584,7 @@ namespace BRIRITOR.Editor.Control
                                     //Asignar texto al codigo y controlar si es el campo del codigo está vacio, añadirle el texto del objeto al código
                                     if (barcodeObjTJX.Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.GS1DataBarExpandedStacked)
                                     {
-                                        if (barcodeObjTJX.code != null || barcodeObjTJX.code != string.Empty)
+                                        if (barcodeObjTJX.code != null && barcodeObjTJX.code != string.Empty)
                                         {
                                             barcodeTjx.Code = barcodeObjTJX.code;
                                             if (barcodeTjx.Code != null && barcodeTjx.Code != string.Empty)
@@ -1611,7 +1611,7 @@ namespace BRIRITOR.Editor.Control
                                         barcodeObjTJX.posicionDelCodigo = PosicionDelCodigo.NoVisible;
                                         barcodeTjx.DisplayCode = false;
 
-                                        if (barcodeObjTJX.code != null || barcodeObjTJX.code != string.Empty)
+                                        if (barcodeObjTJX.code != null && barcodeObjTJX.code != string.Empty)
                                         {
                                             barcodeTjx.Code = barcodeObjTJX.code;
                                             if (barcodeTjx.Code != null && barcodeTjx.Code != string.Empty)
@@ -1636,7 +1636,7 @@ namespace BRIRITOR.Editor.Control
                                         if (barcodeObjTJX.Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.QRCode
                                          && barcodeObjTJX.WizardGS1)
                                     {
-                                        if (barcodeObjTJX.code != null || barcodeObjTJX.code != string.Empty)
+                                        if (barcodeObjTJX.code != null && barcodeObjTJX.code != string.Empty)
                                         {
                                             barcodeTjx.Code = barcodeObjTJX.code;
                                             if (barcodeTjx.Code != null && barcodeTjx.Code != string.Empty)

@@ -167,7 +167,7 @@ namespace BRIRITOR.Editor.Control
                     #region Codigo Fijo
                     if (objetoBarcodeInterface.Symbology == Symbology.MaxiCode)
                     {
-                        if (objetoBarcodeInterface.code != null || objetoBarcodeInterface.code != string.Empty)
+                        if (objetoBarcodeInterface.code != null && objetoBarcodeInterface.code != string.Empty)
                         {
                             barcode.Code = objetoBarcodeInterface.code;
 
@@ -192,7 +192,7 @@ namespace BRIRITOR.Editor.Control
                     }
                     else if (objetoBarcodeInterface.Symbology == Symbology.PDF417)
                     {
-                        if (objetoBarcodeInterface.code != null || objetoBarcodeInterface.code != string.Empty)
+                        if (objetoBarcodeInterface.code != null && objetoBarcodeInterface.code != string.Empty)
                         {
                             barcode.Code = objetoBarcodeInterface.code;
 
@@ -217,7 +217,7 @@ namespace BRIRITOR.Editor.Control
                     }
                     else if (objetoBarcodeInterface.Symbology == Symbology.QRCode && objetoBarcodeInterface.WizardGS1)
                     {
-                        if (objetoBarcodeInterface.code != null || objetoBarcodeInterface.code != string.Empty)
+                        if (objetoBarcodeInterface.code != null && objetoBarcodeInterface.code != string.Empty)
                         {
                             barcode.Code = objetoBarcodeInterface.code;
 
