@@ -1988,15 +1988,14 @@ namespace BRIRITOR.Editor.Control
                                 string[] array = lineaConfiguracion.versionDesignerComoSeGuardo.Split(
                                     new char[] { '.' }
                                 );
-                                // The first two dot-separated parts are joined as text, so 1.23
-                                // and 12.3 both give 123. Non-numeric parts, or a joined value
-                                // above 32767, throw. The catch below logs that, and the line is
-                                // left out of the collection.
+                                // The first two dot-separated parts give major × 100 + minor, so
+                                // 2.49 gives 249. Non-numeric parts, or a part above 32767,
+                                // throw. The catch below logs that, and the line is left out of
+                                // the collection.
                                 if (array.Length > 1)
                                 {
-                                    versionImportadaDesigner = Convert.ToInt16(
-                                        array[0] + array[1]
-                                    );
+                                    versionImportadaDesigner = Convert.ToInt16(array[0]) * 100
+                                        + Convert.ToInt16(array[1]);
                                 }
                             }
                             else
@@ -2006,9 +2005,8 @@ namespace BRIRITOR.Editor.Control
                                 );
                                 if (array.Length > 1)
                                 {
-                                    versionImportadaDesigner = Convert.ToInt16(
-                                        array[0] + array[1]
-                                    );
+                                    versionImportadaDesigner = Convert.ToInt16(array[0]) * 100
+                                        + Convert.ToInt16(array[1]);
                                 }
                             }
                             // Above 248 the version selects the drawing mode: non-Zebra lines are

@@ -1094,17 +1094,17 @@ namespace BRIRITOR.Editor.Control
                             if (pLinea != null)
                             {
 
-                                // The version number joins the first two dotted parts as text,
-                                // e.g. "2.49.1" gives 249, which is above 248. A line with no
-                                // saved version uses the running application's version. A joined
-                                // value over 32767 throws and is logged below.
+                                // The version number is major × 100 + minor of the first two
+                                // dotted parts, e.g. "2.49.1" gives 249, which is above 248. A
+                                // line with no saved version uses the running application's
+                                // version. A part over 32767 throws and is logged below.
                                 if (pLinea.versionDesignerComoSeGuardo != null && pLinea.versionDesignerComoSeGuardo != string.Empty)
                                 {
                                     String[] versionProducto;
                                     versionProducto = pLinea.versionDesignerComoSeGuardo.Split('.');
                                     if (versionProducto.Length > 1)
                                     {
-                                        versionCompare = Convert.ToInt16(versionProducto[0] + versionProducto[1]);
+                                        versionCompare = Convert.ToInt16(versionProducto[0]) * 100 + Convert.ToInt16(versionProducto[1]);
                                     }
                                 }
                                 else
@@ -1113,7 +1113,7 @@ namespace BRIRITOR.Editor.Control
                                     versionProducto = Application.ProductVersion.Split('.');
                                     if (versionProducto.Length > 1)
                                     {
-                                        versionCompare = Convert.ToInt16(versionProducto[0] + versionProducto[1]);
+                                        versionCompare = Convert.ToInt16(versionProducto[0]) * 100 + Convert.ToInt16(versionProducto[1]);
                                     }
                                 }
 

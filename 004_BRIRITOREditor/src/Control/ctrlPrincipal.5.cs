@@ -2495,16 +2495,16 @@ namespace BRIRITOR.Editor.Control
                             //para evitar que impora con SIN version de UODESIGNER, si no viene null da igual de donde venga
                             if (magicLine.versionDesignerComoSeGuardo != null && magicLine.versionDesignerComoSeGuardo != string.Empty)
                             {
-                                // The first two version parts are joined as text, not added:
-                                // "2.49" gives 249 and "2.5" gives 25. A version with a single
+                                // The first two version parts give major × 100 + minor: "2.49"
+                                // gives 249 and "2.5" gives 205. A version with a single
                                 // part leaves versionNumber at 0 and takes the oldest path. A
-                                // non-numeric part, or a joined value above 32767, makes
+                                // non-numeric part, or a part above 32767, makes
                                 // Convert.ToInt16 throw. The catch at the end of this branch logs
                                 // that and the method returns 0.
                                 var testnumsetostring = magicLine.versionDesignerComoSeGuardo.Split('.');
                                 if (testnumsetostring.Length > 1)
                                 {
-                                    versionNumber = Convert.ToInt16(testnumsetostring[0] + testnumsetostring[1]);
+                                    versionNumber = Convert.ToInt16(testnumsetostring[0]) * 100 + Convert.ToInt16(testnumsetostring[1]);
                                 }
                             }
                             else
@@ -2516,7 +2516,7 @@ namespace BRIRITOR.Editor.Control
                                 //para evitar q BUILD no este a 0
                                 if (testnumsetostring.Length > 1)
                                 {
-                                    versionNumber = Convert.ToInt16(testnumsetostring[0] + testnumsetostring[1]);
+                                    versionNumber = Convert.ToInt16(testnumsetostring[0]) * 100 + Convert.ToInt16(testnumsetostring[1]);
                                 }
                             }
 
