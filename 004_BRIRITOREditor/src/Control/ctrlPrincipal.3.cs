@@ -1131,13 +1131,12 @@ namespace BRIRITOR.Editor.Control
                                 }
                                 else if (versionCompare > 248 && pLinea.ImportadoDeZebra == true)
                                 {
-                                    // For lines imported from Zebra, length, width and start point
-                                    // go through MilimetersToPixel, and the end point is passed as
-                                    // stored.
+                                    // For lines imported from Zebra, length, width, start and end
+                                    // point go through MilimetersToPixel.
                                     int longitudBmp = Convert.ToInt32(MilimetersToPixel(pLinea.LineLength));
                                     int tamGrosorBmp = Convert.ToInt32(MilimetersToPixel(pLinea.LineWidth));
                                     Pen pluma = new Pen(new SolidBrush(C_COLOR_OBJECTS_TO_DRAW), tamGrosorBmp);
-                                    g.DrawLine(pluma, Convert.ToSingle(MilimetersToPixel(pLinea.PositionX)), Convert.ToSingle(MilimetersToPixel(pLinea.PositionY)), pLinea.posicionXFinal, pLinea.posicionYFinal);
+                                    g.DrawLine(pluma, Convert.ToSingle(MilimetersToPixel(pLinea.PositionX)), Convert.ToSingle(MilimetersToPixel(pLinea.PositionY)), Convert.ToSingle(MilimetersToPixel(pLinea.posicionXFinal)), Convert.ToSingle(MilimetersToPixel(pLinea.posicionYFinal)));
                                     return new Bitmap(Convert.ToInt32(g.VisibleClipBounds.Width), Convert.ToInt32(g.VisibleClipBounds.Height), g);
 
                                 }

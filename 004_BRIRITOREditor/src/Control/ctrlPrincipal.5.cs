@@ -2556,8 +2556,8 @@ namespace BRIRITOR.Editor.Control
                                 g.DrawLine(penmagic,
                                            Convert.ToSingle(MilimetersToPixel((magicLine.PositionX))),
                                             Convert.ToSingle(MilimetersToPixel((magicLine.PositionY))),
-                                            (magicLine.posicionXFinal),
-                                            (magicLine.posicionYFinal));
+                                            Convert.ToSingle(MilimetersToPixel((magicLine.posicionXFinal))),
+                                            Convert.ToSingle(MilimetersToPixel((magicLine.posicionYFinal))));
 
                                 // guardar imagen y guardar objeto en colección
                                 long ret;
