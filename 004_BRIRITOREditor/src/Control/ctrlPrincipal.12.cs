@@ -92,9 +92,8 @@ namespace BRIRITOR.Editor.Control
 
             for (int x = 0; x < AuxLista.Count; x++)
             {
-                // AuxLista does not change inside this loop. With more than 1000 entries the break
-                // fires at x = 0, so the bitmap stays empty and imageKeyList gets no keys.
-                if (AuxLista.Count > 1000)
+                // Only the first 1000 entries are drawn.
+                if (x >= 1000)
                     break;//evnoria imprime solo 10x15 con 220 objetos!!!
 
                 BaseObject o = AuxLista[x];
