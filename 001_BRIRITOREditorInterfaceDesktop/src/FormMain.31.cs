@@ -592,7 +592,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
                     string keyCodificacionGS1 = string.Empty;
                     //Si la variable es de texto... el codigo de barras tiene que ser del tipo [código tipo 128] "este es un texto de formula"
                     if (!(valorDeLongitud.Contains("n"))) {
-                        if (obj.diccheckDigitsEnIA != null && obj.diccheckDigitsEnIA.ContainsKey("(" + key + ")")) {
+                        if (obj.diccheckDigitsEnIA != null && obj.diccheckDigitsEnIA.ContainsKey("(" + key + ")") && obj.diccheckDigitsEnIA["(" + key + ")"]) {
                             valorDeLaVariable = valorDeLaVariable + ctrl.Modulo10(Convert.ToInt64(valorDeLaVariable));
                         }
                         keyCodificacionGS1 = obj.diccodigoMasterGS1[kvp.Key];

@@ -518,7 +518,7 @@ namespace BRIRITOR.Editor.Control
                             // The check digit is appended before padding, so the dictionary length
                             // includes it. "123" plus digit d, padded to 8, gives "0000123d". The
                             // value must be all digits that fit in a long.
-                            if (obj.diccheckDigitsEnIA.ContainsKey("(" + itemAEvaluar + ")"))
+                            if (obj.diccheckDigitsEnIA.ContainsKey("(" + itemAEvaluar + ")") && obj.diccheckDigitsEnIA["(" + itemAEvaluar + ")"])
                             {
                                 valor = valor + Modulo10(Convert.ToInt64(valor));
                             }
