@@ -1251,6 +1251,7 @@ namespace BRIRITOR.Editor.Control
                                     // renders.
                                     myPrintable.ImgHeightManual = height;
                                     myPrintable.ImgWidthManual = width;
+                                    mybitmap2.Dispose();
                                 }
                                 else
                                 {
@@ -1287,6 +1288,7 @@ namespace BRIRITOR.Editor.Control
                                     Int32 width = Convert.ToInt32(mybitmap2.Width), height = Convert.ToInt32(mybitmap2.Height);
                                     mybitmap = new Bitmap(mybitmap2, new Size(width, height));
                                     mybitmap.SetResolution(C_SCREEN_DPI, C_SCREEN_DPI);
+                                    mybitmap2.Dispose();
                                 }
                                 else
                                 {

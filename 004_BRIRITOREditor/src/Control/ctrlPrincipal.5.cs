@@ -2760,6 +2760,7 @@ namespace BRIRITOR.Editor.Control
                                 // size.
                                 image.ImgHeightManual = Height;
                                 image.ImgWidthManual = Width;
+                                imagetemp.Dispose();
                             }
                             else
                             {
@@ -2805,6 +2806,7 @@ namespace BRIRITOR.Editor.Control
                                     int Height = Convert.ToInt32(imagetemp.Height);
                                     imagetest = new Bitmap(imagetemp, new System.Drawing.Size(Width, Height));
                                     imagetest.SetResolution(C_SCREEN_DPI, C_SCREEN_DPI);
+                                    imagetemp.Dispose();
                                 }
                                 else
                                 {
