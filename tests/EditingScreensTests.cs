@@ -978,6 +978,23 @@ namespace BRIRITOR.Tests
             }
         }
 
+        /// <summary>A fixed text with the word Right in it is previewed as it was typed.</summary>
+        [Fact]
+        public void Formula_panel_previews_a_fixed_text_with_the_word_Right()
+        {
+            using (new ProgramFolder())
+            using (Form f = new Form())
+            {
+                ctrlPrincipal ctrl = Controlador();
+                pnlFormula panel = new pnlFormula((TextFormulaAplink)ctrl.CrearObjetoFormula(), ctrl);
+                f.Controls.Add(panel);
+                f.Show();
+                Buscar<Control>(panel, "txtTextoFijo").Text = "Right side up";
+                SinMensajes(() => Pulsar(Buscar<Control>(panel, "picIntroducirTextoFijo")));
+                Assert.Equal("Right side up", Buscar<Control>(panel, "txtMuestraDeLaFormula").Text);
+            }
+        }
+
         [Fact]
         public void Message_boxes_return_the_answer_clicked()
         {
