@@ -490,6 +490,39 @@ namespace BRIRITOR.Tests
             }
         }
 
+        /// <summary>
+        /// A GTIN variable of 13 digits, added with the check digit on: the code map pads it to 14
+        /// and the formula's Modulo10 puts the check digit in place of the padding zero.
+        /// </summary>
+        [Fact]
+        public void GS1_wizard_with_a_variable_GTIN_and_the_check_digit_on_codes_the_GTIN_with_its_digit()
+        {
+            using (new ProgramFolder())
+            {
+                ctrlPrincipal ctrl = Controlador();
+                TextVariableAplink gtin = (TextVariableAplink)ctrl.CrearObjetoVar();
+                gtin.NombreVariable = gtin.Name = "GTIN";
+                gtin.text = "0950110153000";
+                ctrl.ColeccionDeObjetos.Add(gtin, (Bitmap)null);
+                using (frmGS1Wizard wizard = new frmGS1Wizard(ctrl, Symbology.GS1_128, null, false))
+                {
+                    wizard.Show();
+                    ListView ias = Buscar<ListView>(wizard, "lstIAS");
+                    ias.Items.Cast<ListViewItem>().First(i => i.Text.StartsWith("(01)")).Selected = true;
+                    Assert.Empty(SinMensajes(() =>
+                    {
+                        Pulsar(Buscar<Control>(wizard, "picIAS"));
+                        Pulsar(Buscar<Control>(wizard, "picVariable"));
+                        Pulsar(Buscar<Control>(wizard, "picCheckDigit"));
+                        Buscar<ComboBox>(wizard, "cmbVariables").SelectedIndex = 0;
+                        Pulsar(Buscar<Control>(wizard, "picAddVariables"));
+                    }));
+                    Pulsar(Buscar<Control>(wizard, "picAccept"));
+                    Assert.Equal("(01)09501101530003", wizard.getObjetoBarcode().code);
+                }
+            }
+        }
+
         [Fact]
         public void GS1_wizard_cancelled_on_an_existing_barcode_leaves_its_parts_as_they_were()
         {
