@@ -101,6 +101,8 @@ namespace BRIRITOR.Tests
                 }
                 var linea = (LineAplink)ctrl.CrearObjetoLinea();
                 linea.LineLength = 20; linea.LineWidth = 1; linea.posicionXFinal = 21; linea.posicionYFinal = 1;
+                // Saved by designer 2.48, the line gets a bitmap of its own; a later designer draws it on the canvas.
+                linea.versionDesignerComoSeGuardo = "2.48";
                 var recuadro = (FrameAplink)ctrl.CrearObjetoRecuadro();
                 recuadro.FrameWidth = 20; recuadro.FrameHeight = 8; recuadro.LineWidth = 1;
                 var circulo = (CercleAplink)ctrl.CrearObjetoCirculo();
