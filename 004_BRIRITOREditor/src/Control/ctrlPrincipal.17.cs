@@ -510,7 +510,7 @@ namespace BRIRITOR.Editor.Control
                 if (!this.lstUltimosFormatos.Contains(rutaFormato) && rutaFormato != string.Empty)
                 {
                     List<string> lstAux = new List<string>();
-                    string cadenaInsertar = rutaFormato.StartsWith("//") ? "/" + rutaFormato.Substring(1).Replace("//", "/") : rutaFormato.Replace("//", "/");
+                    string cadenaInsertar = LecturaEscrituraFicheroConfiguacionVersionEscritorio.QuitarBarrasDobles(rutaFormato);
                     lstAux.Add(cadenaInsertar);
                     int contador = 1;
                     for (int i = 0; i < this.lstUltimosFormatos.Count; i++)
@@ -520,7 +520,7 @@ namespace BRIRITOR.Editor.Control
                             string cadena = this.lstUltimosFormatos[i].ToString();
                             cadena = Path.Combine(Path.GetDirectoryName(this.lstUltimosFormatos[i]), Path.GetFileNameWithoutExtension(this.lstUltimosFormatos[i]) + ".ubf");
                             cadena = cadena.Replace("\\", "/");
-                            cadena = cadena.StartsWith("//") ? "/" + cadena.Substring(1).Replace("//", "/") : cadena.Replace("//", "/");
+                            cadena = LecturaEscrituraFicheroConfiguacionVersionEscritorio.QuitarBarrasDobles(cadena);
                             if(!lstAux.Contains(cadena))
                             {
                                 lstAux.Add(cadena);

@@ -1273,7 +1273,7 @@ namespace BRIRITOR.Editor.Persistance
                                 // share, which is kept. Example: "C:\a\x.ubf" becomes
                                 // "C:/a/x.ubf".
                                 directories[i] = directories[i].Replace("\\", "/");
-                                directories[i] = directories[i].StartsWith("//") ? "/" + directories[i].Substring(1).Replace("//", "/") : directories[i].Replace("//", "/");
+                                directories[i] = QuitarBarrasDobles(directories[i]);
 
                                 // Duplicates are compared after normalising, so "C:\a\x.ubf" and
                                 // "C:/a/x.ubf" count as one entry.
@@ -1289,6 +1289,15 @@ namespace BRIRITOR.Editor.Persistance
                 return lstFormatos;
             }
             return lstFormatos;
+        }
+
+        /// <summary>
+        /// Turns each "//" pair of a path into "/", except the leading "//" of a network share:
+        /// "C://a/x.ubf" becomes "C:/a/x.ubf", and "//srv/share/x.ubf" stays as it is.
+        /// </summary>
+        public static string QuitarBarrasDobles(string ruta)
+        {
+            return ruta.StartsWith("//") ? "/" + ruta.Substring(1).Replace("//", "/") : ruta.Replace("//", "/");
         }
 
         /// <summary>
