@@ -15,11 +15,11 @@ namespace BRIRITOR.Printer.API.CommandImplementation.HRSeries
                 xml.XmlResolver = null;
                 xml.LoadXml(XML);
 
-                XmlNode node = GetFirstCommandNode(xml, command, "FORMAT");
+                XmlNode node = GetFirstCommandNode(xml, command, "CMD_DOWNLOAD_FILE");
                 if (node == null)
                     return command;
 
-                command.Value = node.InnerXml;
+                command.Value = node.Attributes["Name"].Value;
                 command.Success = true;
             }
             catch
