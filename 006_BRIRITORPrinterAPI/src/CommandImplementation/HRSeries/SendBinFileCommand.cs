@@ -8,7 +8,7 @@ namespace BRIRITOR.Printer.API.CommandImplementation.HRSeries
     {
         ICommand IXMLProtocol.FromXML(string XML)
         {
-            Format command = new Format();
+            SendBinFile command = new SendBinFile();
             try
             {
                 XmlDocument xml = new XmlDocument();
@@ -19,7 +19,28 @@ namespace BRIRITOR.Printer.API.CommandImplementation.HRSeries
                 if (node == null)
                     return command;
 
-                command.Value = node.InnerXml;
+                XmlAttribute nameAttr = node.Attributes["Name"];
+                if (nameAttr != null)
+                    command.FileName = nameAttr.Value;
+                XmlAttribute typeAttr = node.Attributes["Type"];
+                switch (typeAttr != null ? typeAttr.Value : "")
+                {
+                    case "HMI_UPGRADE":
+                        command.FileType = SendBinFile.FileTypes.HMI_Upgrade;
+                        break;
+                    case "FONT":
+                        command.FileType = SendBinFile.FileTypes.Font;
+                        break;
+                    case "IMAGE":
+                        command.FileType = SendBinFile.FileTypes.Image;
+                        break;
+                    case "PE_UPGRADE":
+                        command.FileType = SendBinFile.FileTypes.PE_Upgrade;
+                        break;
+                    case "CLDN":
+                        command.FileType = SendBinFile.FileTypes.CLDN;
+                        break;
+                }
                 command.Success = true;
             }
             catch
@@ -74,13 +95,13 @@ namespace BRIRITOR.Printer.API.CommandImplementation.HRSeries
 
         ICommand IBinaryProtocol.FromBytes(byte[] content)
         {
-            Format command = new Format();
+            SendBinFile command = new SendBinFile();
             try
             {
                 if (content == null)
                     return command;
 
-                command.ValueBytes = content;
+                command.Content = content;
                 command.Success = true;
             }
             catch
