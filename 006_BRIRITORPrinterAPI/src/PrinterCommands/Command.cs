@@ -88,10 +88,12 @@ namespace BRIRITOR.Printer.API.PrinterCommands
                     xml_request = xml_request.Replace("encoding=\"utf-16\"", "encoding =\"utf-8\"");
 
                 bool timeout = true;
-                var xml_answer = new AplinkSocket(printer.IP, printer.Port)
+                var xml_socket = new AplinkSocket(printer.IP, printer.Port)
                 {
                     Encoding = printer.Encoding
-                }.SendData(xml_request, printer.Timeout, ref timeout, printer.UseHeaders);
+                };
+                var xml_answer = xml_socket.SendData(xml_request, printer.Timeout, ref timeout, printer.UseHeaders);
+                xml_socket.Close();
                 if (timeout == true)
                 {
                     Success = false;
@@ -118,6 +120,7 @@ namespace BRIRITOR.Printer.API.PrinterCommands
                 {
                     Success = false;
                     ErrorMessage = "Timeout";
+                    ask.Close();
                     return this;
                 }
 
@@ -129,6 +132,7 @@ namespace BRIRITOR.Printer.API.PrinterCommands
                 {
                     Success = false;
                     ErrorMessage = "Timeout";
+                    ask.Close();
                     return this;
                 }
                 ask.Close();
