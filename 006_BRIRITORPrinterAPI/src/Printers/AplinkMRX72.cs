@@ -137,15 +137,15 @@ namespace BRIRITOR.Printer.API.Printers
         }
         public virtual VariableBatch VariableBatch(int printhead, string variable_name, IEnumerable<string> variable_values)
         {
-            return new VariableBatch() { VariableName = variable_name, Values = variable_values.ToArray() }.Send(this) as VariableBatch;
+            return new VariableBatch() { VariableName = variable_name, Values = variable_values.ToArray() }.Send(this, printhead) as VariableBatch;
         }
         public virtual VariableBatchClear VariableBatchClear(int printhead, string variable_name)
         {
-            return new VariableBatchClear() { VariableName = variable_name }.Send(this) as VariableBatchClear;
+            return new VariableBatchClear() { VariableName = variable_name }.Send(this, printhead) as VariableBatchClear;
         }
         public virtual VariableBatchCount VariableBatchCount(int printhead, string variable_name)
         {
-            return new VariableBatchCount() { VariableName = variable_name }.Send(this) as VariableBatchCount;
+            return new VariableBatchCount() { VariableName = variable_name }.Send(this, printhead) as VariableBatchCount;
         }
         /// <summary>
         /// The queue commands act on the given printhead, which is passed to Send.
