@@ -8,7 +8,7 @@ namespace BRIRITOR.Printer.API.TJXSeries
         ICommand IXMLProtocol.FromXML(string XML)
         {
             VariableListDRASANEX variableList = new VariableListDRASANEX();
-            variableList.id = this.SimpleFromXMLAttrCommand(XML, variableList, "VARIABLE_LIST", "id");
+            variableList.id = this.SimpleFromXMLAttrCommand(XML, variableList, "VARIABLE_LIST", "Value");
             return variableList;
         }
 
