@@ -139,7 +139,7 @@ namespace BRIRITOR.Printer.API.XMLCommands
             WriteNameValueNode(xmlText, ProtocolXML.LABELFLAG, "FormatName", cmd.FormatName);
             WriteNameValueNode(xmlText, ProtocolXML.LABELFLAG, "Resolution", cmd.Resolution);
             WriteNameValueNode(xmlText, ProtocolXML.LABELFLAG, "Offset", cmd.Offset.ToString());
-            xmlText.WriteStartElement(ProtocolXML.SETTINGSFLAG);
+            xmlText.WriteStartElement(ProtocolXML.LABELFLAG);
             xmlText.WriteAttributeString(ProtocolXML.NAME, "Size");
             xmlText.WriteAttributeString("Type", "0");
             xmlText.WriteAttributeString("Value", cmd.Size);
@@ -171,7 +171,7 @@ namespace BRIRITOR.Printer.API.XMLCommands
     {
         ICommand IXMLProtocol.FromXML(string XML)
         {
-            return SimpleFromXMLAnswer(XML, new InkInfo(), WriterCommands.CATRIDGE_CONFIG);
+            return SimpleFromXMLAnswer(XML, new CartridgeConfig(), WriterCommands.CATRIDGE_CONFIG);
         }
 
         string IXMLProtocol.ToXML(ICommand command)
@@ -340,10 +340,10 @@ namespace BRIRITOR.Printer.API.XMLCommands
             var sw = new System.IO.StringWriter();
             var xmlText = WriteAnswerTag(sw, cmd, WriterCommands.UVLAMP_INFO);
 
-            WriteNameValueNode(xmlText, ProtocolXML.SETTINGSFLAG, "On", cmd.On ? "Yes" : "No");
-            WriteNameValueNode(xmlText, ProtocolXML.SETTINGSFLAG, "Offset", cmd.Offset.ToString());
-            WriteNameValueNode(xmlText, ProtocolXML.SETTINGSFLAG, "Distance", cmd.Distance.ToString());
-            WriteNameValueNode(xmlText, ProtocolXML.SETTINGSFLAG, "PWM", cmd.PWM ? "Yes" : "No");
+            WriteNameValueNode(xmlText, ProtocolXML.UVLAMPFLAG, "ON", cmd.On ? "Yes" : "No");
+            WriteNameValueNode(xmlText, ProtocolXML.UVLAMPFLAG, "Offset", cmd.Offset.ToString());
+            WriteNameValueNode(xmlText, ProtocolXML.UVLAMPFLAG, "Distance", cmd.Distance.ToString());
+            WriteNameValueNode(xmlText, ProtocolXML.UVLAMPFLAG, "PWM", cmd.PWM ? "Yes" : "No");
 
             string xml = CloseAnswerXML(xmlText, sw);
             return xml;
@@ -758,7 +758,8 @@ namespace BRIRITOR.Printer.API.XMLCommands
                 xmlDoc.LoadXml(XML);
                 if (GetAnswerNode(formatResult, xmlDoc, WriterCommands.GET_FORMAT) != null)
                 {
-                    string sXPath = string.Format("/{0}/{1}", ProtocolXML.PROTOCOL, ProtocolXML.FORMAT);
+                    string sXPath = string.Format("/{0}/{1}/{2}", ProtocolXML.PROTOCOL, ProtocolXML.ANSWER,
+                                                  ProtocolXML.FORMAT);
 
                     var xmlNode = xmlDoc.SelectSingleNode(sXPath);
                     if (xmlNode != null)
