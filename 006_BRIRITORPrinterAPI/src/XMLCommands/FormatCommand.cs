@@ -18,7 +18,7 @@ namespace BRIRITOR.Printer.API.XMLCommands
 				xmlDocument.LoadXml(XML);
 				XmlNode xmlNode = GetFirstCommandNode(xmlDocument, command, Protocol.FORMAT);
 				if (xmlNode == null) return command;
-				command.Value = xmlNode.InnerXml;								
+				command.Value = xmlNode.OuterXml;								
 				command.Success = true;
 			}
 			catch
