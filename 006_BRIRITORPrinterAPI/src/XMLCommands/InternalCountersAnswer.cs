@@ -18,7 +18,7 @@ namespace BRIRITOR.Printer.API.XMLCommands
 				xmlDocument.XmlResolver = null;
 				xmlDocument.LoadXml(XML);
 				
-				XmlNode xmlNode = base.GetAnswerNode(answer, xmlDocument, Protocol.COUNTERS);
+				XmlNode xmlNode = base.GetAnswerNode(answer, xmlDocument, Protocol.INTERNAL_COUNTERS);
 				if (xmlNode != null)
 				{
 					string xpath = string.Format(@"/{0}/{1}/{2}", PROTOCOL, Protocol.ANSWER, Protocol.COUNTER);
