@@ -6,12 +6,12 @@ namespace BRIRITOR.Printer.API.XMLCommands
 
 		ICommand IXMLProtocol.FromXML(string XML)
 		{
-			return SimpleFromXMLAnswer(XML, new InkInfo(), BatchCommandDictionary.LabelConfigAnswerTagName);
+			return SimpleFromXMLAnswer(XML, new LabelConfig(), BatchCommandDictionary.LabelConfigAnswerTagName);
 		}
 
 		string IXMLProtocol.ToXML(ICommand command)
 		{
-			return SimpleToXMLAnswer((CartridgeConfig)command, BatchCommandDictionary.LabelConfigAnswerTagName);
+			return SimpleToXMLAnswer((LabelConfig)command, BatchCommandDictionary.LabelConfigAnswerTagName);
 		}
 
 		#endregion
