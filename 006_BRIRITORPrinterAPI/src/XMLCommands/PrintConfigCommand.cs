@@ -20,12 +20,19 @@ namespace BRIRITOR.Printer.API.XMLCommands
 
                 XmlNode node = GetFirstCommandNode(doc, command, "PRINT_CONFIG");
                 
-                command.Speed = Convert.ToInt32( GetSecondCommandLevelNode(doc, command, "PRINT_CONFIG", "SPEED").InnerText );
-                command.Delay = Convert.ToInt32(GetSecondCommandLevelNode(doc, command, "PRINT_CONFIG", "DELAY").InnerText);
-                command.Resolution = Convert.ToInt32(GetSecondCommandLevelNode(doc, command, "PRINT_CONFIG", "RESOLUTION").InnerText);
-                command.Encoder = Convert.ToBoolean(GetSecondCommandLevelNode(doc, command, "PRINT_CONFIG", "ENCODER").InnerText);
-                command.Direction = Convert.ToBoolean(GetSecondCommandLevelNode(doc, command, "PRINT_CONFIG", "DIRECTION").InnerText);
-                command.Rotation = Convert.ToBoolean(GetSecondCommandLevelNode(doc, command, "PRINT_CONFIG", "ROTATION").InnerText);
+                XmlNode sub;
+                sub = node.SelectSingleNode("SPEED");
+                if (sub != null) command.Speed = Convert.ToInt32(sub.InnerText);
+                sub = node.SelectSingleNode("DELAY");
+                if (sub != null) command.Delay = Convert.ToInt32(sub.InnerText);
+                sub = node.SelectSingleNode("RESOLUTION");
+                if (sub != null) command.Resolution = Convert.ToInt32(sub.InnerText);
+                sub = node.SelectSingleNode("ENCODER");
+                if (sub != null) command.Encoder = Convert.ToBoolean(sub.InnerText);
+                sub = node.SelectSingleNode("DIRECTION");
+                if (sub != null) command.Direction = Convert.ToBoolean(sub.InnerText);
+                sub = node.SelectSingleNode("ROTATION");
+                if (sub != null) command.Rotation = Convert.ToBoolean(sub.InnerText);
                 command.Success = true;
             }
             catch
