@@ -30,6 +30,10 @@ namespace BRIRITOR.Printer.API.XMLCommands
                     }
                     info.Version = version;
                 }
+                else
+                {
+                    return info;
+                }
 
                 string xPath = string.Format(@"/{0}/{1}/{2}", "PROTOCOL", "ANSWER", "PRINTHEAD");
                 XmlNodeList printheadNodeList = xmlDoc.SelectNodes(xPath);
