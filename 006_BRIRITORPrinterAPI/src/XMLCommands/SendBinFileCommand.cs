@@ -39,7 +39,9 @@ namespace BRIRITOR.Printer.API.XMLCommands
 
             wxml.WriteStartDocument(false);
             wxml.WriteStartElement("PROTOCOL");
+            wxml.WriteStartElement("CMD_DOWNLOAD_FILE");
             wxml.WriteRaw(cmd.Value);
+            wxml.WriteEndElement();
             wxml.WriteEndElement();
 
             wxml.WriteEndDocument();
