@@ -21,7 +21,7 @@ namespace BRIRITOR.Printer.API.XMLCommands
 				XmlNode jobCommandNode = GetFirstCommandNode(xmlDocument, sendFile, BatchCommandDictionary.SendFileTagName);
 				XmlNode jobNode = GetSecondCommandLevelNode(xmlDocument, sendFile, BatchCommandDictionary.SendFileTagName, BatchCommandDictionary.SendFileDataTagName);
 
-				sendFile.JobId = Convert.ToInt32(jobNode.Attributes[BatchCommandDictionary.SendFileDataTagIdAttribute].Value);
+				sendFile.JobId = Convert.ToInt32(jobCommandNode.Attributes[BatchCommandDictionary.SendFileTagIdAttribute].Value);
 				sendFile.FileName = jobNode.Attributes[BatchCommandDictionary.SendFileDataTagNameAttribute].Value;
 				sendFile.FileContent = jobNode.Attributes[BatchCommandDictionary.SendFileDataTagValueAttribute].Value;
 			}
