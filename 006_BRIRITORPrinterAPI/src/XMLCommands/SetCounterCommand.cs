@@ -71,7 +71,7 @@ namespace BRIRITOR.Printer.API.XMLCommands
             {
                 xw.WriteAttributeString("BoardId", counter.Printhead.ToString());
             }
-            xw.WriteStartElement("SET_COUNTER");
+            xw.WriteStartElement("COUNTER");
             xw.WriteAttributeString("Name", counter.Name.ToString());
             xw.WriteAttributeString("Value", counter.Value.ToString());
             xw.WriteEndElement();
