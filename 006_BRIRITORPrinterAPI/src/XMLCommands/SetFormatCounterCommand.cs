@@ -66,7 +66,7 @@ namespace BRIRITOR.Printer.API.XMLCommands
                 x.WriteAttributeString("BoardId", command.Printhead.ToString());
             }
             
-            x.WriteStartElement("SET_COUNTER");
+            x.WriteStartElement("COUNTER");
             x.WriteAttributeString("Name", setFormatCounter.Name.ToString());
             x.WriteAttributeString("Value", setFormatCounter.Value.ToString());
             x.WriteEndElement();
