@@ -6,7 +6,7 @@ namespace BRIRITOR.Printer.API.XMLCommands
 
 		ICommand IXMLProtocol.FromXML(string XML)
 		{
-			return SimpleFromXMLAnswer(XML, new SetDateTime(), BatchCommandDictionary.SetLabelAnswerTagName);
+			return SimpleFromXMLAnswer(XML, new SetLabel(), BatchCommandDictionary.SetLabelAnswerTagName);
 		}
 
 		string IXMLProtocol.ToXML(ICommand command)
