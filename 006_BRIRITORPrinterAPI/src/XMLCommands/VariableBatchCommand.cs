@@ -59,7 +59,7 @@ namespace BRIRITOR.Printer.API.XMLCommands
 			string tagValues = string.Empty;
 			for (int i = 0; i < variableBatch.Values.Length; i++)
 			{
-				if (tagValues != string.Empty)
+				if (i > 0)
 				{
 					tagValues += "|";
 				}
