@@ -137,7 +137,8 @@ namespace BRIRITOR.Printer.API.XMLCommands
 			catch
 			{
 				comm.Success = false;
-				comm.ErrorMessage = "Error reading XML request";
+				if (string.IsNullOrEmpty(comm.ErrorMessage))
+					comm.ErrorMessage = "Error reading XML request";
 			}
 
 			return comm;
