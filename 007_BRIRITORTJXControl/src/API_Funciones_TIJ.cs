@@ -426,16 +426,16 @@ namespace BRIRITOR.TJX.Control
         public static extern int LinkMasterHR_Cartridge_Shelf_Life_Days_Write(byte head, byte days); //EXPORTEDFUNC
 
         [DllImport("LMHRSPDLL.dll", CallingConvention = CallingConvention.StdCall)]
-        public static extern int LinkMasterHR_Acceptable_Installed_Life_Weeks_Write(byte head, out byte weeks); //EXPORTEDFUNC
+        public static extern int LinkMasterHR_Acceptable_Installed_Life_Weeks_Write(byte head, byte weeks); //EXPORTEDFUNC
 
         [DllImport("LMHRSPDLL.dll", CallingConvention = CallingConvention.StdCall)]
-        public static extern int LinkMasterHR_Acceptable_Installed_Life_Weeks_Read(byte head, byte weeks); //EXPORTEDFUNC
+        public static extern int LinkMasterHR_Acceptable_Installed_Life_Weeks_Read(byte head, out byte weeks); //EXPORTEDFUNC
 
         [DllImport("LMHRSPDLL.dll", CallingConvention = CallingConvention.StdCall)]
-        public static extern int LinkMasterHR_Acceptable_Installed_Life_Days_Write(byte head, out byte days); //EXPORTEDFUNC
+        public static extern int LinkMasterHR_Acceptable_Installed_Life_Days_Write(byte head, byte days); //EXPORTEDFUNC
 
         [DllImport("LMHRSPDLL.dll", CallingConvention = CallingConvention.StdCall)]
-        public static extern int LinkMasterHR_Acceptable_Installed_Life_Days_Read(byte head, byte days); //EXPORTEDFUNC
+        public static extern int LinkMasterHR_Acceptable_Installed_Life_Days_Read(byte head, out byte days); //EXPORTEDFUNC
 
         [DllImport("LMHRSPDLL.dll", CallingConvention = CallingConvention.StdCall)]
         public static extern int LinkMasterHR_Cartridge_Mru_Year_Read(byte head, out ushort years); //EXPORTEDFUNC
