@@ -15,7 +15,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
         {
             lock (lockObj)
             {
-                IntPtr ptr;
+                IntPtr ptr = IntPtr.Zero;
                 Bitmap image = Resources.ErrorCreacionCodigoDeBarras;
 
                 try
@@ -32,6 +32,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                             }
                             catch
                             {
+                                if (ptr != IntPtr.Zero) API_Funciones_Barcode_TIJ.zintlabel_delete(ptr);
                                 return Resources.ErrorCreacionCodigoDeBarras;
                             }
                             break;
@@ -46,6 +47,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                             }
                             catch
                             {
+                                if (ptr != IntPtr.Zero) API_Funciones_Barcode_TIJ.zintlabel_delete(ptr);
                                 return Resources.ErrorCreacionCodigoDeBarras;
                             }
                             break;
@@ -60,6 +62,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                             }
                             catch (Exception)
                             {
+                                if (ptr != IntPtr.Zero) API_Funciones_Barcode_TIJ.zintlabel_delete(ptr);
                                 return Resources.ErrorCreacionCodigoDeBarras;
                             }
                             break;
@@ -75,6 +78,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                             }
                             catch
                             {
+                                if (ptr != IntPtr.Zero) API_Funciones_Barcode_TIJ.zintlabel_delete(ptr);
                                 return Resources.ErrorCreacionCodigoDeBarras;
                             }
                             break;
@@ -90,6 +94,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                             }
                             catch
                             {
+                                if (ptr != IntPtr.Zero) API_Funciones_Barcode_TIJ.zintlabel_delete(ptr);
                                 return Resources.ErrorCreacionCodigoDeBarras;
                             }
                             break;
@@ -105,6 +110,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                             }
                             catch
                             {
+                                if (ptr != IntPtr.Zero) API_Funciones_Barcode_TIJ.zintlabel_delete(ptr);
                                 return Resources.ErrorCreacionCodigoDeBarras;
                             }
                             break;
@@ -120,6 +126,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                             }
                             catch
                             {
+                                if (ptr != IntPtr.Zero) API_Funciones_Barcode_TIJ.zintlabel_delete(ptr);
                                 return Resources.ErrorCreacionCodigoDeBarras;
                             }
                             break;
@@ -135,6 +142,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                             }
                             catch
                             {
+                                if (ptr != IntPtr.Zero) API_Funciones_Barcode_TIJ.zintlabel_delete(ptr);
                                 return Resources.ErrorCreacionCodigoDeBarras;
                             }
                             break;
@@ -153,6 +161,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                             }
                             catch
                             {
+                                if (ptr != IntPtr.Zero) API_Funciones_Barcode_TIJ.zintlabel_delete(ptr);
                                 return Resources.ErrorCreacionCodigoDeBarras;
                             }
                             break;
@@ -167,6 +176,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                             }
                             catch
                             {
+                                if (ptr != IntPtr.Zero) API_Funciones_Barcode_TIJ.zintlabel_delete(ptr);
                                 return Resources.ErrorCreacionCodigoDeBarras;
                             }
                             break;
@@ -182,6 +192,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                             }
                             catch
                             {
+                                if (ptr != IntPtr.Zero) API_Funciones_Barcode_TIJ.zintlabel_delete(ptr);
                                 return Resources.ErrorCreacionCodigoDeBarras;
                             }
                             break;
@@ -197,6 +208,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                             }
                             catch
                             {
+                                if (ptr != IntPtr.Zero) API_Funciones_Barcode_TIJ.zintlabel_delete(ptr);
                                 return Resources.ErrorCreacionCodigoDeBarras;
                             }
                             break;
