@@ -9,9 +9,10 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
         {
             if(version != null && version != String.Empty)
             {
-                double versionDouble = Convert.ToDouble(CambiarElSeparadorDeDecimalesPorElCulture(version));
+                double versionDouble;
+                double.TryParse(CambiarElSeparadorDeDecimalesPorElCulture(version), out versionDouble);
 
-                switch (version)
+                switch (version.Replace(',', '.'))
                 {
                     case "2.5":
                         return TJX_2_5.Instance;
