@@ -251,6 +251,9 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX {
                 catch {
                     return false;
                 }
+                finally {
+                    this.CerrarMaquina();
+                }
             }
 
         }
@@ -914,6 +917,9 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX {
                     //Enviamos el fichero a la impresora
                     if (creado) {
                         int enviado = this.FileSend(ip, "C:\\BRIRITOR\\CONFIGURATION\\config.ini", "0:\\config.new");
+                        if (enviado != 0) {
+                            return -1;
+                        }
                     }
                     else {
                         return -1;
@@ -1045,7 +1051,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX {
 
                             sw.WriteLine("[basetime]");
                             sw.WriteLine("mode=" + dicBaseTime["mode"].ToString());
-                            sw.WriteLine("speed=" + System.Convert.ToDouble(dicBaseTime["speed"]));
+                            sw.WriteLine("speed=" + System.Convert.ToDouble(dicBaseTime["speed"]).ToString(CultureInfo.InvariantCulture));
                             sw.WriteLine("enc_pulses=" + dicBaseTime["enc_pulses"].ToString());
                             sw.WriteLine("enc_length=" + dicBaseTime["enc_length"].ToString());
 
@@ -1301,11 +1307,11 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX {
                     //esperamos  para darle tiempo a Labelstar a leer el puerto. La comension tiene que ser lenta
                     int resultado = this.AbrirMaquina(ipAddress);
                     if (resultado == 0) {
-                        API_Funciones_TIJ.LinkMasterHR_DateTime_Write(day, month, year, hour, minutes, seconds);
+                        resultado = API_Funciones_TIJ.LinkMasterHR_DateTime_Write(day, month, year, hour, minutes, seconds);
                         Thread.Sleep(1000);
                     }
                     this.CerrarMaquina();
-                    return 0;
+                    return resultado;
                 }
                 catch {
                     return -1;
@@ -1350,12 +1356,12 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX {
                 UInt16 prewarming_pulse;
                 UInt16 volume_factor;
                 byte[] padding = new byte[12];
-                API_Funciones_TIJ.LinkMasterHR_Ink_Read(id_head, out product_batch, out manf_code, out fill_year, out fill_month, out fill_day, out shelf_year, out shelf_month, out sn,
+                int lectura = API_Funciones_TIJ.LinkMasterHR_Ink_Read(id_head, out product_batch, out manf_code, out fill_year, out fill_month, out fill_day, out shelf_year, out shelf_month, out sn,
                                                                       out ink_type, out ink_color, out ink_level, out ink_volume, out drop_volume, out firing_voltage, out pulse_width, out firing_freq, out toe, out prewarming_pulse, out volume_factor);
 
                 Dictionary<String, String> dic = new Dictionary<string, string>();
 
-                if (resultado >= 0) {
+                if (resultado >= 0 && lectura == 0) {
                     dic.Add("head", Convert.ToInt32(id_head).ToString());
                     dic.Add("product_batch", Convert.ToInt32(product_batch).ToString());
                     dic.Add("manf_code", Convert.ToInt32(manf_code).ToString());
@@ -1413,12 +1419,12 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX {
                         while ((line = sr.ReadLine()) != null) {
 
                             string[] linea = line.Split('=');
-                            if (linea.Length == 2 || resultadoDouble < 2) {
+                            if (linea.Length == 2 || (resultadoDouble < 2 && linea.Length > 2)) {
                                 string job = linea[0];
                                 string ruta = linea[1];
                                 dicP.Add(job, ruta);
                             }
-                            if (linea.Length == 3) {
+                            else if (linea.Length == 3) {
                                 string job = linea[0];
                                 string ruta = linea[1];
                                 string subjet = linea[2];
@@ -1717,7 +1723,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX {
                                     if (!directorios[i].ToString().Equals("images")) {
                                         StringBuilder rutaCompletaFichero = new StringBuilder(Path.Combine(rutaDelDirectorio.ToString(), ficheroDelDirectorio[j].ToString()));
                                         string nombreFichero = ficheroDelDirectorio[j].ToString();
-                                        this.borrarFicheroDeUnJob(ipAddress, job, nombreFichero);
+                                        this.borrarFicheroDeUnJob(ipAddress, job + "/" + directorios[i].ToString(), nombreFichero);
                                     }
                                     else {
                                         StringBuilder rutaCompletaFichero = new StringBuilder(Path.Combine(rutaDelDirectorio.ToString(), ficheroDelDirectorio[j].ToString()));
@@ -1973,7 +1979,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX {
 
 
                     if (forzarCirilico) {
-                        flags = 2;
+                        flags = (flags & ~7u) | 2u;
                         forceRemapTTF = true;
                         last = Convert.ToUInt16(383);
                     }
@@ -2130,6 +2136,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX {
                         }
                     }
                     catch {
+                        resultado = -1;
                     }
                     finally {
                         //Cerramos fichero
@@ -2237,6 +2244,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX {
                         }
                     }
                     catch {
+                        resultado = -1;
                     }
                     finally {
                         //Cerramos fichero
@@ -2406,12 +2414,12 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX {
                 // una vez acabado el diccionario lo paso a un vector para enviarlo
                 array2.Sort();
                 vector = array2.ToArray();
-                last = vector.Length;
+                last = vector.Length - 1;
 
                 using (FileStream fs = File.Create(mydocPath)) {
                     StreamWriter sw = new StreamWriter(fs);
-                    sw.WriteLine(last);
-                    for (int i = 0; i < last; i++) {
+                    sw.WriteLine(vector.Length);
+                    for (int i = 0; i < vector.Length; i++) {
                         sw.WriteLine(vector[i]);
                     }
                     sw.Close();
@@ -2426,6 +2434,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX {
         public int getFormatoQueEstaImprimiendo(string ipAddress, byte head, out uint job) {
             Ping p1 = new Ping();
             PingReply PR = p1.Send(@ipAddress, 2000);
+            p1.Dispose();
             if (PR.Status == IPStatus.Success) {
                 job = 2;
                 int resultado = 0;
