@@ -382,6 +382,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
             {
                 Log.Error(System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + System.Reflection.MethodBase.GetCurrentMethod().Name + "\n" + ex.ToString());
                 Console.WriteLine("Error: {0}", ex.ToString());
+                serverSock.Close();
                 return null;
             }
         }
@@ -423,7 +424,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                         t++;
                     }
 
-                    tout = (t * 50) >= timeout;
+                    tout = serverSock.Available == 0 && (t * 500) >= timeout;
                     /* While there's data to reed */
                     while (serverSock.Available > 0)
                     {
@@ -452,6 +453,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                 {
                     if (serverSock.IsBound)
                         serverSock.Disconnect(false);
+                    serverSock.Close();
                 }
             } 
         }
@@ -1242,6 +1244,10 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                 {
                     return false;
                 }
+                finally
+                {
+                    CerrarMaquina();
+                }
             }
         }
         public AtributosComunesITJX.TJXStatusEnum GetStatus(string ipAddress)
@@ -1418,6 +1424,8 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                 int status = AbrirMaquina(ipAddress);
                 if (status == 0)
                 {
+                    try
+                    {
                     using (FileStream fs = new FileStream(localName, FileMode.Open, FileAccess.Read))
                     {
                         try
@@ -1498,6 +1506,12 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                             CerrarMaquina();
                             return -1;
                         }
+                    }
+                    }
+                    catch
+                    {
+                        CerrarMaquina();
+                        return -1;
                     }
                     return 0;
                 }
@@ -1951,6 +1965,10 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                     if (resultado)
                     {
                         int result = FileSend(ip, @"C:\BRIRITOR\CONFIGURATION\config.ini", "0:\\config.new");
+                        if (result != 0)
+                        {
+                            return -1;
+                        }
                     }
                     else
                     {
@@ -2565,7 +2583,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                                     {
                                         StringBuilder sb_path_sub = new StringBuilder(Path.Combine(sb_path.ToString(), al_paths_sub[ii].ToString()));
                                         string fichero = al_paths_sub[ii].ToString();
-                                        borrarFicheroDeUnJob(ipAddress, job, fichero);
+                                        borrarFicheroDeUnJob(ipAddress, job + "/" + al_paths[i].ToString(), fichero);
                                     }
                                     else
                                     {
@@ -2681,7 +2699,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
             lock (lockObj)
             {
                 bool impre = protocol_Impr(idJob, offset, vars, dicVariables);
-                return 0;
+                return impre ? 0 : -1;
             }
         }
 
@@ -3476,12 +3494,12 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                 }
                 keyList.Sort();
                 array = keyList.ToArray();
-                last = array.Length;
+                last = array.Length - 1;
                 using (FileStream fs = File.Create(mydocPath))
                 {
                     StreamWriter sw = new StreamWriter(fs);
-                    sw.WriteLine(last);
-                    for (int i = 0; i < last; i++)
+                    sw.WriteLine(array.Length);
+                    for (int i = 0; i < array.Length; i++)
                     {
                         sw.WriteLine(array[i]);
                     }
