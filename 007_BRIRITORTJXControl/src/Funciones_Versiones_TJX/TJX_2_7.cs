@@ -262,6 +262,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
             {
                 Log.Error(MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name + "\n" + e);
                 Console.WriteLine("Error: {0}", e.ToString());
+                socSocket.Close();
                 return null;
             }
         }
@@ -313,7 +314,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                             cont++;
                         }
 
-                        if ((cont * 50) >= timeout)
+                        if (Socket.Available == 0 && (cont * 500) >= timeout)
                             tout = true;
                         else
                             tout = false;
@@ -347,6 +348,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                     {
                         Socket.Disconnect(false);
                     }
+                    Socket.Close();
                 }
             }
         }
@@ -447,7 +449,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                     {
                         for (int i = 0; i < nodesCounters.Count; i++)
                         {
-                            int valor = Convert.ToInt16(nodesCounters[i].Attributes["Value"].Value);
+                            int valor = Convert.ToInt32(nodesCounters[i].Attributes["Value"].Value);
                             result.Add(i.ToString(), valor);
                             num++;
                         }
@@ -459,7 +461,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                     {
                         for (int i = 0; i < nodesCustomCounter.Count; i++)
                         {
-                            int valor = Convert.ToInt16(nodesCustomCounter[i].Attributes["Value"].Value);
+                            int valor = Convert.ToInt32(nodesCustomCounter[i].Attributes["Value"].Value);
                             result.Add(num.ToString(), valor);
                             num++;
                         }
@@ -925,7 +927,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                 WriterXML.WriteStartElement("VARIABLE");
                 WriterXML.WriteAttributeString("Name", key);
                 WriterXML.WriteStartAttribute("Value");
-                WriterXML.WriteRaw(variables[key]);
+                WriterXML.WriteString(variables[key]);
                 WriterXML.WriteEndAttribute();
                 WriterXML.WriteEndElement();
             }
@@ -1339,7 +1341,9 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
             {
                 try
                 {
-                    int rslt = 0;
+                    int rslt;
+                    using (Ping ping = new Ping())
+                        rslt = ping.Send(AdressIp, 2000).Status == IPStatus.Success ? 0 : -1;
 
                     if (rslt == 0)//Abre correctamente
                     {
@@ -2047,6 +2051,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                     if (escritoConEsteTruco)
                     {
                         int rslt = FileSend(ip, @"C:\BRIRITOR\CONFIGURATION\config.ini", @"0:\config.new");
+                        if (rslt != 0) return -1;
                     }
                     else return -1;
                     return 0;
@@ -2227,7 +2232,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                     if (version != null)
 
                     {
-                        if (version.Length == 2)
+                        if (version.Length == 2 && version[0] != null && version[1] != null)
                         {
                             sw = version[0];
                             fw = version[1];
@@ -2431,7 +2436,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
 
                 try
                 {
-                    API_Funciones_TIJ.LinkMasterHR_Ink_Read2(pHead,
+                    int rsltInk = API_Funciones_TIJ.LinkMasterHR_Ink_Read2(pHead,
                         out pValorProduct_Batch1TIJ,
                         out pValorProduct_Batch2TIJ,
                         out pValorProduct_Batch3TIJ,
@@ -2453,10 +2458,11 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                         out pValorDropVolumeTIJ,
                         out pValorFiringVoltageTIJ,
                         out pValorFiringPulseTIJ);
+                    if (rsltInk != 0) rslt = -1;
                 }
                 catch
                 {
-
+                    rslt = -1;
                 }
                 byte[] bytes =
                    {
@@ -2820,12 +2826,12 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                     }
                     else
                     {
-                        System.IO.StreamReader file = new System.IO.StreamReader(@"C:\BRIRITOR\CONFIGURATION\FormatsIndexTJX.ini");
                         string cad = String.Empty;
                         ArrayList newFormatIndex = new ArrayList();
                         string sw, hw, fw;
                         int _rslt = getVersionDeLaMaquina(ipAddress, out sw, out hw, out fw);
                         double sw_double = Convert.ToDouble(CambiarElSeparadorDeDecimalesPorElCulture(sw));
+                        System.IO.StreamReader file = new System.IO.StreamReader(@"C:\BRIRITOR\CONFIGURATION\FormatsIndexTJX.ini");
                         while ((cad = file.ReadLine()) != null)
                         {
                             string[] nombres = cad.Split('=');
@@ -3077,7 +3083,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
 
                     if (forzarCirilico)
                     {
-                        pflags = 0x00000002; //Forzar rango cirilico
+                        pflags = (pflags & ~0x00000005u) | 0x00000002; //Forzar rango cirilico
                         escribirTexto = true;
                         last = Convert.ToUInt16(383);
                     }
@@ -3643,13 +3649,13 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                 ints.Sort();
                 int[] lstaCaracteresFinal = ints.ToArray();
 
-                last = lstaCaracteresFinal.Length;
+                last = lstaCaracteresFinal.Length - 1;
 
                 using (FileStream filec = File.Create(mydocPath))
                 {
                     StreamWriter sw = new StreamWriter(filec);
-                    sw.WriteLine(last);
-                    for (int i = 0; i < last; i++)
+                    sw.WriteLine(lstaCaracteresFinal.Length);
+                    for (int i = 0; i <= last; i++)
                     {
                         sw.WriteLine(lstaCaracteresFinal[i]);
                     }
