@@ -61,6 +61,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
             {
                 Log.Error(MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name + "\n" + e.ToString());
                 Console.WriteLine("Error: {0}", e.ToString());
+                socket.Close();
                 return null;
             }
         }
@@ -96,7 +97,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                         j++;
                     }
 
-                    if ((j * 50) >= timeout)
+                    if (socket.Available == 0 && (j * timeInterval) >= timeout)
                     {
                         tout = true;
                     }
@@ -124,8 +125,11 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
             finally
             {
                 if (socket != null)
+                {
                     if (socket.IsBound)
                         socket.Disconnect(false);
+                    socket.Close();
+                }
             }
 
         }
@@ -2817,7 +2821,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                     int indice = 0;
                     for (int k = 0; k < contadores.Count; k++)
                     {
-                        int valor = Convert.ToInt16(contadores[k].Attributes["Value"].Value);
+                        int valor = Convert.ToInt32(contadores[k].Attributes["Value"].Value);
                         dicResult.Add(k.ToString(), valor);
                         indice++;
                     }
@@ -2826,7 +2830,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                     XmlNodeList personalizados = xmldoc.SelectNodes(xpath3);
                     for (int k = 0; k < personalizados.Count; k++)
                     {
-                        int valor = Convert.ToInt16(personalizados[k].Attributes["Value"].Value);
+                        int valor = Convert.ToInt32(personalizados[k].Attributes["Value"].Value);
                         dicResult.Add(indice.ToString(), valor);
                         indice++;
                     }
@@ -3569,6 +3573,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                     {
                         uint currentLeds = 0;
                         result = API_Funciones_TIJ.LinkMasterHR_Test(out currentLeds);
+                        CerrarMaquina();
                     }
                     return result;
                 }
@@ -3712,6 +3717,10 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                     }
                     string fileName = Path.GetFileName(remoteName);
                     string fichero = RECV_FILE(idJoB, fileName);
+                    if (string.IsNullOrEmpty(fichero))
+                    {
+                        return -1;
+                    }
                     byte[] bytes = Convert.FromBase64String(fichero);
                     File.WriteAllBytes(localName, bytes);
                 }
@@ -3753,7 +3762,10 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                     }
                     string fileName = Path.GetFileName(remoteName);
                     string fichero = Convert.ToBase64String(File.ReadAllBytes(localName));
-                    SEND_FILE(idJoB, fileName, fichero);
+                    if (!SEND_FILE(idJoB, fileName, fichero))
+                    {
+                        return -1;
+                    }
 
                     return 0;
                 }
@@ -3784,9 +3796,9 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
             { 
                 string[] resultado = GET_PATH(ruta.ToString());
 
-                for (int i = 0; i <= resultado.Length - 2; i++)
+                for (int i = 0; resultado != null && i < resultado.Length; i++)
                 {
-                    if (resultado[i].ToString().EndsWith(".ubf"))
+                    if (resultado[i] != null && resultado[i].ToString().EndsWith(".ubf"))
                     {
                         string est = resultado[i].ToString();
                         ficherosUBF.Add(est);
@@ -4233,7 +4245,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                 Dictionary<string, string> dicInkInfo = INK_INFO();
                 Dictionary<string, string> dicCartRigeInfo = CARTRIDGE_INFO();
                 Dictionary<string, string> dicDevuelve = new Dictionary<string, string>();
-                if (dicInkInfo.Count >= 0 && dicCartRigeInfo.Count > 0)
+                if (dicInkInfo.Count > 0 && dicCartRigeInfo.Count > 0)
                 {
                     DateTime fecha = Convert.ToDateTime(dicCartRigeInfo["FILL_DATE"].ToString());
                     dicDevuelve.Add("head", Convert.ToInt32(0).ToString());
@@ -4415,7 +4427,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                 }
                 else
                 {
-                    if (protocol_Get_Status().ToUpper().Equals("TRUE"))
+                    if (protocol_Get_Status().ToUpper().Equals("PRINT"))
                     {
                         return 0;
                     }
@@ -4711,6 +4723,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                             resultado = -1;
                             stream.Close();
                         }
+                        stream.Close();
                         stream = new StreamReader(@"C:\\BRIRITOR\\CONFIGURATION\\config.new");
                         while ((date = stream.ReadLine()) != null)
                         {
@@ -4765,7 +4778,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                                             }
                                         case ("nozzle_col"):
                                             {
-                                                fichero.Add("noxxle_col=" + Convert.ToInt32(CambiarElSeparadorDeDecimalesPorElCulture(print[1])).ToString());
+                                                fichero.Add("nozzle_col=" + Convert.ToInt32(CambiarElSeparadorDeDecimalesPorElCulture(print[1])).ToString());
 
                                                 break;
                                             }
