@@ -127,8 +127,9 @@ namespace BRIRITOR.TJX.Control
             try
             {
                 // Se prueba ping
-                Ping ping = new Ping();
-                IPStatus info = ping.Send(IpAddress, 500).Status;
+                IPStatus info;
+                using (Ping ping = new Ping())
+                    info = ping.Send(IpAddress, 500).Status;
 
                 if (info == IPStatus.Success)
                 {
@@ -218,6 +219,7 @@ namespace BRIRITOR.TJX.Control
             {
                 Log.Error(MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name + "\n" + e.ToString());
                 Console.WriteLine("Error: {0}", e.ToString());
+                socket.Close();
                 return null;
             }
         }
@@ -242,8 +244,9 @@ namespace BRIRITOR.TJX.Control
             try
             {
                 // Se prueba ping
-                Ping ping = new Ping();
-                PingReply x = ping.Send(IpAddress, timeout);
+                PingReply x;
+                using (Ping ping = new Ping())
+                    x = ping.Send(IpAddress, timeout);
                 if (x.Status != IPStatus.Success)
                     throw new Exception("Could not reach network destination");
 
@@ -265,7 +268,7 @@ namespace BRIRITOR.TJX.Control
                             cnt++;
                         }
 
-                        tout = (cnt * 50) >= timeout;
+                        tout = s.Available == 0 && (cnt * 50) >= timeout;
 
                         // Espera a que se reciba respuesta
                         while (s.Available > 0)
@@ -299,6 +302,7 @@ namespace BRIRITOR.TJX.Control
                     {
                         s.Disconnect(false);
                     }
+                    s.Close();
                 }
             }
         }	
