@@ -137,7 +137,7 @@ namespace BrivoVo
                 if (string.IsNullOrEmpty(Error))
                 {
                     oSW = new StreamWriter(pathOut);
-                    oSW.WriteLine(res);
+                    oSW.Write(res);
                     oSW.Flush();
                 }
             }
