@@ -308,7 +308,7 @@ namespace XmlToJson.Domains
                 XElement tipo_campo = item.Elements("TIPO_CAMPO").First();
                 if (clase_campo.Value == "01" && tipo_campo.Value == "4")
                 {
-                    XElement nombre_campo = item.Elements("NOMBRE_VARIABLE").First();
+                    XElement nombre_campo = item.Elements("NOMBRE_VARIABLE").FirstOrDefault();
                     if (nombre_campo != null)
                     {
                         if (nombre_campo.Value.Contains("+") || nombre_campo.Value.Contains("-") || nombre_campo.Value.Contains("*") ||
@@ -596,7 +596,9 @@ namespace XmlToJson.Domains
                     Directory.CreateDirectory(path);
                 }
 
-                path = Path.Combine(path, filename).Replace(".ubf", ".json");
+                path = Path.Combine(path, filename);
+                if (Path.GetExtension(path).Equals(".ubf", StringComparison.OrdinalIgnoreCase))
+                    path = Path.ChangeExtension(path, ".json");
 
                 File.WriteAllText(path, content);
                 if (!path.ToUpper().Contains("APPDATA"))
@@ -624,25 +626,27 @@ namespace XmlToJson.Domains
         {
             try
             {
-                System.Drawing.Bitmap image = new System.Drawing.Bitmap(filePath);
+                using (System.Drawing.Bitmap image = new System.Drawing.Bitmap(filePath))
+                {
+                    if (rotation == "0")
+                    {
+                        image.RotateFlip(System.Drawing.RotateFlipType.Rotate90FlipNone);
+                    }
+                    else if (rotation == "90")
+                    {
+                        image.RotateFlip(System.Drawing.RotateFlipType.Rotate180FlipNone);
+                    }
+                    else if (rotation == "180")
+                    {
+                        image.RotateFlip(System.Drawing.RotateFlipType.Rotate270FlipNone);
+                    }
 
-                if (rotation == "0")
-                {
-                    image.RotateFlip(System.Drawing.RotateFlipType.Rotate90FlipNone);
+                    image.Save(dest);
                 }
-                else if (rotation == "90")
-                {
-                    image.RotateFlip(System.Drawing.RotateFlipType.Rotate180FlipNone);
-                }
-                else if (rotation == "180")
-                {
-                    image.RotateFlip(System.Drawing.RotateFlipType.Rotate270FlipNone);
-                }
-
-                image.Save(dest);
             }
             catch
             {
+                throw;
             }
         }
         
@@ -651,27 +655,28 @@ namespace XmlToJson.Domains
             try
             {
                 //Load the image from the file
-                System.Drawing.Bitmap image = new System.Drawing.Bitmap(filePath);
+                using (System.Drawing.Bitmap image = new System.Drawing.Bitmap(filePath))
+                {
+                    if (rotation == "90")
+                    {
+                        image.RotateFlip(System.Drawing.RotateFlipType.Rotate90FlipNone);
+                    }
+                    else if (rotation == "180")
+                    {
+                        image.RotateFlip(System.Drawing.RotateFlipType.Rotate180FlipNone);
+                    }
+                    else if (rotation == "270")
+                    {
+                        image.RotateFlip(System.Drawing.RotateFlipType.Rotate270FlipNone);
+                    }
 
-              
-                if (rotation == "90")
-                {
-                    image.RotateFlip(System.Drawing.RotateFlipType.Rotate90FlipNone);
+                    //Save the new image into file
+                    image.Save(dest);
                 }
-                else if (rotation == "180")
-                {
-                    image.RotateFlip(System.Drawing.RotateFlipType.Rotate180FlipNone);
-                }
-                else if (rotation == "270")
-                {
-                    image.RotateFlip(System.Drawing.RotateFlipType.Rotate270FlipNone);
-                }
-
-                //Save the new image into file
-                image.Save(dest);
             }
             catch
             {
+                throw;
             }
 
         }
