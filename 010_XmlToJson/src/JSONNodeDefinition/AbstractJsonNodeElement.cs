@@ -135,15 +135,15 @@ namespace XmlToJson.JSONNodeDefinition
 				else
 				{
 					if ((objXML.TIPO_CAMPO == "3") || (objXML.TIPO_CAMPO == "6") || (objXML.TIPO_CAMPO == "7"))
-						valorAlias = objXML.NOMBRE_VARIABLE.Replace(" ", ""); // WEEKDAY, MONTHDAY ETC.
+						valorAlias = string.IsNullOrEmpty(objXML.NOMBRE_VARIABLE) ? id : objXML.NOMBRE_VARIABLE.Replace(" ", ""); // WEEKDAY, MONTHDAY ETC.
 					else
 						valorAlias = id;
 				}
 				valorAlias = valorAlias.Replace(" ", "");
 				return valorAlias;
 			}
-			catch {
-				return "errorNombre";
+			catch (Exception ex) {
+				throw new InvalidOperationException("Unable to obtain the alias name of the element.", ex);
 			}
 		}
 
