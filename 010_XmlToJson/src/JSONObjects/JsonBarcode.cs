@@ -310,7 +310,7 @@ namespace XmlToJson.JSONObjects
             if (simbologia == (int)Utils.Symbology.DataMatrix)
             {
                 jo.barcode_Option1 = 0;
-                jo.barcode_Option2 = 0;
+                jo.barcode_Option2 = String.IsNullOrEmpty(objXML.CODE2D_ROWS) || String.IsNullOrEmpty(objXML.CODE2D_COLS) ? 0 : Get2DMeasure(objXML.CODE2D_ROWS, objXML.CODE2D_COLS);
                 jo.barcode_Option3 = 100;                
             }
 
@@ -337,6 +337,7 @@ namespace XmlToJson.JSONObjects
                     break;
                 case (int)Utils.Symbology.GS1DataBarExpandedStackedCCA:
                     jo.barcode_Symbology = -139;
+                    jo.barcode_Option1 = 1;
                     break;
                 case (int)Utils.Symbology.GS1DataBarExpandedStackedCCB:
                     jo.barcode_Symbology = -139;
