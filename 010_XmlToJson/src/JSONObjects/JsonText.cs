@@ -66,7 +66,8 @@ namespace XmlToJson.JSONObjects
 
                 jf = GetFont(objXML, jf);
                 jo = GetObject(objXML, jo);
-				jo.groupsVisual = groupVisual;
+				if (jo != null)
+					jo.groupsVisual = groupVisual;
             }
             catch
             {
@@ -361,6 +362,14 @@ namespace XmlToJson.JSONObjects
 
 			return js;
 		}
+		private string ReplaceFrom(string formula, string oldValue, string newValue, ref int pos)
+		{
+			int idx = formula.IndexOf(oldValue, pos, StringComparison.Ordinal);
+			if (idx < 0)
+				return formula;
+			pos = idx + newValue.Length;
+			return formula.Substring(0, idx) + newValue + formula.Substring(idx + oldValue.Length);
+		}
 		private string ActualizarNombreVariablesEnFormula(XMLFormat objXML)
 		{
             string formula = string.Empty;
@@ -375,6 +384,7 @@ namespace XmlToJson.JSONObjects
 					string[] formulaClean = formula.Split(new string[] { "+", "-", "*", "/", "%" }, StringSplitOptions.RemoveEmptyEntries);
 					if (formulaClean.Length > 0)
 					{
+						int pos = 0;
 						foreach (string str in formulaClean)
 						{
 							nameVar = str.Replace("&", "").Trim(); // Es un nombre de variable
@@ -382,12 +392,12 @@ namespace XmlToJson.JSONObjects
 							if (IsVariable(nameVar))
 							{
 								string varJson = GetVariableJson(nameVar).Replace("(", "").Replace(")", "");
-								formula = formula.Replace(nameVar, varJson);
+								formula = ReplaceFrom(formula, nameVar, varJson, ref pos);
 							}
 							else
 							{
 								value = nameVar.Replace("\"", "");
-								formula = formula.Replace(nameVar, value);
+								formula = ReplaceFrom(formula, nameVar, value, ref pos);
 							}
 						}
 						formula = "(" + formula + ")";
@@ -500,9 +510,12 @@ namespace XmlToJson.JSONObjects
                 m.PageUnit = GraphicsUnit.Millimeter;
 
                 String str = objXML.TEXTO_FIJO;
-				Font font = new Font(objXML.FUENTE.Replace(".ttf", "").Replace(".ttc", ""), Utilities.Utils.getInteger(objXML.TAMANO));
+				Font font = new Font((objXML.FUENTE ?? "Arial").Replace(".ttf", "").Replace(".ttc", ""), Utilities.Utils.getInteger(objXML.TAMANO));
                 SizeF sizeF = new SizeF();
                 sizeF = m.MeasureString(str, font);
+                font.Dispose();
+                m.Dispose();
+                cm.Dispose();
                 jo.width = Convert.ToInt32((sizeF.Width) * 1000);
                 jo.height = Convert.ToInt32((sizeF.Height) * 1000);
                 if ((!string.IsNullOrEmpty(objXML.TAMANO_ANCHURA)) && (objXML.TAMANO_ANCHURA != "100"))
