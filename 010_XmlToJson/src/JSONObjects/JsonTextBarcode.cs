@@ -102,6 +102,7 @@ namespace XmlToJson.JSONObjects
             }
             catch (Exception)
             {
+                throw;
             }
             
             return js;
@@ -125,7 +126,7 @@ namespace XmlToJson.JSONObjects
 
                 if (!string.IsNullOrEmpty(objXML.SUPPLYCODE))
                 {
-                    js.value = objXML.TEXTO_FIJO + "+" + objXML.SUPPLYCODE;
+                    js.value = js.value + "+" + objXML.SUPPLYCODE;
                 }
 
 
