@@ -283,7 +283,7 @@ namespace XmlToJson.JSONObjects
                     if (objXML.IDIOMA_FECHA == "en-ES")
                     {
                         this.jInclude.nameJson = "dateES.json";
-                        this.jInclude.instance = "_dateES";
+                        this.jInclude.instance = "_dateES_";
                     }
 
                     if (!ExistsInclude(jInclude))
@@ -293,7 +293,7 @@ namespace XmlToJson.JSONObjects
                 }
                 #endregion
             }
-            catch { }
+            catch { throw; }
         }
 
         /// <summary>
@@ -327,7 +327,7 @@ namespace XmlToJson.JSONObjects
             value = value.Replace("pp", "(V_d_&{02})");
             value = value.Replace("p", "(V_d_&)");
             value = value.Replace("hh", "(V_d_&%12{02})");
-            value = value.Replace("h", "(V_d_&%12})");
+            value = value.Replace("h", "(V_d_&%12)");
             value = value.Replace("nn", "(V_d_m{02})");
             value = value.Replace("n", "(V_d_m)");
             value = value.Replace("ss", "(V_d_#{02})");
@@ -420,7 +420,7 @@ namespace XmlToJson.JSONObjects
 
                 this.j.include.Add(jInclude);
             }
-            catch { }
+            catch { throw; }
         }
 
         private bool ExistsInclude(JSONNodeDefinition.IncludeNodeElement jincl)
@@ -459,7 +459,7 @@ namespace XmlToJson.JSONObjects
                         Text = item[1]
                     });
                 }
-                var ordenados = lst.OrderBy(s => s.Time).ToList();
+                var ordenados = lst.OrderBy(s => Convert.ToInt32(s.Time)).ToList();
                 if (ordenados[0].Time != "0")
                 {
                     ordenados.Insert(0, new Shift
@@ -492,7 +492,7 @@ namespace XmlToJson.JSONObjects
         /// <returns></returns>
         private string HourInSeconds(string hour)
         {
-            string hourNotNull = string.Format(hour, "0000");
+            string hourNotNull = hour.PadLeft(4, '0');
             int hourSeconds = Convert.ToInt32(hourNotNull.Substring(0, 2)) * 60 * 60;
             int minSeconds = Convert.ToInt32(hourNotNull.Substring(2, 2)) * 60;
 
