@@ -59,7 +59,7 @@ namespace ObriDex
                 briritorPath = Path.Combine(briritorPath, Path.GetFileName(fileName));
                 // The package takes the input's name with a .ubsx extension, e.g. "label.ubf"
                 // gives "BRIRITOR\label.ubsx".
-                briritorPath = briritorPath.Replace(Path.GetExtension(briritorPath), ".ubsx");
+                briritorPath = Path.ChangeExtension(briritorPath, ".ubsx");
 
                 Utils.CreateTempFolder(pathJson);
 
@@ -230,6 +230,7 @@ namespace ObriDex
 					converter.imageType = imageType;
 					converter.versionRender = versionRender;
 
+					MsgProcess.MsgError = string.Empty;
 					this.Json = converter.GetJSONFromXML(ubf_content, ubc_content, fileName);
 					
 					// Success is judged only by MsgError being empty; the converter log is copied
@@ -310,6 +311,7 @@ namespace ObriDex
                     converter.versionRender = versionRender;
                     converter.imageType = imageType;
 
+                    MsgProcess.MsgError = string.Empty;
                     this.Json = converter.GetJSONFromXML(path);
 
                     if (!string.IsNullOrEmpty(MsgProcess.MsgError))
