@@ -137,15 +137,15 @@ namespace BRIRITOR.Tests
                 using (var zip = new ZipArchive(File.OpenRead(Path.Combine(dirImpresora, "FORMAT", "circulohr.json"))))
                 using (var lector = new StreamReader(zip.Entries.Single(e => e.FullName.Replace('\\', '/') == "circulohr/circulohr.json").Open()))
                     json = lector.ReadToEnd();
-                // The circle (graphic type 2) in micrometres: its half width and height, and its centre
-                // (10 + 10 mm across, 5 + 5 mm down) turned a quarter as the package is.
+                // The circle (graphic type 2) in micrometres of the label's 180 dpi dots: half width and
+                // height 71 and 35.5, centre 71 + 71 across and 35 + 35.5 down turned a quarter, line 7.
                 var paquete = Newtonsoft.Json.Linq.JObject.Parse(json);
                 var circuloEnviado = paquete["objects"].Single(o => (string)o["type"] == "graphic" && (int?)o["graphic_Type"] == 2);
-                Assert.Equal(10000, (int)circuloEnviado["graphic_Coords_X1"]);
-                Assert.Equal(5000, (int)circuloEnviado["graphic_Coords_Y1"]);
-                Assert.Equal(20000, (int)circuloEnviado["graphic_Coords_Y0"]);
-                Assert.Equal((int)paquete["worldSizeX_um"] - 10000, (int)circuloEnviado["graphic_Coords_X0"]);
-                Assert.Equal(1000, (int)circuloEnviado["graphic_Border_um"]);
+                Assert.Equal(10019, (int)circuloEnviado["graphic_Coords_X1"]);
+                Assert.Equal(5009, (int)circuloEnviado["graphic_Coords_Y1"]);
+                Assert.Equal(20038, (int)circuloEnviado["graphic_Coords_Y0"]);
+                Assert.Equal((int)paquete["worldSizeX_um"] - 9948, (int)circuloEnviado["graphic_Coords_X0"]);
+                Assert.Equal(988, (int)circuloEnviado["graphic_Border_um"]);
             });
         }
 

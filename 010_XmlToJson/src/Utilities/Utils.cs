@@ -31,7 +31,7 @@ namespace XmlToJson.Utilities
 
             try
             {
-                nValue = PointsToMilimeters(dPoints, resolution) * 1000;
+                nValue = Convert.ToInt32((dPoints / resolution) * 25.4 * 1000);
             }
             catch
             { throw; }
@@ -207,11 +207,11 @@ namespace XmlToJson.Utilities
                 return string.Empty;
 
             int f1 = text.IndexOf(ini);
-            int f2 = text.IndexOf(fin);
+            int f2 = text.IndexOf(fin, f1 == -1 ? 0 : f1 + ini.Length);
             int len = ini.Length;
 
             if (f1 == -1)
-                f1 = 0;
+                f1 = -len;
             if (f2 == -1)
                 f2 = text.Length;
 
