@@ -86,11 +86,11 @@ namespace XmlToJson.XMLClasses
                 objConfig.DIRECCION_IMPRESION = this.DIRECTION;                
                 objConfig.RETARDO_DISPARO = this.DELAY;           
                 objConfig.IMAGEN_INVERTIDA = this.IMAGEN_INVERTIDA;
-                objConfig.RETARDO_DISPARO = this.RETARDO_DISPARO;
+                objConfig.RETARDO_DISPARO = this.DELAY != 0 ? this.DELAY : this.RETARDO_DISPARO;
                 objConfig.ENCODER = this.ENCODER;
                 objConfig.IMPRESION_CONTINUO = this.IMPRESION_CONTINUO;
 				objConfig.PHOTOCELL_TYPE = this.PHOTOCELL_TYPE;                          
-				objConfig.ALTURA = GetAlturaFromAlturaTotal();    
+				objConfig.ALTURA = this.ALTURA = GetAlturaFromAlturaTotal();    
 				objConfig.RESOLUTION = GetResolutionDPI();             
 
                 // Speed is stored in thousandths, e.g. 0.5 gives 500. Convert.ToInt32 rounds
