@@ -133,7 +133,7 @@ namespace XmlToJson.XMLClasses
                 xmlFormat.TEXTO_FIJO = TEXTO_FIJO;
                 xmlFormat.NOMBRE_VARIABLE = NOMBRE_VARIABLE;
                 xmlFormat.NOMBRE_FORMULA = NOMBRE_FORMULA;
-                xmlFormat.NOMBRE_FORMULA = FORMULA_NAME;
+                xmlFormat.NOMBRE_FORMULA = NOMBRE_FORMULA ?? FORMULA_NAME;
                 xmlFormat.NOMBRE_GRAFICO = NOMBRE_GRAFICO;
                 xmlFormat.FORMATO_FECHA = FORMATO_FECHA;
                 xmlFormat.FECHA_CADUCIDAD = FECHA_CADUCIDAD;
