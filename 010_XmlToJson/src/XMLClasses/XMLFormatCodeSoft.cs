@@ -16,7 +16,7 @@ namespace XmlToJson.XMLClasses
                 {
                     if (obj.TEXTO_FIJO.StartsWith("È"))
                     {
-                        obj.TEXTO_FIJO = obj.TEXTO_FIJO.Replace("È", "");
+                        obj.TEXTO_FIJO = obj.TEXTO_FIJO.Substring(1);
                     }
                 }
                 if (!string.IsNullOrEmpty(obj.DIRECCION)) obj.DIRECCION = GetRotacion(obj.DIRECCION).ToString();
