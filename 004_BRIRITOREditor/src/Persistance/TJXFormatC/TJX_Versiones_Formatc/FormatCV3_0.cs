@@ -696,7 +696,7 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                     input = "tijvm_varnew_format_ini_write(\"" + this.directorio + "format.ini\");";
                     if (input.Contains("FFormat.ini"))
                     {
-                        input.Replace("FFormat.ini", "/format.ini");
+                        input = input.Replace("FFormat.ini", "/format.ini");
                     }
                     this.GuardarEnArchivo(input);
                 }
@@ -705,7 +705,7 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                     input = "tijvm_varnew_format_ini_write(\"" + this.directorio + "/format.ini\");";
                     if (input.Contains("FFormat.ini"))
                     {
-                        input.Replace("FFormat.ini", "/format.ini");
+                        input = input.Replace("FFormat.ini", "/format.ini");
                     }
                     this.GuardarEnArchivo(input);
                 }
