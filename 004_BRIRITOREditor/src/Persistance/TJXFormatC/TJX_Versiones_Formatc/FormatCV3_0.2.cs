@@ -2908,7 +2908,7 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                     string str2 = "tijvm_varnew_format_ini_write(\"" + directorio + ("format.ini\");");
                     if (str2.Contains("FFormat.ini"))
                     {
-                        str2.Replace("FFormat.ini", "/format.ini");
+                        str2 = str2.Replace("FFormat.ini", "/format.ini");
                     }
                     GuardarEnArchivo(str2);
                 }
@@ -2916,7 +2916,7 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                     string str2 = "tijvm_varnew_format_ini_write(\"" + directorio + ("/format.ini\");");
                     if (str2.Contains("FFormat.ini"))
                     {
-                        str2.Replace("FFormat.ini", "/format.ini");
+                        str2 = str2.Replace("FFormat.ini", "/format.ini");
                     }
                     GuardarEnArchivo(str2);
                 }
@@ -2989,14 +2989,14 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                     // Consolidation is emitted ahead of the format_ini_write below.
                     string str2 = "tijvm_varnew_consolidate_cnt(\"" + directorio + ("format.ini\");");
                     if (str2.Contains("FFormat.ini")) {
-                        str2.Replace("FFormat.ini", "/format.ini");
+                        str2 = str2.Replace("FFormat.ini", "/format.ini");
                     }
                     GuardarEnArchivo(str2);
                 }
                 else {
                     string str2 = "tijvm_varnew_consolidate_cnt(\"" + directorio + ("/format.ini\");");
                     if (str2.Contains("FFormat.ini")) {
-                        str2.Replace("FFormat.ini", "/format.ini");
+                        str2 = str2.Replace("FFormat.ini", "/format.ini");
                     }
                     GuardarEnArchivo(str2);
                 }
