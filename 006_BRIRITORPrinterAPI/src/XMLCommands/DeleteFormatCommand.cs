@@ -32,7 +32,8 @@ namespace BRIRITOR.Printer.API.XMLCommands
             catch
             {
                 deleteFormat.Success = false;
-                deleteFormat.ErrorMessage = "Error reading XML command";
+                if (string.IsNullOrEmpty(deleteFormat.ErrorMessage))
+                    deleteFormat.ErrorMessage = "Error reading XML command";
             }
             return deleteFormat;
         }

@@ -42,7 +42,8 @@ namespace BRIRITOR.Printer.API.XMLCommands
             catch
             {
                 setBCDMessages.Success = false;
-                setBCDMessages.ErrorMessage = "Error reading XML command";
+                if (string.IsNullOrEmpty(setBCDMessages.ErrorMessage))
+                    setBCDMessages.ErrorMessage = "Error reading XML command";
             }
             return setBCDMessages;
         }

@@ -47,7 +47,8 @@ namespace BRIRITOR.Printer.API.XMLCommands
             catch
             {
                 counter.Success = false;
-                counter.ErrorMessage = "Error reading XML command";
+                if (string.IsNullOrEmpty(counter.ErrorMessage))
+                    counter.ErrorMessage = "Error reading XML command";
             }
 
             return counter;

@@ -32,7 +32,8 @@ namespace BRIRITOR.Printer.API.XMLCommands
             catch
             {
                 setDateTime.Success = false;
-                setDateTime.ErrorMessage = "Error reading XML command";
+                if (string.IsNullOrEmpty(setDateTime.ErrorMessage))
+                    setDateTime.ErrorMessage = "Error reading XML command";
             }
             return setDateTime;
         }

@@ -46,7 +46,8 @@ namespace BRIRITOR.Printer.API.XMLCommands
             catch
             {
                 command.Success = false;
-                command.ErrorMessage = "Error reading XML command";
+                if (string.IsNullOrEmpty(command.ErrorMessage))
+                    command.ErrorMessage = "Error reading XML command";
             }
             return (ICommand)command;
         }

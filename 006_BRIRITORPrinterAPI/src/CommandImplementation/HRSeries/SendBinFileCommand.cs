@@ -46,7 +46,8 @@ namespace BRIRITOR.Printer.API.CommandImplementation.HRSeries
             catch
             {
                 command.Success = false;
-                command.ErrorMessage = "Error reading XML command";
+                if (string.IsNullOrEmpty(command.ErrorMessage))
+                    command.ErrorMessage = "Error reading XML command";
             }
             return command;
         }
