@@ -101,7 +101,7 @@ namespace ObriDex
             {
                 string fileName = Path.GetFileName(path);
                 briritorPath = Path.Combine(briritorPath, fileName);
-                briritorPath = briritorPath.Replace(Path.GetExtension(briritorPath), ".ubsx");
+                briritorPath = Path.ChangeExtension(briritorPath, ".ubsx");
 
                 Utils.CreateTempFolder(pathJson);
 
