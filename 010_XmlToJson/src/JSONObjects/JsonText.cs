@@ -409,17 +409,18 @@ namespace XmlToJson.JSONObjects
 					string[] formulaClean = formula.Split('&');
 					if (formulaClean.Length > 0)
 					{
+						int pos = 0;
 						foreach (string str in formulaClean)
 						{
 							if (IsVariable(str))
 							{
 								string varJson = GetVariableJson(str);
-								formula = formula.Replace(str, varJson);
+								formula = ReplaceFrom(formula, str, varJson, ref pos);
 							}
 							else
 							{
 								value = str.Replace("\"", "");
-								formula = formula.Replace(str, value);
+								formula = ReplaceFrom(formula, str, value, ref pos);
 							}
 						}
 					}
