@@ -362,7 +362,7 @@ namespace XmlToJson.JSONObjects
 
 			return js;
 		}
-		private string ReplaceFrom(string formula, string oldValue, string newValue, ref int pos)
+		protected string ReplaceFrom(string formula, string oldValue, string newValue, ref int pos)
 		{
 			int idx = formula.IndexOf(oldValue, pos, StringComparison.Ordinal);
 			if (idx < 0)

@@ -201,6 +201,7 @@ namespace XmlToJson.JSONObjects
                     if (strVar.Length > 0)
                     {
                         // recorremos el array para encontrar las variables.
+                        int pos = 0;
                         foreach (var s in strVar)
                         {
                             // si es variable finalizamos el proceso.
@@ -209,8 +210,10 @@ namespace XmlToJson.JSONObjects
                                 // las variables XML estan con este forma V_variablename.
                                 // obtenemos el "variablename"
                                 string json = GetVariableJson(s);
-                                valor = valor.Replace(s, json);
+                                valor = ReplaceFrom(valor, s, json, ref pos);
                             }
+                            else
+                                valor = ReplaceFrom(valor, s, s, ref pos);
                         }
                     }
                 }
