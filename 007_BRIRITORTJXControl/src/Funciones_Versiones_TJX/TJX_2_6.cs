@@ -2853,7 +2853,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
 
                     if (forzarCirilico)
 	                {
-                        flags = 2;
+                        flags = (flags & ~7u) | 2u;
                         AplicarSeparacion = true;
                         last = Convert.ToUInt16(383);
 	                }

@@ -4621,7 +4621,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                     //cirilico forzado
                     if (forzarCirilico)
                     {
-                        flags = 0x00000002;
+                        flags = (flags & ~7u) | 0x00000002;
                         cirilico = true;
 
                         last = Convert.ToUInt16(383);
