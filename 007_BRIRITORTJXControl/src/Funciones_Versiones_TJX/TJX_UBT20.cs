@@ -5277,7 +5277,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                 vector = listado.ToArray();
 
                 cuantos = vector.Length;
-                last = cuantos;
+                last = cuantos - 1;
 
                 FileStream NewCompleteVar2 = File.Create(voleocho);
                 {
