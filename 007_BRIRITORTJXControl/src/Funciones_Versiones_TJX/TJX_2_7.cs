@@ -2789,7 +2789,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                                     {
                                         StringBuilder ruta2 = new StringBuilder(Path.Combine(rutaFicheroOrDirectorio.ToString(), (ficherosTJX[j].ToString())));
                                         string nombreAlQueLlegared = ficherosTJX[j].ToString();
-                                        borrarFicheroDeUnJob(ipAddress, job, nombreAlQueLlegared);
+                                        borrarFicheroDeUnJob(ipAddress, job + "/" + al[i].ToString(), nombreAlQueLlegared);
                                     }
                                     else
                                     {
