@@ -2100,7 +2100,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
 
                             sw.WriteLine("[basetime]");
                             sw.WriteLine("mode=" + dicBaseTime["mode"].ToString());
-                            sw.WriteLine("speed=" + Convert.ToDouble(CambiarElSeparadorDeDecimalesPorElCulture(dicBaseTime["speed"])).ToString());
+                            sw.WriteLine("speed=" + Convert.ToDouble(CambiarElSeparadorDeDecimalesPorElCulture(dicBaseTime["speed"])).ToString(System.Globalization.CultureInfo.InvariantCulture));
                             sw.WriteLine("enc_pulses=" + dicBaseTime["enc_pulses"].ToString());
                             sw.WriteLine("enc_length=" + dicBaseTime["enc_length"].ToString());
 

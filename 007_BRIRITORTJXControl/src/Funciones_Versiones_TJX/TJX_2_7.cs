@@ -2175,7 +2175,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
 
                             sw.WriteLine("[basetime]");
                             sw.WriteLine("mode=" + dicBaseTime["mode"].ToString());
-                            sw.WriteLine("speed=" + Convert.ToDouble(CambiarElSeparadorDeDecimalesPorElCulture(dicBaseTime["speed"])).ToString());
+                            sw.WriteLine("speed=" + Convert.ToDouble(CambiarElSeparadorDeDecimalesPorElCulture(dicBaseTime["speed"])).ToString(CultureInfo.InvariantCulture));
                             sw.WriteLine("enc_pulses=" + dicBaseTime["enc_pulses"].ToString());
                             sw.WriteLine("enc_length=" + dicBaseTime["enc_length"].ToString());
 

@@ -4023,7 +4023,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                             }
                             streamWriter.WriteLine("[basetime]");
                             streamWriter.WriteLine("mode=" + dicBaseTime["mode"].ToString());
-                            streamWriter.WriteLine("speed=" + Convert.ToDouble(CambiarElSeparadorDeDecimalesPorElCulture(dicBaseTime["speed"])).ToString());
+                            streamWriter.WriteLine("speed=" + Convert.ToDouble(CambiarElSeparadorDeDecimalesPorElCulture(dicBaseTime["speed"])).ToString(CultureInfo.InvariantCulture));
                             streamWriter.WriteLine("enc_pulses=" + dicBaseTime["enc_pulses"].ToString());
                             streamWriter.WriteLine("enc_length=" + dicBaseTime["enc_length"].ToString());
                             streamWriter.WriteLine("[firing]");
