@@ -2309,7 +2309,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                 byte ink_type, ink_color;
                 ushort ink_level, ink_volume, drop_volume, firing_voltage, pulse_width, firing_freq, toe, prewarming_pulse, volume_factor;
                 byte[] reserved = new byte[12];
-                API_Funciones_TIJ.LinkMasterHR_Ink_Read(
+                int lectura = API_Funciones_TIJ.LinkMasterHR_Ink_Read(
                     head,//head _select, 
                     out product_batch, 
                     out manf_code,
@@ -2331,7 +2331,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                     out prewarming_pulse,
                     out volume_factor);
                 Dictionary<string, string> dicRetorno = new Dictionary<string, string>();
-                if (status >= 0)
+                if (status >= 0 && lectura == 0)
                 {
                     dicRetorno.Add("head", Convert.ToInt32(head).ToString());
                     dicRetorno.Add("product_batch", Convert.ToInt32(product_batch).ToString());
