@@ -3127,6 +3127,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                     }
                     catch
                     {
+                        result = -1;
                     }
                     finally
                     {
@@ -3309,6 +3310,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                     }
                     catch
                     {
+                        result = -1;
                     }
                     finally
                     {

@@ -3302,7 +3302,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                     }
                     catch
                     {
-
+                        rslt = -1;
                     }
                     finally
                     {
@@ -3455,7 +3455,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                     }
                     catch
                     {
-
+                        rslt = -1;
                     }
                     finally
                     {

@@ -4906,6 +4906,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                     }
                     catch
                     {
+                        resultado = -1;
                     }
                     finally
                     {
@@ -5129,6 +5130,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                     }
                     catch
                     {
+                        resultado = -1;
                     }
                     finally
                     {
