@@ -2271,12 +2271,12 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                     int status = AbrirMaquina(ipAddress);
                     if (status == 0)
                     {
-                        API_Funciones_TIJ.LinkMasterHR_DateTime_Write(day, month, year,
+                        status = API_Funciones_TIJ.LinkMasterHR_DateTime_Write(day, month, year,
                             hour, minutes, seconds);
                         System.Threading.Thread.Sleep(2000);
                     }
                     CerrarMaquina();
-                    return 0;
+                    return status;
                 }
                 catch
                 {

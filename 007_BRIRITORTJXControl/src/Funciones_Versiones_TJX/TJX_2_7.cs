@@ -2382,11 +2382,11 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
 
                     if (rslt == 0)
                     {
-                        API_Funciones_TIJ.LinkMasterHR_DateTime_Write(day, month, year, hour, minutes, seconds);
+                        rslt = API_Funciones_TIJ.LinkMasterHR_DateTime_Write(day, month, year, hour, minutes, seconds);
                         Thread.Sleep(2000);
                     }
                     CerrarMaquina();
-                    return 0;
+                    return rslt;
                 }
                 catch
                 {

@@ -4216,11 +4216,11 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                     int retorno = AbrirMaquina(ipAddress);
                     if (retorno == 0)
                     {
-                        API_Funciones_TIJ.LinkMasterHR_DateTime_Write(day, month, year, hour, minutes, seconds);
+                        retorno = API_Funciones_TIJ.LinkMasterHR_DateTime_Write(day, month, year, hour, minutes, seconds);
                         Thread.Sleep(2000);
                     }
                     CerrarMaquina();
-                    return 0;
+                    return retorno;
                 }
                 catch
                 {
