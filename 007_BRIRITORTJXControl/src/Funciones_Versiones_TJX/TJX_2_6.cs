@@ -3515,6 +3515,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
         {
             System.Net.NetworkInformation.Ping pingSender = new System.Net.NetworkInformation.Ping();
             System.Net.NetworkInformation.PingReply replyPing = pingSender.Send(ipAddress, 2000);
+            pingSender.Dispose();
 
             if (replyPing.Status == System.Net.NetworkInformation.IPStatus.Success)
             {

@@ -3723,6 +3723,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
             Ping pingObject = new Ping();
             PingReply rep;
             rep = pingObject.Send(ipAddress, 2000);
+            pingObject.Dispose();
 
             if (rep.Status == IPStatus.Success)
             {
