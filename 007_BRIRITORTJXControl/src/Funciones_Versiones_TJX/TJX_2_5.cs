@@ -1752,12 +1752,12 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX {
                         Dictionary<string, ArrayList> dic = this.EnviarFormatIndexOpcionalYRecuperarDirectorios(ipAddress, true);
                     }
                     else {
-                        StreamReader sr = new StreamReader("C:\\BRIRITOR\\CONFIGURATION\\FormatsIndexTJX.ini");
                         string s = string.Empty;
                         ArrayList array = new ArrayList();
                         string sw, hw, fw;
                         int resultadoVersion = this.getVersionDeLaMaquina(ipAddress, out sw, out hw, out fw);
                         double resultadoDouble = Convert.ToDouble(this.CambiarElSeparadorDeDecimalesPorElCulture(sw));
+                        StreamReader sr = new StreamReader("C:\\BRIRITOR\\CONFIGURATION\\FormatsIndexTJX.ini");
                         while ((s = sr.ReadLine()) != null) {
                             string[] cadena = s.Split('=');
                             if (cadena.Length == 2 || resultadoDouble < 2) {

@@ -2620,12 +2620,12 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                     }
                     else 
                     { 
-                        StreamReader SR = new StreamReader(@"C:\BRIRITOR\CONFIGURATION\FormatsIndexTJX.ini");
                         string s = string.Empty;
                         ArrayList al_TIJ = new ArrayList();
                         string vMajor, vMinor, vRevision;
                         int v = getVersionDeLaMaquina(ipAddress, out vMajor, out vMinor, out vRevision);
                         double vDouble = Convert.ToDouble(CambiarElSeparadorDeDecimalesPorElCulture(vMajor));
+                        StreamReader SR = new StreamReader(@"C:\BRIRITOR\CONFIGURATION\FormatsIndexTJX.ini");
                         while ((s = SR.ReadLine()) != null)
                         {
                             string[] kk = s.Split('=');
