@@ -1320,6 +1320,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                         uint pValorHwNumTIJ;
 
                         respuesta = API_Funciones_TIJ.LinkMasterHR_Test(out pValorHwNumTIJ);
+                        CerrarMaquina();
                     }
                     return respuesta;
                 }
