@@ -420,6 +420,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX {
                 int res = this.AbrirMaquina(ipAddress);
                 if (res == 0) {
                     FileStream LocalFile;
+                    try {
                     using (LocalFile = new FileStream(localName, FileMode.Open, FileAccess.Read)) {
                         try {
                             int flen = (int)LocalFile.Length; // file length
@@ -480,6 +481,8 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX {
                         }
                         catch { this.CerrarMaquina(); return -1; }
                     }
+                    }
+                    catch { this.CerrarMaquina(); return -1; }
 
                     return 0;
                 }
