@@ -154,6 +154,28 @@ namespace BRIRITOR.Tests
         }
 
         /// <summary>
+        /// The print tab, left unchanged, sends back the printer's own nozzle column (2).
+        /// </summary>
+        [Fact]
+        public void AdvancedSettings_PrintTabLeftUnchanged_SendsThePrintersColumnBack()
+        {
+            ConImpresoraTJX((panel, dir) =>
+            {
+                File.WriteAllText(Path.Combine(dir, "TJX", "config.new"), "[print]\nhorizres=300\nnozzle_col=2\n");
+                ConDialogos(() =>
+                {
+                    var abierto = Application.OpenForms.OfType<frmAdvancedContainer>().FirstOrDefault(f => f.Visible);
+                    if (abierto == null) return false;
+                    Campo<TabControl>(abierto, "TabControl").SelectedIndex = 2;
+                    abierto.BeginInvoke((Action)(() => Click(abierto, "picAccept_Click")));
+                    return true;
+                }, () => Click(panel, "picAdvancedSettings_Click"));
+
+                Assert.Contains("\nnozzle_col=2\n", File.ReadAllText(Path.Combine(dir, "TJX", "config.new")).Replace("\r", ""));
+            });
+        }
+
+        /// <summary>
         /// The cartridge tab reads the printer's error list and cartridge (pnlCartridge.cargarPanel)
         /// and shows the cartridge's batch and expiry date.
         /// </summary>
