@@ -133,7 +133,7 @@ namespace BRIRITOR.Printer.API
                         Thread.Sleep(50);
                         count += 1;
                     }
-                    tout = count * 50 >= timeout;
+                    tout = socket.Available == 0 && count * 50 >= timeout;
 
                     while (socket.Available > 0)
                     {

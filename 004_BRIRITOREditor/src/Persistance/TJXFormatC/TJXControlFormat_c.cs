@@ -298,7 +298,7 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC
                     }
 
                     //Si retrasan la respuesta, informar el timeout
-                    if ((threadwaiting * 50) >= timeout)
+                    if (clientSocket.Available == 0 && (threadwaiting * 50) >= timeout)
                         tout = true;
 
                     //Si existe respuesta, obtenerla

@@ -71,7 +71,7 @@ namespace BRIRITOR.Aplink.API
                         count++;
                     }
 
-                    if (count * 50 >= timeout)
+                    if (sck.Available == 0 && count * 50 >= timeout)
                     {
                         tout = true;
                     }
