@@ -75,8 +75,9 @@ namespace BRIRITOR.Printer.API
         {
             try
             {
-                Ping p = new Ping();
-                PingReply r = p.Send(ipAddress, timeout);
+                PingReply r;
+                using (Ping p = new Ping())
+                    r = p.Send(ipAddress, timeout);
                 if (r.Status != IPStatus.Success)
                 {
                     return false;
@@ -102,8 +103,9 @@ namespace BRIRITOR.Printer.API
             string receivedData = string.Empty;
             try
             {
-                Ping p = new Ping();
-                PingReply r = p.Send(ipAddress, timeout);
+                PingReply r;
+                using (Ping p = new Ping())
+                    r = p.Send(ipAddress, timeout);
 
                 if (r.Status != IPStatus.Success)
                 {

@@ -159,7 +159,7 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC
             try
             {
                 // The host is pinged here and again inside SendData, each time with up to 3000 ms.
-                Ping network = new Ping();
+                using (Ping network = new Ping())
 
                 //Si puedo hacer ping al control de TJX, intento enviar un XML
                 if (network.Send(IpAddress, 3000).Status == IPStatus.Success)
@@ -270,7 +270,7 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC
             try
             {
                 //Hago un ping 
-                Ping network = new Ping();
+                using (Ping network = new Ping())
 
                 //Si no me devuelve un succes en el ping, hay un detalle en la red.
                 if (network.Send(this.IpAddress, timeout).Status != IPStatus.Success)

@@ -25,8 +25,9 @@ namespace BRIRITOR.Aplink.API
         {
             try
             {
-                Ping p = new Ping();
-                PingReply resp = p.Send(IpAddress, this.Timeout);
+                PingReply resp;
+                using (Ping p = new Ping())
+                    resp = p.Send(IpAddress, this.Timeout);
                 if(resp.Status == IPStatus.Success)
                     return true;
                 else
@@ -46,8 +47,9 @@ namespace BRIRITOR.Aplink.API
             string resp = string.Empty;
             try
             {
-                Ping p = new Ping();
-                PingReply pr = p.Send(this.IpAddress, timeout);
+                PingReply pr;
+                using (Ping p = new Ping())
+                    pr = p.Send(this.IpAddress, timeout);
                 if (pr.Status != IPStatus.Success)
                 {
                     throw new Exception("Could not reach network destination");
