@@ -101,6 +101,8 @@ namespace BRIRITOR.Aplink.API
             {
                 if (sck != null && sck.IsBound)
                     sck.Disconnect(false);
+                if (sck != null)
+                    sck.Close();
             }
         }
 
