@@ -115,5 +115,12 @@ namespace BRIRITOR.Tests
             Assert.Contains("<VERSION", request);
             Assert.IsType<TJX_2_7>(control.instancia);
         }
+
+        [Fact]
+        public void TJXControl_AVersionInThreeParts_GetsTheNewestImplementation()
+        {
+            // A printer answering "3.0.2" as its version gets the newest control, not an exception.
+            Assert.IsType<TJX_UBT20>(Facana.getControl("3.0.2"));
+        }
     }
 }
