@@ -586,8 +586,8 @@ namespace BRIRITOR.Editor.Control
 
         public bool CopyLabelToUsb_HR(string pathFormatFile, string destinationUnit, bool overwrite = true)
         {
-            // Replace is case-sensitive: "A.ubf" becomes "A.ubsx", while "A.UBF" keeps its name.
-            string labelFileName = Path.GetFileName(pathFormatFile).Replace(".ubf", ".ubsx");
+            // "A.ubf" (or "A.UBF") becomes "A.ubsx".
+            string labelFileName = Path.ChangeExtension(Path.GetFileName(pathFormatFile), ".ubsx");
             // This is plain concatenation, so destinationUnit must end with a separator: "E:\"
             // gives "E:\LABELS".
             string destinationFolder = destinationUnit + "LABELS";
