@@ -10,7 +10,7 @@ root="$(cd "$(dirname "$0")" && pwd)"
 w="${1:-$root/run}"
 mkdir -p "$w"; w="$(cd "$w" && pwd)"
 bash "$root/install-deps.sh"
-exe="$root/001_BRIRITOREditorInterfaceDesktop/bin/Debug/net48/BRIRITOR.Editor.Interface.Desktop.exe"
+exe="$root/BRIRITOR.Editor.Interface.Desktop/bin/Debug/net48/BRIRITOR.Editor.Interface.Desktop.exe"
 [ -f "$exe" ] || dotnet build "$root/BRIRITOR.slnx" -clp:ErrorsOnly
 [ -f "$root/stubs/BRIRITOR.Devices/bin/Debug/net48/BRIRITOR.Devices.exe" ] || dotnet build "$root/stubs/BRIRITOR.Devices/BRIRITOR.Devices.csproj" -clp:ErrorsOnly
 
