@@ -17,8 +17,7 @@ namespace BRIRITOR.Printer.API.XMLCommands
         string IXMLProtocol.ToXML(ICommand command)
         {
             SetLabel cmd = (SetLabel)command;
-            string xml = SimpleToXMLCommand(cmd, "SET_LABEL", "Value", cmd.id.ToString(), false);
-            return xml;
+            return SimpleToXMLCommand(cmd, "SET_LABEL", "Value", cmd.id.ToString(), false);
         }
     }
     #endregion
@@ -36,8 +35,7 @@ namespace BRIRITOR.Printer.API.XMLCommands
         string IXMLProtocol.ToXML(ICommand command)
         {
             LabelCounters cmd = (LabelCounters)command;
-            string xml = SimpleToXMLCommand(cmd, "LABEL_COUNTERS", "Value", cmd.id.ToString(), false);
-            return xml;
+            return SimpleToXMLCommand(cmd, "LABEL_COUNTERS", "Value", cmd.id.ToString(), false);
         }
     }
     #endregion
@@ -55,8 +53,7 @@ namespace BRIRITOR.Printer.API.XMLCommands
         string IXMLProtocol.ToXML(ICommand command)
         {
             Label64 cmd = (Label64)command;
-            string xml = SimpleToXMLCommand(cmd, "LABEL_64", "Value", cmd.id.ToString(), false);
-            return xml;
+            return SimpleToXMLCommand(cmd, "LABEL_64", "Value", cmd.id.ToString(), false);
         }
     }
     #endregion
@@ -74,8 +71,7 @@ namespace BRIRITOR.Printer.API.XMLCommands
         string IXMLProtocol.ToXML(ICommand command)
         {
             LabelInfo cmd = (LabelInfo)command;
-            string xml = SimpleToXMLCommand(cmd, "LABEL_INFO", "Value", cmd.id.ToString(), false);
-            return xml;
+            return SimpleToXMLCommand(cmd, "LABEL_INFO", "Value", cmd.id.ToString(), false);
         }
     }
     #endregion
@@ -145,8 +141,7 @@ namespace BRIRITOR.Printer.API.XMLCommands
             xmlText.WriteAttributeString("Value", cmd.Size);
             xmlText.WriteEndElement();
 
-            string xml = CloseAnswerXML(xmlText, sw);
-            return xml;
+            return CloseAnswerXML(xmlText, sw);
         }
     }
     #endregion
@@ -345,8 +340,7 @@ namespace BRIRITOR.Printer.API.XMLCommands
             WriteNameValueNode(xmlText, ProtocolXML.UVLAMPFLAG, "Distance", cmd.Distance.ToString());
             WriteNameValueNode(xmlText, ProtocolXML.UVLAMPFLAG, "PWM", cmd.PWM ? "Yes" : "No");
 
-            string xml = CloseAnswerXML(xmlText, sw);
-            return xml;
+            return CloseAnswerXML(xmlText, sw);
         }
     }
     #endregion
@@ -428,8 +422,7 @@ namespace BRIRITOR.Printer.API.XMLCommands
             xmlText.WriteAttributeString(ProtocolXML.VALUE, cmd.PrintTypeValue.ToString());
             xmlText.WriteEndElement();
 
-            string xml = CloseAnswerXML(xmlText, sw);
-            return xml;
+            return CloseAnswerXML(xmlText, sw);
         }
     }
     #endregion
@@ -797,8 +790,7 @@ namespace BRIRITOR.Printer.API.XMLCommands
             xmlText.WriteAttributeString(ProtocolXML.VALUE, formatResult.XmlContent);
             xmlText.WriteEndElement();
 
-            string xml = CloseAnswerXML(xmlText, sw);
-            return xml;
+            return CloseAnswerXML(xmlText, sw);
         }
     }
     #endregion
@@ -926,8 +918,7 @@ namespace BRIRITOR.Printer.API.XMLCommands
                 xmlText.WriteEndElement();
             }
 
-            string xml = CloseAnswerXML(xmlText, sw);
-            return xml;
+            return CloseAnswerXML(xmlText, sw);
         }
     }
     #endregion

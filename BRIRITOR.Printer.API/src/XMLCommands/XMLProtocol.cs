@@ -466,8 +466,7 @@ namespace BRIRITOR.Printer.API.XMLCommands
 		/// <returns>teh xtw XmlTextWriter element</returns>
 		protected XmlTextWriter iniXmlTextWriter(StringWriter stream)
 		{
-			XmlTextWriter xw = new XmlTextWriter(stream) { Formatting = Formatting.Indented, Indentation = 6, IndentChar = ' ' };
-			return xw;
+			return new XmlTextWriter(stream) { Formatting = Formatting.Indented, Indentation = 6, IndentChar = ' ' };
 		}
 
 		/// <summary>
