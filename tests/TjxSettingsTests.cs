@@ -19,8 +19,8 @@ namespace BRIRITOR.Tests
     /// <summary>
     /// The TJX settings screens, opened from the TJX printer's panel (formSpecialTIJ) as the
     /// new-printer screen shows it, against the printer stand-in in TJX mode. 007 talks to the
-    /// printer on port 9900, which it fixes, so the stand-in takes that port (run the tests in a
-    /// namespace of their own, README).
+    /// printer on port 9900, which it fixes, so the stand-in takes that port (the Program
+    /// collection runs these tests one at a time).
     /// </summary>
     [Collection("Program")]
     public class TjxSettingsTests

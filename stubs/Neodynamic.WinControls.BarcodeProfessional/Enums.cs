@@ -6,7 +6,7 @@ namespace Neodynamic.WinControls.BarcodeProfessional
     public enum Symbology
     {
         // Numbered from 100 so that the bare numbers some callers cast to Symbology meet no
-        // member, except 50, which the callers use for Aztec (see README).
+        // member, except 50, which the callers use for Aztec.
         AdditionalCode2D = 100,
         AUSPost,
         Codabar,
