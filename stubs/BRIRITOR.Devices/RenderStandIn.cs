@@ -1,6 +1,6 @@
 // Stands in for the HR render service (127.0.0.1:9901) that 004's HRControl drives for HR
 // previews and ink estimates (pnlBarcode.4/.5, pnlInfoImageConsulta, FormMain.21, frmHREvnoria,
-// ctrlPrincipal.10). Protocol (one connection, many requests): each request is one line of
+// ctrlPrincipal.AddObjectForBitmap). Protocol (one connection, many requests): each request is one line of
 // UTF-8 text ending in "\n" (or followed by a 200 ms pause), a command word then its argument:
 //   CLEAR                      forget the objects held            -> "OK\n"
 //   OBJECT <json>              hold one object                    -> "OK\n"
