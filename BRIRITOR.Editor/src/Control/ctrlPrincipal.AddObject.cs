@@ -2390,9 +2390,9 @@ namespace BRIRITOR.Editor.Control
                         int FrameWidthInPixels = Convert.ToInt32((frame.FrameWidth / 25.4) * 102.25);//FwidthInPixels
                         // The bitmap is 32 bpp ARGB cleared to transparent, unlike the text
                         // bitmaps, so only the outline covers what lies beneath it on the canvas.
-                        Bitmap themagicofbitmaps = new Bitmap(FrameWidthInPixels, FrameHeightInPixels, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+                        Bitmap shapeBitmap = new Bitmap(FrameWidthInPixels, FrameHeightInPixels, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
                         cambiarValorBarraProgreso(30);
-                        g = System.Drawing.Graphics.FromImage(themagicofbitmaps);
+                        g = System.Drawing.Graphics.FromImage(shapeBitmap);
 
                         g.Clear(System.Drawing.Color.Transparent); //color de fondo
 
@@ -2413,10 +2413,10 @@ namespace BRIRITOR.Editor.Control
                         long ret;
                         // Add receives the bitmap before rotacionDelObjeto runs. The sizes are
                         // then taken from the rotated bitmap.
-                        ret = ColeccionDeObjetos.Add(frame, themagicofbitmaps);
-                        rotacionDelObjeto(frame, ref themagicofbitmaps);
-                        frame.objectWidth = Convert.ToInt64(themagicofbitmaps.Width * C_SCREEN_DPI / C_SCREEN_EVNORIA);
-                        frame.objectHeight = Convert.ToInt64(themagicofbitmaps.Height * C_SCREEN_DPI / C_SCREEN_EVNORIA);
+                        ret = ColeccionDeObjetos.Add(frame, shapeBitmap);
+                        rotacionDelObjeto(frame, ref shapeBitmap);
+                        frame.objectWidth = Convert.ToInt64(shapeBitmap.Width * C_SCREEN_DPI / C_SCREEN_EVNORIA);
+                        frame.objectHeight = Convert.ToInt64(shapeBitmap.Height * C_SCREEN_DPI / C_SCREEN_EVNORIA);
                         cambiarValorBarraProgreso(70);
                         if (ret > -1)
                         {
@@ -2442,10 +2442,10 @@ namespace BRIRITOR.Editor.Control
                         int CercleHeightInPixels = Convert.ToInt32((cercle.CercleHeight / 25.4) * 102.25);//FheightInPixels
                         int CercleWidthHeightInPixels = Convert.ToInt32((cercle.CercleWidth / 25.4) * 102.25);//FwidthInPixels
 
-                        Bitmap themagicofbitmaps = new Bitmap(CercleWidthHeightInPixels, CercleHeightInPixels,
+                        Bitmap shapeBitmap = new Bitmap(CercleWidthHeightInPixels, CercleHeightInPixels,
                                                 System.Drawing.Imaging.PixelFormat.Format32bppArgb);
 
-                        Graphics g2 = System.Drawing.Graphics.FromImage(themagicofbitmaps);
+                        Graphics g2 = System.Drawing.Graphics.FromImage(shapeBitmap);
 
                         g2.Clear(System.Drawing.Color.Transparent); //color de fondo
 
@@ -2454,12 +2454,12 @@ namespace BRIRITOR.Editor.Control
                         g2.DrawEllipse(penmagic, 0 + CercleWidthInPixels / 2f, 0 + CercleWidthInPixels / 2f,
                                         (float)CercleWidthHeightInPixels - CercleWidthInPixels, (float)CercleHeightInPixels - CercleWidthInPixels);
                         long ret;
-                        ret = ColeccionDeObjetos.Add(cercle, themagicofbitmaps);
-                        rotacionDelObjeto(cercle, ref themagicofbitmaps);
+                        ret = ColeccionDeObjetos.Add(cercle, shapeBitmap);
+                        rotacionDelObjeto(cercle, ref shapeBitmap);
                         // As for frames, the sizes are taken after rotation and Add runs before
                         // it. A null CercleAplink adds nothing and the method returns 0.
-                        cercle.objectWidth = Convert.ToInt64(themagicofbitmaps.Width * C_SCREEN_DPI / C_SCREEN_EVNORIA);
-                        cercle.objectHeight = Convert.ToInt64(themagicofbitmaps.Height * C_SCREEN_DPI / C_SCREEN_EVNORIA);
+                        cercle.objectWidth = Convert.ToInt64(shapeBitmap.Width * C_SCREEN_DPI / C_SCREEN_EVNORIA);
+                        cercle.objectHeight = Convert.ToInt64(shapeBitmap.Height * C_SCREEN_DPI / C_SCREEN_EVNORIA);
                         cambiarValorBarraProgreso(80);
                         if (ret > -1)
                         {
@@ -2476,24 +2476,24 @@ namespace BRIRITOR.Editor.Control
                     try
                     {
                         cambiarValorBarraProgreso(10);
-                        LineAplink magicLine = (objeto as LineAplink);
+                        LineAplink lineAplink = (objeto as LineAplink);
 
                         // versionNumber picks the drawing path below. It comes from the designer
                         // version saved with the line, or from the running application's version.
                         int versionNumber = 0;
 
-                        if (magicLine != null)
+                        if (lineAplink != null)
                         {
                             //Comprobar que sea una maquina nueva (HRX GS10)
                             if (getMaquinaNuevaV2())
                             {
                                 // When getMaquinaNuevaV2 is true, the line's rotation is reset to
                                 // 0 on the object before drawing.
-                                magicLine.Rotation = RotationAngle.Rotate_0;
+                                lineAplink.Rotation = RotationAngle.Rotate_0;
                             }
 
                             //para evitar que impora con SIN version de UODESIGNER, si no viene null da igual de donde venga
-                            if (magicLine.versionDesignerComoSeGuardo != null && magicLine.versionDesignerComoSeGuardo != string.Empty)
+                            if (lineAplink.versionDesignerComoSeGuardo != null && lineAplink.versionDesignerComoSeGuardo != string.Empty)
                             {
                                 // The first two version parts give major × 100 + minor: "2.49"
                                 // gives 249 and "2.5" gives 205. A version with a single
@@ -2501,10 +2501,10 @@ namespace BRIRITOR.Editor.Control
                                 // non-numeric part, or a part above 32767, makes
                                 // Convert.ToInt16 throw. The catch at the end of this branch logs
                                 // that and the method returns 0.
-                                var testnumsetostring = magicLine.versionDesignerComoSeGuardo.Split('.');
-                                if (testnumsetostring.Length > 1)
+                                var separarVersionDesigner = lineAplink.versionDesignerComoSeGuardo.Split('.');
+                                if (separarVersionDesigner.Length > 1)
                                 {
-                                    versionNumber = Convert.ToInt16(testnumsetostring[0]) * 100 + Convert.ToInt16(testnumsetostring[1]);
+                                    versionNumber = Convert.ToInt16(separarVersionDesigner[0]) * 100 + Convert.ToInt16(separarVersionDesigner[1]);
                                 }
                             }
                             else
@@ -2512,60 +2512,60 @@ namespace BRIRITOR.Editor.Control
                                 // Without a saved designer version, Application.ProductVersion is
                                 // used, so new lines always take the same path as designs saved by
                                 // this build.
-                                var testnumsetostring = System.Windows.Forms.Application.ProductVersion.Split('.');
+                                var separarVersionDesigner = System.Windows.Forms.Application.ProductVersion.Split('.');
                                 //para evitar q BUILD no este a 0
-                                if (testnumsetostring.Length > 1)
+                                if (separarVersionDesigner.Length > 1)
                                 {
-                                    versionNumber = Convert.ToInt16(testnumsetostring[0]) * 100 + Convert.ToInt16(testnumsetostring[1]);
+                                    versionNumber = Convert.ToInt16(separarVersionDesigner[0]) * 100 + Convert.ToInt16(separarVersionDesigner[1]);
                                 }
                             }
 
                             // Above 248, lines are drawn from their start and end positions. At
                             // 248 or below, the older path builds a horizontal bitmap of length ×
                             // width and relies on rotation.
-                            if (versionNumber > 248 && !magicLine.ImportadoDeZebra)
+                            if (versionNumber > 248 && !lineAplink.ImportadoDeZebra)
                             {
                                 cambiarValorBarraProgreso(30);
-                                Pen linea = new Pen(System.Drawing.Color.Black, Convert.ToInt32((magicLine.LineWidth / 25.4) * 102.25));
-                                Point puntoInicial = new Point(Convert.ToInt16((magicLine.PositionX / 25.4) * 102.25), Convert.ToInt16((magicLine.PositionY / 25.4) * 102.25));
-                                Point puntoFinal = new Point(Convert.ToInt16((magicLine.posicionXFinal / 25.4) * 102.25), Convert.ToInt32((magicLine.posicionYFinal / 25.4) * 102.25));
+                                Pen linea = new Pen(System.Drawing.Color.Black, Convert.ToInt32((lineAplink.LineWidth / 25.4) * 102.25));
+                                Point puntoInicial = new Point(Convert.ToInt16((lineAplink.PositionX / 25.4) * 102.25), Convert.ToInt16((lineAplink.PositionY / 25.4) * 102.25));
+                                Point puntoFinal = new Point(Convert.ToInt16((lineAplink.posicionXFinal / 25.4) * 102.25), Convert.ToInt32((lineAplink.posicionYFinal / 25.4) * 102.25));
 
                                 g.DrawLine(linea, puntoInicial, puntoFinal);
                                 Bitmap temp = new Bitmap(Convert.ToInt32(g.VisibleClipBounds.Width), Convert.ToInt32(g.VisibleClipBounds.Height), g);
-                                long ret = ColeccionDeObjetos.Add(magicLine, temp);
+                                long ret = ColeccionDeObjetos.Add(lineAplink, temp);
                                 
                                 if (ret > -1)
                                 {
                                     cambiarValorBarraProgreso(100);
-                                    magicLine.intIdOrden = ret;
+                                    lineAplink.intIdOrden = ret;
                                     esconderBarraProgreso();
                                     return ret;
                                 }
                             }
                             else
-                            if (versionNumber > 248 && magicLine.ImportadoDeZebra)
+                            if (versionNumber > 248 && lineAplink.ImportadoDeZebra)
                             {
                                 cambiarValorBarraProgreso(30);
-                                int lineWidthInPixels = Convert.ToInt32(MilimetersToPixel((magicLine.LineLength)));
-                                int LineWidthInPixels = Convert.ToInt32(MilimetersToPixel((magicLine.LineWidth)));
+                                int lineWidthInPixels = Convert.ToInt32(MilimetersToPixel((lineAplink.LineLength)));
+                                int LineWidthInPixels = Convert.ToInt32(MilimetersToPixel((lineAplink.LineWidth)));
 
                                 //Penmagic es el objeto pluma que nos sirve para dibujar grafos
                                 System.Drawing.Pen penmagic = new System.Drawing.Pen(new SolidBrush(color),
                                                                                      LineWidthInPixels);
 
                                 g.DrawLine(penmagic,
-                                           Convert.ToSingle(MilimetersToPixel((magicLine.PositionX))),
-                                            Convert.ToSingle(MilimetersToPixel((magicLine.PositionY))),
-                                            Convert.ToSingle(MilimetersToPixel((magicLine.posicionXFinal))),
-                                            Convert.ToSingle(MilimetersToPixel((magicLine.posicionYFinal))));
+                                           Convert.ToSingle(MilimetersToPixel((lineAplink.PositionX))),
+                                            Convert.ToSingle(MilimetersToPixel((lineAplink.PositionY))),
+                                            Convert.ToSingle(MilimetersToPixel((lineAplink.posicionXFinal))),
+                                            Convert.ToSingle(MilimetersToPixel((lineAplink.posicionYFinal))));
 
                                 // guardar imagen y guardar objeto en colección
                                 long ret;
-                                ret = ColeccionDeObjetos.Add(magicLine, (null));
+                                ret = ColeccionDeObjetos.Add(lineAplink, (null));
                                 if (ret > -1)
                                 {
                                     cambiarValorBarraProgreso(100);
-                                    magicLine.intIdOrden = ret;
+                                    lineAplink.intIdOrden = ret;
                                     esconderBarraProgreso();
                                     return ret;
                                 }
@@ -2574,15 +2574,15 @@ namespace BRIRITOR.Editor.Control
                             {
                                 cambiarValorBarraProgreso(30);
                                 // An Alignment of "0" is stored as "1".
-                                if (magicLine.Alignment == "0")
+                                if (lineAplink.Alignment == "0")
                                 {
-                                    magicLine.Alignment = "1";
+                                    lineAplink.Alignment = "1";
                                 }
-                                int lineWidthInPixels = Convert.ToInt32((magicLine.LineLength / 25.4) * 102.25);
+                                int lineWidthInPixels = Convert.ToInt32((lineAplink.LineLength / 25.4) * 102.25);
 
                                 //El width, es el largo de la linea, por lo tanto hay que comprobar
                                 //como se encentra para saber si es en el eje de las X o el eje de las Y por el ancho de linea
-                                int LineWidthInPixels = Convert.ToInt32((magicLine.LineWidth / 25.4) * 102.25);
+                                int LineWidthInPixels = Convert.ToInt32((lineAplink.LineWidth / 25.4) * 102.25);
 
                                 Bitmap testbitmap = new Bitmap(lineWidthInPixels, LineWidthInPixels);
 
@@ -2598,18 +2598,18 @@ namespace BRIRITOR.Editor.Control
                                 // End points follow the rotation. 0 and 180 extend along X by
                                 // LineLength, 90 and 270 along Y. Other values leave the stored
                                 // end points unchanged.
-                                if ((int)magicLine.Rotation == 0 || magicLine.Rotation == RotationAngle.Rotate_180)
+                                if ((int)lineAplink.Rotation == 0 || lineAplink.Rotation == RotationAngle.Rotate_180)
                                 {
                                     // Example: a line at X 10 mm with length 20 mm at rotation 0
                                     // ends at X 30 mm, at the same Y.
-                                    magicLine.posicionYFinal = Convert.ToSingle(magicLine.PositionY);
-                                    magicLine.posicionXFinal = Convert.ToSingle(magicLine.PositionX + magicLine.LineLength);
+                                    lineAplink.posicionYFinal = Convert.ToSingle(lineAplink.PositionY);
+                                    lineAplink.posicionXFinal = Convert.ToSingle(lineAplink.PositionX + lineAplink.LineLength);
                                 }
 
-                                if (magicLine.Rotation == RotationAngle.Rotate_90 || magicLine.Rotation == RotationAngle.Rotate_270)
+                                if (lineAplink.Rotation == RotationAngle.Rotate_90 || lineAplink.Rotation == RotationAngle.Rotate_270)
                                 {
-                                    magicLine.posicionYFinal = Convert.ToSingle(magicLine.PositionY + magicLine.LineLength);
-                                    magicLine.posicionXFinal = Convert.ToSingle((magicLine.PositionX));
+                                    lineAplink.posicionYFinal = Convert.ToSingle(lineAplink.PositionY + lineAplink.LineLength);
+                                    lineAplink.posicionXFinal = Convert.ToSingle((lineAplink.PositionX));
                                 }
                                 cambiarValorBarraProgreso(70);
 
@@ -2618,16 +2618,16 @@ namespace BRIRITOR.Editor.Control
                                 long ret;
                                 // As for frames, Add runs before rotation and the sizes are taken
                                 // after it.
-                                ret = ColeccionDeObjetos.Add(magicLine, testbitmap);
-                                rotacionDelObjeto(magicLine, ref testbitmap);
-                                magicLine.objectWidth =
+                                ret = ColeccionDeObjetos.Add(lineAplink, testbitmap);
+                                rotacionDelObjeto(lineAplink, ref testbitmap);
+                                lineAplink.objectWidth =
                                     Convert.ToInt64(testbitmap.Width * C_SCREEN_DPI / C_SCREEN_EVNORIA);
-                                magicLine.objectHeight =
+                                lineAplink.objectHeight =
                                     Convert.ToInt64(testbitmap.Height * C_SCREEN_DPI / C_SCREEN_EVNORIA);
                                 if (ret > -1)
                                 {
                                     cambiarValorBarraProgreso(100);
-                                    magicLine.intIdOrden = ret;
+                                    lineAplink.intIdOrden = ret;
                                     esconderBarraProgreso();
                                     return ret;
                                 }
@@ -3229,7 +3229,7 @@ namespace BRIRITOR.Editor.Control
                         bool valorSave = UBFFacadaWrite.SaveObjectHR(App, objeto.objectWidth, objeto.objectHeight, 3,
                                                                                                         machine, this, true, ref rutaTtf, ref rutaTtfSolofichero);
                         cambiarValorBarraProgreso(40);
-                        string theThirdParty =
+                        string renderJson =
                             UBFFacadaWrite.DevolverJson(objeto.Name, rutaTtf, rutaTtfSolofichero, objeto.ObjectType,
                                                         Convert.ToInt64(
                                                             MilimetersToPixel180(
@@ -3252,7 +3252,7 @@ namespace BRIRITOR.Editor.Control
                             {
                                 BRIRITOR.HR.Control.HRControl.EnviarTCPARender(BRIRITOR.HR.Control.HRControl.LimpiarMemoriaRender());
                                 cambiarValorBarraProgreso(60);
-                                BRIRITOR.HR.Control.HRControl.EnviarTCPARender(BRIRITOR.HR.Control.HRControl.EnviarJsonObjetoConcreto(theThirdParty));
+                                BRIRITOR.HR.Control.HRControl.EnviarTCPARender(BRIRITOR.HR.Control.HRControl.EnviarJsonObjetoConcreto(renderJson));
                                 cambiarValorBarraProgreso(70);
                                 if (!(objeto is TextCounterAplink)) //para evitar que se incremente demasiado el contador
                                 {
@@ -3604,7 +3604,7 @@ namespace BRIRITOR.Editor.Control
 
                                 bool valorSave = UBFFacadaWrite.SaveObjectHR(App, objeto.objectWidth, objeto.objectHeight, 3,
                                                                                                                 machine, this, true, ref rutaTtf, ref rutaTtfSolofichero);
-                                string theThirdParty =
+                                string renderJson =
                                     UBFFacadaWrite.DevolverJson(objeto.Name, rutaTtf, rutaTtfSolofichero, objeto.ObjectType,
                                                                 Convert.ToInt64(
                                                                     MilimetersToPixel180(
@@ -3638,7 +3638,7 @@ namespace BRIRITOR.Editor.Control
                                     if (BRIRITOR.HR.Control.HRControl.Conectar("127.0.0.1", 9901))
                                     {
                                         var limpiar = BRIRITOR.HR.Control.HRControl.EnviarTCPARender(BRIRITOR.HR.Control.HRControl.LimpiarMemoriaRender());
-                                        BRIRITOR.HR.Control.HRControl.EnviarTCPARender(BRIRITOR.HR.Control.HRControl.EnviarJsonObjetoConcreto(theThirdParty));
+                                        BRIRITOR.HR.Control.HRControl.EnviarTCPARender(BRIRITOR.HR.Control.HRControl.EnviarJsonObjetoConcreto(renderJson));
                                         BRIRITOR.HR.Control.HRControl.EnviarTCPARender(BRIRITOR.HR.Control.HRControl.Renderizar());
                                         BRIRITOR.HR.Control.HRControl.EnviarTCPARender(BRIRITOR.HR.Control.HRControl.ConsultarRenderizado());
                                         var checkLastRender = BRIRITOR.HR.Control.HRControl.EnviarTCPARender(BRIRITOR.HR.Control.HRControl.RecuperarImagen());
@@ -3788,7 +3788,7 @@ namespace BRIRITOR.Editor.Control
                                 bool valorSave = UBFFacadaWrite.SaveObjectHR(App, objeto.objectWidth, objeto.objectHeight, 3,
                                                                                                                 machine, this, true, ref rutaTtf, ref rutaTtfSolofichero);
                                 cambiarValorBarraProgreso(40);
-                                string theThirdParty =
+                                string renderJson =
                                     UBFFacadaWrite.DevolverJson(objeto.Name, rutaTtf, rutaTtfSolofichero, objeto.ObjectType,
                                                                 Convert.ToInt64(
                                                                     MilimetersToPixel180(
@@ -3809,7 +3809,7 @@ namespace BRIRITOR.Editor.Control
                                     {
                                         var limpiar = BRIRITOR.HR.Control.HRControl.EnviarTCPARender(BRIRITOR.HR.Control.HRControl.LimpiarMemoriaRender());
                                         cambiarValorBarraProgreso(60);
-                                        BRIRITOR.HR.Control.HRControl.EnviarTCPARender(BRIRITOR.HR.Control.HRControl.EnviarJsonObjetoConcreto(theThirdParty));
+                                        BRIRITOR.HR.Control.HRControl.EnviarTCPARender(BRIRITOR.HR.Control.HRControl.EnviarJsonObjetoConcreto(renderJson));
                                         cambiarValorBarraProgreso(70);
                                         BRIRITOR.HR.Control.HRControl.EnviarTCPARender(BRIRITOR.HR.Control.HRControl.Renderizar());
                                         cambiarValorBarraProgreso(80);
@@ -4027,7 +4027,7 @@ namespace BRIRITOR.Editor.Control
                             bool valorSave = UBFFacadaWrite.SaveObjectHR(App, objeto.objectWidth, objeto.objectHeight, 3,
                                                                                                             machine, this, true, ref rutaTtf, ref rutaTtfSolofichero);
 
-                            string theThirdParty =
+                            string renderJson =
                                     UBFFacadaWrite.DevolverJson(objeto.Name, rutaTtf, rutaTtfSolofichero, objeto.ObjectType,
                                                                 Convert.ToInt64(
                                                                     MilimetersToPixel180(
@@ -4062,7 +4062,7 @@ namespace BRIRITOR.Editor.Control
                                 if (BRIRITOR.HR.Control.HRControl.Conectar("127.0.0.1", 9901))
                                 {
                                     var limpiar = BRIRITOR.HR.Control.HRControl.EnviarTCPARender(BRIRITOR.HR.Control.HRControl.LimpiarMemoriaRender());
-                                    BRIRITOR.HR.Control.HRControl.EnviarTCPARender(BRIRITOR.HR.Control.HRControl.EnviarJsonObjetoConcreto(theThirdParty));
+                                    BRIRITOR.HR.Control.HRControl.EnviarTCPARender(BRIRITOR.HR.Control.HRControl.EnviarJsonObjetoConcreto(renderJson));
                                     BRIRITOR.HR.Control.HRControl.EnviarTCPARender(BRIRITOR.HR.Control.HRControl.Renderizar());
                                     BRIRITOR.HR.Control.HRControl.EnviarTCPARender(BRIRITOR.HR.Control.HRControl.ConsultarRenderizado());
                                     var checkLastRender = BRIRITOR.HR.Control.HRControl.EnviarTCPARender(BRIRITOR.HR.Control.HRControl.RecuperarImagen());
@@ -4168,7 +4168,7 @@ namespace BRIRITOR.Editor.Control
                                 bool valorSave = UBFFacadaWrite.SaveObjectHR(App, objeto.objectWidth, objeto.objectHeight, 3,
                                                                                                             machine, this, true, ref rutaTtf, ref rutaTtfSolofichero);
                                 cambiarValorBarraProgreso(40);
-                                string theThirdParty =
+                                string renderJson =
                                     UBFFacadaWrite.DevolverJson(objeto.Name, rutaTtf, rutaTtfSolofichero, objeto.ObjectType,
                                                                 Convert.ToInt64(
                                                                     MilimetersToPixel180(
@@ -4188,7 +4188,7 @@ namespace BRIRITOR.Editor.Control
                                     {
                                         var limpiar = BRIRITOR.HR.Control.HRControl.EnviarTCPARender(BRIRITOR.HR.Control.HRControl.LimpiarMemoriaRender());
                                         cambiarValorBarraProgreso(60);
-                                        BRIRITOR.HR.Control.HRControl.EnviarTCPARender(BRIRITOR.HR.Control.HRControl.EnviarJsonObjetoConcreto(theThirdParty));
+                                        BRIRITOR.HR.Control.HRControl.EnviarTCPARender(BRIRITOR.HR.Control.HRControl.EnviarJsonObjetoConcreto(renderJson));
                                         cambiarValorBarraProgreso(70);
                                         BRIRITOR.HR.Control.HRControl.EnviarTCPARender(BRIRITOR.HR.Control.HRControl.Renderizar());
                                         // Frames, circles and lines wait 250 ms after rendering
@@ -4280,7 +4280,7 @@ namespace BRIRITOR.Editor.Control
                                 bool valorSave = UBFFacadaWrite.SaveObjectHR(App, objeto.objectWidth, objeto.objectHeight, 3,
                                                                                                             machine, this, true, ref rutaTtf, ref rutaTtfSolofichero);
                                 cambiarValorBarraProgreso(40);
-                                string theThirdParty =
+                                string renderJson =
                                     UBFFacadaWrite.DevolverJson(objeto.Name, rutaTtf, rutaTtfSolofichero, objeto.ObjectType,
                                                                 Convert.ToInt64(
                                                                     MilimetersToPixel180(
@@ -4299,7 +4299,7 @@ namespace BRIRITOR.Editor.Control
                                     {
                                         var limpiar = BRIRITOR.HR.Control.HRControl.EnviarTCPARender(BRIRITOR.HR.Control.HRControl.LimpiarMemoriaRender());
                                         cambiarValorBarraProgreso(60);
-                                        BRIRITOR.HR.Control.HRControl.EnviarTCPARender(BRIRITOR.HR.Control.HRControl.EnviarJsonObjetoConcreto(theThirdParty));
+                                        BRIRITOR.HR.Control.HRControl.EnviarTCPARender(BRIRITOR.HR.Control.HRControl.EnviarJsonObjetoConcreto(renderJson));
                                         cambiarValorBarraProgreso(70);
                                         BRIRITOR.HR.Control.HRControl.EnviarTCPARender(BRIRITOR.HR.Control.HRControl.Renderizar());
                                         System.Threading.Thread.Sleep(250);
@@ -4391,7 +4391,7 @@ namespace BRIRITOR.Editor.Control
                                 bool valorSave = UBFFacadaWrite.SaveObjectHR(App, objeto.objectWidth, objeto.objectHeight, 3,
                                                                                                             machine, this, true, ref rutaTtf, ref rutaTtfSolofichero);
                                 cambiarValorBarraProgreso(40);
-                                string theThirdParty =
+                                string renderJson =
                                     UBFFacadaWrite.DevolverJson(objeto.Name, rutaTtf, rutaTtfSolofichero, objeto.ObjectType,
                                                                 Convert.ToInt64(
                                                                     MilimetersToPixel180(
@@ -4410,7 +4410,7 @@ namespace BRIRITOR.Editor.Control
                                     {
                                         var limpiar = BRIRITOR.HR.Control.HRControl.EnviarTCPARender(BRIRITOR.HR.Control.HRControl.LimpiarMemoriaRender());
                                         cambiarValorBarraProgreso(60);
-                                        BRIRITOR.HR.Control.HRControl.EnviarTCPARender(BRIRITOR.HR.Control.HRControl.EnviarJsonObjetoConcreto(theThirdParty));
+                                        BRIRITOR.HR.Control.HRControl.EnviarTCPARender(BRIRITOR.HR.Control.HRControl.EnviarJsonObjetoConcreto(renderJson));
                                         cambiarValorBarraProgreso(70);
                                         BRIRITOR.HR.Control.HRControl.EnviarTCPARender(BRIRITOR.HR.Control.HRControl.Renderizar());
                                         System.Threading.Thread.Sleep(250);
@@ -4572,7 +4572,7 @@ namespace BRIRITOR.Editor.Control
                                 bool valorSave = UBFFacadaWrite.SaveObjectHR(App, objeto.objectWidth, objeto.objectHeight, 3,
                                                                                                             machine, this, true, ref rutaTtf, ref rutaTtfSolofichero);
                                 cambiarValorBarraProgreso(40);
-                                string theThirdParty =
+                                string renderJson =
                                     UBFFacadaWrite.DevolverJson(objeto.Name, rutaTtf, rutaTtfSolofichero, objeto.ObjectType,
                                                                 Convert.ToInt64(
                                                                     MilimetersToPixel180(
@@ -4591,7 +4591,7 @@ namespace BRIRITOR.Editor.Control
                                     {
                                         var limpiar = BRIRITOR.HR.Control.HRControl.EnviarTCPARender(BRIRITOR.HR.Control.HRControl.LimpiarMemoriaRender());
                                         cambiarValorBarraProgreso(60);
-                                        BRIRITOR.HR.Control.HRControl.EnviarTCPARender(BRIRITOR.HR.Control.HRControl.EnviarJsonObjetoConcreto(theThirdParty));
+                                        BRIRITOR.HR.Control.HRControl.EnviarTCPARender(BRIRITOR.HR.Control.HRControl.EnviarJsonObjetoConcreto(renderJson));
                                         cambiarValorBarraProgreso(70);
                                         if (!(objeto is TextDateTimeAplink)) //para evitar que se incremente demasiado el datetime
                                         {

@@ -1677,7 +1677,7 @@ namespace BRIRITOR.Editor.Control
                             LineAplink linea = objeto as LineAplink;
                             if (linea != null)
                             {
-                                int codigoHeginaInt = 0;
+                                int versionNumber = 0;
 
                                 if (linea.versionDesignerComoSeGuardo != null && linea.versionDesignerComoSeGuardo != string.Empty)
                                 {
@@ -1691,11 +1691,11 @@ namespace BRIRITOR.Editor.Control
                                         // while "2.48.1" becomes 248 and takes the older one. A
                                         // version without a dot gives 0. Non-numeric parts make
                                         // Convert.ToInt16 throw.
-                                        codigoHeginaInt = Convert.ToInt16(separarVersionDesigner[0]) * 100 + Convert.ToInt16(separarVersionDesigner[1]);
+                                        versionNumber = Convert.ToInt16(separarVersionDesigner[0]) * 100 + Convert.ToInt16(separarVersionDesigner[1]);
                                     }
                                 }
 
-                                if (codigoHeginaInt > 248)
+                                if (versionNumber > 248)
                                 {
                                     // The newer path draws on the caller's Graphics at absolute
                                     // label positions, and only when pintarLineas is true. The

@@ -626,18 +626,18 @@ namespace BRIRITOR.Editor.Control
             }
 
 
-            string fbjU = getFilenameUBFToUBC(rutaFormato);
+            string rutaUbc = getFilenameUBFToUBC(rutaFormato);
             // When the .ubf file exists, its settings replace those on p.tijPrint before the delay
             // lines are written, so the ini gets the file's values. Both delays come from the same
             // getDelay value times 10: 5 gives 50.
-            if (System.IO.File.Exists(fbjU))
+            if (System.IO.File.Exists(rutaUbc))
             {
                 Persistance.ILecturaEscrituraAplinkUBF fUbf = Persistance.FachadaAplink.getControlLecturaEscritura(ComprobarVersionDeUnFormato(rutaFormato, machine));
-                int delayLeft = fUbf.getDelay(fbjU) * 10;
-                int delayRight = fUbf.getDelay(fbjU) * 10;
-                int rev_print = fUbf.getDireccion(fbjU);
-                int rev_vert = fUbf.getRev_vertical(fbjU);
-                int rev_horiz = fUbf.getRev_horizontal(fbjU);
+                int delayLeft = fUbf.getDelay(rutaUbc) * 10;
+                int delayRight = fUbf.getDelay(rutaUbc) * 10;
+                int rev_print = fUbf.getDireccion(rutaUbc);
+                int rev_vert = fUbf.getRev_vertical(rutaUbc);
+                int rev_horiz = fUbf.getRev_horizontal(rutaUbc);
                 p.tijPrint.delay_left = delayLeft;
                 p.tijPrint.delay_right = delayRight;
                 p.tijPrint.rev_print = rev_print;

@@ -254,8 +254,8 @@ namespace BRIRITOR.Editor.Control
                                         printerCom.Encoding = configuracion.getEncoding();
                                         printerCom.UseHeaders = true;
 
-                                        byte[] bytesQingform = System.IO.File.ReadAllBytes(srcPathsEmpty[0]);
-                                        sms = printerCom.SendFile(outputFile, typeFile, bytesQingform);
+                                        byte[] bytesFichero = System.IO.File.ReadAllBytes(srcPathsEmpty[0]);
+                                        sms = printerCom.SendFile(outputFile, typeFile, bytesFichero);
                                         if (sms != null && sms.Success)
                                         {
                                             descargaFallida = false;

@@ -296,13 +296,13 @@ namespace BRIRITOR.Editor.Control
                     string[] names = Directory.GetFiles(@"C:/BRIRITOR/FORMAT");
                     for (int x = 0; x < names.Length; x++)
                     {
-                        string splh = getTipoDeMaquinaDeUnFormato(names[x], -1);
+                        string tipoMaquina = getTipoDeMaquinaDeUnFormato(names[x], -1);
                         //en el caso de que sea standalone, es aplink.
-                        if (splh == String.Empty)
+                        if (tipoMaquina == String.Empty)
                         {
-                            splh = "APLINK";
+                            tipoMaquina = "APLINK";
                         }
-                        if (splh.ToString().ToLower().Equals(tipo.ToLower()))
+                        if (tipoMaquina.ToString().ToLower().Equals(tipo.ToLower()))
                         {
                             return1.Add(Path.GetFileName(names[x]));
                         }
