@@ -2669,8 +2669,8 @@ namespace BRIRITOR.Editor.Control
                                 // (RedimensionadaDesdeMenuPrincipal) replaces that.
                                 if (!image.ImgRedimensionada || objeto is TextRichObject)
                                 {
-                                    Width = Convert.ToInt32(Convert.ToDouble((Convert.ToDouble(imagetemp.Width) / 180) * 102.25));
-                                    Height = Convert.ToInt32(Convert.ToDouble((Convert.ToDouble(imagetemp.Height) / 180) * 102.25));
+                                    Width = Convert.ToInt32((Convert.ToDouble(imagetemp.Width) / 180) * 102.25);
+                                    Height = Convert.ToInt32((Convert.ToDouble(imagetemp.Height) / 180) * 102.25);
                                     if (image.RedimensionadaDesdeMenuPrincipal)
                                     {
                                         Width = image.ImgWidth;

@@ -551,8 +551,7 @@ namespace BRIRITOR.Editor.Control
                 using (TcpClient cliente = new TcpClient())
                 {
                     IAsyncResult intento = cliente.BeginConnect("127.0.0.1", C_PUERTO_RENDER, null, null);
-                    bool conectado = intento.AsyncWaitHandle.WaitOne(500) && cliente.Connected;
-                    return conectado;
+                    return intento.AsyncWaitHandle.WaitOne(500) && cliente.Connected;
                 }
             }
             catch

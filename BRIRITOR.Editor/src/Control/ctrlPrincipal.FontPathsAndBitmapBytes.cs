@@ -49,8 +49,7 @@ namespace BRIRITOR.Editor.Control
             catch
             {
                 // Any failure, including a missing key or a null font name, yields an empty array.
-                string[] fontNames = new string[0];
-                return fontNames;
+                return new string[0];
             }
         }
 

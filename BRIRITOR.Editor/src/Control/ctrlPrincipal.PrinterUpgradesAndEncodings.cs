@@ -623,8 +623,7 @@ namespace BRIRITOR.Editor.Control
             }
             catch
             {
-                int result = 0;
-                return result;
+                return 0;
             }
            
         }        

@@ -302,7 +302,7 @@ namespace BRIRITOR.Editor.Control
                         {
                             tipoMaquina = "APLINK";
                         }
-                        if (tipoMaquina.ToString().ToLower().Equals(tipo.ToLower()))
+                        if (tipoMaquina.ToLower().Equals(tipo.ToLower()))
                         {
                             return1.Add(Path.GetFileName(names[x]));
                         }

@@ -539,12 +539,12 @@ namespace BRIRITOR.Editor.Control
                         // becomes 6 mm, and guard bars are 15% taller, so 6.9 mm.
                         if (pThead.BarHeight == 0)
                         {
-                            pThead.BarHeight = Convert.ToDouble(6.0);
+                            pThead.BarHeight = 6.0;
                         }
                         barcode.GuardBarHeight = pThead.BarHeight * 1.15;
                         if (pThead.BarWidth == 0)
                         {
-                            pThead.BarWidth = Convert.ToDouble(3.0);
+                            pThead.BarWidth = 3.0;
                         }
                         // BarWidth is converted as value / 180 × 25.4 mm, e.g. the default 3 gives
                         // about 0.423 mm.

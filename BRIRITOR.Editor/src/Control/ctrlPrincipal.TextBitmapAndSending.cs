@@ -1144,7 +1144,7 @@ namespace BRIRITOR.Editor.Control
             Log.Debug("INI: " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name);
             #endregion
 
-            Bitmap bmp = new Bitmap(((Image)bitmap));
+            Bitmap bmp = new Bitmap(bitmap);
             // Text goes into the top-left quarter of a copy, so the caller's bitmap is left as it
             // is. Width and height use integer halves.
             RectangleF rectf = new RectangleF(0, 0, (bmp.Width / 2), (bmp.Height / 2));
