@@ -3248,7 +3248,7 @@ namespace BRIRITOR.Editor.Control
                             // Request sequence to the local render service: clear its memory, send
                             // the JSON, render, wait 250 ms, query the status, then fetch the
                             // image. If the connection cannot be opened, the method returns -1.
-                            if (BRIRITOR.HR.Control.HRControl.Conectar("127.0.0.1", 9901))
+                            if (BRIRITOR.HR.Control.HRControl.Conectar("127.0.0.1", C_PUERTO_RENDER))
                             {
                                 BRIRITOR.HR.Control.HRControl.EnviarTCPARender(BRIRITOR.HR.Control.HRControl.LimpiarMemoriaRender());
                                 cambiarValorBarraProgreso(60);
@@ -3635,7 +3635,7 @@ namespace BRIRITOR.Editor.Control
                                 if (valorSave)
                                 {
 
-                                    if (BRIRITOR.HR.Control.HRControl.Conectar("127.0.0.1", 9901))
+                                    if (BRIRITOR.HR.Control.HRControl.Conectar("127.0.0.1", C_PUERTO_RENDER))
                                     {
                                         var limpiar = BRIRITOR.HR.Control.HRControl.EnviarTCPARender(BRIRITOR.HR.Control.HRControl.LimpiarMemoriaRender());
                                         BRIRITOR.HR.Control.HRControl.EnviarTCPARender(BRIRITOR.HR.Control.HRControl.EnviarJsonObjetoConcreto(renderJson));
@@ -3805,7 +3805,7 @@ namespace BRIRITOR.Editor.Control
                                 if (valorSave)
                                 {
 
-                                    if (BRIRITOR.HR.Control.HRControl.Conectar("127.0.0.1", 9901))
+                                    if (BRIRITOR.HR.Control.HRControl.Conectar("127.0.0.1", C_PUERTO_RENDER))
                                     {
                                         var limpiar = BRIRITOR.HR.Control.HRControl.EnviarTCPARender(BRIRITOR.HR.Control.HRControl.LimpiarMemoriaRender());
                                         cambiarValorBarraProgreso(60);
@@ -4059,7 +4059,7 @@ namespace BRIRITOR.Editor.Control
                             if (valorSave)
                             {
 
-                                if (BRIRITOR.HR.Control.HRControl.Conectar("127.0.0.1", 9901))
+                                if (BRIRITOR.HR.Control.HRControl.Conectar("127.0.0.1", C_PUERTO_RENDER))
                                 {
                                     var limpiar = BRIRITOR.HR.Control.HRControl.EnviarTCPARender(BRIRITOR.HR.Control.HRControl.LimpiarMemoriaRender());
                                     BRIRITOR.HR.Control.HRControl.EnviarTCPARender(BRIRITOR.HR.Control.HRControl.EnviarJsonObjetoConcreto(renderJson));
@@ -4184,7 +4184,7 @@ namespace BRIRITOR.Editor.Control
                                 cambiarValorBarraProgreso(50);
                                 if (valorSave) //Exportacion
                                 {
-                                    if (BRIRITOR.HR.Control.HRControl.Conectar("127.0.0.1", 9901))
+                                    if (BRIRITOR.HR.Control.HRControl.Conectar("127.0.0.1", C_PUERTO_RENDER))
                                     {
                                         var limpiar = BRIRITOR.HR.Control.HRControl.EnviarTCPARender(BRIRITOR.HR.Control.HRControl.LimpiarMemoriaRender());
                                         cambiarValorBarraProgreso(60);
@@ -4295,7 +4295,7 @@ namespace BRIRITOR.Editor.Control
                                 cambiarValorBarraProgreso(50);
                                 if (valorSave)
                                 {
-                                    if (BRIRITOR.HR.Control.HRControl.Conectar("127.0.0.1", 9901))
+                                    if (BRIRITOR.HR.Control.HRControl.Conectar("127.0.0.1", C_PUERTO_RENDER))
                                     {
                                         var limpiar = BRIRITOR.HR.Control.HRControl.EnviarTCPARender(BRIRITOR.HR.Control.HRControl.LimpiarMemoriaRender());
                                         cambiarValorBarraProgreso(60);
@@ -4406,7 +4406,7 @@ namespace BRIRITOR.Editor.Control
                                 cambiarValorBarraProgreso(50);
                                 if (valorSave)
                                 {
-                                    if (BRIRITOR.HR.Control.HRControl.Conectar("127.0.0.1", 9901))
+                                    if (BRIRITOR.HR.Control.HRControl.Conectar("127.0.0.1", C_PUERTO_RENDER))
                                     {
                                         var limpiar = BRIRITOR.HR.Control.HRControl.EnviarTCPARender(BRIRITOR.HR.Control.HRControl.LimpiarMemoriaRender());
                                         cambiarValorBarraProgreso(60);
@@ -4587,7 +4587,7 @@ namespace BRIRITOR.Editor.Control
                                 cambiarValorBarraProgreso(50);
                                 if (valorSave)
                                 {
-                                    if (BRIRITOR.HR.Control.HRControl.Conectar("127.0.0.1", 9901))
+                                    if (BRIRITOR.HR.Control.HRControl.Conectar("127.0.0.1", C_PUERTO_RENDER))
                                     {
                                         var limpiar = BRIRITOR.HR.Control.HRControl.EnviarTCPARender(BRIRITOR.HR.Control.HRControl.LimpiarMemoriaRender());
                                         cambiarValorBarraProgreso(60);

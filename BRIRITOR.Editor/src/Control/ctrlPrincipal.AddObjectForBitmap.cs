@@ -2128,7 +2128,7 @@ namespace BRIRITOR.Editor.Control
                             if (ok)
                             {
                                 // A failed connection to the render service returns -1.
-                                if (HRControl.Conectar("127.0.0.1", 9901))
+                                if (HRControl.Conectar("127.0.0.1", C_PUERTO_RENDER))
                                 {
                                     // The sequence is: clear the service's memory, send the JSON,
                                     // render, wait a fixed 250 ms, query the state, then fetch the
@@ -2399,7 +2399,7 @@ namespace BRIRITOR.Editor.Control
                                 {
                                     // Barcodes always render and query, with no pause and no
                                     // progress updates between the steps.
-                                    if (HRControl.Conectar("127.0.0.1", 9901))
+                                    if (HRControl.Conectar("127.0.0.1", C_PUERTO_RENDER))
                                     {
                                         HRControl.EnviarTCPARender(HRControl.LimpiarMemoriaRender());
                                         HRControl.EnviarTCPARender(HRControl.EnviarJsonObjetoConcreto(renderJson));
@@ -2489,7 +2489,7 @@ namespace BRIRITOR.Editor.Control
                                 cambiarValorBarraProgreso(50);
                                 if (ok)
                                 {
-                                    if (HRControl.Conectar("127.0.0.1", 9901))
+                                    if (HRControl.Conectar("127.0.0.1", C_PUERTO_RENDER))
                                     {
                                         HRControl.EnviarTCPARender(HRControl.LimpiarMemoriaRender());
                                         cambiarValorBarraProgreso(60);
@@ -2742,7 +2742,7 @@ namespace BRIRITOR.Editor.Control
 
                             if (ok)
                             {
-                                if (HRControl.Conectar("127.0.0.1", 9901))
+                                if (HRControl.Conectar("127.0.0.1", C_PUERTO_RENDER))
                                 {
                                     HRControl.EnviarTCPARender(HRControl.LimpiarMemoriaRender());
                                     HRControl.EnviarTCPARender(HRControl.EnviarJsonObjetoConcreto(renderJson));
@@ -2855,7 +2855,7 @@ namespace BRIRITOR.Editor.Control
                                 cambiarValorBarraProgreso(50);
                                 if (ok)
                                 {
-                                    if (HRControl.Conectar("127.0.0.1", 9901))
+                                    if (HRControl.Conectar("127.0.0.1", C_PUERTO_RENDER))
                                     {
                                         // Frames, circles and lines fetch the image after a fixed
                                         // 250 ms pause, without the state query.
@@ -2958,7 +2958,7 @@ namespace BRIRITOR.Editor.Control
                                 cambiarValorBarraProgreso(50);
                                 if (ok)
                                 {
-                                    if (HRControl.Conectar("127.0.0.1", 9901))
+                                    if (HRControl.Conectar("127.0.0.1", C_PUERTO_RENDER))
                                     {
                                         HRControl.EnviarTCPARender(HRControl.LimpiarMemoriaRender());
                                         cambiarValorBarraProgreso(60);
@@ -3057,7 +3057,7 @@ namespace BRIRITOR.Editor.Control
                                 cambiarValorBarraProgreso(50);
                                 if (ok)
                                 {
-                                    if (HRControl.Conectar("127.0.0.1", 9901))
+                                    if (HRControl.Conectar("127.0.0.1", C_PUERTO_RENDER))
                                     {
                                         HRControl.EnviarTCPARender(HRControl.LimpiarMemoriaRender());
                                         cambiarValorBarraProgreso(60);
@@ -3229,7 +3229,7 @@ namespace BRIRITOR.Editor.Control
                             cambiarValorBarraProgreso(50);
                             if (ok)
                             {
-                                if (HRControl.Conectar("127.0.0.1", 9901))
+                                if (HRControl.Conectar("127.0.0.1", C_PUERTO_RENDER))
                                 {
                                     HRControl.EnviarTCPARender(HRControl.LimpiarMemoriaRender());
                                     cambiarValorBarraProgreso(60);
