@@ -102,7 +102,7 @@ namespace BRIRITOR.Editor.Persistance
                 // With no resolver, the document never fetches external DTDs or entities.
                 doc.XmlResolver = null;
                 XmlNode root = doc.CreateElement("FORMAT");               
-                // Stamped as the V2 and HR writers do: 010 converts a label carrying it as one of this program's.
+                // Stamped as the V2 and HR writers do: XmlToJson converts a label carrying it as one of this program's.
                 root.AppendChild(this.crearNodo(doc, "REVISIONDESIGNER", ctrl.RevisionDelDesigner));
                 root.AppendChild(this.crearNodo(doc, "MACHINE_TYPE", "Aplink"));
                 root.AppendChild(this.crearNodo(doc, "LABEL_WIDTH", formatWidth.ToString()));

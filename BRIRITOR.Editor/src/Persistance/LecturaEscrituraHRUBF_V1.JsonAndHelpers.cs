@@ -17,7 +17,7 @@ using ObriDex;
 
 namespace BRIRITOR.Editor.Persistance
 {
-    // The class ObriDex.XmlToJson shares its name with the namespace XmlToJson (part 010).
+    // The class ObriDex.XmlToJson shares its name with the namespace XmlToJson (the XmlToJson project).
     using XmlToJson = ObriDex.XmlToJson;
 
     public partial class LecturaEscrituraHRUBF_V1 : BRIRITOR.Editor.Persistance.ILecturaEscrituraHRUBF

@@ -17,7 +17,7 @@ namespace BRIRITOR.Editor.Persistance
         /// <summary>
         /// Builds the design objects for a version-1 layout. This method never returns null. On a
         /// read failure, it logs and returns what was built up to that point, after the final
-        /// fix-up pass.
+        /// adjusting pass.
         /// </summary>
         public List<BaseObject> LoadLabel_ver1(XmlDocument doc)
         {
