@@ -90,7 +90,7 @@ namespace BRIRITOR.Editor.Persistance
                     return BitmapConverter.ConvertTo1BitOutLine(image);
 
                 default:
-                    return BitmapConverter.CopyToBpp((Bitmap)image, 1);
+                    return BitmapConverter.CopyToBpp(image, 1);
             }
         }
 
@@ -415,13 +415,13 @@ namespace BRIRITOR.Editor.Persistance
             // not be null, but machine and PMAQUINA may be.
             if (ctrl.machine != null && ctrl.machine.PMAQUINA != null && ctrl.machine.PMAQUINA.NAME.ToString().Contains("TJX"))
             {
-                return CopyToBpp((Bitmap)imgRes, 1);
+                return CopyToBpp(imgRes, 1);
 
             }
 
             else if (Salida.Name.Equals(Color.Black.ToString()) || ((Salida.R == 0 && Salida.G == 0 && Salida.B == 0)))
             {
-                return CopyToBpp((Bitmap)imgRes, 1);
+                return CopyToBpp(imgRes, 1);
             }
 
             else

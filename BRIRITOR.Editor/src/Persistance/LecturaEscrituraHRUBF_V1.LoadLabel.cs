@@ -105,7 +105,7 @@ namespace BRIRITOR.Editor.Persistance
             XmlDocument doc = null;
 
             // A bare file name is looked up in the default format folder.
-            if (((string)Path.GetDirectoryName(fileName)) == string.Empty)
+            if (Path.GetDirectoryName(fileName) == string.Empty)
             {
                 fileName = "C:/BRIRITOR/FORMAT/" + fileName;
             }

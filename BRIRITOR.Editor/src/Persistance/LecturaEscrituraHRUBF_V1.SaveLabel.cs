@@ -2365,13 +2365,13 @@ namespace BRIRITOR.Editor.Persistance
 
                         // Start and stop characters are YES when requested, and always YES for
                         // Code128A formula barcodes.
-                        if (((iBarcodeObject)tempBarcodeObject).StartStopChar)
+                        if (tempBarcodeObject.StartStopChar)
                         {
                             campo.AppendChild(crearNodo(doc, StartStopChar, "YES"));
                         }
                         else
                         {
-                            if ((obj is BarcodeFormulaAplink) && ((iBarcodeObject)tempBarcodeObject).Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.Code128A)
+                            if ((obj is BarcodeFormulaAplink) && tempBarcodeObject.Symbology == Neodynamic.WinControls.BarcodeProfessional.Symbology.Code128A)
                             {
                                 campo.AppendChild(crearNodo(doc, StartStopChar, "YES"));
                             }

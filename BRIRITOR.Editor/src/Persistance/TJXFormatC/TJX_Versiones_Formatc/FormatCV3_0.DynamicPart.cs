@@ -91,7 +91,7 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                             imagen = ctrl.getObjetoTextocomoBitmap(null, (TextObject)obj1);
                             // The rendered bitmap is stored with the object through
                             // setObjectAndBitmap.
-                            ctrl.ColeccionDeObjetos.setObjectAndBitmap((int)obj1.intIdOrden, (BaseObject)obj1, imagen);
+                            ctrl.ColeccionDeObjetos.setObjectAndBitmap((int)obj1.intIdOrden, obj1, imagen);
                         }
                     }
 
@@ -215,7 +215,7 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                                 imagen = ctrl.getObjetoTextocomoBitmap(null, (TextObject)obj1);
 
 
-                                ctrl.ColeccionDeObjetos.setObjectAndBitmap((int)obj1.intIdOrden, (BaseObject)obj1, imagen);
+                                ctrl.ColeccionDeObjetos.setObjectAndBitmap((int)obj1.intIdOrden, obj1, imagen);
                             }
                         }
 
@@ -319,7 +319,7 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                                     imagen = ctrl.getObjetoTextocomoBitmap(null, (TextObject)obj1);
 
 
-                                    ctrl.ColeccionDeObjetos.setObjectAndBitmap((int)obj1.intIdOrden, (BaseObject)obj1, imagen);
+                                    ctrl.ColeccionDeObjetos.setObjectAndBitmap((int)obj1.intIdOrden, obj1, imagen);
                                 }
 
                             }
@@ -506,8 +506,8 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                                     ctrl.getColeccionDeObjetos().getBitmap(barcode1.intIdOrden);
                                     long intPosX1COE_BAR = PasarDeMilimetrosAPixels(barcode1.PositionX, dpis);
                                     long intPosY1CODE_BAR = PasarDeMilimetrosAPixels(barcode1.PositionY, dpis);
-                                    long intPosX2CODE_BAR = (long)(intPosX1COE_BAR + w);
-                                    long intPosY2CODE_BAR = (long)(intPosY1CODE_BAR + h);
+                                    long intPosX2CODE_BAR = intPosX1COE_BAR + w;
+                                    long intPosY2CODE_BAR = intPosY1CODE_BAR + h;
 
                                     // The code39, code128 and code25 calls take Y1, X1, Y2 - 2,
                                     // X2. The ean, qr, datamatrix, itf14, upc and pharma calls
@@ -542,8 +542,8 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                                     ctrl.getColeccionDeObjetos().getBitmap(barcode1.intIdOrden);
                                     long intPosX1PosX1EAN8 = PasarDeMilimetrosAPixels(barcode1.PositionX, dpis);
                                     long intPosY1PosY1EAN8 = PasarDeMilimetrosAPixels(barcode1.PositionY, dpis);
-                                    long intPosX2PosY2EAN8 = (long)(intPosX1PosX1EAN8 + w);
-                                    long intPosY2PosY2EAN8 = (long)(intPosY1PosY1EAN8 + h);
+                                    long intPosX2PosY2EAN8 = intPosX1PosX1EAN8 + w;
+                                    long intPosY2PosY2EAN8 = intPosY1PosY1EAN8 + h;
 
                                     if (textoMostradoPorElBarCodigoEAN8 != null && barcode1.code != null)
                                         GuardarEnArchivo(
@@ -575,8 +575,8 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                                     ctrl.getColeccionDeObjetos().getBitmap(barcode1.intIdOrden);
                                     long intPosX1PosXEAN13 = PasarDeMilimetrosAPixels(barcode1.PositionX, dpis);
                                     long intPosY1EAN13 = PasarDeMilimetrosAPixels(barcode1.PositionY, dpis);
-                                    long intPosX2EAN13 = (long)(intPosX1PosXEAN13 + w);
-                                    long intPosY2EAN13 = (long)(intPosY1EAN13 + h);
+                                    long intPosX2EAN13 = intPosX1PosXEAN13 + w;
+                                    long intPosY2EAN13 = intPosY1EAN13 + h;
 
                                     if (textoMostradoPorElBarCodigoEAN13 != null && barcode1.code != null)
                                         GuardarEnArchivo(
@@ -608,8 +608,8 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                                     ctrl.getColeccionDeObjetos().getBitmap(barcode1.intIdOrden);
                                     long intPosX1PosXEAN128 = PasarDeMilimetrosAPixels(barcode1.PositionX, dpis);
                                     long intPosY1PosYEAN128 = PasarDeMilimetrosAPixels(barcode1.PositionY, dpis);
-                                    long intPosX2PosYEAN128 = (long)(intPosX1PosXEAN128 + w);
-                                    long intPosY2PosYEAN128 = (long)(intPosY1PosYEAN128 + h);
+                                    long intPosX2PosYEAN128 = intPosX1PosXEAN128 + w;
+                                    long intPosY2PosYEAN128 = intPosY1PosYEAN128 + h;
 
                                     if (textoMostradoPorElBarCodigoEAN128 != null && barcode1.code != null)
                                         GuardarEnArchivo(
@@ -642,8 +642,8 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                                     ctrl.getColeccionDeObjetos().getBitmap(barcode1.intIdOrden);
                                     long intPosX1PosXMAXICODE = PasarDeMilimetrosAPixels(barcode1.PositionX, dpis);
                                     long intPosY1PosYMAXICODE = PasarDeMilimetrosAPixels(barcode1.PositionY, dpis);
-                                    long intPosX2PosYMAXICODE = (long)(intPosX1PosXMAXICODE + w);
-                                    long intPosY2PosYMAXICODE = (long)(intPosY1PosYMAXICODE + h);
+                                    long intPosX2PosYMAXICODE = intPosX1PosXMAXICODE + w;
+                                    long intPosY2PosYMAXICODE = intPosY1PosYMAXICODE + h;
 
                                     if (textoMostradoPorElBarCodigoMAXICODE != null && barcode1.code != null)
                                         GuardarEnArchivo(
@@ -677,8 +677,8 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                                     long intPosY1PosYQR_CODE = PasarDeMilimetrosAPixels(barcode1.PositionY, dpis);
                                     // The QR box uses half of w and h with integer division: w 101
                                     // gives an extent of 50.
-                                    long intPosX2PosYQR_CODE = (long)(intPosX1PosXQR_CODE + (w / 2));
-                                    long intPosY2PosYQR_CODE = (long)(intPosY1PosYQR_CODE + (h / 2));
+                                    long intPosX2PosYQR_CODE = intPosX1PosXQR_CODE + (w / 2);
+                                    long intPosY2PosYQR_CODE = intPosY1PosYQR_CODE + (h / 2);
 
                                     if (textoMostradoPorElBarCodigoQR_CODE != null && barcode1.code != null)
                                         GuardarEnArchivo(
@@ -710,8 +710,8 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                                     ctrl.getColeccionDeObjetos().getBitmap(barcode1.intIdOrden);
                                     long intPosX1PosXDATAMATRIX = PasarDeMilimetrosAPixels(barcode1.PositionX, dpis);
                                     long intPosY1PosYDATAMATRIX = PasarDeMilimetrosAPixels(barcode1.PositionY, dpis);
-                                    long intPosX2PosYDATAMATRIX = (long)(intPosX1PosXDATAMATRIX + w);
-                                    long intPosY2PosYDATAMATRIX = (long)(intPosY1PosYDATAMATRIX + h);
+                                    long intPosX2PosYDATAMATRIX = intPosX1PosXDATAMATRIX + w;
+                                    long intPosY2PosYDATAMATRIX = intPosY1PosYDATAMATRIX + h;
 
                                     // A Rotation outside the four listed values keeps "0".
                                     String rotacionDatamatrix = "0";
@@ -780,8 +780,8 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                                     ctrl.getColeccionDeObjetos().getBitmap(barcode1.intIdOrden);
                                     long intPosX1PosXINTERLEAVED_TWO_OF_FIVE = PasarDeMilimetrosAPixels(barcode1.PositionX, dpis);
                                     long intPosY1PosYINTERLEAVED_TWO_OF_FIVE = PasarDeMilimetrosAPixels(barcode1.PositionY, dpis);
-                                    long intPosX2PosYINTERLEAVED_TWO_OF_FIVE = (long)(intPosX1PosXINTERLEAVED_TWO_OF_FIVE + w);
-                                    long intPosY2PosYINTERLEAVED_TWO_OF_FIVE = (long)(intPosY1PosYINTERLEAVED_TWO_OF_FIVE + h);
+                                    long intPosX2PosYINTERLEAVED_TWO_OF_FIVE = intPosX1PosXINTERLEAVED_TWO_OF_FIVE + w;
+                                    long intPosY2PosYINTERLEAVED_TWO_OF_FIVE = intPosY1PosYINTERLEAVED_TWO_OF_FIVE + h;
 
                                     if (textoMostradoPorElBarCodigoINTERLEAVED_TWO_OF_FIVE != null)
                                         GuardarEnArchivo(
@@ -814,8 +814,8 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                                     ctrl.getColeccionDeObjetos().getBitmap(barcode1.intIdOrden);
                                     long intPosX1PosXINDUSTRIAL_TWO_OF_FIVE = PasarDeMilimetrosAPixels(barcode1.PositionX, dpis);
                                     long intPosY1PosYINDUSTRIAL_TWO_OF_FIVE = PasarDeMilimetrosAPixels(barcode1.PositionY, dpis);
-                                    long intPosX2PosYINDUSTRIAL_TWO_OF_FIVE = (long)(intPosX1PosXINDUSTRIAL_TWO_OF_FIVE + w);
-                                    long intPosY2PosYINDUSTRIAL_TWO_OF_FIVE = (long)(intPosY1PosYINDUSTRIAL_TWO_OF_FIVE + h);
+                                    long intPosX2PosYINDUSTRIAL_TWO_OF_FIVE = intPosX1PosXINDUSTRIAL_TWO_OF_FIVE + w;
+                                    long intPosY2PosYINDUSTRIAL_TWO_OF_FIVE = intPosY1PosYINDUSTRIAL_TWO_OF_FIVE + h;
 
                                     if (textoMostradoPorElBarCodigoINDUSTRIAL_TWO_OF_FIVE != null)
                                         GuardarEnArchivo(
@@ -848,8 +848,8 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                                     ctrl.getColeccionDeObjetos().getBitmap(barcode1.intIdOrden);
                                     long intPosX1PosXITF14 = PasarDeMilimetrosAPixels(barcode1.PositionX, dpis);
                                     long intPosY1PosYITF14 = PasarDeMilimetrosAPixels(barcode1.PositionY, dpis);
-                                    long intPosX2PosYITF14 = (long)(intPosX1PosXITF14 + w);
-                                    long intPosY2PosYITF14 = (long)(intPosY1PosYITF14 + h);
+                                    long intPosX2PosYITF14 = intPosX1PosXITF14 + w;
+                                    long intPosY2PosYITF14 = intPosY1PosYITF14 + h;
 
                                     if (textoMostradoPorElBarCodigoITF14 != null)
                                         GuardarEnArchivo(
@@ -881,8 +881,8 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                                     ctrl.getColeccionDeObjetos().getBitmap(barcode1.intIdOrden);
                                     long intPosX1PosXUPCA = PasarDeMilimetrosAPixels(barcode1.PositionX, dpis);
                                     long intPosY1PosYUPCA = PasarDeMilimetrosAPixels(barcode1.PositionY, dpis);
-                                    long intPosX2PosYUPCA = (long)(intPosX1PosXUPCA + w);
-                                    long intPosY2PosYUPCA = (long)(intPosY1PosYUPCA + h);
+                                    long intPosX2PosYUPCA = intPosX1PosXUPCA + w;
+                                    long intPosY2PosYUPCA = intPosY1PosYUPCA + h;
 
                                     if (textoMostradoPorElBarCodigoUPCA != null)
                                         GuardarEnArchivo(
@@ -914,8 +914,8 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                                     ctrl.getColeccionDeObjetos().getBitmap(barcode1.intIdOrden);
                                     long intPosX1PosUPC_E = PasarDeMilimetrosAPixels(barcode1.PositionX, dpis);
                                     long intPosY1PosYUPC_E = PasarDeMilimetrosAPixels(barcode1.PositionY, dpis);
-                                    long intPosX2PosYUPC_E = (long)(intPosX1PosUPC_E + w);
-                                    long intPosY2PosYUPC_E = (long)(intPosY1PosYUPC_E + h);
+                                    long intPosX2PosYUPC_E = intPosX1PosUPC_E + w;
+                                    long intPosY2PosYUPC_E = intPosY1PosYUPC_E + h;
 
                                     if (textoMostradoPorElBarCodigoUPC_E != null)
                                         GuardarEnArchivo(
@@ -947,8 +947,8 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                                     ctrl.getColeccionDeObjetos().getBitmap(barcode1.intIdOrden);
                                     long intPosX1PosXPHARMACODE = PasarDeMilimetrosAPixels(barcode1.PositionX, dpis);
                                     long intPosY1PosYPHARMACODE = PasarDeMilimetrosAPixels(barcode1.PositionY, dpis);
-                                    long intPosX2PosYPHARMACODE = (long)(intPosX1PosXPHARMACODE + w);
-                                    long intPosY2PosYPHARMACODE = (long)(intPosY1PosYPHARMACODE + h);
+                                    long intPosX2PosYPHARMACODE = intPosX1PosXPHARMACODE + w;
+                                    long intPosY2PosYPHARMACODE = intPosY1PosYPHARMACODE + h;
 
                                     if (textoMostradoPorElPHARMACODE != null)
                                         GuardarEnArchivo(
@@ -1015,7 +1015,7 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                 if (coleccion[valor] is TextCounterAplink)
                 {
                     TextCounterAplink contador = (TextCounterAplink)coleccion[valor];
-                    if (contador.CounterDirection == (long)1)
+                    if (contador.CounterDirection == 1)
                     {
                         GuardarEnArchivo("if("+contador.NombreVariable+">"+contador.CounterStartValue+") {");
                         GuardarEnArchivo(contador.NombreVariable+"="+contador.NombreVariable + " - " + contador.CounterJump+";");
@@ -1063,7 +1063,7 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                 if (coleccion[valor] is TextCounterAplink)
                 {
                     TextCounterAplink contador = (TextCounterAplink)coleccion[valor];
-                    if (contador.CounterDirection == (long)1)
+                    if (contador.CounterDirection == 1)
                     {
                         GuardarEnArchivo("if(" + contador.NombreVariable + ">" + contador.CounterStartValue + ") {");
                         GuardarEnArchivo(contador.NombreVariable + "=" + contador.NombreVariable + " - " + contador.CounterJump + ";");
@@ -1118,7 +1118,7 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                             imagen = ctrl.getObjetoTextocomoBitmap(null, (TextObject)obj1);
 
 
-                            ctrl.ColeccionDeObjetos.setObjectAndBitmap((int)obj1.intIdOrden, (BaseObject)obj1, imagen);
+                            ctrl.ColeccionDeObjetos.setObjectAndBitmap((int)obj1.intIdOrden, obj1, imagen);
                         }
                     }
 
@@ -1220,7 +1220,7 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                                 imagen = ctrl.getObjetoTextocomoBitmap(null, (TextObject)obj1);
 
 
-                                ctrl.ColeccionDeObjetos.setObjectAndBitmap((int)obj1.intIdOrden, (BaseObject)obj1, imagen);
+                                ctrl.ColeccionDeObjetos.setObjectAndBitmap((int)obj1.intIdOrden, obj1, imagen);
                             }
                         }
 
@@ -1321,7 +1321,7 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                                     imagen = ctrl.getObjetoTextocomoBitmap(null, (TextObject)obj1);
 
 
-                                    ctrl.ColeccionDeObjetos.setObjectAndBitmap((int)obj1.intIdOrden, (BaseObject)obj1, imagen);
+                                    ctrl.ColeccionDeObjetos.setObjectAndBitmap((int)obj1.intIdOrden, obj1, imagen);
                                 }
                             }
 
@@ -1504,8 +1504,8 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                                     ctrl.getColeccionDeObjetos().getBitmap(barcode1.intIdOrden);
                                     long intPosX1COE_BAR = PasarDeMilimetrosAPixels(barcode1.PositionX, dpis);
                                     long intPosY1CODE_BAR = PasarDeMilimetrosAPixels(barcode1.PositionY, dpis);
-                                    long intPosX2CODE_BAR = (long)(intPosX1COE_BAR + w);
-                                    long intPosY2CODE_BAR = (long)(intPosY1CODE_BAR + h);
+                                    long intPosX2CODE_BAR = intPosX1COE_BAR + w;
+                                    long intPosY2CODE_BAR = intPosY1CODE_BAR + h;
 
                                     if (textoMostradoPorElBarCodigoCODE_BAR != null && barcode1.code != null)
                                         GuardarEnArchivo(
@@ -1537,8 +1537,8 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                                     ctrl.getColeccionDeObjetos().getBitmap(barcode1.intIdOrden);
                                     long intPosX1PosX1EAN8 = PasarDeMilimetrosAPixels(barcode1.PositionX, dpis);
                                     long intPosY1PosY1EAN8 = PasarDeMilimetrosAPixels(barcode1.PositionY, dpis);
-                                    long intPosX2PosY2EAN8 = (long)(intPosX1PosX1EAN8 + w);
-                                    long intPosY2PosY2EAN8 = (long)(intPosY1PosY1EAN8 + h);
+                                    long intPosX2PosY2EAN8 = intPosX1PosX1EAN8 + w;
+                                    long intPosY2PosY2EAN8 = intPosY1PosY1EAN8 + h;
 
                                     if (textoMostradoPorElBarCodigoEAN8 != null && barcode1.code != null)
                                         GuardarEnArchivo(
@@ -1570,8 +1570,8 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                                     ctrl.getColeccionDeObjetos().getBitmap(barcode1.intIdOrden);
                                     long intPosX1PosXEAN13 = PasarDeMilimetrosAPixels(barcode1.PositionX, dpis);
                                     long intPosY1EAN13 = PasarDeMilimetrosAPixels(barcode1.PositionY, dpis);
-                                    long intPosX2EAN13 = (long)(intPosX1PosXEAN13 + w);
-                                    long intPosY2EAN13 = (long)(intPosY1EAN13 + h);
+                                    long intPosX2EAN13 = intPosX1PosXEAN13 + w;
+                                    long intPosY2EAN13 = intPosY1EAN13 + h;
 
                                     if (textoMostradoPorElBarCodigoEAN13 != null && barcode1.code != null)
                                         GuardarEnArchivo(
@@ -1603,8 +1603,8 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                                     ctrl.getColeccionDeObjetos().getBitmap(barcode1.intIdOrden);
                                     long intPosX1PosXEAN128 = PasarDeMilimetrosAPixels(barcode1.PositionX, dpis);
                                     long intPosY1PosYEAN128 = PasarDeMilimetrosAPixels(barcode1.PositionY, dpis);
-                                    long intPosX2PosYEAN128 = (long)(intPosX1PosXEAN128 + w);
-                                    long intPosY2PosYEAN128 = (long)(intPosY1PosYEAN128 + h);
+                                    long intPosX2PosYEAN128 = intPosX1PosXEAN128 + w;
+                                    long intPosY2PosYEAN128 = intPosY1PosYEAN128 + h;
 
                                     if (textoMostradoPorElBarCodigoEAN128 != null && barcode1.code != null)
                                         GuardarEnArchivo(
@@ -1637,8 +1637,8 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                                     ctrl.getColeccionDeObjetos().getBitmap(barcode1.intIdOrden);
                                     long intPosX1PosXMAXICODE = PasarDeMilimetrosAPixels(barcode1.PositionX, dpis);
                                     long intPosY1PosYMAXICODE = PasarDeMilimetrosAPixels(barcode1.PositionY, dpis);
-                                    long intPosX2PosYMAXICODE = (long)(intPosX1PosXMAXICODE + w);
-                                    long intPosY2PosYMAXICODE = (long)(intPosY1PosYMAXICODE + h);
+                                    long intPosX2PosYMAXICODE = intPosX1PosXMAXICODE + w;
+                                    long intPosY2PosYMAXICODE = intPosY1PosYMAXICODE + h;
 
                                     if (textoMostradoPorElBarCodigoMAXICODE != null && barcode1.code != null)
                                         GuardarEnArchivo(
@@ -1670,8 +1670,8 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                                     ctrl.getColeccionDeObjetos().getBitmap(barcode1.intIdOrden);
                                     long intPosX1PosXQR_CODE = PasarDeMilimetrosAPixels(barcode1.PositionX, dpis);
                                     long intPosY1PosYQR_CODE = PasarDeMilimetrosAPixels(barcode1.PositionY, dpis);
-                                    long intPosX2PosYQR_CODE = (long)(intPosX1PosXQR_CODE + (w / 2));
-                                    long intPosY2PosYQR_CODE = (long)(intPosY1PosYQR_CODE + (h / 2));
+                                    long intPosX2PosYQR_CODE = intPosX1PosXQR_CODE + (w / 2);
+                                    long intPosY2PosYQR_CODE = intPosY1PosYQR_CODE + (h / 2);
 
                                     if (textoMostradoPorElBarCodigoQR_CODE != null && barcode1.code != null)
                                         GuardarEnArchivo(
@@ -1703,8 +1703,8 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                                     ctrl.getColeccionDeObjetos().getBitmap(barcode1.intIdOrden);
                                     long intPosX1PosXDATAMATRIX = PasarDeMilimetrosAPixels(barcode1.PositionX, dpis);
                                     long intPosY1PosYDATAMATRIX = PasarDeMilimetrosAPixels(barcode1.PositionY, dpis);
-                                    long intPosX2PosYDATAMATRIX = (long)(intPosX1PosXDATAMATRIX + w);
-                                    long intPosY2PosYDATAMATRIX = (long)(intPosY1PosYDATAMATRIX + h);
+                                    long intPosX2PosYDATAMATRIX = intPosX1PosXDATAMATRIX + w;
+                                    long intPosY2PosYDATAMATRIX = intPosY1PosYDATAMATRIX + h;
 
                                     String rotacionDatamatrix = "0";
                                     switch (barcode1.Rotation) {
@@ -1755,8 +1755,8 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                                     ctrl.getColeccionDeObjetos().getBitmap(barcode1.intIdOrden);
                                     long intPosX1PosXINTERLEAVED_TWO_OF_FIVE = PasarDeMilimetrosAPixels(barcode1.PositionX, dpis);
                                     long intPosY1PosYINTERLEAVED_TWO_OF_FIVE = PasarDeMilimetrosAPixels(barcode1.PositionY, dpis);
-                                    long intPosX2PosYINTERLEAVED_TWO_OF_FIVE = (long)(intPosX1PosXINTERLEAVED_TWO_OF_FIVE + w);
-                                    long intPosY2PosYINTERLEAVED_TWO_OF_FIVE = (long)(intPosY1PosYINTERLEAVED_TWO_OF_FIVE + h);
+                                    long intPosX2PosYINTERLEAVED_TWO_OF_FIVE = intPosX1PosXINTERLEAVED_TWO_OF_FIVE + w;
+                                    long intPosY2PosYINTERLEAVED_TWO_OF_FIVE = intPosY1PosYINTERLEAVED_TWO_OF_FIVE + h;
 
                                     if (textoMostradoPorElBarCodigoINTERLEAVED_TWO_OF_FIVE != null)
                                         GuardarEnArchivo(
@@ -1789,8 +1789,8 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                                     ctrl.getColeccionDeObjetos().getBitmap(barcode1.intIdOrden);
                                     long intPosX1PosXINDUSTRIAL_TWO_OF_FIVE = PasarDeMilimetrosAPixels(barcode1.PositionX, dpis);
                                     long intPosY1PosYINDUSTRIAL_TWO_OF_FIVE = PasarDeMilimetrosAPixels(barcode1.PositionY, dpis);
-                                    long intPosX2PosYINDUSTRIAL_TWO_OF_FIVE = (long)(intPosX1PosXINDUSTRIAL_TWO_OF_FIVE + w);
-                                    long intPosY2PosYINDUSTRIAL_TWO_OF_FIVE = (long)(intPosY1PosYINDUSTRIAL_TWO_OF_FIVE + h);
+                                    long intPosX2PosYINDUSTRIAL_TWO_OF_FIVE = intPosX1PosXINDUSTRIAL_TWO_OF_FIVE + w;
+                                    long intPosY2PosYINDUSTRIAL_TWO_OF_FIVE = intPosY1PosYINDUSTRIAL_TWO_OF_FIVE + h;
 
                                     if (textoMostradoPorElBarCodigoINDUSTRIAL_TWO_OF_FIVE != null)
                                         GuardarEnArchivo(
@@ -1823,8 +1823,8 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                                     ctrl.getColeccionDeObjetos().getBitmap(barcode1.intIdOrden);
                                     long intPosX1PosXITF14 = PasarDeMilimetrosAPixels(barcode1.PositionX, dpis);
                                     long intPosY1PosYITF14 = PasarDeMilimetrosAPixels(barcode1.PositionY, dpis);
-                                    long intPosX2PosYITF14 = (long)(intPosX1PosXITF14 + w);
-                                    long intPosY2PosYITF14 = (long)(intPosY1PosYITF14 + h);
+                                    long intPosX2PosYITF14 = intPosX1PosXITF14 + w;
+                                    long intPosY2PosYITF14 = intPosY1PosYITF14 + h;
 
                                     if (textoMostradoPorElBarCodigoITF14 != null)
                                         GuardarEnArchivo(
@@ -1856,8 +1856,8 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                                     ctrl.getColeccionDeObjetos().getBitmap(barcode1.intIdOrden);
                                     long intPosX1PosXUPCA = PasarDeMilimetrosAPixels(barcode1.PositionX, dpis);
                                     long intPosY1PosYUPCA = PasarDeMilimetrosAPixels(barcode1.PositionY, dpis);
-                                    long intPosX2PosYUPCA = (long)(intPosX1PosXUPCA + w);
-                                    long intPosY2PosYUPCA = (long)(intPosY1PosYUPCA + h);
+                                    long intPosX2PosYUPCA = intPosX1PosXUPCA + w;
+                                    long intPosY2PosYUPCA = intPosY1PosYUPCA + h;
 
                                     if (textoMostradoPorElBarCodigoUPCA != null)
                                         GuardarEnArchivo(
@@ -1889,8 +1889,8 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                                     ctrl.getColeccionDeObjetos().getBitmap(barcode1.intIdOrden);
                                     long intPosX1PosUPC_E = PasarDeMilimetrosAPixels(barcode1.PositionX, dpis);
                                     long intPosY1PosYUPC_E = PasarDeMilimetrosAPixels(barcode1.PositionY, dpis);
-                                    long intPosX2PosYUPC_E = (long)(intPosX1PosUPC_E + w);
-                                    long intPosY2PosYUPC_E = (long)(intPosY1PosYUPC_E + h);
+                                    long intPosX2PosYUPC_E = intPosX1PosUPC_E + w;
+                                    long intPosY2PosYUPC_E = intPosY1PosYUPC_E + h;
 
                                     if (textoMostradoPorElBarCodigoUPC_E != null)
                                         GuardarEnArchivo(
@@ -1922,8 +1922,8 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                                     ctrl.getColeccionDeObjetos().getBitmap(barcode1.intIdOrden);
                                     long intPosX1PosXPHARMACODE = PasarDeMilimetrosAPixels(barcode1.PositionX, dpis);
                                     long intPosY1PosYPHARMACODE = PasarDeMilimetrosAPixels(barcode1.PositionY, dpis);
-                                    long intPosX2PosYPHARMACODE = (long)(intPosX1PosXPHARMACODE + w);
-                                    long intPosY2PosYPHARMACODE = (long)(intPosY1PosYPHARMACODE + h);
+                                    long intPosX2PosYPHARMACODE = intPosX1PosXPHARMACODE + w;
+                                    long intPosY2PosYPHARMACODE = intPosY1PosYPHARMACODE + h;
 
                                     if (textoMostradoPorElPHARMACODE != null)
                                         GuardarEnArchivo(
@@ -1981,7 +1981,7 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                     // CounterJump, and otherwise it restarts at CounterStartValue. With start 1,
                     // end 6 and jump 2 the sequence is 1, 3, 5, 7, 1. The value can pass the end
                     // by less than one jump before resetting.
-                    if (contador.CounterDirection == (long)1)
+                    if (contador.CounterDirection == 1)
                     {
                         GuardarEnArchivo("if(" + contador.NombreVariable + "<" + contador.CounterEndValue + ") {");
                         GuardarEnArchivo(contador.NombreVariable + "=" + contador.NombreVariable + " + " + contador.CounterJump + ";");
@@ -2043,7 +2043,7 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                             imagen = ctrl.getObjetoTextocomoBitmap(null, (TextObject)obj1);
 
 
-                            ctrl.ColeccionDeObjetos.setObjectAndBitmap((int)obj1.intIdOrden, (BaseObject)obj1, imagen);
+                            ctrl.ColeccionDeObjetos.setObjectAndBitmap((int)obj1.intIdOrden, obj1, imagen);
                         }
                     }
 
@@ -2141,7 +2141,7 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                                     imagen = ctrl.getObjetoTextocomoBitmap(null, (TextObject)obj1);
 
 
-                                    ctrl.ColeccionDeObjetos.setObjectAndBitmap((int)obj1.intIdOrden, (BaseObject)obj1, imagen);
+                                    ctrl.ColeccionDeObjetos.setObjectAndBitmap((int)obj1.intIdOrden, obj1, imagen);
                                 }
                             }
 
@@ -2332,8 +2332,8 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                                     ctrl.getColeccionDeObjetos().getBitmap(barcode1.intIdOrden);
                                     long intPosX1COE_BAR = PasarDeMilimetrosAPixels(barcode1.PositionX, dpis);
                                     long intPosY1CODE_BAR = PasarDeMilimetrosAPixels(barcode1.PositionY, dpis);
-                                    long intPosX2CODE_BAR = (long)(intPosX1COE_BAR + w);
-                                    long intPosY2CODE_BAR = (long)(intPosY1CODE_BAR + h);
+                                    long intPosX2CODE_BAR = intPosX1COE_BAR + w;
+                                    long intPosY2CODE_BAR = intPosY1CODE_BAR + h;
 
                                     if (textoMostradoPorElBarCodigoCODE_BAR != null && barcode1.code != null)
                                         GuardarEnArchivo(
@@ -2365,8 +2365,8 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                                     ctrl.getColeccionDeObjetos().getBitmap(barcode1.intIdOrden);
                                     long intPosX1PosX1EAN8 = PasarDeMilimetrosAPixels(barcode1.PositionX, dpis);
                                     long intPosY1PosY1EAN8 = PasarDeMilimetrosAPixels(barcode1.PositionY, dpis);
-                                    long intPosX2PosY2EAN8 = (long)(intPosX1PosX1EAN8 + w);
-                                    long intPosY2PosY2EAN8 = (long)(intPosY1PosY1EAN8 + h);
+                                    long intPosX2PosY2EAN8 = intPosX1PosX1EAN8 + w;
+                                    long intPosY2PosY2EAN8 = intPosY1PosY1EAN8 + h;
 
                                     if (textoMostradoPorElBarCodigoEAN8 != null && barcode1.code != null)
                                         GuardarEnArchivo(
@@ -2398,8 +2398,8 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                                     ctrl.getColeccionDeObjetos().getBitmap(barcode1.intIdOrden);
                                     long intPosX1PosXEAN13 = PasarDeMilimetrosAPixels(barcode1.PositionX, dpis);
                                     long intPosY1EAN13 = PasarDeMilimetrosAPixels(barcode1.PositionY, dpis);
-                                    long intPosX2EAN13 = (long)(intPosX1PosXEAN13 + w);
-                                    long intPosY2EAN13 = (long)(intPosY1EAN13 + h);
+                                    long intPosX2EAN13 = intPosX1PosXEAN13 + w;
+                                    long intPosY2EAN13 = intPosY1EAN13 + h;
 
                                     if (textoMostradoPorElBarCodigoEAN13 != null && barcode1.code != null)
                                         GuardarEnArchivo(
@@ -2431,8 +2431,8 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                                     ctrl.getColeccionDeObjetos().getBitmap(barcode1.intIdOrden);
                                     long intPosX1PosXEAN128 = PasarDeMilimetrosAPixels(barcode1.PositionX, dpis);
                                     long intPosY1PosYEAN128 = PasarDeMilimetrosAPixels(barcode1.PositionY, dpis);
-                                    long intPosX2PosYEAN128 = (long)(intPosX1PosXEAN128 + w);
-                                    long intPosY2PosYEAN128 = (long)(intPosY1PosYEAN128 + h);
+                                    long intPosX2PosYEAN128 = intPosX1PosXEAN128 + w;
+                                    long intPosY2PosYEAN128 = intPosY1PosYEAN128 + h;
 
                                     if (textoMostradoPorElBarCodigoEAN128 != null && barcode1.code != null)
                                         GuardarEnArchivo(
@@ -2465,8 +2465,8 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                                     ctrl.getColeccionDeObjetos().getBitmap(barcode1.intIdOrden);
                                     long intPosX1PosXMAXICODE = PasarDeMilimetrosAPixels(barcode1.PositionX, dpis);
                                     long intPosY1PosYMAXICODE = PasarDeMilimetrosAPixels(barcode1.PositionY, dpis);
-                                    long intPosX2PosYMAXICODE = (long)(intPosX1PosXMAXICODE + w);
-                                    long intPosY2PosYMAXICODE = (long)(intPosY1PosYMAXICODE + h);
+                                    long intPosX2PosYMAXICODE = intPosX1PosXMAXICODE + w;
+                                    long intPosY2PosYMAXICODE = intPosY1PosYMAXICODE + h;
 
                                     if (textoMostradoPorElBarCodigoMAXICODE != null && barcode1.code != null)
                                         GuardarEnArchivo(
@@ -2498,8 +2498,8 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                                     ctrl.getColeccionDeObjetos().getBitmap(barcode1.intIdOrden);
                                     long intPosX1PosXQR_CODE = PasarDeMilimetrosAPixels(barcode1.PositionX, dpis);
                                     long intPosY1PosYQR_CODE = PasarDeMilimetrosAPixels(barcode1.PositionY, dpis);
-                                    long intPosX2PosYQR_CODE = (long)(intPosX1PosXQR_CODE + (w / 2));
-                                    long intPosY2PosYQR_CODE = (long)(intPosY1PosYQR_CODE + (h / 2));
+                                    long intPosX2PosYQR_CODE = intPosX1PosXQR_CODE + (w / 2);
+                                    long intPosY2PosYQR_CODE = intPosY1PosYQR_CODE + (h / 2);
 
                                     if (textoMostradoPorElBarCodigoQR_CODE != null && barcode1.code != null)
                                         GuardarEnArchivo(
@@ -2531,8 +2531,8 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                                     ctrl.getColeccionDeObjetos().getBitmap(barcode1.intIdOrden);
                                     long intPosX1PosXDATAMATRIX = PasarDeMilimetrosAPixels(barcode1.PositionX, dpis);
                                     long intPosY1PosYDATAMATRIX = PasarDeMilimetrosAPixels(barcode1.PositionY, dpis);
-                                    long intPosX2PosYDATAMATRIX = (long)(intPosX1PosXDATAMATRIX + w);
-                                    long intPosY2PosYDATAMATRIX = (long)(intPosY1PosYDATAMATRIX + h);
+                                    long intPosX2PosYDATAMATRIX = intPosX1PosXDATAMATRIX + w;
+                                    long intPosY2PosYDATAMATRIX = intPosY1PosYDATAMATRIX + h;
 
                                     String rotacionDatamatrix = "0";
                                     switch (barcode1.Rotation) {
@@ -2596,8 +2596,8 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                                     ctrl.getColeccionDeObjetos().getBitmap(barcode1.intIdOrden);
                                     long intPosX1PosXINTERLEAVED_TWO_OF_FIVE = PasarDeMilimetrosAPixels(barcode1.PositionX, dpis);
                                     long intPosY1PosYINTERLEAVED_TWO_OF_FIVE = PasarDeMilimetrosAPixels(barcode1.PositionY, dpis);
-                                    long intPosX2PosYINTERLEAVED_TWO_OF_FIVE = (long)(intPosX1PosXINTERLEAVED_TWO_OF_FIVE + w);
-                                    long intPosY2PosYINTERLEAVED_TWO_OF_FIVE = (long)(intPosY1PosYINTERLEAVED_TWO_OF_FIVE + h);
+                                    long intPosX2PosYINTERLEAVED_TWO_OF_FIVE = intPosX1PosXINTERLEAVED_TWO_OF_FIVE + w;
+                                    long intPosY2PosYINTERLEAVED_TWO_OF_FIVE = intPosY1PosYINTERLEAVED_TWO_OF_FIVE + h;
 
                                     if (textoMostradoPorElBarCodigoINTERLEAVED_TWO_OF_FIVE != null)
                                         GuardarEnArchivo(
@@ -2630,8 +2630,8 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                                     ctrl.getColeccionDeObjetos().getBitmap(barcode1.intIdOrden);
                                     long intPosX1PosXINDUSTRIAL_TWO_OF_FIVE = PasarDeMilimetrosAPixels(barcode1.PositionX, dpis);
                                     long intPosY1PosYINDUSTRIAL_TWO_OF_FIVE = PasarDeMilimetrosAPixels(barcode1.PositionY, dpis);
-                                    long intPosX2PosYINDUSTRIAL_TWO_OF_FIVE = (long)(intPosX1PosXINDUSTRIAL_TWO_OF_FIVE + w);
-                                    long intPosY2PosYINDUSTRIAL_TWO_OF_FIVE = (long)(intPosY1PosYINDUSTRIAL_TWO_OF_FIVE + h);
+                                    long intPosX2PosYINDUSTRIAL_TWO_OF_FIVE = intPosX1PosXINDUSTRIAL_TWO_OF_FIVE + w;
+                                    long intPosY2PosYINDUSTRIAL_TWO_OF_FIVE = intPosY1PosYINDUSTRIAL_TWO_OF_FIVE + h;
 
                                     if (textoMostradoPorElBarCodigoINDUSTRIAL_TWO_OF_FIVE != null)
                                         GuardarEnArchivo(
@@ -2664,8 +2664,8 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                                     ctrl.getColeccionDeObjetos().getBitmap(barcode1.intIdOrden);
                                     long intPosX1PosXITF14 = PasarDeMilimetrosAPixels(barcode1.PositionX, dpis);
                                     long intPosY1PosYITF14 = PasarDeMilimetrosAPixels(barcode1.PositionY, dpis);
-                                    long intPosX2PosYITF14 = (long)(intPosX1PosXITF14 + w);
-                                    long intPosY2PosYITF14 = (long)(intPosY1PosYITF14 + h);
+                                    long intPosX2PosYITF14 = intPosX1PosXITF14 + w;
+                                    long intPosY2PosYITF14 = intPosY1PosYITF14 + h;
 
                                     if (textoMostradoPorElBarCodigoITF14 != null)
                                         GuardarEnArchivo(
@@ -2697,8 +2697,8 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                                     ctrl.getColeccionDeObjetos().getBitmap(barcode1.intIdOrden);
                                     long intPosX1PosXUPCA = PasarDeMilimetrosAPixels(barcode1.PositionX, dpis);
                                     long intPosY1PosYUPCA = PasarDeMilimetrosAPixels(barcode1.PositionY, dpis);
-                                    long intPosX2PosYUPCA = (long)(intPosX1PosXUPCA + w);
-                                    long intPosY2PosYUPCA = (long)(intPosY1PosYUPCA + h);
+                                    long intPosX2PosYUPCA = intPosX1PosXUPCA + w;
+                                    long intPosY2PosYUPCA = intPosY1PosYUPCA + h;
 
                                     if (textoMostradoPorElBarCodigoUPCA != null)
                                         GuardarEnArchivo(
@@ -2730,8 +2730,8 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                                     ctrl.getColeccionDeObjetos().getBitmap(barcode1.intIdOrden);
                                     long intPosX1PosUPC_E = PasarDeMilimetrosAPixels(barcode1.PositionX, dpis);
                                     long intPosY1PosYUPC_E = PasarDeMilimetrosAPixels(barcode1.PositionY, dpis);
-                                    long intPosX2PosYUPC_E = (long)(intPosX1PosUPC_E + w);
-                                    long intPosY2PosYUPC_E = (long)(intPosY1PosYUPC_E + h);
+                                    long intPosX2PosYUPC_E = intPosX1PosUPC_E + w;
+                                    long intPosY2PosYUPC_E = intPosY1PosYUPC_E + h;
 
                                     if (textoMostradoPorElBarCodigoUPC_E != null)
                                         GuardarEnArchivo(
@@ -2763,8 +2763,8 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                                     ctrl.getColeccionDeObjetos().getBitmap(barcode1.intIdOrden);
                                     long intPosX1PosXPHARMACODE = PasarDeMilimetrosAPixels(barcode1.PositionX, dpis);
                                     long intPosY1PosYPHARMACODE = PasarDeMilimetrosAPixels(barcode1.PositionY, dpis);
-                                    long intPosX2PosYPHARMACODE = (long)(intPosX1PosXPHARMACODE + w);
-                                    long intPosY2PosYPHARMACODE = (long)(intPosY1PosYPHARMACODE + h);
+                                    long intPosX2PosYPHARMACODE = intPosX1PosXPHARMACODE + w;
+                                    long intPosY2PosYPHARMACODE = intPosY1PosYPHARMACODE + h;
 
                                     if (textoMostradoPorElPHARMACODE != null)
                                         GuardarEnArchivo(
@@ -2838,7 +2838,7 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
                         // KeyNotFoundException.
                         if (contador.Name.ToLower().Equals(par.Key.ToString().ToLower()))
                         {
-                            if (contador.CounterDirection == (long)1)
+                            if (contador.CounterDirection == 1)
                             {
                                 GuardarEnArchivo("if(" + contador.NombreVariable + "<" + contador.CounterEndValue + ") {");
                                 GuardarEnArchivo(contador.NombreVariable + "=" + contador.NombreVariable + " + " + contador.CounterJump + ";");
