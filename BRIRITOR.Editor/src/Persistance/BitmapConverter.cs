@@ -792,8 +792,7 @@ namespace BRIRITOR.Editor.Persistance
             // GDI+ needs the stream open for the Bitmap's whole lifetime, so ms must not be
             // disposed here.
             MemoryStream ms = new MemoryStream(ImgBytes);
-            Image returnImage = new Bitmap(ms);
-            return returnImage;
+            return new Bitmap(ms);
         }
 
         public static Bitmap VaryQualityLevel(Bitmap bmp1)

@@ -284,8 +284,7 @@ namespace BRIRITOR.Editor.Persistance
                 System.Xml.XmlAttribute version = xmlDoc.SelectSingleNode("FORMAT").Attributes[0];
                 if (version != null && version.Value!=String.Empty)
                 {
-                    int result = int.Parse(version.Value);
-                    return result;
+                    return int.Parse(version.Value);
                 }
                 else
                 {
