@@ -563,7 +563,7 @@ namespace BRIRITOR.Editor.Persistance
                             // The rotation tests are separate ifs, and an object has only one
                             // rotation, so at most one applies. A width of 102.25 moves X back by
                             // 180 at 0° and by 360 at 90°.
-                            if ((int)obj.Rotation == 0)
+                            if (obj.Rotation == RotationAngle.Rotate_0)
                             {
                                 r[0] = r[0] - (objectWidth * 180) / 102.25;
                             }
@@ -590,7 +590,7 @@ namespace BRIRITOR.Editor.Persistance
                             r[0] = r[0] - ((objectWidth / 14) / 2 * 180) / 96;
                         else
                         {
-                            if ((int)obj.Rotation == 0)
+                            if (obj.Rotation == RotationAngle.Rotate_0)
                             {
                                 r[0] = X - ((objectWidth / 2) * 180) / 102.25;
                             }
@@ -613,7 +613,7 @@ namespace BRIRITOR.Editor.Persistance
                         }
                         break;
                     case "1":
-                        if ((int)obj.Rotation == 0)
+                        if (obj.Rotation == RotationAngle.Rotate_0)
                         {
 
                             r[0] = X;

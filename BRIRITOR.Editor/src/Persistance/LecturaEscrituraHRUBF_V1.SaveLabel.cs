@@ -319,7 +319,7 @@ namespace BRIRITOR.Editor.Persistance
                     // at 180° or 270° gets no ALINEACION node.
                     if (obj is LineAplink)
                     {
-                        if (((LineAplink)obj).Rotation == 0)
+                        if (((LineAplink)obj).Rotation == RotationAngle.Rotate_0)
                         {
                             campo.AppendChild(crearNodo(doc, "ALINEACION", "1"));
                         }
@@ -3156,7 +3156,7 @@ namespace BRIRITOR.Editor.Persistance
                         lineLengthY = Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(aux));
                         string aux2 = lineLengthX.ToString("0.##");
                         lineLengthX = Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(aux2));
-                        if ((int)(obj as LineAplink).Rotation == 0 ||
+                        if ((obj as LineAplink).Rotation == RotationAngle.Rotate_0 ||
                          (obj as LineAplink).Rotation == RotationAngle.Rotate_180)
                         {
                             campo.AppendChild(crearNodo(doc, LineLength, Convert.ToString(MilimetersToPoints180(lineLengthX))));
