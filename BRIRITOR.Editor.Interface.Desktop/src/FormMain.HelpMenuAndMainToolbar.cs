@@ -460,7 +460,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
             {
 				try
 				{
-					//Task #QEM 4336
+					// A multiline literal text with no stored image gets its canvas bitmap stored as base64 BMP before saving.
 					for (int i = 0; i < ctrl.ColeccionDeObjetos.getObjectCollection().Count; i++)
 					{
 						if (ctrl.ColeccionDeObjetos.getObjectCollection()[i] is TextLiteralAplink && ((TextLiteralAplink)ctrl.ColeccionDeObjetos.getObjectCollection()[i]).Multilinea)
@@ -528,7 +528,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
         private void btnPrint_Click(object sender, EventArgs e)
         {
             Log.Debug("INI: " + System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + System.Reflection.MethodBase.GetCurrentMethod().Name);
-            //#396: Problemes en imprimir etiquetes amb canvas invisible
+            // Before printing, each object's canvas item takes the object's id as its order id.
             if (ctrl != null && ctrl.getColeccionDeObjetos() != null)
             {
                 foreach (LabelObject lo in ctrl.getColeccionDeObjetos())
@@ -536,7 +536,6 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     lo.CanvasObject.intIdOrden = lo.Id;
                 }
             }
-            //FIN #396
            
             AccionImprimir = true;
             Handle_FilePrint();
