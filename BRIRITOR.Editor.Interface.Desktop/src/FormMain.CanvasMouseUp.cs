@@ -998,7 +998,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         Convert.ToSingle(textlit.PositionY),
                         textlit.Alignment, textlit.Rotation.ToString(),
                         GenericCanvas.CanvasItem.FieldTypes.FixedText,
-                        false, false, ((TextLiteralAplink)textlit).Multilinea, 0, 0);
+                        false, false, textlit.Multilinea, 0, 0);
                     //Espacio multilinea
 
                     ////////https://stackoverflow.com/questions/3099042/system-collections-generic-dictionary-clear-vs-new-dictionarystring-string
@@ -1217,7 +1217,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         Convert.ToSingle(textVar.PositionY),
                         textVar.Alignment, textVar.Rotation.ToString(),
                         GenericCanvas.CanvasItem.FieldTypes.VariableText,
-                        false, false, ((TextVariableAplink)textVar).Multilinea, 0, 0);
+                        false, false, textVar.Multilinea, 0, 0);
 
                     ////////https://stackoverflow.com/questions/3099042/system-collections-generic-dictionary-clear-vs-new-dictionarystring-string
                     canvas.dicCuadrado = new System.Collections.Generic.Dictionary<string, string>();

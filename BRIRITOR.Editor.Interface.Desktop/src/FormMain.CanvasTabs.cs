@@ -244,7 +244,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                             // This makes ctrl.ColeccionDeObjetos, and canvas above it, refer to
                             // this tab's format, so the empty check and the save that follows work
                             // on this tab rather than on the one that was active.
-                            ctrl.ColeccionDeObjetos = (BRIRITOR.Editor.Control.LabelObjectCollection)ctrl.ListaDeColeccionDeObjetosParaMultiplesDocumentos[tabsCanvas.TabPages[i].Text];
+                            ctrl.ColeccionDeObjetos = ctrl.ListaDeColeccionDeObjetosParaMultiplesDocumentos[tabsCanvas.TabPages[i].Text];
 
                             if (ctrl.ColeccionDeObjetos.getObjectCollection().Count == 0)
                             {
@@ -317,7 +317,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                 //cal borrar de la llista si la eliminacio es correcte
                                 canvas = ListaDeCanvas[tabsCanvas.TabPages[i].Text];
 
-                                ctrl.ColeccionDeObjetos = (BRIRITOR.Editor.Control.LabelObjectCollection)ctrl.ListaDeColeccionDeObjetosParaMultiplesDocumentos[tabsCanvas.TabPages[i].Text];
+                                ctrl.ColeccionDeObjetos = ctrl.ListaDeColeccionDeObjetosParaMultiplesDocumentos[tabsCanvas.TabPages[i].Text];
 
                                 if (ctrl.ColeccionDeObjetos.getObjectCollection().Count == 0)
                                 {
@@ -406,7 +406,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                             //cal borrar de la llista si la eliminacio es correcte
                             canvas = ListaDeCanvas[tabsCanvas.TabPages[i].Text];
 
-                            ctrl.ColeccionDeObjetos = (BRIRITOR.Editor.Control.LabelObjectCollection)ctrl.ListaDeColeccionDeObjetosParaMultiplesDocumentos[tabsCanvas.TabPages[i].Text];
+                            ctrl.ColeccionDeObjetos = ctrl.ListaDeColeccionDeObjetosParaMultiplesDocumentos[tabsCanvas.TabPages[i].Text];
 
                             // An empty format gets a warning and is not saved. The remaining tabs
                             // are still offered.

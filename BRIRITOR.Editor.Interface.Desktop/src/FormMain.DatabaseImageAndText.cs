@@ -335,9 +335,9 @@ namespace BRIRITOR.Editor.Interface.Desktop
                 objeto.Alignment = "1";
                 objeto.tamanoAltura = 1;
                 objeto.tamanoAnchura = 100;
-                objeto.tamano = (double)Convert.ToInt32(configuracion.getSizeFuenteGuardada());
+                objeto.tamano = Convert.ToInt32(configuracion.getSizeFuenteGuardada());
                 objeto.inverso = "No";
-                objeto.tamano = (double)Convert.ToInt32(configuracion.getSizeFuenteGuardada());
+                objeto.tamano = Convert.ToInt32(configuracion.getSizeFuenteGuardada());
                 objeto.fuente = configuracion.getFuenteGuardada();
                 objeto.negrita = configuracion.getNegritaGuardada();
                 objeto.subrayado = configuracion.getSubrrallatGuardada();

@@ -337,7 +337,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                 }
                 else if (tabsCanvas.TabPages[e.Index].Text == string.Empty)
                 {
-                    e.Graphics.DrawImage(Properties.Resources.Toolbar_New32x32, (float)(e.Bounds.Left + 12), (float)(e.Bounds.Top + 2), 20f, 20f);
+                    e.Graphics.DrawImage(Properties.Resources.Toolbar_New32x32, e.Bounds.Left + 12, e.Bounds.Top + 2, 20f, 20f);
                 }
                 else
                 {
@@ -354,7 +354,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         {
                             imageGuardar = Properties.Resources.cerrarPestana;
                         }
-                        e.Graphics.DrawImage(imageGuardar, (float)(e.Bounds.Right - 20), (float)(e.Bounds.Top + 6), 12f, 12f);
+                        e.Graphics.DrawImage(imageGuardar, e.Bounds.Right - 20, e.Bounds.Top + 6, 12f, 12f);
 
                         using (System.Drawing.Font nombreFormatoFont = new Font(FontFamily.GenericSansSerif, 9, FontStyle.Bold))
                         {
@@ -401,7 +401,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                             e.DrawFocusRectangle();
                             // Inactive tabs draw the icon 15 px from the right edge, while the
                             // selected tab draws it 20 px from the right edge.
-                            e.Graphics.DrawImage(imageGuardar, (float)(e.Bounds.Right - 15), (float)(e.Bounds.Top + 6), 12f, 12f);
+                            e.Graphics.DrawImage(imageGuardar, e.Bounds.Right - 15, e.Bounds.Top + 6, 12f, 12f);
                         }
                     }
                 }

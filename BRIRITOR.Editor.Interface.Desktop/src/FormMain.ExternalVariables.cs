@@ -113,7 +113,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     // fetched with that id, so these two calls must stay in this
                                     // order. The item is placed at the object's stored position,
                                     // alignment and rotation.
-                                    long LObjectCollection = ctrl.addListObject((BaseObject)objeto, this.CreateGraphics(), ctrlPrincipal.FieldTypes.Image, true);
+                                    long LObjectCollection = ctrl.addListObject(objeto, this.CreateGraphics(), ctrlPrincipal.FieldTypes.Image, true);
                                     System.Drawing.Bitmap imgItem = ctrl.getListObjectsBitmap(LObjectCollection);
                                     canvas.AddItem(LObjectCollection, imgItem, Convert.ToSingle(objeto.PositionX), Convert.ToSingle(objeto.PositionY), objeto.Alignment, objeto.Rotation.ToString(), CanvasItem.FieldTypes.Image);
                                 }
@@ -153,13 +153,13 @@ namespace BRIRITOR.Editor.Interface.Desktop
                             // that argument.
                             if (nameColumna.Equals(((TextVariableAplink)objeto).NombreVariable) || col_noblank.Equals(((TextVariableAplink)objeto).NombreVariable))
                             {
-                                ((TextObject)(TextVariableAplink)objeto).text = valor;
+                                ((TextVariableAplink)objeto).text = valor;
                                 ((TextVariableAplink)objeto).ValueVariable = valor;
                                 ((TextVariableAplink)objeto).NombreVariable = variable;
                                 // The old list entry and canvas item are removed before
                                 // CargarVariablesDeLaBaseDeDatos loads the object again with the
                                 // new value.
-                                ctrl.deleteObjectToList(((TextObject)(TextVariableAplink)objeto).intIdOrden);
+                                ctrl.deleteObjectToList(((TextVariableAplink)objeto).intIdOrden);
                                 canvas.RemoveItem(((TextVariableAplink)objeto).intIdOrden, true);
                                 CargarVariablesDeLaBaseDeDatos((TextVariableAplink)objeto, false);
                                 break;
@@ -186,7 +186,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                             string col_noblank = nameColumna.Replace(" ", "_");
                             if (nameColumna.Equals(((TextCounterAplink)objeto).NombreVariable) || col_noblank.Equals(((TextCounterAplink)objeto).NombreVariable))
                             {
-                                ((TextObject)(TextCounterAplink)objeto).text = valor;
+                                ((TextCounterAplink)objeto).text = valor;
                                 // If the value is not an integer (EMPTY included) or falls outside
                                 // the Int32 range, Convert.ToInt32 throws before the remove and
                                 // reload calls. The existing list entry and canvas item then stay,
@@ -194,7 +194,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                 try
                                 {
                                     ((TextCounterAplink)objeto).CounterValue = Convert.ToInt32(valor);
-                                    ctrl.deleteObjectToList(((TextObject)(TextCounterAplink)objeto).intIdOrden);
+                                    ctrl.deleteObjectToList(((TextCounterAplink)objeto).intIdOrden);
                                     canvas.RemoveItem(((TextCounterAplink)objeto).intIdOrden, true);
                                     CargarCounterDeLaBaseDeDatos((TextCounterAplink)objeto, false);
                                 }
@@ -222,11 +222,11 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     //Counteres De external datasource
                                     if (nameColumna.Equals(((TextCounterAplink)objeto).NombreDelCampoInicioContadorExternalDatasoruce) || col_noblank.Equals(((TextCounterAplink)objeto).NombreDelCampoInicioContadorExternalDatasoruce))
                                     {
-                                        ((TextObject)(TextCounterAplink)objeto).text = valor;
+                                        ((TextCounterAplink)objeto).text = valor;
                                         try
                                         {
                                             ((TextCounterAplink)objeto).CounterValue = Convert.ToInt32(valor);
-                                            ctrl.deleteObjectToList(((TextObject)(TextCounterAplink)objeto).intIdOrden);
+                                            ctrl.deleteObjectToList(((TextCounterAplink)objeto).intIdOrden);
                                             canvas.RemoveItem(((TextCounterAplink)objeto).intIdOrden, true);
                                             CargarCounterDeLaBaseDeDatos((TextCounterAplink)objeto, false);
                                         }
@@ -265,13 +265,13 @@ namespace BRIRITOR.Editor.Interface.Desktop
                             // value, and the code type becomes Variable whatever it was before.
                             if (nameColumna.Equals(objeto.Name) || col_noblank.Equals(objeto.Name))
                             {
-                                ((TextObject)(BarcodeFormulaAplink)objeto).text = valor;
+                                ((BarcodeFormulaAplink)objeto).text = valor;
                                 ((BarcodeFormulaAplink)objeto).code = valor;
                                 ((BarcodeFormulaAplink)objeto).tipoDeCodigoVariableOFijo = TipoDeCodigoVariableOFijo.Variable;
                                 objeto.Name = variable;
                                 ((BarcodeFormulaAplink)objeto).FormulaName = valor;
-                                ctrl.deleteObjectToList(((TextObject)(BarcodeFormulaAplink)objeto).intIdOrden);
-                                canvas.RemoveItem(((TextObject)(BarcodeFormulaAplink)objeto).intIdOrden, true);
+                                ctrl.deleteObjectToList(((BarcodeFormulaAplink)objeto).intIdOrden);
+                                canvas.RemoveItem(((BarcodeFormulaAplink)objeto).intIdOrden, true);
                                 CargarBarcodeDeLaBaseDeDatos((BarcodeFormulaAplink)objeto);
                                 break;
                             }
@@ -296,7 +296,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                             string col_noblank = nameColumna.Replace(" ", "_");
                             if (nameColumna.Equals(objeto.Name) || col_noblank.Equals(objeto.Name))
                             {
-                                ((TextObject)(TextDateTimeAplink)objeto).text = valor;
+                                ((TextDateTimeAplink)objeto).text = valor;
                                 // From here on the object is identified by the variable argument,
                                 // not by the column name it was matched with.
                                 objeto.Name = variable;
@@ -307,8 +307,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                 }
                                 // Removal happens before parsing, so each of the three paths below
                                 // ends with CargarDatetimeDeLaBaseDeDatos to put the object back.
-                                ctrl.deleteObjectToList(((TextObject)(TextDateTimeAplink)objeto).intIdOrden);
-                                canvas.RemoveItem(((TextObject)(TextDateTimeAplink)objeto).intIdOrden, true);
+                                ctrl.deleteObjectToList(((TextDateTimeAplink)objeto).intIdOrden);
+                                canvas.RemoveItem(((TextDateTimeAplink)objeto).intIdOrden, true);
                                 //Se formatea la fecha, en el caso de que el valor se haya introducido manualmente,
                                 //para evitar que los separadores resulten erroneos
                                 try
@@ -321,7 +321,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     // month-first below.
                                     DateTime fechaFormateada = Convert.ToDateTime(valor.ToString(), culture);
                                     string valorFormateado = fechaFormateada.ToString(((TextDateTimeAplink)objeto).FormatoFecha.ToString());
-                                    ((TextObject)(TextDateTimeAplink)objeto).text = valorFormateado;
+                                    ((TextDateTimeAplink)objeto).text = valorFormateado;
                                     CargarDatetimeDeLaBaseDeDatos((TextDateTimeAplink)objeto, false);
                                 }
                                 catch (Exception ex)
@@ -332,7 +332,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                         System.IFormatProvider culture = new CultureInfo("en-US", true);
                                         DateTime fechaFormateada = Convert.ToDateTime(valor.ToString(), culture);
                                         string valorFormateado = fechaFormateada.ToString(((TextDateTimeAplink)objeto).FormatoFecha.ToString());
-                                        ((TextObject)(TextDateTimeAplink)objeto).text = valorFormateado;
+                                        ((TextDateTimeAplink)objeto).text = valorFormateado;
                                         CargarDatetimeDeLaBaseDeDatos((TextDateTimeAplink)objeto, false);
                                     }
                                     catch (Exception ex2)
@@ -348,7 +348,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                         msj.ShowDialog();
                                         DateTime temp = System.DateTime.Now;
                                         string valorFormateado = temp.ToString(((TextDateTimeAplink)objeto).FormatoFecha.ToString());
-                                        ((TextObject)(TextDateTimeAplink)objeto).text = valorFormateado;
+                                        ((TextDateTimeAplink)objeto).text = valorFormateado;
                                         CargarDatetimeDeLaBaseDeDatos((TextDateTimeAplink)objeto, false);
                                     }
                                 }
@@ -366,8 +366,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     //Datetimes de external Datasource
                                     if (nameColumna.Equals(((TextDateTimeAplink)objeto).NombreDelCampooffsetCaducidadExternalDatasoruce) || col_noblank.Equals(((TextDateTimeAplink)objeto).NombreDelCampooffsetCaducidadExternalDatasoruce))
                                     {
-                                        ctrl.deleteObjectToList(((TextObject)(TextDateTimeAplink)objeto).intIdOrden);
-                                        canvas.RemoveItem(((TextObject)(TextDateTimeAplink)objeto).intIdOrden, true);
+                                        ctrl.deleteObjectToList(((TextDateTimeAplink)objeto).intIdOrden);
+                                        canvas.RemoveItem(((TextDateTimeAplink)objeto).intIdOrden, true);
                                         // The object is already off the list and the canvas. A
                                         // non-integer offset, the EMPTY placeholder included,
                                         // throws below; the catch logs it, and the object is
@@ -388,19 +388,19 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                                     DateTime temp_Minutos = System.DateTime.Now;
                                                     temp_Minutos = temp_Minutos.AddMinutes(Convert.ToInt32(valor));
                                                     string valorFormateado_Minutos = temp_Minutos.ToString(((TextDateTimeAplink)objeto).FormatoFecha.ToString());
-                                                    ((TextObject)(TextDateTimeAplink)objeto).text = valorFormateado_Minutos;
+                                                    ((TextDateTimeAplink)objeto).text = valorFormateado_Minutos;
                                                     break;
                                                 case "2":
                                                     DateTime temp_hora = System.DateTime.Now;
                                                     temp_hora = temp_hora.AddHours(Convert.ToInt32(valor));
                                                     string valorFormateado2_horas = temp_hora.ToString(((TextDateTimeAplink)objeto).FormatoFecha.ToString());
-                                                    ((TextObject)(TextDateTimeAplink)objeto).text = valorFormateado2_horas;
+                                                    ((TextDateTimeAplink)objeto).text = valorFormateado2_horas;
                                                     break;
                                                 case "3":// Dias
                                                     DateTime temp_dias = System.DateTime.Now;
                                                     temp_dias = temp_dias.AddDays(Convert.ToInt32(valor));
                                                     string valorFormateado2_dias = temp_dias.ToString(((TextDateTimeAplink)objeto).FormatoFecha.ToString());
-                                                    ((TextObject)(TextDateTimeAplink)objeto).text = valorFormateado2_dias;
+                                                    ((TextDateTimeAplink)objeto).text = valorFormateado2_dias;
                                                     break;
                                                 case "4":
                                                     DateTime temp_Meses = System.DateTime.Now;
@@ -409,13 +409,13 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                                     // one month gives the last day of a 30-day month.
                                                     temp_Meses = temp_Meses.AddMonths(Convert.ToInt32(valor));
                                                     string valorFormateado_Meses = temp_Meses.ToString(((TextDateTimeAplink)objeto).FormatoFecha.ToString());
-                                                    ((TextObject)(TextDateTimeAplink)objeto).text = valorFormateado_Meses;
+                                                    ((TextDateTimeAplink)objeto).text = valorFormateado_Meses;
                                                     break;
                                                 case "5":
                                                     DateTime temp_Años = System.DateTime.Now;
                                                     temp_Años = temp_Años.AddYears(Convert.ToInt32(valor));
                                                     string valorFormateado_Años = temp_Años.ToString(((TextDateTimeAplink)objeto).FormatoFecha.ToString());
-                                                    ((TextObject)(TextDateTimeAplink)objeto).text = valorFormateado_Años;
+                                                    ((TextDateTimeAplink)objeto).text = valorFormateado_Años;
                                                     break;
 
 
@@ -469,11 +469,11 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     if (directorioOring == string.Empty)
                                     {
                                         string directorio = Path.Combine("C:\\BRIRITOR\\IMAGES", valor);
-                                        ((ImageObject)(ImageAplink)objeto).Path = directorio;
+                                        ((ImageAplink)objeto).Path = directorio;
                                     }
                                     else
                                     {
-                                        ((ImageObject)(ImageAplink)objeto).Path = valor;
+                                        ((ImageAplink)objeto).Path = valor;
                                     }
 
 
@@ -487,7 +487,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                 }
                                 else
                                 {
-                                    ((ImageObject)(ImageAplink)objeto).Path = string.Empty;
+                                    ((ImageAplink)objeto).Path = string.Empty;
                                     ctrl.deleteObjectToList(((ImageAplink)objeto).intIdOrden);
                                     canvas.RemoveItem(((ImageAplink)objeto).intIdOrden, true);
                                     CargarImagenDeLaBaseDeDatos((ImageAplink)objeto, (ImageAplink)objeto.Clone());

@@ -312,7 +312,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 									canvas.RemoveItem(((BRIRITOR.Editor.Domain.ImageObject)objOriginal).intIdOrden, true);
 									
 									Graphics graficos = this.CreateGraphics();
-									long someLong = this.ctrl.addListObject((BRIRITOR.Editor.Domain.BaseObject)imgNueva,graficos,ctrlPrincipal.FieldTypes.Image,true );
+									long someLong = this.ctrl.addListObject(imgNueva,graficos,ctrlPrincipal.FieldTypes.Image,true );
 									graficos.Dispose();
 									canvas.AddItem(someLong, this.ctrl.getColeccionDeObjetos().getBitmap(someLong) , Convert.ToSingle(imgNueva.PositionX) , Convert.ToSingle(imgNueva.PositionY), imgNueva.Alignment,  imgNueva.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Image, false, false, false, 0, 0);
 									
@@ -460,7 +460,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 									canvas.RemoveItem(((BRIRITOR.Editor.Domain.ImageObject)objOriginal).intIdOrden, true);
 									
 									Graphics graficos = this.CreateGraphics();
-									long someLong = this.ctrl.addListObject((BRIRITOR.Editor.Domain.BaseObject)imgNueva,graficos,ctrlPrincipal.FieldTypes.Image,true );
+									long someLong = this.ctrl.addListObject(imgNueva,graficos,ctrlPrincipal.FieldTypes.Image,true );
 									graficos.Dispose();
 									canvas.AddItem(someLong, this.ctrl.getColeccionDeObjetos().getBitmap(someLong) , Convert.ToSingle(imgNueva.PositionX) , Convert.ToSingle(imgNueva.PositionY), imgNueva.Alignment,  imgNueva.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Image, false, false, false, 0, 0);
 									
@@ -605,7 +605,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 							canvas.RemoveItem(((BRIRITOR.Editor.Domain.ImageObject)objOriginal).intIdOrden, true);
 							
 							Graphics graficos = this.CreateGraphics();
-							long someLong = this.ctrl.addListObject((BRIRITOR.Editor.Domain.BaseObject)imgNueva, graficos, ctrlPrincipal.FieldTypes.Image, true);
+							long someLong = this.ctrl.addListObject(imgNueva, graficos, ctrlPrincipal.FieldTypes.Image, true);
 							graficos.Dispose();
 							canvas.AddItem(someLong, this.ctrl.getColeccionDeObjetos().getBitmap(someLong), Convert.ToSingle(imgNueva.PositionX), Convert.ToSingle(imgNueva.PositionY), imgNueva.Alignment, imgNueva.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Image, false, false, false, 0, 0);
 							

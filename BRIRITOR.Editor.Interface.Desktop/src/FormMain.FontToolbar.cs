@@ -45,7 +45,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         {
                             /////////////////////////////////SACO EL ÁNGULO DE ROTACIÓN/////////////////////////////////
                             //CAMBIO ROTACIÓN EN EL ENTORNO GRÁFICO
-                            RotationAngle rotacion = ((BaseObject)objeto).Rotation;
+                            RotationAngle rotacion = objeto.Rotation;
                             // Moves one step forward: Rotate_0 → Rotate_90 → Rotate_180 → Rotate_270 → Rotate_0.
                             // Any other value is left unchanged. Four clicks bring an object back
                             // to its starting angle.
@@ -67,7 +67,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     break;
                             }
                             //CAMBIO LA ROTACIÓN TANTO EN EL CANVAS COMO EN LA BASE DE DATOS
-                            ((BaseObject)objeto).Rotation = rotacion;
+                            objeto.Rotation = rotacion;
                             ((BaseObject)obj).Rotation = rotacion;
                             //MI INTENCIÓN ES GIRAR TAMBIÉN EN CANVAS Y EN LA PROPIA IMAGEN
 
@@ -216,7 +216,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         {
                             /////////////////////////////////SACO EL ÁNGULO DE ROTACIÓN/////////////////////////////////
                             //CAMBIO ROTACIÓN EN EL ENTORNO GRÁFICO
-                            RotationAngle rotacion = ((BaseObject)objeto).Rotation;
+                            RotationAngle rotacion = objeto.Rotation;
                             // This is the inverse of the cycle in btnSumar90_Click: Rotate_0 → Rotate_270
                             // → Rotate_180 → Rotate_90 → Rotate_0. One click here undoes one click there,
                             // for example Rotate_90 → Rotate_0.
@@ -238,7 +238,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     break;
                             }
                             //CAMBIO LA ROTACIÓN TANTO EN EL CANVAS COMO EN LA BASE DE DATOS
-                            ((BaseObject)objeto).Rotation = rotacion;
+                            objeto.Rotation = rotacion;
 
 
                             //////////////////////////////////CAMBIO TAMBIÉN EL ÁNGULO DE LA IMÁGEN/////////////////////////////
@@ -379,7 +379,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                             // selected.
                             if (canvas.SelectedObjects.Length == 0)
                             {
-                                fuenteNoValidada = ctrl.FuenteAceptadaParaElTij(fontName, (BaseObject)null, false);
+                                fuenteNoValidada = ctrl.FuenteAceptadaParaElTij(fontName, null, false);
                             }
                             else
                             {

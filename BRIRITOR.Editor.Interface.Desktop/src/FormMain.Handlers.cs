@@ -349,7 +349,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                             {
                                 Graphics g = this.CreateGraphics();
                                 g.Dispose();
-                                Bitmap mimap = canvas.getBmpDelCanvas(((BaseObject)(TextLiteralAplink)o.CanvasObject).intIdOrden);
+                                Bitmap mimap = canvas.getBmpDelCanvas(((TextLiteralAplink)o.CanvasObject).intIdOrden);
                                 if (mimap != null)
                                 {
                                     Size mSize = new Size(Convert.ToInt32(mimap.Width * 102.25 / 180.0), Convert.ToInt32(mimap.Height * 102.25 / 180.0));
@@ -417,7 +417,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                             {
                                 Graphics g = this.CreateGraphics();
                                 g.Dispose();
-                                Bitmap mimap = canvas.getBmpDelCanvas(((BaseObject)(TextLiteralAplink)o.CanvasObject).intIdOrden);
+                                Bitmap mimap = canvas.getBmpDelCanvas(((TextLiteralAplink)o.CanvasObject).intIdOrden);
 
                                 if (mimap != null)
                                 {

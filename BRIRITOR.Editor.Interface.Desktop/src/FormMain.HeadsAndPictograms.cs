@@ -314,7 +314,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         bitmap.Dispose();
                         bitmapConvertido.Dispose();
                         ((ImageObject)item.CanvasObject).Path = ruta;
-                        ((BRIRITOR.Editor.Domain.BaseObject)((ImageObject)item.CanvasObject)).Color = System.Drawing.Color.Black;
+                        ((ImageObject)item.CanvasObject).Color = System.Drawing.Color.Black;
                     }
 
                     else
@@ -328,7 +328,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         ((ImageObject)item.CanvasObject).Path = ruta;
 
                         ((ImageObject)item.CanvasObject).bolPictograma = false;
-                        ((BRIRITOR.Editor.Domain.BaseObject)((ImageObject)item.CanvasObject)).Color = System.Drawing.Color.Black;
+                        ((ImageObject)item.CanvasObject).Color = System.Drawing.Color.Black;
                     }
 
                     ((ImageObject)item.CanvasObject).bolPictograma = false;

@@ -216,8 +216,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
 									long numberOfObject = ctrl.addListObject( imgBase, graph, ctrlPrincipal.FieldTypes.Image, true );
 									canvas.AddItem( GenericCanvas.CanvasItem.FieldTypes.Image, numberOfObject, ctrl.getColeccionDeObjetos( ).getBitmap( numberOfObject ), posX, posY, default( GenericCanvas.AnchorPoint ), imgBase.Rotation.ToString(), false, false, true, true, false );
 									refrescarArbolObjetos( );
-									((ImageObject)imgBase).ImgWidth = ctrl.getColeccionDeObjetos().getBitmap( numberOfObject ).Width;
-									((ImageObject)imgBase).ImgHeight = ctrl.getColeccionDeObjetos().getBitmap( numberOfObject ).Height;
+									imgBase.ImgWidth = ctrl.getColeccionDeObjetos().getBitmap( numberOfObject ).Width;
+									imgBase.ImgHeight = ctrl.getColeccionDeObjetos().getBitmap( numberOfObject ).Height;
 									// The Manual sizes start equal to the loaded bitmap, like the
 									// current sizes.
 									if ( (( ctrl.getObject(numberOfObject).CanvasObject ) as ImageAplink) != null ) {
@@ -260,8 +260,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
 									long numberOfObject = ctrl.addListObject( imgBase, graph, ctrlPrincipal.FieldTypes.Image, true );
 									canvas.AddItem( GenericCanvas.CanvasItem.FieldTypes.Image, numberOfObject, ctrl.getColeccionDeObjetos( ).getBitmap( numberOfObject ), posX, posY, default( GenericCanvas.AnchorPoint ), imgBase.Rotation.ToString(),false, false, true, true, false );
 									refrescarArbolObjetos( );
-									((ImageObject)imgBase).ImgWidth = ctrl.getColeccionDeObjetos().getBitmap( numberOfObject ).Width;
-									((ImageObject)imgBase).ImgHeight = ctrl.getColeccionDeObjetos().getBitmap( numberOfObject ).Height;
+									imgBase.ImgWidth = ctrl.getColeccionDeObjetos().getBitmap( numberOfObject ).Width;
+									imgBase.ImgHeight = ctrl.getColeccionDeObjetos().getBitmap( numberOfObject ).Height;
 									if ( (( ctrl.getObject(numberOfObject).CanvasObject ) as ImageAplink) != null ) {
 										((( ctrl.getObject(numberOfObject).CanvasObject ) as ImageAplink).ImgHeight) = ctrl.getColeccionDeObjetos().getBitmap( numberOfObject ).Height;
 										((( ctrl.getObject(numberOfObject).CanvasObject ) as ImageAplink).ImgHeightManual) = ctrl.getColeccionDeObjetos().getBitmap( numberOfObject ).Height;
@@ -559,8 +559,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
 									// the layer with the image's own alignment.
 									canvas.AddItem( numberOfObject, ctrl.getColeccionDeObjetos( ).getBitmap( numberOfObject ),posX, posY, imgBase.Alignment, imgBase.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Image, false, false, false, 0.0, 0.0 );
 
-									((ImageObject)imgBase).ImgWidth = ctrl.getColeccionDeObjetos().getBitmap( numberOfObject ).Width;
-									((ImageObject)imgBase).ImgHeight = ctrl.getColeccionDeObjetos().getBitmap( numberOfObject ).Height;
+									imgBase.ImgWidth = ctrl.getColeccionDeObjetos().getBitmap( numberOfObject ).Width;
+									imgBase.ImgHeight = ctrl.getColeccionDeObjetos().getBitmap( numberOfObject ).Height;
 									refrescarArbolObjetos( );
 									canvas.UnselectAllItems( );
 									canvas.SelectItem( numberOfObject );
@@ -581,8 +581,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
 										img2.Color = colorSeleccionado;
 										long numberOfObject2 = ctrl.addListObject( img2, graph, ctrlPrincipal.FieldTypes.Image, true );
 										canvas.AddItem( numberOfObject2, ctrl.getColeccionDeObjetos( ).getBitmap( numberOfObject2 ), posX, posY, imgBase.Alignment, imgBase.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Image, false, false, false, 0.0, 0.0 );
-										((ImageObject)img2).ImgWidth = ctrl.getColeccionDeObjetos().getBitmap( numberOfObject2 ).Width;
-										((ImageObject)img2).ImgHeight = ctrl.getColeccionDeObjetos().getBitmap( numberOfObject2 ).Height;
+										img2.ImgWidth = ctrl.getColeccionDeObjetos().getBitmap( numberOfObject2 ).Width;
+										img2.ImgHeight = ctrl.getColeccionDeObjetos().getBitmap( numberOfObject2 ).Height;
 										refrescarArbolObjetos( );
 										canvas.UnselectAllItems( );
 										canvas.SelectItem( numberOfObject2 );

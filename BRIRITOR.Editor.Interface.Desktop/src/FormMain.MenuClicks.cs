@@ -576,35 +576,35 @@ namespace BRIRITOR.Editor.Interface.Desktop
                 {
                     if (((TextLiteralAplink)book).Name != null && ((TextLiteralAplink)book).Name.Equals(nombreObjeto))
                     {
-                        objeto = (BaseObject)book;
+                        objeto = book;
                     }
                 }
                 else if (book is TextVariableAplink)
                 {
                     if (((TextVariableAplink)book).NombreVariable != null && ((TextVariableAplink)book).NombreVariable.Equals(nombreObjeto))
                     {
-                        objeto = (BaseObject)book;
+                        objeto = book;
                     }
                 }
                 else if (book is iCounterObject)
                 {
                     if (((TextCounterAplink)book).NombreVariable != null && ((TextCounterAplink)book).NombreVariable.Equals(nombreObjeto))
                     {
-                        objeto = (BaseObject)book;
+                        objeto = book;
                     }
                 }
                 else if (book is iDateTimeObject)
                 {
                     if (((TextDateTimeAplink)book).NombreVariable != null && ((TextDateTimeAplink)book).NombreVariable.Equals(nombreObjeto))
                     {
-                        objeto = (BaseObject)book;
+                        objeto = book;
                     }
                 }
                 else if (book is BarcodeFormulaAplink)
                 {
                     if (((BarcodeFormulaAplink)book).Name != null && ((BarcodeFormulaAplink)book).Name.Equals(nombreObjeto))
                     {
-                        objeto = (BaseObject)book;
+                        objeto = book;
                     }
                 }
             }

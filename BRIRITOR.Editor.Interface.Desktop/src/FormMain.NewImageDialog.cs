@@ -342,8 +342,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                         canvas.AddItem(idObjeto, ctrl.getColeccionDeObjetos().getBitmap(idObjeto), posX, posY, objeto.Alignment, objeto.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Image, false, false, false);
                                     }
 
-                                    ((ImageObject)objeto).ImgWidth = ctrl.getColeccionDeObjetos().getBitmap(idObjeto).Width;
-                                    ((ImageObject)objeto).ImgHeight = ctrl.getColeccionDeObjetos().getBitmap(idObjeto).Height;
+                                    objeto.ImgWidth = ctrl.getColeccionDeObjetos().getBitmap(idObjeto).Width;
+                                    objeto.ImgHeight = ctrl.getColeccionDeObjetos().getBitmap(idObjeto).Height;
 
 
                                     // Actualiza el arbol con los objetos
@@ -462,8 +462,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                         canvas.AddItem(idObjeto, ctrl.getColeccionDeObjetos().getBitmap(idObjeto), posX, posY, objeto.Alignment, objeto.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Image, false, false, false, 0, 0);
                                     }
 
-                                    ((ImageObject)objeto).ImgWidth = ctrl.getColeccionDeObjetos().getBitmap(idObjeto).Width;
-                                    ((ImageObject)objeto).ImgHeight = ctrl.getColeccionDeObjetos().getBitmap(idObjeto).Height;
+                                    objeto.ImgWidth = ctrl.getColeccionDeObjetos().getBitmap(idObjeto).Width;
+                                    objeto.ImgHeight = ctrl.getColeccionDeObjetos().getBitmap(idObjeto).Height;
 
 
                                     // Actualiza el arbol con los objetos
@@ -1013,14 +1013,14 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                                 // after.
                                                 try
                                                 {
-                                                    ((ImageObject)objeto).ImgWidth = ctrl.getColeccionDeObjetos().getBitmap(idObjeto).Width;
-                                                    ((ImageObject)objeto).ImgHeight = ctrl.getColeccionDeObjetos().getBitmap(idObjeto).Height;
+                                                    objeto.ImgWidth = ctrl.getColeccionDeObjetos().getBitmap(idObjeto).Width;
+                                                    objeto.ImgHeight = ctrl.getColeccionDeObjetos().getBitmap(idObjeto).Height;
                                                 }
                                                 catch
                                                 {
                                                     Bitmap bitmap = new Bitmap(objeto.Path);
-                                                    ((ImageObject)objeto).ImgWidth = bitmap.Width;
-                                                    ((ImageObject)objeto).ImgHeight = bitmap.Height;
+                                                    objeto.ImgWidth = bitmap.Width;
+                                                    objeto.ImgHeight = bitmap.Height;
                                                     bitmap.Dispose();
                                                 }
 
@@ -1632,8 +1632,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                 // Añade el objeto pasando un haz de trazos y las coordenadas
                                 canvas.AddItem(idObjeto, ctrl.getColeccionDeObjetos().getBitmap(idObjeto), posX, posY, objeto.Alignment, objeto.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Image, false, false, false);
 
-                                ((ImageObject)objeto).ImgWidth = ctrl.getColeccionDeObjetos().getBitmap(idObjeto).Width;
-                                ((ImageObject)objeto).ImgHeight = ctrl.getColeccionDeObjetos().getBitmap(idObjeto).Height;
+                                objeto.ImgWidth = ctrl.getColeccionDeObjetos().getBitmap(idObjeto).Width;
+                                objeto.ImgHeight = ctrl.getColeccionDeObjetos().getBitmap(idObjeto).Height;
 
                                 // Actualiza el arbol con los objetos
                                 refrescarArbolObjetos();
@@ -1676,8 +1676,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     // Añade el objeto pasando un haz de trazos y las coordenadas
                                     canvas.AddItem(idObjeto2, ctrl.getColeccionDeObjetos().getBitmap(idObjeto2), posX, posY, objeto.Alignment, objeto.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Image, false, false, false);
 
-                                    ((ImageObject)newAplinkObject).ImgWidth = ctrl.getColeccionDeObjetos().getBitmap(idObjeto2).Width;
-                                    ((ImageObject)newAplinkObject).ImgHeight = ctrl.getColeccionDeObjetos().getBitmap(idObjeto2).Height;
+                                    newAplinkObject.ImgWidth = ctrl.getColeccionDeObjetos().getBitmap(idObjeto2).Width;
+                                    newAplinkObject.ImgHeight = ctrl.getColeccionDeObjetos().getBitmap(idObjeto2).Height;
 
 
                                     // Actualiza el arbol con los objetos
@@ -1727,14 +1727,14 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     // read, the size is read from the file, which stays open until Dispose.
                     try
                     {
-                        ((ImageObject)objeto).ImgWidth = ctrl.getColeccionDeObjetos().getBitmap(idObjeto).Width;
-                        ((ImageObject)objeto).ImgHeight = ctrl.getColeccionDeObjetos().getBitmap(idObjeto).Height;
+                        objeto.ImgWidth = ctrl.getColeccionDeObjetos().getBitmap(idObjeto).Width;
+                        objeto.ImgHeight = ctrl.getColeccionDeObjetos().getBitmap(idObjeto).Height;
                     }
                     catch
                     {
                         Bitmap bitmap = new Bitmap(objeto.Path);
-                        ((ImageObject)objeto).ImgWidth = bitmap.Width;
-                        ((ImageObject)objeto).ImgHeight = bitmap.Height;
+                        objeto.ImgWidth = bitmap.Width;
+                        objeto.ImgHeight = bitmap.Height;
                         bitmap.Dispose();
                     }
                     // Actualiza el arbol con los objetos

@@ -129,24 +129,24 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         objeto.Name = "Image" + i;
                     }
 
-                    ((ImageObject)objeto).ImageName = objeto.Name;
+                    objeto.ImageName = objeto.Name;
 
                     //SI la aplicación es de tipo APLINK, el los objetos imagenes pondremos por defecto a NO tratar como pictograma, OJO!!!!
                     if (ctrl != null)
                         if (ctrl.MachineType != null)
                             if (ctrl.MachineType == ctrlPrincipal.MachineTypes.Aplink)
-                                ((ImageObject)objeto).bolPictograma = false;
+                                objeto.bolPictograma = false;
 
                     //Dibujamos la imagen en winforms(problemática con la carga de imagenes que debe leerse a través de un stream...)
-                    using (FileStream fs = new FileStream(((ImageObject)objeto).Path, FileMode.Open, FileAccess.Read))
+                    using (FileStream fs = new FileStream(objeto.Path, FileMode.Open, FileAccess.Read))
                     {
                         Bitmap imgNext;
 
                         imgNext = (Bitmap)Bitmap.FromStream(fs);
 
-                        if (File.Exists(((ImageObject)objeto).Path))
+                        if (File.Exists(objeto.Path))
                         {
-                            using (FileStream fector = new FileStream(((ImageObject)objeto).Path, FileMode.Open, FileAccess.Read))
+                            using (FileStream fector = new FileStream(objeto.Path, FileMode.Open, FileAccess.Read))
                             {
                                 Bitmap imagen = (Bitmap)Bitmap.FromStream(fector);
                                 // Comprobamos si supera los valores del cabezal plegado
@@ -173,7 +173,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     // Oversized images are dithered to black and white and saved
                                     // as "<ImageName>RichText.bmp", and objeto.Path is moved to
                                     // that file. Images that fit keep the timestamped file.
-                                    strPathImagenRichText = "C:/BRIRITOR/IMAGES/" + ((ImageObject)objeto).ImageName + "RichText.bmp";
+                                    strPathImagenRichText = "C:/BRIRITOR/IMAGES/" + objeto.ImageName + "RichText.bmp";
                                     imgNext = new Bitmap(imagen, new Size(widthNext, heightNext));
                                     // Probamos con el procesado de imagen que tenemos programado.
                                     if (configuracion.getProcesadoDeImagenesGuardados("").Equals("FloydSteinberg"))
@@ -214,8 +214,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                 // on the canvas as a RichText item. The canvas shows the bitmap
                                 // held by the collection, not imgNext.
                                 canvas.AddItem(index, ctrl.getColeccionDeObjetos().getBitmap(index), X, Y, objeto.Alignment, objeto.Rotation.ToString(), CanvasItem.FieldTypes.FixedText, false, false, false, 0, 0);
-                                ((ImageObject)objeto).ImgWidth = ctrl.getColeccionDeObjetos().getBitmap(index).Width;
-                                ((ImageObject)objeto).ImgHeight = ctrl.getColeccionDeObjetos().getBitmap(index).Height;
+                                objeto.ImgWidth = ctrl.getColeccionDeObjetos().getBitmap(index).Width;
+                                objeto.ImgHeight = ctrl.getColeccionDeObjetos().getBitmap(index).Height;
 
                                 refrescarArbolObjetos();
 
@@ -364,34 +364,34 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         }
                     }
 
-                    ((BRIRITOR.Editor.Domain.TextObject)objeto).tamanoAltura = 1;
-                    ((BRIRITOR.Editor.Domain.TextObject)objeto).tamanoAnchura = 100;
-                    ((BRIRITOR.Editor.Domain.TextObject)objeto).text = valor;
-                    ((BRIRITOR.Editor.Domain.TextObject)objeto).inverso = "No";
-                    ((BRIRITOR.Editor.Domain.TextObject)objeto).tamano = Convert.ToInt32(configuracion.getSizeFuenteGuardada());
-                    ((BRIRITOR.Editor.Domain.TextObject)objeto).fuente = configuracion.getFuenteGuardada();
+                    objeto.tamanoAltura = 1;
+                    objeto.tamanoAnchura = 100;
+                    objeto.text = valor;
+                    objeto.inverso = "No";
+                    objeto.tamano = Convert.ToInt32(configuracion.getSizeFuenteGuardada());
+                    objeto.fuente = configuracion.getFuenteGuardada();
                     // TJX forces bold, underline and italic off. This check reads NAME rather than
                     // TYPE and is case-sensitive, unlike the fold-height check above.
                     if (ctrl.machine.PMAQUINA.NAME.ToString().Equals("TJX"))
                     {
-                        ((BRIRITOR.Editor.Domain.TextObject)objeto).negrita = "No";
-                        ((BRIRITOR.Editor.Domain.TextObject)objeto).subrayado = "No";
-                        ((BRIRITOR.Editor.Domain.TextObject)objeto).cursiva = "No";
+                        objeto.negrita = "No";
+                        objeto.subrayado = "No";
+                        objeto.cursiva = "No";
                     }
                     else
                     {
-                        ((BRIRITOR.Editor.Domain.TextObject)objeto).negrita = configuracion.getNegritaGuardada();
-                        ((BRIRITOR.Editor.Domain.TextObject)objeto).subrayado = configuracion.getSubrrallatGuardada();
-                        ((BRIRITOR.Editor.Domain.TextObject)objeto).cursiva = configuracion.getCursivaGuardada();
+                        objeto.negrita = configuracion.getNegritaGuardada();
+                        objeto.subrayado = configuracion.getSubrrallatGuardada();
+                        objeto.cursiva = configuracion.getCursivaGuardada();
                     }
                     // An empty saved value defaults the field to printable "Yes".
                     if (configuracion.getPrintableGuardada() != string.Empty)
                     {
-                        ((BaseObject)objeto).Printable = configuracion.getPrintableGuardada();
+                        objeto.Printable = configuracion.getPrintableGuardada();
                     }
                     else
                     {
-                        ((BaseObject)objeto).Printable = "Yes";
+                        objeto.Printable = "Yes";
                     }
                     // An empty or unrecognised saved colour falls back to Black.
                     if (configuracion.getColorGuardada() != string.Empty)
@@ -399,25 +399,25 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         switch (configuracion.getColorGuardada())
                         {
                             case "Black":
-                                ((BaseObject)objeto).Color = Color.Black;
+                                objeto.Color = Color.Black;
                                 break;
                             case "Red":
-                                ((BaseObject)objeto).Color = Color.Red;
+                                objeto.Color = Color.Red;
                                 break;
                             case "Green":
-                                ((BaseObject)objeto).Color = Color.Green;
+                                objeto.Color = Color.Green;
                                 break;
                             case "Blue":
-                                ((BaseObject)objeto).Color = Color.Blue;
+                                objeto.Color = Color.Blue;
                                 break;
                             default:
-                                ((BaseObject)objeto).Color = Color.Black;
+                                objeto.Color = Color.Black;
                                 break;
                         }
                     }
                     else
                     {
-                        ((BaseObject)objeto).Color = Color.Black;
+                        objeto.Color = Color.Black;
                     }
                     // An empty or unrecognised saved rotation leaves the object's current rotation
                     // unchanged.
@@ -426,16 +426,16 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         switch (configuracion.getRotacionGuardada())
                         {
                             case "0":
-                                ((BaseObject)objeto).Rotation = RotationAngle.Rotate_0;
+                                objeto.Rotation = RotationAngle.Rotate_0;
                                 break;
                             case "90":
-                                ((BaseObject)objeto).Rotation = RotationAngle.Rotate_90;
+                                objeto.Rotation = RotationAngle.Rotate_90;
                                 break;
                             case "180":
-                                ((BaseObject)objeto).Rotation = RotationAngle.Rotate_180;
+                                objeto.Rotation = RotationAngle.Rotate_180;
                                 break;
                             case "270":
-                                ((BaseObject)objeto).Rotation = RotationAngle.Rotate_270;
+                                objeto.Rotation = RotationAngle.Rotate_270;
                                 break;
                             default:
                                 break;
@@ -445,7 +445,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     // is what the canvas receives.
                     if (configuracion.getAnchorageGuardada() != string.Empty)
                     {
-                        ((BaseObject)objeto).Alignment = configuracion.getAnchorageGuardada();
+                        objeto.Alignment = configuracion.getAnchorageGuardada();
                     }
                     Graphics g = this.CreateGraphics();
                     // This runs after the saved colour is set and before addListObject renders the
@@ -469,7 +469,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
             }
             // The cast requires TextTurnoAplink to be a TextObject. It also runs when creation was
             // cancelled.
-            seleccionarFuenteDelCombo(((BRIRITOR.Editor.Domain.TextObject)objeto).fuente, ((BRIRITOR.Editor.Domain.TextObject)objeto).tamano);
+            seleccionarFuenteDelCombo(objeto.fuente, objeto.tamano);
             refrescarArbolObjetos();
             Log.Debug("FIN: " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name);
         }
@@ -587,52 +587,52 @@ namespace BRIRITOR.Editor.Interface.Desktop
 
             if (configuracion.getPrintableGuardada() != string.Empty)
             {
-                ((BaseObject)objeto).Printable = configuracion.getPrintableGuardada();
+                objeto.Printable = configuracion.getPrintableGuardada();
             }
             else
             {
-                ((BaseObject)objeto).Printable = "Yes";
+                objeto.Printable = "Yes";
             }
             if (configuracion.getColorGuardada() != string.Empty)
             {
                 switch (configuracion.getColorGuardada())
                 {
                     case "Black":
-                        ((BaseObject)objeto).Color = Color.Black;
+                        objeto.Color = Color.Black;
                         break;
                     case "Red":
-                        ((BaseObject)objeto).Color = Color.Red;
+                        objeto.Color = Color.Red;
                         break;
                     case "Green":
-                        ((BaseObject)objeto).Color = Color.Green;
+                        objeto.Color = Color.Green;
                         break;
                     case "Blue":
-                        ((BaseObject)objeto).Color = Color.Blue;
+                        objeto.Color = Color.Blue;
                         break;
                     default:
-                        ((BaseObject)objeto).Color = Color.Black;
+                        objeto.Color = Color.Black;
                         break;
                 }
             }
             else
             {
-                ((BaseObject)objeto).Color = Color.Black;
+                objeto.Color = Color.Black;
             }
             if (configuracion.getRotacionGuardada() != string.Empty)
             {
                 switch (configuracion.getRotacionGuardada())
                 {
                     case "0":
-                        ((BaseObject)objeto).Rotation = RotationAngle.Rotate_0;
+                        objeto.Rotation = RotationAngle.Rotate_0;
                         break;
                     case "90":
-                        ((BaseObject)objeto).Rotation = RotationAngle.Rotate_90;
+                        objeto.Rotation = RotationAngle.Rotate_90;
                         break;
                     case "180":
-                        ((BaseObject)objeto).Rotation = RotationAngle.Rotate_180;
+                        objeto.Rotation = RotationAngle.Rotate_180;
                         break;
                     case "270":
-                        ((BaseObject)objeto).Rotation = RotationAngle.Rotate_270;
+                        objeto.Rotation = RotationAngle.Rotate_270;
                         break;
                     default:
                         break;
@@ -640,7 +640,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
             }
             if (configuracion.getAnchorageGuardada() != string.Empty)
             {
-                ((BaseObject)objeto).Alignment = configuracion.getAnchorageGuardada();
+                objeto.Alignment = configuracion.getAnchorageGuardada();
             }
 
             float X = 5;

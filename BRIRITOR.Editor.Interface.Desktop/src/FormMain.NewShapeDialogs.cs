@@ -182,8 +182,8 @@ namespace BRIRITOR.Editor.Interface.Desktop{
                     int posicionYPx = System.Convert.ToInt32((posicionInicialY - (this.canvas.heightDeLaReglaHorizontal * porcentaje)) / 102.25 * 25.4);
 
                     // This is the same factor as porcentaje. At 200% a converted 102 becomes 51.
-                    objeto.PositionX = ((double)posicionXPx / porcentajeZoom);
-                    objeto.PositionY = ((double)posicionYPx / porcentajeZoom);
+                    objeto.PositionX = (posicionXPx / porcentajeZoom);
+                    objeto.PositionY = (posicionYPx / porcentajeZoom);
 
                     x2 = System.Convert.ToSingle(objeto.PositionX);
                     y2 = System.Convert.ToSingle(objeto.PositionY);

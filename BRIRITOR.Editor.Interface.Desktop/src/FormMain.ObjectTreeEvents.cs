@@ -20,7 +20,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 		/// </summary>
 		private void refrescarArbolObjetosTree(List<BaseObject> lista)
 		{
-			Log.Debug((object)("INI: " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name));
+			Log.Debug("INI: " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name);
 			SuspendLayout();
 			if (strNombreFormato != null)
 			{
@@ -313,7 +313,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 			}
 			MirarVersiondongleYMultihead();
 			ResumeLayout();
-			Log.Debug((object)("FIN: " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name));
+			Log.Debug("FIN: " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name);
 		}
 
 		/// <summary>
@@ -322,13 +322,13 @@ namespace BRIRITOR.Editor.Interface.Desktop
 		/// </summary>
 		private void treeObjects_NodeMouseDoubleClick(object sender, TreeNodeMouseClickEventArgs e)
 		{
-			Log.Debug((object)("INI: " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name));
+			Log.Debug("INI: " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name);
 			if (e.Node != null)
 			{
 				long id = SeleccionarObjetoDelCanvasporNombre(e.Node.Text);
 				Handle_ObjectProperties(id);
 			}
-			Log.Debug((object)("FIN: " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name));
+			Log.Debug("FIN: " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name);
 		}
 
 		private void treeObjects_Click(object sender, EventArgs e)
@@ -346,7 +346,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 		/// </summary>
 		private void treeObjects_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e)
 		{
-			Log.Debug((object)("INI: " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name));
+			Log.Debug("INI: " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name);
 			nodoSeleccionado = e.Node;
 			if (e.Button == MouseButtons.Right && e.Node != null && e.Node.Tag != null && treeObjects.SelectedNode != null)
 			{
@@ -396,7 +396,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 					}
 					catch (Exception ex)
 					{
-						Log.Error((object)(MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name + "\n" + ex.ToString()));
+						Log.Error(MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name + "\n" + ex.ToString());
 					}
 				}
 				// The menu is placed 30 pixels above the cursor.
@@ -405,7 +405,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 				menuItem2.Click += mnuItemDelete_Click;
 				menuItem.Click += mnuItemPropertie_Click;
 			}
-			Log.Debug((object)("FIN: " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name));
+			Log.Debug("FIN: " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name);
 		}
 
 		/// <summary>
@@ -415,21 +415,21 @@ namespace BRIRITOR.Editor.Interface.Desktop
 		/// </summary>
 		private void Tree_ChangeVariableToText(object sender, EventArgs e, long idObject)
 		{
-			Log.Debug((object)("INI: " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name));
+			Log.Debug("INI: " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name);
 			try
 			{
-				Log.Info((object)"tree_ChangeObjectVariables_Text");
+				Log.Info("tree_ChangeObjectVariables_Text");
 				if (ctrl.getObject(idObject) != null)
 				{
 					LabelObject @object = ctrl.getObject(idObject);
 					if (@object.CanvasObject != null && @object.CanvasObject is TextVariableAplink)
 					{
 						TextLiteralAplink textLiteralAplink = ((TextObject)@object.CanvasObject).CloneText();
-						int num = ctrl.contarPorTiposDeObjetos(((object)textLiteralAplink).GetType());
-						((BaseObject)textLiteralAplink).Name = "Text" + num;
-						((TextObject)textLiteralAplink).text = ((TextObject)textLiteralAplink).text;
-						textLiteralAplink.TextOrigen = ((TextObject)textLiteralAplink).text;
-						PropiedadesTextoLiteral("textliteralaplink", textLiteralAplink, ((BaseObject)textLiteralAplink).intIdOrden);
+						int num = ctrl.contarPorTiposDeObjetos(textLiteralAplink.GetType());
+						textLiteralAplink.Name = "Text" + num;
+						textLiteralAplink.text = textLiteralAplink.text;
+						textLiteralAplink.TextOrigen = textLiteralAplink.text;
+						PropiedadesTextoLiteral("textliteralaplink", textLiteralAplink, textLiteralAplink.intIdOrden);
 					}
 					else if (@object.CanvasObject != null && @object.CanvasObject is TextVariableAplink)
 					{
@@ -441,7 +441,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 						string text = string.Empty;
 						// The switch matches full type names as strings. A renamed or moved class
 						// falls through, and the message gets an empty {0}.
-						switch (((object)@object.CanvasObject).GetType().ToString())
+						switch (@object.CanvasObject.GetType().ToString())
 						{
 						case "BRIRITOR.Editor.Domain.TextDateTimeAplink":
 							text = ctrl.Traductor("Frm_Main_Datetime_Menu");
@@ -475,9 +475,9 @@ namespace BRIRITOR.Editor.Interface.Desktop
 			}
 			catch (Exception ex)
 			{
-				Log.Error((object)(MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name + "\n" + ex.ToString()));
+				Log.Error(MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name + "\n" + ex.ToString());
 			}
-			Log.Debug((object)("FIN: " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name));
+			Log.Debug("FIN: " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name);
 		}
 
 		/// <summary>
@@ -487,21 +487,21 @@ namespace BRIRITOR.Editor.Interface.Desktop
 		/// </summary>
 		private void Tree_ChangeTextToVariable(object sender, EventArgs e, long idObject)
 		{
-			Log.Debug((object)("INI: " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name));
+			Log.Debug("INI: " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name);
 			try
 			{
-				Log.Info((object)"tree_ChangeObjectText_Variable");
+				Log.Info("tree_ChangeObjectText_Variable");
 				if (ctrl.getObject(idObject) != null)
 				{
 					LabelObject @object = ctrl.getObject(idObject);
 					if (@object.CanvasObject != null && @object.CanvasObject is TextLiteralAplink)
 					{
 						TextVariableAplink textVariableAplink = ((TextObject)@object.CanvasObject).CloneVariable();
-						int num = ctrl.contarPorTiposDeObjetos(((object)textVariableAplink).GetType());
-						((BaseObject)textVariableAplink).Name = "Var" + num;
+						int num = ctrl.contarPorTiposDeObjetos(textVariableAplink.GetType());
+						textVariableAplink.Name = "Var" + num;
 						textVariableAplink.NombreVariable = "Var" + num;
-						textVariableAplink.ValueVariable = ((TextObject)textVariableAplink).text;
-						PropiedadesTextoVariable("textvariableaplink", textVariableAplink, ((BaseObject)textVariableAplink).intIdOrden);
+						textVariableAplink.ValueVariable = textVariableAplink.text;
+						PropiedadesTextoVariable("textvariableaplink", textVariableAplink, textVariableAplink.intIdOrden);
 					}
 					else if (@object.CanvasObject != null && @object.CanvasObject is TextLiteralAplink)
 					{
@@ -511,7 +511,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 					else
 					{
 						string text = string.Empty;
-						switch (((object)@object.CanvasObject).GetType().ToString())
+						switch (@object.CanvasObject.GetType().ToString())
 						{
 						case "BRIRITOR.Editor.Domain.TextDateTimeAplink":
 							text = ctrl.Traductor("Frm_Main_Datetime_Menu");
@@ -544,12 +544,12 @@ namespace BRIRITOR.Editor.Interface.Desktop
 			catch
 			{
 			}
-			Log.Debug((object)("FIN: " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name));
+			Log.Debug("FIN: " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name);
 		}
 
 		private void mnuItemPropertie_Click(object sender, EventArgs e)
 		{
-			Log.Debug((object)("INI: " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name));
+			Log.Debug("INI: " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name);
 			try
 			{
 				long id = SeleccionarObjetoDelCanvasporNombre(treeObjects.SelectedNode.Text);
@@ -560,7 +560,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 			}
 			catch (Exception ex)
 			{
-				Log.Error((object)(MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name + "\n" + ex.ToString()));
+				Log.Error(MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name + "\n" + ex.ToString());
 			}
 		}
 
@@ -581,9 +581,9 @@ namespace BRIRITOR.Editor.Interface.Desktop
 			}
 			catch (Exception ex)
 			{
-				Log.Error((object)(MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name + "\n" + ex.ToString()));
+				Log.Error(MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name + "\n" + ex.ToString());
 			}
-			Log.Debug((object)("FIN: " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name));
+			Log.Debug("FIN: " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name);
 		}
 
 		/// <summary>
@@ -593,7 +593,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 		/// </summary>
 		private void treeObjects_AfterSelect(object sender, TreeViewEventArgs e)
 		{
-			Log.Debug((object)("INI: " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name));
+			Log.Debug("INI: " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name);
 			canvas.UnselectAllItems();
 			for (int i = 0; i < treeObjects.Nodes.Count; i++)
 			{
@@ -619,7 +619,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 				canvas.SelectItem(Convert.ToInt32(SeleccionarObjetoDelCanvasporNombre(nodoSeleccionado.Text)));
 				nodoSeleccionado.BackColor = Color.Moccasin;
 			}
-			Log.Debug((object)("FIN: " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name));
+			Log.Debug("FIN: " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name);
 		}
 
 		/// <summary>
@@ -629,7 +629,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 		/// </summary>
 		private long SeleccionarObjetoDelCanvasporNombre(string nombre)
 		{
-			Log.Debug((object)("INI: " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name));
+			Log.Debug("INI: " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name);
 			long result = 0L;
 			for (int i = 0; i < ctrl.ColeccionDeObjetos.getObjectCollection().Count; i++)
 			{
@@ -668,13 +668,13 @@ namespace BRIRITOR.Editor.Interface.Desktop
 
 		private void Propiedades_Arbol_Click_Tree(object sender, EventArgs e)
 		{
-			Log.Debug((object)("INI: " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name));
+			Log.Debug("INI: " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name);
 			if (treeObjects.SelectedNode != null)
 			{
 				long id = SeleccionarObjetoDelCanvasporNombre(treeObjects.SelectedNode.Text);
 				Handle_ObjectProperties(id);
 			}
-			Log.Debug((object)("FIN: " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name));
+			Log.Debug("FIN: " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name);
 		}
 
 		/// <summary>
@@ -683,7 +683,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 		/// </summary>
 		private TreeNode SeleccionarObjetoArbol(long id, TreeNode node)
 		{
-			Log.Debug((object)("INI: " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name));
+			Log.Debug("INI: " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name);
 			try
 			{
 				if (treeObjects.Nodes.Count > 0)

@@ -568,14 +568,14 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                 }
                                 #endregion
                                 // Text with no font falls back to Arial before the item is added.
-                                if (((TextLiteralAplink)(lb.CanvasObject as TextLiteralAplink)).fuente == null ||
-                                      ((TextLiteralAplink)(lb.CanvasObject as TextLiteralAplink)).fuente == string.Empty)
+                                if ((lb.CanvasObject as TextLiteralAplink).fuente == null ||
+                                      (lb.CanvasObject as TextLiteralAplink).fuente == string.Empty)
                                 {
-                                    ((TextLiteralAplink)(lb.CanvasObject as TextLiteralAplink)).fuente = "Arial";
+                                    (lb.CanvasObject as TextLiteralAplink).fuente = "Arial";
                                 }
                                 // The last argument tells the canvas whether the literal is
                                 // multiline. Everything else is passed the same way in both calls.
-                                if (((TextLiteralAplink)(lb.CanvasObject as TextLiteralAplink)).Multilinea == false)
+                                if ((lb.CanvasObject as TextLiteralAplink).Multilinea == false)
                                 {
                                     canvas.AddItem(lb.Id, lb.Bitmap, (float)(lb.CanvasObject.PositionX), (float)lb.CanvasObject.PositionY, lb.CanvasObject.Alignment, lb.CanvasObject.Rotation.ToString(), CanvasItem.FieldTypes.FixedText, true, false, false);
                                 }
@@ -652,10 +652,10 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     }
                                 }
                                 #endregion
-                                if (((TextDateTimeAplink)(lb.CanvasObject as TextDateTimeAplink)).fuente == null ||
-                                    ((TextDateTimeAplink)(lb.CanvasObject as TextDateTimeAplink)).fuente == string.Empty)
+                                if ((lb.CanvasObject as TextDateTimeAplink).fuente == null ||
+                                    (lb.CanvasObject as TextDateTimeAplink).fuente == string.Empty)
                                 {
-                                    ((TextDateTimeAplink)(lb.CanvasObject as TextDateTimeAplink)).fuente = "Arial";
+                                    (lb.CanvasObject as TextDateTimeAplink).fuente = "Arial";
                                 }
                                 // Date/time text is added as FechayHora. Unlike literal text, no
                                 // multiline flag is passed.
@@ -728,10 +728,10 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     }
                                 }
                                 #endregion
-                                if (((TextCounterAplink)(lb.CanvasObject as TextCounterAplink)).fuente == null ||
-                                    ((TextCounterAplink)(lb.CanvasObject as TextCounterAplink)).fuente == string.Empty)
+                                if ((lb.CanvasObject as TextCounterAplink).fuente == null ||
+                                    (lb.CanvasObject as TextCounterAplink).fuente == string.Empty)
                                 {
-                                    ((TextCounterAplink)(lb.CanvasObject as TextCounterAplink)).fuente = "Arial";
+                                    (lb.CanvasObject as TextCounterAplink).fuente = "Arial";
                                 }
                                 canvas.AddItem(lb.Id, lb.Bitmap, (float)lb.CanvasObject.PositionX, (float)lb.CanvasObject.PositionY, lb.CanvasObject.Alignment, lb.CanvasObject.Rotation.ToString(), CanvasItem.FieldTypes.Counter, true);
                             }
@@ -803,18 +803,18 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     }
                                 }
                                 #endregion
-                                if (((TextVariableAplink)(lb.CanvasObject as TextVariableAplink)).fuente == null ||
-                                    ((TextVariableAplink)(lb.CanvasObject as TextVariableAplink)).fuente == string.Empty)
+                                if ((lb.CanvasObject as TextVariableAplink).fuente == null ||
+                                    (lb.CanvasObject as TextVariableAplink).fuente == string.Empty)
                                 {
-                                    ((TextVariableAplink)(lb.CanvasObject as TextVariableAplink)).fuente = "Arial";
+                                    (lb.CanvasObject as TextVariableAplink).fuente = "Arial";
                                 }
                                 // Multiline variable text is anchored TopLeft whatever its saved
                                 // Alignment, and it passes its box width and height to the canvas.
-                                if (((TextVariableAplink)(lb.CanvasObject as TextVariableAplink)).Multilinea == true)
+                                if ((lb.CanvasObject as TextVariableAplink).Multilinea == true)
                                 {
                                     canvas.AddItem(lb.Id, lb.Bitmap, (float)lb.CanvasObject.PositionX, (float)lb.CanvasObject.PositionY,
                                         AnchorPoint.TopLeft.ToString(), lb.CanvasObject.Rotation.ToString(),
-                                        CanvasItem.FieldTypes.Formula, true, false, ((TextVariableAplink)(lb.CanvasObject as TextVariableAplink)).Multilinea, ((TextVariableAplink)(lb.CanvasObject as TextVariableAplink)).Multilinea_Ancho, ((TextVariableAplink)(lb.CanvasObject as TextVariableAplink)).Multilinea_Alto);
+                                        CanvasItem.FieldTypes.Formula, true, false, (lb.CanvasObject as TextVariableAplink).Multilinea, (lb.CanvasObject as TextVariableAplink).Multilinea_Ancho, (lb.CanvasObject as TextVariableAplink).Multilinea_Alto);
                                 }
                                 else
                                 {
@@ -882,14 +882,14 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     for (int i = 0; i < lstGS1.Count; i++)
                     {
                         BarcodeFormulaAplink gs1 = lstGS1[i];
-                        ctrl.deleteObjectToList(((BaseObject)gs1).intIdOrden);
+                        ctrl.deleteObjectToList(gs1.intIdOrden);
                         long lngIdGobal;
                         using (Graphics g = this.CreateGraphics())
                         {
-                            lngIdGobal = ctrl.addListObject((BaseObject)gs1, g, ctrlPrincipal.FieldTypes.Barcode, true);
+                            lngIdGobal = ctrl.addListObject(gs1, g, ctrlPrincipal.FieldTypes.Barcode, true);
                         }
                         Bitmap bmpNuevo = ctrl.getListObjectsBitmap(lngIdGobal);
-                        canvas.AddItem(lngIdGobal, bmpNuevo, (float)((BaseObject)gs1).PositionX, (float)((BaseObject)gs1).PositionY, ((BaseObject)gs1).Alignment, ((BaseObject)gs1).Rotation.ToString(), CanvasItem.FieldTypes.Barcode, false);
+                        canvas.AddItem(lngIdGobal, bmpNuevo, (float)gs1.PositionX, (float)gs1.PositionY, gs1.Alignment, gs1.Rotation.ToString(), CanvasItem.FieldTypes.Barcode, false);
                         // The tree is refreshed after each barcode, and once more after the
                         // formulas are refreshed.
                         refrescarArbolObjetos();

@@ -1134,8 +1134,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
 
                             // Width and height are taken from the bitmap the controller holds
                             // after adding, not from the edited bitmap.
-                            item_imagen.ImgWidth = (Int32)ctrl.getColeccionDeObjetos().getBitmap(id_imagen).Width;
-                            item_imagen.ImgHeight = (Int32)ctrl.getColeccionDeObjetos().getBitmap(id_imagen).Height;
+                            item_imagen.ImgWidth = ctrl.getColeccionDeObjetos().getBitmap(id_imagen).Width;
+                            item_imagen.ImgHeight = ctrl.getColeccionDeObjetos().getBitmap(id_imagen).Height;
 
                             this.refrescarArbolObjetos();
                             this.canvas.UnselectAllItems();
@@ -1436,8 +1436,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                                 0,
                                                 0);
 
-                                        item_imagen.ImgWidth = (Int32)ctrl.getColeccionDeObjetos().getBitmap(id_imagen).Width;
-                                        item_imagen.ImgHeight = (Int32)ctrl.getColeccionDeObjetos().getBitmap(id_imagen).Height;
+                                        item_imagen.ImgWidth = ctrl.getColeccionDeObjetos().getBitmap(id_imagen).Width;
+                                        item_imagen.ImgHeight = ctrl.getColeccionDeObjetos().getBitmap(id_imagen).Height;
 
                                         this.refrescarArbolObjetos();
                                         this.canvas.UnselectAllItems();

@@ -429,7 +429,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     }
                     if (sVersion != string.Empty)
                     {
-                        Bitmap copiaBmp = new Bitmap((Image)bmp);
+                        Bitmap copiaBmp = new Bitmap(bmp);
                         frmMensajeReleaseNotes f = new frmMensajeReleaseNotes(this.ctrl, sVersion, copiaBmp);
                         f.ShowDialog();
                     }

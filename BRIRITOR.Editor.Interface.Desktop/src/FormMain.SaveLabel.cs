@@ -70,9 +70,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     }
                 }
 
-                // The cast to object compares the reference itself and bypasses any overloaded ==
-                // on the canvas type.
-                if ((object)this.canvas != null)
+                if (this.canvas != null)
                 {
                     if (this.canvas.dataBaseConnection != null)
                     {
@@ -104,7 +102,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                 // A missing file, or any exception while checking the path, raises
                                 // a single warning after the loop. The image objects stay in the
                                 // collection.
-                                if (!System.IO.File.Exists(((BRIRITOR.Editor.Domain.ImageObject)(Domain.ImageAplink)listaOrdenada[numItemOrdenados]).Path))
+                                if (!System.IO.File.Exists(((Domain.ImageAplink)listaOrdenada[numItemOrdenados]).Path))
                                     rutaInvalida = true;
                             }
                             catch
@@ -317,7 +315,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                             {
                                 GenericCanvas.BriritorCanvas control = ListaDeCanvas[key];
                                 // A null entry falls back to the active canvas.
-                                if ((object)control == null)
+                                if (control == null)
                                 {
                                     control = this.canvas;
                                 }

@@ -308,7 +308,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 
             // The resource bitmap is copied first so MakeTransparent changes the copy rather than
             // the shared resource image.
-            Bitmap bmpTemp = new Bitmap((Bitmap)BRIRITOR.Editor.Interface.Desktop.Properties.Resources.Sidebar_Mig_Cercle);
+            Bitmap bmpTemp = new Bitmap(BRIRITOR.Editor.Interface.Desktop.Properties.Resources.Sidebar_Mig_Cercle);
 
             bmpTemp.MakeTransparent();
             picSacarparametrosFormato.Image = bmpTemp;

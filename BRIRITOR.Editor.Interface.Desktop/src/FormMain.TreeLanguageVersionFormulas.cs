@@ -146,7 +146,7 @@ namespace BRIRITOR.Editor.Interface.Desktop {
             Log.Debug("INI: " + System.Reflection.MethodInfo.GetCurrentMethod().ReflectedType.FullName +
                    "." + System.Reflection.MethodInfo.GetCurrentMethod().Name);
             string aName = string.Empty;
-            object[] attributes = (object[])Assembly.GetExecutingAssembly().GetCustomAttributes(typeof(AssemblyProductAttribute), false);
+            object[] attributes = Assembly.GetExecutingAssembly().GetCustomAttributes(typeof(AssemblyProductAttribute), false);
             if (attributes.Length == 0) {
                 aName = System.Reflection.Assembly.GetEntryAssembly().GetName().Name;
             } else {

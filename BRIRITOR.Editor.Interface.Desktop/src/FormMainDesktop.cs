@@ -184,7 +184,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                 // The canvas item is re-created under the index that addListObject
                                 // returns, not under the old intIdOrden.
                                 Graphics g = CreateGraphics();
-                                long NewListPosition = ctrl.addListObject((BaseObject)nuevaImagen, g,
+                                long NewListPosition = ctrl.addListObject(nuevaImagen, g,
                                                ctrlPrincipal.FieldTypes.Image, true); 
                                 g.Dispose();
                                 canvas.AddItem(
@@ -283,7 +283,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                 ctrl.deleteObjectToList(((BaseObject)oFieldToPrint).intIdOrden);
                                 canvas.RemoveItem(((BaseObject)oFieldToPrint).intIdOrden, true);
                                 Graphics g = CreateGraphics();
-                                long NewListPosition = ctrl.addListObject((BaseObject)nuevaImagen, g,
+                                long NewListPosition = ctrl.addListObject(nuevaImagen, g,
                                                ctrlPrincipal.FieldTypes.Image, true);
                                 g.Dispose();
                                 canvas.AddItem(
@@ -372,7 +372,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                 ctrl.deleteObjectToList(((BaseObject)oFieldToPrint).intIdOrden);
                                 canvas.RemoveItem(((BaseObject)oFieldToPrint).intIdOrden, true);
                                 Graphics g = CreateGraphics();
-                                long NewListPosition = ctrl.addListObject((BaseObject)nuevaImagen, g,
+                                long NewListPosition = ctrl.addListObject(nuevaImagen, g,
                                                ctrlPrincipal.FieldTypes.Image, true);
                                 g.Dispose();
                                 canvas.AddItem(
