@@ -121,8 +121,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                 // been changed.
                 if (nuevo != null && nuevo.Equals(viejo))
                 {
-                    bool exit = Handle_SaveLabel(true, false);
-                    return exit;
+                    return Handle_SaveLabel(true, false);
                 }
                 #endregion
 
