@@ -312,9 +312,9 @@ namespace BRIRITOR.Editor.Interface.Desktop
 									canvas.RemoveItem(((BRIRITOR.Editor.Domain.ImageObject)objOriginal).intIdOrden, true);
 									
 									Graphics graficos = this.CreateGraphics();
-									long someLong = this.ctrl.addListObject(imgNueva,graficos,ctrlPrincipal.FieldTypes.Image,true );
+									long idImgNueva = this.ctrl.addListObject(imgNueva,graficos,ctrlPrincipal.FieldTypes.Image,true );
 									graficos.Dispose();
-									canvas.AddItem(someLong, this.ctrl.getColeccionDeObjetos().getBitmap(someLong) , Convert.ToSingle(imgNueva.PositionX) , Convert.ToSingle(imgNueva.PositionY), imgNueva.Alignment,  imgNueva.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Image, false, false, false, 0, 0);
+									canvas.AddItem(idImgNueva, this.ctrl.getColeccionDeObjetos().getBitmap(idImgNueva) , Convert.ToSingle(imgNueva.PositionX) , Convert.ToSingle(imgNueva.PositionY), imgNueva.Alignment,  imgNueva.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Image, false, false, false, 0, 0);
 									
 									((BRIRITOR.Editor.Domain.ImageObject)objOriginal).RedimensionadaDesdeMenuPrincipal = true; //AP2
 									
@@ -460,9 +460,9 @@ namespace BRIRITOR.Editor.Interface.Desktop
 									canvas.RemoveItem(((BRIRITOR.Editor.Domain.ImageObject)objOriginal).intIdOrden, true);
 									
 									Graphics graficos = this.CreateGraphics();
-									long someLong = this.ctrl.addListObject(imgNueva,graficos,ctrlPrincipal.FieldTypes.Image,true );
+									long idImgNueva = this.ctrl.addListObject(imgNueva,graficos,ctrlPrincipal.FieldTypes.Image,true );
 									graficos.Dispose();
-									canvas.AddItem(someLong, this.ctrl.getColeccionDeObjetos().getBitmap(someLong) , Convert.ToSingle(imgNueva.PositionX) , Convert.ToSingle(imgNueva.PositionY), imgNueva.Alignment,  imgNueva.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Image, false, false, false, 0, 0);
+									canvas.AddItem(idImgNueva, this.ctrl.getColeccionDeObjetos().getBitmap(idImgNueva) , Convert.ToSingle(imgNueva.PositionX) , Convert.ToSingle(imgNueva.PositionY), imgNueva.Alignment,  imgNueva.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Image, false, false, false, 0, 0);
 									
 									((BRIRITOR.Editor.Domain.ImageObject)objOriginal).RedimensionadaDesdeMenuPrincipal = true; //AP2
 									
@@ -605,9 +605,9 @@ namespace BRIRITOR.Editor.Interface.Desktop
 							canvas.RemoveItem(((BRIRITOR.Editor.Domain.ImageObject)objOriginal).intIdOrden, true);
 							
 							Graphics graficos = this.CreateGraphics();
-							long someLong = this.ctrl.addListObject(imgNueva, graficos, ctrlPrincipal.FieldTypes.Image, true);
+							long idImgNueva = this.ctrl.addListObject(imgNueva, graficos, ctrlPrincipal.FieldTypes.Image, true);
 							graficos.Dispose();
-							canvas.AddItem(someLong, this.ctrl.getColeccionDeObjetos().getBitmap(someLong), Convert.ToSingle(imgNueva.PositionX), Convert.ToSingle(imgNueva.PositionY), imgNueva.Alignment, imgNueva.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Image, false, false, false, 0, 0);
+							canvas.AddItem(idImgNueva, this.ctrl.getColeccionDeObjetos().getBitmap(idImgNueva), Convert.ToSingle(imgNueva.PositionX), Convert.ToSingle(imgNueva.PositionY), imgNueva.Alignment, imgNueva.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Image, false, false, false, 0, 0);
 							
 							((BRIRITOR.Editor.Domain.ImageObject)objOriginal).RedimensionadaDesdeMenuPrincipal = true;
 							

@@ -298,10 +298,10 @@ namespace BRIRITOR.Editor.Interface.Desktop
             try
             {
                 byte[] imagenRenderBytes = HRControl.EnviarTCPARender(HRControl.RecuperarImagenCompleta());
-                Bitmap hola = new Bitmap(ctrl.byteArrayToImage(imagenRenderBytes));
+                Bitmap imagenRender = new Bitmap(ctrl.byteArrayToImage(imagenRenderBytes));
                 // The rotation works by ref and may replace the bitmap the variable points to.
-                ctrl.rotarBitmapRender270(ref hola);
-                bitmapEvnoria = hola;
+                ctrl.rotarBitmapRender270(ref imagenRender);
+                bitmapEvnoria = imagenRender;
             }
             catch { }
             try
