@@ -462,7 +462,7 @@ namespace GenericCanvas
 					{
 						if (item.Value.esLinea)
 						{
-							double doubleZoomPct = Convert.ToDouble((Convert.ToDouble(intZoomPct) / Convert.ToDouble(100)));
+							double doubleZoomPct = Convert.ToDouble(intZoomPct) / Convert.ToDouble(100);
 							Point lineStart = new Point(Convert.ToInt32(item.Value.sourceX * sngZoomFactor + 41), Convert.ToInt32(item.Value.sourceY * sngZoomFactor + 32));
 							Point lineEnd = new Point(Convert.ToInt32(item.Value.sourceFinalX * sngZoomFactor + 41), Convert.ToInt32(item.Value.sourceFinalY * sngZoomFactor + 32));
 							Point mousposiition = new Point();
@@ -495,10 +495,10 @@ namespace GenericCanvas
 
 							if (esto && objItem != null)
 							{
-								Point stLine = new Point(Convert.ToInt32((Convert.ToInt32((objItem.sourceX * doubleZoomPct) + 41))),
-									Convert.ToInt32((Convert.ToInt32((objItem.sourceY * doubleZoomPct) + 32))));
-								Point endLine = new Point(Convert.ToInt32(Convert.ToInt32((objItem.sourceFinalX * doubleZoomPct) + 41)),
-									Convert.ToInt32((Convert.ToInt32((objItem.sourceFinalY * doubleZoomPct) + 32))));
+								Point stLine = new Point(Convert.ToInt32((objItem.sourceX * doubleZoomPct) + 41),
+									Convert.ToInt32((objItem.sourceY * doubleZoomPct) + 32));
+								Point endLine = new Point(Convert.ToInt32((objItem.sourceFinalX * doubleZoomPct) + 41),
+									Convert.ToInt32((objItem.sourceFinalY * doubleZoomPct) + 32));
 								Color color = Color.CornflowerBlue;
 								fueraDelCanvas = objItem.outOfCanvas(C_RULER_V_WIDTH, C_RULER_H_HEIGHT, picCanvas.Height, picCanvas.Width, sngZoomFactor, objItem.Anchor);
 
@@ -557,7 +557,7 @@ namespace GenericCanvas
 
 			if (objItem == null)
 			{
-				double doubleZoomPct = Convert.ToDouble((Convert.ToDouble(intZoomPct) / Convert.ToDouble(100)));
+				double doubleZoomPct = Convert.ToDouble(intZoomPct) / Convert.ToDouble(100);
 				objItem = getItemAtPoint(Convert.ToSingle((e.X - C_RULER_V_WIDTH) * doubleZoomPct), Convert.ToSingle((e.Y - C_RULER_H_HEIGHT) * doubleZoomPct));
 
 				if (objItem == null)

@@ -289,11 +289,11 @@ namespace GenericCanvas
 						}
 						if (this.pintarLineasEnLasEsquinas && this.SelectedObjects.Length != 0 && this.Items != null && this.Items.Count > 0 && this.SelectedObjects.Length == 1 && this.Items.ContainsKey(this.SelectedObjects[0]))
 						{
-							double zoom = Convert.ToDouble(Convert.ToDouble(this.intZoomPct) / Convert.ToDouble(100));
+							double zoom = Convert.ToDouble(this.intZoomPct) / Convert.ToDouble(100);
 							CanvasItem lineItem = this.Items[this.SelectedObjects[0]];
 							this.diclineasParaRedimensionar = new Dictionary<int, Point>();
-							Point lineStart = new Point(Convert.ToInt32(Convert.ToInt32(lineItem.sourceX * zoom + 41.0 - 5.0)), Convert.ToInt32(Convert.ToInt32(lineItem.sourceY * zoom + 32.0 - 5.0)));
-							Point lineEnd = new Point(Convert.ToInt32(Convert.ToInt32(lineItem.sourceFinalX * zoom + 41.0 - 5.0)), Convert.ToInt32(Convert.ToInt32(lineItem.sourceFinalY * zoom + 32.0 - 5.0)));
+							Point lineStart = new Point(Convert.ToInt32(lineItem.sourceX * zoom + 41.0 - 5.0), Convert.ToInt32(lineItem.sourceY * zoom + 32.0 - 5.0));
+							Point lineEnd = new Point(Convert.ToInt32(lineItem.sourceFinalX * zoom + 41.0 - 5.0), Convert.ToInt32(lineItem.sourceFinalY * zoom + 32.0 - 5.0));
 							Pen pen = new Pen(Brushes.Blue, Convert.ToSingle(1.0 * zoom));
 							if (this.sngZoomFactor > 1f)
 							{
@@ -432,9 +432,9 @@ namespace GenericCanvas
 								}
 								else
 								{
-									double zoom = Convert.ToDouble(Convert.ToDouble(this.intZoomPct) / Convert.ToDouble(100));
-									Point lineStart = new Point(Convert.ToInt32(Convert.ToInt32(item.sourceX * zoom + 41.0)), Convert.ToInt32(Convert.ToInt32(item.sourceY * zoom + 32.0)));
-									Point lineEnd = new Point(Convert.ToInt32(Convert.ToInt32(item.sourceFinalX * zoom + 41.0)), Convert.ToInt32(Convert.ToInt32(item.sourceFinalY * zoom + 32.0)));
+									double zoom = Convert.ToDouble(this.intZoomPct) / Convert.ToDouble(100);
+									Point lineStart = new Point(Convert.ToInt32(item.sourceX * zoom + 41.0), Convert.ToInt32(item.sourceY * zoom + 32.0));
+									Point lineEnd = new Point(Convert.ToInt32(item.sourceFinalX * zoom + 41.0), Convert.ToInt32(item.sourceFinalY * zoom + 32.0));
 									Pen linePen = new Pen(item.color, Convert.ToSingle(unchecked(item.lineWidth / 25.4 * 102.25 * Convert.ToSingle(zoom))));
 									graphics.DrawLine(linePen, lineStart, lineEnd);
 								}
@@ -476,9 +476,9 @@ namespace GenericCanvas
 									}
 									else
 									{
-										double zoom = Convert.ToDouble(Convert.ToDouble(this.intZoomPct) / Convert.ToDouble(100));
-										Point lineStart = new Point(Convert.ToInt32(Convert.ToInt32(selectedItem.sourceX * zoom + 41.0)), Convert.ToInt32(Convert.ToInt32(selectedItem.sourceY * zoom + 32.0)));
-										Point lineEnd = new Point(Convert.ToInt32(Convert.ToInt32(selectedItem.sourceFinalX * zoom + 41.0)), Convert.ToInt32(Convert.ToInt32(selectedItem.sourceFinalY * zoom + 32.0)));
+										double zoom = Convert.ToDouble(this.intZoomPct) / Convert.ToDouble(100);
+										Point lineStart = new Point(Convert.ToInt32(selectedItem.sourceX * zoom + 41.0), Convert.ToInt32(selectedItem.sourceY * zoom + 32.0));
+										Point lineEnd = new Point(Convert.ToInt32(selectedItem.sourceFinalX * zoom + 41.0), Convert.ToInt32(selectedItem.sourceFinalY * zoom + 32.0));
 										Color selectionColor = Color.FromArgb(0, 32, 91);
 										this.fueraDelCanvas = selectedItem.outOfCanvas(this.C_RULER_V_WIDTH, this.C_RULER_H_HEIGHT, this.picCanvas.Height, this.picCanvas.Width, this.sngZoomFactor, selectedItem.Anchor);
 										if (this.EsTJX)
@@ -551,9 +551,9 @@ namespace GenericCanvas
 							}
 							else if (cursorItem.esLinea && !ignorarPorId && !this.ignorarFormas)
 							{
-								double zoom = Convert.ToDouble(Convert.ToDouble(this.intZoomPct) / Convert.ToDouble(100));
-								Point lineStart = new Point(Convert.ToInt32(Convert.ToInt32(cursorItem.sourceX * zoom + 41.0)), Convert.ToInt32(Convert.ToInt32(cursorItem.sourceY * zoom + 32.0)));
-								Point lineEnd = new Point(Convert.ToInt32(Convert.ToInt32(cursorItem.sourceFinalX * zoom + 41.0)), Convert.ToInt32(Convert.ToInt32(cursorItem.sourceFinalY * zoom + 32.0)));
+								double zoom = Convert.ToDouble(this.intZoomPct) / Convert.ToDouble(100);
+								Point lineStart = new Point(Convert.ToInt32(cursorItem.sourceX * zoom + 41.0), Convert.ToInt32(cursorItem.sourceY * zoom + 32.0));
+								Point lineEnd = new Point(Convert.ToInt32(cursorItem.sourceFinalX * zoom + 41.0), Convert.ToInt32(cursorItem.sourceFinalY * zoom + 32.0));
 								Pen cursorPen = new Pen(Color.DarkBlue, Convert.ToSingle(unchecked((double)cursorItem.lineWidth * zoom + 3.0)));
 								graphics.DrawLine(cursorPen, lineStart, lineEnd);
 							}
@@ -869,7 +869,7 @@ namespace GenericCanvas
 								}
 								else if (dragItem.esLinea)
 								{
-									double zoom = Convert.ToDouble(Convert.ToDouble(this.intZoomPct) / Convert.ToDouble(100));
+									double zoom = Convert.ToDouble(this.intZoomPct) / Convert.ToDouble(100);
 									try
 									{
 										int finalX = Convert.ToInt32(unchecked(Convert.ToDouble(this.CambiarElSeparadorDeDecimalesPorElCulture(this.dicLinea["posicionFinalX"].ToString())) * zoom)) + this.C_RULER_V_WIDTH;
