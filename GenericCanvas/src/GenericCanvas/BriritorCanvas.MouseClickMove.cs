@@ -50,7 +50,7 @@ namespace GenericCanvas
 			iCount = 10;
 			for (int i = 1; i < _RulerH.Width; i++)
 			{
-				n = Convert.ToInt32(((Convert.ToDouble(i)) / 25.4f) * 102.25 * this.sngZoomFactor);
+				n = Convert.ToInt32(((Convert.ToDouble(i)) / C_MM_PER_INCH) * C_SCREEN_DPI * this.sngZoomFactor);
 				n2 = _RulerH.Height;
 				if (i % 10 == 0)
 				{
@@ -83,8 +83,8 @@ namespace GenericCanvas
 			{
 				if (item.Value.esLinea)
 				{
-					Point lineStart = new Point(Convert.ToInt32(item.Value.sourceX * sngZoomFactor + 41), Convert.ToInt32(item.Value.sourceY * sngZoomFactor + 32));
-					Point lineEnd = new Point(Convert.ToInt32(item.Value.sourceFinalX * sngZoomFactor + 41), Convert.ToInt32(item.Value.sourceFinalY * sngZoomFactor + 32));
+					Point lineStart = new Point(Convert.ToInt32(item.Value.sourceX * sngZoomFactor + C_RULER_V_WIDTH), Convert.ToInt32(item.Value.sourceY * sngZoomFactor + C_RULER_H_HEIGHT));
+					Point lineEnd = new Point(Convert.ToInt32(item.Value.sourceFinalX * sngZoomFactor + C_RULER_V_WIDTH), Convert.ToInt32(item.Value.sourceFinalY * sngZoomFactor + C_RULER_H_HEIGHT));
 					Point mousposiition = new Point();
 					mousposiition.X = Convert.ToInt32(e.X);
 					mousposiition.Y = Convert.ToInt32(e.Y);
@@ -132,8 +132,8 @@ namespace GenericCanvas
 					{
 						if (item.Value.sourceFinalX > -200 && item.Value.sourceFinalY > -200)
 						{
-							Point lineStart = new Point(Convert.ToInt32(item.Value.sourceX * sngZoomFactor + 41), Convert.ToInt32(item.Value.sourceY * sngZoomFactor + 32));
-							Point lineEnd = new Point(Convert.ToInt32(item.Value.sourceFinalX * sngZoomFactor + 41), Convert.ToInt32(item.Value.sourceFinalY * sngZoomFactor + 32));
+							Point lineStart = new Point(Convert.ToInt32(item.Value.sourceX * sngZoomFactor + C_RULER_V_WIDTH), Convert.ToInt32(item.Value.sourceY * sngZoomFactor + C_RULER_H_HEIGHT));
+							Point lineEnd = new Point(Convert.ToInt32(item.Value.sourceFinalX * sngZoomFactor + C_RULER_V_WIDTH), Convert.ToInt32(item.Value.sourceFinalY * sngZoomFactor + C_RULER_H_HEIGHT));
 
 							Point mousposiition = new Point();
 							mousposiition.X = Convert.ToInt32(e.X);
@@ -463,8 +463,8 @@ namespace GenericCanvas
 						if (item.Value.esLinea)
 						{
 							double doubleZoomPct = Convert.ToDouble(intZoomPct) / Convert.ToDouble(100);
-							Point lineStart = new Point(Convert.ToInt32(item.Value.sourceX * sngZoomFactor + 41), Convert.ToInt32(item.Value.sourceY * sngZoomFactor + 32));
-							Point lineEnd = new Point(Convert.ToInt32(item.Value.sourceFinalX * sngZoomFactor + 41), Convert.ToInt32(item.Value.sourceFinalY * sngZoomFactor + 32));
+							Point lineStart = new Point(Convert.ToInt32(item.Value.sourceX * sngZoomFactor + C_RULER_V_WIDTH), Convert.ToInt32(item.Value.sourceY * sngZoomFactor + C_RULER_H_HEIGHT));
+							Point lineEnd = new Point(Convert.ToInt32(item.Value.sourceFinalX * sngZoomFactor + C_RULER_V_WIDTH), Convert.ToInt32(item.Value.sourceFinalY * sngZoomFactor + C_RULER_H_HEIGHT));
 							Point mousposiition = new Point();
 							mousposiition.X = Convert.ToInt32(e.X / this.sngZoomFactor);
 							mousposiition.Y = Convert.ToInt32(e.Y / this.sngZoomFactor);
@@ -495,10 +495,10 @@ namespace GenericCanvas
 
 							if (esto && objItem != null)
 							{
-								Point stLine = new Point(Convert.ToInt32((objItem.sourceX * doubleZoomPct) + 41),
-									Convert.ToInt32((objItem.sourceY * doubleZoomPct) + 32));
-								Point endLine = new Point(Convert.ToInt32((objItem.sourceFinalX * doubleZoomPct) + 41),
-									Convert.ToInt32((objItem.sourceFinalY * doubleZoomPct) + 32));
+								Point stLine = new Point(Convert.ToInt32((objItem.sourceX * doubleZoomPct) + C_RULER_V_WIDTH),
+									Convert.ToInt32((objItem.sourceY * doubleZoomPct) + C_RULER_H_HEIGHT));
+								Point endLine = new Point(Convert.ToInt32((objItem.sourceFinalX * doubleZoomPct) + C_RULER_V_WIDTH),
+									Convert.ToInt32((objItem.sourceFinalY * doubleZoomPct) + C_RULER_H_HEIGHT));
 								Color color = Color.CornflowerBlue;
 								fueraDelCanvas = objItem.outOfCanvas(C_RULER_V_WIDTH, C_RULER_H_HEIGHT, picCanvas.Height, picCanvas.Width, sngZoomFactor, objItem.Anchor);
 
@@ -566,8 +566,8 @@ namespace GenericCanvas
 					{
 						if (item.Value.esLinea && !ignorarFormas)
 						{
-							Point lineStart = new Point(Convert.ToInt32(item.Value.sourceX + 41), Convert.ToInt32(item.Value.sourceY + 32));
-							Point lineEnd = new Point(Convert.ToInt32(item.Value.sourceFinalX + 41), Convert.ToInt32(item.Value.sourceFinalY + 32));
+							Point lineStart = new Point(Convert.ToInt32(item.Value.sourceX + C_RULER_V_WIDTH), Convert.ToInt32(item.Value.sourceY + C_RULER_H_HEIGHT));
+							Point lineEnd = new Point(Convert.ToInt32(item.Value.sourceFinalX + C_RULER_V_WIDTH), Convert.ToInt32(item.Value.sourceFinalY + C_RULER_H_HEIGHT));
 							Point mousposiition = new Point();
 							mousposiition.X = Convert.ToInt32(e.X / this.sngZoomFactor);
 							mousposiition.Y = Convert.ToInt32(e.Y / this.sngZoomFactor);

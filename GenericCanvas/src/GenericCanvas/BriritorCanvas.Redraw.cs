@@ -119,10 +119,10 @@ namespace GenericCanvas
 							}
 							Pen pen = new Pen(Brushes.Blue, 1f);
 							this.diccuadraditosParaRedimensionar = new Dictionary<int, Point>();
-							Point handleTopLeft = new Point(Convert.ToInt32(bounds.X + 41f - 5f), Convert.ToInt32(bounds.Y + 32f - 5f));
-							Point handleBottomLeft = new Point(Convert.ToInt32(bounds.X + 41f - 5f), Convert.ToInt32(bounds.Y + 32f - 5f + bounds.Height));
-							Point handleTopRight = new Point(Convert.ToInt32(bounds.X + 41f - 5f + bounds.Width), Convert.ToInt32(bounds.Y + 32f - 5f));
-							Point handleBottomRight = new Point(Convert.ToInt32(bounds.X + 41f - 5f + bounds.Width), Convert.ToInt32(bounds.Y + 32f - 5f + bounds.Height));
+							Point handleTopLeft = new Point(Convert.ToInt32(bounds.X + C_RULER_V_WIDTH - 5f), Convert.ToInt32(bounds.Y + C_RULER_H_HEIGHT - 5f));
+							Point handleBottomLeft = new Point(Convert.ToInt32(bounds.X + C_RULER_V_WIDTH - 5f), Convert.ToInt32(bounds.Y + C_RULER_H_HEIGHT - 5f + bounds.Height));
+							Point handleTopRight = new Point(Convert.ToInt32(bounds.X + C_RULER_V_WIDTH - 5f + bounds.Width), Convert.ToInt32(bounds.Y + C_RULER_H_HEIGHT - 5f));
+							Point handleBottomRight = new Point(Convert.ToInt32(bounds.X + C_RULER_V_WIDTH - 5f + bounds.Width), Convert.ToInt32(bounds.Y + C_RULER_H_HEIGHT - 5f + bounds.Height));
 							if (this.sngZoomFactor > 1f)
 							{
 								graphics.DrawRectangle(pen, (float)handleTopLeft.X, (float)handleTopLeft.Y, 10f * this.sngZoomFactor, 10f * this.sngZoomFactor);
@@ -195,10 +195,10 @@ namespace GenericCanvas
 								bounds.Width = Convert.ToSingle(this.Items[this.SelectedObjects[0]].multilineaAncho);
 								bounds.Height = Convert.ToSingle(this.Items[this.SelectedObjects[0]].multilineaAlto);
 							}
-							Point handleTopLeft = new Point(Convert.ToInt32(bounds.X + 41f - 5f), Convert.ToInt32(bounds.Y + 32f - 5f));
-							Point handleBottomLeft = new Point(Convert.ToInt32(bounds.X + 41f - 5f), Convert.ToInt32(bounds.Y + 32f - 5f + bounds.Height));
-							Point handleTopRight = new Point(Convert.ToInt32(bounds.X + 41f - 5f + bounds.Width), Convert.ToInt32(bounds.Y + 32f - 5f));
-							Point handleBottomRight = new Point(Convert.ToInt32(bounds.X + 41f - 5f + bounds.Width), Convert.ToInt32(bounds.Y + 32f - 5f + bounds.Height));
+							Point handleTopLeft = new Point(Convert.ToInt32(bounds.X + C_RULER_V_WIDTH - 5f), Convert.ToInt32(bounds.Y + C_RULER_H_HEIGHT - 5f));
+							Point handleBottomLeft = new Point(Convert.ToInt32(bounds.X + C_RULER_V_WIDTH - 5f), Convert.ToInt32(bounds.Y + C_RULER_H_HEIGHT - 5f + bounds.Height));
+							Point handleTopRight = new Point(Convert.ToInt32(bounds.X + C_RULER_V_WIDTH - 5f + bounds.Width), Convert.ToInt32(bounds.Y + C_RULER_H_HEIGHT - 5f));
+							Point handleBottomRight = new Point(Convert.ToInt32(bounds.X + C_RULER_V_WIDTH - 5f + bounds.Width), Convert.ToInt32(bounds.Y + C_RULER_H_HEIGHT - 5f + bounds.Height));
 							if (this.sngZoomFactor > 1f)
 							{
 								graphics.DrawRectangle(pen, (float)handleTopLeft.X, (float)handleTopLeft.Y, 10f * this.sngZoomFactor, 10f * this.sngZoomFactor);
@@ -292,18 +292,18 @@ namespace GenericCanvas
 							double zoom = Convert.ToDouble(this.intZoomPct) / Convert.ToDouble(100);
 							CanvasItem lineItem = this.Items[this.SelectedObjects[0]];
 							this.diclineasParaRedimensionar = new Dictionary<int, Point>();
-							Point lineStart = new Point(Convert.ToInt32(lineItem.sourceX * zoom + 41.0 - 5.0), Convert.ToInt32(lineItem.sourceY * zoom + 32.0 - 5.0));
-							Point lineEnd = new Point(Convert.ToInt32(lineItem.sourceFinalX * zoom + 41.0 - 5.0), Convert.ToInt32(lineItem.sourceFinalY * zoom + 32.0 - 5.0));
+							Point lineStart = new Point(Convert.ToInt32(lineItem.sourceX * zoom + C_RULER_V_WIDTH - 5.0), Convert.ToInt32(lineItem.sourceY * zoom + C_RULER_H_HEIGHT - 5.0));
+							Point lineEnd = new Point(Convert.ToInt32(lineItem.sourceFinalX * zoom + C_RULER_V_WIDTH - 5.0), Convert.ToInt32(lineItem.sourceFinalY * zoom + C_RULER_H_HEIGHT - 5.0));
 							Pen pen = new Pen(Brushes.Blue, Convert.ToSingle(1.0 * zoom));
 							if (this.sngZoomFactor > 1f)
 							{
-								graphics.DrawRectangle(pen, (float)Convert.ToInt32(lineItem.sourceX * zoom + 41.0 - 5.0), (float)Convert.ToInt32(lineItem.sourceY * zoom + 32.0 - 5.0), 10f * this.sngZoomFactor, 10f * this.sngZoomFactor);
-								graphics.DrawRectangle(pen, (float)Convert.ToInt32(lineItem.sourceFinalX * zoom + 41.0 - 5.0), (float)Convert.ToInt32(lineItem.sourceFinalY * zoom + 32.0 - 5.0), 10f * this.sngZoomFactor, 10f * this.sngZoomFactor);
+								graphics.DrawRectangle(pen, (float)Convert.ToInt32(lineItem.sourceX * zoom + C_RULER_V_WIDTH - 5.0), (float)Convert.ToInt32(lineItem.sourceY * zoom + C_RULER_H_HEIGHT - 5.0), 10f * this.sngZoomFactor, 10f * this.sngZoomFactor);
+								graphics.DrawRectangle(pen, (float)Convert.ToInt32(lineItem.sourceFinalX * zoom + C_RULER_V_WIDTH - 5.0), (float)Convert.ToInt32(lineItem.sourceFinalY * zoom + C_RULER_H_HEIGHT - 5.0), 10f * this.sngZoomFactor, 10f * this.sngZoomFactor);
 							}
 							else
 							{
-								graphics.DrawRectangle(pen, Convert.ToInt32(lineItem.sourceX * zoom + 41.0 - 5.0), Convert.ToInt32(lineItem.sourceY * zoom + 32.0 - 5.0), 10, 10);
-								graphics.DrawRectangle(pen, Convert.ToInt32(lineItem.sourceFinalX * zoom + 41.0 - 5.0), Convert.ToInt32(lineItem.sourceFinalY * zoom + 32.0 - 5.0), 10, 10);
+								graphics.DrawRectangle(pen, Convert.ToInt32(lineItem.sourceX * zoom + C_RULER_V_WIDTH - 5.0), Convert.ToInt32(lineItem.sourceY * zoom + C_RULER_H_HEIGHT - 5.0), 10, 10);
+								graphics.DrawRectangle(pen, Convert.ToInt32(lineItem.sourceFinalX * zoom + C_RULER_V_WIDTH - 5.0), Convert.ToInt32(lineItem.sourceFinalY * zoom + C_RULER_H_HEIGHT - 5.0), 10, 10);
 							}
 							this.diclineasParaRedimensionar.Add(1, lineStart);
 							this.diclineasParaRedimensionar.Add(2, lineEnd);
@@ -350,7 +350,7 @@ namespace GenericCanvas
 										Bitmap itemImage = (Bitmap)item.Image.Clone();
 										if (this.cabezales > 0)
 										{
-											this.comprobarCorteImagenEnCabezales(itemImage, unchecked(bounds.X + 41f), unchecked(bounds.Y + 32f), bounds.Width, bounds.Height);
+											this.comprobarCorteImagenEnCabezales(itemImage, unchecked(bounds.X + C_RULER_V_WIDTH), unchecked(bounds.Y + C_RULER_H_HEIGHT), bounds.Width, bounds.Height);
 										}
 										try
 										{
@@ -359,7 +359,7 @@ namespace GenericCanvas
 										catch (Exception)
 										{
 										}
-										graphics.DrawImage(itemImage, unchecked(bounds.X + 41f), unchecked(bounds.Y + 32f), bounds.Width, bounds.Height);
+										graphics.DrawImage(itemImage, unchecked(bounds.X + C_RULER_V_WIDTH), unchecked(bounds.Y + C_RULER_H_HEIGHT), bounds.Width, bounds.Height);
 									}
 								}
 							}
@@ -376,7 +376,7 @@ namespace GenericCanvas
 										Bitmap itemImage = (Bitmap)item.Image.Clone();
 										if (this.cabezales > 0)
 										{
-											this.comprobarCorteImagenEnCabezales(itemImage, unchecked(bounds.X + 41f), unchecked(bounds.Y + 32f), bounds.Width, bounds.Height);
+											this.comprobarCorteImagenEnCabezales(itemImage, unchecked(bounds.X + C_RULER_V_WIDTH), unchecked(bounds.Y + C_RULER_H_HEIGHT), bounds.Width, bounds.Height);
 										}
 										try
 										{
@@ -385,12 +385,12 @@ namespace GenericCanvas
 										catch (Exception)
 										{
 										}
-										graphics.DrawImage(itemImage, unchecked(bounds.X + 41f), unchecked(bounds.Y + 32f), bounds.Width, bounds.Height);
+										graphics.DrawImage(itemImage, unchecked(bounds.X + C_RULER_V_WIDTH), unchecked(bounds.Y + C_RULER_H_HEIGHT), bounds.Width, bounds.Height);
 									}
 									else
 									{
-										Point lineStart = new Point(Convert.ToInt32(item.sourceX + 41f), Convert.ToInt32(item.sourceY + 32f));
-										Point lineEnd = new Point(Convert.ToInt32(item.sourceFinalX + 41f), Convert.ToInt32(item.sourceFinalY + 32f));
+										Point lineStart = new Point(Convert.ToInt32(item.sourceX + C_RULER_V_WIDTH), Convert.ToInt32(item.sourceY + C_RULER_H_HEIGHT));
+										Point lineEnd = new Point(Convert.ToInt32(item.sourceFinalX + C_RULER_V_WIDTH), Convert.ToInt32(item.sourceFinalY + C_RULER_H_HEIGHT));
 										Pen linePen = new Pen(item.color, Convert.ToSingle(unchecked(item.lineWidth / 25.4 * 102.25)));
 										graphics.DrawLine(linePen, lineStart, lineEnd);
 									}
@@ -409,23 +409,23 @@ namespace GenericCanvas
 										Bitmap itemImage = (Bitmap)item.Image.Clone();
 										if (this.cabezales > 0)
 										{
-											this.comprobarCorteImagenEnCabezales(itemImage, unchecked(bounds.X + 41f), unchecked(bounds.Y + 32f), bounds.Width, bounds.Height);
+											this.comprobarCorteImagenEnCabezales(itemImage, unchecked(bounds.X + C_RULER_V_WIDTH), unchecked(bounds.Y + C_RULER_H_HEIGHT), bounds.Width, bounds.Height);
 										}
 										itemImage.MakeTransparent(Color.White);
-										graphics.DrawImage(itemImage, unchecked(bounds.X + 41f), unchecked(bounds.Y + 32f), bounds.Width, bounds.Height);
+										graphics.DrawImage(itemImage, unchecked(bounds.X + C_RULER_V_WIDTH), unchecked(bounds.Y + C_RULER_H_HEIGHT), bounds.Width, bounds.Height);
 										if (item.textoMultilinea && item.tipoDeObjeto == CanvasItem.FieldTypes.VariableText && !this.EsTJX)
 										{
 											if (item.multilineaAlto == 0.0 && item.multilineaAncho == 0.0)
 											{
 												RectangleF cursorBounds = cursorItem.BoundaryBox(this.sngZoomFactor, this.intZoomPct);
-												graphics.DrawRectangle(Pens.DarkGreen, unchecked(cursorBounds.X + 41f), unchecked(cursorBounds.Y + 32f), cursorBounds.Width, cursorBounds.Height);
+												graphics.DrawRectangle(Pens.DarkGreen, unchecked(cursorBounds.X + C_RULER_V_WIDTH), unchecked(cursorBounds.Y + C_RULER_H_HEIGHT), cursorBounds.Width, cursorBounds.Height);
 												item.multilineaAlto = (double)cursorBounds.Height;
 												item.multilineaAncho = (double)cursorBounds.Width;
 												this.canviomultilineas(item.multilineaAncho, item.multilineaAlto, item.Id);
 											}
 											else
 											{
-												graphics.DrawRectangle(Pens.DarkGreen, unchecked(item.X + 41f), unchecked(item.Y + 32f), (float)Convert.ToInt32(item.multilineaAncho), (float)Convert.ToInt32(item.multilineaAlto));
+												graphics.DrawRectangle(Pens.DarkGreen, unchecked(item.X + C_RULER_V_WIDTH), unchecked(item.Y + C_RULER_H_HEIGHT), (float)Convert.ToInt32(item.multilineaAncho), (float)Convert.ToInt32(item.multilineaAlto));
 											}
 										}
 									}
@@ -433,8 +433,8 @@ namespace GenericCanvas
 								else
 								{
 									double zoom = Convert.ToDouble(this.intZoomPct) / Convert.ToDouble(100);
-									Point lineStart = new Point(Convert.ToInt32(item.sourceX * zoom + 41.0), Convert.ToInt32(item.sourceY * zoom + 32.0));
-									Point lineEnd = new Point(Convert.ToInt32(item.sourceFinalX * zoom + 41.0), Convert.ToInt32(item.sourceFinalY * zoom + 32.0));
+									Point lineStart = new Point(Convert.ToInt32(item.sourceX * zoom + C_RULER_V_WIDTH), Convert.ToInt32(item.sourceY * zoom + C_RULER_H_HEIGHT));
+									Point lineEnd = new Point(Convert.ToInt32(item.sourceFinalX * zoom + C_RULER_V_WIDTH), Convert.ToInt32(item.sourceFinalY * zoom + C_RULER_H_HEIGHT));
 									Pen linePen = new Pen(item.color, Convert.ToSingle(unchecked(item.lineWidth / 25.4 * 102.25 * Convert.ToSingle(zoom))));
 									graphics.DrawLine(linePen, lineStart, lineEnd);
 								}
@@ -466,19 +466,19 @@ namespace GenericCanvas
 										}
 										if (selectedItem.textoMultilinea && selectedItem.tipoDeObjeto == CanvasItem.FieldTypes.VariableText && selectedItem.multilineaAlto != 0.0 && selectedItem.multilineaAncho != 0.0)
 										{
-											graphics.DrawRectangle(selectionPen, unchecked(bounds.X + 41f), unchecked(bounds.Y + 32f), Convert.ToSingle(selectedItem.multilineaAncho), Convert.ToSingle(selectedItem.multilineaAlto));
+											graphics.DrawRectangle(selectionPen, unchecked(bounds.X + C_RULER_V_WIDTH), unchecked(bounds.Y + C_RULER_H_HEIGHT), Convert.ToSingle(selectedItem.multilineaAncho), Convert.ToSingle(selectedItem.multilineaAlto));
 										}
 										else
 										{
-											graphics.DrawRectangle(selectionPen, unchecked(bounds.X + 41f), unchecked(bounds.Y + 32f), bounds.Width, bounds.Height);
+											graphics.DrawRectangle(selectionPen, unchecked(bounds.X + C_RULER_V_WIDTH), unchecked(bounds.Y + C_RULER_H_HEIGHT), bounds.Width, bounds.Height);
 										}
 										selectionPen.Dispose();
 									}
 									else
 									{
 										double zoom = Convert.ToDouble(this.intZoomPct) / Convert.ToDouble(100);
-										Point lineStart = new Point(Convert.ToInt32(selectedItem.sourceX * zoom + 41.0), Convert.ToInt32(selectedItem.sourceY * zoom + 32.0));
-										Point lineEnd = new Point(Convert.ToInt32(selectedItem.sourceFinalX * zoom + 41.0), Convert.ToInt32(selectedItem.sourceFinalY * zoom + 32.0));
+										Point lineStart = new Point(Convert.ToInt32(selectedItem.sourceX * zoom + C_RULER_V_WIDTH), Convert.ToInt32(selectedItem.sourceY * zoom + C_RULER_H_HEIGHT));
+										Point lineEnd = new Point(Convert.ToInt32(selectedItem.sourceFinalX * zoom + C_RULER_V_WIDTH), Convert.ToInt32(selectedItem.sourceFinalY * zoom + C_RULER_H_HEIGHT));
 										Color selectionColor = Color.FromArgb(0, 32, 91);
 										this.fueraDelCanvas = selectedItem.outOfCanvas(this.C_RULER_V_WIDTH, this.C_RULER_H_HEIGHT, this.picCanvas.Height, this.picCanvas.Width, this.sngZoomFactor, selectedItem.Anchor);
 										if (this.EsTJX)
@@ -540,20 +540,20 @@ namespace GenericCanvas
 										RectangleF cursorBounds = cursorItem.BoundaryBox(this.sngZoomFactor, this.intZoomPct);
 										cursorBounds.Height = Convert.ToSingle(cursorItem.multilineaAlto);
 										cursorBounds.Width = Convert.ToSingle(cursorItem.multilineaAncho);
-										graphics.DrawRectangle(Pens.DarkBlue, unchecked(cursorBounds.X + 41f), unchecked(cursorBounds.Y + 32f), cursorBounds.Width, cursorBounds.Height);
+										graphics.DrawRectangle(Pens.DarkBlue, unchecked(cursorBounds.X + C_RULER_V_WIDTH), unchecked(cursorBounds.Y + C_RULER_H_HEIGHT), cursorBounds.Width, cursorBounds.Height);
 									}
 									else
 									{
 										RectangleF cursorBounds = cursorItem.BoundaryBox(this.sngZoomFactor, this.intZoomPct);
-										graphics.DrawRectangle(Pens.DarkBlue, unchecked(cursorBounds.X + 41f), unchecked(cursorBounds.Y + 32f), cursorBounds.Width, cursorBounds.Height);
+										graphics.DrawRectangle(Pens.DarkBlue, unchecked(cursorBounds.X + C_RULER_V_WIDTH), unchecked(cursorBounds.Y + C_RULER_H_HEIGHT), cursorBounds.Width, cursorBounds.Height);
 									}
 								}
 							}
 							else if (cursorItem.esLinea && !ignorarPorId && !this.ignorarFormas)
 							{
 								double zoom = Convert.ToDouble(this.intZoomPct) / Convert.ToDouble(100);
-								Point lineStart = new Point(Convert.ToInt32(cursorItem.sourceX * zoom + 41.0), Convert.ToInt32(cursorItem.sourceY * zoom + 32.0));
-								Point lineEnd = new Point(Convert.ToInt32(cursorItem.sourceFinalX * zoom + 41.0), Convert.ToInt32(cursorItem.sourceFinalY * zoom + 32.0));
+								Point lineStart = new Point(Convert.ToInt32(cursorItem.sourceX * zoom + C_RULER_V_WIDTH), Convert.ToInt32(cursorItem.sourceY * zoom + C_RULER_H_HEIGHT));
+								Point lineEnd = new Point(Convert.ToInt32(cursorItem.sourceFinalX * zoom + C_RULER_V_WIDTH), Convert.ToInt32(cursorItem.sourceFinalY * zoom + C_RULER_H_HEIGHT));
 								Pen cursorPen = new Pen(Color.DarkBlue, Convert.ToSingle(unchecked((double)cursorItem.lineWidth * zoom + 3.0)));
 								graphics.DrawLine(cursorPen, lineStart, lineEnd);
 							}
@@ -619,7 +619,7 @@ namespace GenericCanvas
 										{
 											SolidBrush solidBrush = new SolidBrush(Color.YellowGreen);
 											Font font = new Font("Arial", 30f * this.sngZoomFactor);
-											int numeroX = (int)((this.intCanvasWidth - this.C_RULER_V_WIDTH) * this.sngZoomFactor + 41f);
+											int numeroX = (int)((this.intCanvasWidth - this.C_RULER_V_WIDTH) * this.sngZoomFactor + C_RULER_V_WIDTH);
 											Point numeroPosition = new Point(Convert.ToInt32((double)unchecked((float)numeroX - 75f * this.sngZoomFactor)), inicioCorte.Y);
 											graphics.DrawString((this.puntosDeCorteCabezales.Count + 1).ToString(), font, solidBrush, new PointF((float)numeroPosition.X, (float)numeroPosition.Y));
 										}
@@ -627,7 +627,7 @@ namespace GenericCanvas
 										{
 											if (!this.isModalPrinter)
 											{
-												int etiquetaX = (int)((this.intCanvasWidth - this.C_RULER_V_WIDTH) * this.sngZoomFactor + 41f);
+												int etiquetaX = (int)((this.intCanvasWidth - this.C_RULER_V_WIDTH) * this.sngZoomFactor + C_RULER_V_WIDTH);
 												Point etiquetaPosition = new Point(Convert.ToInt32((double)unchecked((float)etiquetaX - 75f * this.sngZoomFactor)), inicioCorte.Y);
 												if (this.puntosDeCorteCabezales.Count != this.dicIDCabezales.Count)
 												{
@@ -643,7 +643,7 @@ namespace GenericCanvas
 														graphics.DrawString(this.dicIDCabezales[this.puntosDeCorteCabezales.Count + 1].ToString(), idFont, solidBrush, new PointF((float)etiquetaPosition.X, (float)etiquetaPosition.Y));
 														solidBrush = new SolidBrush(colorCabezal);
 														Font colorFont = new Font("Arial", 10f * this.sngZoomFactor);
-														int colorX = (int)((this.intCanvasWidth - this.C_RULER_V_WIDTH) * this.sngZoomFactor + 41f);
+														int colorX = (int)((this.intCanvasWidth - this.C_RULER_V_WIDTH) * this.sngZoomFactor + C_RULER_V_WIDTH);
 														Point colorPosition = new Point(Convert.ToInt32((double)unchecked((float)colorX - 75f * this.sngZoomFactor)), Convert.ToInt32((double)unchecked((float)inicioCorte.Y + 40f * this.sngZoomFactor)));
 														graphics.DrawString(colorCabezal.Name.ToString(), colorFont, solidBrush, new PointF((float)colorPosition.X, (float)colorPosition.Y));
 													}
@@ -676,14 +676,14 @@ namespace GenericCanvas
 													if (this.DistanciaEntrecabezales == 17.0)
 													{
 														Bitmap imagenImpresora = new Bitmap(this.dicImagenImpresoraModal[indiceImagen], 60, 60);
-														int imagenX = (int)((this.intCanvasWidth - this.C_RULER_V_WIDTH) * this.sngZoomFactor + 41f);
+														int imagenX = (int)((this.intCanvasWidth - this.C_RULER_V_WIDTH) * this.sngZoomFactor + C_RULER_V_WIDTH);
 														Point imagenPosition = new Point(Convert.ToInt32((double)unchecked((float)imagenX - 150f * this.sngZoomFactor)), Convert.ToInt32(unchecked((float)inicioCorte.Y * this.sngZoomFactor)));
 														graphics.DrawImage(imagenImpresora, imagenPosition);
 													}
 													else
 													{
 														Bitmap imagenImpresora = new Bitmap(this.dicImagenImpresoraModal[indiceImagen], 120, 120);
-														int imagenX = (int)((this.intCanvasWidth - this.C_RULER_V_WIDTH) * this.sngZoomFactor + 41f);
+														int imagenX = (int)((this.intCanvasWidth - this.C_RULER_V_WIDTH) * this.sngZoomFactor + C_RULER_V_WIDTH);
 														Point imagenPosition = new Point(Convert.ToInt32((double)unchecked((float)imagenX - 150f * this.sngZoomFactor)), Convert.ToInt32((double)unchecked((float)inicioCorte.Y + 40f * this.sngZoomFactor)));
 														graphics.DrawImage(imagenImpresora, imagenPosition);
 													}
