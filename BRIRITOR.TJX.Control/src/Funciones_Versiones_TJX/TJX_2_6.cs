@@ -2152,11 +2152,11 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                lock (lockObj)
                {
                    string version = protocol_Version();
-                   string[] hola = version.Split('.');
-                   if (hola.Length == 2)
+                   string[] versionParts = version.Split('.');
+                   if (versionParts.Length == 2)
                    {
-                       sw = hola[0];
-                       fw = hola[1];
+                       sw = versionParts[0];
+                       fw = versionParts[1];
                        hw = "00";
                    }
                    else

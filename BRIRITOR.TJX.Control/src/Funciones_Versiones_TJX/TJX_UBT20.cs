@@ -104,12 +104,12 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
 
                     while (socket.Available > 0)
                     {
-                        string ttt;
+                        string receivedText;
                         byte[] received = new byte[32768];
                         socket.ReceiveTimeout = timeout;
                         socket.Receive(received, 32768, SocketFlags.None);
-                        ttt = Encoding.UTF8.GetString(received);
-                        results += ttt.Trim('\0');
+                        receivedText = Encoding.UTF8.GetString(received);
+                        results += receivedText.Trim('\0');
                         Thread.Sleep(timeInterval);
                     }
                 }
@@ -4509,13 +4509,13 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                     {
                         flags |= (7 << (int)4);  //supersampling (anti-aliasing)
                     }
-                    string ooo = System.Globalization.CultureInfo.CurrentCulture.ToString();
+                    string cultureName = System.Globalization.CultureInfo.CurrentCulture.ToString();
                     string selectedFonts = null;
                     int first = Convert.ToUInt16(32);//32
                     int last = Convert.ToUInt16(255);//255
                     // cirilico
                     bool cirilico = false;
-                    switch (ooo)
+                    switch (cultureName)
                     {
                         case ("ru-RU"):
                             {
@@ -4668,9 +4668,9 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
 
                     try
                     {
-                        int raa = API_Funciones_TIJ.LinkMasterHR_ttf2fnt_Local(pTTFNameIn, pTTFNameOut, xSize, xRender, ySize, yRender, flags, first, last, selectedFonts, spaceX);
+                        int result = API_Funciones_TIJ.LinkMasterHR_ttf2fnt_Local(pTTFNameIn, pTTFNameOut, xSize, xRender, ySize, yRender, flags, first, last, selectedFonts, spaceX);
 
-                        if (raa == 0)
+                        if (result == 0)
                         {
                             return true;
                         }
@@ -5232,9 +5232,9 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
             voleocho = Path.Combine(voleocho, "BRIRITOR Designer", "TJX", "Fonts", nombreFuente + ".txt");
             if (!File.Exists(voleocho))
             {
-                FileStream NewCompleteVar2 = File.Create(voleocho);
+                FileStream charListStream = File.Create(voleocho);
                 {
-                    StreamWriter writer = new StreamWriter(NewCompleteVar2);
+                    StreamWriter writer = new StreamWriter(charListStream);
                     writer.WriteLine(cuantos);
                     for (int i = 0; i < cuantos; i++)
                     {
@@ -5281,9 +5281,9 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                 cuantos = vector.Length;
                 last = cuantos - 1;
 
-                FileStream NewCompleteVar2 = File.Create(voleocho);
+                FileStream charListStream = File.Create(voleocho);
                 {
-                    StreamWriter writer = new StreamWriter(NewCompleteVar2);
+                    StreamWriter writer = new StreamWriter(charListStream);
                     writer.WriteLine(cuantos);
                     for (int i = 0; i < cuantos; i++)
                     {
@@ -5292,7 +5292,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                     writer.Close();
                 }
 
-                NewCompleteVar2.Dispose();
+                charListStream.Dispose();
             }
 
             return voleocho;
