@@ -2264,8 +2264,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX {
 
 
         public int comprobarPesoFormatC(string rutaCompletaFichero) {
-            int tamano = 0;
-            return tamano;
+            return 0;
         }
 
         #region Generar tabla de símbolos

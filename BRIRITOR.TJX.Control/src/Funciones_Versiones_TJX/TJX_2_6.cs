@@ -1131,8 +1131,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                     if (!tout)
                     {
                         /* Cast answer */
-                        string version = Cast_Version(answerPrinter);
-                        return version;
+                        return Cast_Version(answerPrinter);
                     }
                     else
                     {
@@ -1293,20 +1292,17 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
         private int AbrirMaquina(string ipAddress)
         {                                
             StringBuilder strb = new StringBuilder(ipAddress);
-            int status = API_Funciones_TIJ.LinkMasterHR_Open(strb, 0);
-            return status;
+            return API_Funciones_TIJ.LinkMasterHR_Open(strb, 0);
         }
         private int AbrirMaquinaProtocolo(string ipAddress)
         {
             StringBuilder strb = new StringBuilder(ipAddress);
             int puerto = 9900;
-            int status = API_Funciones_TIJ.LinkMasterHR_Open(strb, puerto);
-            return status;
+            return API_Funciones_TIJ.LinkMasterHR_Open(strb, puerto);
         }
         private int CerrarMaquina()
         {
-            int status=API_Funciones_TIJ.LinkMasterHR_Close();
-            return status;
+            return API_Funciones_TIJ.LinkMasterHR_Close();
         }
 
         public int EnviarFicheroRutasCompletas(string ip, string localName, string remoteName)
@@ -3324,8 +3320,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
         }
         public int comprobarPesoFormatC(string rutaCompletaFichero)
         {
-            int resultado = 0;
-            return resultado;
+            return 0;
         }
         
         public bool GenerarTablaDeSimbolos(string mydocPath, Dictionary<string, string> dicSimbolos)

@@ -761,8 +761,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                     if (!tout)
                     {
                         string answer = ans;
-                        string r = Cast_Get_Status(answer);
-                        return r;
+                        return Cast_Get_Status(answer);
                     }
                     else
                     {
@@ -1115,8 +1114,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                     if (tout == false)
                     {
                         string answer = ans;
-                        string r = Cast_Version(answer);
-                        return r;
+                        return Cast_Version(answer);
                     }
                     else
                     {
@@ -1155,8 +1153,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                     if (tout == false)
                     {
                         string answer = ans;
-                        string[] r = Cast_Version_Firware(answer);
-                        return r;
+                        return Cast_Version_Firware(answer);
                     }
                     else
                     {
@@ -1380,8 +1377,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
         private int AbrirMaquina(string ipAddress)
         {
             System.Text.StringBuilder ipAdd = new System.Text.StringBuilder(ipAddress);
-            int rslt = API_Funciones_TIJ.LinkMasterHR_Open(ipAdd, 0);
-            return rslt;
+            return API_Funciones_TIJ.LinkMasterHR_Open(ipAdd, 0);
         }
 
         /// <summary>
@@ -1392,8 +1388,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
         private int AbrirMaquinaProtocolo(string ipAddress)
         {
             System.Text.StringBuilder ipAdd = new System.Text.StringBuilder(ipAddress);
-            int rslt = API_Funciones_TIJ.LinkMasterHR_Open(ipAdd, 9900);
-            return rslt;
+            return API_Funciones_TIJ.LinkMasterHR_Open(ipAdd, 9900);
         }
 
         /// <summary>
@@ -1402,8 +1397,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
         /// <returns></returns>
         private int CerrarMaquina()
         {
-            int rslt = API_Funciones_TIJ.LinkMasterHR_Close();
-            return rslt;
+            return API_Funciones_TIJ.LinkMasterHR_Close();
         }
 
         /// <summary>
@@ -1415,8 +1409,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
         /// <returns></returns>
         public int EnviarFicheroRutasCompletas(string ip, string localName, string remoteName)
         {
-            int result = FileSend(ip, localName, remoteName);
-            return result;
+            return FileSend(ip, localName, remoteName);
         }
 
         /// <summary>
@@ -1428,8 +1421,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
         /// <returns></returns>
         public int RecuperarFicheroRutasCompletas(string ip, string localName, string remoteName)
         {
-            int result = FileRecv(ip, localName, remoteName);
-            return result;
+            return FileRecv(ip, localName, remoteName);
         }
 
         /// <summary>
@@ -3474,8 +3466,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
         /// <returns></returns>
         public int comprobarPesoFormatC(string rutaCompletaFichero)
         {
-            int result = 0;
-            return result;
+            return 0;
         }
 
         /// <summary>

@@ -3273,8 +3273,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                     string answer = SendData(myXML, 1000, ref timeout, p);
                     if (!timeout)
                     {
-                        string _vers = Cast_Version(answer);
-                        return _vers;
+                        return Cast_Version(answer);
                     }
                     return string.Empty;
                 }
@@ -3636,8 +3635,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
         private int AbrirMaquina(string ipAddress)
         {
             StringBuilder address = new StringBuilder(ipAddress);
-            int result = API_Funciones_TIJ.LinkMasterHR_Open(address, 0);
-            return result;
+            return API_Funciones_TIJ.LinkMasterHR_Open(address, 0);
         }
 
 
@@ -3649,8 +3647,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
         /// <returns> int con el resultado de la función </returns>
         private int CerrarMaquina()
         {
-            int result = API_Funciones_TIJ.LinkMasterHR_Close();
-            return result;
+            return API_Funciones_TIJ.LinkMasterHR_Close();
         }
 
 
@@ -4386,8 +4383,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
         {
             lock (lockObj)
             {
-                int retornaUltimoId = GET_ID();
-                return retornaUltimoId;
+                return GET_ID();
             }
         }
 
@@ -4464,8 +4460,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                     double dif_resolucionesVale = 300f * tamanoPuntos / 102.25;
                     int tamanyoFuenteEnPuntos = Convert.ToInt32(dif_resolucionesVale);
 
-                    int resultado = API_Funciones_TIJ.LinkMasterHR_ft_estimate_character_tracking_Local(ttf, stringBuilderTexto, xSize, xRender, ySize, yRender, tamanyoFuenteEnPuntos);
-                    return resultado;
+                    return API_Funciones_TIJ.LinkMasterHR_ft_estimate_character_tracking_Local(ttf, stringBuilderTexto, xSize, xRender, ySize, yRender, tamanyoFuenteEnPuntos);
                 }
                 catch (Exception ex)
                 {
