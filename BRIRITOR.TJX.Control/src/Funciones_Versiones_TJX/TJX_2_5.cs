@@ -2372,7 +2372,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX {
 
             first = 0;
             last = longitudDelVector - 1;
-            string mydocPath = Environment.GetFolderPath(System.Environment.SpecialFolder.UserProfile).ToString();
+            string mydocPath = Environment.GetFolderPath(System.Environment.SpecialFolder.UserProfile);
             mydocPath = Path.Combine(mydocPath, "BRIRITOR Designer", "TJX", "Fonts", nombreFuente + ".txt");
             if (!File.Exists(mydocPath)) {
                 using (FileStream fs = File.Create(mydocPath)) {

@@ -528,7 +528,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                 /* This string is what the printer answer briritor should antecipate */ 
                 string xpath = string.Format("/{0}/{1}[@{2}=\"{3}\"]", "PROTOCOL", "ANSWER", "Command", "COUNTERS");
                 XmlNode node = doc.SelectSingleNode(xpath);
-                if (node.Attributes["Value"].Value == "Yes".ToString().ToUpper())
+                if (node.Attributes["Value"].Value == "Yes".ToUpper())
                 {
                     /* Exemple of the counters received */
                     /*  <ANSWER Command="COUNTERS" Value="YES">
@@ -660,7 +660,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                 /* This string is what the printer answer briritor should antecipate */ 
                 string xpath = string.Format("/{0}/{1}[@{2}=\"{3}\"]", "PROTOCOL", "ANSWER", "Command", "ERROR_LIST");
                 XmlNode node = doc.SelectSingleNode(xpath);
-                if (node.Attributes["Value"].Value == "Yes".ToString().ToUpper())
+                if (node.Attributes["Value"].Value == "Yes".ToUpper())
                 {
                     /* 
                      * <ANSWER Command="ERROR_LIST" Value="YES">
@@ -784,7 +784,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                  * This string is what the printer answer briritor should antecipate */ 
                 string xpath = string.Format("/{0}/{1}[@{2}=\"{3}\"]", "PROTOCOL", "ANSWER", "Command", "FORMAT_LIST");
                 XmlNode node = doc.SelectSingleNode(xpath);
-                if (node.Attributes["Value"].Value == "Yes".ToString().ToUpper())
+                if (node.Attributes["Value"].Value == "Yes".ToUpper())
                 {
                     string lenth = string.Format("/{0}/{1}/{2}", "PROTOCOL", "ANSWER", "FORMAT");
                     XmlNodeList lenth_Nodes = doc.SelectNodes(lenth);
@@ -886,7 +886,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                 doc.LoadXml(answer);
                 string xpath = string.Format("/{0}/{1}[@{2}=\"{3}\"]", "PROTOCOL", "ANSWER", "Command", "GET_STATUS");
                 XmlNode node = doc.SelectSingleNode(xpath);
-                if (node.Attributes["Value"].Value == "Yes".ToString().ToUpper())
+                if (node.Attributes["Value"].Value == "Yes".ToUpper())
                 {
                     /* <ANSWER Command="GET_STATUS" Value="...">
                      * <STATUS Value="..."/>
@@ -3442,7 +3442,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
             last = auxLast-1;
 
 
-            string mydocPath = System.Environment.GetFolderPath(Environment.SpecialFolder.UserProfile).ToString();
+            string mydocPath = System.Environment.GetFolderPath(Environment.SpecialFolder.UserProfile);
             mydocPath = Path.Combine(mydocPath, "BRIRITOR Designer", "TJX", "Fonts", nombreFuente + ".txt");
             
             //Escribir en fichero

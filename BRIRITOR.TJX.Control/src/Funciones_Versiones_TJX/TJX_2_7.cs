@@ -3591,7 +3591,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
             int length = lstaCaracteres.Length;
             first = 0;
             last = length - 1;
-            string mydocPath = Environment.GetFolderPath(Environment.SpecialFolder.UserProfile).ToString();
+            string mydocPath = Environment.GetFolderPath(Environment.SpecialFolder.UserProfile);
             mydocPath = Path.Combine(mydocPath, "BRIRITOR Designer", "TJX", "Fonts", nombreFuente + ".txt");
             if (!System.IO.File.Exists(mydocPath))
             {

@@ -205,7 +205,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                 // Se lee el tag &lt;PROTOCOL&gt;&lt;ANSWER Command="GET_INFO"&gt;&lt;APPLICATION Name="Firmware" Value="v04.09"&gt;
                 string xpath = string.Format("/{0}/{1}[@{2}=\"{3}\"]", "PROTOCOL", "ANSWER", "Command", "GET_INFO");
                 XmlNode header = xmldoc.SelectSingleNode(xpath);
-                if (header.Attributes["Value"].Value == "OK".ToString().ToUpper())
+                if (header.Attributes["Value"].Value == "OK".ToUpper())
                 {
                     string xpath2 = string.Format("/{0}/{1}/{2}", "PROTOCOL", "ANSWER", "APPLICATION");
                     XmlNodeList errs = xmldoc.SelectNodes(xpath2);
@@ -299,12 +299,12 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                 // Se lee el atributo Value de &lt;PROTOCOL&gt;&lt;ANSWER Command="GET_STATUS"&gt;
                 string xpath = string.Format("/{0}/{1}[@{2}=\"{3}\"]", "PROTOCOL", "ANSWER", "Command", "GET_STATUS");
                 XmlNode header = xmldoc.SelectSingleNode(xpath);
-                if (header.Attributes["Value"].Value.ToUpper() == "True".ToString().ToUpper() )
+                if (header.Attributes["Value"].Value.ToUpper() == "True".ToUpper() )
                 {
                    return "Print";
                    
                 }
-                if (header.Attributes["Value"].Value.ToUpper() == "False".ToString().ToUpper())
+                if (header.Attributes["Value"].Value.ToUpper() == "False".ToUpper())
                 {
                     return "Pause";
 
@@ -476,7 +476,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                 // Se lee el tag &lt;PROTOCOL&gt;&lt;ANSWER Command="ERROR_LIST"&gt;&lt;ERRFLAG Name="ACTUATOR_MANUAL" Value="No" /&gt;
                 string xpath = string.Format("/{0}/{1}[@{2}=\"{3}\"]", "PROTOCOL", "ANSWER", "Command", "ERROR_LIST");
                 XmlNode header = xmldoc.SelectSingleNode(xpath);
-                if (header.Attributes["Value"].Value == "Yes".ToString().ToUpper())
+                if (header.Attributes["Value"].Value == "Yes".ToUpper())
                 {
                     string xpath2 = string.Format("/{0}/{1}/{2}", "PROTOCOL", "ANSWER", "ERRFLAG");
                     XmlNodeList errs = xmldoc.SelectNodes(xpath2);
@@ -564,7 +564,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
 
                 string xpath = string.Format("/{0}/{1}[@{2}=\"{3}\"]", "PROTOCOL", "ANSWER", "Command", "INK_INFO");
                 XmlNode header = xmldoc.SelectSingleNode(xpath);
-                if (header.Attributes["Value"].Value == "OK".ToString().ToUpper())
+                if (header.Attributes["Value"].Value == "OK".ToUpper())
                 {
                     string xpath2 = string.Format("/{0}/{1}/{2}", "PROTOCOL", "ANSWER", "INKFLAG");
                     XmlNodeList flags = xmldoc.SelectNodes(xpath2);
@@ -738,7 +738,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
 
                 string xpath = string.Format("/{0}/{1}[@{2}=\"{3}\"]", "PROTOCOL", "ANSWER", "Command", "CARTRIDGE_INFO");
                 XmlNode header = xmldoc.SelectSingleNode(xpath);
-                if (header.Attributes["Value"].Value == "OK".ToString().ToUpper())
+                if (header.Attributes["Value"].Value == "OK".ToUpper())
                 {
                     string xpath2 = string.Format("/{0}/{1}/{2}", "PROTOCOL", "ANSWER", "CARTRIDGEFLAG");
                     XmlNodeList flags = xmldoc.SelectNodes(xpath2);
@@ -867,7 +867,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
 
                 string xpath = string.Format("/{0}/{1}[@{2}=\"{3}\"]", "PROTOCOL", "ANSWER", "Command", "SETTINGS_INFO");
                 XmlNode header = xmldoc.SelectSingleNode(xpath);
-                if (header.Attributes["Value"].Value == "OK".ToString().ToUpper())
+                if (header.Attributes["Value"].Value == "OK".ToUpper())
                 {
                     string xpath2 = string.Format("/{0}/{1}/{2}", "PROTOCOL", "ANSWER", "SETTINGSFLAG");
                     XmlNodeList flags = xmldoc.SelectNodes(xpath2);
@@ -1036,7 +1036,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
 
                 string xpath = string.Format("/{0}/{1}[@{2}=\"{3}\"]", "PROTOCOL", "ANSWER", "Command", "UVLAMP_INFO");
                 XmlNode header = xmldoc.SelectSingleNode(xpath);
-                if (header.Attributes["Value"].Value == "OK".ToString().ToUpper())
+                if (header.Attributes["Value"].Value == "OK".ToUpper())
                 {
                     string xpath2 = string.Format("/{0}/{1}/{2}", "PROTOCOL", "ANSWER", "UVLAMPFLAG");
                     XmlNodeList flags = xmldoc.SelectNodes(xpath2);
@@ -1163,7 +1163,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
 
                 string xpath = string.Format("/{0}/{1}[@{2}=\"{3}\"]", "PROTOCOL", "ANSWER", "Command", "LABEL_INFO");
                 XmlNode header = xmldoc.SelectSingleNode(xpath);
-                if (header.Attributes["Value"].Value == "OK".ToString().ToUpper())
+                if (header.Attributes["Value"].Value == "OK".ToUpper())
                 {
                     string xpath2 = string.Format("/{0}/{1}/{2}", "PROTOCOL", "ANSWER", "LABELFLAG");
                     XmlNodeList flags = xmldoc.SelectNodes(xpath2);
@@ -1227,7 +1227,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
 
                 string xpath = string.Format("/{0}/{1}[@{2}=\"{3}\"]", "PROTOCOL", "ANSWER", "Command", "VARIABLE_LIST");
                 XmlNode header = xmldoc.SelectSingleNode(xpath);
-                if (header.Attributes["Value"].Value == "OK".ToString().ToUpper())
+                if (header.Attributes["Value"].Value == "OK".ToUpper())
                 {
                     string xpath2 = string.Format("/{0}/{1}/{2}", "PROTOCOL", "ANSWER", "VARIABLE");
                     XmlNodeList variables = xmldoc.SelectNodes(xpath2);
@@ -1290,7 +1290,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
 
                 string xpath = string.Format("/{0}/{1}[@{2}=\"{3}\"]", "PROTOCOL", "ANSWER", "Command", "LABEL_64");
                 XmlNode header = xmldoc.SelectSingleNode(xpath);
-                if (header.Attributes["Value"].Value == "OK".ToString().ToUpper())
+                if (header.Attributes["Value"].Value == "OK".ToUpper())
                 {
                     string xpath2 = string.Format("/{0}/{1}/{2}", "PROTOCOL", "ANSWER", "LABELFLAG");
                     XmlNodeList flags = xmldoc.SelectNodes(xpath2);
@@ -1359,7 +1359,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
 
                 string xpath = string.Format("/{0}/{1}[@{2}=\"{3}\"]", "PROTOCOL", "ANSWER", "Command", "LABEL_COUNTERS");
                 XmlNode header = xmldoc.SelectSingleNode(xpath);
-                if (header.Attributes["Value"].Value == "OK".ToString().ToUpper())
+                if (header.Attributes["Value"].Value == "OK".ToUpper())
                 {
                     string xpath2 = string.Format("/{0}/{1}", "PROTOCOL", "ANSWER");
                     XmlNodeList answers = xmldoc.SelectNodes(xpath2);
@@ -1449,7 +1449,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                 // Se lee el tag &lt;PROTOCOL&gt;&lt;ANSWER Command="FORMAT_LIST"&gt;&lt;FORMAT Value="..." /&gt;
                 string xpath = string.Format("/{0}/{1}[@{2}=\"{3}\"]", "PROTOCOL", "ANSWER", "Command", "FORMAT_LIST");
                 XmlNode header = xmldoc.SelectSingleNode(xpath);
-                if (header.Attributes["Value"].Value == "OK".ToString().ToUpper())
+                if (header.Attributes["Value"].Value == "OK".ToUpper())
                 {
                     string xpath2 = string.Format("/{0}/{1}/{2}", "PROTOCOL", "ANSWER", "FORMAT");
                     XmlNodeList errs = xmldoc.SelectNodes(xpath2);
@@ -1594,7 +1594,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
 
                 string xpath = string.Format("/{0}/{1}[@{2}=\"{3}\"]", "PROTOCOL", "ANSWER", "Command", "SET_LABEL");
                 XmlNode header = xmldoc.SelectSingleNode(xpath);
-                return header.Attributes["Value"].Value == "Yes".ToString().ToUpper();
+                return header.Attributes["Value"].Value == "Yes".ToUpper();
             }
             catch (Exception ex)
             {
@@ -1695,7 +1695,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
 
                 string xpath = string.Format("/{0}/{1}[@{2}=\"{3}\"]", "PROTOCOL", "ANSWER", "Command", "DATE_INFO");
                 XmlNode header = xmldoc.SelectSingleNode(xpath);
-                if (header.Attributes["Value"].Value == "OK".ToString().ToUpper())
+                if (header.Attributes["Value"].Value == "OK".ToUpper())
                 {
                     string xpath2 = string.Format("/{0}/{1}", "PROTOCOL", "ANSWER");
                     XmlNodeList answers = xmldoc.SelectNodes(xpath2);
@@ -1823,7 +1823,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
 
                 string xpath = string.Format("/{0}/{1}[@{2}=\"{3}\"]", "PROTOCOL", "ANSWER", "Command", "NET_INFO");
                 XmlNode header = xmldoc.SelectSingleNode(xpath);
-                if (header.Attributes["Value"].Value == "OK".ToString().ToUpper())
+                if (header.Attributes["Value"].Value == "OK".ToUpper())
                 {
                     string xpath2 = string.Format("/{0}/{1}/{2}", "PROTOCOL", "ANSWER", "NETVAL");
                     XmlNodeList valores = xmldoc.SelectNodes(xpath2);
@@ -2516,7 +2516,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
 
                 string xpath = string.Format("/{0}/{1}[@{2}=\"{3}\"]", "PROTOCOL", "ANSWER", "Command", "VERSION");
                 XmlNode header = xmldoc.SelectSingleNode(xpath);
-                if (header.Attributes["Value"].Value == "OK".ToString().ToUpper())
+                if (header.Attributes["Value"].Value == "OK".ToUpper())
                 {
                     string xpath2 = string.Format("/{0}/{1}/{2}", "PROTOCOL", "ANSWER", "APPLICATION");
                     XmlNodeList aplicaciones = xmldoc.SelectNodes(xpath2);
@@ -2592,7 +2592,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
 
                 string xpath = string.Format("/{0}/{1}[@{2}=\"{3}\"]", "PROTOCOL", "ANSWER", "Command", "VERSION");
                 XmlNode header = xmldoc.SelectSingleNode(xpath);
-                if (header.Attributes["Value"].Value == "OK".ToString().ToUpper())
+                if (header.Attributes["Value"].Value == "OK".ToUpper())
                 {
                     string xpath2 = string.Format("/{0}/{1}/{2}", "PROTOCOL", "ANSWER", "APPLICATION");
                     XmlNodeList aplicaciones = xmldoc.SelectNodes(xpath2);
@@ -2699,7 +2699,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
 
                 string xpath = string.Format("/{0}/{1}[@{2}=\"{3}\"]", "PROTOCOL", "ANSWER", "Command", "GET_PATH");
                 XmlNode header = xmldoc.SelectSingleNode(xpath);
-                if (header.Attributes["Value"].Value == "OK".ToString().ToUpper())
+                if (header.Attributes["Value"].Value == "OK".ToUpper())
                 {
                     string xpath2 = string.Format("/{0}/{1}/{2}", "PROTOCOL", "ANSWER", "PATH");
                     XmlNodeList rutas = xmldoc.SelectNodes(xpath2);
@@ -2814,7 +2814,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
 
                 string xpath = string.Format("/{0}/{1}[@{2}=\"{3}\"]", "PROTOCOL", "ANSWER", "Command", "COUNTERS");
                 XmlNode header = xmldoc.SelectSingleNode(xpath);
-                if (header.Attributes["Value"].Value == "Yes".ToString().ToUpper())
+                if (header.Attributes["Value"].Value == "Yes".ToUpper())
                 {
                     string xpath2 = string.Format("/{0}/{1}/{2}", "PROTOCOL", "ANSWER", "COUNTER");
                     XmlNodeList contadores = xmldoc.SelectNodes(xpath2);
@@ -2887,7 +2887,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
 
                 string xpath = string.Format("/{0}/{1}[@{2}=\"{3}\"]", "PROTOCOL", "ANSWER", "Command", "ERROR_LIST");
                 XmlNode header = xmldoc.SelectSingleNode(xpath);
-                if (header.Attributes["Value"].Value == "OK".ToString().ToUpper())
+                if (header.Attributes["Value"].Value == "OK".ToUpper())
                 {
                     string xpath2 = string.Format("/{0}/{1}/{2}", "PROTOCOL", "ANSWER", "ERRFLAG");
                     XmlNodeList errs = xmldoc.SelectNodes(xpath2);
@@ -2950,7 +2950,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                 string xpath = string.Format("/{0}/{1}[@{2}=\"{3}\"]", "PROTOCOL", "ANSWER", "Command", "FORMAT_LIST");
                 XmlNode header = xmldoc.SelectSingleNode(xpath);
                 string valor = header.Attributes["Value"].Value;
-                if (valor == "Yes".ToString().ToUpper() || valor == "OK".ToString().ToUpper())
+                if (valor == "Yes".ToUpper() || valor == "OK".ToUpper())
                 {
                     string xpath2 = string.Format("/{0}/{1}/{2}", "PROTOCOL", "ANSWER", "FORMAT");
                     XmlNodeList formatos = xmldoc.SelectNodes(xpath2);
@@ -3031,7 +3031,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                 // Se lee el tag &lt;PROTOCOL&gt;&lt;ANSWER Command="GET_STATUS"&gt;&lt;STATUS Value="Running"/&gt;
                 string xpath = string.Format("/{0}/{1}[@{2}=\"{3}\"]", "PROTOCOL", "ANSWER", "Command", "GET_STATUS");
                 XmlNode header = xmldoc.SelectSingleNode(xpath);
-                if (header.Attributes["Value"].Value == "Yes".ToString().ToUpper())
+                if (header.Attributes["Value"].Value == "Yes".ToUpper())
                 {
                     string xpath2 = string.Format("/{0}/{1}/{2}", "PROTOCOL", "ANSWER", "STATUS");
                     XmlNodeList errs = xmldoc.SelectNodes(xpath2);
@@ -5223,7 +5223,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
             first = 0;
             last = cuantos - 1;
 
-            string voleocho = Environment.GetFolderPath(Environment.SpecialFolder.UserProfile).ToString();
+            string voleocho = Environment.GetFolderPath(Environment.SpecialFolder.UserProfile);
             voleocho = Path.Combine(voleocho, "BRIRITOR Designer", "TJX", "Fonts", nombreFuente + ".txt");
             if (!File.Exists(voleocho))
             {
