@@ -1148,7 +1148,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
                        
                             if (textVariable.NombreVariable != null)
                             {
-                                dicNombreVariableYFormat.Add("Var0" + countTemp.ToString(), ((TextVariableAplink)textVariable).NombreVariable);
+                                dicNombreVariableYFormat.Add("Var0" + countTemp.ToString(), textVariable.NombreVariable);
                             }
                             else
                             {
@@ -1171,7 +1171,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
                        
                             if (textVariable.NombreVariable != null)
                             {
-                                dicNombreVariableYFormat.Add("Var" + countTemp.ToString(), ((TextVariableAplink)textVariable).NombreVariable);
+                                dicNombreVariableYFormat.Add("Var" + countTemp.ToString(), textVariable.NombreVariable);
                             }
                             else
                             {
@@ -1238,7 +1238,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
                         {
                             TextObject textTemp = (TextObject)ListaObjetosFormato[i];
 
-                            string nombreDeFuente = (string)textTemp.fuente.Replace(" ", ""); //Quitamos los espacios
+                            string nombreDeFuente = textTemp.fuente.Replace(" ", ""); //Quitamos los espacios
                             // The parent of the System folder plus Fonts is the Windows fonts
                             // directory.
                             string filePath = System.IO.Path.Combine(System.IO.Directory.GetParent(Environment.GetFolderPath(Environment.SpecialFolder.System)).FullName, "Fonts");

@@ -70,7 +70,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.RichTextBox
                 }
                 // Find always searches from the start of the text, so repeated clicks select the
                 // same first occurrence whatever the caret position is.
-                _StringStart = (int)(mMain.RichTextBox.Text.IndexOf(txtSearchTerm.Text, compType));
+                _StringStart = mMain.RichTextBox.Text.IndexOf(txtSearchTerm.Text, compType);
 
                 // Si se puede encontrar la cadena...
                 if (_StringStart < 0)
@@ -128,7 +128,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.RichTextBox
                 {
                     compType = System.StringComparison.OrdinalIgnoreCase;
                 }
-                _StringStart = (int)(mMain.RichTextBox.Text.IndexOf(txtSearchTerm.Text, _StringStart, compType));
+                _StringStart = mMain.RichTextBox.Text.IndexOf(txtSearchTerm.Text, _StringStart, compType);
 
                 // Si se puede encontrar la cadena...
                 if (_StringStart == 0 || _StringStart < 0)
@@ -185,7 +185,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.RichTextBox
                 }
                 // The search restarts at the beginning of the text, so the match selected next is
                 // the first one left after the replacement.
-                _StringStart = (int)(mMain.RichTextBox.Text.IndexOf(txtSearchTerm.Text, compType));
+                _StringStart = mMain.RichTextBox.Text.IndexOf(txtSearchTerm.Text, compType);
 
                 // Si se puede encontrar la cadena...
                 if (_StringStart < 0)

@@ -18,7 +18,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
         /// </summary>
         private void LlenarListaDeSimbologias()
         {
-            if ((ctrlPrincipal.MachineTypes)ctrl.machine.PRINTER_TYPE != ctrlPrincipal.MachineTypes.TJX)
+            if (ctrl.machine.PRINTER_TYPE != ctrlPrincipal.MachineTypes.TJX)
             {
                 ListViewItem item;
                 ListViewGroup gs11;

@@ -464,7 +464,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                 }
             }
 
-            if ((iBarcodeObject)obj != null)
+            if (obj != null)
             {
                 if (bSetDefaultParameters)
                 {

@@ -1463,7 +1463,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                 for (int i = 0; i < dgFormats.Rows.Count; i++)
                 {
                     DataGridViewCheckBoxCell cell = (DataGridViewCheckBoxCell)dgFormats.Rows[i].Cells[0];
-                    var celda = (DataGridViewCell)dgFormats.Rows[i].Cells[1];
+                    var celda = dgFormats.Rows[i].Cells[1];
 
 						// Switching off keeps ticked only the row whose name equals fileName,
 						// compared case-insensitively.

@@ -483,7 +483,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 
                                 for (int i = 0; i < fonts.Count; i++)
                                 {
-                                    string FontName = (string)fonts[i].ToString();
+                                    string FontName = fonts[i].ToString();
                                     // A font is sent only if it exists under C:\Windows\Fonts and
                                     // the printer has a \FONTS\ folder. Fonts failing that test
                                     // are neither sent nor listed as errors. Fonts already on the
@@ -523,7 +523,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                             {
                                 if (images[i] != null)
                                 {
-                                    string nombreImagen = Path.GetFileNameWithoutExtension((string)images[i].ToString());
+                                    string nombreImagen = Path.GetFileNameWithoutExtension(images[i].ToString());
                                     try
                                     {
                                         if (File.Exists(images[i].ToString()))
@@ -888,7 +888,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 
                                 for (int i = 0; i < fonts.Count; i++)
                                 {
-                                    string FontName = (string)fonts[i].ToString();
+                                    string FontName = fonts[i].ToString();
                                     if (File.Exists("C:\\Windows\\Fonts\\" + FontName.ToString()) && cliente.DirectoryExists("\\FONTS\\") && File.Exists("C:\\Windows\\Fonts\\" + FontName.ToString()))
                                     {
                                         try
@@ -921,7 +921,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                             {
                                 if (images[i] != null)
                                 {
-                                    string nombreImagen = Path.GetFileNameWithoutExtension((string)images[i].ToString());
+                                    string nombreImagen = Path.GetFileNameWithoutExtension(images[i].ToString());
                                     try
                                     {
                                         if (File.Exists(images[i].ToString()))
@@ -1111,7 +1111,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                                         }
                                         for (int j = 0; j < fonts.Count; j++)
                                         {
-                                            string a = (string)fonts[j].ToString();
+                                            string a = fonts[j].ToString();
                                             // enviar turns true when the printer already has the
                                             // font, and only a false value leads to an upload.
                                             bool enviar = false;
@@ -1273,7 +1273,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                                 // means the font is not sent.
                                 for (int i = 0; i < fonts.Count; i++)
                                 {
-                                    string a = (string)fonts[i].ToString();
+                                    string a = fonts[i].ToString();
                                     clienteFtp.GetCurrentDirectory();
                                     clienteFtp.ChangeDirectory("/SDCard/FONTS");
                                     FtpList datosFuentesImpresora = clienteFtp.GetList();

@@ -1297,7 +1297,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 
                     // The bar is advanced only while it stays under 100, and is set to 100 once
                     // the loop ends.
-                    if ((int)progressBarSendImageAndFonts.Value + valor < 100)
+                    if (progressBarSendImageAndFonts.Value + valor < 100)
                     {
                         progressBarSendImageAndFonts.Value += valor;
                     }

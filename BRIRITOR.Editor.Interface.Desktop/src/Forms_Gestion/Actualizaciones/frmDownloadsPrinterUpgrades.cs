@@ -213,7 +213,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Actualizaciones
             {
                 for (int i = 0; i < printers.listPrinters.Count; i++)
                 {
-                    BRIRITOR.Editor.Domain.Base_Objects.Printer p = (BRIRITOR.Editor.Domain.Base_Objects.Printer)printers.listPrinters[i];
+                    BRIRITOR.Editor.Domain.Base_Objects.Printer p = printers.listPrinters[i];
 
                     if (p.PRINTER_TYPE.ToString().ToLower().Equals("aplink"))
                     {

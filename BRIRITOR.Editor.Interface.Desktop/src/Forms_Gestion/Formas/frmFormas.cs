@@ -261,7 +261,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Formas
             if (lstImagenes.SelectedItems.Count > 0)
             {
                 SaliryGuardar = true;
-                ListViewItem p = (ListViewItem)lstImagenes.SelectedItems[0];
+                ListViewItem p = lstImagenes.SelectedItems[0];
 
                 // Each item's Tag holds the category name, the dictionary key, not the image path.
                 List<String> lista = this.dicRutasImagenesTree2[p.Tag.ToString()];

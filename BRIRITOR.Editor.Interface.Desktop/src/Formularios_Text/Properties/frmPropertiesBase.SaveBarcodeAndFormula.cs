@@ -492,7 +492,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
             // anchor from pnlTools.
             if (pnlTools.protation == null)
             {
-                (objForm as TextObject).Rotation = RotationAngle.Rotate_0;
+                objForm.Rotation = RotationAngle.Rotate_0;
             }
             // For 90, 180 and 270 the anchor read from pnlTools is replaced by a fixed alignment
             // code. Only "0" keeps it. Unmatched strings leave both rotation and alignment
@@ -531,7 +531,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
             // Laser elements are detected by their runtime type name containing "laser" in any
             // case. Each int.Parse throws on empty or non-numeric text. By that point position and
             // colour are already written, and Close is not reached.
-            if ((objForm as BRIRITOR.Editor.Domain.TextObject).GetType().Name.ToLower().Contains("laser"))
+            if (objForm.GetType().Name.ToLower().Contains("laser"))
             {
                 (objForm as TextFormulaLaser).Duty = int.Parse(pnlLaser.pDuty);
                 (objForm as TextFormulaLaser).LasFreq = int.Parse(pnlLaser.pFrecuency);
@@ -552,7 +552,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
 
             // The laser branch sets only the list, Name and FormulaValue. FormulaName and
             // FormulaWithCheckDigit are left as they were.
-            if ((objForm as BRIRITOR.Editor.Domain.TextObject).GetType().Name.ToLower().Contains("laser"))
+            if (objForm.GetType().Name.ToLower().Contains("laser"))
             {
                 (objForm as TextFormulaLaser).listaDeObjetos = pnlF.plistadoDeObjetosEnLaFormula;
                 (objForm as TextFormulaLaser).Name = pnlF.pName;

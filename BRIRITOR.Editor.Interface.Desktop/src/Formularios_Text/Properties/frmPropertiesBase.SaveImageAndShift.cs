@@ -148,7 +148,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
                 // throws if the panel is of another type.
                 if (pnlListaImagenes != null && picFont.Tag.ToString().ToLower().Equals("on"))
                 {
-                    pnlInfoImageConsultaLinea inf1 = (pnlInfoImageConsultaLinea)pnlListaImagenes;
+                    pnlInfoImageConsultaLinea inf1 = pnlListaImagenes;
                     inf1.guardarEnPropiedades();
                     objImage.Path = inf1.imageSeleccionada;
                     objImage.Name = inf1.pNombreImagen;

@@ -37,7 +37,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
 
                 #region VALORES DE LAS MULTILINEAS
                 //Calculamos el Alignment del texto Multilinea
-                if (objText is TextLiteralAplink && ((TextLiteralAplink)objText as TextLiteralAplink).Multilinea == true)
+                if (objText is TextLiteralAplink && ((TextLiteralAplink)objText).Multilinea == true)
                 {
                     //Cargamos en el objeto el texto de las multilineas
                     objText.textoDespuesDeAceptarPropiedades = objText.text;

@@ -323,7 +323,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes.GS
                     {
                         if (this.objeto.formatDatamatrix != string.Empty)
                         {
-                            cmbFormatDatamatrix.SelectedItem = this.objeto.formatDatamatrix.ToString() as string;
+                            cmbFormatDatamatrix.SelectedItem = this.objeto.formatDatamatrix.ToString();
                         }
                         else
                         {

@@ -304,7 +304,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.Pr
                                      // before the next blocking call.
                                      lblFormatoQueEstaEnviando.Update();
 
-                                     if (pasarColeccionAJSON((string)seleccionadoFormatos[i]))
+                                     if (pasarColeccionAJSON(seleccionadoFormatos[i]))
                                      {
                                          lblMensajeTransformarEtiqueta.Visible = true;
                                          lblMensajeTransformarEtiqueta.Text = ctrl.Traductor("Frm_HR_Tranformating_Lenguaje_Printer");

@@ -153,7 +153,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.pn
         private void txtValueLongitud_KeyPress(object sender, KeyPressEventArgs e)
         {
             // Only the first character of the culture's decimal separator is accepted.
-            char dS = (char)CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator[0];
+            char dS = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator[0];
 
             //si el texto es un dígito:
             bool d = Char.IsDigit(e.KeyChar);
@@ -184,7 +184,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.pn
             if (sender is Control.ColoresTextBox.TextBoxCustomize)
             {
 
-                char dS = (char)CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator[0];
+                char dS = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator[0];
 
                 bool decSinAsignar = false;
                 Int32 decCantidad = 0;

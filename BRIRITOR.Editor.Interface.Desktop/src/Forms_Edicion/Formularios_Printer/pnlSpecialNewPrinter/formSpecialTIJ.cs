@@ -401,7 +401,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.pn
                     #endregion
                     string newVersion = string.Empty;
                     TJXControl printerTJX = new TJXControl(ctrl.machine.PRINTER_IP, ctrl.machine.PRINTER_PORT, newVersion);
-                    newVersion = printerTJX.versionAlCrear as string;
+                    newVersion = printerTJX.versionAlCrear;
 
                     bool todoOk = false;
                     // Only a non-empty version string counts as a working connection. Null, which

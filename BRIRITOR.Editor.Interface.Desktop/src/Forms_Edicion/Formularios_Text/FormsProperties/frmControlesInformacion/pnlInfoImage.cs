@@ -162,7 +162,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.Forms
                     {
                         // Last character of the file name without its extension; names of two
                         // characters or fewer never reach this line.
-                        string substring = (String)nuevaImagen.Substring(nuevaImagen.Length - 1, 1);
+                        string substring = nuevaImagen.Substring(nuevaImagen.Length - 1, 1);
                         // Compared as full paths ignoring letter case and the trailing slash, so
                         // the same folder written with backslashes or without the trailing slash
                         // also drops files ending in d or t.
@@ -188,7 +188,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.Forms
                 myFiles = new String[lstImagenPath.Count];
                 for (int i = 0; i < lstImagenPath.Count; i++)
                 {
-                    myFiles[i] = (String)lstImagenPath[i].ToString();
+                    myFiles[i] = lstImagenPath[i].ToString();
                 }
 
                 int cont = 0;

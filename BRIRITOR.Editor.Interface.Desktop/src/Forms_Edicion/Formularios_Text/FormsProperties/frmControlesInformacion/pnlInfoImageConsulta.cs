@@ -65,7 +65,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.Forms
         {
             this.InitializeComponent();
             this.ctrl = ctrl;
-            this.objImagen = (ImageAplink)objeto;
+            this.objImagen = objeto;
             string nombre = Path.GetFileName(objImagen.Path);
             this.lblValueRuta.Text = this.objImagen.Path;
 
@@ -438,7 +438,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.Forms
                 {
                     Bitmap img = (Bitmap)Image.FromStream(fs);
 
-                    this.picImagen.BackgroundImage = (Bitmap)img;
+                    this.picImagen.BackgroundImage = img;
 
                     this.picImagen.BackgroundImageLayout = ImageLayout.Zoom;
 
@@ -451,7 +451,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.Forms
 
                     img = new Bitmap(img);
 
-                    this.picImagen.BackgroundImage =(Bitmap)img;
+                    this.picImagen.BackgroundImage =img;
 
                     this.picImagen.BackgroundImageLayout = ImageLayout.Zoom;
 
@@ -1175,8 +1175,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.Forms
                     // The editor's bitmap is copied, and the copy is shown in both previews and
                     // then saved.
                     Bitmap bmp = new Bitmap(frmNuevo.bmpSeleccionado);
-                    this.picImagen.BackgroundImage = (Bitmap)bmp;
-                    this.picMuestraPorcentaje.BackgroundImage = (Bitmap)bmp;
+                    this.picImagen.BackgroundImage = bmp;
+                    this.picMuestraPorcentaje.BackgroundImage = bmp;
 
                     DateTime fecha = DateTime.Now;
                     string nombre = fecha.ToString("ddMMyyHHmmssfff") + ".bmp";
