@@ -148,17 +148,17 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 						// The printer stores the period in units 10000 times smaller than the box
 						// shows. For example, 25000 displays as 2.5, and guardarValores multiplies
 						// by 10000 to store it again.
-						double num = Convert.ToDouble(this.ctrl.CambiarElSeparadorDeDecimalesPorElCulture(this.pPrinter.tijCell.period.ToString())) / 10000.0;
-						this.txtValueDistancePeriod.Text = num.ToString();
-						this.pTijCellPeriod = Convert.ToDouble(num);
+						double period = Convert.ToDouble(this.ctrl.CambiarElSeparadorDeDecimalesPorElCulture(this.pPrinter.tijCell.period.ToString())) / 10000.0;
+						this.txtValueDistancePeriod.Text = period.ToString();
+						this.pTijCellPeriod = Convert.ToDouble(period);
 					}
 					else if (this.pPrinter.tijCell.mode == 2)
 					{
 						// Distance is stored in tenths, so 350 displays as 35. guardarValores
 						// multiplies the integer text by 10.
-						double num2 = Convert.ToDouble(this.ctrl.CambiarElSeparadorDeDecimalesPorElCulture(this.pPrinter.tijCell.distance.ToString())) / 10.0;
-						this.txtValueDistancePeriod.Text = num2.ToString();
-						this.pTijCellDistance = Convert.ToDouble(num2);
+						double distance = Convert.ToDouble(this.ctrl.CambiarElSeparadorDeDecimalesPorElCulture(this.pPrinter.tijCell.distance.ToString())) / 10.0;
+						this.txtValueDistancePeriod.Text = distance.ToString();
+						this.pTijCellDistance = Convert.ToDouble(distance);
 					}
 				}
 				if (this.pPrinter.tijCell.mode == 0)
@@ -211,10 +211,10 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 				}
 				// At 300 dpi, a nozzle_col of 0–3 selects the same combo index. At 600 dpi, any
 				// value in that range selects index 4. Anything else selects index 0.
-				int num3 = Convert.ToInt16(this.pPrinter.tijPrint.nozzle_col);
-				if (num3 >= 0 && num3 <= 3 && this.ctrl.machine.PMAQUINA.RESOLUCION_VERTICAL == 300)
+				int nozzleCol = Convert.ToInt16(this.pPrinter.tijPrint.nozzle_col);
+				if (nozzleCol >= 0 && nozzleCol <= 3 && this.ctrl.machine.PMAQUINA.RESOLUCION_VERTICAL == 300)
 				{
-					switch (num3)
+					switch (nozzleCol)
 					{
 					case 0:
 						this.cmbPrintParameters300dpi.SelectedIndex = 0;
@@ -230,7 +230,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 						break;
 					}
 				}
-				else if (num3 >= 0 && num3 <= 3 && this.ctrl.machine.PMAQUINA.RESOLUCION_VERTICAL == 600)
+				else if (nozzleCol >= 0 && nozzleCol <= 3 && this.ctrl.machine.PMAQUINA.RESOLUCION_VERTICAL == 600)
 				{
 					this.cmbPrintParameters300dpi.SelectedIndex = 4;
 				}

@@ -560,11 +560,11 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 		/// </summary>
 		private bool EsAgua()
 		{
-			string text = pPrinter.tijFiring.warming.ToString();
-			string text2 = pPrinter.tijFiring.pulsewarming.ToString();
-			string text3 = pPrinter.tijFiring.voltage.ToString();
-			string text4 = pPrinter.tijFiring.pulsewidth.ToString();
-			if (text.Equals("5000") && text2.Equals("500") && text3.Equals("11000") && text4.Equals("1900"))
+			string warming = pPrinter.tijFiring.warming.ToString();
+			string pulseWarming = pPrinter.tijFiring.pulsewarming.ToString();
+			string voltage = pPrinter.tijFiring.voltage.ToString();
+			string pulseWidth = pPrinter.tijFiring.pulsewidth.ToString();
+			if (warming.Equals("5000") && pulseWarming.Equals("500") && voltage.Equals("11000") && pulseWidth.Equals("1900"))
 			{
 				return true;
 			}
@@ -573,11 +573,11 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 
 		private bool EsSolvente()
 		{
-			string text = pPrinter.tijFiring.warming.ToString();
-			string text2 = pPrinter.tijFiring.pulsewarming.ToString();
-			string text3 = pPrinter.tijFiring.voltage.ToString();
-			string text4 = pPrinter.tijFiring.pulsewidth.ToString();
-			if (text.Equals("5000") && text2.Equals("500") && text3.Equals("9600") && text4.Equals("1600"))
+			string warming = pPrinter.tijFiring.warming.ToString();
+			string pulseWarming = pPrinter.tijFiring.pulsewarming.ToString();
+			string voltage = pPrinter.tijFiring.voltage.ToString();
+			string pulseWidth = pPrinter.tijFiring.pulsewidth.ToString();
+			if (warming.Equals("5000") && pulseWarming.Equals("500") && voltage.Equals("9600") && pulseWidth.Equals("1600"))
 			{
 				return true;
 			}
@@ -586,11 +586,11 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 
 		private bool EsUvi()
 		{
-			string text = pPrinter.tijFiring.warming.ToString();
-			string text2 = pPrinter.tijFiring.pulsewarming.ToString();
-			string text3 = pPrinter.tijFiring.voltage.ToString();
-			string text4 = pPrinter.tijFiring.pulsewidth.ToString();
-			if (text.Equals("5000") && text2.Equals("500") && text3.Equals("10000") && text4.Equals("1700"))
+			string warming = pPrinter.tijFiring.warming.ToString();
+			string pulseWarming = pPrinter.tijFiring.pulsewarming.ToString();
+			string voltage = pPrinter.tijFiring.voltage.ToString();
+			string pulseWidth = pPrinter.tijFiring.pulsewidth.ToString();
+			if (warming.Equals("5000") && pulseWarming.Equals("500") && voltage.Equals("10000") && pulseWidth.Equals("1700"))
 			{
 				return true;
 			}

@@ -629,19 +629,19 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
       this.cmbWidth.Visible = false;
       this.lblWidth.Visible = false;
       this.lblTantoPorciento.Visible = false;
-      TextObject obj1 = obj as TextObject;
+      TextObject textObj = obj as TextObject;
       string size = "";
       string text = "";
-      if (obj1 != null)
+      if (textObj != null)
       {
-        string neg = obj1.negrita == null || obj1.negrita.ToUpper().Equals("NO") || obj1.negrita.ToUpper().Equals("FALSE") ? "No" : "Yes";
-        string cur = obj1.cursiva == null || obj1.cursiva.ToUpper().Equals("NO") || obj1.cursiva.ToUpper().Equals("FALSE") ? "No" : "Yes";
-        string sub = obj1.subrayado == null || obj1.subrayado.ToUpper().Equals("NO") || obj1.subrayado.ToUpper().Equals("FALSE") ? "No" : "Yes";
-        string inv = obj1.inverso == null || obj1.inverso.ToUpper().Equals("NO") || (obj1.inverso.ToUpper().Equals("FALSE") || obj1.inverso == string.Empty) ? "No" : "Yes";
+        string neg = textObj.negrita == null || textObj.negrita.ToUpper().Equals("NO") || textObj.negrita.ToUpper().Equals("FALSE") ? "No" : "Yes";
+        string cur = textObj.cursiva == null || textObj.cursiva.ToUpper().Equals("NO") || textObj.cursiva.ToUpper().Equals("FALSE") ? "No" : "Yes";
+        string sub = textObj.subrayado == null || textObj.subrayado.ToUpper().Equals("NO") || textObj.subrayado.ToUpper().Equals("FALSE") ? "No" : "Yes";
+        string inv = textObj.inverso == null || textObj.inverso.ToUpper().Equals("NO") || (textObj.inverso.ToUpper().Equals("FALSE") || textObj.inverso == string.Empty) ? "No" : "Yes";
         this.CargarNegretaCursivaySubrallat(neg, cur, sub, inv);
-        size = obj1.tamano <= 0.0 ? "2" : obj1.tamano.ToString();
+        size = textObj.tamano <= 0.0 ? "2" : textObj.tamano.ToString();
       }
-      this.CargarValorsPanelFontsBarcodes(size, text, obj1.fuente);
+      this.CargarValorsPanelFontsBarcodes(size, text, textObj.fuente);
       this.PonerValoresEnLasPropiedades();
     }
 
@@ -1342,42 +1342,42 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
 
     private void cambiarTexto()
     {
-      bool flag1 = false;
-      bool flag2 = false;
-      bool flag3 = false;
+      bool bold = false;
+      bool italic = false;
+      bool underline = false;
       // These three must already hold non-null strings. CargarNegretaCursivaySubrallat sets them
       // before the first sync.
       if (this.pnegrita.ToLower().Equals("yes"))
-        flag1 = true;
+        bold = true;
       if (this.pitalic.ToLower().Equals("yes"))
-        flag2 = true;
+        italic = true;
       if (this.psubrallat.ToLower().Equals("yes"))
-        flag3 = true;
+        underline = true;
       this.picInverted.Tag.ToString().ToLower().Equals("off");
       // If the font cannot be built, the preview keeps its previous font. This happens, for
       // example, with a null pfuente or a style the family lacks.
       try
       {
         // The preview is always 12 pt. The size field affects only the stored value.
-        double num = 12.0;
+        double previewSize = 12.0;
         // There is one branch for each combination of bold, italic and underline, and all eight
         // are covered.
-        if (!flag1 && !flag2 && !flag3)
-          this.txtValorTextValue.Font = new Font(this.pfuente, (float) Convert.ToInt32(num));
-        else if (flag1 && flag2 && flag3)
-          this.txtValorTextValue.Font = new Font(this.pfuente, (float) Convert.ToInt32(num), FontStyle.Bold | FontStyle.Italic | FontStyle.Underline);
-        else if (flag1 && !flag2 && !flag3)
-          this.txtValorTextValue.Font = new Font(this.pfuente, (float) Convert.ToInt32(num), FontStyle.Bold);
-        else if (!flag1 && flag2 && flag3)
-          this.txtValorTextValue.Font = new Font(this.pfuente, (float) Convert.ToInt32(num), FontStyle.Italic | FontStyle.Underline);
-        else if (flag1 && flag2 && !flag3)
-          this.txtValorTextValue.Font = new Font(this.pfuente, (float) Convert.ToInt32(num), FontStyle.Bold | FontStyle.Italic);
-        else if (!flag1 && !flag2 && flag3)
-          this.txtValorTextValue.Font = new Font(this.pfuente, (float) Convert.ToInt32(num), FontStyle.Underline);
-        else if (!flag1 && flag2 && !flag3)
-          this.txtValorTextValue.Font = new Font(this.pfuente, (float) Convert.ToInt32(num), FontStyle.Italic);
-        else if (flag1 && !flag2 && flag3)
-          this.txtValorTextValue.Font = new Font(this.pfuente, (float) Convert.ToInt32(num), FontStyle.Underline | FontStyle.Bold);
+        if (!bold && !italic && !underline)
+          this.txtValorTextValue.Font = new Font(this.pfuente, (float) Convert.ToInt32(previewSize));
+        else if (bold && italic && underline)
+          this.txtValorTextValue.Font = new Font(this.pfuente, (float) Convert.ToInt32(previewSize), FontStyle.Bold | FontStyle.Italic | FontStyle.Underline);
+        else if (bold && !italic && !underline)
+          this.txtValorTextValue.Font = new Font(this.pfuente, (float) Convert.ToInt32(previewSize), FontStyle.Bold);
+        else if (!bold && italic && underline)
+          this.txtValorTextValue.Font = new Font(this.pfuente, (float) Convert.ToInt32(previewSize), FontStyle.Italic | FontStyle.Underline);
+        else if (bold && italic && !underline)
+          this.txtValorTextValue.Font = new Font(this.pfuente, (float) Convert.ToInt32(previewSize), FontStyle.Bold | FontStyle.Italic);
+        else if (!bold && !italic && underline)
+          this.txtValorTextValue.Font = new Font(this.pfuente, (float) Convert.ToInt32(previewSize), FontStyle.Underline);
+        else if (!bold && italic && !underline)
+          this.txtValorTextValue.Font = new Font(this.pfuente, (float) Convert.ToInt32(previewSize), FontStyle.Italic);
+        else if (bold && !italic && underline)
+          this.txtValorTextValue.Font = new Font(this.pfuente, (float) Convert.ToInt32(previewSize), FontStyle.Underline | FontStyle.Bold);
       }
       catch
       {
