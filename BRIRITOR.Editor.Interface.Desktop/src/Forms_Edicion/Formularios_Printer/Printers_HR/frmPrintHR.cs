@@ -464,8 +464,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.Pr
 
         private bool ComprobarConexionImpresora()
         {
-            bool bLevantado = true;
-            return bLevantado;
+            return true;
         }
 
         private Boolean ComprobarModeloHR()
