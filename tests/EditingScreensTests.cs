@@ -794,7 +794,7 @@ namespace BRIRITOR.Tests
         }
 
         /// <summary>
-        /// Print with a sheet connected (FormMain.41): the row picked is written into the objects
+        /// Print with a sheet connected (FormMain.DataSourceTreeEvents): the row picked is written into the objects
         /// bound to its columns, and none is lost on the way: not a frame named like a column,
         /// nor a date whose offset cell is empty.
         /// </summary>
@@ -821,7 +821,7 @@ namespace BRIRITOR.Tests
                     form.getForm().Show();
                     Pantalla.EsperarBienvenida();
                     // The CSV connection as in the test above, then the canvas told of it as
-                    // Data sources > Select connection does (FormMain.39).
+                    // Data sources > Select connection does (FormMain.DataSourceConnections).
                     File.WriteAllText("C:/BRIRITOR/CONNECTIONS/Operarios.txt", "csv\r\n" + form.ctrl.EncriptarUnaPalabra("") + "\r\n"
                         + form.ctrl.EncriptarUnaPalabra("Nothing special") + "\r\n" + csv + "\r\n");
                     frmSeleccionarConexionExistente conexiones = new frmSeleccionarConexionExistente(form.ctrl);

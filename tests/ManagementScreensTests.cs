@@ -109,7 +109,7 @@ namespace BRIRITOR.Tests
                 }
                 string csv = Path.Combine(carpeta.Root, "operarios.csv");
                 File.WriteAllText(csv, "Operario;Turno\r\nANA;1\r\nLUIS;2\r\n");
-                // Tools > Load External Variables > Create connection: FormMain.39 writes each
+                // Tools > Load External Variables > Create connection: FormMain.DataSourceConnections writes each
                 // connection file once its dialogs have given the driver, the file and the name.
                 using (var main = new FormMain(new LecturaEscrituraFicheroConfiguacionVersionEscritorio(carpeta.Profile).getIdiomaGuardado(), ""))
                 {
@@ -123,7 +123,7 @@ namespace BRIRITOR.Tests
             }
         }
 
-        /// <summary>FormMain.39 (select connection) then FormMain.41 (pick the row to print).</summary>
+        /// <summary>FormMain.DataSourceConnections (select connection) then FormMain.DataSourceTreeEvents (pick the row to print).</summary>
         private static Dictionary<string, string> ElegirFila(ctrlPrincipal ctrl, string conexion, int fila)
         {
             var conexiones = new frmSeleccionarConexionExistente(ctrl);
@@ -152,7 +152,7 @@ namespace BRIRITOR.Tests
         }
 
         /// <summary>
-        /// FormMain.41's row picker: searching a column whose name holds a hyphen, or a numeric
+        /// FormMain.DataSourceTreeEvents's row picker: searching a column whose name holds a hyphen, or a numeric
         /// column as an Access or SQL table brings, filters the rows.
         /// </summary>
         [Fact]
@@ -218,7 +218,7 @@ namespace BRIRITOR.Tests
                 }
                 var objeto = new ImageAplink { Name = "Logo", Color = Color.Black };
 
-                // FormMain.28: an imported image goes through the treatment dialog.
+                // FormMain.NewImageDialog: an imported image goes through the treatment dialog.
                 using (var frm = new frmTratamientoImagen(ctrl, objeto, imagen, "Inicial"))
                 {
                     Llamar(frm, "seleccionBitmap_Click", Campo<PictureBox>(frm, "pic1"), EventArgs.Empty);
@@ -263,7 +263,7 @@ namespace BRIRITOR.Tests
             using (var dialogos = new Dialogos(nombre: "Turnos"))
             {
                 var ctrl = Controlador();
-                // FormMain.48: Tools > Custom dates.
+                // FormMain.NetworkAndClosing: Tools > Custom dates.
                 using (var frm = new frmCustomDates(ctrl, new CustomDateCollection()))
                 {
                     var segundos = Campo<pnlSeconds>(frm, "pnlseconds").dgSeconds;
@@ -329,7 +329,7 @@ namespace BRIRITOR.Tests
                 using (new StandIn(21, "/usr/bin/python3", "\"" + Path.Combine(stubs, "ftp-standin.py") + "\" --host 127.0.0.1 --port 21 --root \"" + dir + "\" --users \"" + Path.Combine(stubs, "data", "ftp-users.txt") + "\""))
                 using (var frm = new frmCustomDates(Controlador(), new CustomDateCollection()))
                 {
-                    // FormMain.48: Tools > Custom dates; saved, then the saved file's "send" node.
+                    // FormMain.NetworkAndClosing: Tools > Custom dates; saved, then the saved file's "send" node.
                     Campo<pnlSeconds>(frm, "pnlseconds").dgSeconds.Rows[5].Cells[1].Value = "CINCO";
                     Llamar(frm, "picAccept_Click", null, EventArgs.Empty);
                     var arbol = Campo<TreeView>(frm, "treeCustomDatesGuardadas");
@@ -372,7 +372,7 @@ namespace BRIRITOR.Tests
         }
 
         /// <summary>
-        /// File > Export > BMP on an HR printer, the advanced answer (FormMain.21): the consumption
+        /// File > Export > BMP on an HR printer, the advanced answer (FormMain.SaveAsEvnoriaAndPrinter): the consumption
         /// screen lists the HR PC install's waveforms (laid out as start.sh lays them out from
         /// stubs/data) and computes a row's ink through the render (127.0.0.1:9901, fixed in the code).
         /// </summary>
@@ -420,7 +420,7 @@ namespace BRIRITOR.Tests
         }
 
         /// <summary>
-        /// Tools > Clean old files (FormMain.47) with no IMAGES folder: the image tree stays empty,
+        /// Tools > Clean old files (FormMain.PrinterVersionQuery) with no IMAGES folder: the image tree stays empty,
         /// the wait notice of its fill closes, and Expand all / Collapse still act on the others.
         /// </summary>
         [Fact]
@@ -451,7 +451,7 @@ namespace BRIRITOR.Tests
             return Path.Combine(Path.GetDirectoryName(typeof(FormMain).Assembly.Location), carpeta);
         }
 
-        /// <summary>Help > Help (FormMain.15): the manual opens a category on its first page.</summary>
+        /// <summary>Help > Help (FormMain.HelpMenuAndMainToolbar): the manual opens a category on its first page.</summary>
         [Fact]
         public void HelpManual_ShowsACategorysFirstPage()
         {
@@ -465,7 +465,7 @@ namespace BRIRITOR.Tests
             }
         }
 
-        /// <summary>Objects > Pre-Design images (FormMain.45): a shipped image is chosen in frmFormas.</summary>
+        /// <summary>Objects > Pre-Design images (FormMain.VoicePickAndFormatParameters): a shipped image is chosen in frmFormas.</summary>
         [Fact]
         public void PreDesignImages_AnImageIsChosen()
         {
@@ -506,7 +506,7 @@ namespace BRIRITOR.Tests
                 using (var dialogos = new Dialogos(seleccion: "127.0.0"))
                 {
                     var ctrl = Controlador();
-                    // FormMain.46: the search opens and asks for the range to scan.
+                    // FormMain.FormatParameters: the search opens and asks for the range to scan.
                     var frm = new frmSearchPrinters(ctrl);
                     WindowsFormsSynchronizationContext.AutoInstall = false;
                     SynchronizationContext.SetSynchronizationContext(new ContextoDeVentana(frm));
@@ -541,7 +541,7 @@ namespace BRIRITOR.Tests
         }
 
         /// <summary>
-        /// FormMain.48's remote screen lists a printer whose version answer holds one entry: its
+        /// FormMain.NetworkAndClosing's remote screen lists a printer whose version answer holds one entry: its
         /// machine version, missing, is taken as the minimum.
         /// </summary>
         [Fact]
@@ -554,7 +554,7 @@ namespace BRIRITOR.Tests
         }
 
         /// <summary>
-        /// FormMain.46 shows the search modally; Cancel in its range dialog closes the search
+        /// FormMain.FormatParameters shows the search modally; Cancel in its range dialog closes the search
         /// without a scan, and the program goes on.
         /// </summary>
         [Fact]
@@ -577,7 +577,7 @@ namespace BRIRITOR.Tests
         }
 
         /// <summary>
-        /// Download Centre, new printers (pnlAzules) > Fonts: FormMain.12 opens frmFontUploader on the
+        /// Download Centre, new printers (pnlAzules) > Fonts: FormMain.MenuClicks opens frmFontUploader on the
         /// LCX printers; the fonts of the chosen folder go over FTP to the printer's SD card, and the
         /// printer's answer to RELOAD_FONTS keeps them off the fallback disk.
         /// </summary>
@@ -662,7 +662,7 @@ namespace BRIRITOR.Tests
         }
 
         /// <summary>
-        /// Download Centre, new printers > Pictures: FormMain.12 opens ImportarImagenesAMaquina on the
+        /// Download Centre, new printers > Pictures: FormMain.MenuClicks opens ImportarImagenesAMaquina on the
         /// LCX printers; with two of them ticked (the second at 127.0.0.2, as the upload's port 9900
         /// is fixed) each gets both pictures over TCP.
         /// </summary>
@@ -800,7 +800,7 @@ namespace BRIRITOR.Tests
         }
 
         /// <summary>
-        /// Designer > Languages Pack and LCX > Keyboards (FormMain.15 and .44 open these screens)
+        /// Designer > Languages Pack and LCX > Keyboards (FormMain.HelpMenuAndMainToolbar and .LoadersAndAdvertising open these screens)
         /// list what the update server holds; one language is downloaded into the profile's LANG, one keyboard
         /// sent to the printer's SD card.
         /// </summary>

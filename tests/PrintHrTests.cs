@@ -193,7 +193,7 @@ namespace BRIRITOR.Tests
         }
 
         /// <summary>
-        /// Objects > Frame in the main window on an HR printer (FormMain.12, Handle_AddFrame): the
+        /// Objects > Frame in the main window on an HR printer (FormMain.MenuClicks, Handle_AddFrame): the
         /// frame's properties open and the accepted frame is on the label, drawn by the render.
         /// </summary>
         [Fact]
@@ -211,7 +211,7 @@ namespace BRIRITOR.Tests
         }
 
         /// <summary>
-        /// Objects > Picture in the main window on an HR printer (FormMain.12, Handle_AddImage): the
+        /// Objects > Picture in the main window on an HR printer (FormMain.MenuClicks, Handle_AddImage): the
         /// image's properties open on the images folder, logo.bmp is picked and accepted, and the
         /// image is on the label.
         /// </summary>

@@ -22,7 +22,7 @@ using Timer = System.Windows.Forms.Timer;
 namespace BRIRITOR.Tests
 {
     /// <summary>
-    /// Part 001, the label repository (Pro only; the menu handlers of FormMain.12 after the licence
+    /// Part 001, the label repository (Pro only; the menu handlers of FormMain.MenuClicks after the licence
     /// check): a saved label exported through the export screen and brought back through the
     /// import screen (its texts' sizes and the label's width and height kept by the local label and
     /// the imported one), each shown modally and closing by itself when its work is done, against
@@ -45,7 +45,7 @@ namespace BRIRITOR.Tests
         }
 
         /// <summary>
-        /// Shows the screen as FormMain.12 does (ShowDialog) and, once shown, does there what the
+        /// Shows the screen as FormMain.MenuClicks does (ShowDialog) and, once shown, does there what the
         /// user does; true when the screen then closes by itself (within 30 s; else it is closed
         /// here).
         /// </summary>
@@ -97,7 +97,7 @@ namespace BRIRITOR.Tests
                         ctrl.addListObjectLista(new List<BaseObject> { texto, pequeno }, g);
                     Assert.True(ctrl.GuardarUbf("etiqueta.ubf", 100, 71.8, "APLINK", true, ctrl.machine, true, false));
 
-                    // FormMain.12: the connection check picks the variant.
+                    // FormMain.MenuClicks: the connection check picks the variant.
                     var repositorio = new Repositorio(ctrl, main);
                     Assert.True(repositorio.ComprobarConexion());
                     Assert.Equal(encriptada, repositorio.versionEncriptada);
@@ -198,7 +198,7 @@ namespace BRIRITOR.Tests
         }
 
         /// <summary>
-        /// The connection check of FormMain.12 against a host that takes the connection and closes
+        /// The connection check of FormMain.MenuClicks against a host that takes the connection and closes
         /// it without an answer: "not connected", at once, instead of waiting for ever.
         /// </summary>
         [Fact]

@@ -321,7 +321,7 @@ namespace BRIRITOR.Tests
         }
 
         /// <summary>
-        /// The welcome video runs on a thread of its own (FormMain.2) and closes itself within five
+        /// The welcome video runs on a thread of its own (FormMain.Startup) and closes itself within five
         /// seconds; under Mono's X11 driver a second UI thread can take the events a shown main
         /// window's tree waits for (TreeView.Clear scrolling it), so these tests leave the window
         /// unshown (its Load handler called as Show calls it) and go on once the video has gone.

@@ -21,7 +21,7 @@ using Timer = System.Windows.Forms.Timer;
 namespace BRIRITOR.Tests
 {
     /// <summary>
-    /// Part 001, File > Export > to USB and Import from USB (FormMain.12): a label saved with
+    /// Part 001, File > Export > to USB and Import from USB (FormMain.MenuClicks): a label saved with
     /// File > Save goes to a folder standing for the pen drive, with its image, and comes back from it. Mono lists
     /// no removable drive, so the folder is given to each screen in its drive list, where
     /// getUSBConectados' drives go.

@@ -1,5 +1,5 @@
 // Stands in for the HR render service (127.0.0.1:9901) that 004's HRControl drives for HR
-// previews and ink estimates (pnlBarcode.SampleBarcode/.EventHandlers, pnlInfoImageConsulta, FormMain.21, frmHREvnoria,
+// previews and ink estimates (pnlBarcode.SampleBarcode/.EventHandlers, pnlInfoImageConsulta, FormMain.SaveAsEvnoriaAndPrinter, frmHREvnoria,
 // ctrlPrincipal.AddObjectForBitmap). Protocol (one connection, many requests): each request is one line of
 // UTF-8 text ending in "\n" (or followed by a 200 ms pause), a command word then its argument:
 //   CLEAR                      forget the objects held            -> "OK\n"
