@@ -671,7 +671,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion {
                                 // Only keys in three-digit form survive the round trip. A loaded
                                 // key "7" becomes 7, is looked up as "007" and is left out of the
                                 // written index.
-                                ints.Add((int)Convert.ToInt16(item.Key));
+                                ints.Add(Convert.ToInt16(item.Key));
                             }
                             // The numeric sort puts "010" after "002", where a string sort of
                             // unpadded keys would not.

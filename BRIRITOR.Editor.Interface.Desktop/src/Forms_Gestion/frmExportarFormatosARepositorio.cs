@@ -1084,14 +1084,14 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
                             }
                             else
                             {
-                                dicNombreVariableYFormat.Add("Count0" + countTemp.ToString(), ((BaseObject)textcounter).Name);
+                                dicNombreVariableYFormat.Add("Count0" + countTemp.ToString(), textcounter.Name);
                             }
                             if (((TextCounterAplink)Objetos).Name != null)
                             {
                                 // dicVariableYNombreFormatC is keyed by object Name. Two counters
                                 // or variables with the same Name make Add throw
                                 // ArgumentException, and nothing in this method catches it.
-                                dicVariableYNombreFormatC.Add(((BaseObject)textcounter).Name, "Count0" + countTemp);
+                                dicVariableYNombreFormatC.Add(textcounter.Name, "Count0" + countTemp);
                             }
                             countTemp++;
                         }
@@ -1109,11 +1109,11 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
                             }
                             else
                             {
-                                dicNombreVariableYFormat.Add("Count" + countTemp.ToString(), ((BaseObject)textcounter).Name);
+                                dicNombreVariableYFormat.Add("Count" + countTemp.ToString(), textcounter.Name);
                             }
                             if (((TextCounterAplink)Objetos).Name != null)
                             {
-                                dicVariableYNombreFormatC.Add(((BaseObject)textcounter).Name, "Count" + countTemp);
+                                dicVariableYNombreFormatC.Add(textcounter.Name, "Count" + countTemp);
                             }
                             countTemp++;
                         }
@@ -1152,11 +1152,11 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
                             }
                             else
                             {
-                                dicNombreVariableYFormat.Add("Var0" + countTemp.ToString(), ((BaseObject)textVariable).Name);
+                                dicNombreVariableYFormat.Add("Var0" + countTemp.ToString(), textVariable.Name);
                             }
-                            if (((BaseObject)textVariable).Name != null)
+                            if (textVariable.Name != null)
                             {
-                                dicVariableYNombreFormatC.Add(((BaseObject)textVariable).Name, "Var0" + countTemp);
+                                dicVariableYNombreFormatC.Add(textVariable.Name, "Var0" + countTemp);
                             }
                             countTemp++;
                         }
@@ -1175,11 +1175,11 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
                             }
                             else
                             {
-                                dicNombreVariableYFormat.Add("Var" + countTemp.ToString(), ((BaseObject)textVariable).Name);
+                                dicNombreVariableYFormat.Add("Var" + countTemp.ToString(), textVariable.Name);
                             }
-                            if (((BaseObject)textVariable).Name != null)
+                            if (textVariable.Name != null)
                             {
-                                dicVariableYNombreFormatC.Add(((BaseObject)textVariable).Name, "Var" + countTemp);
+                                dicVariableYNombreFormatC.Add(textVariable.Name, "Var" + countTemp);
                             }
                             countTemp++;
                         }
@@ -1364,7 +1364,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
                     {
                         ((BarcodeFormulaAplink)ListaObjetosFormato[i]).AztecCodeModuleSize = 0;
                     }
-                    imagen = ctrl.getImagenBarcodeTIJ((BarcodeFormulaAplink)ListaObjetosFormato[i], (Graphics)null);
+                    imagen = ctrl.getImagenBarcodeTIJ((BarcodeFormulaAplink)ListaObjetosFormato[i], null);
                     System.Drawing.Bitmap imagenOriginal = imagen;
 
                     double PixelsAMilimetrosAncho = Convert.ToDouble((imagenOriginal.Width * 25.4) / 180);

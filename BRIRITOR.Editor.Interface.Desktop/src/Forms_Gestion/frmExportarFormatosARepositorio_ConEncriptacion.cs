@@ -133,7 +133,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
                 this.ctrl = ctrl;
                 repositorio = rep;
                 pCurrentFormat = currentFormat;                
-                ((System.Windows.Forms.ProgressBar)(this.BarraDeProgreso)).Value = 0;
+                this.BarraDeProgreso.Value = 0;
 
                 ConfigurarIdiomas();
                 this.BringToFront();
@@ -420,7 +420,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
             {
                 this.listViewC.Items.Clear();
                 double sumar = 50;
-                ((System.Windows.Forms.ProgressBar)(this.BarraDeProgreso)).Value = 0;
+                this.BarraDeProgreso.Value = 0;
                 string name;
                 double buffer = 0;
                 string modelo = string.Empty;
@@ -621,15 +621,15 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
             Log.Debug("INI: " + System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + System.Reflection.MethodBase.GetCurrentMethod().Name);
             if (valorASumarEnLaBarraDeProgreso > 0)
             {
-                if ((((System.Windows.Forms.ProgressBar)(this.BarraDeProgreso)).Value + Convert.ToInt32(valorASumarEnLaBarraDeProgreso)) < max)
+                if ((this.BarraDeProgreso.Value + Convert.ToInt32(valorASumarEnLaBarraDeProgreso)) < max)
                 {
                     if (valorASumarEnLaBarraDeProgreso < 1)
                     {
                         valorASumarEnLaBarraDeProgreso = 1;
                     }
-                    if ((((System.Windows.Forms.ProgressBar)(this.BarraDeProgreso)).Value + valorASumarEnLaBarraDeProgreso) < max)
+                    if ((this.BarraDeProgreso.Value + valorASumarEnLaBarraDeProgreso) < max)
                     {
-                        ((System.Windows.Forms.ProgressBar)(this.BarraDeProgreso)).Value = ((System.Windows.Forms.ProgressBar)(this.BarraDeProgreso)).Value + Convert.ToInt32(valorASumarEnLaBarraDeProgreso);
+                        this.BarraDeProgreso.Value = this.BarraDeProgreso.Value + Convert.ToInt32(valorASumarEnLaBarraDeProgreso);
                     }
                 }
             }
@@ -893,7 +893,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
                 {
 
                     string itemName = lVI.Text;
-                    ((System.Windows.Forms.ProgressBar)(this.BarraDeProgreso)).Visible = true;
+                    this.BarraDeProgreso.Visible = true;
                     lblMensajes.Visible = true;
                     lblMensajes.Text = itemName;
                     if (!BorrarFormatoRepositorioTCP(itemName))
@@ -907,8 +907,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
                         frmMensaje.ShowDialog();
                         this.listViewRepositorio.Items.Remove(lVI);
                     }
-                    ((System.Windows.Forms.ProgressBar)(this.BarraDeProgreso)).Value = 0;
-                    ((System.Windows.Forms.ProgressBar)(this.BarraDeProgreso)).Visible = false;
+                    this.BarraDeProgreso.Value = 0;
+                    this.BarraDeProgreso.Visible = false;
                     lblMensajes.Visible = false;
                 }
             }
@@ -959,14 +959,14 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
                     {
 
                         string itemName = lVI.Text;
-                        ((System.Windows.Forms.ProgressBar)(this.BarraDeProgreso)).Visible = true;
+                        this.BarraDeProgreso.Visible = true;
                         lblMensajes.Visible = true;
                         lblMensajes.Text = itemName;
                         // Deletion of the files under C:\BRIRITOR\ is delegated to ctrl, which also
                         // drives the progress bar and message label passed by ref.
                         ctrl.BorrarUnFormatoCoUSB(@"C:\BRIRITOR\", itemName, ref BarraDeProgreso, ref lblMensajes);
-                        ((System.Windows.Forms.ProgressBar)(this.BarraDeProgreso)).Value = 0;
-                        ((System.Windows.Forms.ProgressBar)(this.BarraDeProgreso)).Visible = false;
+                        this.BarraDeProgreso.Value = 0;
+                        this.BarraDeProgreso.Visible = false;
                         lblMensajes.Visible = false;
 
                         this.listViewC.Items.Remove(lVI);
@@ -1112,7 +1112,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
 
                     }
 
-                    ((System.Windows.Forms.ProgressBar)(this.BarraDeProgreso)).Visible = true;
+                    this.BarraDeProgreso.Visible = true;
                     // The form stays disabled during the copy and send, and is enabled again
                     // before it closes: under Mono, Close() on a disabled modal form does not end
                     // its ShowDialog.
@@ -1173,7 +1173,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
             lblMensajes.Refresh();
             System.IO.DirectoryInfo DI = new System.IO.DirectoryInfo(pathFormatoTemp);
             double sumar = 100;
-            ((System.Windows.Forms.ProgressBar)(this.BarraDeProgreso)).Value = 0;
+            this.BarraDeProgreso.Value = 0;
 
             // Files are sent one at a time, and the loop stops at the first one the repository
             // rejects. Files sent before it stay in the repository. An empty folder returns false,
@@ -1191,7 +1191,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
                 actualizarBarraProgreso(sumar / DI.GetFiles().Length, 100);
             }
 
-            ((System.Windows.Forms.ProgressBar)(this.BarraDeProgreso)).Value = 100;  
+            this.BarraDeProgreso.Value = 100;  
             Log.Debug("FIN: " + System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + System.Reflection.MethodBase.GetCurrentMethod().Name);
             return enviado;
         }
@@ -1445,7 +1445,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
             string ruta = pathConfiguracion + file;
             // file is a name relative to pathConfiguracion. The reader is chosen from the format
             // version that ctrl reports for that file.
-            ILecturaEscrituraAplinkUBF lector = FachadaAplink.getControlLecturaEscritura(ctrl.ComprobarVersionDeUnFormato(file, (Printer)null));
+            ILecturaEscrituraAplinkUBF lector = FachadaAplink.getControlLecturaEscritura(ctrl.ComprobarVersionDeUnFormato(file, null));
             lector.ctrl = ctrl;
             return lector.ComprobarAlturaTotal(ruta);
         }
@@ -1454,7 +1454,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
         {
             Log.Debug("INI: " + System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + System.Reflection.MethodBase.GetCurrentMethod().Name);
             string ruta = pathConfiguracion + file;
-            ILecturaEscrituraAplinkUBF lector = FachadaAplink.getControlLecturaEscritura(ctrl.ComprobarVersionDeUnFormato(file, (Printer)null));
+            ILecturaEscrituraAplinkUBF lector = FachadaAplink.getControlLecturaEscritura(ctrl.ComprobarVersionDeUnFormato(file, null));
             lector.ctrl = ctrl;
             return lector.ComprobarModeloMaquina(ruta);
         }
@@ -1506,19 +1506,19 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
             {
                 listViewRepositorio.Items.Clear();
                 lblMensajes.Visible = true;
-                ((System.Windows.Forms.ProgressBar)(this.BarraDeProgreso)).Visible = true;
+                this.BarraDeProgreso.Visible = true;
                 lblMensajes.Text = "Loading formats for Group " + grupo + "...";
                 lblMensajes.Refresh();
-                ((System.Windows.Forms.ProgressBar)(this.BarraDeProgreso)).Value = 0;
+                this.BarraDeProgreso.Value = 0;
                 CargarArbolRepositorio();
-                ((System.Windows.Forms.ProgressBar)(this.BarraDeProgreso)).Value = 100;
+                this.BarraDeProgreso.Value = 100;
             }
             catch (Exception ex)
             {
                 Log.Error(System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + System.Reflection.MethodBase.GetCurrentMethod().Name + "\n" + ex.ToString());
             }
-            ((System.Windows.Forms.ProgressBar)(this.BarraDeProgreso)).Value = 0;
-            ((System.Windows.Forms.ProgressBar)(this.BarraDeProgreso)).Visible = false;
+            this.BarraDeProgreso.Value = 0;
+            this.BarraDeProgreso.Visible = false;
             lblMensajes.Visible = false;
             Log.Debug("FIN: " + System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + System.Reflection.MethodBase.GetCurrentMethod().Name);
         }
@@ -1533,21 +1533,21 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
             {
                 listViewRepositorio.Items.Clear();
                 lblMensajes.Visible = true;
-                ((System.Windows.Forms.ProgressBar)(this.BarraDeProgreso)).Visible = true;
+                this.BarraDeProgreso.Visible = true;
                 lblMensajes.Text = "Loading formats for height " + alturaSeleccionada + "...";
                 lblMensajes.Refresh();
-                ((System.Windows.Forms.ProgressBar)(this.BarraDeProgreso)).Value = 0;
+                this.BarraDeProgreso.Value = 0;
                 CargarArbolCSegunAltura();
-                ((System.Windows.Forms.ProgressBar)(this.BarraDeProgreso)).Value = 50;
+                this.BarraDeProgreso.Value = 50;
                 CargarArbolRepositorio();
-                ((System.Windows.Forms.ProgressBar)(this.BarraDeProgreso)).Value = 100;
+                this.BarraDeProgreso.Value = 100;
             }
             catch (Exception ex)
             {
                 Log.Error(System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + System.Reflection.MethodBase.GetCurrentMethod().Name + "\n" + ex.ToString());
             }
-            ((System.Windows.Forms.ProgressBar)(this.BarraDeProgreso)).Value = 0;
-            ((System.Windows.Forms.ProgressBar)(this.BarraDeProgreso)).Visible = false;
+            this.BarraDeProgreso.Value = 0;
+            this.BarraDeProgreso.Visible = false;
             lblMensajes.Visible = false;
             Log.Debug("FIN: " + System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + System.Reflection.MethodBase.GetCurrentMethod().Name);
         }

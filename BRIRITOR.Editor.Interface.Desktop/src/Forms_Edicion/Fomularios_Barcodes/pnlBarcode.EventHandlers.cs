@@ -434,7 +434,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                             // Convert.ToInt16 rounds half to even, so a 360 px width gives 204.5
                             // and becomes 204. A result above 32767 throws, and the catch below
                             // then leaves the previous preview unchanged.
-                            Size s = new Size((int)Convert.ToInt16(imgBarcode.Width * 102.25 / 180), (int)Convert.ToInt16(imgBarcode.Height * 102.25 / 180));
+                            Size s = new Size(Convert.ToInt16(imgBarcode.Width * 102.25 / 180), Convert.ToInt16(imgBarcode.Height * 102.25 / 180));
                             imgBarcode = new Bitmap(imgBarcode, s);
                         }
                         else

@@ -41,7 +41,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                 muestraBarcode.Symbology = pSimbologia;
 
                 muestraBarcode.BarcodeUnit = BarcodeUnit.Cm;
-                ((System.Windows.Forms.Control)muestraBarcode).Font = barcodeFont;
+                muestraBarcode.Font = barcodeFont;
 
                 // A zero maximum counts as unset and is read as 200 characters.
                 if (maxDigits == 0) { maxDigits = 200; }
@@ -72,7 +72,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Fomularios_Barcodes
                         if (obj.pSegPerRow > 0)
                             muestraBarcode.SegmentsPerRow = Convert.ToByte(obj.pSegPerRow);
                         else
-                            muestraBarcode.SegmentsPerRow = Convert.ToByte(((System.Windows.Forms.Control)cmbSegPerRow).Text);
+                            muestraBarcode.SegmentsPerRow = Convert.ToByte(cmbSegPerRow.Text);
                     }
                     catch { muestraBarcode.SegmentsPerRow = 4; }
                 }

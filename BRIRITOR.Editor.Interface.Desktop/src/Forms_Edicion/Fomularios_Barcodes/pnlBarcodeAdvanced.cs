@@ -223,12 +223,12 @@ public class pnlBarcodeAdvanced : UserControl {
     }
 
     private void llenarCombos() {
-      this.ddlBearerBarStyle.Items.Add((object) this.ctrl.Traductor("Frm_Prop_BcodeForm_None"));
-      this.ddlBearerBarStyle.Items.Add((object) this.ctrl.Traductor("Frm_Prop_BcodeForm_Frame"));
-      this.ddlBearerBarStyle.Items.Add((object) this.ctrl.Traductor("Frm_Prop_BcodeForm_Rules"));
+      this.ddlBearerBarStyle.Items.Add(this.ctrl.Traductor("Frm_Prop_BcodeForm_None"));
+      this.ddlBearerBarStyle.Items.Add(this.ctrl.Traductor("Frm_Prop_BcodeForm_Frame"));
+      this.ddlBearerBarStyle.Items.Add(this.ctrl.Traductor("Frm_Prop_BcodeForm_Rules"));
       // The DataSource replaces the designer's items. Display and value members are set
       // afterwards, while initializing still blocks ddlCodepage_SelectedIndexChanged.
-      this.ddlCodepage.DataSource = (object) new CodePages();
+      this.ddlCodepage.DataSource = new CodePages();
       this.CargarQREncodingAll();
       this.ddlCodepage.DisplayMember = "Name";
       this.ddlCodepage.ValueMember = "Value";
@@ -239,7 +239,7 @@ public class pnlBarcodeAdvanced : UserControl {
       nivelesError.Add(QRCodeErrorCorrectionLevel.M, this.ctrl.Traductor("Frm_Prop_BcodeForm_Desk_QR_M"));
       nivelesError.Add(QRCodeErrorCorrectionLevel.Q, this.ctrl.Traductor("Frm_Prop_BcodeForm_Desk_QR_Q"));
       nivelesError.Add(QRCodeErrorCorrectionLevel.H, this.ctrl.Traductor("Frm_Prop_BcodeForm_Desk_QR_H"));
-      this.ddlQRErrorLevel.DataSource = (object) new BindingSource((object) nivelesError, (string) null);
+      this.ddlQRErrorLevel.DataSource = new BindingSource(nivelesError, null);
       this.ddlQRErrorLevel.DisplayMember = "Value";
       this.ddlQRErrorLevel.ValueMember = "Key";
       this.LlenarComboSizeDatamatrix();
@@ -247,16 +247,16 @@ public class pnlBarcodeAdvanced : UserControl {
 
     private void CargarQREncodingAll() {
       this.ddlQREncoding.Items.Clear();
-      this.ddlQREncoding.Items.Add((object) "Auto");
-      this.ddlQREncoding.Items.Add((object) "Numeric");
-      this.ddlQREncoding.Items.Add((object) "Kanji");
-      this.ddlQREncoding.Items.Add((object) "AlphaNumeric");
-      this.ddlQREncoding.Items.Add((object) "Byte");
+      this.ddlQREncoding.Items.Add("Auto");
+      this.ddlQREncoding.Items.Add("Numeric");
+      this.ddlQREncoding.Items.Add("Kanji");
+      this.ddlQREncoding.Items.Add("AlphaNumeric");
+      this.ddlQREncoding.Items.Add("Byte");
     }
 
     private void CargarQREncoding() {
       this.ddlQREncoding.Items.Clear();
-      this.ddlQREncoding.Items.Add((object) "Auto");
+      this.ddlQREncoding.Items.Add("Auto");
     }
 
     /// <summary>
@@ -297,7 +297,7 @@ public class pnlBarcodeAdvanced : UserControl {
       dictionary.Add("12x36", "C12x36");
       dictionary.Add("16x36", "C16x36");
       dictionary.Add("16x48", "C16x48");
-      this.cmbDatamatrixSize.DataSource = (object) new BindingSource((object) dictionary, (string) null);
+      this.cmbDatamatrixSize.DataSource = new BindingSource(dictionary, null);
       this.cmbDatamatrixSize.DisplayMember = "Value";
       this.cmbDatamatrixSize.ValueMember = "Key";
     }
@@ -335,17 +335,17 @@ public class pnlBarcodeAdvanced : UserControl {
           break;
       }
       if (!this.obj.StartStopChar) {
-        this.picStarStopChar.BackgroundImage = (Image) Resources.switch_x;
-        this.picStarStopChar.Tag = (object) "off";
+        this.picStarStopChar.BackgroundImage = Resources.switch_x;
+        this.picStarStopChar.Tag = "off";
         this.StartStopChar = false;
       }
       else {
-        this.picStarStopChar.BackgroundImage = (Image) Resources.switch_ok;
-        this.picStarStopChar.Tag = (object) "on";
+        this.picStarStopChar.BackgroundImage = Resources.switch_ok;
+        this.picStarStopChar.Tag = "on";
         this.StartStopChar = true;
       }
       if (this.obj.formatDatamatrix != null && this.obj.formatDatamatrix != string.Empty) {
-        this.cmbDatamatrixSize.SelectedValue = (object) this.obj.formatDatamatrix;
+        this.cmbDatamatrixSize.SelectedValue = this.obj.formatDatamatrix;
         this.parameters.DatamatrixSize = this.obj.formatDatamatrix;
       }
       if (this.obj.QREncoding != QRCodeEncoding.Automatic)
@@ -360,29 +360,29 @@ public class pnlBarcodeAdvanced : UserControl {
       // With no stored code page, the combo keeps its first bound entry.
       if (string.IsNullOrEmpty(this.parameters.ConvertCodePage))
         return;
-      this.ddlCodepage.SelectedValue = (object) this.parameters.ConvertCodePage;
+      this.ddlCodepage.SelectedValue = this.parameters.ConvertCodePage;
     }
 
     public void HabilitarRatio(bool habilitar) {
-      Log.Debug((object) ("INI: " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name));
+      Log.Debug("INI: " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name);
       // Disabling also writes "3" into txtRatio. txtRatio_TextChanged has no initializing check,
       // so this pushes 3 into parameters.Ratio and obj.Ratio, even during construction.
       if (!habilitar)
         this.txtRatio.Text = "3";
       this.txtRatio.Enabled = habilitar;
-      Log.Debug((object) ("FIN: " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name));
+      Log.Debug("FIN: " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name);
     }
 
     private void cambiarImagenCheck(bool ver) {
       if (ver) {
-        this.picChecksum.BackgroundImage = (Image) null;
-        this.picChecksum.BackgroundImage = (Image) Resources.switch_ok;
-        this.picChecksum.Tag = (object) "true";
+        this.picChecksum.BackgroundImage = null;
+        this.picChecksum.BackgroundImage = Resources.switch_ok;
+        this.picChecksum.Tag = "true";
       }
       else {
-        this.picChecksum.BackgroundImage = (Image) null;
-        this.picChecksum.BackgroundImage = (Image) Resources.switch_x;
-        this.picChecksum.Tag = (object) "false";
+        this.picChecksum.BackgroundImage = null;
+        this.picChecksum.BackgroundImage = Resources.switch_x;
+        this.picChecksum.Tag = "false";
       }
     }
 
@@ -447,7 +447,7 @@ public class pnlBarcodeAdvanced : UserControl {
           // and code-page handlers to write into obj.
           this.initializing = true;
           this.CargarQREncoding();
-          this.ddlCodepage.DataSource = (object) new QRCodePages();
+          this.ddlCodepage.DataSource = new QRCodePages();
           this.initializing = false;
           // These selections happen after initializing is cleared, so the handlers write Auto and
           // the first QR code page into obj.
@@ -457,7 +457,7 @@ public class pnlBarcodeAdvanced : UserControl {
         else {
           this.initializing = true;
           this.CargarQREncodingAll();
-          this.ddlCodepage.DataSource = (object) new CodePages();
+          this.ddlCodepage.DataSource = new CodePages();
           this.ddlCodepage.DisplayMember = "Name";
           this.ddlCodepage.ValueMember = "Value";
           this.initializing = false;
@@ -481,11 +481,11 @@ public class pnlBarcodeAdvanced : UserControl {
               break;
           }
           if (!string.IsNullOrEmpty(this.parameters.ConvertCodePage))
-            this.ddlCodepage.SelectedValue = (object) this.parameters.ConvertCodePage;
+            this.ddlCodepage.SelectedValue = this.parameters.ConvertCodePage;
         }
         // SelectedValue takes the enum itself, because the error-level combo uses the dictionary
         // Key as its ValueMember.
-        this.ddlQRErrorLevel.SelectedValue = (object) this.parameters.QRErrorLvl;
+        this.ddlQRErrorLevel.SelectedValue = this.parameters.QRErrorLvl;
         this.MostrarControlesDataMatrix(false);
         this.MostrarControlesQR(true);
         this.MostrarControlesISBN(false);
@@ -497,7 +497,7 @@ public class pnlBarcodeAdvanced : UserControl {
         this.MostrarControlesDataMatrix(true);
         this.ddlDatamatrixEncoding.SelectedIndex = 0;
         if (!string.IsNullOrEmpty(this.parameters.ConvertCodePage))
-          this.ddlCodepage.SelectedValue = (object) this.parameters.ConvertCodePage;
+          this.ddlCodepage.SelectedValue = this.parameters.ConvertCodePage;
       }
       else if (this.parameters.Symbology == Symbology.Interleaved2of5 || this.parameters.Symbology == Symbology.Industrial2of5 || (this.parameters.Symbology == Symbology.Code128 || this.parameters.Symbology == Symbology.GS1_128) || this.parameters.Symbology == Symbology.ITF14) {
         this.MostrarControlesBearerBar(true);
@@ -525,12 +525,12 @@ public class pnlBarcodeAdvanced : UserControl {
       if (this.obj != null) {
         if (this.obj.Symbology == Symbology.Code39) {
           if (this.obj.AddCheckDigit) {
-            this.picChecksum.BackgroundImage = (Image) Resources.switch_ok;
-            this.picChecksum.Tag = (object) "on";
+            this.picChecksum.BackgroundImage = Resources.switch_ok;
+            this.picChecksum.Tag = "on";
           }
           else if (!this.obj.AddCheckDigit) {
-            this.picChecksum.BackgroundImage = (Image) Resources.switch_x;
-            this.picChecksum.Tag = (object) "off";
+            this.picChecksum.BackgroundImage = Resources.switch_x;
+            this.picChecksum.Tag = "off";
           }
           this.MostrarControlesCheckDigit(true);
         }
@@ -671,9 +671,9 @@ public class pnlBarcodeAdvanced : UserControl {
       char separadorDecimal = NumberFormatInfo.CurrentInfo.NumberDecimalSeparator[0];
       if (char.IsDigit(e.KeyChar))
         return false;
-      if ((int) e.KeyChar == 8)
+      if (e.KeyChar == 8)
         return false;
-      return (int) e.KeyChar != (int) separadorDecimal || sender.Text.Contains(separadorDecimal.ToString());
+      return e.KeyChar != separadorDecimal || sender.Text.Contains(separadorDecimal.ToString());
     }
 
     /// <summary>
@@ -756,7 +756,7 @@ public class pnlBarcodeAdvanced : UserControl {
       if (this.obj.Supplement == null || this.obj.Supplement == string.Empty)
         this.cmbSupplement.SelectedIndex = 0;
       else
-        this.cmbSupplement.SelectedItem = (object) this.obj.Supplement;
+        this.cmbSupplement.SelectedItem = this.obj.Supplement;
       if (this.obj.Supplement.Equals("None")) {
         this.pnlCodeValue.Visible = false;
         this.lblCodeValue.Visible = false;
@@ -772,12 +772,12 @@ public class pnlBarcodeAdvanced : UserControl {
       if (this.obj.TextISBN != null && this.obj.TextISBN != string.Empty)
         this.txtTextISBN.Text = this.obj.TextISBN;
       if (this.obj.DisplayLightMarginIndicator) {
-        this.picDisplayLightMarginIndicator.BackgroundImage = (Image) Resources.switch_ok;
-        this.picDisplayLightMarginIndicator.Tag = (object) "on";
+        this.picDisplayLightMarginIndicator.BackgroundImage = Resources.switch_ok;
+        this.picDisplayLightMarginIndicator.Tag = "on";
       }
       else {
-        this.picDisplayLightMarginIndicator.BackgroundImage = (Image) Resources.switch_x;
-        this.picDisplayLightMarginIndicator.Tag = (object) "off";
+        this.picDisplayLightMarginIndicator.BackgroundImage = Resources.switch_x;
+        this.picDisplayLightMarginIndicator.Tag = "off";
       }
     }
 
@@ -849,12 +849,12 @@ public class pnlBarcodeAdvanced : UserControl {
       if (this.obj == null || (mostrar && this.obj.Symbology != Symbology.Code39))
         return;
       if (this.obj.AddCheckDigit) {
-        this.picChecksum.BackgroundImage = (Image) Resources.switch_ok;
-        this.picChecksum.Tag = (object) "on";
+        this.picChecksum.BackgroundImage = Resources.switch_ok;
+        this.picChecksum.Tag = "on";
       }
       else {
-        this.picChecksum.BackgroundImage = (Image) Resources.switch_x;
-        this.picChecksum.Tag = (object) "off";
+        this.picChecksum.BackgroundImage = Resources.switch_x;
+        this.picChecksum.Tag = "off";
       }
       this.lblCheckDigit.Visible = mostrar;
       this.pnlLineCheckDigit.Visible = mostrar;
@@ -866,16 +866,16 @@ public class pnlBarcodeAdvanced : UserControl {
     /// Tags other than "on" or "off" leave the switch unchanged.
     /// </summary>
     private void picChecksum_Click(object sender, EventArgs e) {
-      if (this.picChecksum.Tag.Equals((object) "on")) {
-        this.picChecksum.BackgroundImage = (Image) Resources.switch_x;
-        this.picChecksum.Tag = (object) "off";
+      if (this.picChecksum.Tag.Equals("on")) {
+        this.picChecksum.BackgroundImage = Resources.switch_x;
+        this.picChecksum.Tag = "off";
         this.obj.AddCheckDigit = false;
       }
       else {
-        if (!this.picChecksum.Tag.Equals((object) "off"))
+        if (!this.picChecksum.Tag.Equals("off"))
           return;
-        this.picChecksum.BackgroundImage = (Image) Resources.switch_ok;
-        this.picChecksum.Tag = (object) "on";
+        this.picChecksum.BackgroundImage = Resources.switch_ok;
+        this.picChecksum.Tag = "on";
         this.obj.AddCheckDigit = true;
       }
     }
@@ -906,8 +906,8 @@ public class pnlBarcodeAdvanced : UserControl {
       // empty box.
       if (!string.IsNullOrEmpty(this.textBoxBarWidthOffset.Text)) {
         int offset = Convert.ToInt32(this.textBoxBarWidthOffset.Text);
-        this.parameters.BarWidthOffset = (double) offset;
-        this.obj.BarWidthAdjust = (double) offset;
+        this.parameters.BarWidthOffset = offset;
+        this.obj.BarWidthAdjust = offset;
       }
       else {
         this.parameters.BarWidthOffset = 0.0;
@@ -939,7 +939,7 @@ public class pnlBarcodeAdvanced : UserControl {
           int nuevoValor = Convert.ToInt32(caja.Text.Remove(caja.SelectionStart, caja.SelectionLength).Insert(caja.SelectionStart, e.KeyChar.ToString()));
           if (nuevoValor > 10 || nuevoValor < 1)
             e.Handled = true;
-          if ((double) nuevoValor > this.obj.BarWidth / 2.0) {
+          if (nuevoValor > this.obj.BarWidth / 2.0) {
             e.Handled = true;
             return;
           }
@@ -950,7 +950,7 @@ public class pnlBarcodeAdvanced : UserControl {
           // BarWidth 6 allows only 1..3.
           if (digito == 0)
             e.Handled = true;
-          if ((double) digito > this.obj.BarWidth / 2.0)
+          if (digito > this.obj.BarWidth / 2.0)
             e.Handled = true;
           if (digito > 10 || digito < 0)
             e.Handled = true;
@@ -963,14 +963,14 @@ public class pnlBarcodeAdvanced : UserControl {
     /// switches the option to off.
     /// </summary>
     private void picStarStopChar_Click(object sender, EventArgs e) {
-      if (this.picStarStopChar.Tag.Equals((object) "off")) {
-        this.picStarStopChar.BackgroundImage = (Image) Resources.switch_ok;
-        this.picStarStopChar.Tag = (object) "on";
+      if (this.picStarStopChar.Tag.Equals("off")) {
+        this.picStarStopChar.BackgroundImage = Resources.switch_ok;
+        this.picStarStopChar.Tag = "on";
         this.StartStopChar = true;
       }
       else {
-        this.picStarStopChar.BackgroundImage = (Image) Resources.switch_x;
-        this.picStarStopChar.Tag = (object) "off";
+        this.picStarStopChar.BackgroundImage = Resources.switch_x;
+        this.picStarStopChar.Tag = "off";
         this.StartStopChar = false;
       }
     }
@@ -1005,14 +1005,14 @@ public class pnlBarcodeAdvanced : UserControl {
     }
 
     private void picDisplayLightMarginIndicator_Click(object sender, EventArgs e) {
-      if (this.picDisplayLightMarginIndicator.Tag.Equals((object) "off")) {
-        this.picDisplayLightMarginIndicator.Tag = (object) "on";
-        this.picDisplayLightMarginIndicator.BackgroundImage = (Image) Resources.switch_ok;
+      if (this.picDisplayLightMarginIndicator.Tag.Equals("off")) {
+        this.picDisplayLightMarginIndicator.Tag = "on";
+        this.picDisplayLightMarginIndicator.BackgroundImage = Resources.switch_ok;
         this.obj.DisplayLightMarginIndicator = true;
       }
       else {
-        this.picDisplayLightMarginIndicator.Tag = (object) "off";
-        this.picDisplayLightMarginIndicator.BackgroundImage = (Image) Resources.switch_x;
+        this.picDisplayLightMarginIndicator.Tag = "off";
+        this.picDisplayLightMarginIndicator.BackgroundImage = Resources.switch_x;
         this.obj.DisplayLightMarginIndicator = false;
       }
     }

@@ -468,7 +468,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 			{
 				this.ctrl.machine.PMAQUINA.RESOLUCION_HORIZONTAL = 300;
 				this.ctrl.machine.PMAQUINA.RESOLUCION_VERTICAL = 300;
-				this.pTijPrint300dpi = (double)selectedIndex;
+				this.pTijPrint300dpi = selectedIndex;
 				this.cmbPrintParameters300dpi.SelectedIndex = selectedIndex;
 				this.cmbPrintParameters300dpi.Refresh();
 			}

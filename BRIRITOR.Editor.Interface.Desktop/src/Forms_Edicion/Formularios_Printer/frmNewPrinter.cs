@@ -2035,7 +2035,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             }
             pMaquina.HEIGHT = ctrl.CambiarElSeparadorDeDecimalesPorElCulture(this.txtValueAltura.Text);
             // The combo holds 1 to 8 for TJX, which fits Convert.ToByte.
-            pMaquina.HEADS = (Int32)Convert.ToByte(this.cmbMultiplicarCabezales.SelectedItem.ToString()); 
+            pMaquina.HEADS = Convert.ToByte(this.cmbMultiplicarCabezales.SelectedItem.ToString()); 
             // A resolution already stored at 300 or more is kept. Only lower values are taken from
             // the panel.
             if (pMaquina.RESOLUCION_HORIZONTAL < 300)

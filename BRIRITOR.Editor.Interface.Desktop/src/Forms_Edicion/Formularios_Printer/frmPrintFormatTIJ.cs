@@ -311,19 +311,19 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 				                    // flag, which later locks their checkbox.
 				                    if (reply.Status == System.Net.NetworkInformation.IPStatus.Success && ctrl.machine.PRINTER_IP.ToUpper().Equals(imp.PRINTER_IP.ToUpper()))
 				                    {
-				                          objeto[3] = new Bitmap((Image)global::BRIRITOR.Editor.Interface.Desktop.Properties.Resources.SIConexionTIJ);
+				                          objeto[3] = new Bitmap(global::BRIRITOR.Editor.Interface.Desktop.Properties.Resources.SIConexionTIJ);
 				                          objeto[4] = true;
 				                          objeto[0] = true;
 				                    }
 				                    else if (reply.Status == System.Net.NetworkInformation.IPStatus.Success)
 				                    {
-				                          objeto[3] = new Bitmap((Image)global::BRIRITOR.Editor.Interface.Desktop.Properties.Resources.SIConexionTIJ);
+				                          objeto[3] = new Bitmap(global::BRIRITOR.Editor.Interface.Desktop.Properties.Resources.SIConexionTIJ);
 				                          objeto[4] = true;
 				                          objeto[0] = false;
 				                    }
 				                    else
 				                    {                        
-				                          objeto[3] = new Bitmap((Image)global::BRIRITOR.Editor.Interface.Desktop.Properties.Resources.NOConexionTIJ);
+				                          objeto[3] = new Bitmap(global::BRIRITOR.Editor.Interface.Desktop.Properties.Resources.NOConexionTIJ);
 				                          objeto[4] = false;
 				                          objeto[0] = false;
 				                    }
@@ -1403,7 +1403,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 				if (sel)
                 {
                     picSeleccionarTodoasLasImpresoras.Tag = "on";
-                    picSeleccionarTodoasLasImpresoras.BackgroundImage = (System.Drawing.Image)global::BRIRITOR.Editor.Interface.Desktop.Properties.Resources.switch_ok;
+                    picSeleccionarTodoasLasImpresoras.BackgroundImage = global::BRIRITOR.Editor.Interface.Desktop.Properties.Resources.switch_ok;
                 }
                 else
                 {
@@ -1415,7 +1415,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             else
             {
                 picSeleccionarTodoasLasImpresoras.Tag = "off";
-                picSeleccionarTodoasLasImpresoras.BackgroundImage = (System.Drawing.Image)global::BRIRITOR.Editor.Interface.Desktop.Properties.Resources.switch_x;
+                picSeleccionarTodoasLasImpresoras.BackgroundImage = global::BRIRITOR.Editor.Interface.Desktop.Properties.Resources.switch_x;
                 // Switching off unticks every row, whether reachable or not.
                 for (int i = 0; i < dgPrinters.Rows.Count; i++)
                 {
@@ -1444,7 +1444,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             if (picSeleccionarTodosLosFormatos.Tag.ToString().ToLower().Equals("off"))
             {
                 picSeleccionarTodosLosFormatos.Tag = "on";
-                picSeleccionarTodosLosFormatos.BackgroundImage = (System.Drawing.Image)global::BRIRITOR.Editor.Interface.Desktop.Properties.Resources.switch_ok;
+                picSeleccionarTodosLosFormatos.BackgroundImage = global::BRIRITOR.Editor.Interface.Desktop.Properties.Resources.switch_ok;
 
                 for (int i = 0; i < dgFormats.Rows.Count; i++)
                 {
@@ -1458,7 +1458,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             else
             {
                 picSeleccionarTodosLosFormatos.Tag = "off";
-                picSeleccionarTodosLosFormatos.BackgroundImage = (System.Drawing.Image)global::BRIRITOR.Editor.Interface.Desktop.Properties.Resources.switch_x;
+                picSeleccionarTodosLosFormatos.BackgroundImage = global::BRIRITOR.Editor.Interface.Desktop.Properties.Resources.switch_x;
 
                 for (int i = 0; i < dgFormats.Rows.Count; i++)
                 {
@@ -2644,7 +2644,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
         {
             if (objBarcode.code == null || objBarcode.code != string.Empty)
             {
-                objBarcode.code = ((TextObject)objBarcode).text;
+                objBarcode.code = objBarcode.text;
             }
 			var symbology = objBarcode.SymbologyTIJ.ToString();
             // Example: barHeightTIJ 10 gives 82.6771, and 82.6771 × 25.4 / 102 ≈ 20.59. With
@@ -2660,7 +2660,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             StringBuilder cadenaBarcode = new StringBuilder("123456");
             try
             {
-                cadenaBarcode = new StringBuilder(((TextObject)objBarcode).text);
+                cadenaBarcode = new StringBuilder(objBarcode.text);
             }
             catch
             {
@@ -2709,18 +2709,18 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                 if (picPrint.Tag.Equals("on"))
                 {
                     picPrint.Tag = "off";
-                    picPrint.BackgroundImage = (Image)global::BRIRITOR.Editor.Interface.Desktop.Properties.Resources.switch_x;
+                    picPrint.BackgroundImage = global::BRIRITOR.Editor.Interface.Desktop.Properties.Resources.switch_x;
                 }
                 else
                 {
                     picPrint.Tag = "on";
-                    picPrint.BackgroundImage = (Image)global::BRIRITOR.Editor.Interface.Desktop.Properties.Resources.switch_ok;
+                    picPrint.BackgroundImage = global::BRIRITOR.Editor.Interface.Desktop.Properties.Resources.switch_ok;
                 }
             }
             else
             {
                 picPrint.Tag = "off";
-                picPrint.BackgroundImage = (Image)global::BRIRITOR.Editor.Interface.Desktop.Properties.Resources.switch_x;
+                picPrint.BackgroundImage = global::BRIRITOR.Editor.Interface.Desktop.Properties.Resources.switch_x;
             }
         }
         

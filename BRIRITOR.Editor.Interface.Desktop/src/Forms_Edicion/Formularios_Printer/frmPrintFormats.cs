@@ -208,7 +208,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                                                 if (!images.Contains(s))
                                                     images.Add(s);
                                                 if (!dicImagePointer_object.ContainsKey(s))
-                                                    dicImagePointer_object.Add(s, (BaseObject)temp);
+                                                    dicImagePointer_object.Add(s, temp);
                                             }
                                             // continue skips the TextObject checks below for this
                                             // object.
@@ -222,7 +222,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                                                 if (!images.Contains(s))
                                                     images.Add(s);
                                                 if (!dicImagePointer_object.ContainsKey(s))
-                                                    dicImagePointer_object.Add(s, (BaseObject)temp);
+                                                    dicImagePointer_object.Add(s, temp);
                                             }
                                             continue;
                                         }
@@ -239,7 +239,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                                             if (!images.Contains(s))
                                                 images.Add(s);
                                             if (!dicImagePointer_object.ContainsKey(s))
-                                                dicImagePointer_object.Add(s, (BaseObject)temp);
+                                                dicImagePointer_object.Add(s, temp);
                                         }
                                         else if (temp is TextVariableAplink)
                                             continue;
@@ -281,7 +281,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                                             if (!images.Contains(s))
                                                 images.Add(s);
                                             if (!dicImagePointer_object.ContainsKey(s))
-                                                dicImagePointer_object.Add(s, (BaseObject)temp);
+                                                dicImagePointer_object.Add(s, temp);
                                         }
                                     }
                                     else
@@ -292,7 +292,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                                             if (!images.Contains(s))
                                                 images.Add(s);
                                             if (!dicImagePointer_object.ContainsKey(s))
-                                                dicImagePointer_object.Add(s, (BaseObject)temp);
+                                                dicImagePointer_object.Add(s, temp);
                                         }
                                     }
                                 }
@@ -304,7 +304,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                                         if (!images.Contains(s))
                                             images.Add(s);
                                         if (!dicImagePointer_object.ContainsKey(s))
-                                            dicImagePointer_object.Add(s, (BaseObject)temp);
+                                            dicImagePointer_object.Add(s, temp);
                                     }
                                 }
                             }

@@ -1245,7 +1245,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 
                                 // rotateImage turns every TextLiteralAplink by 90 degrees,
                                 // whatever its Rotation.
-                                rotateImage("C:/BRIRITOR/IMAGES/imagenTIJTmp.bmp", "C:/BRIRITOR/IMAGES/imagenTIJTmpRotate.bmp", ((BaseObject)(TextLiteralAplink)ListaObjetosFormato[i]).Rotation, ListaObjetosFormato[i]);
+                                rotateImage("C:/BRIRITOR/IMAGES/imagenTIJTmp.bmp", "C:/BRIRITOR/IMAGES/imagenTIJTmpRotate.bmp", ((TextLiteralAplink)ListaObjetosFormato[i]).Rotation, ListaObjetosFormato[i]);
 
                                 Bitmap bitmap = null;
                                 bitmap = new Bitmap("C:/BRIRITOR/IMAGES/imagenTIJTmpRotate.bmp");
@@ -1894,7 +1894,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 
                         imagenRedimensinada.Save("C:/BRIRITOR/IMAGES/imagenTIJTmp.bmp");
 
-                        rotateImage("C:/BRIRITOR/IMAGES/imagenTIJTmp.bmp", "C:/BRIRITOR/IMAGES/imagenTIJTmpRotate.bmp", ((BaseObject)objBarcode).Rotation, coleccion[i]);
+                        rotateImage("C:/BRIRITOR/IMAGES/imagenTIJTmp.bmp", "C:/BRIRITOR/IMAGES/imagenTIJTmpRotate.bmp", objBarcode.Rotation, coleccion[i]);
 
                         imagenRedimensinada = new Bitmap("C:/BRIRITOR/IMAGES/imagenTIJTmpRotate.bmp");
 
@@ -1911,7 +1911,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 
                         // On the printer, barcodes are named after the object, so two objects with
                         // the same Name overwrite each other.
-                        string nameStringBigBarcode = (stringBuilder.ToString() + "/" + ((BaseObject)objBarcode).Name + ".bmp");
+                        string nameStringBigBarcode = (stringBuilder.ToString() + "/" + objBarcode.Name + ".bmp");
 
                         if (nameStringBigBarcode.Contains("//"))
                         {
@@ -1967,7 +1967,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             if (objBarcode.code == null || objBarcode.code != String.Empty)
             {
                 // le damos el valor si me falta de que.
-                objBarcode.code = ((TextObject)objBarcode).text;
+                objBarcode.code = objBarcode.text;
             }
 
             string symbology = objBarcode.SymbologyTIJ.ToString();
@@ -1989,7 +1989,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             StringBuilder StringAux = new StringBuilder("123456");
             try
             {
-                StringAux = new StringBuilder(((TextObject)objBarcode).text);
+                StringAux = new StringBuilder(objBarcode.text);
             }
             catch
             {

@@ -362,7 +362,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.CustomDates
                 {
                     // EditedFormattedValue is read so a cell still being edited contributes its
                     // current text.
-                    CustomDateItem item = new CustomDateItem(name, ((int)Convert.ToInt16(row.Cells[0].Value)), row.Cells[1].EditedFormattedValue.ToString());
+                    CustomDateItem item = new CustomDateItem(name, Convert.ToInt16(row.Cells[0].Value), row.Cells[1].EditedFormattedValue.ToString());
 
                     coleccion.Add(item);
                 }

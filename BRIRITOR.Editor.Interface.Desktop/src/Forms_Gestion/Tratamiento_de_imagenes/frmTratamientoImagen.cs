@@ -356,9 +356,9 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Tratamiento_de_imagene
                 // same recolour rule as the previews.
                 this.bmpSeleccionado = BitmapConverter.ConvertBitmap(this.bmpSeleccionado, BitmapConverter.ConversionAlgorithm.FloydSteinberg);
 
-                Color colorActual = BitmapConverter.QueColorEs(new Bitmap((Image)bmpSeleccionado));
+                Color colorActual = BitmapConverter.QueColorEs(new Bitmap(bmpSeleccionado));
                 if (objeto.Color != colorActual)
-                    this.bmpSeleccionado = BitmapConverter.ConvertirDeUnColorAOtro(ctrl, new Bitmap((Image)bmpSeleccionado), 1, colorActual, objeto.Color, true);
+                    this.bmpSeleccionado = BitmapConverter.ConvertirDeUnColorAOtro(ctrl, new Bitmap(bmpSeleccionado), 1, colorActual, objeto.Color, true);
 
                 this.salirYGuardar = true;
 

@@ -130,7 +130,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
                 // An image whose Path is set gets pnlInfoImageConsulta. A null or empty Path gets
                 // pnlInfoImage. The double cast requires ImageAplink to be usable as an
                 // ImageObject.
-                if (((BRIRITOR.Editor.Domain.ImageObject)((BRIRITOR.Editor.Domain.ImageAplink)objeto)).Path != null && ((BRIRITOR.Editor.Domain.ImageObject)((BRIRITOR.Editor.Domain.ImageAplink)objeto)).Path != string.Empty)
+                if (((BRIRITOR.Editor.Domain.ImageAplink)objeto).Path != null && ((BRIRITOR.Editor.Domain.ImageAplink)objeto).Path != string.Empty)
                 {
                     Forms_Edicion.Formularios_Text.FormsProperties.frmControlesInformacion.pnlInfoImageConsulta newCtrl = new Forms_Edicion.Formularios_Text.FormsProperties.frmControlesInformacion.pnlInfoImageConsulta((BRIRITOR.Editor.Domain.ImageAplink)objeto, ctrl);
                     this.Controls.Add(newCtrl);

@@ -181,22 +181,22 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
         return;
       if ((this.objeto as TextObject).Multilinea)
       {
-        this.picEnviarComoImagen.Tag = (object) "off";
-        this.picEnviarComoImagen.BackgroundImage = (Image) Resources.switch_x;
+        this.picEnviarComoImagen.Tag = "off";
+        this.picEnviarComoImagen.BackgroundImage = Resources.switch_x;
         this.enviarComoImagenFija = false;
         this.picEnviarComoImagen.Visible = false;
         this.lblSendAsFixedImage.Visible = false;
       }
       else if (!(this.objeto as TextObject).enviarComoImagenFija)
       {
-        this.picEnviarComoImagen.Tag = (object) "off";
-        this.picEnviarComoImagen.BackgroundImage = (Image) Resources.switch_x;
+        this.picEnviarComoImagen.Tag = "off";
+        this.picEnviarComoImagen.BackgroundImage = Resources.switch_x;
         this.enviarComoImagenFija = false;
       }
       else
       {
-        this.picEnviarComoImagen.Tag = (object) "on";
-        this.picEnviarComoImagen.BackgroundImage = (Image) Resources.switch_ok;
+        this.picEnviarComoImagen.Tag = "on";
+        this.picEnviarComoImagen.BackgroundImage = Resources.switch_ok;
         this.enviarComoImagenFija = true;
       }
     }
@@ -265,13 +265,13 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
         return;
       if ((this.objeto as TextLiteralAplink).Multilinea)
       {
-        this.picMultiline.Tag = (object) "on";
-        this.picMultiline.BackgroundImage = (Image) Resources.switch_ok;
+        this.picMultiline.Tag = "on";
+        this.picMultiline.BackgroundImage = Resources.switch_ok;
       }
       else
       {
-        this.picMultiline.Tag = (object) "off";
-        this.picMultiline.BackgroundImage = (Image) Resources.switch_x;
+        this.picMultiline.Tag = "off";
+        this.picMultiline.BackgroundImage = Resources.switch_x;
       }
     }
 
@@ -312,15 +312,15 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
       this.panelSeparador.Visible = true;
       if (this.objeto is TextTurnoAplink || this.objeto is TextFormulaAplink || (this.objeto is TextCounterAplink || this.objeto is TextVariableAplink) || this.objeto is TextDateTimeAplink)
       {
-        this.cmbFontType.Items.Add((object) this.ctrl.Traductor("Frm_Prop_Font_Printer"));
+        this.cmbFontType.Items.Add(this.ctrl.Traductor("Frm_Prop_Font_Printer"));
         // These field types are offered printer fonts only. The shared ctrl flag is forced on so
         // the list and the fixed-image switch follow it.
         this.ctrl.mostrarPrinterFonts = true;
       }
       else
       {
-        this.cmbFontType.Items.Add((object) this.ctrl.Traductor("Frm_Prop_Font_Printer"));
-        this.cmbFontType.Items.Add((object) this.ctrl.Traductor("Frm_Prop_Font_Graphic"));
+        this.cmbFontType.Items.Add(this.ctrl.Traductor("Frm_Prop_Font_Printer"));
+        this.cmbFontType.Items.Add(this.ctrl.Traductor("Frm_Prop_Font_Graphic"));
       }
       if (this.ctrl.mostrarPrinterFonts)
       {
@@ -395,7 +395,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
     {
       Thread.CurrentThread.CurrentUICulture = CultureInfo.GetCultureInfo("en-US");
       if (this.objeto is TextObject)
-        pnlTextFix.Log.Info((object) ("[FONTS]: " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name + "//Object font//: " + (this.objeto as TextObject).fuente));
+        pnlTextFix.Log.Info("[FONTS]: " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name + "//Object font//: " + (this.objeto as TextObject).fuente);
       // Families are appended without clearing, so this must run once per panel.
       foreach (FontFamily family in new InstalledFontCollection().Families)
       {
@@ -407,12 +407,12 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
           string name = family.Name;
           if (!this.ctrl.FuenteAceptadaParaElTij(name, this.objeto, false))
             continue;
-          this.lstFonts.Items.Add((object) family.Name);
+          this.lstFonts.Items.Add(family.Name);
         }
         else
         {
-          pnlTextFix.Log.Info((object) ("[FONTS]: " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name + "//Element name//: " + family.Name.ToString()));
-          this.lstFonts.Items.Add((object) family.Name);
+          pnlTextFix.Log.Info("[FONTS]: " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name + "//Element name//: " + family.Name.ToString());
+          this.lstFonts.Items.Add(family.Name);
         }
       }
     }
@@ -426,22 +426,22 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
       if (this.ctrl.mostrarPrinterFonts)
       {
         foreach (string printerFonts in this.ctrl.PrinterFontsList)
-          this.lstFonts.Items.Add((object) printerFonts);
-        this.picEnviarComoImagen.Tag = (object) "off";
-        this.picEnviarComoImagen.BackgroundImage = (Image) Resources.switch_x;
+          this.lstFonts.Items.Add(printerFonts);
+        this.picEnviarComoImagen.Tag = "off";
+        this.picEnviarComoImagen.BackgroundImage = Resources.switch_x;
         this.enviarComoImagenFija = false;
-        if (this.lstFonts.Items.Contains((object) (this.objeto as TextObject).fuente))
-          this.lstFonts.SelectedItem = (object) (this.objeto as TextObject).fuente;
+        if (this.lstFonts.Items.Contains((this.objeto as TextObject).fuente))
+          this.lstFonts.SelectedItem = (this.objeto as TextObject).fuente;
       }
       else
       {
         foreach (string graphicFonts in this.ctrl.GraphicFontsList)
-          this.lstFonts.Items.Add((object) graphicFonts);
-        this.picEnviarComoImagen.Tag = (object) "on";
-        this.picEnviarComoImagen.BackgroundImage = (Image) Resources.switch_ok;
+          this.lstFonts.Items.Add(graphicFonts);
+        this.picEnviarComoImagen.Tag = "on";
+        this.picEnviarComoImagen.BackgroundImage = Resources.switch_ok;
         this.enviarComoImagenFija = true;
-        if (this.lstFonts.Items.Contains((object) (this.objeto as TextObject).fuente))
-          this.lstFonts.SelectedItem = (object) (this.objeto as TextObject).fuente;
+        if (this.lstFonts.Items.Contains((this.objeto as TextObject).fuente))
+          this.lstFonts.SelectedItem = (this.objeto as TextObject).fuente;
       }
       // In thermal mode the fixed-image switch is locked to the font source. It is on for graphic
       // fonts and off for printer fonts.
@@ -472,43 +472,43 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
       // Otherwise they load as off whatever the object says, and the next sync reports "No".
       if (this.soportaNegrita && neg.ToUpper().Equals("YES"))
       {
-        this.picNegrita.BackgroundImage = (Image) Resources.NegritaEnabled;
-        this.picNegrita.Tag = (object) "on";
+        this.picNegrita.BackgroundImage = Resources.NegritaEnabled;
+        this.picNegrita.Tag = "on";
       }
       else
       {
-        this.picNegrita.BackgroundImage = (Image) Resources.NegritaDisabled;
-        this.picNegrita.Tag = (object) "off";
+        this.picNegrita.BackgroundImage = Resources.NegritaDisabled;
+        this.picNegrita.Tag = "off";
       }
       if (this.soportaCursiva && cur.ToUpper().Equals("YES"))
       {
-        this.picCursiva.BackgroundImage = (Image) Resources.ItalicEnabled;
-        this.picCursiva.Tag = (object) "on";
+        this.picCursiva.BackgroundImage = Resources.ItalicEnabled;
+        this.picCursiva.Tag = "on";
       }
       else
       {
-        this.picCursiva.BackgroundImage = (Image) Resources.ItalicDisabled;
-        this.picCursiva.Tag = (object) "off";
+        this.picCursiva.BackgroundImage = Resources.ItalicDisabled;
+        this.picCursiva.Tag = "off";
       }
       if (sub.ToUpper().Equals("YES"))
       {
-        this.picUnderline.BackgroundImage = (Image) Resources.UnderlineEnabled;
-        this.picUnderline.Tag = (object) "on";
+        this.picUnderline.BackgroundImage = Resources.UnderlineEnabled;
+        this.picUnderline.Tag = "on";
       }
       else
       {
-        this.picUnderline.BackgroundImage = (Image) Resources.UnderlineDisabled;
-        this.picUnderline.Tag = (object) "off";
+        this.picUnderline.BackgroundImage = Resources.UnderlineDisabled;
+        this.picUnderline.Tag = "off";
       }
       if (inv.ToUpper().Equals("YES"))
       {
-        this.picInverted.BackgroundImage = (Image) Resources.switch_ok;
-        this.picInverted.Tag = (object) "on";
+        this.picInverted.BackgroundImage = Resources.switch_ok;
+        this.picInverted.Tag = "on";
       }
       else
       {
-        this.picInverted.BackgroundImage = (Image) Resources.switch_x;
-        this.picInverted.Tag = (object) "off";
+        this.picInverted.BackgroundImage = Resources.switch_x;
+        this.picInverted.Tag = "off";
       }
     }
 
@@ -563,17 +563,17 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
             case "left":
               this.AnularTodosLasAlineaciones();
               this.pAlineacion = "left";
-              this.picAlineacionIzquierda_Click((object) null, (EventArgs) null);
+              this.picAlineacionIzquierda_Click(null, null);
               break;
             case "right":
               this.AnularTodosLasAlineaciones();
               this.pAlineacion = "right";
-              this.picAlineacionDerecha_Click((object) null, (EventArgs) null);
+              this.picAlineacionDerecha_Click(null, null);
               break;
             case "center":
               this.AnularTodosLasAlineaciones();
               this.pAlineacion = "center";
-              this.picAliniacionCentro_Click((object) null, (EventArgs) null);
+              this.picAliniacionCentro_Click(null, null);
               break;
           }
         }
@@ -581,7 +581,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
         {
           this.AnularTodosLasAlineaciones();
           this.pAlineacion = "left";
-          this.picAlineacionIzquierda_Click((object) null, (EventArgs) null);
+          this.picAlineacionIzquierda_Click(null, null);
         }
       }
       string neg = obj.negrita == null || obj.negrita.ToUpper().Equals("NO") || obj.negrita.ToUpper().Equals("FALSE") ? "No" : "Yes";
@@ -661,7 +661,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
       this.lblCharacterSpacing.Visible = false;
       this.txtValorSpacing.Visible = false;
       this.picMultiline.Visible = false;
-      this.picMultiline.Tag = (object) "off";
+      this.picMultiline.Tag = "off";
       this.lblMultilinea.Visible = false;
       this.lblWidth.Visible = false;
       this.cmbWidth.Visible = false;
@@ -717,11 +717,11 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
       else if (tipo == ctrlPrincipal.FieldTypes.VariableText)
       {
         this.verMultlineaYAlineaciones(false);
-        TextObject obj = objeto.GetType().Name.ToLower().Contains("laser") ? (TextObject) new TextVariableLaser() : (TextObject) new TextVariableAplink();
+        TextObject obj = objeto.GetType().Name.ToLower().Contains("laser") ? new TextVariableLaser() : new TextVariableAplink();
         // Any type whose name contains "laser", in any case, is cast to the laser class; all other
         // types are cast to the Aplink class. If the real type differs, the cast throws
         // InvalidCastException.
-        TextObject objeto1 = objeto.GetType().Name.ToLower().Contains("laser") ? (TextObject) ((TextVariableLaser) objeto) : (TextObject) ((TextVariableAplink) objeto);
+        TextObject objeto1 = objeto.GetType().Name.ToLower().Contains("laser") ? (TextVariableLaser) objeto : (TextVariableAplink) objeto;
         // Outside thermal mode, non-literal fields have no preview text box.
         if (!this.esHR)
         {
@@ -734,8 +734,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
       else if (tipo == ctrlPrincipal.FieldTypes.Counter)
       {
         this.verMultlineaYAlineaciones(false);
-        TextObject objeto2 = objeto.GetType().Name.ToLower().Contains("laser") ? (TextObject) new TextCounterLaser() : (TextObject) new TextCounterAplink();
-        TextObject obj = objeto.GetType().Name.ToLower().Contains("laser") ? (TextObject) ((TextCounterLaser) objeto) : (TextObject) ((TextCounterAplink) objeto);
+        TextObject objeto2 = objeto.GetType().Name.ToLower().Contains("laser") ? new TextCounterLaser() : new TextCounterAplink();
+        TextObject obj = objeto.GetType().Name.ToLower().Contains("laser") ? (TextCounterLaser) objeto : (TextCounterAplink) objeto;
         if (!this.esHR)
         {
           this.txtValorTextValue.Visible = false;
@@ -747,8 +747,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
       else if (tipo == ctrlPrincipal.FieldTypes.Datetime)
       {
         this.verMultlineaYAlineaciones(false);
-        TextObject obj = objeto.GetType().Name.ToLower().Contains("laser") ? (TextObject) new TextDateTimeLaser() : (TextObject) new TextDateTimeAplink();
-        TextObject objeto1 = objeto.GetType().Name.ToLower().Contains("laser") ? (TextObject) ((TextDateTimeLaser) objeto) : (TextObject) ((TextDateTimeAplink) objeto);
+        TextObject obj = objeto.GetType().Name.ToLower().Contains("laser") ? new TextDateTimeLaser() : new TextDateTimeAplink();
+        TextObject objeto1 = objeto.GetType().Name.ToLower().Contains("laser") ? (TextDateTimeLaser) objeto : (TextDateTimeAplink) objeto;
         if (!this.esHR)
         {
           this.txtValorTextValue.Visible = false;
@@ -772,8 +772,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
       else if (tipo == ctrlPrincipal.FieldTypes.Formula)
       {
         this.verMultlineaYAlineaciones(false);
-        TextObject obj = objeto.GetType().Name.ToLower().Contains("laser") ? (TextObject) new TextFormulaLaser() : (TextObject) new TextFormulaAplink();
-        TextObject objeto1 = objeto.GetType().Name.ToLower().Contains("laser") ? (TextObject) ((TextFormulaLaser) objeto) : (TextObject) ((TextFormulaAplink) objeto);
+        TextObject obj = objeto.GetType().Name.ToLower().Contains("laser") ? new TextFormulaLaser() : new TextFormulaAplink();
+        TextObject objeto1 = objeto.GetType().Name.ToLower().Contains("laser") ? (TextFormulaLaser) objeto : (TextFormulaAplink) objeto;
         if (!this.esHR)
         {
           this.txtValorTextValue.Visible = false;
@@ -785,8 +785,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
       else if (tipo == ctrlPrincipal.FieldTypes.Turno)
       {
         this.verMultlineaYAlineaciones(false);
-        TextObject obj = objeto.GetType().Name.ToLower().Contains("laser") ? (TextObject) new TextVariableLaser() : (TextObject) new TextTurnoAplink();
-        TextObject objeto1 = objeto.GetType().Name.ToLower().Contains("laser") ? (TextObject) ((TextVariableLaser) objeto) : (TextObject) ((TextTurnoAplink) objeto);
+        TextObject obj = objeto.GetType().Name.ToLower().Contains("laser") ? new TextVariableLaser() : new TextTurnoAplink();
+        TextObject objeto1 = objeto.GetType().Name.ToLower().Contains("laser") ? (TextVariableLaser) objeto : (TextTurnoAplink) objeto;
         if (!this.esHR)
         {
           this.txtValorTextValue.Visible = false;
@@ -810,16 +810,16 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
         (this.objeto as TextLiteralAplink).Multilinea = true;
       if (!(this.objeto as TextLiteralAplink).Multilinea)
       {
-        this.picMultiline.Tag = (object) "off";
-        this.picMultiline.BackgroundImage = (Image) Resources.switch_x;
+        this.picMultiline.Tag = "off";
+        this.picMultiline.BackgroundImage = Resources.switch_x;
         this.txtValorTextValue.Multiline = false;
         this.redimensionarobjetosMultilinea(false);
         this.VerAlinear(false);
       }
       else
       {
-        this.picMultiline.Tag = (object) "on";
-        this.picMultiline.BackgroundImage = (Image) Resources.switch_ok;
+        this.picMultiline.Tag = "on";
+        this.picMultiline.BackgroundImage = Resources.switch_ok;
         this.txtValorTextValue.Multiline = true;
         // Multiline mode shrinks the style buttons to 30×30 so the auto-size switch fits in the
         // same row.
@@ -833,13 +833,13 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
         this.VerAlinear(true);
         if ((this.objeto as TextLiteralAplink).Multilinea_AutoSize)
         {
-          this.picAuto.Tag = (object) "on";
-          this.picAuto.BackgroundImage = (Image) Resources.switch_ok;
+          this.picAuto.Tag = "on";
+          this.picAuto.BackgroundImage = Resources.switch_ok;
         }
         else
         {
-          this.picAuto.Tag = (object) "off";
-          this.picAuto.BackgroundImage = (Image) Resources.switch_x;
+          this.picAuto.Tag = "off";
+          this.picAuto.BackgroundImage = Resources.switch_x;
         }
       }
     }
@@ -988,8 +988,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
     public void seleccionarTamano(string tamano)
     {
       // A size not in the list is kept as free text, for example "13".
-      if (this.cmbFontSize.Items.Contains((object) tamano))
-        this.cmbFontSize.SelectedItem = (object) tamano;
+      if (this.cmbFontSize.Items.Contains(tamano))
+        this.cmbFontSize.SelectedItem = tamano;
       else
         this.cmbFontSize.Text = tamano;
     }
@@ -1002,23 +1002,23 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
         if (fuente != null && fuente != string.Empty)
         {
           // A name not in lstFonts leaves the current selection and pfuente unchanged.
-          if (this.lstFonts.Items.Contains((object) fuente.ToString()))
+          if (this.lstFonts.Items.Contains(fuente.ToString()))
           {
             try
             {
-              this.lstFonts.SelectedItem = (object) fuente.ToString();
+              this.lstFonts.SelectedItem = fuente.ToString();
               this.pfuente = this.lstFonts.SelectedItem.ToString();
             }
             catch
             {
-              this.lstFonts.SelectedItem = (object) "Arial";
+              this.lstFonts.SelectedItem = "Arial";
               this.pfuente = this.lstFonts.SelectedItem.ToString();
             }
           }
         }
         else
         {
-          this.lstFonts.SelectedItem = (object) "Arial";
+          this.lstFonts.SelectedItem = "Arial";
           this.pfuente = this.lstFonts.SelectedItem.ToString();
         }
       }
@@ -1044,16 +1044,16 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
     /// </summary>
     private void picNegrita_Click(object sender, EventArgs e)
     {
-      if (this.picNegrita.Tag.Equals((object) "on"))
+      if (this.picNegrita.Tag.Equals("on"))
       {
-        this.picNegrita.BackgroundImage = (Image) Resources.NegritaDisabled;
-        this.picNegrita.Tag = (object) "off";
+        this.picNegrita.BackgroundImage = Resources.NegritaDisabled;
+        this.picNegrita.Tag = "off";
         this.pnegrita = "No";
       }
       else
       {
-        this.picNegrita.BackgroundImage = (Image) Resources.NegritaEnabled;
-        this.picNegrita.Tag = (object) "on";
+        this.picNegrita.BackgroundImage = Resources.NegritaEnabled;
+        this.picNegrita.Tag = "on";
         this.pnegrita = "Yes";
       }
       this.PonerValoresEnLasPropiedades();
@@ -1061,16 +1061,16 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
 
     private void picUnderline_Click(object sender, EventArgs e)
     {
-      if (this.picUnderline.Tag.Equals((object) "on"))
+      if (this.picUnderline.Tag.Equals("on"))
       {
-        this.picUnderline.BackgroundImage = (Image) Resources.UnderlineDisabled;
-        this.picUnderline.Tag = (object) "off";
+        this.picUnderline.BackgroundImage = Resources.UnderlineDisabled;
+        this.picUnderline.Tag = "off";
         this.psubrallat = "No";
       }
       else
       {
-        this.picUnderline.BackgroundImage = (Image) Resources.UnderlineEnabled;
-        this.picUnderline.Tag = (object) "on";
+        this.picUnderline.BackgroundImage = Resources.UnderlineEnabled;
+        this.picUnderline.Tag = "on";
         this.psubrallat = "Yes";
       }
       this.PonerValoresEnLasPropiedades();
@@ -1078,16 +1078,16 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
 
     private void picCursiva_Click(object sender, EventArgs e)
     {
-      if (this.picCursiva.Tag.Equals((object) "on"))
+      if (this.picCursiva.Tag.Equals("on"))
       {
-        this.picCursiva.BackgroundImage = (Image) Resources.ItalicDisabled;
-        this.picCursiva.Tag = (object) "off";
+        this.picCursiva.BackgroundImage = Resources.ItalicDisabled;
+        this.picCursiva.Tag = "off";
         this.pitalic = "No";
       }
       else
       {
-        this.picCursiva.BackgroundImage = (Image) Resources.ItalicEnabled;
-        this.picCursiva.Tag = (object) "on";
+        this.picCursiva.BackgroundImage = Resources.ItalicEnabled;
+        this.picCursiva.Tag = "on";
         this.pitalic = "Yes";
       }
       this.PonerValoresEnLasPropiedades();
@@ -1095,16 +1095,16 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
 
     private void picInverted_Click(object sender, EventArgs e)
     {
-      if (this.picInverted.Tag.Equals((object) "on"))
+      if (this.picInverted.Tag.Equals("on"))
       {
-        this.picInverted.BackgroundImage = (Image) Resources.switch_x;
-        this.picInverted.Tag = (object) "off";
+        this.picInverted.BackgroundImage = Resources.switch_x;
+        this.picInverted.Tag = "off";
         this.pInverted = "No";
       }
       else
       {
-        this.picInverted.BackgroundImage = (Image) Resources.switch_ok;
-        this.picInverted.Tag = (object) "on";
+        this.picInverted.BackgroundImage = Resources.switch_ok;
+        this.picInverted.Tag = "on";
         this.pInverted = "Yes";
       }
       // Repaints the preview after the inverted switch changes.
@@ -1153,14 +1153,14 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
       this.pitalic = "No";
       this.psubrallat = "No";
       this.pInverted = "No";
-      this.picNegrita.Tag = (object) "off";
-      this.picUnderline.Tag = (object) "off";
-      this.picCursiva.Tag = (object) "off";
-      this.picInverted.Tag = (object) "off";
-      this.picNegrita.Image = (Image) Resources.NegritaDisabled;
-      this.picCursiva.Image = (Image) Resources.ItalicDisabled;
-      this.picUnderline.Image = (Image) Resources.UnderlineDisabled;
-      this.picInverted.BackgroundImage = (Image) Resources.switch_x;
+      this.picNegrita.Tag = "off";
+      this.picUnderline.Tag = "off";
+      this.picCursiva.Tag = "off";
+      this.picInverted.Tag = "off";
+      this.picNegrita.Image = Resources.NegritaDisabled;
+      this.picCursiva.Image = Resources.ItalicDisabled;
+      this.picUnderline.Image = Resources.UnderlineDisabled;
+      this.picInverted.BackgroundImage = Resources.switch_x;
     }
 
     private void picMasSize_Click(object sender, EventArgs e)
@@ -1173,7 +1173,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
         // conversion and is left as it is.
         int num1 = Convert.ToInt32(this.cmbFontSize.Text);
         ++num1;
-        double num2 = (double) num1;
+        double num2 = num1;
         this.cmbFontSize.Text = num2.ToString();
         this.PonerValoresEnLasPropiedades();
       }
@@ -1190,7 +1190,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
           return;
         int num1 = Convert.ToInt32(this.cmbFontSize.Text);
         --num1;
-        double num2 = (double) num1;
+        double num2 = num1;
         this.cmbFontSize.Text = num2.ToString();
         this.PonerValoresEnLasPropiedades();
       }
@@ -1283,7 +1283,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
           this.pWidth = "100";
         }
       }
-      if (this.picMultiline.Tag == null || this.picMultiline.Tag.Equals((object) "off"))
+      if (this.picMultiline.Tag == null || this.picMultiline.Tag.Equals("off"))
         this.pMultilinea = false;
       else
         this.pMultilinea = true;
@@ -1299,23 +1299,23 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
       // The preview is drawn from pnegrita, pitalic and psubrallat as they stand, before the tag
       // checks below refresh them.
       this.cambiarTexto();
-      if (this.picNegrita.Tag == null || this.picNegrita.Tag.Equals((object) "off"))
+      if (this.picNegrita.Tag == null || this.picNegrita.Tag.Equals("off"))
         this.pnegrita = "No";
       else
         this.pnegrita = "Yes";
-      if (this.picUnderline.Tag == null || this.picUnderline.Tag.Equals((object) "off"))
+      if (this.picUnderline.Tag == null || this.picUnderline.Tag.Equals("off"))
         this.psubrallat = "No";
       else
         this.psubrallat = "Yes";
-      if (this.picCursiva.Tag == null || this.picCursiva.Tag.Equals((object) "off"))
+      if (this.picCursiva.Tag == null || this.picCursiva.Tag.Equals("off"))
         this.pitalic = "No";
       else
         this.pitalic = "Yes";
-      if (this.picInverted.Tag == null || this.picInverted.Tag.Equals((object) "off"))
+      if (this.picInverted.Tag == null || this.picInverted.Tag.Equals("off"))
         this.pInverted = "No";
       else
         this.pInverted = "Yes";
-      if (this.picAuto.Tag == null || this.picAuto.Tag.Equals((object) "off"))
+      if (this.picAuto.Tag == null || this.picAuto.Tag.Equals("off"))
         this.pMultilineaAutoSize = false;
       else
         this.pMultilineaAutoSize = true;
@@ -1363,21 +1363,21 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
         // There is one branch for each combination of bold, italic and underline, and all eight
         // are covered.
         if (!bold && !italic && !underline)
-          this.txtValorTextValue.Font = new Font(this.pfuente, (float) Convert.ToInt32(previewSize));
+          this.txtValorTextValue.Font = new Font(this.pfuente, Convert.ToInt32(previewSize));
         else if (bold && italic && underline)
-          this.txtValorTextValue.Font = new Font(this.pfuente, (float) Convert.ToInt32(previewSize), FontStyle.Bold | FontStyle.Italic | FontStyle.Underline);
+          this.txtValorTextValue.Font = new Font(this.pfuente, Convert.ToInt32(previewSize), FontStyle.Bold | FontStyle.Italic | FontStyle.Underline);
         else if (bold && !italic && !underline)
-          this.txtValorTextValue.Font = new Font(this.pfuente, (float) Convert.ToInt32(previewSize), FontStyle.Bold);
+          this.txtValorTextValue.Font = new Font(this.pfuente, Convert.ToInt32(previewSize), FontStyle.Bold);
         else if (!bold && italic && underline)
-          this.txtValorTextValue.Font = new Font(this.pfuente, (float) Convert.ToInt32(previewSize), FontStyle.Italic | FontStyle.Underline);
+          this.txtValorTextValue.Font = new Font(this.pfuente, Convert.ToInt32(previewSize), FontStyle.Italic | FontStyle.Underline);
         else if (bold && italic && !underline)
-          this.txtValorTextValue.Font = new Font(this.pfuente, (float) Convert.ToInt32(previewSize), FontStyle.Bold | FontStyle.Italic);
+          this.txtValorTextValue.Font = new Font(this.pfuente, Convert.ToInt32(previewSize), FontStyle.Bold | FontStyle.Italic);
         else if (!bold && !italic && underline)
-          this.txtValorTextValue.Font = new Font(this.pfuente, (float) Convert.ToInt32(previewSize), FontStyle.Underline);
+          this.txtValorTextValue.Font = new Font(this.pfuente, Convert.ToInt32(previewSize), FontStyle.Underline);
         else if (!bold && italic && !underline)
-          this.txtValorTextValue.Font = new Font(this.pfuente, (float) Convert.ToInt32(previewSize), FontStyle.Italic);
+          this.txtValorTextValue.Font = new Font(this.pfuente, Convert.ToInt32(previewSize), FontStyle.Italic);
         else if (bold && !italic && underline)
-          this.txtValorTextValue.Font = new Font(this.pfuente, (float) Convert.ToInt32(previewSize), FontStyle.Underline | FontStyle.Bold);
+          this.txtValorTextValue.Font = new Font(this.pfuente, Convert.ToInt32(previewSize), FontStyle.Underline | FontStyle.Bold);
       }
       catch
       {
@@ -1437,10 +1437,10 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
 
     private void picMultiline_Click(object sender, EventArgs e)
     {
-      if (this.picMultiline.Tag.Equals((object) "off"))
+      if (this.picMultiline.Tag.Equals("off"))
       {
-        this.picMultiline.Tag = (object) "on";
-        this.picMultiline.BackgroundImage = (Image) Resources.switch_ok;
+        this.picMultiline.Tag = "on";
+        this.picMultiline.BackgroundImage = Resources.switch_ok;
         this.txtValorTextValue.Multiline = true;
         this.redimensionarobjetosMultilinea(true);
         this.VerAlinear(true);
@@ -1467,19 +1467,19 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
         // rather than from its last state in the panel.
         if ((this.objeto as TextObject).Multilinea_AutoSize)
         {
-          this.picAuto.Tag = (object) "on";
-          this.picAuto.BackgroundImage = (Image) Resources.switch_ok;
+          this.picAuto.Tag = "on";
+          this.picAuto.BackgroundImage = Resources.switch_ok;
         }
         else
         {
-          this.picAuto.Tag = (object) "off";
-          this.picAuto.BackgroundImage = (Image) Resources.switch_x;
+          this.picAuto.Tag = "off";
+          this.picAuto.BackgroundImage = Resources.switch_x;
         }
       }
       else
       {
-        this.picMultiline.Tag = (object) "off";
-        this.picMultiline.BackgroundImage = (Image) Resources.switch_x;
+        this.picMultiline.Tag = "off";
+        this.picMultiline.BackgroundImage = Resources.switch_x;
         this.txtValorTextValue.Multiline = false;
         this.redimensionarobjetosMultilinea(false);
         this.VerAlinear(false);
@@ -1572,9 +1572,9 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
     /// </summary>
     private void AnularTodosLasAlineaciones()
     {
-      this.picAliniacionCentro.Tag = (object) "off";
-      this.picAlineacionDerecha.Tag = (object) "off";
-      this.picAlineacionIzquierda.Tag = (object) "off";
+      this.picAliniacionCentro.Tag = "off";
+      this.picAlineacionDerecha.Tag = "off";
+      this.picAlineacionIzquierda.Tag = "off";
       this.picAliniacionCentro.BackColor = SystemColors.Control;
       this.picAlineacionDerecha.BackColor = SystemColors.Control;
       this.picAlineacionIzquierda.BackColor = SystemColors.Control;
@@ -1584,7 +1584,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
     {
       this.AnularTodosLasAlineaciones();
       this.picAlineacionIzquierda.BackColor = Color.Beige;
-      this.picAlineacionIzquierda.Tag = (object) "on";
+      this.picAlineacionIzquierda.Tag = "on";
       this.txtValorTextValue.TextAlign = HorizontalAlignment.Left;
     }
 
@@ -1592,7 +1592,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
     {
       this.AnularTodosLasAlineaciones();
       this.picAliniacionCentro.BackColor = Color.Beige;
-      this.picAliniacionCentro.Tag = (object) "on";
+      this.picAliniacionCentro.Tag = "on";
       this.txtValorTextValue.TextAlign = HorizontalAlignment.Center;
     }
 
@@ -1600,7 +1600,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
     {
       this.AnularTodosLasAlineaciones();
       this.picAlineacionDerecha.BackColor = Color.Beige;
-      this.picAlineacionDerecha.Tag = (object) "on";
+      this.picAlineacionDerecha.Tag = "on";
       this.txtValorTextValue.TextAlign = HorizontalAlignment.Right;
     }
 
@@ -1626,9 +1626,9 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
           return;
         e.DrawBackground();
         if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
-          e.Graphics.FillRectangle((Brush) new SolidBrush(Color.FromArgb(0, 32, 91)), e.Bounds);
+          e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(0, 32, 91)), e.Bounds);
         SolidBrush solidBrush = new SolidBrush(e.ForeColor);
-        e.Graphics.DrawString(this.lstFonts.GetItemText(this.lstFonts.Items[e.Index]), e.Font, (Brush) solidBrush, (RectangleF) e.Bounds);
+        e.Graphics.DrawString(this.lstFonts.GetItemText(this.lstFonts.Items[e.Index]), e.Font, solidBrush, (RectangleF) e.Bounds);
         e.DrawFocusRectangle();
       }
       catch (Exception ex)
@@ -1644,9 +1644,9 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
           return;
         e.DrawBackground();
         if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
-          e.Graphics.FillRectangle((Brush) new SolidBrush(Color.FromArgb(0, 32, 91)), e.Bounds);
+          e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(0, 32, 91)), e.Bounds);
         SolidBrush solidBrush = new SolidBrush(e.ForeColor);
-        e.Graphics.DrawString(this.cmbFontType.GetItemText(this.cmbFontType.Items[e.Index]), e.Font, (Brush) solidBrush, (RectangleF) e.Bounds);
+        e.Graphics.DrawString(this.cmbFontType.GetItemText(this.cmbFontType.Items[e.Index]), e.Font, solidBrush, (RectangleF) e.Bounds);
         e.DrawFocusRectangle();
       }
       catch (Exception ex)
@@ -1660,23 +1660,23 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
       // "off" counts as on.
       if (this.picEnviarComoImagen.Tag != null)
       {
-        if (this.picEnviarComoImagen.Tag.Equals((object) "off"))
+        if (this.picEnviarComoImagen.Tag.Equals("off"))
         {
-          this.picEnviarComoImagen.BackgroundImage = (Image) Resources.switch_ok;
-          this.picEnviarComoImagen.Tag = (object) "on";
+          this.picEnviarComoImagen.BackgroundImage = Resources.switch_ok;
+          this.picEnviarComoImagen.Tag = "on";
           this.enviarComoImagenFija = true;
         }
         else
         {
-          this.picEnviarComoImagen.BackgroundImage = (Image) Resources.switch_x;
-          this.picEnviarComoImagen.Tag = (object) "off";
+          this.picEnviarComoImagen.BackgroundImage = Resources.switch_x;
+          this.picEnviarComoImagen.Tag = "off";
           this.enviarComoImagenFija = false;
         }
       }
       else
       {
-        this.picEnviarComoImagen.BackgroundImage = (Image) Resources.switch_ok;
-        this.picEnviarComoImagen.Tag = (object) "on";
+        this.picEnviarComoImagen.BackgroundImage = Resources.switch_ok;
+        this.picEnviarComoImagen.Tag = "on";
         this.enviarComoImagenFija = true;
       }
     }
@@ -1710,15 +1710,15 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
     /// </summary>
     private void picAuto_Click(object sender, EventArgs e)
     {
-      if (this.picAuto.Tag.Equals((object) "on"))
+      if (this.picAuto.Tag.Equals("on"))
       {
-        this.picAuto.BackgroundImage = (Image) Resources.switch_x;
-        this.picAuto.Tag = (object) "off";
+        this.picAuto.BackgroundImage = Resources.switch_x;
+        this.picAuto.Tag = "off";
       }
       else
       {
-        this.picAuto.BackgroundImage = (Image) Resources.switch_ok;
-        this.picAuto.Tag = (object) "on";
+        this.picAuto.BackgroundImage = Resources.switch_ok;
+        this.picAuto.Tag = "on";
       }
     }
 
@@ -1806,9 +1806,9 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
         if (this.lstFonts.Items.Count > 0)
         {
           if (string.IsNullOrEmpty(str))
-            this.lstFonts.SelectedItem = (object) 0;
+            this.lstFonts.SelectedItem = 0;
           else
-            this.lstFonts.SelectedItem = (object) str;
+            this.lstFonts.SelectedItem = str;
         }
       }
       try

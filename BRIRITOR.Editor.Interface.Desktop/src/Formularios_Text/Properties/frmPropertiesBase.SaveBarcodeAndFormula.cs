@@ -517,16 +517,16 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties
             }
             if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Externo)
             {
-                (objForm as BaseObject).HRColor  = pnlTools.HRSeleccionarColor();
-                (objForm as BaseObject).HRTonalidadColor = pnlTools.HRSeleccionTonalidadColor();
-                (objForm as BaseObject).HRTonalidadColorId = pnlTools.HRSeleccionTonalidadColorId();
+                objForm.HRColor  = pnlTools.HRSeleccionarColor();
+                objForm.HRTonalidadColor = pnlTools.HRSeleccionTonalidadColor();
+                objForm.HRTonalidadColorId = pnlTools.HRSeleccionTonalidadColorId();
             }
             else
             {
-                (objForm as BaseObject).HRColor = pnlTools.pcolor;
-                (objForm as BaseObject).Color = pnlTools.pcolor;
+                objForm.HRColor = pnlTools.pcolor;
+                objForm.Color = pnlTools.pcolor;
             }
-            (objForm as BaseObject).Printable = pnlTools.pprintable;
+            objForm.Printable = pnlTools.pprintable;
             
             // Laser elements are detected by their runtime type name containing "laser" in any
             // case. Each int.Parse throws on empty or non-numeric text. By that point position and

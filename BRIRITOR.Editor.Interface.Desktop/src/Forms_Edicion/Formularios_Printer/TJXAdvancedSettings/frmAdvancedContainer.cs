@@ -319,7 +319,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.TJ
                 ctrl.machine.PMAQUINA.RESOLUCION_VERTICAL = 300;
             }
           
-            ctrl.machine.PMAQUINA.RESOLUCION_HORIZONTAL = (int)(Convert.ToInt16(print.horizres));
+            ctrl.machine.PMAQUINA.RESOLUCION_HORIZONTAL = Convert.ToInt16(print.horizres);
             ctrl.machine.PMAQUINA.REV_HORIZ = print.rev_hor.ToString();
             ctrl.machine.PMAQUINA.REV_VERT = print.rev_vert.ToString();
             // Example: horizontal 600 and vertical 300 give "600/300".

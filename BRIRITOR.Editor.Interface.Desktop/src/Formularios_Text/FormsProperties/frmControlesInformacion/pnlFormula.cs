@@ -539,7 +539,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties.frm
             // shifted 4 px; all other rows use default drawing.
             if ((e.ItemState & ListViewItemStates.Selected) == ListViewItemStates.Selected & (e.ItemState & ListViewItemStates.Focused) == ListViewItemStates.Focused)
             {
-                e.Graphics.TranslateTransform((float)4, (float)0);
+                e.Graphics.TranslateTransform(4, 0);
                 SolidBrush solidBrush = new SolidBrush(Color.FromArgb(0, 32, 91));
                 Pen pen = new Pen(solidBrush);
                 e.Graphics.FillRectangle(solidBrush, e.Bounds);

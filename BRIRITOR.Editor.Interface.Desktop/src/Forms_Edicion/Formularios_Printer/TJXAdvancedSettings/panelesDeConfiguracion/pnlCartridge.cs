@@ -236,7 +236,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.TJ
 
                     this.panelValores.Enabled = false;
 
-                    this.pnlWater.BackColor = global::System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(32)))), ((int)(((byte)(91)))));
+                    this.pnlWater.BackColor = global::System.Drawing.Color.FromArgb(((byte)(0)), ((byte)(32)), ((byte)(91)));
                     this.pnlWater.Tag = "on";
 
                     this.prgVolumenTinta.ForeColor = global::System.Drawing.Color.DodgerBlue;
@@ -247,7 +247,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.TJ
                     this.panelValores.Enabled = false;
 
 
-                    this.pnlSolvent.BackColor = global::System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(32)))), ((int)(((byte)(91)))));
+                    this.pnlSolvent.BackColor = global::System.Drawing.Color.FromArgb(((byte)(0)), ((byte)(32)), ((byte)(91)));
                     this.pnlSolvent.Tag = "on";
                     
                     this.prgVolumenTinta.ForeColor = global::System.Drawing.Color.SpringGreen;
@@ -257,7 +257,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.TJ
 
                     this.panelValores.Enabled = false;
                     
-                    this.pnlUvi.BackColor = global::System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(32)))), ((int)(((byte)(91)))));
+                    this.pnlUvi.BackColor = global::System.Drawing.Color.FromArgb(((byte)(0)), ((byte)(32)), ((byte)(91)));
                     this.pnlUvi.Tag = "on";
 
                     this.prgVolumenTinta.ForeColor = global::System.Drawing.Color.DarkMagenta;
@@ -268,10 +268,10 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.TJ
 
                     this.panelValores.Enabled = true;
 
-                    this.pnlCustomize.BackColor = global::System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(32)))), ((int)(((byte)(91)))));
+                    this.pnlCustomize.BackColor = global::System.Drawing.Color.FromArgb(((byte)(0)), ((byte)(32)), ((byte)(91)));
                     this.pnlCustomize.Tag = "on";
                     
-                    this.prgVolumenTinta.ForeColor = global::System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(32)))), ((int)(((byte)(91)))));
+                    this.prgVolumenTinta.ForeColor = global::System.Drawing.Color.FromArgb(((byte)(0)), ((byte)(32)), ((byte)(91)));
 
                     break;
             }
@@ -329,7 +329,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.TJ
                     case "picWater":
                         this.pnlWater.Tag = "on";
                         
-                        this.pnlWater.BackColor = global::System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(32)))), ((int)(((byte)(91)))));
+                        this.pnlWater.BackColor = global::System.Drawing.Color.FromArgb(((byte)(0)), ((byte)(32)), ((byte)(91)));
 
                         this.panelValores.Enabled = false;
 
@@ -350,7 +350,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.TJ
                     case "picSolvent":
                         this.pnlSolvent.Tag = "on";
                         
-                        this.pnlSolvent.BackColor = global::System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(32)))), ((int)(((byte)(91)))));
+                        this.pnlSolvent.BackColor = global::System.Drawing.Color.FromArgb(((byte)(0)), ((byte)(32)), ((byte)(91)));
 
                         this.panelValores.Enabled = false;
 
@@ -365,7 +365,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.TJ
                     case "picUvi":
                         this.pnlUvi.Tag = "on";
                         
-                        this.pnlUvi.BackColor = global::System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(32)))), ((int)(((byte)(91)))));
+                        this.pnlUvi.BackColor = global::System.Drawing.Color.FromArgb(((byte)(0)), ((byte)(32)), ((byte)(91)));
 
                         this.panelValores.Enabled = false;
 
@@ -381,7 +381,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.TJ
                     case "picCustomize":
                         this.pnlCustomize.Tag = "on";
                         
-                        this.pnlCustomize.BackColor = global::System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(32)))), ((int)(((byte)(91)))));
+                        this.pnlCustomize.BackColor = global::System.Drawing.Color.FromArgb(((byte)(0)), ((byte)(32)), ((byte)(91)));
 
                         this.panelValores.Enabled = true;
 
@@ -392,7 +392,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.TJ
                         this.voltage = firing.voltage;
                         this.warming = firing.warming;
 
-                        this.prgVolumenTinta.ForeColor = global::System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(32)))), ((int)(((byte)(91)))));
+                        this.prgVolumenTinta.ForeColor = global::System.Drawing.Color.FromArgb(((byte)(0)), ((byte)(32)), ((byte)(91)));
                         this.lblTitleCustomize.Text = lblCustomize.Text;
                         break;
                 }

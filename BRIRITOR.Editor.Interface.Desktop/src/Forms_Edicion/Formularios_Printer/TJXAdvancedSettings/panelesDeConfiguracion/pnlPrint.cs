@@ -49,7 +49,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.TJ
             {
                 // A negative value leaves every column off and the list as the designer filled it.
                 // Convert.ToInt16 rounds the double.
-                if (print.nozzle_col >= (double)0)
+                if (print.nozzle_col >= 0)
                 {
                     //Seleccionar columna
                     seleccionarColumna(Convert.ToInt16(print.nozzle_col));

@@ -77,7 +77,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.Forms
             if(ctrl.MachineType == ctrlPrincipal.MachineTypes.Aplink)
             {
                 // objeto must be an ImageObject; the cast throws otherwise.
-                if (((ImageObject)objeto).imagenVariable)
+                if (objeto.imagenVariable)
                 {
                     picImagenVariable.Tag = "on";
                     picImagenVariable.BackgroundImage = global::BRIRITOR.Editor.Interface.Desktop.Properties.Resources.switch_ok;
@@ -108,10 +108,10 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.Forms
             {
                 if (objImg != null)
                 {
-                    if (((ImageObject)objImg).Path != null && ((ImageObject)objImg).Path != String.Empty)
+                    if (objImg.Path != null && objImg.Path != String.Empty)
                     {
-                        RutaActual = System.IO.Path.GetDirectoryName(((ImageObject)objImg).Path);
-                        imageSeleccionada = ((ImageObject)objImg).Path;
+                        RutaActual = System.IO.Path.GetDirectoryName(objImg.Path);
+                        imageSeleccionada = objImg.Path;
                         CargarImagenesDeRuta(RutaActual);
                     }
                     else if (ctrl.getUltimaRutaImagen() != null && ctrl.getUltimaRutaImagen() != String.Empty && Directory.Exists(ctrl.getUltimaRutaImagen()))
@@ -1056,13 +1056,13 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.Forms
             {
                 // Path is used as the folder here; the combined file path must match a
                 // Directory.GetFiles entry character for character to be found.
-                string imagenBuscada = Path.Combine(((ImageObject)objImg).Path, objImg.nameImageSelected);
-                RutaActual = ((ImageObject)objImg).Path;
+                string imagenBuscada = Path.Combine(objImg.Path, objImg.nameImageSelected);
+                RutaActual = objImg.Path;
                 CargarImagenesDeRuta(RutaActual);
                 if (listaDeImagenes.Count > 0)
                 {
                     int nroDeBasura = 0;
-                    if (!String.IsNullOrEmpty(((ImageObject)objImg).Path) && !String.IsNullOrEmpty(objImg.nameImageSelected))
+                    if (!String.IsNullOrEmpty(objImg.Path) && !String.IsNullOrEmpty(objImg.nameImageSelected))
                     {
                         bool encontrado = false;
                         // Searches page by page, advancing the display each time, so when found
@@ -1148,8 +1148,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.Forms
             Log.Debug("INI: " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name);
             if (!String.IsNullOrEmpty(objImg.pathSelected))
             {
-                ((ImageObject)objImg).Path = Path.GetFullPath(objImg.pathSelected);
-                lblValueRuta.Text = ((ImageObject)objImg).Path;
+                objImg.Path = Path.GetFullPath(objImg.pathSelected);
+                lblValueRuta.Text = objImg.Path;
                 lblNameImage.Text = objImg.nameImageSelected;
             }
             Log.Debug("FIN: " + MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name);
