@@ -619,7 +619,7 @@ namespace BRIRITOR.Editor.Control
                                 barcode.Font = preFont;
                                 // SegmentsPerRow comes from pSegPerRow and matters for the stacked
                                 // GS1 DataBar symbology.
-                                barcode.SegmentsPerRow = (int)barcodeObj.pSegPerRow;
+                                barcode.SegmentsPerRow = barcodeObj.pSegPerRow;
                                 // With QRCodeProcessTilde set, tilde sequences in the code are
                                 // read as escapes rather than printed as they are.
                                 barcode.QRCodeProcessTilde = true;
@@ -1575,7 +1575,7 @@ namespace BRIRITOR.Editor.Control
                                 barcodeTjx.BarcodeUnit = Neodynamic.WinControls.BarcodeProfessional.BarcodeUnit.Pixel;
                                 barcodeTjx.Symbology = barcodeObjTJX.Symbology;
                                 barcodeTjx.Font = preFontTJX;
-                                barcodeTjx.SegmentsPerRow = (int)barcodeObjTJX.pSegPerRow;
+                                barcodeTjx.SegmentsPerRow = barcodeObjTJX.pSegPerRow;
                                 barcodeTjx.QRCodeProcessTilde = true;
 
                                 cambiarValorBarraProgreso(20);
@@ -2598,7 +2598,7 @@ namespace BRIRITOR.Editor.Control
                                 // End points follow the rotation. 0 and 180 extend along X by
                                 // LineLength, 90 and 270 along Y. Other values leave the stored
                                 // end points unchanged.
-                                if ((int)lineAplink.Rotation == 0 || lineAplink.Rotation == RotationAngle.Rotate_180)
+                                if (lineAplink.Rotation == 0 || lineAplink.Rotation == RotationAngle.Rotate_180)
                                 {
                                     // Example: a line at X 10 mm with length 20 mm at rotation 0
                                     // ends at X 30 mm, at the same Y.

@@ -395,7 +395,7 @@ namespace BRIRITOR.Editor.Control
 
                                 // Both sides are scaled by 180 / 102.25, about 1.76, and rounded.
                                 // A 100 × 40 image becomes 176 × 70.
-                                b = new Bitmap(b, (int)Convert.ToInt16(b.Width * 180 / 102.25), (int)Convert.ToInt16(b.Height * 180 / 102.25));
+                                b = new Bitmap(b, Convert.ToInt16(b.Width * 180 / 102.25), Convert.ToInt16(b.Height * 180 / 102.25));
 
                                 // Pick codes are registered without rotacionDelObjeto, so the
                                 // element's rotation is not applied to them.
@@ -430,7 +430,7 @@ namespace BRIRITOR.Editor.Control
 
                                 b.Symbology = iBarcode.Symbology;
                                 b.Font = fuente;
-                                b.SegmentsPerRow = (int)iBarcode.pSegPerRow;
+                                b.SegmentsPerRow = iBarcode.pSegPerRow;
                                 // With tilde processing on, "~" sequences in the code are read as
                                 // escapes, not as literal characters.
                                 b.QRCodeProcessTilde = true;
@@ -1088,7 +1088,7 @@ namespace BRIRITOR.Editor.Control
 
                                 b.Symbology = iBarcode.Symbology;
                                 b.Font = fuente;
-                                b.SegmentsPerRow = (int)iBarcode.pSegPerRow;
+                                b.SegmentsPerRow = iBarcode.pSegPerRow;
                                 b.QRCodeProcessTilde = true;
                                 if (iBarcode.tipoDeCodigoVariableOFijo == TipoDeCodigoVariableOFijo.Fijo)
                                 {
@@ -1703,8 +1703,8 @@ namespace BRIRITOR.Editor.Control
                                     // C_SCREEN_EVNORIA / 25.4. Convert.ToInt16 throws above
                                     // 32767.
                                     Pen p = new Pen(Color.Black, Convert.ToInt32(linea.LineWidth * 180 / 25.4));
-                                    Point p1 = new Point((int)Convert.ToInt16((linea.PositionX * 180 / 25.4)), (int)Convert.ToInt16((linea.PositionY * 180 / 25.4)));
-                                    Point p2 = new Point((int)Convert.ToInt16((linea.posicionXFinal * C_SCREEN_EVNORIA / 25.4)), Convert.ToInt32(linea.posicionYFinal * C_SCREEN_EVNORIA / 25.4));
+                                    Point p1 = new Point(Convert.ToInt16((linea.PositionX * 180 / 25.4)), Convert.ToInt16((linea.PositionY * 180 / 25.4)));
+                                    Point p2 = new Point(Convert.ToInt16((linea.posicionXFinal * C_SCREEN_EVNORIA / 25.4)), Convert.ToInt32(linea.posicionYFinal * C_SCREEN_EVNORIA / 25.4));
 
                                     if (pintarLineas)
                                         g.DrawLine(p, p1, p2);
@@ -2160,7 +2160,7 @@ namespace BRIRITOR.Editor.Control
                                     {
                                         // Convert.ToInt16 throws above 32767 pixels, and the outer
                                         // catch turns that into 0.
-                                        Size tam = new Size((int)Convert.ToInt16(imgTest.Width), (int)Convert.ToInt16(imgTest.Height));
+                                        Size tam = new Size(Convert.ToInt16(imgTest.Width), Convert.ToInt16(imgTest.Height));
                                         Bitmap b = new Bitmap(imgTest, tam);
 
                                         // The rendered image comes back unrotated.
@@ -2414,7 +2414,7 @@ namespace BRIRITOR.Editor.Control
                                             // The object's size and trimmed size are both taken
                                             // from the rendered image. No rotation is applied to
                                             // this image.
-                                            Size tam = new Size((int)Convert.ToInt16(imgTest.Width), (int)Convert.ToInt16(imgTest.Height));
+                                            Size tam = new Size(Convert.ToInt16(imgTest.Width), Convert.ToInt16(imgTest.Height));
                                             Bitmap b = new Bitmap(imgTest, tam);
 
                                             ((BarcodeFormulaAplink)objeto).objectWidth = imgTest.Width;
@@ -2757,7 +2757,7 @@ namespace BRIRITOR.Editor.Control
                                         // The rendered image is scaled by 102.25 / 180, so 352 ×
                                         // 88 becomes 200 × 50. The other HR types keep the
                                         // rendered size.
-                                        Size tam = new Size((int)Convert.ToInt16(imgTest.Width * 102.25 / 180), (int)Convert.ToInt16(imgTest.Height * 102.25 / 180));
+                                        Size tam = new Size(Convert.ToInt16(imgTest.Width * 102.25 / 180), Convert.ToInt16(imgTest.Height * 102.25 / 180));
                                         Bitmap bAux = new Bitmap(imgTest, tam);
                                         intIdOrden = ColeccionDeObjetosParaExportarAEvnoria.Add(objeto, bAux);
                                         if (intIdOrden > -1)
@@ -2875,7 +2875,7 @@ namespace BRIRITOR.Editor.Control
 
                                         if (imgTest != null)
                                         {
-                                            Size tam = new Size((int)Convert.ToInt16(imgTest.Width), (int)Convert.ToInt16(imgTest.Height));
+                                            Size tam = new Size(Convert.ToInt16(imgTest.Width), Convert.ToInt16(imgTest.Height));
                                             Bitmap b = new Bitmap(imgTest, tam);
 
                                             rotarBitmapRender(ref b);
@@ -2974,7 +2974,7 @@ namespace BRIRITOR.Editor.Control
                                         cambiarValorBarraProgreso(100);
                                         if (imgTest != null)
                                         {
-                                            Size tam = new Size((int)Convert.ToInt16(imgTest.Width), (int)Convert.ToInt16(imgTest.Height));
+                                            Size tam = new Size(Convert.ToInt16(imgTest.Width), Convert.ToInt16(imgTest.Height));
                                             Bitmap b = new Bitmap(imgTest, tam);
 
                                             rotarBitmapRender(ref b);
@@ -3073,7 +3073,7 @@ namespace BRIRITOR.Editor.Control
                                         cambiarValorBarraProgreso(100);
                                         if (imgTest != null)
                                         {
-                                            Size tam = new Size((int)Convert.ToInt16(imgTest.Width), (int)Convert.ToInt16(imgTest.Height));
+                                            Size tam = new Size(Convert.ToInt16(imgTest.Width), Convert.ToInt16(imgTest.Height));
                                             Bitmap b = new Bitmap(imgTest, tam);
 
                                             rotarBitmapRender(ref b);
@@ -3253,7 +3253,7 @@ namespace BRIRITOR.Editor.Control
 
                                     if (imgTest != null)
                                     {
-                                        Size tam = new Size((int)Convert.ToInt16(imgTest.Width), (int)Convert.ToInt16(imgTest.Height));
+                                        Size tam = new Size(Convert.ToInt16(imgTest.Width), Convert.ToInt16(imgTest.Height));
                                         Bitmap b = new Bitmap(imgTest, tam);
 
                                         rotarBitmapRender(ref b);

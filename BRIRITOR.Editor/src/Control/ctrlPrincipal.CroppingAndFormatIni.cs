@@ -130,14 +130,14 @@ namespace BRIRITOR.Editor.Control
             if (v.Length > 1 && Convert.ToInt16(v[0]) == 2 && Convert.ToInt16(v[1]) < 56)
             {
                 // A left margin of 36 px adds 36 * 102.25 / 180 / 2 = 10.225 to PositionX.
-                obj.PositionX += (double)left * 102.25 / 180 / 2;
-                obj.PositionY += (double)top * 102.25 / 180 / 2;
+                obj.PositionX += left * 102.25 / 180 / 2;
+                obj.PositionY += top * 102.25 / 180 / 2;
                 var version = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;
                 obj.versionDesignerComoSeGuardo = version.ToString();
 
             }
             //PARA EL PISTOLEO
-            double mg = (double)left * 25.4 / 102.25; double mss = (double)top * 25.4 / 102.25; double mgg = (double)((width - left) * 25.4 / 102.25); double msss = (double)((height - top) * 25.4 / 102.25);
+            double mg = left * 25.4 / 102.25; double mss = top * 25.4 / 102.25; double mgg = (double)((width - left) * 25.4 / 102.25); double msss = (double)((height - top) * 25.4 / 102.25);
             obj.recortarBitmapX = Math.Round(mg, 2);
             obj.recortarBitmapY = Math.Round(mss, 2);
             obj.WidthBitmapRecortado = Math.Round(mgg, 2);

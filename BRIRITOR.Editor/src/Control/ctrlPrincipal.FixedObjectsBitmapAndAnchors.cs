@@ -234,7 +234,7 @@ namespace BRIRITOR.Editor.Control
                             LineAplink lineaAux = (LineAplink)ColeccionDeObjetosParaExportarAEvnoria.getObject(imageKey);
                             // The (int) cast truncates the pen width. 0.5 mm gives 0.5 * 102.25 /
                             // 25.4 = 2.01, so 2 px. Any LineWidth below about 0.25 mm gives 0.
-                            using (SolidBrush brush = new SolidBrush(Color.Black)) using (System.Drawing.Pen p = new System.Drawing.Pen(brush, (float)(int)(lineaAux.LineWidth * 102.25 / 25.4)))
+                            using (SolidBrush brush = new SolidBrush(Color.Black)) using (System.Drawing.Pen p = new System.Drawing.Pen(brush, (int)(lineaAux.LineWidth * 102.25 / 25.4)))
 
                             // Each coordinate is rounded to a whole pixel. A start at 10 mm gives
                             // 10 * 180 / 25.4 = 70.87, drawn at 71.
@@ -247,7 +247,7 @@ namespace BRIRITOR.Editor.Control
                         {
                             lineainversa = true;
                             LineAplink lineaAuxi = (LineAplink)ColeccionDeObjetosParaExportarAEvnoria.getObject(imageKey);
-                            using (SolidBrush brush = new SolidBrush(Color.Black)) using (System.Drawing.Pen p = new System.Drawing.Pen(brush, (float)(int)(lineaAuxi.LineWidth * 102.25 / 25.4)))
+                            using (SolidBrush brush = new SolidBrush(Color.Black)) using (System.Drawing.Pen p = new System.Drawing.Pen(brush, (int)(lineaAuxi.LineWidth * 102.25 / 25.4)))
 
                             g.DrawLine(p, Convert.ToInt32(Convert.ToSingle(lineaAuxi.PositionX * 180 / 25.4)),
                                 Convert.ToInt32(Convert.ToSingle(lineaAuxi.PositionY * 180 / 25.4)),

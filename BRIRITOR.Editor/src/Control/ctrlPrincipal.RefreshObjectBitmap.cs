@@ -248,7 +248,7 @@ namespace BRIRITOR.Editor.Control
                         // The resolution is set to 96 dpi before saving. A failing Save, such as
                         // one into a folder that does not exist, becomes the translated
                         // fatal-error exception in the catch below.
-                        imagenConvercion.SetResolution((float)96, (float)96);
+                        imagenConvercion.SetResolution(96, 96);
                         imagenConvercion.Save(@"C:/BRIRITOR/IMAGES/" + nombreImagen);
                         textObject.enviarComoImagenFijaPath = @"C:/BRIRITOR/IMAGES/" + nombreImagen;
                     }
@@ -322,7 +322,7 @@ namespace BRIRITOR.Editor.Control
 
                         barcode.Symbology = pThead.Symbology;
                         barcode.Font = objectFont;
-                        barcode.SegmentsPerRow = (int)pThead.pSegPerRow;
+                        barcode.SegmentsPerRow = pThead.pSegPerRow;
                         // Lets tilde escape sequences in the code be processed by the library.
                         barcode.QRCodeProcessTilde = true;
                         // For a fixed code, code takes priority and is copied into text. When code
@@ -891,7 +891,7 @@ namespace BRIRITOR.Editor.Control
 
                                 g.PixelOffsetMode = System.Drawing.Drawing2D.PixelOffsetMode.Half;
                                 g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.NearestNeighbor;
-                                imagenConvercion.SetResolution((float)96, (float)96);
+                                imagenConvercion.SetResolution(96, 96);
                                 imagenConvercion.Save(@"C:/BRIRITOR/IMAGES/" + nombreImagen);
                                 // With a fixed image, the bitmap returned is the scaled one saved
                                 // to disk, not the preview-sized one.
@@ -952,7 +952,7 @@ namespace BRIRITOR.Editor.Control
                                     Bitmap imagenConvercion = new Bitmap(imagenBitmap, newSizeConvercion);
                                     g.PixelOffsetMode = System.Drawing.Drawing2D.PixelOffsetMode.Half;
                                     g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.NearestNeighbor;
-                                    imagenConvercion.SetResolution((float)96, (float)96);
+                                    imagenConvercion.SetResolution(96, 96);
                                     imagenConvercion.Save(@"C:/BRIRITOR/IMAGES/" + nombreImagen);
                                     imagenBitmap = imagenConvercion;
                                     (objeto as Domain.Barcodes.BarcodeFormulaAplink).enviarComoImagenFijaPath = @"C:/BRIRITOR/IMAGES/" + nombreImagen;
@@ -979,7 +979,7 @@ namespace BRIRITOR.Editor.Control
                                     {
                                         nombreImagen = System.IO.Path.GetFileName((objeto as Domain.Barcodes.BarcodeFormulaAplink).enviarComoImagenFijaPath);
                                     }
-                                    errorBmpBarcode.SetResolution((float)96, (float)96);
+                                    errorBmpBarcode.SetResolution(96, 96);
                                     errorBmpBarcode.Save(@"C:/BRIRITOR/IMAGES/" + nombreImagen);
                                     (objeto as Domain.Barcodes.BarcodeFormulaAplink).enviarComoImagenFijaPath = @"C:/BRIRITOR/IMAGES/" + nombreImagen;
                                 }
@@ -1124,8 +1124,8 @@ namespace BRIRITOR.Editor.Control
                                 if (versionCompare > 248 && pLinea.ImportadoDeZebra == false)
                                 {
                                     Pen pen = new Pen(Color.Black, Convert.ToInt32(pLinea.LineWidth / 25.4 * 102.25));
-                                    Point p1 = new Point((int)Convert.ToInt16(pLinea.PositionX / 25.4 * 102.25), (int)Convert.ToInt16(pLinea.PositionY / 25.4 * 102.25));
-                                    Point p2 = new Point((int)Convert.ToInt16(pLinea.posicionXFinal / 25.4 * 102.25), Convert.ToInt32(pLinea.posicionYFinal / 25.4 * 102.25));
+                                    Point p1 = new Point(Convert.ToInt16(pLinea.PositionX / 25.4 * 102.25), Convert.ToInt16(pLinea.PositionY / 25.4 * 102.25));
+                                    Point p2 = new Point(Convert.ToInt16(pLinea.posicionXFinal / 25.4 * 102.25), Convert.ToInt32(pLinea.posicionYFinal / 25.4 * 102.25));
                                     g.DrawLine(pen, p1, p2);
                                     return new Bitmap(Convert.ToInt32(g.VisibleClipBounds.Width), Convert.ToInt32(g.VisibleClipBounds.Height), g);
                                 }

@@ -305,7 +305,7 @@ namespace BRIRITOR.Editor.Control
                     lstObjetosFormato[i].intIdOrden = count;
                     count++;
                     //Var para revisar problemas de los formato antiguos
-                    if ((BaseObject)lstObjetosFormato[i] is TextDateTimeAplink)
+                    if (lstObjetosFormato[i] is TextDateTimeAplink)
                     {
                         // Date fields with no language fall back to en-US. An unknown culture name
                         // makes the CultureInfo constructor throw.
@@ -323,7 +323,7 @@ namespace BRIRITOR.Editor.Control
                         timeDate = DateTime.Now;
                         ((TextDateTimeAplink)lstObjetosFormato[i]).text = SumarAUnaFechaYDarFormato(timeDate, ((TextDateTimeAplink)lstObjetosFormato[i]).FormatoFecha, ((TextDateTimeAplink)lstObjetosFormato[i]).offsetCaducidad, ((TextDateTimeAplink)lstObjetosFormato[i]).UnidadCaducidad, cult);
                     }
-                    else if ((BaseObject)lstObjetosFormato[i] is TextLiteralAplink)
+                    else if (lstObjetosFormato[i] is TextLiteralAplink)
                     {
                         // Multiline literals saved by a designer older than 2.6 in a V2 machine
                         // format get TextOrigen copied from their current text.
@@ -337,7 +337,7 @@ namespace BRIRITOR.Editor.Control
 
 
                     }
-                    else if ((BaseObject)lstObjetosFormato[i] is BarcodeFormulaAplink)
+                    else if (lstObjetosFormato[i] is BarcodeFormulaAplink)
                     {
                         // code falls back to text here even when text is null or empty, unlike the
                         // TJX step below.

@@ -191,7 +191,7 @@ namespace BRIRITOR.Editor.Control
                                 textObject.text,
                                 new Font(
                                     "Verdana",
-                                    (float)(
+                                    (
                                         (int)(textObject.tamano * 102.25d / 25.4d)
                                     )
                                 )
@@ -204,7 +204,7 @@ namespace BRIRITOR.Editor.Control
                                 textObject.text,
                                 new Font(
                                     "Verdana",
-                                    (float)(
+                                    (
                                         (int)(textObject.tamano * 102.25d / 25.4d)
                                     )
                                 )
@@ -604,7 +604,7 @@ namespace BRIRITOR.Editor.Control
                             .Millimeter;
                         Barcode.Symbology = barcode.Symbology;
                         Barcode.Font = fuente;                        
-                        Barcode.SegmentsPerRow = (int)barcode.pSegPerRow;
+                        Barcode.SegmentsPerRow = barcode.pSegPerRow;
                         // Tilde sequences in the data are processed by the library instead of
                         // being encoded literally.
                         Barcode.QRCodeProcessTilde = true;
@@ -794,7 +794,7 @@ namespace BRIRITOR.Editor.Control
                                             (
                                                 objetoGUI
                                                     as BRIRITOR.Editor.Domain.Barcodes.BarcodeFormulaAplink
-                                            ) as BRIRITOR.Editor.Domain.Barcodes.BarcodeFormulaAplink
+                                            )
                                         ).Symbology
                                         == Neodynamic
                                             .WinControls
@@ -808,7 +808,7 @@ namespace BRIRITOR.Editor.Control
                                             (
                                                 objetoGUI
                                                     as BRIRITOR.Editor.Domain.Barcodes.BarcodeFormulaAplink
-                                            ) as BRIRITOR.Editor.Domain.Barcodes.BarcodeFormulaAplink
+                                            )
                                         ).FormulaName = getFormulaNameDeUnGS11128(
                                             objetoGUI
                                                 as BRIRITOR.Editor.Domain.Barcodes.BarcodeFormulaAplink
@@ -818,7 +818,7 @@ namespace BRIRITOR.Editor.Control
                                         (
                                             objetoGUI
                                                 as BRIRITOR.Editor.Domain.Barcodes.BarcodeFormulaAplink
-                                        ) as BRIRITOR.Editor.Domain.Barcodes.BarcodeFormulaAplink
+                                        )
                                     ).FormulaName;
                                     // The name is read twice: through the class and through
                                     // iFormulaObject. An explicit interface implementation can
@@ -838,7 +838,7 @@ namespace BRIRITOR.Editor.Control
                                             (
                                                 objetoGUI
                                                     as BRIRITOR.Editor.Domain.Barcodes.BarcodeFormulaAplink
-                                            ) as BRIRITOR.Editor.Domain.Barcodes.BarcodeFormulaAplink
+                                            )
                                         ).Symbology
                                         == Neodynamic
                                             .WinControls
@@ -852,7 +852,7 @@ namespace BRIRITOR.Editor.Control
                                             (
                                                 objetoGUI
                                                     as BRIRITOR.Editor.Domain.Barcodes.BarcodeFormulaAplink
-                                            ) as BRIRITOR.Editor.Domain.Barcodes.BarcodeFormulaAplink
+                                            )
                                         ).FormulaName = getFormulaNameDeUnGS11128(
                                             objetoGUI
                                                 as BRIRITOR.Editor.Domain.Barcodes.BarcodeFormulaAplink
@@ -862,7 +862,7 @@ namespace BRIRITOR.Editor.Control
                                         (
                                             objetoGUI
                                                 as BRIRITOR.Editor.Domain.Barcodes.BarcodeFormulaAplink
-                                        ) as BRIRITOR.Editor.Domain.Barcodes.BarcodeFormulaAplink
+                                        )
                                     ).FormulaName;
                                     iFormulaObjectFormulanName =
                                         (
@@ -878,7 +878,7 @@ namespace BRIRITOR.Editor.Control
                                         (
                                             objetoGUI
                                                 as BRIRITOR.Editor.Domain.Barcodes.BarcodeFormulaAplink
-                                        ) as BRIRITOR.Editor.Domain.Barcodes.BarcodeFormulaAplink
+                                        )
                                     ).FormulaName;
                                     iFormulaObjectFormulanName =
                                         (
@@ -967,7 +967,7 @@ namespace BRIRITOR.Editor.Control
                                                 (
                                                     objetoGUI
                                                         as BRIRITOR.Editor.Domain.Barcodes.BarcodeFormulaAplink
-                                                ) as BRIRITOR.Editor.Domain.Barcodes.BarcodeFormulaAplink
+                                                )
                                             ).text;
                                         }
                                         if (Barcode.Code.Contains("\""))
@@ -1253,7 +1253,7 @@ namespace BRIRITOR.Editor.Control
                             if (machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.TJX)
                             {
                                 Barcode.QRCodeModuleSize =
-                                    (barcode.QRModuleSize / (double)300) * 25.4f;
+                                    (barcode.QRModuleSize / 300) * 25.4f;
                             }
                             else
                             {
@@ -1512,7 +1512,7 @@ namespace BRIRITOR.Editor.Control
                                             (
                                                 objetoGUI
                                                     as BRIRITOR.Editor.Domain.Barcodes.BarcodeFormulaAplink
-                                            ) as BRIRITOR.Editor.Domain.Barcodes.BarcodeFormulaAplink
+                                            )
                                         ).enviarComoImagenFijaPath != null
                                     )
                                 )
@@ -1523,7 +1523,7 @@ namespace BRIRITOR.Editor.Control
                                                 (
                                                     objetoGUI
                                                         as BRIRITOR.Editor.Domain.Barcodes.BarcodeFormulaAplink
-                                                ) as BRIRITOR.Editor.Domain.Barcodes.BarcodeFormulaAplink
+                                                )
                                             ).enviarComoImagenFijaPath
                                         )
                                     );
@@ -1569,26 +1569,26 @@ namespace BRIRITOR.Editor.Control
                                     (
                                         objetoGUI
                                             as BRIRITOR.Editor.Domain.Barcodes.BarcodeFormulaAplink
-                                    ) as BRIRITOR.Editor.Domain.Barcodes.BarcodeFormulaAplink
+                                    )
                                 );
                                 (
                                     (
                                         objetoGUI
                                             as BRIRITOR.Editor.Domain.Barcodes.BarcodeFormulaAplink
-                                    ) as BRIRITOR.Editor.Domain.Barcodes.BarcodeFormulaAplink
+                                    )
                                 ).code = formulaName;
                                 (
                                     (
                                         objetoGUI
                                             as BRIRITOR.Editor.Domain.Barcodes.BarcodeFormulaAplink
-                                    ) as BRIRITOR.Editor.Domain.Barcodes.BarcodeFormulaAplink
+                                    )
                                 ).FormulaName = formulaName;
                                 if (
                                     (
                                         (
                                             objetoGUI
                                                 as BRIRITOR.Editor.Domain.Barcodes.BarcodeFormulaAplink
-                                        ) as BRIRITOR.Editor.Domain.Barcodes.BarcodeFormulaAplink
+                                        )
                                     ).Symbology
                                     == Neodynamic
                                         .WinControls
@@ -1603,7 +1603,7 @@ namespace BRIRITOR.Editor.Control
                                                 (
                                                     objetoGUI
                                                         as BRIRITOR.Editor.Domain.Barcodes.BarcodeFormulaAplink
-                                                ) as BRIRITOR.Editor.Domain.Barcodes.BarcodeFormulaAplink
+                                                )
                                             );
                                     InterpretarFormula(
                                         barcodeFormulaAplinkInterPretarFormulaGS1.code.ToString()
@@ -1616,7 +1616,7 @@ namespace BRIRITOR.Editor.Control
                                         (
                                             objetoGUI
                                                 as BRIRITOR.Editor.Domain.Barcodes.BarcodeFormulaAplink
-                                        ) as BRIRITOR.Editor.Domain.Barcodes.BarcodeFormulaAplink
+                                        )
                                     ).Symbology
                                     == Neodynamic
                                         .WinControls
@@ -1631,7 +1631,7 @@ namespace BRIRITOR.Editor.Control
                                                 (
                                                     objetoGUI
                                                         as BRIRITOR.Editor.Domain.Barcodes.BarcodeFormulaAplink
-                                                ) as BRIRITOR.Editor.Domain.Barcodes.BarcodeFormulaAplink
+                                                )
                                             );
                                     InterpretarFormula(
                                         barcodeFormulaAplinkInterPretarFormulaGS1.code.ToString()
@@ -1669,7 +1669,7 @@ namespace BRIRITOR.Editor.Control
                                             (
                                                 objetoGUI
                                                     as BRIRITOR.Editor.Domain.Barcodes.BarcodeFormulaAplink
-                                            ) as BRIRITOR.Editor.Domain.Barcodes.BarcodeFormulaAplink
+                                            )
                                         ).enviarComoImagenFija == true
                                     )
                                 )
@@ -1683,7 +1683,7 @@ namespace BRIRITOR.Editor.Control
                                                 (
                                                     objetoGUI
                                                         as BRIRITOR.Editor.Domain.Barcodes.BarcodeFormulaAplink
-                                                ) as BRIRITOR.Editor.Domain.Barcodes.BarcodeFormulaAplink
+                                                )
                                             ).enviarComoImagenFijaPath != null
                                         )
                                     )
@@ -1694,7 +1694,7 @@ namespace BRIRITOR.Editor.Control
                                                     (
                                                         objetoGUI
                                                             as BRIRITOR.Editor.Domain.Barcodes.BarcodeFormulaAplink
-                                                    ) as BRIRITOR.Editor.Domain.Barcodes.BarcodeFormulaAplink
+                                                    )
                                                 ).enviarComoImagenFijaPath
                                             )
                                         );
@@ -1742,7 +1742,7 @@ namespace BRIRITOR.Editor.Control
                                             (
                                                 objetoGUI
                                                     as BRIRITOR.Editor.Domain.Barcodes.BarcodeFormulaAplink
-                                            ) as BRIRITOR.Editor.Domain.Barcodes.BarcodeFormulaAplink
+                                            )
                                         ).enviarComoImagenFija == true
                                     )
                                 )
@@ -1756,7 +1756,7 @@ namespace BRIRITOR.Editor.Control
                                                 (
                                                     objetoGUI
                                                         as BRIRITOR.Editor.Domain.Barcodes.BarcodeFormulaAplink
-                                                ) as BRIRITOR.Editor.Domain.Barcodes.BarcodeFormulaAplink
+                                                )
                                             ).enviarComoImagenFijaPath != null
                                         )
                                     )
@@ -1767,7 +1767,7 @@ namespace BRIRITOR.Editor.Control
                                                     (
                                                         objetoGUI
                                                             as BRIRITOR.Editor.Domain.Barcodes.BarcodeFormulaAplink
-                                                    ) as BRIRITOR.Editor.Domain.Barcodes.BarcodeFormulaAplink
+                                                    )
                                                 ).enviarComoImagenFijaPath
                                             )
                                         );
@@ -1898,8 +1898,8 @@ namespace BRIRITOR.Editor.Control
                             p,
                             0 + (LineWidthPixeles) / 2f,
                             0 + (LineWidthPixeles) / 2f,
-                            (float)FrameWidthPixeles - (float)LineWidthPixeles,
-                            (float)FrameHeigthPixeles - (float)LineWidthPixeles
+                            FrameWidthPixeles - (float)LineWidthPixeles,
+                            FrameHeigthPixeles - (float)LineWidthPixeles
                         );
                         // Added before rotacionDelObjeto. If rotation puts a new bitmap into b,
                         // the collection keeps the one added here, while objectWidth and
@@ -1951,8 +1951,8 @@ namespace BRIRITOR.Editor.Control
                             myPen,
                             0 + (LineWidthpixeles) / 2f,
                             0 + (LineWidthpixeles) / 2f,
-                            (float)Cerclewidthpixeles - (float)LineWidthpixeles,
-                            (float)Cerclewidgthpixeles - (float)LineWidthpixeles
+                            Cerclewidthpixeles - (float)LineWidthpixeles,
+                            Cerclewidgthpixeles - (float)LineWidthpixeles
                         );
                         // Same order as frames: the bitmap is added first and the size is measured
                         // after rotation.
@@ -2026,11 +2026,11 @@ namespace BRIRITOR.Editor.Control
                                 // End points are scaled like other sizes and must fit Int16.
                                 // Larger values throw, and the line is logged and skipped.
                                 System.Drawing.Point p1 = new System.Drawing.Point(
-                                    (int)Convert.ToInt16(lineaConfiguracion.PositionX / 25.4 * 102.25d),
-                                    (int)Convert.ToInt16(lineaConfiguracion.PositionY / 25.4 * 102.25d)
+                                    Convert.ToInt16(lineaConfiguracion.PositionX / 25.4 * 102.25d),
+                                    Convert.ToInt16(lineaConfiguracion.PositionY / 25.4 * 102.25d)
                                 );
                                 System.Drawing.Point p2 = new System.Drawing.Point(
-                                    (int)Convert.ToInt16(lineaConfiguracion.posicionXFinal / 25.4 * 102.25d),
+                                    Convert.ToInt16(lineaConfiguracion.posicionXFinal / 25.4 * 102.25d),
                                     Convert.ToInt32(lineaConfiguracion.posicionYFinal / 25.4 * 102.25d)
                                 );
                                 // The bitmap size comes from the visible clip of g. That is the
@@ -2084,7 +2084,7 @@ namespace BRIRITOR.Editor.Control
                                 // Zebra lines are drawn straight onto g and added with no bitmap.
                                 long idOrden = listaDeRetorno.Add(
                                     lineaConfiguracion,
-                                    (System.Drawing.Bitmap)null
+                                    null
                                 );
                                 if (idOrden > -1)
                                 {
@@ -2123,7 +2123,7 @@ namespace BRIRITOR.Editor.Control
                                 // extend along X by LineLength, 90 and 270 along Y. Other angles
                                 // leave the stored end point.
                                 if (
-                                    (int)lineaConfiguracion.Rotation == 0
+                                    lineaConfiguracion.Rotation == 0
                                     || lineaConfiguracion.Rotation
                                         == BRIRITOR.Editor.Domain.RotationAngle.Rotate_180
                                 )
@@ -2436,7 +2436,7 @@ namespace BRIRITOR.Editor.Control
                             TextoTurno.text,
                             new Font(
                                 "Verdana",
-                                (float)(
+                                (
                                     (int)(TextoTurno.tamano * 102.25d / 25.4d)
                                 )
                             )
@@ -2512,7 +2512,7 @@ namespace BRIRITOR.Editor.Control
                             Textoformula.FormulaResult,
                             new Font(
                                 "Verdana",
-                                (float)(
+                                (
                                     (int)(Textoformula.tamano
                                         * 102.25d
                                             / 25.4d)

@@ -158,7 +158,7 @@ namespace BRIRITOR.Editor.Control
                 barcode.BarcodeUnit = BarcodeUnit.Pixel;
                 barcode.Symbology = objetoBarcodeInterface.Symbology;
                 barcode.Font = fuente;
-                barcode.SegmentsPerRow = (int)objetoBarcodeInterface.pSegPerRow;
+                barcode.SegmentsPerRow = objetoBarcodeInterface.pSegPerRow;
                 // Tilde sequences in the data are processed by the library instead of being
                 // encoded literally.
                 barcode.QRCodeProcessTilde = true;
@@ -286,7 +286,7 @@ namespace BRIRITOR.Editor.Control
 
                     // For MaxiCode and PDF417, FormulaName is rebuilt from the GS1-128 form and
                     // stored on the object before name and formula are read from it.
-                    if (((Barcodes.iBarcodeObject)objetoBarcodeInterface as Barcodes.BarcodeFormulaAplink).Symbology == Symbology.MaxiCode)
+                    if ((objetoBarcodeInterface as Barcodes.BarcodeFormulaAplink).Symbology == Symbology.MaxiCode)
                     {
                         (objetoBarcodeInterface as Barcodes.BarcodeFormulaAplink).FormulaName = this.getFormulaNameDeUnGS11128((Barcodes.BarcodeFormulaAplink)objetoBarcodeInterface);
                         name = (objetoBarcodeInterface as Barcodes.BarcodeFormulaAplink).FormulaName;
@@ -371,8 +371,8 @@ namespace BRIRITOR.Editor.Control
                 {
                     // Bar height is the stored value times 180 / C_SCREEN_DPI. For example, 20
                     // gives 3600 / C_SCREEN_DPI. Guard bars are drawn 15% taller than the bars.
-                    barcode.BarHeight = objetoBarcodeInterface.BarHeight * 180.0 / (double)ctrlPrincipal.C_SCREEN_DPI;
-                    barcode.GuardBarHeight = (objetoBarcodeInterface.BarHeight * 180.0) / (double)ctrlPrincipal.C_SCREEN_DPI * 1.15;
+                    barcode.BarHeight = objetoBarcodeInterface.BarHeight * 180.0 / ctrlPrincipal.C_SCREEN_DPI;
+                    barcode.GuardBarHeight = (objetoBarcodeInterface.BarHeight * 180.0) / ctrlPrincipal.C_SCREEN_DPI * 1.15;
                 }
 
                 // A zero bar width defaults to 3 and is written back. This has to happen before
@@ -388,7 +388,7 @@ namespace BRIRITOR.Editor.Control
                 {
                     // The width is taken as pixels at C_SCREEN_DPI and multiplied by 25.4. For
                     // example, 3 gives 76.2 / C_SCREEN_DPI.
-                    barcode.BarWidth = objetoBarcodeInterface.BarWidth / (double)ctrlPrincipal.C_SCREEN_DPI * 25.4f;
+                    barcode.BarWidth = objetoBarcodeInterface.BarWidth / ctrlPrincipal.C_SCREEN_DPI * 25.4f;
                 }
 
                 // Only 0, 1 and 2 are mapped. Any other value keeps the library default.
@@ -594,7 +594,7 @@ namespace BRIRITOR.Editor.Control
                     barcode.QRCodeEncoding = QRCodeEncoding.Automatic;
 
                     // The QR module size uses the same pixel-to-25.4 conversion as BarWidth.
-                    barcode.QRCodeModuleSize = objetoBarcodeInterface.QRModuleSize / (double)ctrlPrincipal.C_SCREEN_DPI * 25.4f;
+                    barcode.QRCodeModuleSize = objetoBarcodeInterface.QRModuleSize / ctrlPrincipal.C_SCREEN_DPI * 25.4f;
                     if (objetoBarcodeInterface.CodePage != null && objetoBarcodeInterface.CodePage != string.Empty)
                     {
                         barcode.QRCodeByteEncodingName = objetoBarcodeInterface.CodePage;
@@ -607,7 +607,7 @@ namespace BRIRITOR.Editor.Control
                     // widths skip this. The derived module size is also stored on the object.
                     if (BarWidth > 0)
                     {
-                        objetoBarcodeInterface.AztecCodeModuleSize = (objetoBarcodeInterface.BarWidth) / (double)ctrlPrincipal.C_SCREEN_DPI * 25.4;
+                        objetoBarcodeInterface.AztecCodeModuleSize = (objetoBarcodeInterface.BarWidth) / ctrlPrincipal.C_SCREEN_DPI * 25.4;
                         barcode.AztecCodeModuleSize = objetoBarcodeInterface.AztecCodeModuleSize;
                     }
                 }
@@ -616,7 +616,7 @@ namespace BRIRITOR.Editor.Control
                     double BarWidth = objetoBarcodeInterface.BarWidth;
                     // The thin bar follows BarWidth. Spacing is twice and the thick bar three
                     // times the thin bar.
-                    barcode.PharmacodeThinBarWidth = (objetoBarcodeInterface.BarWidth) / (double)ctrlPrincipal.C_SCREEN_DPI * 25.4f;
+                    barcode.PharmacodeThinBarWidth = (objetoBarcodeInterface.BarWidth) / ctrlPrincipal.C_SCREEN_DPI * 25.4f;
                     barcode.PharmacodeBarsSpacing = barcode.PharmacodeThinBarWidth * 2;
                     barcode.PharmacodeThickBarWidth = barcode.PharmacodeThinBarWidth * 3;
                 }
@@ -710,8 +710,8 @@ namespace BRIRITOR.Editor.Control
                     objectAux.objectHeight = System.Convert.ToInt64(imagenBarcode.Height * 102.25f / 180);
                     objectAux.imagenBitmapBarcodeTIJ = imagenBarcode;
                     System.Drawing.SizeF sizeDelBarcode = new System.Drawing.SizeF(
-                        (float)System.Convert.ToInt32(imagenBarcode.Width * 102.25f / 300 / 3.8f),
-                        (float)System.Convert.ToInt32(imagenBarcode.Height * 102.25f / 300 / 4));
+                        System.Convert.ToInt32(imagenBarcode.Width * 102.25f / 300 / 3.8f),
+                        System.Convert.ToInt32(imagenBarcode.Height * 102.25f / 300 / 4));
                     objectAux.imagenBitmapBarcodeTIJ = (System.Drawing.Bitmap)barcode.GetBarcodeImage();
 
                     #region Resize Barcode
@@ -773,8 +773,8 @@ namespace BRIRITOR.Editor.Control
                         // The 300 dpi target divides width by 3.8 and height by 4. For example,
                         // 600 x 300 px gives about 53.7 x 25.5.
                         System.Drawing.SizeF sizeDelBarcode = new System.Drawing.SizeF(
-                            (float)System.Convert.ToInt32(imagen.Width * 102.25f / 300) / 3.8f,
-                            (float)System.Convert.ToInt32(imagen.Height * 102.25f / 300) / 4.0f);
+                            System.Convert.ToInt32(imagen.Width * 102.25f / 300) / 3.8f,
+                            System.Convert.ToInt32(imagen.Height * 102.25f / 300) / 4.0f);
                         objectAux.imagenBitmapBarcodeTIJ = (System.Drawing.Bitmap)barcode.GetBarcodeImage(300, sizeDelBarcode);
 
                         #region Resize Barcode

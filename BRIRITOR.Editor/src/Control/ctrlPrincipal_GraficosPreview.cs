@@ -283,13 +283,13 @@ namespace BRIRITOR.Editor.Control
                                 // = 4.03, so 4 px. 0.2 mm gives 0, which GDI+ draws one pixel
                                 // wide. Endpoints are converted with C_SCREEN_EVNORIA and rounded
                                 // to whole pixels.
-                                graphPreview.DrawLine(new Pen(new SolidBrush(Color.Black), (float)(int)(l.LineWidth * 102.25 / 25.4)), Convert.ToInt32(Convert.ToSingle(l.PositionX * C_SCREEN_EVNORIA / 25.4)), Convert.ToInt32(Convert.ToSingle(l.PositionY * C_SCREEN_EVNORIA / 25.4)), Convert.ToInt32(Convert.ToSingle(l.posicionXFinal * C_SCREEN_EVNORIA / 25.4)), Convert.ToInt32(Convert.ToSingle(l.posicionYFinal * C_SCREEN_EVNORIA / 25.4)));
+                                graphPreview.DrawLine(new Pen(new SolidBrush(Color.Black), (int)(l.LineWidth * 102.25 / 25.4)), Convert.ToInt32(Convert.ToSingle(l.PositionX * C_SCREEN_EVNORIA / 25.4)), Convert.ToInt32(Convert.ToSingle(l.PositionY * C_SCREEN_EVNORIA / 25.4)), Convert.ToInt32(Convert.ToSingle(l.posicionXFinal * C_SCREEN_EVNORIA / 25.4)), Convert.ToInt32(Convert.ToSingle(l.posicionYFinal * C_SCREEN_EVNORIA / 25.4)));
                             }
                             else
                             {
                                 cambioImagen = true;
                                 LineAplink l = (LineAplink)ColeccionDeObjetosParaExportarAEvnoria.getObject(bitmapID);
-                                graphPreview.DrawLine(new Pen(new SolidBrush(Color.Black), (float)(int)(l.LineWidth * 102.25 / 25.4)), Convert.ToInt32(Convert.ToSingle(l.PositionX * C_SCREEN_EVNORIA / 25.4)), Convert.ToInt32(Convert.ToSingle(l.PositionY * C_SCREEN_EVNORIA / 25.4)), Convert.ToInt32(Convert.ToSingle(l.posicionXFinal * C_SCREEN_EVNORIA / 25.4)), Convert.ToInt32(Convert.ToSingle(l.posicionYFinal * C_SCREEN_EVNORIA / 25.4)));
+                                graphPreview.DrawLine(new Pen(new SolidBrush(Color.Black), (int)(l.LineWidth * 102.25 / 25.4)), Convert.ToInt32(Convert.ToSingle(l.PositionX * C_SCREEN_EVNORIA / 25.4)), Convert.ToInt32(Convert.ToSingle(l.PositionY * C_SCREEN_EVNORIA / 25.4)), Convert.ToInt32(Convert.ToSingle(l.posicionXFinal * C_SCREEN_EVNORIA / 25.4)), Convert.ToInt32(Convert.ToSingle(l.posicionYFinal * C_SCREEN_EVNORIA / 25.4)));
                             }
                         }
                         else
@@ -573,13 +573,13 @@ namespace BRIRITOR.Editor.Control
                             // Pen width and endpoints follow the same rule as in the path above:
                             // pen width truncated from 102.25 per inch, endpoints at
                             // C_SCREEN_EVNORIA.
-                            graphPreview.DrawLine(new Pen(new SolidBrush(Color.Black), (float)(int)(l.LineWidth * 102.25 / 25.4)), Convert.ToInt32(Convert.ToSingle(l.PositionX * C_SCREEN_EVNORIA / 25.4)), Convert.ToInt32(Convert.ToSingle(l.PositionY * C_SCREEN_EVNORIA / 25.4)), Convert.ToInt32(Convert.ToSingle(l.posicionXFinal * C_SCREEN_EVNORIA / 25.4)), Convert.ToInt32(Convert.ToSingle(l.posicionYFinal * C_SCREEN_EVNORIA / 25.4)));
+                            graphPreview.DrawLine(new Pen(new SolidBrush(Color.Black), (int)(l.LineWidth * 102.25 / 25.4)), Convert.ToInt32(Convert.ToSingle(l.PositionX * C_SCREEN_EVNORIA / 25.4)), Convert.ToInt32(Convert.ToSingle(l.PositionY * C_SCREEN_EVNORIA / 25.4)), Convert.ToInt32(Convert.ToSingle(l.posicionXFinal * C_SCREEN_EVNORIA / 25.4)), Convert.ToInt32(Convert.ToSingle(l.posicionYFinal * C_SCREEN_EVNORIA / 25.4)));
                         }
                         else
                         {
                             cambioImagen = true;
                             LineAplink l = (LineAplink)ColeccionDeObjetosParaExportarAEvnoria.getObject(bitmapID);
-                            graphPreview.DrawLine(new Pen(new SolidBrush(Color.Black), (float)(int)(l.LineWidth * 102.25 / 25.4)), Convert.ToInt32(Convert.ToSingle(l.PositionX * C_SCREEN_EVNORIA / 25.4)), Convert.ToInt32(Convert.ToSingle(l.PositionY * C_SCREEN_EVNORIA / 25.4)), Convert.ToInt32(Convert.ToSingle(l.posicionXFinal * C_SCREEN_EVNORIA / 25.4)), Convert.ToInt32(Convert.ToSingle(l.posicionYFinal * C_SCREEN_EVNORIA / 25.4)));
+                            graphPreview.DrawLine(new Pen(new SolidBrush(Color.Black), (int)(l.LineWidth * 102.25 / 25.4)), Convert.ToInt32(Convert.ToSingle(l.PositionX * C_SCREEN_EVNORIA / 25.4)), Convert.ToInt32(Convert.ToSingle(l.PositionY * C_SCREEN_EVNORIA / 25.4)), Convert.ToInt32(Convert.ToSingle(l.posicionXFinal * C_SCREEN_EVNORIA / 25.4)), Convert.ToInt32(Convert.ToSingle(l.posicionYFinal * C_SCREEN_EVNORIA / 25.4)));
                         }
                     }
                     else

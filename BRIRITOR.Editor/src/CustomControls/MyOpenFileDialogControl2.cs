@@ -128,7 +128,7 @@ namespace CustomControls
                                 progressBar.Visible = true;
                                 // The progress bar is shown only around this call, which is handed
                                 // the bar, and is hidden again once the bitmap is back.
-                                pbxPreview.Image = (Image)ctrl.getBitmapEvnoriaDelformatoX(filePath, progressBar); //Mostramos la preview cambiada del ubf
+                                pbxPreview.Image = ctrl.getBitmapEvnoriaDelformatoX(filePath, progressBar); //Mostramos la preview cambiada del ubf
                                 progressBar.Visible = false;
 
                                 // fi.Length is a long, so this is integer division and is only
@@ -149,7 +149,7 @@ namespace CustomControls
                                 // HR formats without a registered HR machine get a fixed picture
                                 // instead of a load, and the size label reads "No preview" instead
                                 // of a KB value.
-                                pbxPreview.Image = (Image)BRIRITOR.Editor.Core.Properties.Resources.NoPreviewHRSeries;
+                                pbxPreview.Image = BRIRITOR.Editor.Core.Properties.Resources.NoPreviewHRSeries;
                                 progressBar.Visible = false;
                                 lblSizeValue.Text = "No preview";
                                 
@@ -164,7 +164,7 @@ namespace CustomControls
                             pbxPreview.Refresh();
                             progressBar.Value = 0;
                             progressBar.Visible = true;
-                            pbxPreview.Image = (Image)ctrl.getBitmapEvnoriaDelformatoX(filePath, progressBar); //Mostramos la preview cambiada del ubf
+                            pbxPreview.Image = ctrl.getBitmapEvnoriaDelformatoX(filePath, progressBar); //Mostramos la preview cambiada del ubf
                             progressBar.Visible = false;
                             
                             double fileSize = fi.Length / 1024;
@@ -276,7 +276,7 @@ namespace CustomControls
                         Log.Error(MethodBase.GetCurrentMethod().ReflectedType.FullName + "." +
                             MethodBase.GetCurrentMethod().Name + "\n" + exc.ToString());
                         progressBar.Visible = false;
-                        pbxPreview.Image = (Image)BRIRITOR.Editor.Core.Properties.Resources.IMAGEN_NO_ENCONTRADA;
+                        pbxPreview.Image = BRIRITOR.Editor.Core.Properties.Resources.IMAGEN_NO_ENCONTRADA;
                     }
                 }
                 else

@@ -215,7 +215,7 @@ namespace BRIRITOR.Editor.Persistance
 
                 // The 24bpp lock below carries no alpha, so this copy is read only to get each
                 // pixel's alpha.
-                Bitmap original = new Bitmap((Image)input);
+                Bitmap original = new Bitmap(input);
 
                 // 1bpp rows store the leftmost pixel in the most significant bit.
                 byte[] bitMask = new byte[8] { 0x80, 0x40, 0x20, 0x10, 0x08, 0x04, 0x02, 0x01 };
@@ -230,7 +230,7 @@ namespace BRIRITOR.Editor.Persistance
                 BitmapData data = input.LockBits(new Rectangle(0, 0, input.Width, input.Height), ImageLockMode.ReadOnly, PixelFormat.Format24bppRgb);
                 try
                 {
-                    IntPtr ptr = (IntPtr)data.Scan0;
+                    IntPtr ptr = data.Scan0;
                     byte[] bitmap = new byte[data.Stride];
                     for (int y = 0; y < data.Height; y++)
                     {
@@ -263,7 +263,7 @@ namespace BRIRITOR.Editor.Persistance
                 BitmapData outputData = output.LockBits(new Rectangle(0, 0, output.Width, output.Height), ImageLockMode.WriteOnly, PixelFormat.Format1bppIndexed);
                 try
                 {
-                    IntPtr outputPtr = (IntPtr)outputData.Scan0;
+                    IntPtr outputPtr = outputData.Scan0;
                     for (int y = 0; y < output.Height; y++)
                     {
                         // A new zeroed row is used for each line, so only white bits need setting
@@ -436,8 +436,8 @@ namespace BRIRITOR.Editor.Persistance
         /// </summary>
         public static int ColorToUInt(Color color)
         {
-            return (int)((color.A << 24) | (color.R << 16) |
-                          (color.G << 8) | (color.B << 0));
+            return (color.A << 24) | (color.R << 16) |
+                          (color.G << 8) | (color.B << 0);
         }
 
         /// <summary>

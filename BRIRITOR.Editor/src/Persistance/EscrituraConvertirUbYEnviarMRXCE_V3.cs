@@ -101,7 +101,7 @@ namespace BRIRITOR.Editor.Persistance
                             {
                                 if (p.modalsPrinters[i].id == modalprinter)
                                 {
-                                    string modelo = p.modalsPrinters[i].modelo as string;
+                                    string modelo = p.modalsPrinters[i].modelo;
                                     if (modelo.Equals("MRX140"))
                                     {
                                         FHeight = ctrl.CambiarElSeparadorDeDecimalesPorElCulture("143.6");
@@ -368,8 +368,8 @@ namespace BRIRITOR.Editor.Persistance
                                         // Exported images are shrunk by 102.25/180. A 360 by 180
                                         // bitmap becomes 204 by 102, because Convert.ToInt32
                                         // rounds halves to even and 204.5 gives 204.
-                                        int newWidth = Convert.ToInt32((((double)bitmapFromBase64.Width * 102.25) / 180));
-                                        int newHeight = Convert.ToInt32((((double)bitmapFromBase64.Height * 102.25) / 180));
+                                        int newWidth = Convert.ToInt32(((bitmapFromBase64.Width * 102.25) / 180));
+                                        int newHeight = Convert.ToInt32(((bitmapFromBase64.Height * 102.25) / 180));
 
                                         Bitmap refit = new Bitmap(bitmapFromBase64, newWidth, newHeight);
                                         string cadena = ctrl.ImagenABase64(refit);

@@ -490,7 +490,7 @@ namespace BRIRITOR.Editor.Persistance
                     // 40 steps (20000 ms). If nothing arrived, the Receive below can still block
                     // for up to its 10 s timeout. A timeout there throws into the catch, and the
                     // send reports false.
-                    for (int timeout = 20000; TCP.Client.Available == (int)0 && n * 500 < timeout; n++)
+                    for (int timeout = 20000; TCP.Client.Available == 0 && n * 500 < timeout; n++)
                     {
                         Thread.Sleep(500);
                     }

@@ -597,27 +597,27 @@ namespace BRIRITOR.Editor.Persistance
                                     else if (entrada is TextTurnoAplink)
                                     {
                                         (entrada as TextTurnoAplink).NombreVariable = nodeimagen.InnerText;
-                                        (entrada as BaseObject).Name = nodeimagen.InnerText;
+                                        entrada.Name = nodeimagen.InnerText;
                                     }
                                     else if (entrada is iVariableObject)
                                     {
                                         (entrada as iVariableObject).NombreVariable = nodeimagen.InnerText;
-                                        (entrada as BaseObject).Name = nodeimagen.InnerText;
+                                        entrada.Name = nodeimagen.InnerText;
                                     }
                                     else if (entrada is iDateTimeObject)
                                     {
                                         (entrada as iDateTimeObject).NombreVariable = nodeimagen.InnerText;
-                                        (entrada as BaseObject).Name = nodeimagen.InnerText;
+                                        entrada.Name = nodeimagen.InnerText;
                                     }
                                     else if (entrada is iCounterObject)
                                     {
                                         (entrada as iCounterObject).NombreVariable = nodeimagen.InnerText;
-                                        (entrada as BaseObject).Name = nodeimagen.InnerText;
+                                        entrada.Name = nodeimagen.InnerText;
                                     }
                                     else if (entrada is TextFormulaAplink)
                                     {
                                         (entrada as TextFormulaAplink).FormulaValue = nodeimagen.InnerText;
-                                        (entrada as BaseObject).Name = nodeimagen.InnerText;
+                                        entrada.Name = nodeimagen.InnerText;
                                     }
                                     else if (entrada is ImageObject)
                                     {
@@ -638,7 +638,7 @@ namespace BRIRITOR.Editor.Persistance
                                     else if (entrada is TextFormulaAplink)
                                     {
                                         (entrada as TextFormulaAplink).FormulaValue = nodeimagen.InnerText;
-                                        (entrada as BaseObject).Name = nodeimagen.InnerText;
+                                        entrada.Name = nodeimagen.InnerText;
                                     }
                                     else if (entrada is BarcodeFormulaAplink)
                                     {

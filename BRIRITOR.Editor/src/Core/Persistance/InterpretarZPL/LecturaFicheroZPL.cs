@@ -4241,7 +4241,7 @@ namespace BRIRITOR.Editor.Core.Persistance.InterpretarZPL
         /// <returns>día de la semana relativo al inicio</returns>
         public static int Weekday(DateTime dt, DayOfWeek startOfWeek)
         {
-            return (int)(dt.DayOfWeek - startOfWeek + 7) % 7;
+            return (dt.DayOfWeek - startOfWeek + 7) % 7;
         }
         #endregion
 

@@ -616,7 +616,7 @@ int done;
                         }
                         imagen.Dispose();
                         imagen = new Bitmap(literalimage.enviarComoImagenFijaPath);
-                        double alto = Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(((double)imagen.Height / (Convert.ToDouble(180))).ToString()));
+                        double alto = Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture((imagen.Height / (Convert.ToDouble(180))).ToString()));
                         alto = alto * 2.54;
                         if (dpis == 300)
                         {
@@ -624,7 +624,7 @@ int done;
                         }else{
                             alto = alto * 20;
                         }
-                        double ancho = Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(((double)imagen.Width / (Convert.ToDouble(180))).ToString()));
+                        double ancho = Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture((imagen.Width / (Convert.ToDouble(180))).ToString()));
                         imagen.Dispose();
                         ancho = ancho * 2.54;
                         if (dpis == 300)
@@ -665,7 +665,7 @@ int done;
 
                         imaget.Dispose();
                         imaget = new Bitmap(imageaplink.Path);
-                        double alto = Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(((double)imaget.Height / (Convert.ToDouble(180))).ToString()));
+                        double alto = Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture((imaget.Height / (Convert.ToDouble(180))).ToString()));
                         alto = alto * 2.54;
                         if (dpis == 300){
                             alto = alto * 10;
@@ -673,7 +673,7 @@ int done;
                         }else{
                             alto = alto * 20;
                         }
-                        double ancho = Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(((double)imaget.Width / (Convert.ToDouble(180))).ToString()));
+                        double ancho = Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture((imaget.Width / (Convert.ToDouble(180))).ToString()));
                         imaget.Dispose();
                         ancho = ancho * 2.54;
                         if (dpis == 300){
@@ -729,10 +729,10 @@ int done;
                         // Reopens the saved file. If no save succeeded this throws and stops
                         // generation, because it is outside any try.
                         Bitmap td2 = new Bitmap(path);
-                        double altomm = Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(((double)td2.Height / (Convert.ToDouble(300))).ToString()));
+                        double altomm = Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture((td2.Height / (Convert.ToDouble(300))).ToString()));
                         altomm = altomm * 2.54;
                         altomm = altomm * 10;
-                        double anchomm = Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(((double)td2.Width / (Convert.ToDouble(300))).ToString()));
+                        double anchomm = Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture((td2.Width / (Convert.ToDouble(300))).ToString()));
                         anchomm = anchomm * 2.54;
                         anchomm = anchomm * 10;
                         int anchoenpixeles = PasarDeMilimetrosAPixels(anchomm, Convert.ToInt32(printer.PMAQUINA.RESOLUCION_VERTICAL));
@@ -773,7 +773,7 @@ int done;
                         // With a Graphics, the bitmap comes from ctrl.getImage. Otherwise the
                         // controller's object for intIdOrden supplies its Bitmap.
                         if (g != null){
-                            bmap = ctrl.getImage((TextObject)objeto, g);
+                            bmap = ctrl.getImage(objeto, g);
                         }else{
                             try{
                                 bmap = ctrl.getObject(objeto.intIdOrden).Bitmap;
@@ -978,7 +978,7 @@ int done;
                     // ctrl.getObjetoTextocomoBitmap and is stored back into the controller's
                     // collection.
                     if (g != null){
-                        bmap = ctrl.getImage((TextObject)objeto, g);
+                        bmap = ctrl.getImage(objeto, g);
                     }else{
                         if (ctrl.getObject(objeto.intIdOrden) != null && ctrl.getObject(objeto.intIdOrden).Bitmap != null){
                             bmap = ctrl.getObject(objeto.intIdOrden).Bitmap;
@@ -1066,7 +1066,7 @@ int done;
                     double ancho = 0;
                    Bitmap bmap = new Bitmap(20,10);
                     if (g != null){
-                        bmap = ctrl.getImage((TextObject)objeto, g);
+                        bmap = ctrl.getImage(objeto, g);
                     }else{
                         if (ctrl.getObject(objeto.intIdOrden) != null && ctrl.getObject(objeto.intIdOrden).Bitmap != null){
                             bmap = ctrl.getObject(objeto.intIdOrden).Bitmap;
@@ -1622,7 +1622,7 @@ int done;
                     // Placeholder bitmap, replaced by one of the three sources below.
                     Bitmap bmap = new Bitmap( 20,10);
                     if (g != null){
-                        bmap = ctrl.getImage((TextObject)objeto, g);
+                        bmap = ctrl.getImage(objeto, g);
                     }else{
                         if (ctrl.getObject(objeto.intIdOrden) != null && ctrl.getObject(objeto.intIdOrden).Bitmap != null){
                             bmap = ctrl.getObject(objeto.intIdOrden).Bitmap;
@@ -1702,7 +1702,7 @@ int done;
                     double ancho = 0;
                     Bitmap bmap = new Bitmap(20,10);
                     if (g != null){
-                        bmap = ctrl.getImage((TextObject)objeto, g);
+                        bmap = ctrl.getImage(objeto, g);
                     }else{
                         if (ctrl.getObject(objeto.intIdOrden) != null && ctrl.getObject(objeto.intIdOrden).Bitmap != null){
                             bmap = ctrl.getObject(objeto.intIdOrden).Bitmap;
@@ -2222,7 +2222,7 @@ int done;
                     // one.
                     Bitmap bmap = new Bitmap(20,10);
                     if (g != null){
-                        bmap = ctrl.getImage((TextObject)objeto, g);
+                        bmap = ctrl.getImage(objeto, g);
                     }else{
                         if (ctrl.getObject(objeto.intIdOrden) != null && ctrl.getObject(objeto.intIdOrden).Bitmap != null){
                             bmap = ctrl.getObject(objeto.intIdOrden).Bitmap;
@@ -2298,7 +2298,7 @@ int done;
                     double ancho = 0;
                     Bitmap bmap = new Bitmap(20,10);
                     if (g != null){
-                        bmap = ctrl.getImage((TextObject)objeto, g);
+                        bmap = ctrl.getImage(objeto, g);
                     }else{
                         if (ctrl.getObject(objeto.intIdOrden) != null && ctrl.getObject(objeto.intIdOrden).Bitmap != null){
                             bmap = ctrl.getObject(objeto.intIdOrden).Bitmap;
@@ -2771,7 +2771,7 @@ int done;
                     // Placeholder bitmap, as in every other text branch.
                     Bitmap bmap = new Bitmap(20, 10);
                     if (g != null){
-                        bmap = ctrl.getImage((TextObject)objeto, g);
+                        bmap = ctrl.getImage(objeto, g);
                     }else{
                         if (ctrl.getObject(objeto.intIdOrden) != null && ctrl.getObject(objeto.intIdOrden).Bitmap != null){
                             bmap = ctrl.getObject(objeto.intIdOrden).Bitmap;
@@ -2846,7 +2846,7 @@ int done;
                     double ancho = 0;
                     Bitmap bmap = new Bitmap(20, 10);
                     if (g != null){
-                        bmap = ctrl.getImage((TextObject)objeto, g);
+                        bmap = ctrl.getImage(objeto, g);
                     }else{
                         if (ctrl.getObject(objeto.intIdOrden) != null && ctrl.getObject(objeto.intIdOrden).Bitmap != null){
                             bmap = ctrl.getObject(objeto.intIdOrden).Bitmap;

@@ -124,7 +124,7 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC
                             bitmap = ctrl.getObject(textObject.intIdOrden).Bitmap;
                         else
                         {
-                            BaseObject baseObjTrans = (BaseObject)coleccion[i];
+                            BaseObject baseObjTrans = coleccion[i];
                             if (baseObjTrans is TextCounterAplink)
                             {
                                 bitmap = this.ctrl.getObjetoTextocomoBitmap(null, (TextObject)baseObjTrans);
@@ -270,7 +270,7 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC
                             bitmap = ctrl.getObject(textObject.intIdOrden).Bitmap;
                         else
                         {
-                            BaseObject baseObjTrans = (BaseObject)coleccion[i];
+                            BaseObject baseObjTrans = coleccion[i];
                             if (baseObjTrans is TextVariableAplink)
                             {
                                 bitmap = this.ctrl.getObjetoTextocomoBitmap(null, (TextObject)baseObjTrans);
@@ -383,7 +383,7 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC
                             bitmap = ctrl.getObject(textObject.intIdOrden).Bitmap;
                         else
                         {
-                            BaseObject baseObjTrans = (BaseObject)coleccion[i];
+                            BaseObject baseObjTrans = coleccion[i];
                             if (baseObjTrans is TextDateTimeAplink)
                             {
                                 bitmap = this.ctrl.getObjetoTextocomoBitmap(null, (TextObject)baseObjTrans);
