@@ -150,9 +150,7 @@ namespace BRIRITOR.Editor.Control
                                                                           objectAux.subrayado,
                                                                           objectAux.inverso);
 
-                // This cast is outside any try block, so an object that does not implement
-                // iBarcodeObject throws to the caller instead of getting the fallback image.
-                Barcodes.iBarcodeObject objetoBarcodeInterface = (Barcodes.iBarcodeObject)objeto;
+                Barcodes.iBarcodeObject objetoBarcodeInterface = objeto;
 
                 Neodynamic.WinControls.BarcodeProfessional.BarcodeProfessional barcode = new BarcodeProfessional();
                 barcode.BarcodeUnit = BarcodeUnit.Pixel;
