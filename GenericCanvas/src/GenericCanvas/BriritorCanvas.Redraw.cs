@@ -125,10 +125,10 @@ namespace GenericCanvas
 							Point handleBottomRight = new Point(Convert.ToInt32(bounds.X + C_RULER_V_WIDTH - 5f + bounds.Width), Convert.ToInt32(bounds.Y + C_RULER_H_HEIGHT - 5f + bounds.Height));
 							if (this.sngZoomFactor > 1f)
 							{
-								graphics.DrawRectangle(pen, (float)handleTopLeft.X, (float)handleTopLeft.Y, 10f * this.sngZoomFactor, 10f * this.sngZoomFactor);
-								graphics.DrawRectangle(pen, (float)handleBottomLeft.X, (float)handleBottomLeft.Y, 10f * this.sngZoomFactor, 10f * this.sngZoomFactor);
-								graphics.DrawRectangle(pen, (float)handleTopRight.X, (float)handleTopRight.Y, 10f * this.sngZoomFactor, 10f * this.sngZoomFactor);
-								graphics.DrawRectangle(pen, (float)handleBottomRight.X, (float)handleBottomRight.Y, 10f * this.sngZoomFactor, 10f * this.sngZoomFactor);
+								graphics.DrawRectangle(pen, handleTopLeft.X, handleTopLeft.Y, 10f * this.sngZoomFactor, 10f * this.sngZoomFactor);
+								graphics.DrawRectangle(pen, handleBottomLeft.X, handleBottomLeft.Y, 10f * this.sngZoomFactor, 10f * this.sngZoomFactor);
+								graphics.DrawRectangle(pen, handleTopRight.X, handleTopRight.Y, 10f * this.sngZoomFactor, 10f * this.sngZoomFactor);
+								graphics.DrawRectangle(pen, handleBottomRight.X, handleBottomRight.Y, 10f * this.sngZoomFactor, 10f * this.sngZoomFactor);
 							}
 							else
 							{
@@ -201,10 +201,10 @@ namespace GenericCanvas
 							Point handleBottomRight = new Point(Convert.ToInt32(bounds.X + C_RULER_V_WIDTH - 5f + bounds.Width), Convert.ToInt32(bounds.Y + C_RULER_H_HEIGHT - 5f + bounds.Height));
 							if (this.sngZoomFactor > 1f)
 							{
-								graphics.DrawRectangle(pen, (float)handleTopLeft.X, (float)handleTopLeft.Y, 10f * this.sngZoomFactor, 10f * this.sngZoomFactor);
-								graphics.DrawRectangle(pen, (float)handleBottomLeft.X, (float)handleBottomLeft.Y, 10f * this.sngZoomFactor, 10f * this.sngZoomFactor);
-								graphics.DrawRectangle(pen, (float)handleTopRight.X, (float)handleTopRight.Y, 10f * this.sngZoomFactor, 10f * this.sngZoomFactor);
-								graphics.DrawRectangle(pen, (float)handleBottomRight.X, (float)handleBottomRight.Y, 10f * this.sngZoomFactor, 10f * this.sngZoomFactor);
+								graphics.DrawRectangle(pen, handleTopLeft.X, handleTopLeft.Y, 10f * this.sngZoomFactor, 10f * this.sngZoomFactor);
+								graphics.DrawRectangle(pen, handleBottomLeft.X, handleBottomLeft.Y, 10f * this.sngZoomFactor, 10f * this.sngZoomFactor);
+								graphics.DrawRectangle(pen, handleTopRight.X, handleTopRight.Y, 10f * this.sngZoomFactor, 10f * this.sngZoomFactor);
+								graphics.DrawRectangle(pen, handleBottomRight.X, handleBottomRight.Y, 10f * this.sngZoomFactor, 10f * this.sngZoomFactor);
 							}
 							else
 							{
@@ -297,8 +297,8 @@ namespace GenericCanvas
 							Pen pen = new Pen(Brushes.Blue, Convert.ToSingle(1.0 * zoom));
 							if (this.sngZoomFactor > 1f)
 							{
-								graphics.DrawRectangle(pen, (float)Convert.ToInt32(lineItem.sourceX * zoom + C_RULER_V_WIDTH - 5.0), (float)Convert.ToInt32(lineItem.sourceY * zoom + C_RULER_H_HEIGHT - 5.0), 10f * this.sngZoomFactor, 10f * this.sngZoomFactor);
-								graphics.DrawRectangle(pen, (float)Convert.ToInt32(lineItem.sourceFinalX * zoom + C_RULER_V_WIDTH - 5.0), (float)Convert.ToInt32(lineItem.sourceFinalY * zoom + C_RULER_H_HEIGHT - 5.0), 10f * this.sngZoomFactor, 10f * this.sngZoomFactor);
+								graphics.DrawRectangle(pen, Convert.ToInt32(lineItem.sourceX * zoom + C_RULER_V_WIDTH - 5.0), Convert.ToInt32(lineItem.sourceY * zoom + C_RULER_H_HEIGHT - 5.0), 10f * this.sngZoomFactor, 10f * this.sngZoomFactor);
+								graphics.DrawRectangle(pen, Convert.ToInt32(lineItem.sourceFinalX * zoom + C_RULER_V_WIDTH - 5.0), Convert.ToInt32(lineItem.sourceFinalY * zoom + C_RULER_H_HEIGHT - 5.0), 10f * this.sngZoomFactor, 10f * this.sngZoomFactor);
 							}
 							else
 							{
@@ -330,7 +330,7 @@ namespace GenericCanvas
 						}
 						Bitmap borde = Resources.borde;
 						int width = this.picCanvas.Width;
-						Bitmap bordeEscalado = new Bitmap(borde, Convert.ToInt32((double)unchecked((float)borde.Width * this.sngZoomFactor)), Convert.ToInt32(this.picCanvas.Height));
+						Bitmap bordeEscalado = new Bitmap(borde, Convert.ToInt32((double)unchecked(borde.Width * this.sngZoomFactor)), Convert.ToInt32(this.picCanvas.Height));
 						int bordeX = width - Convert.ToInt32(this.MilimeterToPixel(unchecked(3f * this.sngZoomFactor)));
 						if (this.intCanvasWidthMilimeters <= 150.0)
 						{
@@ -419,13 +419,13 @@ namespace GenericCanvas
 											{
 												RectangleF cursorBounds = cursorItem.BoundaryBox(this.sngZoomFactor, this.intZoomPct);
 												graphics.DrawRectangle(Pens.DarkGreen, unchecked(cursorBounds.X + C_RULER_V_WIDTH), unchecked(cursorBounds.Y + C_RULER_H_HEIGHT), cursorBounds.Width, cursorBounds.Height);
-												item.multilineaAlto = (double)cursorBounds.Height;
-												item.multilineaAncho = (double)cursorBounds.Width;
+												item.multilineaAlto = cursorBounds.Height;
+												item.multilineaAncho = cursorBounds.Width;
 												this.canviomultilineas(item.multilineaAncho, item.multilineaAlto, item.Id);
 											}
 											else
 											{
-												graphics.DrawRectangle(Pens.DarkGreen, unchecked(item.X + C_RULER_V_WIDTH), unchecked(item.Y + C_RULER_H_HEIGHT), (float)Convert.ToInt32(item.multilineaAncho), (float)Convert.ToInt32(item.multilineaAlto));
+												graphics.DrawRectangle(Pens.DarkGreen, unchecked(item.X + C_RULER_V_WIDTH), unchecked(item.Y + C_RULER_H_HEIGHT), Convert.ToInt32(item.multilineaAncho), Convert.ToInt32(item.multilineaAlto));
 											}
 										}
 									}
@@ -489,7 +489,7 @@ namespace GenericCanvas
 										{
 											selectionColor = Color.Red;
 										}
-										Pen linePen = new Pen(selectionColor, Convert.ToSingle(unchecked((double)selectedItem.lineWidth * zoom + 3.0)));
+										Pen linePen = new Pen(selectionColor, Convert.ToSingle(unchecked(selectedItem.lineWidth * zoom + 3.0)));
 										graphics.DrawLine(linePen, lineStart, lineEnd);
 									}
 								}
@@ -506,7 +506,7 @@ namespace GenericCanvas
 								this.Cursor = Cursors.Hand;
 							}
 							bool ignorarPorId = false;
-							if (this.ignorarIds.Contains((long)cursorItem.Id))
+							if (this.ignorarIds.Contains(cursorItem.Id))
 							{
 								ignorarPorId = true;
 							}
@@ -554,7 +554,7 @@ namespace GenericCanvas
 								double zoom = Convert.ToDouble(this.intZoomPct) / Convert.ToDouble(100);
 								Point lineStart = new Point(Convert.ToInt32(cursorItem.sourceX * zoom + C_RULER_V_WIDTH), Convert.ToInt32(cursorItem.sourceY * zoom + C_RULER_H_HEIGHT));
 								Point lineEnd = new Point(Convert.ToInt32(cursorItem.sourceFinalX * zoom + C_RULER_V_WIDTH), Convert.ToInt32(cursorItem.sourceFinalY * zoom + C_RULER_H_HEIGHT));
-								Pen cursorPen = new Pen(Color.DarkBlue, Convert.ToSingle(unchecked((double)cursorItem.lineWidth * zoom + 3.0)));
+								Pen cursorPen = new Pen(Color.DarkBlue, Convert.ToSingle(unchecked(cursorItem.lineWidth * zoom + 3.0)));
 								graphics.DrawLine(cursorPen, lineStart, lineEnd);
 							}
 						}
@@ -620,15 +620,15 @@ namespace GenericCanvas
 											SolidBrush solidBrush = new SolidBrush(Color.YellowGreen);
 											Font font = new Font("Arial", 30f * this.sngZoomFactor);
 											int numeroX = (int)((this.intCanvasWidth - this.C_RULER_V_WIDTH) * this.sngZoomFactor + C_RULER_V_WIDTH);
-											Point numeroPosition = new Point(Convert.ToInt32((double)unchecked((float)numeroX - 75f * this.sngZoomFactor)), inicioCorte.Y);
-											graphics.DrawString((this.puntosDeCorteCabezales.Count + 1).ToString(), font, solidBrush, new PointF((float)numeroPosition.X, (float)numeroPosition.Y));
+											Point numeroPosition = new Point(Convert.ToInt32((double)unchecked(numeroX - 75f * this.sngZoomFactor)), inicioCorte.Y);
+											graphics.DrawString((this.puntosDeCorteCabezales.Count + 1).ToString(), font, solidBrush, new PointF(numeroPosition.X, numeroPosition.Y));
 										}
 										else if (this.VerCabezales && this.dicColorCabezales.Count > 0 && this.dicIDCabezales.Count > 0)
 										{
 											if (!this.isModalPrinter)
 											{
 												int etiquetaX = (int)((this.intCanvasWidth - this.C_RULER_V_WIDTH) * this.sngZoomFactor + C_RULER_V_WIDTH);
-												Point etiquetaPosition = new Point(Convert.ToInt32((double)unchecked((float)etiquetaX - 75f * this.sngZoomFactor)), inicioCorte.Y);
+												Point etiquetaPosition = new Point(Convert.ToInt32((double)unchecked(etiquetaX - 75f * this.sngZoomFactor)), inicioCorte.Y);
 												if (this.puntosDeCorteCabezales.Count != this.dicIDCabezales.Count)
 												{
 													foreach (string idColor in this.dicIDCabezales[this.puntosDeCorteCabezales.Count + 1].Split(new char[]
@@ -640,12 +640,12 @@ namespace GenericCanvas
 														Color colorCabezal = this.traerColor(colorName);
 														SolidBrush solidBrush = new SolidBrush(colorCabezal);
 														Font idFont = new Font("Arial", 30f * this.sngZoomFactor);
-														graphics.DrawString(this.dicIDCabezales[this.puntosDeCorteCabezales.Count + 1].ToString(), idFont, solidBrush, new PointF((float)etiquetaPosition.X, (float)etiquetaPosition.Y));
+														graphics.DrawString(this.dicIDCabezales[this.puntosDeCorteCabezales.Count + 1].ToString(), idFont, solidBrush, new PointF(etiquetaPosition.X, etiquetaPosition.Y));
 														solidBrush = new SolidBrush(colorCabezal);
 														Font colorFont = new Font("Arial", 10f * this.sngZoomFactor);
 														int colorX = (int)((this.intCanvasWidth - this.C_RULER_V_WIDTH) * this.sngZoomFactor + C_RULER_V_WIDTH);
-														Point colorPosition = new Point(Convert.ToInt32((double)unchecked((float)colorX - 75f * this.sngZoomFactor)), Convert.ToInt32((double)unchecked((float)inicioCorte.Y + 40f * this.sngZoomFactor)));
-														graphics.DrawString(colorCabezal.Name.ToString(), colorFont, solidBrush, new PointF((float)colorPosition.X, (float)colorPosition.Y));
+														Point colorPosition = new Point(Convert.ToInt32((double)unchecked(colorX - 75f * this.sngZoomFactor)), Convert.ToInt32((double)unchecked(inicioCorte.Y + 40f * this.sngZoomFactor)));
+														graphics.DrawString(colorCabezal.Name.ToString(), colorFont, solidBrush, new PointF(colorPosition.X, colorPosition.Y));
 													}
 												}
 											}
@@ -677,14 +677,14 @@ namespace GenericCanvas
 													{
 														Bitmap imagenImpresora = new Bitmap(this.dicImagenImpresoraModal[indiceImagen], 60, 60);
 														int imagenX = (int)((this.intCanvasWidth - this.C_RULER_V_WIDTH) * this.sngZoomFactor + C_RULER_V_WIDTH);
-														Point imagenPosition = new Point(Convert.ToInt32((double)unchecked((float)imagenX - 150f * this.sngZoomFactor)), Convert.ToInt32(unchecked((float)inicioCorte.Y * this.sngZoomFactor)));
+														Point imagenPosition = new Point(Convert.ToInt32((double)unchecked(imagenX - 150f * this.sngZoomFactor)), Convert.ToInt32(unchecked(inicioCorte.Y * this.sngZoomFactor)));
 														graphics.DrawImage(imagenImpresora, imagenPosition);
 													}
 													else
 													{
 														Bitmap imagenImpresora = new Bitmap(this.dicImagenImpresoraModal[indiceImagen], 120, 120);
 														int imagenX = (int)((this.intCanvasWidth - this.C_RULER_V_WIDTH) * this.sngZoomFactor + C_RULER_V_WIDTH);
-														Point imagenPosition = new Point(Convert.ToInt32((double)unchecked((float)imagenX - 150f * this.sngZoomFactor)), Convert.ToInt32((double)unchecked((float)inicioCorte.Y + 40f * this.sngZoomFactor)));
+														Point imagenPosition = new Point(Convert.ToInt32((double)unchecked(imagenX - 150f * this.sngZoomFactor)), Convert.ToInt32((double)unchecked(inicioCorte.Y + 40f * this.sngZoomFactor)));
 														graphics.DrawImage(imagenImpresora, imagenPosition);
 													}
 												}
@@ -955,9 +955,9 @@ namespace GenericCanvas
 									Font coordFont = new Font("Tahoma", 10f);
 									float mmX = this.PixelToMilimeter(this.curX - this.C_RULER_V_WIDTH);
 									float mmY = this.PixelToMilimeter(this.curY - this.C_RULER_H_HEIGHT);
-									mmX = mmX * 100f / (float)this.intZoomPct;
-									mmY = mmY * 100f / (float)this.intZoomPct;
-									graphics.DrawString("X: " + decimal.Round(Convert.ToDecimal(mmX), 1).ToString() + " Y: " + decimal.Round(Convert.ToDecimal(mmY), 1).ToString(), coordFont, coordBrush, new PointF((float)this.curX, (float)this.curY));
+									mmX = mmX * 100f / this.intZoomPct;
+									mmY = mmY * 100f / this.intZoomPct;
+									graphics.DrawString("X: " + decimal.Round(Convert.ToDecimal(mmX), 1).ToString() + " Y: " + decimal.Round(Convert.ToDecimal(mmY), 1).ToString(), coordFont, coordBrush, new PointF(this.curX, this.curY));
 								}
 							}
 							trackPen.Dispose();

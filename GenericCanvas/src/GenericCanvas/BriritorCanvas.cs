@@ -81,7 +81,7 @@ namespace GenericCanvas
             set
             {
                 this.intZoomPct = value;
-                this.sngZoomFactor = ((float)this.intZoomPct / 100f);
+                this.sngZoomFactor = (this.intZoomPct / 100f);
                 if (this.intZoomPct < 100)
                 {
                     this.C_RULER_FONT_SIZE = 6;
@@ -491,9 +491,9 @@ namespace GenericCanvas
 
             foreach (long id in this.Items.Keys)
             {
-                this.lstSelectedObjects.Add((long)id);
-                this.Items[(long)id].sourceX = this.Items[(long)id].X;
-                this.Items[(long)id].sourceY = this.Items[(long)id].Y;
+                this.lstSelectedObjects.Add(id);
+                this.Items[id].sourceX = this.Items[id].X;
+                this.Items[id].sourceY = this.Items[id].Y;
             }
             this.RedrawCanvas();
 
@@ -669,7 +669,7 @@ namespace GenericCanvas
             //PUNTO FINAL
             int XX = posicionDelMouse.X;
             int YY = posicionDelMouse.Y;
-            System.Drawing.Pen p = new System.Drawing.Pen(System.Drawing.Brushes.Red, (float)2);
+            System.Drawing.Pen p = new System.Drawing.Pen(System.Drawing.Brushes.Red, 2);
 
             if (X < XX && Y < YY)
             {

@@ -255,8 +255,8 @@ namespace BRIRITOR.Editor.Canvas
                 float percentWidth = 0;
                 float percentHeight = 0;
                 //calcular el porcentaje
-                percentWidth = (float)size.Width / (float)originalWidth;
-                percentHeight = (float)size.Height / (float)originalHeight;
+                percentWidth = size.Width / (float)originalWidth;
+                percentHeight = size.Height / (float)originalHeight;
                 // For example, 800x400 into 400x300 gives 0.5 and 0.75; taking 0.5 yields 400x200.
                 // The casts below truncate, so 0.333 x 100 gives 33.
                 if (percentHeight < percentWidth)
