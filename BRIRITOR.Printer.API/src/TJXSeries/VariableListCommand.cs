@@ -15,7 +15,7 @@ namespace BRIRITOR.Printer.API.TJXSeries
         string IXMLProtocol.ToXML(ICommand command)
         {
             VariableListDRASANEX variableList = (VariableListDRASANEX)command;
-            return this.SimpleToXMLCommand((PrinterCommands.Command)variableList, "VARIABLE_LIST", "Value", variableList.id, false);
+            return this.SimpleToXMLCommand(variableList, "VARIABLE_LIST", "Value", variableList.id, false);
         }
 
         #endregion

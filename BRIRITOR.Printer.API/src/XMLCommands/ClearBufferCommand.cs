@@ -11,7 +11,7 @@ namespace BRIRITOR.Printer.API.XMLCommands
 
         string IXMLProtocol.ToXML(ICommand command)
         {
-            return SimpleToXMLCommand((Command)(ClearBuffer)command, "CLEAR_BUFFER", false);
+            return SimpleToXMLCommand((ClearBuffer)command, "CLEAR_BUFFER", false);
         }
     }
 }

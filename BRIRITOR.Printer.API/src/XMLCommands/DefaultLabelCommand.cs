@@ -11,7 +11,7 @@ namespace BRIRITOR.Printer.API.XMLCommands
 
 		string IXMLProtocol.ToXML(ICommand command)
 		{
-			return SimpleToXMLCommand((BRIRITOR.Printer.API.PrinterCommands.Command)(DefaultLabel)command, BatchCommandDictionary.DefaultLabelTagName, false);
+			return SimpleToXMLCommand((DefaultLabel)command, BatchCommandDictionary.DefaultLabelTagName, false);
 		}
 
 		#endregion

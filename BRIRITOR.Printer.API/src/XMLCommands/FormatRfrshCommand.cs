@@ -11,7 +11,7 @@ namespace BRIRITOR.Printer.API.XMLCommands
 
         string IXMLProtocol.ToXML(ICommand command)
         {
-            return SimpleToXMLCommand((Command)(FormatRefresh)command, "FORMAT_RFRSH", true);
+            return SimpleToXMLCommand((FormatRefresh)command, "FORMAT_RFRSH", true);
         }
     }
 }

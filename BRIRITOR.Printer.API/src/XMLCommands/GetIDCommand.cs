@@ -11,7 +11,7 @@ namespace BRIRITOR.Printer.API.XMLCommands
 
         string IXMLProtocol.ToXML(ICommand command)
         {
-            return SimpleToXMLCommand((Command)(GetID)command, "GET_ID", false);
+            return SimpleToXMLCommand((GetID)command, "GET_ID", false);
         }
     }
 }

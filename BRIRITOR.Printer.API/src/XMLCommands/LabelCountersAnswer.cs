@@ -9,7 +9,7 @@ namespace BRIRITOR.Printer.API.XMLCommands
 		ICommand IXMLProtocol.FromXML(string XML)
 		{
 			LabelCounters counters = new LabelCounters();
-			GetCounters(XML, (Counters)counters, BatchCommandDictionary.LabelCountersAnswerTagName);
+			GetCounters(XML, counters, BatchCommandDictionary.LabelCountersAnswerTagName);
 			return counters;
 		}
 

@@ -13,7 +13,7 @@ namespace BRIRITOR.Printer.API.XMLCommands
 
 		string IXMLProtocol.ToXML(ICommand command)
 		{
-			return SimpleToXMLCommand((BRIRITOR.Printer.API.PrinterCommands.Command)(OffHall)command,
+			return SimpleToXMLCommand((OffHall)command,
 				BatchCommandDictionary.OffHallCommandTagName, false);
 		}
 

@@ -40,7 +40,7 @@ namespace BRIRITOR.Printer.API.XMLCommands
                 XMLException(command);
             }
 
-            return (ICommand)command;
+            return command;
         }
 
         string IXMLProtocol.ToXML(ICommand command)

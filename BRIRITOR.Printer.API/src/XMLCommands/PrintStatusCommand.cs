@@ -25,7 +25,7 @@ namespace BRIRITOR.Printer.API.XMLCommands
                 {
                     command.ErrorMessage = "Missing COMMAND-PRINT_STATUS tag";
                     command.Success = false;
-                    return (ICommand)command;
+                    return command;
                 }
 
                 string status = node.Attributes["Value"].Value;
@@ -38,7 +38,7 @@ namespace BRIRITOR.Printer.API.XMLCommands
                 command.Success = false;
                 command.ErrorMessage = "Error reading XML command";
             }
-            return (ICommand)command;
+            return command;
         }
 
         string IXMLProtocol.ToXML(ICommand command)

@@ -37,7 +37,7 @@ namespace BRIRITOR.Printer.API.XMLCommands
                 {
                     command.Success = false;
                     command.ErrorMessage = "Missing COMMAND-COUNTER tag";
-                    return (ICommand)command;
+                    return command;
                 }
 
                 command.Success = true;
@@ -49,7 +49,7 @@ namespace BRIRITOR.Printer.API.XMLCommands
                 if (string.IsNullOrEmpty(command.ErrorMessage))
                     command.ErrorMessage = "Error reading XML command";
             }
-            return (ICommand)command;
+            return command;
         }
 
         string IXMLProtocol.ToXML(ICommand command)

@@ -34,7 +34,7 @@ namespace BRIRITOR.Printer.API.XMLCommands
                 if (string.IsNullOrEmpty(command.ErrorMessage))
                     command.ErrorMessage = "Error reading XML command";
             }
-            return (ICommand)command;
+            return command;
         }
 
         string IXMLProtocol.ToXML(ICommand command)

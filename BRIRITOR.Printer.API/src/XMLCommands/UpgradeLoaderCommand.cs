@@ -24,7 +24,7 @@ namespace BRIRITOR.Printer.API.XMLCommands
                 {
                     command.ErrorMessage = "Missing COMMAND-UPGRADE_LOADER tag";
                     command.Success = false;
-                    return (ICommand)command;
+                    return command;
                 }
                 command.Path = node.Attributes["Path"].Value;
                 
@@ -36,7 +36,7 @@ namespace BRIRITOR.Printer.API.XMLCommands
                 command.Success = false;
                 command.ErrorMessage = "Error reading XML command";
             }
-            return (ICommand)command;
+            return command;
         }
 
         string IXMLProtocol.ToXML(ICommand command)

@@ -40,7 +40,7 @@ namespace BRIRITOR.Printer.API.XMLCommands
                 command.Success = false;
                 command.ErrorMessage = "Error reading XML answer";
             }
-            return (ICommand)command;
+            return command;
         }
 
         string IXMLProtocol.ToXML(ICommand command)

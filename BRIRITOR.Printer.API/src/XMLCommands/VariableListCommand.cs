@@ -23,7 +23,7 @@ namespace BRIRITOR.Printer.API.XMLCommands
                 {
                     command.ErrorMessage = "Missing COMMAND-VARIABLE_LIST tag";
                     command.Success = false;
-                    return (ICommand)command;
+                    return command;
                 }
                 command.Format = node.Attributes["Format"].Value;
                 
@@ -35,7 +35,7 @@ namespace BRIRITOR.Printer.API.XMLCommands
                 command.Success = false;
                 command.ErrorMessage = "Error reading XML command";
             }
-            return (ICommand)command;
+            return command;
         }
 
         string IXMLProtocol.ToXML(ICommand command)

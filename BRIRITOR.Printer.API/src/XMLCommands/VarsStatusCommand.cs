@@ -13,7 +13,7 @@ namespace BRIRITOR.Printer.API.XMLCommands
 
 		string IXMLProtocol.ToXML(ICommand command)
 		{
-			return SimpleToXMLCommand((BRIRITOR.Printer.API.PrinterCommands.Command)(VarsStatus)command,
+			return SimpleToXMLCommand((VarsStatus)command,
 				BatchCommandDictionary.VarsStatusTagName, true);
 		}
 
