@@ -46,8 +46,8 @@ namespace BRIRITOR.TJX.Control
 
         #region FILESYSTEM
 
-        public const UInt32 FS_MODE_READ  = (UInt32)1;
-        public const UInt32 FS_MODE_WRITE = (UInt32)2;
+        public const UInt32 FS_MODE_READ  = 1;
+        public const UInt32 FS_MODE_WRITE = 2;
 
         public enum FS : uint { READ = FS_MODE_READ, CREATE = FS_MODE_WRITE }
 
@@ -82,19 +82,19 @@ namespace BRIRITOR.TJX.Control
 
         #region MODS
 
-        public const UInt32 CELL_MODE_CELL_IN  = (UInt32)0;
-        public const UInt32 CELL_MODE_CELL_A   = (UInt32)1;
-        public const UInt32 CELL_MODE_CELL_B   = (UInt32)2;
-        public const UInt32 CELL_MODE_CELL_AB  = (UInt32)3;
-        public const UInt32 CELL_MODE_CELL_SYNC  = (UInt32)4;
-        public const UInt32 CELL_MODE_CELL_FORCE = (UInt32)5;
+        public const UInt32 CELL_MODE_CELL_IN  = 0;
+        public const UInt32 CELL_MODE_CELL_A   = 1;
+        public const UInt32 CELL_MODE_CELL_B   = 2;
+        public const UInt32 CELL_MODE_CELL_AB  = 3;
+        public const UInt32 CELL_MODE_CELL_SYNC  = 4;
+        public const UInt32 CELL_MODE_CELL_FORCE = 5;
 
-        public const UInt32 CELL_MODE_ONESHOOT = (UInt32)0;
-        public const UInt32 CELL_MODE_TIMER    = (UInt32)1;
-        public const UInt32 CELL_MODE_DISTANCE = (UInt32)2;
+        public const UInt32 CELL_MODE_ONESHOOT = 0;
+        public const UInt32 CELL_MODE_TIMER    = 1;
+        public const UInt32 CELL_MODE_DISTANCE = 2;
 
-        public const UInt32 BASETIME_MODE_TIMER   = (UInt32)0;
-        public const UInt32 BASETIME_MODE_ENCODER = (UInt32)1;
+        public const UInt32 BASETIME_MODE_TIMER   = 0;
+        public const UInt32 BASETIME_MODE_ENCODER = 1;
 
         [DllImport("LMHRSPDLL.dll", CallingConvention = CallingConvention.StdCall)]
         public static extern int LinkMasterHR_Cell_Write(byte head, byte mode, byte input, UInt32 period, UInt32 distance); //EXPORTEDFUNC
@@ -235,11 +235,11 @@ namespace BRIRITOR.TJX.Control
         [DllImport("LMHRSPDLL.dll", CallingConvention = CallingConvention.StdCall)]
         public static extern int LinkMasterHR_Print_Set(byte head, UInt32 ev); //EXPORTEDFUNC
 
-        public const UInt32 TIJ_EV_TIMER   = (UInt32)0;
-        public const UInt32 TIJ_EV_INIT    = (UInt32)1;
-        public const UInt32 TIJ_EV_START   = (UInt32)2;
-        public const UInt32 TIJ_EV_STOP    = (UInt32)3;
-        public const UInt32 TIJ_EV_RESTART = (UInt32)4;
+        public const UInt32 TIJ_EV_TIMER   = 0;
+        public const UInt32 TIJ_EV_INIT    = 1;
+        public const UInt32 TIJ_EV_START   = 2;
+        public const UInt32 TIJ_EV_STOP    = 3;
+        public const UInt32 TIJ_EV_RESTART = 4;
 
         [DllImport("LMHRSPDLL.dll", CallingConvention = CallingConvention.StdCall)]
         public static extern int LinkMasterHR_Print_State(byte head, out UInt32 ev); //EXPORTEDFUNC

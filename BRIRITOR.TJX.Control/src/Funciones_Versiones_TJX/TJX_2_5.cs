@@ -296,7 +296,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX {
             StringBuilder ip = new StringBuilder(ipAddress);
             int res = 1;
 
-            res = API_Funciones_TIJ.LinkMasterHR_Open(ip, (int)0);
+            res = API_Funciones_TIJ.LinkMasterHR_Open(ip, 0);
 
             return res;
         }

@@ -1375,7 +1375,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                                         count = 0;
                                     }
                                     /* Check if copied the same as the ammount of data reeded */
-                                    if (count != (long)counttx)
+                                    if (count != counttx)
                                     {
                                         break;
                                     }
@@ -2295,7 +2295,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
             lock (lockObj)
             {
                 int status = AbrirMaquina(ipAddress);
-                byte head = (byte)0;
+                byte head = 0;
                 byte product_batch, manf_code;
                 ushort fill_year;
                 byte fill_month, fill_day;

@@ -4153,7 +4153,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                 potencia = Convert.ToInt32(ultimodato[j]);
                 if (potencia == '1')
                 {
-                    resultado += (double)Math.Pow(2, (double)j);
+                    resultado += (double)Math.Pow(2, j);
                 }
             }
             return Convert.ToString(resultado);
@@ -4502,7 +4502,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                     flags |= 0x80000000;
                     if (resolucionVerticalTJX == 600)
                     {
-                        flags |= (7 << (int)4);  //supersampling (anti-aliasing)
+                        flags |= (7 << 4);  //supersampling (anti-aliasing)
                     }
                     string cultureName = System.Globalization.CultureInfo.CurrentCulture.ToString();
                     string selectedFonts = null;
