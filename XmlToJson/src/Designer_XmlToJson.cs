@@ -70,7 +70,7 @@ namespace XmlToJson
                     XMLFormatDesigner objFormat = XMLDocumentFormat.DeserializeXMLNode<XMLFormatDesigner>(item);
                     objFormat.resolution = this.objConfiguration.RESOLUTION;
 					objFormat.tipo = this.objConfiguration.TIPO;
-					XMLFormat _objFormat = MappingXML((XMLFormat)objFormat);
+					XMLFormat _objFormat = MappingXML(objFormat);
 
                     claveArchivo = item.Attributes("Numero").First().Value;
 
@@ -132,7 +132,7 @@ namespace XmlToJson
 
                     XMLConfigDesigner objConfig = XMLDocumentConfig.DeserializeXMLNode<XMLConfigDesigner>(item);
                     objConfig.MODELO = modeloXML.Value;
-					objConfiguration = MappingXML((XMLConfig)objConfig);
+					objConfiguration = MappingXML(objConfig);
                 }                
             }
             catch

@@ -77,7 +77,7 @@ namespace XmlToJson
 					objFormat.resolution = this.objConfiguration.RESOLUTION;
 					objFormat.tipo = this.objConfiguration.TIPO;
 
-                    XMLFormat _objFormat = MappingXML((XMLFormat)objFormat);
+                    XMLFormat _objFormat = MappingXML(objFormat);
 
                     claveArchivo = item.Attributes("Numero").First().Value;
 
@@ -140,7 +140,7 @@ namespace XmlToJson
 
                     XMLConfigMRX objConfig = XMLDocumentConfig.DeserializeXMLNode<XMLConfigMRX>(item);
                     objConfig.MODELO = modeloXML.Value;
-                    objConfiguration = MappingXML((XMLConfig)objConfig);
+                    objConfiguration = MappingXML(objConfig);
                 }                
             }
             catch

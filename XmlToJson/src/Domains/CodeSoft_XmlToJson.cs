@@ -65,7 +65,7 @@ namespace XmlToJson.Domains
                     deserializedObject.resolution = objConfiguration.RESOLUTION;
                     deserializedObject.tipo = objConfiguration.TIPO;
 
-                    XMLFormat resultingObject = MappingXML((XMLFormat)deserializedObject);
+                    XMLFormat resultingObject = MappingXML(deserializedObject);
                     numero_campo = item.Attributes("Numero").First().Value;
 
                     //Check if object is a field to Convert to Image
@@ -121,7 +121,7 @@ namespace XmlToJson.Domains
                     XAttribute modelo = res.Attribute("Modelo");
                     XMLConfigCodeSoft configuration = XMLDocumentConfig.DeserializeXMLNode<XMLConfigCodeSoft>(res);
                     configuration.MODELO = modelo.Value;
-                    objConfiguration = MappingXML((XMLConfig)configuration);
+                    objConfiguration = MappingXML(configuration);
 
                 }
             }
@@ -143,7 +143,7 @@ namespace XmlToJson.Domains
                 deserializedObject.resolution = objConfig.RESOLUTION;
                 deserializedObject.tipo = objConfig.TIPO;
 
-                XMLFormat resultingObject = MappingXML((XMLFormat)deserializedObject);
+                XMLFormat resultingObject = MappingXML(deserializedObject);
 
                 //If the value of the field is a variable (001 to 999) to be replaced
                 string numero_campo = item.Attributes("Numero").First().Value;

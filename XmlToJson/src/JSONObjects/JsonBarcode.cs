@@ -113,9 +113,9 @@ namespace XmlToJson.JSONObjects
                         int rat = String.IsNullOrEmpty(objXML.RATIO) ? 3 : Utils.getInteger(objXML.RATIO);
 
                         jo.barcode_Scale1000 = (int)(magnification * 1000);
-                        jo.barcode_Height = String.IsNullOrEmpty(objXML.ALTURA_CODBAR) ? (int?)null : (int)CalculateBasedBarWidth(objXML.ALTURA_CODBAR);
-                        jo.barcode_WhitespaceWidth = String.IsNullOrEmpty(objXML.QUIET_ZONE) ? (int?)null : (int)CalculateBasedBarWidth(objXML.QUIET_ZONE);
-                        jo.barcode_TextShow = String.IsNullOrEmpty(objXML.POSTEX_CODBAR) ? (int?)null : (objXML.POSTEX_CODBAR.Equals("0") ? 0 : 1);
+                        jo.barcode_Height = String.IsNullOrEmpty(objXML.ALTURA_CODBAR) ? null : (int)CalculateBasedBarWidth(objXML.ALTURA_CODBAR);
+                        jo.barcode_WhitespaceWidth = String.IsNullOrEmpty(objXML.QUIET_ZONE) ? null : (int)CalculateBasedBarWidth(objXML.QUIET_ZONE);
+                        jo.barcode_TextShow = String.IsNullOrEmpty(objXML.POSTEX_CODBAR) ? null : (objXML.POSTEX_CODBAR.Equals("0") ? 0 : 1);
 
                         jo = SpecialParametersBySymbology(jo.barcode_Symbology.Value, objXML, jo);
                     }
@@ -202,7 +202,7 @@ namespace XmlToJson.JSONObjects
             }
             else
             {
-                jo.barcode_BorderWidth = String.IsNullOrEmpty(objXML.BEARERBAR_WIDTH) ? (int?)null : (int)CalculateBasedBarWidth(objXML.BEARERBAR_WIDTH);
+                jo.barcode_BorderWidth = String.IsNullOrEmpty(objXML.BEARERBAR_WIDTH) ? null : (int)CalculateBasedBarWidth(objXML.BEARERBAR_WIDTH);
                 jo.barcode_WhitespaceWidth = jo.barcode_WhitespaceWidth - jo.barcode_BorderWidth;
             }
             return jo;
@@ -210,7 +210,7 @@ namespace XmlToJson.JSONObjects
 
         private ObjectNodeElement BarCodesGS1(int simbologia, XMLFormat objXML, ObjectNodeElement jo)
         {
-            jo.barcode_Option3 = String.IsNullOrEmpty(objXML.SEGMENTS_PER_ROW) ? (int?)null : Utils.getInteger(objXML.SEGMENTS_PER_ROW);
+            jo.barcode_Option3 = String.IsNullOrEmpty(objXML.SEGMENTS_PER_ROW) ? null : Utils.getInteger(objXML.SEGMENTS_PER_ROW);
             if ((!String.IsNullOrEmpty(objXML.WIZARD_GS1) && Convert.ToBoolean(objXML.WIZARD_GS1.ToLower())) || (objXML.TEXTO_FIJO.Contains("(")))
             {
                 jo.barcode_Option1 = 2;
@@ -275,7 +275,7 @@ namespace XmlToJson.JSONObjects
         private ObjectNodeElement BarCodes2D(int simbologia, XMLFormat objXML, ObjectNodeElement jo)
         {
             jo.barcode_InputMode = String.IsNullOrEmpty(objXML.CODE2D_ENCODING) ? jo.barcode_InputMode : Utils.getInteger(QREncoding.ParseQREncoding(objXML.CODE2D_ENCODING));
-            jo.barcode_Option1 = String.IsNullOrEmpty(objXML.CODE2D_ERRORLVL) ? (int?)null : QRCodeErrorCorrectionLevel.ParseErrorLevel(objXML.CODE2D_ERRORLVL);
+            jo.barcode_Option1 = String.IsNullOrEmpty(objXML.CODE2D_ERRORLVL) ? null : QRCodeErrorCorrectionLevel.ParseErrorLevel(objXML.CODE2D_ERRORLVL);
             jo.barcode_Option2 = Get2DMeasure(objXML.CODE2D_ROWS, objXML.CODE2D_COLS);
 
             if (((simbologia == (int)Utils.Symbology.DataMatrix || simbologia == (int)Utils.Symbology.QRCode) && !String.IsNullOrEmpty(objXML.WIZARD_GS1) && Convert.ToBoolean(objXML.WIZARD_GS1.ToLower())) || (objXML.TEXTO_FIJO.Contains("(")))
