@@ -695,7 +695,7 @@ namespace GenericCanvas
             {
                 CanvasItem objetoFuera = Items[id];
                 fueraDelCanvas = objetoFuera.outOfCanvas(C_RULER_V_WIDTH, C_RULER_H_HEIGHT, picCanvas.Height, picCanvas.Width, sngZoomFactor, objetoFuera.Anchor);
-                if (EsTJX)//No deja imprimir fuera del canvas en TJX. 
+                if (EsTJX)//No deja imprimir fuera del canvas en DRASANEX. 
                 { return false; }
                 return fueraDelCanvas;
             }
