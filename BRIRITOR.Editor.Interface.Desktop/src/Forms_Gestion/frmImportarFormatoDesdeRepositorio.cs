@@ -627,7 +627,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
 			log.Debug("FIN: " + System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + System.Reflection.MethodBase.GetCurrentMethod().Name);
 		}
 		
-		private static bool RutaDentroDe(string carpetaBase, string ruta)
+		internal static bool RutaDentroDe(string carpetaBase, string ruta)
 		{
 			// A separator is appended to the base so a sibling folder sharing its prefix does not
 			// count: "C:\BRIRITOR\FORMATX\a" does not start with "C:\BRIRITOR\FORMAT\". GetFullPath

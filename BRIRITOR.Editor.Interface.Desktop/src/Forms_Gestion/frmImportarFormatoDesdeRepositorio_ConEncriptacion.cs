@@ -931,6 +931,10 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
                     using (System.Drawing.Image img = System.Drawing.Image.FromStream(ms, true))
                     {
                         nombre = nombre.Replace("/", @"\");
+                        if (!frmImportarFormatoDesdeRepositorio.RutaDentroDe(@"C:\BRIRITOR\", nombre))
+                        {
+                            throw new InvalidDataException("Ruta de imagen no válida: " + nombre);
+                        }
                         if (File.Exists(nombre))
                         {
                             File.Delete(nombre);
