@@ -158,7 +158,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                 // The canvas is first resized with the entered value so getOutOfCanvasSomeObject
                 // can test the objects against it. Canvas_alto changes only when nothing falls
                 // outside; otherwise the previous size is restored.
-                canvas.SetSize(numeric.getValue(), this.Canvas_alto);
+                canvas.SetSize(this.Canvas_ancho, numeric.getValue());
                 this.canvas.Refresh();
                 if (!canvas.getOutOfCanvasSomeObject())
                 {
