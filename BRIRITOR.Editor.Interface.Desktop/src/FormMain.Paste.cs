@@ -861,7 +861,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     Bitmap bmp = ctrl.getListObjectsBitmap(id_formula);
 
                                     this.canvas.AddItem(
-                                        GenericCanvas.CanvasItem.FieldTypes.Frame,
+                                        GenericCanvas.CanvasItem.FieldTypes.Formula,
                                         id_formula,
                                         bmp,
                                         (float)item_nuevo.PositionX,
