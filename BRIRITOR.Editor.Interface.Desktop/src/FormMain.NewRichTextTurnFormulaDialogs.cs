@@ -679,8 +679,9 @@ namespace BRIRITOR.Editor.Interface.Desktop
             frmKeyboard.ShowDialog();
             if (frmKeyboard.SalirYGuardar == true)
             {
-                // The same keyboard is shown again until its value is a name not already used.
-                while (ctrl.ExisteNombreDeObjeto(frmKeyboard.getValue()))
+                // The same keyboard is shown again until its value is a name not already used, or
+                // until it is cancelled.
+                while (frmKeyboard.SalirYGuardar && ctrl.ExisteNombreDeObjeto(frmKeyboard.getValue()))
                 {
                     frmKeyboard.ShowDialog();
                 }
