@@ -82,7 +82,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
 								Log.Warn( MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name + "\n" + ex.ToString() );
 								posicionDelRegistro = 0;
 							}
-							valorTreeView = dtsExternalVariables.Tables[canvas.dataBaseConnectionHojaSeleccionada].Rows[posicionDelRegistro][posTreeView.ToString()].ToString();//guardamos el valor que contiene la columna de datable en esa posición.
+							valorTreeView = dtsExternalVariables.Tables[canvas.dataBaseConnectionHojaSeleccionada].Rows[posicionDelRegistro][dtsExternalVariables.Tables[canvas.dataBaseConnectionHojaSeleccionada].Columns.Contains( posTreeView ) ? posTreeView : s].ToString();//guardamos el valor que contiene la columna de datable en esa posición.
 							ContextMenu menu = new ContextMenu();
 							MenuItem item = new MenuItem();
 							item.Name = "Variable";
