@@ -1831,9 +1831,9 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                                 }
                                 else if (!c.instancia.FONT_INFO(nombreFuente + ".fnt"))
                                 {
-                                    // In the map branch, the local file and the name stored on the
-                                    // object use nombreFormato, while the file on the printer is
-                                    // named from fontPrinterName.
+                                    // In the map branch, the local file uses nombreFormato, while
+                                    // the file on the printer and the name stored on the object
+                                    // are fontPrinterName.
                                     nombreFuente = nombreFuente + "_" + System.IO.Path.GetFileNameWithoutExtension(nombreFormato);
 
                                     if (c.instancia.GenerarFuentes(p.PRINTER_IP, fonttt.Name, cadena, anchoRealDeLaCadena, Path.Combine(sourceFonts, nombreTTF + ".ttf"), pathFuentes + "/" + nombreFuente + ".fnt", text.tamano, p.PMAQUINA.RESOLUCION_HORIZONTAL, p.PMAQUINA.RESOLUCION_VERTICAL, true, cirilico))
@@ -1841,7 +1841,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                                         c.instancia.EnviarFicheroRutasCompletas(p.PRINTER_IP, pathFuentes + "/" + nombreFuente + ".fnt", "0:/root/fonts/" + fontPrinterName + ".fnt");
                                         try
                                         {
-                                            text.nombreDeLaFuenteEnviadaAlTJX = nombreFuente;
+                                            text.nombreDeLaFuenteEnviadaAlTJX = fontPrinterName;
                                         }
                                         catch { }
                                     }
