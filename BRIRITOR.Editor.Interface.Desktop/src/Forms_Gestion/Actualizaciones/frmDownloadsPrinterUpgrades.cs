@@ -912,7 +912,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Actualizaciones
                 {
                     BRIRITOR.Editor.Domain.Base_Objects.Printer pt2 = ctrl.BuscarImpresoraPorNombre(dgPrinters.Rows[j].Cells[2].Value.ToString());
 
-                    if (ctrl.getMaquinaNuevaV2(pt2) && Convert.ToBoolean(dgPrinters.Rows[j].Cells[0].Value))
+                    if (ctrl.getMaquinaNuevaV2(pt2) && pt2.PRINTER_TYPE == ctrlPrincipal.MachineTypes.HR && Convert.ToBoolean(dgPrinters.Rows[j].Cells[0].Value))
                     {
                         string[] celdasImpresoraLCX = new string[2];
                         celdasImpresoraLCX[0] = dgPrinters.Rows[j].Cells[3].Value.ToString(); //IP
