@@ -1311,7 +1311,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.ListaDeFormatosTIJ
             System.Net.NetworkInformation.Ping ping = new System.Net.NetworkInformation.Ping();
             System.Net.NetworkInformation.PingReply reply = ping.Send(direccion, timeout);
 
-            if (picImprimirEnTIJ.Tag.Equals("imprimiendo"))
+            // A missing Tag (the offline form never sets one) counts as paused.
+            if ("imprimiendo".Equals(picImprimirEnTIJ.Tag))
             {
                 this.picVistaPrevia.Visible = false;
                 this.lblVistaPrevia.Visible = false;
