@@ -53,8 +53,8 @@ namespace BRIRITOR.Editor.Canvas
 
 		/// <summary>
 		/// If the saved index is past the end of the new list, the first ad is shown and the index
-		/// resets to 0. Otherwise the ad at the index is shown and the index advances. An empty
-		/// list throws here, and the error is logged.
+		/// resets to 0. Otherwise the ad at the index is shown. Either way the index stays on the
+		/// shown ad. An empty list throws here, and the error is logged.
 		/// </summary>
 		public void setPublicidad(List<ObjetoPublicidad> lista)
 		{
@@ -69,7 +69,6 @@ namespace BRIRITOR.Editor.Canvas
 				else
 				{
                     this.CambiarPublicidad(lista[this.indexDelAnuncio]);
-					this.indexDelAnuncio++;
 				}
 			}
 			catch (Exception ex)
