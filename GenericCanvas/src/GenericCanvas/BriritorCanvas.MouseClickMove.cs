@@ -171,7 +171,8 @@ namespace GenericCanvas
 						{
 							this.CanvasMouseClick(PixelToMilimeter(e.X - C_RULER_V_WIDTH), PixelToMilimeter(e.Y - C_RULER_H_HEIGHT), 0);
 							bControlPressed = (ModifierKeys == Keys.Control);
-							ObjectClick(objItem.Id, ModifierKeys == Keys.Control);
+							if (this.ObjectClick != null)
+								this.ObjectClick(objItem.Id, ModifierKeys == Keys.Control);
 						}
 						else if (objItem != null && e.Button == MouseButtons.Right)
 						{
