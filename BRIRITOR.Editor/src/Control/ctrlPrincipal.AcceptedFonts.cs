@@ -355,9 +355,9 @@ namespace BRIRITOR.Editor.Control
                     // Building the font is only a probe of the name. Any exception it throws is
                     // swallowed below and leaves the result false.
                     Font fuenteTmp = new Font(nomFuenteMin, 12f);
-                    // The name is accepted only when the created font reports IsSystemFont. Being
-                    // found on the machine is not enough on its own.
-                    if (fuenteTmp.IsSystemFont)
+                    // The name is accepted when the font is installed, that is when the created
+                    // font keeps that family name instead of a substitute.
+                    if (fuenteTmp.Name.Equals(nomFuenteMin, StringComparison.OrdinalIgnoreCase))
                     {
                         lbTrue = true;
                     }
