@@ -591,6 +591,7 @@ namespace BRIRITOR.Editor.Control
                         // login
                         ftp.Login("Administrator", "<ADMIN_FTP_PASSWORD>");
                         ftp.PutFile("C:/BRIRITOR/CUSTOMDATES/FormatDate.xml", "\\FormatDate.xml");
+                        funciona = true;
                     }
                     else
                     {
@@ -662,9 +663,8 @@ namespace BRIRITOR.Editor.Control
 
 
 
-                    // funciona is set to true here whatever the branch above stored, so once the
-                    // ping succeeds and nothing throws, the method returns true.
-                    funciona = true;
+                    // funciona holds what the branch above stored: the FTP upload, or the TCP
+                    // send on the V2 path.
                     #region log
                     return funciona;
                     #endregion
