@@ -217,6 +217,31 @@ namespace BRIRITOR.Tests
         }
 
         /// <summary>
+        /// The TJX format list FormMain opens offline (the printer did not answer its ping): when
+        /// its timer ticks and the printer answers again, the tick runs through and the list stays up.
+        /// </summary>
+        [Fact]
+        public void OfflineFormatList_TimerTick_KeepsTheListUp()
+        {
+            ConImpresoraTJX((carpeta, dirImpresora, p, ctrl) =>
+            {
+                var lista = new BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.ListaDeFormatosTIJ.frmListaFormatosTIJ(ctrl, false, "offline");
+                Exception fallo = null;
+                bool arriba = false;
+                Mostrar(lista, () =>
+                {
+                    // What the designer's 5 s timer calls.
+                    try { Llamar(lista, "timer_Tick", null, EventArgs.Empty); } catch (TargetInvocationException e) { fallo = e.InnerException; }
+                    arriba = lista.Visible;
+                    lista.Close();
+                });
+                Assert.Null(fallo);
+                Assert.True(arriba);
+                Assert.False(lista.cerrarPorConexion);
+            });
+        }
+
+        /// <summary>
         /// The format.ini of a saved label (the basic settings' import, CrearFicheroformatIniBasic)
         /// takes the horizontal reversal from the label's settings and leaves the printer's
         /// horizontal resolution as it was.
