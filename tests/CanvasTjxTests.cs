@@ -87,6 +87,20 @@ namespace BRIRITOR.Tests
         }
 
         [Fact]
+        public void Ads_AfterTheFirstAd_TheTimerShowsTheSecond()
+        {
+            // FormMain hands the canvas the downloaded ads; the first shows, and when its time is up the next one does.
+            var canvas = new BriritorCanvas();
+            var anuncios = new System.Collections.Generic.List<ObjetoPublicidad>();
+            for (int i = 0; i < 3; i++) anuncios.Add(new ObjetoPublicidad { imagenPublicidad = new Bitmap(10, 10), rutaPublicidad = "http://ad" + i, SegundosDuracion = 15 });
+            canvas.setPublicidad(anuncios, true);
+            Assert.Same(anuncios[0].imagenPublicidad, canvas.pnlPublicidad.picImagen.Image);
+
+            Pantalla.Llamar(canvas.pnlPublicidad, "timerCambioPublicidad_Tick", null, System.EventArgs.Empty);
+            Assert.Same(anuncios[1].imagenPublicidad, canvas.pnlPublicidad.picImagen.Image);
+        }
+
+        [Fact]
         public void TJXControl_PicksItsImplementationFromTheVersionThePrinterAnswers()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);

@@ -65,6 +65,8 @@ namespace BRIRITOR.Tests
         {
             private readonly Timer timer = new Timer { Interval = 50 };
             public readonly List<string> Vistos = new List<string>();
+            /// <summary>The text of each plain message (frmMensajeUnicoOk) that was closed.</summary>
+            public readonly List<string> Mensajes = new List<string>();
             /// <summary>What each new-printer screen showed (address and model) when it was accepted.</summary>
             public readonly List<string> Nuevas = new List<string>();
 
@@ -78,6 +80,7 @@ namespace BRIRITOR.Tests
                         if (f is frmMensajePreguntaSioNo) ((frmMensajePreguntaSioNo)f).RespuestaAfirmativa = true;
                         if (f is frmNewText) { ((frmNewText)f).pText = nombre; ((frmNewText)f).SalirYGuardar = true; }
                         if (f is frmCombo) ((frmCombo)f).Pseleccion = seleccion;
+                        if (f is frmMensajeUnicoOk) Mensajes.Add(Campo<Label>(f, "lblCuerpo").Text);
                         if (f is frmNewPrinter) { Nuevas.Add(Campo<TextBox>(f, "txtIPAdress").Text + " " + Campo<Label>(f, "lblValueModel").Text); Click(f, "picAccept_Click"); }
                         f.Close();
                     }
@@ -338,6 +341,34 @@ namespace BRIRITOR.Tests
                 }
                 Assert.True(File.Exists(Path.Combine(dir, "FormatDate.xml")), string.Join(",", dialogos.Vistos));
                 Assert.Contains("<SECOND id=\"5\" value=\"CINCO\" />", File.ReadAllText(Path.Combine(dir, "FormatDate.xml")));
+            }
+        }
+
+        /// <summary>
+        /// Custom dates sent to the saved newer printer (MRX72) whose FTP login answers but whose
+        /// TCP port 9900 does not: the screen warns that the printer does not respond, and does
+        /// not ask for a restart.
+        /// </summary>
+        [Fact]
+        public void CustomDates_SentToANewerPrinterNotListening_WarnItDoesNotRespond()
+        {
+            using (var carpeta = new ProgramFolder())
+            using (var dialogos = new Dialogos(nombre: "Turnos", seleccion: "1"))
+            {
+                string stubs = Path.Combine(ProgramFolder.RepoRoot, "stubs");
+                var ctrl = Controlador();
+                Assert.False(StandIn.Answers(9900));
+                using (new StandIn(21, "/usr/bin/python3", "\"" + Path.Combine(stubs, "ftp-standin.py") + "\" --host 127.0.0.1 --port 21 --root \"" + carpeta.Root + "\" --users \"" + Path.Combine(stubs, "data", "ftp-users.txt") + "\""))
+                using (var frm = new frmCustomDates(ctrl, new CustomDateCollection()))
+                {
+                    // Tools > Custom dates; saved, then the saved file's "send" node, to printer 1.
+                    Llamar(frm, "picAccept_Click", null, EventArgs.Empty);
+                    var arbol = Campo<TreeView>(frm, "treeCustomDatesGuardadas");
+                    arbol.SelectedNode = arbol.Nodes.Cast<TreeNode>().First(n => n.Text == "Turnos.xml").Nodes.Cast<TreeNode>().First(n => (string)n.Tag == "enviar");
+                    Llamar(frm, "treeCustomDatesGuardadas_DoubleClick", arbol, EventArgs.Empty);
+                }
+                Assert.Contains(ctrl.Traductor("Frm_Print_Aplink_No_Responding"), dialogos.Mensajes);
+                Assert.DoesNotContain(ctrl.Traductor("Frm_Message_Restart_Machine_Apply_Update"), dialogos.Mensajes);
             }
         }
 
