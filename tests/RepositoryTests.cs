@@ -13,6 +13,7 @@ using System.Xml.Linq;
 using BRIRITOR.Editor.Domain;
 using BRIRITOR.Editor.Interface.Desktop;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion;
+using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
 using BRIRITOR.Editor.Interface.Desktop.Repositorio;
 using BRIRITOR.Editor.Persistance;
 using Xunit;
@@ -151,6 +152,78 @@ namespace BRIRITOR.Tests
                     Assert.Equal(new[] { "LOTE 42", "L1" }, leidos.OfType<TextLiteralAplink>().Select(t => t.text));
                     Assert.Equal(new[] { 10.0, 6.0 }, leidos.OfType<TextObject>().Select(t => t.tamano));
                     Assert.Equal(new[] { 100, 71.8 }, new[] { ancho, alto });
+                }
+                finally
+                {
+                    main?.Dispose();
+                }
+            }
+        }
+
+        /// <summary>
+        /// A saved label whose image the user took from a folder outside C:\BRIRITOR (C:\OTRA),
+        /// exported to the repository and imported on a workstation without that image: the
+        /// import writes no image outside C:\BRIRITOR and reports that it failed.
+        /// </summary>
+        [Theory]
+        [InlineData("2.0")]
+        [InlineData("")]
+        public void LabelWithImageOutsideTheProgramFolder_ImportedFromRepository_WritesNoImageThere(string version)
+        {
+            const string logo = @"C:\OTRA\logo.bmp";
+            using (var carpeta = new ProgramFolder())
+            using (Servidor(carpeta, version))
+            using (var timer = new Timer { Interval = 50 })
+            {
+                // Closes each message the screens open, keeping its text.
+                var mensajes = new List<string>();
+                Form pantalla = null;
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != pantalla && f.Modal && f.Visible && !f.InvokeRequired).ToList())
+                    {
+                        mensajes.Add(f is frmMensajeUnicoOk ? Campo<Label>(f, "lblCuerpo").Text : f.GetType().Name);
+                        f.Close();
+                    }
+                };
+                timer.Start();
+                FormMain main = null;
+                try
+                {
+                    main = new FormMain(new LecturaEscrituraFicheroConfiguacionVersionEscritorio(carpeta.Profile).getIdiomaGuardado(), "");
+                    Pantalla.EsperarBienvenida();
+                    var ctrl = main.ctrl;
+                    using (var bmp = new Bitmap(40, 20)) bmp.Save(logo, System.Drawing.Imaging.ImageFormat.Bmp);
+                    var imagen = (ImageAplink)ctrl.CrearObjetoImagen();
+                    imagen.Path = logo; imagen.ImageName = "logo.bmp"; imagen.ImgWidth = 40; imagen.ImgHeight = 20; imagen.PositionX = 10; imagen.PositionY = 5;
+                    using (var lienzo = new Bitmap(10, 10))
+                    using (Graphics g = Graphics.FromImage(lienzo))
+                        ctrl.addListObject(imagen, g, BRIRITOR.Editor.Control.ctrlPrincipal.FieldTypes.Image, true);
+                    Assert.True(ctrl.GuardarUbf("etiqueta.ubf", 100, 71.8, "APLINK", true, ctrl.machine, true, false));
+                    var repositorio = new Repositorio(ctrl, main);
+                    Assert.True(repositorio.ComprobarConexion());
+                    bool encriptada = repositorio.versionEncriptada;
+                    using (Form exportar = encriptada ? (Form)new frmExportarFormatosARepositorio_ConEncriptacion(ctrl, "etiqueta", true, main, repositorio) : new frmExportarFormatosARepositorio(ctrl, "etiqueta", true, main))
+                    {
+                        pantalla = exportar;
+                        CierraSola(exportar, () => Llamar(exportar, "picPasarFormato_Click", null, EventArgs.Empty));
+                    }
+
+                    // Another workstation: neither the label nor its image is there.
+                    File.Delete(@"C:/BRIRITOR/FORMAT/etiqueta.ubf");
+                    File.Delete(logo);
+                    mensajes.Clear();
+                    using (Form importar = encriptada ? (Form)new frmImportarFormatoDesdeRepositorio_ConEncriptacion(ctrl, main, repositorio) : new frmImportarFormatoDesdeRepositorio(ctrl, main))
+                    {
+                        pantalla = importar;
+                        CierraSola(importar, () =>
+                        {
+                            Campo<ListView>(importar, "listViewRepositorio").Items[0].Selected = true;
+                            Llamar(importar, "picPasarFormato_Click", null, EventArgs.Empty);
+                        });
+                    }
+                    Assert.False(File.Exists(logo));
+                    Assert.Contains(ctrl.Traductor("Frm_Import_Error"), mensajes);
                 }
                 finally
                 {
