@@ -831,6 +831,49 @@ namespace BRIRITOR.Tests
         }
 
         /// <summary>
+        /// Printer upgrades (frmDownloadsPrinterUpgrades) with the run's MRX72, a new-model Aplink
+        /// printer, ticked and accepted: it gets the LCX upgrade on its SD card and nothing over
+        /// the HR file download (the HRX firmware is for HR printers).
+        /// </summary>
+        [Fact]
+        public void PrinterUpgrades_NewModelAplinkPrinter_GetsTheLcxUpgradeOnly()
+        {
+            using (var carpeta = new ProgramFolder())
+            using (var servidores = new StandIns(carpeta))
+            using (new Dialogos())
+            using (var ventana = new Form { ShowInTaskbar = false })
+            {
+                // The LCX partner file the upgrade fetches from the update server.
+                File.WriteAllBytes(Path.Combine(servidores.Dir, "www", "UPDATE", "LCX", "aplinkce.afp"), Enumerable.Repeat((byte)7, 100).ToArray());
+                string impresora = Path.Combine(servidores.Dir, "printer");
+                try
+                {
+                    // The printer list and the downloads end on the window's thread, as under the program's Application.Run.
+                    ventana.Show();
+                    WindowsFormsSynchronizationContext.AutoInstall = false;
+                    SynchronizationContext.SetSynchronizationContext(new ContextoDeVentana(ventana));
+                    using (var frm = new frmDownloadsPrinterUpgrades(Controlador(), carpeta.Root))
+                    {
+                        frm.Show();
+                        var filas = Campo<DataGridView>(frm, "dgPrinters");
+                        for (DateTime fin = DateTime.Now.AddSeconds(30); DateTime.Now < fin && filas.Rows.Count == 0; Thread.Sleep(50)) Application.DoEvents();
+                        Llamar(frm, "dgPrinters_CellClick", filas, new DataGridViewCellEventArgs(0, 0));
+                        Click(frm, "picAccept_Click");
+                    }
+                    string sd = Path.Combine(impresora, "SDCard", "aplinkce.afp");
+                    for (DateTime fin = DateTime.Now.AddSeconds(30); DateTime.Now < fin && !File.Exists(sd); Thread.Sleep(50)) Application.DoEvents();
+                    for (DateTime fin = DateTime.Now.AddSeconds(5); DateTime.Now < fin; Thread.Sleep(50)) Application.DoEvents();
+                    Assert.Equal(new[] { "SDCard/aplinkce.afp" }, Directory.GetFiles(impresora, "aplinkce.afp", SearchOption.AllDirectories).Select(f => f.Substring(impresora.Length + 1)));
+                }
+                finally
+                {
+                    WindowsFormsSynchronizationContext.AutoInstall = true;
+                    SynchronizationContext.SetSynchronizationContext(null);
+                }
+            }
+        }
+
+        /// <summary>
         /// Designer > Languages Pack and LCX > Keyboards (FormMain.HelpMenuAndMainToolbar and .LoadersAndAdvertising open these screens)
         /// list what the update server holds; one language is downloaded into the profile's LANG, one keyboard
         /// sent to the printer's SD card.
