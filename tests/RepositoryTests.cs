@@ -161,16 +161,17 @@ namespace BRIRITOR.Tests
         }
 
         /// <summary>
-        /// A saved label whose image the user took from a folder outside C:\BRIRITOR (C:\OTRA),
-        /// exported to the repository and imported on a workstation without that image: the
-        /// import writes no image outside C:\BRIRITOR and reports that it failed.
+        /// A saved label with an image, exported to the repository and imported on a workstation
+        /// without that image: an image from C:\BRIRITOR\IMAGES is written back there, while one the
+        /// user took from a folder outside C:\BRIRITOR (C:\OTRA) is not, and the import reports that
+        /// it failed.
         /// </summary>
         [Theory]
-        [InlineData("2.0")]
-        [InlineData("")]
-        public void LabelWithImageOutsideTheProgramFolder_ImportedFromRepository_WritesNoImageThere(string version)
+        [InlineData("2.0", @"C:\OTRA\logo.bmp", false)]
+        [InlineData("2.0", @"C:\BRIRITOR\IMAGES\logo.bmp", true)]
+        [InlineData("", @"C:\BRIRITOR\IMAGES\logo.bmp", true)]
+        public void LabelWithImage_ImportedFromRepository_WritesTheImageOnlyInsideTheProgramFolder(string version, string logo, bool dentro)
         {
-            const string logo = @"C:\OTRA\logo.bmp";
             using (var carpeta = new ProgramFolder())
             using (Servidor(carpeta, version))
             using (var timer = new Timer { Interval = 50 })
@@ -222,8 +223,8 @@ namespace BRIRITOR.Tests
                             Llamar(importar, "picPasarFormato_Click", null, EventArgs.Empty);
                         });
                     }
-                    Assert.False(File.Exists(logo));
-                    Assert.Contains(ctrl.Traductor("Frm_Import_Error"), mensajes);
+                    Assert.Equal(dentro, File.Exists(logo));
+                    Assert.Equal(!dentro, mensajes.Contains(ctrl.Traductor("Frm_Import_Error")));
                 }
                 finally
                 {

@@ -630,10 +630,11 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
 		internal static bool RutaDentroDe(string carpetaBase, string ruta)
 		{
 			// A separator is appended to the base so a sibling folder sharing its prefix does not
-			// count: "C:\BRIRITOR\FORMATX\a" does not start with "C:\BRIRITOR\FORMAT\". GetFullPath
-			// resolves ".." and turns "/" into "\" before the case-insensitive comparison.
-			string baseCompleta = Path.GetFullPath(carpetaBase).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
-			string rutaCompleta = Path.GetFullPath(ruta);
+			// count: "C:\BRIRITOR\FORMATX\a" does not start with "C:\BRIRITOR\FORMAT\". Both paths
+			// are written with "/" first, a separator on every system (under Mono "\" is not), and
+			// GetFullPath resolves ".." and the separators before the case-insensitive comparison.
+			string baseCompleta = Path.GetFullPath(carpetaBase.Replace('\\', '/')).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+			string rutaCompleta = Path.GetFullPath(ruta.Replace('\\', '/'));
 			return rutaCompleta.StartsWith(baseCompleta, StringComparison.OrdinalIgnoreCase);
 		}
 
