@@ -15,6 +15,7 @@ using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.External_Datasources;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
 using BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties;
 using BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties.frmControlesInformacion;
+using BRIRITOR.Editor.Interface.Desktop.Keyboards;
 using BRIRITOR.Editor.Interface.Desktop.RichTextBox;
 using BRIRITOR.Editor.Persistance;
 using Neodynamic.WinControls.BarcodeProfessional;
@@ -628,22 +629,139 @@ namespace BRIRITOR.Tests
         }
 
         /// <summary>
-        /// A barcode copied from the canvas's menu and pasted after a click on an empty place,
-        /// the question answered No (paste at the click), lands at the click at 150 % zoom, which
-        /// the canvas keeps in millimetres times the zoom.
+        /// A barcode and a formula copied from the canvas's menu and pasted after a click on an
+        /// empty place, the question answered No (paste at the click): the barcode lands at the
+        /// click at 150 % zoom, which the canvas keeps in millimetres times the zoom, and the
+        /// formula goes on the canvas as a formula.
         /// </summary>
         [Fact]
-        public void A_barcode_pasted_at_the_clicked_point_lands_there()
+        public void A_barcode_and_a_formula_pasted_at_the_clicked_point_land_there()
         {
             ConCodigoColocado("pegado", 5, form =>
             {
                 GenericCanvas.BriritorCanvas canvas = Campo<GenericCanvas.BriritorCanvas>(form, "canvas");
+                TextFormulaAplink formula = (TextFormulaAplink)form.ctrl.CrearObjetoFormula();
+                formula.Name = formula.FormulaName = "LOTE"; formula.FormulaValue = "\"L1\""; formula.text = "L1"; formula.fuente = "DejaVu Sans"; formula.tamano = 10; formula.Alignment = "1";
+                long id = -1;
+                Bitmap dibujo = Dibujar(form.ctrl, formula, ctrlPrincipal.FieldTypes.Formula, ref id);
+                canvas.AddItem(id, dibujo, 30, 5, formula.Alignment, formula.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Formula);
+                canvas.SelectItem(id); // beside the barcode, as a Ctrl+click adds it
                 Click(canvas, "copyToolStripMenuItem_Click");
                 Click(form, "btnZoomIn_Click"); Click(form, "btnZoomIn_Click"); // 150 %
                 canvas.puntoDeClick = new Point(225, 15); // as picCanvas_MouseClick keeps a click at (150, 10) mm at 150 %
                 Click(canvas, "pasteToolStripMenuItem_Click");
                 BarcodeFormulaAplink copia = form.ctrl.getColeccionDeObjetos().getObjectCollection().OfType<BarcodeFormulaAplink>().Last();
                 Assert.Equal("150,10", copia.PositionX + "," + copia.PositionY);
+                TextFormulaAplink copiaFormula = form.ctrl.getColeccionDeObjetos().getObjectCollection().OfType<TextFormulaAplink>().Last();
+                Assert.NotEqual(id, copiaFormula.intIdOrden);
+                Assert.Equal(GenericCanvas.CanvasItem.FieldTypes.Formula, canvas.Items[copiaFormula.intIdOrden].tipoDeObjeto);
+            });
+        }
+
+        /// <summary>Opens the main window on the printer stand-in, its dialogs answered by Dialogos, and runs the test.</summary>
+        private static void EnLaVentana(string etiqueta, Func<Form, bool> pantalla, Action<FormMain> prueba)
+        {
+            using (ProgramFolder carpeta = new ProgramFolder())
+            using (Impresora(carpeta))
+            using (Dialogos(etiqueta, pantalla))
+            {
+                FormMain form = new FormMain("English", "");
+                try
+                {
+                    form.getForm().Show();
+                    Pantalla.EsperarBienvenida();
+                    prueba(form);
+                }
+                finally
+                {
+                    form.Dispose();
+                }
+            }
+        }
+
+        /// <summary>A fixed text LOTE placed on the label's canvas at (x, 5).</summary>
+        private static void TextoEnElCanvas(FormMain form, float x)
+        {
+            TextLiteralAplink texto = (TextLiteralAplink)form.ctrl.CrearObjetoFixedText();
+            texto.Name = texto.text = "LOTE"; texto.fuente = "DejaVu Sans"; texto.tamano = 10; texto.Alignment = "1";
+            long id = -1;
+            Bitmap dibujo = Dibujar(form.ctrl, texto, ctrlPrincipal.FieldTypes.FixedText, ref id);
+            Campo<GenericCanvas.BriritorCanvas>(form, "canvas").AddItem(id, dibujo, x, 5, texto.Alignment, texto.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.FixedText);
+        }
+
+        /// <summary>
+        /// On a label 200 wide with a text at x = 100, the canvas's height dialog given 50: the
+        /// text still fits, so the label takes the height with no warning.
+        /// </summary>
+        [Fact]
+        public void Canvas_height_lowered_below_the_width_is_taken_when_the_objects_still_fit()
+        {
+            List<string> avisos = new List<string>();
+            EnLaVentana("alto", f =>
+            {
+                if (f is frmMensajeUnicoOk) avisos.Add(((frmMensajeUnicoOk)f).Cuerpo);
+                if (!(f is frmKeyboardNumeric)) return false;
+                Buscar<TextBox>(f, "txtValor").Text = "50";
+                Click(f, "picAccept_Click");
+                return true;
+            }, form =>
+            {
+                GenericCanvas.BriritorCanvas canvas = Campo<GenericCanvas.BriritorCanvas>(form, "canvas");
+                Assert.Equal(200, canvas.intCanvasWidthMilimeters);
+                TextoEnElCanvas(form, 100);
+                Llamar(form, "canvas_heigthCanvas", 0L, true); // the height ruler's dialog
+                Assert.Empty(avisos);
+                Assert.Equal(50, canvas.intCanvasHeightMilimeters);
+            });
+        }
+
+        /// <summary>
+        /// Objects > Formula named LOTE, the name of a text on the label: the name keyboard is
+        /// shown again, and Cancel there ends it with no formula added.
+        /// </summary>
+        [Fact]
+        public void New_formula_given_a_taken_name_ends_when_the_name_is_cancelled()
+        {
+            int teclados = 0;
+            EnLaVentana("LOTE", f =>
+            {
+                if (!(f is frmKeyboard) || ++teclados == 1) return false; // the first: LOTE accepted
+                if (teclados > 3) { ((frmKeyboard)f).valor = "OTRO"; f.Close(); } // past three, a failure rather than a hang
+                else Click(f, "picCancel_Click");
+                return true;
+            }, form =>
+            {
+                TextoEnElCanvas(form, 5);
+                Click(form, "mnuObjectFormula_Click");
+                Assert.Equal(2, teclados);
+                Assert.Empty(form.ctrl.getColeccionDeObjetos().getObjectCollection().OfType<TextFormulaAplink>());
+            });
+        }
+
+        /// <summary>
+        /// A column the data-source tree shows as LOT NUMBER, held in the sheet as LOT_NUMBER,
+        /// dropped on the label (canvas_DragDrop): the menu it opens carries the shown row's value.
+        /// </summary>
+        [Fact]
+        public void A_data_source_column_with_a_space_dropped_on_the_label_carries_the_rows_value()
+        {
+            EnLaVentana("lote", null, form =>
+            {
+                System.Data.DataTable hoja = form.dtsExternalVariables.Tables.Add("Hoja1");
+                hoja.Columns.Add("LOT_NUMBER");
+                hoja.Rows.Add("L2401");
+                Campo<GenericCanvas.BriritorCanvas>(form, "canvas").dataBaseConnectionHojaSeleccionada = "Hoja1";
+                Campo<ToolStripStatusLabel>(form, "lblNumberRegisterConnectionDataBase").Text = "1"; // the row shown, as the connection sets it
+                form.nombreCampoDataSourcesDrapDrop = "LOT NUMBER"; // as treeDataSources_ItemDrag keeps the node dragged
+                // The drop's menu (which runs its own message loop, where timers do not tick) is
+                // closed as Escape closes it, by a call queued to the window before the drop.
+                form.BeginInvoke((Action)(() =>
+                {
+                    object tracker = typeof(Control).GetProperty("ActiveTracker", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                    if (tracker != null) Llamar(tracker, "Deactivate");
+                }));
+                Llamar(form, "canvas_DragDrop", "450,250");
+                Assert.Equal("L2401", form.valorArrastradoDesdeElArbolDelDAtaSources);
             });
         }
 
