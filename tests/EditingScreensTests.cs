@@ -699,7 +699,7 @@ namespace BRIRITOR.Tests
             List<string> avisos = new List<string>();
             EnLaVentana("alto", f =>
             {
-                if (f is frmMensajeUnicoOk) avisos.Add(((frmMensajeUnicoOk)f).Cuerpo);
+                if (f is frmMensajeUnicoOk) avisos.Add(Campo<Label>(f, "lblCuerpo").Text);
                 if (!(f is frmKeyboardNumeric)) return false;
                 Buscar<TextBox>(f, "txtValor").Text = "50";
                 Click(f, "picAccept_Click");
@@ -773,9 +773,7 @@ namespace BRIRITOR.Tests
         private static void ConCodigoColocado(string etiqueta, int lugar, Action<FormMain> prueba)
         {
             int intentos = 0;
-            using (ProgramFolder carpeta = new ProgramFolder())
-            using (Impresora(carpeta))
-            using (Dialogos(etiqueta, f =>
+            EnLaVentana(etiqueta, f =>
             {
                 if (f is frmMensajePreguntaSioNo) { Pulsar(Buscar<Control>(f, "picCancel")); return true; }
                 frmPropertiesBase dialogo = f as frmPropertiesBase;
@@ -784,21 +782,11 @@ namespace BRIRITOR.Tests
                 Buscar<TextBox>(dialogo, "txtValueFixed").Text = "(01)09501101530003";
                 dialogo.picAccept_Click(null, EventArgs.Empty);
                 return true;
-            }))
+            }, form =>
             {
-                FormMain form = new FormMain("English", "");
-                try
-                {
-                    form.getForm().Show();
-                    Pantalla.EsperarBienvenida();
-                    Llamar(form, "Handle_AddBarcode", lugar, lugar);
-                    prueba(form);
-                }
-                finally
-                {
-                    form.Dispose();
-                }
-            }
+                Llamar(form, "Handle_AddBarcode", lugar, lugar);
+                prueba(form);
+            });
         }
 
         [Fact]
