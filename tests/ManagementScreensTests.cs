@@ -207,6 +207,31 @@ namespace BRIRITOR.Tests
             }
         }
 
+        /// <summary>Data sources > Select connection on a connection-string SQL connection (mdf_conn): accepting tries its connection string.</summary>
+        [Fact]
+        public void SelectConnection_OfAConnectionStringSqlConnection_UsesItsConnectionString()
+        {
+            using (new ProgramFolder())
+            using (var dialogos = new Dialogos())
+            {
+                var ctrl = Controlador();
+                string conexion = "Data Source=127.0.0.1,1;Initial Catalog=Ventas;User ID=sa;Password=x;Connect Timeout=2";
+                Directory.CreateDirectory("C:/BRIRITOR/CONNECTIONS");
+                File.WriteAllText("C:/BRIRITOR/CONNECTIONS/Ventas.txt", "mdf_conn\r\n" + ctrl.EncriptarUnaPalabra(conexion) + "\r\n");
+                using (var conexiones = new frmSeleccionarConexionExistente(ctrl))
+                {
+                    var grid = Campo<DataGridView>(conexiones, "dgConnections");
+                    Llamar(conexiones, "dgConnections_CellClick", grid, new DataGridViewCellEventArgs(0, grid.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[0].Value == "Ventas").Index));
+                    Llamar(conexiones, "picAccept_Click", null, EventArgs.Empty);
+
+                    // No server listens there: the load error is shown and nothing is accepted.
+                    Assert.Equal(conexion, Configuracion.getConfig().pConexion);
+                    Assert.False(conexiones.SalirYGuardar);
+                    Assert.Single(dialogos.Mensajes);
+                }
+            }
+        }
+
         [Fact]
         public void ImageTreatment_BlackAndWhite_IsReturned()
         {

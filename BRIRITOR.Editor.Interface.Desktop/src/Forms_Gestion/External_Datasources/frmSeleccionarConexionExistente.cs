@@ -613,6 +613,12 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.External_Datasources
                             sr.Close();
                             break;
                         }
+                    case "mdf_conn":
+                        {
+                            pConexion = ctrl.desEncriptarUnaPalabra(sr.ReadLine());
+                            sr.Close();
+                            break;
+                        }
                 }
                 }
                 // existeElFichero only reflects whether the connection file exists, not the data
