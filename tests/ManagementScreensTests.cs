@@ -126,6 +126,26 @@ namespace BRIRITOR.Tests
             }
         }
 
+        /// <summary>Tools > Load External Variables > Create connection to an .mdb with a password: the connection opens it with that database password.</summary>
+        [Fact]
+        public void AccessMdbConnection_WithAPassword_GivesItAsTheDatabasePassword()
+        {
+            using (var carpeta = new ProgramFolder())
+            using (new Dialogos())
+            {
+                var ctrl = Controlador();
+                string mdb = Path.Combine(carpeta.Root, "clientes.mdb");
+                using (var main = new FormMain(new LecturaEscrituraFicheroConfiguacionVersionEscritorio(carpeta.Profile).getIdiomaGuardado(), ""))
+                {
+                    Pantalla.EsperarBienvenida();
+                    Llamar(main, "CrearConexionNueva", "acces", mdb, "Clientes", "secreto");
+                }
+
+                string conexion = ctrl.desEncriptarUnaPalabra(File.ReadAllLines("C:/BRIRITOR/CONNECTIONS/Clientes.txt")[2]);
+                Assert.EndsWith(";Jet OLEDB:Database Password=secreto", conexion);
+            }
+        }
+
         /// <summary>FormMain.DataSourceConnections (select connection) then FormMain.DataSourceTreeEvents (pick the row to print).</summary>
         private static Dictionary<string, string> ElegirFila(ctrlPrincipal ctrl, string conexion, int fila)
         {

@@ -304,9 +304,9 @@ namespace BRIRITOR.Editor.Interface.Desktop
                 case 1://mdb
                     if (pass != string.Empty)
                     {
-                        // Jet access to an .mdb always uses the admin user, with the password
-                        // added only when one was given.
-                        con = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + ruta + ";User Id=admin;Password=" + pass.ToString();
+                        // Jet access to an .mdb always uses the admin user, with the database
+                        // password added only when one was given.
+                        con = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + ruta + ";User Id=admin;Jet OLEDB:Database Password=" + pass.ToString();
                     }
                     else if (pass == string.Empty)
                     {
