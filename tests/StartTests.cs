@@ -52,6 +52,26 @@ namespace BRIRITOR.Tests
             }
         }
 
+        /// <summary>The buttons are set for the printer (EsconderBotones) also with no printer selected, as its guard has it.</summary>
+        [Fact]
+        public void ButtonsAreSetWithNoPrinterSelected()
+        {
+            using (var folder = new ProgramFolder())
+            {
+                FormMain form = new FormMain("English", "");
+                try
+                {
+                    Pantalla.EsperarBienvenida();
+                    form.ctrl.machine = null;
+                    Assert.Null(Record.Exception(() => form.EsconderBotones()));
+                }
+                finally
+                {
+                    form.Dispose();
+                }
+            }
+        }
+
         /// <summary>
         /// A first run with no printers.xml writes the default printer and reads it back; when the
         /// list still comes back empty (here printers.xml keeps nothing written to it), the start

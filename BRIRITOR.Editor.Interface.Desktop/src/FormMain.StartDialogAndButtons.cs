@@ -730,8 +730,8 @@ namespace BRIRITOR.Editor.Interface.Desktop
             }
             // With more than one head, the button is enabled and starts tagged "off". With one
             // head, its state from the switch is left as it is.
-            int nCabezales = ctrl.machine.PMAQUINA.HEADS;
-            if (ctrl.machine.PMAQUINA.HEADS > 1)
+            int nCabezales = ctrl.machine != null ? ctrl.machine.PMAQUINA.HEADS : 0;
+            if (nCabezales > 1)
             {
                 btnVerCabezales.Tag = "off";
                 btnVerCabezales.Enabled = true;
@@ -748,7 +748,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
             }
 
             //mostramos/ocultamos el boton de impresoras si la impresora es para jets o para grafica
-            if (ctrl.machine.PRINTER_TYPE == BRIRITOR.Editor.Control.ctrlPrincipal.MachineTypes.Externo)
+            if (ctrl.machine != null && ctrl.machine.PRINTER_TYPE == BRIRITOR.Editor.Control.ctrlPrincipal.MachineTypes.Externo)
             {
                 btnFontType.Visible = true;
                 ctrl.mostrarPrinterFonts = true;
