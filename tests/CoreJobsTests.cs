@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using BRIRITOR.Editor.Control;
 using BRIRITOR.Editor.Core.Persistance.InterpretarZPL;
@@ -20,8 +21,8 @@ namespace BRIRITOR.Tests
     /// <summary>
     /// Part 004: the core's jobs as the program joins them through ctrlPrincipal — every object kind
     /// from its factory rendered to a bitmap, labels saved and loaded in format v2, v3 and HR, the
-    /// per-user Configuration.xml and a language file, a ZPL import, the TJX format.c, and a missing
-    /// label file.
+    /// per-user Configuration.xml and a language file, a ZPL import, the TJX format.c, a format copied
+    /// from its archive, and a missing label file.
     /// </summary>
     [Collection("Program")]
     public class CoreJobsTests
@@ -431,6 +432,30 @@ namespace BRIRITOR.Tests
             int puerto = ((System.Net.IPEndPoint)l.LocalEndpoint).Port;
             l.Stop();
             return puerto;
+        }
+
+        /// <summary>A format kept as an archive (its FORMATLCX folder zipped under FORMAT), copied by name into another folder.</summary>
+        [Fact]
+        public void FormatArchive_CopiedByName_PutsTheFormatInTheDestination()
+        {
+            using (var carpeta = new ProgramFolder())
+            {
+                var ctrl = Controlador(Impresora(ctrlPrincipal.MachineTypes.Aplink, "APLINK", "BICOLOR MRX 72"));
+                var literal = Texto(new TextLiteralAplink(), "LOTE 42", 10, 5);
+                literal.objectWidth = 40; literal.objectHeight = 10;
+                Assert.True(ctrl.GuardarListaComoUbf("lote.ubf", 50, 12, "APLINK", new List<BaseObject> { literal }, true));
+                string origen = Path.Combine(carpeta.Root, "pen"), destino = Path.Combine(carpeta.Root, "destino");
+                Directory.CreateDirectory(Path.Combine(origen, "FORMAT"));
+                byte[] ubf = File.ReadAllBytes("C://BRIRITOR/FORMAT/lote.ubf");
+                using (var zip = new ZipArchive(File.Create(Path.Combine(origen, "FORMAT", "lote.ubf")), ZipArchiveMode.Create))
+                using (Stream entrada = zip.CreateEntry("FORMATLCX/lote.ubf").Open())
+                    entrada.Write(ubf, 0, ubf.Length);
+                var barra = new NewProgressBar();
+                var mensajes = new System.Windows.Forms.Label();
+
+                Assert.False(ctrl.copiarUnFormatoHR(origen, destino, new Dictionary<string, string> { { "lote.ubf", "lcx" } }, ref barra, ref mensajes), mensajes.Text);
+                Assert.True(File.Exists(Path.Combine(destino, "FORMAT", "lote.ubf")));
+            }
         }
 
         [Fact]

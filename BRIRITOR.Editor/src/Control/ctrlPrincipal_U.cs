@@ -334,7 +334,7 @@ namespace BRIRITOR.Editor.Control
                         }
                         #endregion Exportar la configuración UBC
 
-                        if (!ordenOrigen.Contains("FORMATLCX"))
+                        if (ordenOrigen.Contains("FORMATLCX"))
                         {
                             string origen = Path.Combine(ordenOrigen, formatName);
                             string destino = Path.Combine(ordendestino, formatName); 
