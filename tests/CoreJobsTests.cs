@@ -145,6 +145,26 @@ namespace BRIRITOR.Tests
             }
         }
 
+        /// <summary>A text redrawn on its own (RefrescarBitmapDelObjecto) where its margins are not cropped: multiline, or on a TJX starting with a space.</summary>
+        [Theory]
+        [InlineData("BICOLOR MRX 72", "LOTE\r\n42", true)]
+        [InlineData("TJX", " LOTE 42", false)]
+        public void UncroppedText_Redrawn_GivesItsBitmap(string modelo, string texto, bool multilinea)
+        {
+            using (new ProgramFolder())
+            {
+                var ctrl = Controlador(modelo == "TJX" ? Impresora(ctrlPrincipal.MachineTypes.TJX, "TJX", modelo) : Impresora(ctrlPrincipal.MachineTypes.Aplink, "APLINK", modelo));
+                var literal = Texto(new TextLiteralAplink(), texto, 1, 1);
+                literal.Multilinea = multilinea;
+                using (var lienzo = new Bitmap(10, 10))
+                using (Graphics g = Graphics.FromImage(lienzo))
+                {
+                    Bitmap b = ctrl.RefrescarBitmapDelObjecto(literal, g, FieldTypes.FixedText);
+                    Assert.True(b != null && TieneTinta(b));
+                }
+            }
+        }
+
         /// <summary>Places the objects on the canvas (rendered as the program does) and saves the canvas as FormMain does.</summary>
         private static void GuardarLienzo(ctrlPrincipal ctrl, string fichero, List<BaseObject> objetos)
         {

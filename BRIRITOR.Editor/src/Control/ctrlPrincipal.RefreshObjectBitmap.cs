@@ -264,6 +264,7 @@ namespace BRIRITOR.Editor.Control
                         myObject1 = this.RecortarBitmapMargenes(myObject1, ref textObject);
                         return myObject1;
                     }
+                    return myObject1;
                 }
                 catch
                 {
