@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.IO.Compression;
@@ -475,6 +476,30 @@ namespace BRIRITOR.Tests
 
                 Assert.False(ctrl.copiarUnFormatoHR(origen, destino, new Dictionary<string, string> { { "lote.ubf", "lcx" } }, ref barra, ref mensajes), mensajes.Text);
                 Assert.True(File.Exists(Path.Combine(destino, "FORMAT", "lote.ubf")));
+            }
+        }
+
+        /// <summary>A print-queue program running apart from the designer, ended by the name of the file it runs.</summary>
+        [Fact]
+        public void PrintQueueProcess_IsEndedByItsFileName()
+        {
+            using (var carpeta = new ProgramFolder())
+            {
+                var ctrl = Controlador(Impresora(ctrlPrincipal.MachineTypes.Aplink, "APLINK", "BICOLOR MRX 72"));
+                string programa = Path.Combine(carpeta.Root, "ilrdprn");
+                File.Copy("/bin/sleep", programa);
+                using (Process proceso = Process.Start(new ProcessStartInfo(programa, "60") { UseShellExecute = false }))
+                {
+                    try
+                    {
+                        ctrl.eliminarUnProcesoQueEjecutaUnArchivo("ilrdprn.exe");
+                        Assert.True(proceso.WaitForExit(5000));
+                    }
+                    finally
+                    {
+                        if (!proceso.HasExited) proceso.Kill();
+                    }
+                }
             }
         }
 

@@ -262,8 +262,10 @@ namespace BRIRITOR.Editor.Control
             {
                 if (proceso.StartInfo.FileName != String.Empty || proceso.StartInfo.FileName != null)
                 {
-                    // Exact, case-sensitive comparison of the whole FileName string.
-                    if (proceso.StartInfo.FileName.Equals(archivoConExtension))// si encuentra un proceso con nombre ilrdprn
+                    // StartInfo is empty for the processes GetProcesses lists, so the process
+                    // name is compared, exactly and case-sensitively, with the file's name
+                    // without its extension: "ilrdprn.exe" runs as "ilrdprn".
+                    if (proceso.ProcessName.Equals(Path.GetFileNameWithoutExtension(archivoConExtension)))// si encuentra un proceso con nombre ilrdprn
                     {
                         proceso.Kill();//eliminar el proceso
                     }
