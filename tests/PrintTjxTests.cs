@@ -217,6 +217,34 @@ namespace BRIRITOR.Tests
         }
 
         /// <summary>
+        /// The TJX format list's print button on a job the printer no longer holds: the printer
+        /// refuses the print and stays paused, and the list shows the print error and stays paused
+        /// instead of waiting on it.
+        /// </summary>
+        [Fact]
+        public void FormatListPrint_OfAJobThePrinterRefuses_ShowsTheErrorAndStaysPaused()
+        {
+            ConImpresoraTJX((carpeta, dirImpresora, p, ctrl) =>
+            {
+                Directory.CreateDirectory(Path.Combine(dirImpresora, "TJX", "001", "images"));
+                var lista = new BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.ListaDeFormatosTIJ.frmListaFormatosTIJ(ctrl);
+                object estado = null;
+                Mostrar(lista, () =>
+                {
+                    TreeView arbol = Campo<TreeView>(lista, "treeArbolDirectoriosMaquina");
+                    arbol.SelectedNode = arbol.Nodes[0].Nodes[0];
+                    Directory.Delete(Path.Combine(dirImpresora, "TJX", "001"), true);
+                    // Should the list wait on the printer, it is set printing after 20 s, so the test fails instead of hanging.
+                    using (new System.Threading.Timer(_ => new TJXControl("127.0.0.1").instancia.protocol_Print_Status(true), null, 20000, Timeout.Infinite))
+                        Click(lista, "picImprimirEnTIJ_Click");
+                    estado = Campo<PictureBox>(lista, "picImprimirEnTIJ").Tag;
+                    lista.Close();
+                });
+                Assert.Equal("pausada", estado);
+            });
+        }
+
+        /// <summary>
         /// The TJX format list FormMain opens offline (the printer did not answer its ping): when
         /// its timer ticks and the printer answers again, the tick runs through and the list stays up.
         /// </summary>

@@ -928,7 +928,11 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.ListaDeFormatosTIJ
                             }
 
                             uint idOK = Convert.ToUInt32(index);
-                            c.instancia.imprimirJob(idOK.ToString(), ctrl.machine.PMAQUINA.DELAY.ToString(), "NO", new Dictionary<string, string>());                            
+                            // A job the printer refuses leaves it paused: the catch below shows the error.
+                            if (c.instancia.imprimirJob(idOK.ToString(), ctrl.machine.PMAQUINA.DELAY.ToString(), "NO", new Dictionary<string, string>()) != 0)
+                            {
+                                throw new InvalidOperationException("Job " + idOK + " not started");
+                            }
                             System.Threading.Thread.Sleep(200);
                             picImprimirEnTIJ.BackgroundImage = null;
                             picImprimirEnTIJ.Image = BRIRITOR.Editor.Interface.Desktop.Properties.Resources.hourglassPeque;
