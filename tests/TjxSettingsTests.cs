@@ -241,6 +241,23 @@ namespace BRIRITOR.Tests
         }
 
         /// <summary>
+        /// The older advanced settings screen opened with no printer (its first constructor, which
+        /// then checks no connection) loads, with nothing to read the ink type from.
+        /// </summary>
+        [Fact]
+        public void OlderAdvancedSettings_OpenedWithNoPrinter_Loads()
+        {
+            ConImpresoraTJX((panel, dir) =>
+            {
+                using (var ajustes = new BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.frmAdvancedSettingsTJX(Campo<ctrlPrincipal>(panel, "ctrl"), null))
+                {
+                    ajustes.Show();
+                    Assert.True(ajustes.Visible);
+                }
+            });
+        }
+
+        /// <summary>
         /// The basic settings screen sends what is accepted while the printer stays connected
         /// (CerradoPorConexion false); the connection-lost warning is for a screen the timer closed.
         /// </summary>

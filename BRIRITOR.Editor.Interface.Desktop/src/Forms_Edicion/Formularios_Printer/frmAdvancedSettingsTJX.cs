@@ -396,7 +396,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 		public Dictionary<string, string> dicRed = new Dictionary<string, string>();
 
 		/// <summary>
-		/// This starts true, so Load of the first constructor always runs the cartridge type check.
+		/// This starts true, so Load of the first constructor runs the cartridge type check whenever
+		/// it is given a printer.
 		/// </summary>
 		public bool conectada = true;
 
@@ -470,31 +471,35 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 				int value = 500;
 				ver = 0;
 				rev = 0;
-				System.Net.IPAddress address = System.Net.IPAddress.Parse(pPrinter.PRINTER_IP);
-				System.Net.NetworkInformation.Ping ping = new System.Net.NetworkInformation.Ping();
-				System.Net.NetworkInformation.PingReply pingReply = ping.Send(address, value);
-				TJXControl tJXControl_ = new TJXControl(pPrinter.PRINTER_IP, 9900, "");
-				string pVersion;
-				string pRevision;
-				string pUpdater_Version;
-				// The version is read only when the ping answers within 500 ms and the version
-				// query returns 0. Otherwise ver and rev keep the 0 set above.
-				if (pingReply.Status == System.Net.NetworkInformation.IPStatus.Success && tJXControl_.instancia.getVersionDeLaMaquina(pPrinter.PRINTER_IP, out pVersion, out pRevision, out pUpdater_Version, true) == 0)
+				// With no printer there is nothing to ping or ask its version; ver and rev stay 0.
+				if (pPrinter != null)
 				{
-					// versionTJX is only the first character of the version. ver is the part
-					// before the first dot. For "3.2": versionTJX "3", ver 3, rev 2,
-					// versionTJXYRevsion "3.2".
-					versionTJX = pVersion.ToCharArray()[0].ToString();
-					ver = Convert.ToInt16(pVersion.ToString().Split('.')[0].ToString());
-					if (pVersion.Length > 1)
+					System.Net.IPAddress address = System.Net.IPAddress.Parse(pPrinter.PRINTER_IP);
+					System.Net.NetworkInformation.Ping ping = new System.Net.NetworkInformation.Ping();
+					System.Net.NetworkInformation.PingReply pingReply = ping.Send(address, value);
+					TJXControl tJXControl_ = new TJXControl(pPrinter.PRINTER_IP, 9900, "");
+					string pVersion;
+					string pRevision;
+					string pUpdater_Version;
+					// The version is read only when the ping answers within 500 ms and the version
+					// query returns 0. Otherwise ver and rev keep the 0 set above.
+					if (pingReply.Status == System.Net.NetworkInformation.IPStatus.Success && tJXControl_.instancia.getVersionDeLaMaquina(pPrinter.PRINTER_IP, out pVersion, out pRevision, out pUpdater_Version, true) == 0)
 					{
-						rev = Convert.ToInt16(pVersion.ToString().Split('.')[1].ToString());
-						versionTJXYRevsion = pVersion.ToString();
-					}
-					else
-					{
-						rev = Convert.ToInt16(pUpdater_Version);
-						versionTJXYRevsion = pVersion.ToString() + "." + pUpdater_Version.ToString();
+						// versionTJX is only the first character of the version. ver is the part
+						// before the first dot. For "3.2": versionTJX "3", ver 3, rev 2,
+						// versionTJXYRevsion "3.2".
+						versionTJX = pVersion.ToCharArray()[0].ToString();
+						ver = Convert.ToInt16(pVersion.ToString().Split('.')[0].ToString());
+						if (pVersion.Length > 1)
+						{
+							rev = Convert.ToInt16(pVersion.ToString().Split('.')[1].ToString());
+							versionTJXYRevsion = pVersion.ToString();
+						}
+						else
+						{
+							rev = Convert.ToInt16(pUpdater_Version);
+							versionTJXYRevsion = pVersion.ToString() + "." + pUpdater_Version.ToString();
+						}
 					}
 				}
 				// These items are added inside the try. Any earlier exception (an unparsable IP, a
@@ -536,14 +541,14 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 
 		private void frmAdvancedSettingsTJX_Load(object sender, EventArgs e)
 		{
-			if (conectada)
+			if (conectada && pPrinter != null)
 			{
 				if (estaEnchufada)
 				{
 					cargarFechasYHoras();
 				}
-				// The ink type is worked out whenever conectada is true, even if the ping failed,
-				// using the firing values already held in pPrinter.
+				// The ink type is worked out whenever conectada is true and there is a printer, even
+				// if the ping failed, using the firing values already held in pPrinter.
 				ComprobarTipoCartucho();
 			}
 			// The images are added in the same order as the cmbInkType entries: water, solvent,
