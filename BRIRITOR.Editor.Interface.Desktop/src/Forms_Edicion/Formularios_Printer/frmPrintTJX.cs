@@ -1172,7 +1172,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
                                             // is built for this format only. The upload name uses
                                             // the full format name with ".ubf" and spaces removed,
                                             // so "Label 1.ubf" gives
-                                            // "ArialBlack_180_180_12_Label1.fnt".
+                                            // "ArialBlack_180_180_12_Label1.fnt", the name the
+                                            // object records.
                                             fuente = fuente + "_" + Path.GetFileNameWithoutExtension(nombreFormato); // xxx_Formato.fnt
                                             bool generateOK = c.instancia.GenerarFuentes(p.PRINTER_IP, fuenteActual.Name, text, rotulo,
                                                 Path.Combine(ruta_system, nombreTTF + ".ttf"), ruta + "/" + fuente + ".fnt", obj.tamano,
@@ -1185,7 +1186,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 
                                                 try
                                                 {
-                                                    obj.nombreDeLaFuenteEnviadaAlTJX = fuente;
+                                                    obj.nombreDeLaFuenteEnviadaAlTJX = nombreTTFMapFormato;
                                                 }catch
                                                 {
 
