@@ -919,6 +919,60 @@ namespace BRIRITOR.Tests
         }
 
         /// <summary>
+        /// Printer upgrades (frmDownloadsPrinterUpgrades) with an MRX 735 ticked while the editor's
+        /// printer is another one that does not answer: the MRX is checked over its own FTP and
+        /// gets its upgrade whole.
+        /// </summary>
+        [Fact]
+        public void PrinterUpgrades_MrxOtherThanTheEditorsPrinter_GetsItsUpgrade()
+        {
+            using (var carpeta = new ProgramFolder())
+            {
+                string xml = Path.Combine(carpeta.Profile, "printers.xml");
+                XDocument doc = XDocument.Load(xml);
+                doc.Descendants("NAME").First().Value = "MRX 735";
+                var otra = new XElement(doc.Descendants("Printer").First());
+                otra.Element("ID").Value = "2";
+                otra.Element("PRINTER_NAME").Value = "Line 2";
+                otra.Element("PRINTER_IP").Value = "127.0.0.3";
+                doc.Descendants("listPrinters").First().Add(otra);
+                doc.Save(xml);
+                Environment.SetEnvironmentVariable("PRINTER_MODEL", "mr2");
+                using (var servidores = new StandIns(carpeta))
+                using (new Dialogos())
+                using (var ventana = new Form { ShowInTaskbar = false })
+                {
+                    try
+                    {
+                        ventana.Show();
+                        WindowsFormsSynchronizationContext.AutoInstall = false;
+                        SynchronizationContext.SetSynchronizationContext(new ContextoDeVentana(ventana));
+                        var ctrl = Controlador();
+                        ctrl.machine = ctrl.getPrinter(2);
+                        using (var frm = new frmDownloadsPrinterUpgrades(ctrl, carpeta.Root))
+                        {
+                            frm.Show();
+                            var filas = Campo<DataGridView>(frm, "dgPrinters");
+                            for (DateTime fin = DateTime.Now.AddSeconds(30); DateTime.Now < fin && filas.Rows.Count == 0; Thread.Sleep(50)) Application.DoEvents();
+                            Llamar(frm, "dgPrinters_CellClick", filas, new DataGridViewCellEventArgs(0, 0));
+                            Click(frm, "picAccept_Click");
+                        }
+                        string enviado = Path.Combine(servidores.Dir, "printer", "aplinkupgrade.afp");
+                        for (DateTime fin = DateTime.Now.AddSeconds(30); DateTime.Now < fin && !File.Exists(enviado); Thread.Sleep(50)) Application.DoEvents();
+                        Thread.Sleep(500);
+                        Assert.Equal(File.ReadAllBytes(Path.Combine(servidores.Dir, "www", "UPDATE", "MRX-UVX", "aplinkupgrade.afp")), File.ReadAllBytes(enviado));
+                    }
+                    finally
+                    {
+                        WindowsFormsSynchronizationContext.AutoInstall = true;
+                        SynchronizationContext.SetSynchronizationContext(null);
+                        Environment.SetEnvironmentVariable("PRINTER_MODEL", null);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
         /// Designer > Languages Pack and LCX > Keyboards (FormMain.HelpMenuAndMainToolbar and .LoadersAndAdvertising open these screens)
         /// list what the update server holds; one language is downloaded into the profile's LANG, one keyboard
         /// sent to the printer's SD card.

@@ -555,7 +555,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Actualizaciones
                             {
                                 Rebex.Net.Ftp ftp = new Rebex.Net.Ftp();
                                 ftp.Encoding = System.Text.Encoding.UTF8;
-                                ftp.Connect(ctrl.machine.PRINTER_IP);
+                                ftp.Connect(ipImpresoraMR2);
                                 ftp.Login("Administrator", "FTP_ADMIN_PASSWORD");
 
                                 BRIRITOR.Aplink.API.Printer printerComAplink = new BRIRITOR.Aplink.API.Printer();
@@ -656,7 +656,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Actualizaciones
                             {
                                 Rebex.Net.Ftp ftp = new Rebex.Net.Ftp();
                                 ftp.Encoding = System.Text.Encoding.UTF8;
-                                ftp.Connect(ctrl.machine.PRINTER_IP);
+                                ftp.Connect(ipImpresoraMRX);
                                 ftp.Login("Administrator", "FTP_ADMIN_PASSWORD");
 
                                 BRIRITOR.Aplink.API.Printer printerComAplink = new BRIRITOR.Aplink.API.Printer();
