@@ -973,6 +973,36 @@ namespace BRIRITOR.Tests
         }
 
         /// <summary>
+        /// Download Centre, LCX > Offline (frmDownloadsPrinterOffline) to a pen drive, when the LCX
+        /// firmware comes down shorter than 10 bytes: the file is refused and the screen reports a
+        /// failed export, not a correct one.
+        /// </summary>
+        [Fact]
+        public void OfflineUpgrade_LcxFirmwareTooShort_ReportsAFailure()
+        {
+            using (var carpeta = new ProgramFolder())
+            using (var servidores = new StandIns(carpeta))
+            using (var dialogos = new Dialogos())
+            {
+                File.WriteAllBytes(Path.Combine(servidores.Dir, "www", "UPDATE", "LCX", "aplinkupgrade_2_19.afp"), new byte[5]);
+                string pen = Path.Combine(carpeta.Root, "pen");
+                Directory.CreateDirectory(pen);
+                var ctrl = Controlador();
+                using (var frm = new frmDownloadsPrinterOffline(ctrl, "MRX72"))
+                {
+                    // What the screen's Shown does, with the pen drive Mono does not list.
+                    Llamar(frm, "verTiposDeMaquinas");
+                    var rutas = Campo<ComboBox>(frm, "cmbRutaPen");
+                    rutas.Items.Add(pen);
+                    rutas.SelectedIndex = 0;
+                    Click(frm, "picAccept_Click");
+                }
+                Assert.Contains(ctrl.Traductor("Frm_Export_Error_Export"), dialogos.Mensajes);
+                Assert.DoesNotContain(ctrl.Traductor("Frm_Export_Correct_Export"), dialogos.Mensajes);
+            }
+        }
+
+        /// <summary>
         /// Designer > Languages Pack and LCX > Keyboards (FormMain.HelpMenuAndMainToolbar and .LoadersAndAdvertising open these screens)
         /// list what the update server holds; one language is downloaded into the profile's LANG, one keyboard
         /// sent to the printer's SD card.

@@ -494,9 +494,11 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Actualizaciones
                                 frmMensajeUnicoOk f = new frmMensajeUnicoOk(ctrl.Traductor("Frm_Message_Title_Error"), ctrl.Traductor("Frm_Msg_Update_Error_Access_Loader"), (int)frmMensajeUnicoOk.MessageIconType.ERROR, true);
                                 f.ShowDialog();
                                 File.Delete(fileName);
+                                frmProcess.Close();
+                                return false;
                             }
                         }
-                        catch { frmMensajeUnicoOk f = new frmMensajeUnicoOk(ctrl.Traductor("Frm_Message_Title_Error"), ctrl.Traductor("Frm_Msg_Update_Error_Access_Loader"), (int)frmMensajeUnicoOk.MessageIconType.ERROR, true);f.ShowDialog();}
+                        catch { frmMensajeUnicoOk f = new frmMensajeUnicoOk(ctrl.Traductor("Frm_Message_Title_Error"), ctrl.Traductor("Frm_Msg_Update_Error_Access_Loader"), (int)frmMensajeUnicoOk.MessageIconType.ERROR, true);f.ShowDialog(); frmProcess.Close(); return false;}
                     
                     }
                     else
