@@ -1003,6 +1003,24 @@ namespace BRIRITOR.Tests
         }
 
         /// <summary>
+        /// Head-to-colour assignment (frmAsignarCabezalAColor) opened on four heads whose IDs an
+        /// earlier Accept stored swapped as 3, 1, 2, 4: each ID combo and its label show the
+        /// stored ID.
+        /// </summary>
+        [Fact]
+        public void HeadColours_StoredSwappedIds_OpenAsStored()
+        {
+            using (new ProgramFolder())
+            {
+                var ctrl = Controlador();
+                var ids = new Dictionary<int, int> { { 1, 3 }, { 2, 1 }, { 3, 2 }, { 4, 4 } };
+                var colores = ids.Values.ToDictionary(id => id, id => ctrl.Traductor("Frm_Tools_Black"));
+                using (var frm = new frmAsignarCabezalAColor(ctrl, 4, ids, colores))
+                    Assert.Equal(new[] { "3/3", "1/1", "2/2", "4/4" }, Enumerable.Range(1, 4).Select(i => Campo<ComboBox>(frm, "cmbIDCabezal" + i).SelectedValue + "/" + Campo<Label>(frm, "lblCabezal" + i).Text));
+            }
+        }
+
+        /// <summary>
         /// Designer > Languages Pack and LCX > Keyboards (FormMain.HelpMenuAndMainToolbar and .LoadersAndAdvertising open these screens)
         /// list what the update server holds; one language is downloaded into the profile's LANG, one keyboard
         /// sent to the printer's SD card.

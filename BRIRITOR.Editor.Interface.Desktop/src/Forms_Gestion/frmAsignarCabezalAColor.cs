@@ -835,18 +835,16 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
 						this.cmbColor1.SelectedIndex = this.CambiarIndexDelComboDeColor(this.pnuevoColorACabezal[Convert.ToInt32(this.cmbIDCabezal1.SelectedValue)]);
 						this.cmbColor2.SelectedIndex = this.CambiarIndexDelComboDeColor(this.pnuevoColorACabezal[Convert.ToInt32(this.cmbIDCabezal2.SelectedValue)]);
 						this.cmbColor3.SelectedIndex = this.CambiarIndexDelComboDeColor(this.pnuevoColorACabezal[Convert.ToInt32(this.cmbIDCabezal3.SelectedValue)]);
-						// Labels are written only after every combo is positioned. That way they
-						// show the final IDs, whatever the change handler wrote while the combos
-						// were being set.
+						// Labels are written only after every combo is positioned, as the change
+						// handler does not act before the window is shown.
 						this.lblCabezal1.Text = this.cmbIDCabezal1.SelectedValue.ToString();
 						this.lblCabezal2.Text = this.cmbIDCabezal2.SelectedValue.ToString();
 						this.lblCabezal3.Text = this.cmbIDCabezal3.SelectedValue.ToString();
 					}
 					else
 					{
-						// SelectedIndex k shows ID k+1 because the ID list is 1..n in order. The
-						// change handler copies each new ID to its label, and a combo already at
-						// index 0 keeps the "1" set by inicializarCabezales.
+						// SelectedIndex k shows ID k+1 because the ID list is 1..n in order; the
+						// labels already show those IDs from inicializarCabezales.
 						this.cmbIDCabezal1.SelectedIndex = 0;
 						this.cmbIDCabezal2.SelectedIndex = 1;
 						this.cmbIDCabezal3.SelectedIndex = 2;
@@ -1038,16 +1036,17 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion
 		/// the operator picks 3 in the first combo, whose label still shows the old ID 1. lblCabezal1
 		/// becomes 3, and the third combo, which held 3, is set to 1 and its label follows. That
 		/// assignment raises this handler again for the third combo. No other combo holds 1 any
-		/// more, so the chain stops after one swap.
+		/// more, so the chain stops after one swap. It acts only once the window is shown: while the
+		/// constructor binds and positions the combos, the labels do not match them yet.
 		/// </summary>
 		private void CambiarIdCabezal_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			ComboBox comboBox = (ComboBox)sender;
-			if (comboBox.SelectedItem != null)
+			if (comboBox.SelectedItem != null && this.Visible)
 			{
 				KeyValuePair<int, int> keyValuePair = (KeyValuePair<int, int>)comboBox.SelectedItem;
 				int value = keyValuePair.Value;
-				// The big label still holds the ID before this change; "-" while binding reads as 0.
+				// The big label still holds the ID before this change.
 				int valorAntiguo;
 				int.TryParse(this.traerLabelDelCombo(comboBox).Text, out valorAntiguo);
 				// Dispatch is on the designer Name strings, so a renamed control no longer gets
