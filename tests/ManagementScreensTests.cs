@@ -779,6 +779,26 @@ namespace BRIRITOR.Tests
         }
 
         /// <summary>
+        /// Pictures (ImportarImagenesAMaquina): a width and a height typed in millimetres that are
+        /// not in the picture's proportion are the size kept for the upload (180 dots an inch).
+        /// </summary>
+        [Fact]
+        public void Pictures_WidthAndHeightInMillimetres_KeepTheTypedSize()
+        {
+            using (var carpeta = new ProgramFolder())
+            using (var frm = new ImportarImagenesAMaquina(Controlador(), true))
+            {
+                string ruta = Path.Combine(carpeta.Root, "logo.png");
+                using (var b = new Bitmap(360, 180)) b.Save(ruta, System.Drawing.Imaging.ImageFormat.Png);
+                Llamar(frm, "CargarImagenEnLista", ruta, new Bitmap(ruta));
+                Campo<TextBox>(frm, "txtWidth").Text = "20";
+                Campo<TextBox>(frm, "txtHeigth").Text = "30";
+                Llamar(frm, "txtHeigth_Leave", null, EventArgs.Empty);
+                Assert.Equal(new Size(142, 213), Campo<Dictionary<string, Size>>(frm, "listaDeMedidas")[ruta]);
+            }
+        }
+
+        /// <summary>
         /// The scan's worker reports to the window's thread, as under the program's Application.Run
         /// (Mono's WindowsFormsSynchronizationContext, which each new control installs, posts to the
         /// first thread that used it, here another test's).

@@ -388,10 +388,10 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.ImportarImagenes
         private void DomUpDownPercent_ValueChanged(object sender, EventArgs e)
         {
             // Also fires when code assigns DomUpDownPercent.Value (picRefrescar_Click,
-            // picImagenACargar_Click, cmbTipoMedida_SelectedIndexChanged). Those assignments
-            // therefore also rebuild the preview and overwrite the stored size. Assigning the
+            // picImagenACargar_Click, cmbTipoMedida_SelectedIndexChanged). It resizes only while
+            // the unit is percent, so a size given in millimetres or inches is kept. Assigning the
             // value it already holds fires nothing.
-            if (ImagenOriginal != null){
+            if (ImagenOriginal != null && cmbTipoMedida.SelectedIndex == 2){
                 var percent = Convert.ToInt32(DomUpDownPercent.Value);
                 var originalwidth = ImagenOriginal.Width;
                 var originalheigth = ImagenOriginal.Height;
@@ -939,10 +939,9 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.ImportarImagenes
                                 var originalwidth = ImagenOriginal.Width;
                                 var originalheigth = ImagenOriginal.Height;
                                 picMuestra.BackgroundImage = img;
-                                // Integer percent of the native width. When it differs from the
-                                // current value, assigning it fires DomUpDownPercent_ValueChanged,
-                                // which rebuilds the preview and the stored size from that whole
-                                // percent.
+                                // Integer percent of the native width, for the percent box only:
+                                // in millimetres DomUpDownPercent_ValueChanged keeps the stored
+                                // size.
                                 var percent = (medidas.Width * 100) / ImagenOriginal.Width;
                                 DomUpDownPercent.Value = percent;
                                 break;
