@@ -338,6 +338,8 @@ namespace GenericCanvas
 						}
 						Point bordePosition = new Point(bordeX, 0);
 						graphics.DrawImage(bordeEscalado, bordePosition);
+						bordeEscalado.Dispose();
+						borde.Dispose();
 						if (this.clicEnUnCuadradito)
 						{
 							foreach (CanvasItem item in this.Items.Values)
@@ -968,8 +970,11 @@ namespace GenericCanvas
 						graphics.FillRectangle(brush, rect);
 						graphics.DrawImage(image, rect);
 						graphics.DrawImage(image, new Point(0, 0));
+						image.Dispose();
+						brush.Dispose();
 						this.DrawRulersMillimeters();
 						this.pintarEjeCentral(graphics);
+						graphics.Dispose();
 						this.picCanvas.Refresh();
 						if (this.NoHayNingunoSeleccionado != null)
 						{
