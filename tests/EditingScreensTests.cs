@@ -629,6 +629,36 @@ namespace BRIRITOR.Tests
         }
 
         /// <summary>
+        /// A voice pick code turned 90 degrees, its properties saved with "send as image" on: the
+        /// image that takes its place (drawn unturned) goes on the canvas as an image, unturned.
+        /// </summary>
+        [Fact]
+        public void A_voice_pick_code_saved_as_an_image_goes_on_the_canvas_as_an_image()
+        {
+            int intentos = 0;
+            EnLaVentana("vozimagen", f =>
+            {
+                if (f.GetType().Name != "frmVoicePickCode" || intentos++ > 20) return false;
+                Click(f, "picSendToImage_Click");
+                Click(f, "picAccept_Click");
+                return true;
+            }, form =>
+            {
+                BarcodeFormulaAplink codigo = new BarcodeFormulaAplink { Name = "Barcode0", PositionX = 10, PositionY = 10, Rotation = RotationAngle.Rotate_90 };
+                codigo.PickCode = new BarcodeFormulaAplink.VoicePickCode { NombreVariableGtin = "1234567890123", NombreVariableLote = "L1", NombreVariableDate = "", height = 30 };
+                long id = -1;
+                Bitmap dibujo = Dibujar(form.ctrl, codigo, ctrlPrincipal.FieldTypes.Barcode, ref id);
+                GenericCanvas.BriritorCanvas canvas = Campo<GenericCanvas.BriritorCanvas>(form, "canvas");
+                canvas.AddItem(id, dibujo, 10, 10, codigo.Alignment, codigo.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Barcode);
+                form.PropiedadesVoicePickCode("barcodeformulaaplink", codigo, id);
+                ImageAplink imagen = form.ctrl.getColeccionDeObjetos().getObjectCollection().OfType<ImageAplink>().Single();
+                GenericCanvas.CanvasItem item = canvas.Items[imagen.intIdOrden];
+                Assert.Equal(GenericCanvas.CanvasItem.FieldTypes.Image, item.tipoDeObjeto);
+                Assert.Equal(imagen.Rotation.ToString(), item.rotacion);
+            });
+        }
+
+        /// <summary>
         /// A barcode and a formula copied from the canvas's menu and pasted after a click on an
         /// empty place, the question answered No (paste at the click): the barcode lands at the
         /// click at 150 % zoom, which the canvas keeps in millimetres times the zoom, and the

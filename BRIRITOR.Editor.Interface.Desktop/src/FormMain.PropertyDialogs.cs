@@ -274,7 +274,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     long codigo = ctrl.addListObject(imagen, this.CreateGraphics(), ctrlPrincipal.FieldTypes.Image, true);
                     Bitmap bmp = ctrl.getListObjectsBitmap(codigo, null);
 
-                    canvas.AddItem(codigo, bmp, Convert.ToSingle(barra.PositionX), Convert.ToSingle(barra.PositionY), barra.Alignment, barra.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Datetime, false, false, false, 0, 0);
+                    canvas.AddItem(codigo, bmp, Convert.ToSingle(barra.PositionX), Convert.ToSingle(barra.PositionY), barra.Alignment, imagen.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Image, false, false, false, 0, 0);
                 }
             }
 
