@@ -138,6 +138,29 @@ namespace BRIRITOR.Tests
         }
 
         /// <summary>
+        /// A saved label with no .ubc of its own reaches the printer with the printer's height, from
+        /// the older (v2) converter and the current one.
+        /// </summary>
+        [Fact]
+        public void LabelWithoutItsUbc_IsSentWithThePrintersHeight()
+        {
+            ConImpresoraAplink((dir, ctrl) =>
+            {
+                string nombre = Etiqueta(ctrl);
+                Assert.True(ctrl.GuardarUbf(nombre + ".ubf", ctrl.canvasWidth, 12.7, "Aplink", true, ctrl.machine, true, false));
+                File.Delete("C:/BRIRITOR/CONFIGURATION/" + nombre + ".ubc");
+                ctrl.machine.PMAQUINA.HEIGHT = "143.6"; // an MRX140's
+                // The v2 converter keeps the first printer it meets for an IP: one of another IP first, so that it takes this one.
+                EscrituraConvertirUbYEnviarMRXCE.Instance(ctrl, new BRIRITOR.Editor.Domain.Base_Objects.Printer { PRINTER_IP = "0.0.0.0" });
+                foreach (int version in new[] { 2, 3 })
+                {
+                    Assert.True(FachadaAplink.getControlConvertirUbYEnviarMRXCE(ctrl, ctrl.machine, version).ConvertirYENviarFichero("C:/BRIRITOR/FORMAT/" + nombre + ".ubf", null, out bool enviado, false));
+                    Assert.Contains("<HEIGHT>143.6</HEIGHT>", File.ReadAllText(Path.Combine(dir, "FORMAT", nombre + ".ubf")));
+                }
+            });
+        }
+
+        /// <summary>
         /// Runs a test with the printer stand-in and its FTP started and FormMain's controller on the
         /// printer of printers.xml, pointed at the stand-in's port (the stand-in's folder passed on).
         /// </summary>

@@ -80,7 +80,7 @@ namespace BRIRITOR.Editor.Persistance
                     // as "180.5" or on a value above 32767, and that ends the method with false.
                     iditem = Convert.ToInt16(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(p.PMAQUINA.WIDTH));
                     string height = ctrl.CambiarElSeparadorDeDecimalesPorElCulture(p.PMAQUINA.HEIGHT);
-                    float length = 71.8f;
+                    float length = Convert.ToSingle(height);
 
                     // Values from a matching .ubc file take precedence over the machine width and
                     // height; see GetConfig.

@@ -89,8 +89,8 @@ namespace BRIRITOR.Editor.Persistance
                     // reaches the outer catch and the method returns false.
                     FLength = Convert.ToInt16(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(p.PMAQUINA.WIDTH));
                     String FHeight = ctrl.CambiarElSeparadorDeDecimalesPorElCulture(p.PMAQUINA.HEIGHT);
-                    // 71.8 is used when no configuration file supplies ALTURATOTAL.
-                    Single FHeightPri = 71.8F;
+                    // The machine HEIGHT is used when no configuration file supplies ALTURATOTAL.
+                    Single FHeightPri = Convert.ToSingle(FHeight);
                     GetConfig(ficheroUBF, ref FLength, ref FHeightPri);
 
                     if (modalprinter > -1)
