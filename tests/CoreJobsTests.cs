@@ -271,6 +271,26 @@ namespace BRIRITOR.Tests
             }
         }
 
+        /// <summary>The .ubc of a label saved for an X series multi-head printer whose last module is not its tallest, by the v2 and v3 writers.</summary>
+        [Theory]
+        [InlineData(2)]
+        [InlineData(3)]
+        public void Label_SavedForAMultiHeadPrinter_RecordsItsTallestModulesHeight(int version)
+        {
+            using (new ProgramFolder())
+            {
+                var p = Impresora(ctrlPrincipal.MachineTypes.Aplink, "APLINK", "MULTIHEAD (X Serie)");
+                // As the X series set-up leaves it: each module's alturaMM is its top, the machine's height the tallest.
+                p.IsModalPrinter = true; p.PMAQUINA.HEIGHT = "143.6";
+                p.modalsPrinters.Add(new Printer.modalPrinter { id = 0, modelo = "MRX140", altura = 1, alturaMM = 143.6 });
+                p.modalsPrinters.Add(new Printer.modalPrinter { id = 1, modelo = "MRX72", altura = 1, alturaMM = 71.8 });
+
+                BRIRITOR.Editor.Persistance.FachadaAplink.getControlLecturaEscritura(version).SaveLabel("multi.ubf", new List<BaseObject>(), 50, 143.6, version, p, Controlador(p), true);
+
+                Assert.Contains("<ALTURATOTAL>143.6</ALTURATOTAL>", File.ReadAllText("C:/BRIRITOR/CONFIGURATION/multi.ubc"));
+            }
+        }
+
         [Fact]
         public void ConfigurationXml_IsCreatedAndReadBack_AndTheLanguageFileTranslates()
         {

@@ -388,11 +388,13 @@ namespace BRIRITOR.Editor.Persistance
                     }
                     else
                     {
+                        double alturaMaxima = 0;
                         for (int i = 0; i < maquina.modalsPrinters.Count; i++)
                         {
-                            // Every pass overwrites HEIGHT, so the alturaMM of the last entry in
-                            // modalsPrinters is the one written.
-                            maquina.PMAQUINA.HEIGHT = ctrl.CambiarElSeparadorDeDecimalesPorElCulture(maquina.modalsPrinters[i].alturaMM.ToString());
+                            // Each module's alturaMM is its top, so HEIGHT ends as the tallest
+                            // one, as the printer set-up gives the machine.
+                            alturaMaxima = Math.Max(alturaMaxima, maquina.modalsPrinters[i].alturaMM);
+                            maquina.PMAQUINA.HEIGHT = ctrl.CambiarElSeparadorDeDecimalesPorElCulture(alturaMaxima.ToString());
                         }
                     }
                 }

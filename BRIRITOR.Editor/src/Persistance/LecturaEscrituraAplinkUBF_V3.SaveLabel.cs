@@ -454,18 +454,21 @@ namespace BRIRITOR.Editor.Persistance
                 elementoMaquina.AppendChild(this.crearNodo(doc, "MODULAR", maquina.IsModalPrinter.ToString()));
 
                 // ANCHO TOTAL MODAL
+                string alturaTotal = maquina.PMAQUINA.HEIGHT;
                 if (maquina.modalsPrinters != null && maquina.modalsPrinters.Count > 0 && maquina.PMAQUINA.NAME.Equals("MULTIHEAD (X Serie)"))
                 {
-                    // Each pass overwrites PMAQUINA.HEIGHT, so only the last module's height is
-                    // kept. The change is made on the caller's Printer object and stays after the
-                    // save.
+                    // Each module's alturaMM is its top, so the total height is the tallest one,
+                    // as the printer set-up gives the machine. The caller's Printer object is left
+                    // as it is.
+                    double alturaMaxima = 0;
                     for (int i = 0; i < maquina.modalsPrinters.Count; i++)
                     {
-                        maquina.PMAQUINA.HEIGHT = ctrl.CambiarElSeparadorDeDecimalesPorElCulture(maquina.modalsPrinters[i].alturaMM.ToString());
+                        alturaMaxima = Math.Max(alturaMaxima, maquina.modalsPrinters[i].alturaMM);
                     }
+                    alturaTotal = ctrl.CambiarElSeparadorDeDecimalesPorElCulture(alturaMaxima.ToString());
                 }
 
-                elementoMaquina.AppendChild(this.crearNodo(doc, "ALTURATOTAL", ctrl.CambiarElSeparadorDeDecimalesPorElCulture(maquina.PMAQUINA.HEIGHT)));
+                elementoMaquina.AppendChild(this.crearNodo(doc, "ALTURATOTAL", ctrl.CambiarElSeparadorDeDecimalesPorElCulture(alturaTotal)));
 
                 // A width of zero or less falls back to the canvas width. formatWidth.ToString()
                 // uses the current culture's decimal separator.
