@@ -271,6 +271,26 @@ namespace BRIRITOR.Tests
             }
         }
 
+        /// <summary>A version 1 HR layout (no CONFIGURATION element) keeps its bar height in points, which the HR reader turns into millimetres.</summary>
+        [Fact]
+        public void HrLabelOfVersion1_LoadsItsBarHeightInMillimetres()
+        {
+            using (new ProgramFolder())
+            {
+                var ctrl = Controlador(Impresora(ctrlPrincipal.MachineTypes.HR, "HR", "HRX GS05"));
+                var codigo = Texto(new BarcodeFormulaAplink(), "12345678", 10, 2);
+                codigo.code = "12345678"; codigo.Symbology = Symbology.Code128; codigo.BarWidth = 0.3; codigo.BarHeight = 8;
+                codigo.objectWidth = 40; codigo.objectHeight = 10;
+                string fichero = "C://BRIRITOR/FORMAT/hr.ubf";
+                Assert.True(ctrl.GuardarListaComoUbf("hr.ubf", 50, 12, "HR", new List<BaseObject> { codigo }, true));
+                // The same label as version 1 writes it: 8 mm is 56.7 points at 180 dpi.
+                File.WriteAllText(fichero, File.ReadAllText(fichero).Replace("<FORMAT Version=\"2\">", "<FORMAT Version=\"1\">").Replace("<ALTURA_CODBAR>8</ALTURA_CODBAR>", "<ALTURA_CODBAR>56.7</ALTURA_CODBAR>"));
+                List<BaseObject> leidos = ctrl.CargarUbf(fichero, out double ancho, out double alto, ctrlPrincipal.MachineTypes.HR);
+
+                Assert.Equal(8, leidos.OfType<BarcodeFormulaAplink>().Single().BarHeight, 1);
+            }
+        }
+
         /// <summary>The .ubc of a label saved for an X series multi-head printer whose last module is not its tallest, by the v2 and v3 writers.</summary>
         [Theory]
         [InlineData(2)]

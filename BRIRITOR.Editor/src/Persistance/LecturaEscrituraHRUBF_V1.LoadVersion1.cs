@@ -118,11 +118,11 @@ namespace BRIRITOR.Editor.Persistance
 
                     }
                 }
-                // This replaces whatever FORMAT attribute was read with a new attribute valued
-                // "2", the value the barcode height and quiet-zone cases compare against. The
-                // attribute is created but never added to the document.
+                // A CONFIGURATION element replaces whatever FORMAT attribute was read with a new
+                // attribute valued "2", the value the barcode height and quiet-zone cases compare
+                // against. The attribute is created but never added to the document.
                 nl = doc.SelectNodes("FORMAT/CONFIGURATION");
-                if (nl != null)
+                if (nl != null && nl.Count > 0)
                 {
                     XmlAttribute at = doc.CreateAttribute("FORMAT");
                     at.Value = "2";
@@ -1004,10 +1004,10 @@ namespace BRIRITOR.Editor.Persistance
                                 case BarcodeBarHeight:
                                     if (entrada is iBarcodeObject)
                                     {
-                                        // Format 2 stores bar height already in millimetres, and
-                                        // other formats store it in points. A non-numeric format
-                                        // value throws here and leaves the height unset.
-                                        if (xaFormato != null && Convert.ToInt32(xaFormato.Value) == 2)
+                                        // From format 2 on, bar height is stored in millimetres,
+                                        // and older formats store it in points. A non-numeric
+                                        // format value throws here and leaves the height unset.
+                                        if (xaFormato != null && Convert.ToInt32(xaFormato.Value) >= 2)
                                             (entrada as iBarcodeObject).BarHeight = getDouble(nodeimagen.InnerText); //mm
                                         else
                                             (entrada as iBarcodeObject).BarHeight = PointsToMM180dpi(getDouble(nodeimagen.InnerText)); //mm
