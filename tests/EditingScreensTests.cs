@@ -659,6 +659,29 @@ namespace BRIRITOR.Tests
         }
 
         /// <summary>
+        /// Objects > Voice pick code, a GTIN and a lot typed: the code goes on the canvas as a barcode.
+        /// </summary>
+        [Fact]
+        public void A_voice_pick_code_added_from_its_menu_goes_on_the_canvas_as_a_barcode()
+        {
+            int intentos = 0;
+            EnLaVentana("vozmenu", f =>
+            {
+                if (f.GetType().Name != "frmVoicePickCode" || intentos++ > 20) return false;
+                Campo<TextBox>(f, "txtGtinFixed").Text = "1234567890123";
+                Campo<TextBox>(f, "txtLoteFixed").Text = "L1";
+                Click(f, "picAccept_Click");
+                return true;
+            }, form =>
+            {
+                Click(form, "voicePickCodeToolStripMenuItem_Click");
+                BarcodeFormulaAplink codigo = form.ctrl.getColeccionDeObjetos().getObjectCollection().OfType<BarcodeFormulaAplink>().Single();
+                GenericCanvas.CanvasItem item = Campo<GenericCanvas.BriritorCanvas>(form, "canvas").Items[codigo.intIdOrden];
+                Assert.Equal(GenericCanvas.CanvasItem.FieldTypes.Barcode, item.tipoDeObjeto);
+            });
+        }
+
+        /// <summary>
         /// A barcode and a formula copied from the canvas's menu and pasted after a click on an
         /// empty place, the question answered No (paste at the click): the barcode lands at the
         /// click at 150 % zoom, which the canvas keeps in millimetres times the zoom, and the

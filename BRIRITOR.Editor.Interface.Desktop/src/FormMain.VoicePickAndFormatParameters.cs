@@ -48,9 +48,9 @@ namespace BRIRITOR.Editor.Interface.Desktop
                 if (!frm.pEnviarComoImagen)
                 {
                     obj = frm.obj;
-                    long r2_1 = ctrl.addListObject(obj, this.CreateGraphics(), Control.ctrlPrincipal.FieldTypes.Image);
+                    long r2_1 = ctrl.addListObject(obj, this.CreateGraphics(), Control.ctrlPrincipal.FieldTypes.Barcode);
                     Bitmap bmp2_1 = ctrl.getListObjectsBitmap(r2_1);
-                    canvas.AddItem(r2_1, bmp2_1, (float)Convert.ToSingle(obj.PositionX), (float)Convert.ToSingle(obj.PositionY), obj.Alignment, obj.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Image, false);
+                    canvas.AddItem(r2_1, bmp2_1, (float)Convert.ToSingle(obj.PositionX), (float)Convert.ToSingle(obj.PositionY), obj.Alignment, obj.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Barcode, false);
 
                 }
                 else
@@ -152,9 +152,9 @@ namespace BRIRITOR.Editor.Interface.Desktop
                 {
 
                     obj = frm.obj;
-                    long r2 = ctrl.addListObject(obj, this.CreateGraphics(), Control.ctrlPrincipal.FieldTypes.Image);
+                    long r2 = ctrl.addListObject(obj, this.CreateGraphics(), Control.ctrlPrincipal.FieldTypes.Barcode);
                     Bitmap bmp2 = ctrl.getListObjectsBitmap(r2);
-                    canvas.AddItem(r2, bmp2, (float)Convert.ToSingle(obj.PositionX), (float)Convert.ToSingle(obj.PositionY), obj.Alignment, obj.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Image, false);
+                    canvas.AddItem(r2, bmp2, (float)Convert.ToSingle(obj.PositionX), (float)Convert.ToSingle(obj.PositionY), obj.Alignment, obj.Rotation.ToString(), GenericCanvas.CanvasItem.FieldTypes.Barcode, false);
 
                 }
                 else
