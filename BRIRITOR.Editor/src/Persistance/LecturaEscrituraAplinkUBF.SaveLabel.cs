@@ -391,11 +391,11 @@ namespace BRIRITOR.Editor.Persistance
                         double alturaMaxima = 0;
                         for (int i = 0; i < maquina.modalsPrinters.Count; i++)
                         {
-                            // Each module's alturaMM is its top, so HEIGHT ends as the tallest
-                            // one, as the printer set-up gives the machine.
+                            // Each module's alturaMM is its top, so HEIGHT is the tallest one,
+                            // as the printer set-up gives the machine.
                             alturaMaxima = Math.Max(alturaMaxima, maquina.modalsPrinters[i].alturaMM);
-                            maquina.PMAQUINA.HEIGHT = ctrl.CambiarElSeparadorDeDecimalesPorElCulture(alturaMaxima.ToString());
                         }
+                        maquina.PMAQUINA.HEIGHT = ctrl.CambiarElSeparadorDeDecimalesPorElCulture(alturaMaxima.ToString());
                     }
                 }
                 // HEIGHT goes through the decimal separator conversion here even when it was
