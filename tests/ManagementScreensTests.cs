@@ -906,18 +906,31 @@ namespace BRIRITOR.Tests
             using (var carpeta = new ProgramFolder())
             using (var servidores = new StandIns(carpeta))
             using (new Dialogos())
-            using (var ventana = new Form { ShowInTaskbar = false })
             {
                 // The LCX partner file the upgrade fetches from the update server.
                 File.WriteAllBytes(Path.Combine(servidores.Dir, "www", "UPDATE", "LCX", "aplinkce.afp"), Enumerable.Repeat((byte)7, 100).ToArray());
                 string impresora = Path.Combine(servidores.Dir, "printer");
+                ActualizarPrimeraImpresora(Controlador(), carpeta.Root, Path.Combine(impresora, "SDCard", "aplinkce.afp"), 5000);
+                Assert.Equal(new[] { "SDCard/aplinkce.afp" }, Directory.GetFiles(impresora, "aplinkce.afp", SearchOption.AllDirectories).Select(f => f.Substring(impresora.Length + 1)));
+            }
+        }
+
+        /// <summary>
+        /// Printer upgrades (frmDownloadsPrinterUpgrades) with its first printer ticked and accepted,
+        /// the printer list and the downloads ending on a window's thread, as under the program's
+        /// Application.Run; that thread is pumped until <paramref name="enviado"/> is there, then
+        /// <paramref name="despuesMs"/> more.
+        /// </summary>
+        private static void ActualizarPrimeraImpresora(ctrlPrincipal ctrl, string raiz, string enviado, int despuesMs)
+        {
+            using (var ventana = new Form { ShowInTaskbar = false })
+            {
                 try
                 {
-                    // The printer list and the downloads end on the window's thread, as under the program's Application.Run.
                     ventana.Show();
                     WindowsFormsSynchronizationContext.AutoInstall = false;
                     SynchronizationContext.SetSynchronizationContext(new ContextoDeVentana(ventana));
-                    using (var frm = new frmDownloadsPrinterUpgrades(Controlador(), carpeta.Root))
+                    using (var frm = new frmDownloadsPrinterUpgrades(ctrl, raiz))
                     {
                         frm.Show();
                         var filas = Campo<DataGridView>(frm, "dgPrinters");
@@ -925,10 +938,8 @@ namespace BRIRITOR.Tests
                         Llamar(frm, "dgPrinters_CellClick", filas, new DataGridViewCellEventArgs(0, 0));
                         Click(frm, "picAccept_Click");
                     }
-                    string sd = Path.Combine(impresora, "SDCard", "aplinkce.afp");
-                    for (DateTime fin = DateTime.Now.AddSeconds(30); DateTime.Now < fin && !File.Exists(sd); Thread.Sleep(50)) Application.DoEvents();
-                    for (DateTime fin = DateTime.Now.AddSeconds(5); DateTime.Now < fin; Thread.Sleep(50)) Application.DoEvents();
-                    Assert.Equal(new[] { "SDCard/aplinkce.afp" }, Directory.GetFiles(impresora, "aplinkce.afp", SearchOption.AllDirectories).Select(f => f.Substring(impresora.Length + 1)));
+                    for (DateTime fin = DateTime.Now.AddSeconds(30); DateTime.Now < fin && !File.Exists(enviado); Thread.Sleep(50)) Application.DoEvents();
+                    for (DateTime fin = DateTime.Now.AddMilliseconds(despuesMs); DateTime.Now < fin; Thread.Sleep(50)) Application.DoEvents();
                 }
                 finally
                 {
@@ -958,36 +969,21 @@ namespace BRIRITOR.Tests
                 doc.Descendants("listPrinters").First().Add(otra);
                 doc.Save(xml);
                 Environment.SetEnvironmentVariable("PRINTER_MODEL", "mr2");
-                using (var servidores = new StandIns(carpeta))
-                using (new Dialogos())
-                using (var ventana = new Form { ShowInTaskbar = false })
+                try
                 {
-                    try
+                    using (var servidores = new StandIns(carpeta))
+                    using (new Dialogos())
                     {
-                        ventana.Show();
-                        WindowsFormsSynchronizationContext.AutoInstall = false;
-                        SynchronizationContext.SetSynchronizationContext(new ContextoDeVentana(ventana));
                         var ctrl = Controlador();
                         ctrl.machine = ctrl.getPrinter(2);
-                        using (var frm = new frmDownloadsPrinterUpgrades(ctrl, carpeta.Root))
-                        {
-                            frm.Show();
-                            var filas = Campo<DataGridView>(frm, "dgPrinters");
-                            for (DateTime fin = DateTime.Now.AddSeconds(30); DateTime.Now < fin && filas.Rows.Count == 0; Thread.Sleep(50)) Application.DoEvents();
-                            Llamar(frm, "dgPrinters_CellClick", filas, new DataGridViewCellEventArgs(0, 0));
-                            Click(frm, "picAccept_Click");
-                        }
                         string enviado = Path.Combine(servidores.Dir, "printer", "aplinkupgrade.afp");
-                        for (DateTime fin = DateTime.Now.AddSeconds(30); DateTime.Now < fin && !File.Exists(enviado); Thread.Sleep(50)) Application.DoEvents();
-                        Thread.Sleep(500);
+                        ActualizarPrimeraImpresora(ctrl, carpeta.Root, enviado, 500);
                         Assert.Equal(File.ReadAllBytes(Path.Combine(servidores.Dir, "www", "UPDATE", "MRX-UVX", "aplinkupgrade.afp")), File.ReadAllBytes(enviado));
                     }
-                    finally
-                    {
-                        WindowsFormsSynchronizationContext.AutoInstall = true;
-                        SynchronizationContext.SetSynchronizationContext(null);
-                        Environment.SetEnvironmentVariable("PRINTER_MODEL", null);
-                    }
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("PRINTER_MODEL", null);
                 }
             }
         }
