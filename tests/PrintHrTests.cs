@@ -150,6 +150,28 @@ namespace BRIRITOR.Tests
         }
 
         /// <summary>
+        /// A variable text with "multi-line" ticked (its value keyboard's box) on an HR printer is
+        /// measured, drawn by the render and put on the label.
+        /// </summary>
+        [Fact]
+        public void MultilineVariableText_OnAnHrPrinter_IsAddedToTheLabel()
+        {
+            ConImpresoraHR(dirImpresora =>
+            {
+                var ctrl = ControladorLite();
+                var variable = (TextVariableAplink)ctrl.CrearObjetoVar();
+                variable.Name = variable.NombreVariable = "Var0"; variable.text = "LOTE\r\n42"; variable.Multilinea = true;
+                variable.fuente = "DejaVu Sans"; variable.tamano = 12; variable.PositionX = 5; variable.PositionY = 5;
+                variable.Printable = "Yes"; variable.Color = Color.Black;
+                using (Form f = new Form())
+                using (Graphics g = f.CreateGraphics())
+                    ctrl.addListObject(variable, g, ctrlPrincipal.FieldTypes.VariableText, true);
+
+                Assert.Same(variable, ctrl.getColeccionDeObjetos().getObjectCollection().Single());
+            });
+        }
+
+        /// <summary>
         /// The controller as FormMain makes it, on the printer of printers.xml, Lite (the dongle
         /// stand-in finds no key).
         /// </summary>

@@ -3031,9 +3031,9 @@ namespace BRIRITOR.Editor.Control
                         prefont = TraerFuenteDelObjetoBMP(FieldTypes.FixedText, objeto);
                         SizeF labelSize;
 
-                        // Multiline HR text must be a TextLiteralAplink. It is sized from its
-                        // stored box instead of being measured.
-                        if (((TextObject)objeto).Multilinea)
+                        // Multiline HR literal text is sized from its stored box instead of
+                        // being measured. Other text, a multiline variable included, is measured.
+                        if (objeto is TextLiteralAplink && ((TextObject)objeto).Multilinea)
                         {
                             labelSize = new SizeF(Convert.ToSingle(((TextLiteralAplink)objeto).Multilinea_Ancho), Convert.ToSingle(((TextLiteralAplink)objeto).Multilinea_Alto));
                         }
