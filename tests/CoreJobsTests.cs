@@ -204,6 +204,26 @@ namespace BRIRITOR.Tests
             }
         }
 
+        /// <summary>The preview of a label saved by designer 2.7 (the open dialog's, getBitmapEvnoriaDelformatoX) draws its text where the label has it.</summary>
+        [Fact]
+        public void PreviewOfADesigner27Label_DrawsItsTextInPlace()
+        {
+            using (new ProgramFolder())
+            {
+                var ctrl = Controlador(Impresora(ctrlPrincipal.MachineTypes.Aplink, "APLINK", "BICOLOR MRX 72"));
+                GuardarLienzo(ctrl, "antigua.ubf", new List<BaseObject> { Texto(new TextLiteralAplink(), "LOTE 42", 20, 5) });
+                string fichero = "C://BRIRITOR/FORMAT/antigua.ubf";
+                File.WriteAllText(fichero, System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(fichero), "<REVISIONDESIGNER>[^<]*<", "<REVISIONDESIGNER>2.7.0<"));
+                Assert.Equal(2.7, ctrl.getVersiondesignerConLaQueSeGuardo(fichero));
+
+                Bitmap vista = ctrl.getBitmapEvnoriaDelformatoX(fichero);
+                // 20 mm is 141 dots at 180 dpi: nothing is drawn left of it.
+                using (Bitmap izquierda = vista.Clone(new Rectangle(0, 0, 130, vista.Height), vista.PixelFormat))
+                    Assert.False(TieneTinta(izquierda));
+                Assert.True(TieneTinta(vista));
+            }
+        }
+
         /// <summary>The width that opening a label (FormMain.Abrir) and the open dialog read from its .ubc, for the V2 (TJX) and V3 readers.</summary>
         [Theory]
         [InlineData("TJX")]

@@ -460,7 +460,6 @@ namespace BRIRITOR.Editor.Control
                         if (ColeccionDeObjetosParaExportarAEvnoria.getObject(bitmapID) is TextObject)
                         {
                             esMultilinea = (ColeccionDeObjetosParaExportarAEvnoria.getObject(bitmapID) as TextObject).Multilinea;
-                            procesado = true;
                         }
                         if (versionDesigner > 2.7 && machine.PRINTER_TYPE != MachineTypes.TJX)
                         {
