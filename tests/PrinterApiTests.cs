@@ -208,5 +208,19 @@ namespace BRIRITOR.Tests
                 Assert.False(Hrx(printer).SendFile("font.ttf", SendBinFile.FileTypes.Font, firmware).Success);
             }
         }
+
+        [Fact]
+        public void TJX_SettingsInfo_ReadsTypeAndValueAsTheAnswerWriterPutsThem()
+        {
+            // The answer as SettingsInfoAnswer.ToXML writes it: the kind in Type, the value in Value.
+            using (var printer = new PrinterListener(PrinterListener.Text(Answer("SETTINGS_INFO", "OK",
+                "<SETTINGSFLAG Name=\"Speed\" Type=\"1\" Value=\"120\"/><SETTINGSFLAG Name=\"Print_Type\" Type=\"2\" Value=\"300\"/>"))))
+            {
+                var info = new AplinkTJX("127.0.0.1", printer.Port) { Timeout = 3000, Encoding = Encoding.Unicode }.SettingsInfo();
+                printer.Dispose();
+                Assert.True(info.Success);
+                Assert.Equal(new[] { 1, 120, 2, 300 }, new[] { info.Speed, info.SpeedValue, info.PrintType, info.PrintTypeValue });
+            }
+        }
     }
 }

@@ -381,12 +381,12 @@ namespace BRIRITOR.Printer.API.XMLCommands
                             cmd.ChannelMode = Convert.ToInt32(xmlNode.Attributes["Value"].Value);
                             break;
                         case "Speed":
-                            cmd.Speed = Convert.ToInt32(xmlNode.Attributes["Value"].Value);
-                            cmd.SpeedValue = Convert.ToInt32(xmlNode.Attributes["Type"].Value);
+                            cmd.Speed = Convert.ToInt32(xmlNode.Attributes["Type"].Value);
+                            cmd.SpeedValue = Convert.ToInt32(xmlNode.Attributes["Value"].Value);
                             break;
                         case "Print_Type":
-                            cmd.PrintType = Convert.ToInt32(xmlNode.Attributes["Value"].Value);
-                            cmd.PrintTypeValue = Convert.ToInt32(xmlNode.Attributes["Type"].Value);
+                            cmd.PrintType = Convert.ToInt32(xmlNode.Attributes["Type"].Value);
+                            cmd.PrintTypeValue = Convert.ToInt32(xmlNode.Attributes["Value"].Value);
                             break;
                     }
                 }
