@@ -637,21 +637,24 @@ namespace XmlToJson.JSONObjects
                             }
                             else if (style == FontStyle.bold)
                             {
-                                if (glyph.Weight.Equals(System.Windows.FontWeights.Bold))
+                                if (glyph.Weight.Equals(System.Windows.FontWeights.Bold) &&
+                                    glyph.Style.Equals(System.Windows.FontStyles.Normal))
                                 {
                                     return file;
                                 }
                             }
                             else if (style == FontStyle.italic)
                             {
-                                if (glyph.Style.Equals(System.Windows.FontStyles.Italic))
+                                if (glyph.Style.Equals(System.Windows.FontStyles.Italic) &&
+                                    !glyph.Weight.Equals(System.Windows.FontWeights.Bold))
                                 {
                                     return file;
                                 }
                             }
                             else if (style == FontStyle.normal)
                             {
-                                if (glyph.Style.Equals(System.Windows.FontStyles.Normal))
+                                if (glyph.Style.Equals(System.Windows.FontStyles.Normal) &&
+                                    !glyph.Weight.Equals(System.Windows.FontWeights.Bold))
                                 {
                                     return file;
                                 }
