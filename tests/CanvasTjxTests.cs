@@ -87,6 +87,31 @@ namespace BRIRITOR.Tests
         }
 
         [Fact]
+        public void Canvas_DraggingOneOfSeveralSelected_MovesTheSelectedLinesToo()
+        {
+            var canvas = new BriritorCanvas();
+            canvas.SetSize(100, 50);
+            canvas.AddItem(1, new Bitmap(40, 20), 10f, 10f, "1", "Rotate_0", CanvasItem.FieldTypes.FixedText);
+            canvas.AddLine(CanvasItem.FieldTypes.Line, 2, new Bitmap(1, 1), 5f, 40f, 25f, 40f, 1, Color.Black, AnchorPoint.TopLeft, "Rotate_0");
+            canvas.lstSelectedObjects.AddRange(new long[] { 1, 2 });
+            CanvasItem linea = canvas.getItem(2);
+            float x = linea.sourceX, xFinal = linea.sourceFinalX, xTexto = canvas.getItem(1).X;
+
+            int cx = canvas.C_RULER_V_WIDTH + 60, cy = canvas.C_RULER_H_HEIGHT + 50;
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(canvas.picCanvas, new object[] { new MouseEventArgs(MouseButtons.Left, 1, cx, cy, 0) });
+            foreach (int dx in new[] { 10, 20 })
+                typeof(Control).GetMethod("OnMouseMove", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(canvas.picCanvas, new object[] { new MouseEventArgs(MouseButtons.Left, 0, cx + dx, cy, 0) });
+
+            // The text moves 20 px in two steps, and the line, both its ends, as far as the text.
+            float paso = canvas.getItem(1).X - xTexto;
+            Assert.Equal(20, paso, 3);
+            Assert.Equal(x + paso, linea.sourceX, 3);
+            Assert.Equal(xFinal + paso, linea.sourceFinalX, 3);
+        }
+
+        [Fact]
         public void Ads_AfterTheFirstAd_TheTimerShowsTheSecond()
         {
             // FormMain hands the canvas the downloaded ads; the first shows, and when its time is up the next one does.

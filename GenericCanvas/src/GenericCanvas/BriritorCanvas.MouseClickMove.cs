@@ -334,6 +334,9 @@ namespace GenericCanvas
 					PointF pntShift = new PointF();
 					pntShift.X = ((e.X - this.dragX) / this.sngZoomFactor);
 					pntShift.Y = ((e.Y - this.dragY) / this.sngZoomFactor);
+					// Lo que avanza el objeto arrastrado en este movimiento (su sourceFinal guarda el desplazamiento anterior);
+					// las demas lineas seleccionadas avanzan lo mismo
+					PointF pntPaso = new PointF(origFinalX + pntShift.X - Items[dragObject].sourceFinalX, origFinalY + pntShift.Y - Items[dragObject].sourceFinalY);
 
 					Items[dragObject].X = (origX + pntShift.X);
 					Items[dragObject].Y = (origY + pntShift.Y);
@@ -346,10 +349,15 @@ namespace GenericCanvas
 						{
 							if (Items[id].esLinea)
 							{
+								if (id != dragObject)
+								{
+									Items[id].X = Items[id].sourceX + pntPaso.X;
+									Items[id].Y = Items[id].sourceY + pntPaso.Y;
+									Items[id].sourceFinalX += pntPaso.X;
+									Items[id].sourceFinalY += pntPaso.Y;
+								}
 								Items[id].sourceX = Items[id].X;
 								Items[id].sourceY = Items[id].Y;
-								Items[id].sourceFinalX = Items[id].sourceFinalX;
-								Items[id].sourceFinalY = Items[id].sourceFinalY;
 								dicLinea["posicionFinalX"] = Items[id].sourceFinalX.ToString();
 								dicLinea["posicionInicialX"] = Items[id].sourceX.ToString();
 								dicLinea["posicionFinalY"] = Items[id].sourceFinalY.ToString();
