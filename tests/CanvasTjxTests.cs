@@ -112,6 +112,22 @@ namespace BRIRITOR.Tests
         }
 
         [Fact]
+        public void Canvas_ThreeHeads_DrawsTheCutLinesTheSameDistanceApart()
+        {
+            var canvas = new BriritorCanvas();
+            canvas.SetSize(100, 50);
+            canvas.cabezales = 3;
+            canvas.DistanciaEntrecabezales = 10;
+
+            canvas.RedrawCanvas();
+
+            // Heads every 10 mm: a cut every 10 mm, not at 10, 20 and 40 mm.
+            var cortes = canvas.puntosDeCorteCabezales;
+            Assert.True(cortes.Count >= 3);
+            Assert.Equal(cortes[1] - cortes[0], cortes[2] - cortes[1]);
+        }
+
+        [Fact]
         public void Ads_AfterTheFirstAd_TheTimerShowsTheSecond()
         {
             // FormMain hands the canvas the downloaded ads; the first shows, and when its time is up the next one does.

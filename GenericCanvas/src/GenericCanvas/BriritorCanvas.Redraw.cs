@@ -580,7 +580,7 @@ namespace GenericCanvas
 							for (int indice = 0; indice < this.cabezales; indice++)
 							{
 								this.lstDistancia.Add(Math.Round(distancia, 1));
-								distancia += distancia;
+								distancia += this.DistanciaEntrecabezales;
 							}
 						}
 						if (this.cabezales > 1 && this.lstDistancia.Count > 0)
