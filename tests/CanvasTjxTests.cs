@@ -128,6 +128,27 @@ namespace BRIRITOR.Tests
         }
 
         [Fact]
+        public void Canvas_AnErrorWhileDrawing_IsLogged()
+        {
+            var canvas = new BriritorCanvas();
+            canvas.SetSize(100, 50);
+            canvas.cabezales = 2;
+            canvas.DistanciaEntrecabezales = 10;
+            canvas.VerCabezales = true;
+            // Head names for the first cut only: the next cut finds no head to name.
+            canvas.dicIDCabezales.Add(1, "1");
+            canvas.dicColorCabezales.Add(1, "Black");
+            var registro = (log4net.Repository.Hierarchy.Logger)log4net.LogManager.GetLogger("DesignerLog").Logger;
+            var memoria = new log4net.Appender.MemoryAppender();
+            registro.AddAppender(memoria);
+            registro.Repository.Configured = true;
+            try { canvas.RedrawCanvas(); }
+            finally { registro.RemoveAppender(memoria); }
+
+            Assert.Contains(memoria.GetEvents(), ev => ev.RenderedMessage.Contains("KeyNotFoundException"));
+        }
+
+        [Fact]
         public void Ads_AfterTheFirstAd_TheTimerShowsTheSecond()
         {
             // FormMain hands the canvas the downloaded ads; the first shows, and when its time is up the next one does.

@@ -985,8 +985,9 @@ namespace GenericCanvas
 					this.Update();
 					this.ResumeLayout();
 				}
-				catch (Exception)
+				catch (Exception ex)
 				{
+					BriritorCanvas.Log.Error(MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name + "\n" + ex.ToString());
 				}
 			}
 		}
