@@ -819,6 +819,35 @@ namespace BRIRITOR.Tests
         }
 
         /// <summary>
+        /// A sheet of three rows, the last one shown (its right arrows off), then the record
+        /// number clicked and 2 entered: the arrows both ways are on again.
+        /// </summary>
+        [Fact]
+        public void Jumping_from_the_last_record_to_a_middle_one_turns_the_right_arrows_on()
+        {
+            EnLaVentana("lote", f =>
+            {
+                if (!(f is frmBallonEntradaTextoDataBaseConnections)) return false;
+                Campo<TextBox>(f, "txtLinea").Text = "2";
+                Click(f, "picAccept_Click");
+                return true;
+            }, form =>
+            {
+                System.Data.DataTable hoja = form.dtsExternalVariables.Tables.Add("Hoja1");
+                hoja.Columns.Add("LOT_NUMBER");
+                hoja.Rows.Add("L1"); hoja.Rows.Add("L2"); hoja.Rows.Add("L3");
+                Campo<GenericCanvas.BriritorCanvas>(form, "canvas").dataBaseConnectionHojaSeleccionada = "Hoja1";
+                Campo<ToolStripStatusLabel>(form, "lblNumberRegisterConnectionDataBase").Text = "1";
+                Click(form, "lblFlechaTodoDerechaConnectionDataBase_Click"); // to the last record
+                Assert.Equal("off", Campo<ToolStripStatusLabel>(form, "lblFlechaUnoALaDerechaConnectionDataBase").Tag);
+                Click(form, "lblImagenConnectionDataBase_Click");
+                Assert.Equal("2", Campo<ToolStripStatusLabel>(form, "lblNumberRegisterConnectionDataBase").Text);
+                Assert.Equal("on", Campo<ToolStripStatusLabel>(form, "lblFlechaUnoALaDerechaConnectionDataBase").Tag);
+                Assert.Equal("on", Campo<ToolStripStatusLabel>(form, "lblFlechaTodoDerechaConnectionDataBase").Tag);
+            });
+        }
+
+        /// <summary>
         /// Opens the main window on the printer stand-in, places a GS1-128 through Objects > Barcode
         /// (its properties dialog filled and accepted) at (<paramref name="lugar"/>, <paramref name="lugar"/>)
         /// and runs the test; a yes/no question is answered No.

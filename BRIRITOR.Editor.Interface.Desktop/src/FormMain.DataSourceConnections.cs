@@ -110,7 +110,17 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                 lblFlechaTodoIzquierdaConnectionDataBase.Tag = "off"; lblFlechaUnoALaIzquierdaConnectionDataBase.Tag = "off";
                                 lblFlechaTodoIzquierdaConnectionDataBase.BackColor = Color.DarkGray; lblFlechaUnoALaIzquierdaConnectionDataBase.BackColor = Color.DarkGray;
                             }
-                            else { lblNumberRegisterConnectionDataBase.ForeColor = Color.FromArgb(58, 58, 58); }
+                            else
+                            {
+                                // A middle record: the arrows both ways are on, as the one-step
+                                // arrows leave them.
+                                lblNumberRegisterConnectionDataBase.ForeColor = Color.FromArgb(58, 58, 58);
+                                Color gris = Color.FromArgb(216, 216, 216);
+                                lblFlechaTodoDerechaConnectionDataBase.Tag = "on"; lblFlechaUnoALaDerechaConnectionDataBase.Tag = "on";
+                                lblFlechaTodoDerechaConnectionDataBase.BackColor = gris; lblFlechaUnoALaDerechaConnectionDataBase.BackColor = gris;
+                                lblFlechaTodoIzquierdaConnectionDataBase.Tag = "on"; lblFlechaUnoALaIzquierdaConnectionDataBase.Tag = "on";
+                                lblFlechaTodoIzquierdaConnectionDataBase.BackColor = gris; lblFlechaUnoALaIzquierdaConnectionDataBase.BackColor = gris;
+                            }
                         }
                     }
                 }
