@@ -252,6 +252,21 @@ namespace BRIRITOR.Tests
             }
         }
 
+        /// <summary>A CSV connection whose second row has more fields than headers: the load error is shown, as for an Access file.</summary>
+        [Fact]
+        public void CsvConnection_WithARowLongerThanItsHeaders_ShowsTheLoadError()
+        {
+            using (var carpeta = new ProgramFolder())
+            using (var dialogos = new Dialogos())
+            {
+                string csv = Path.Combine(carpeta.Root, "lotes.csv");
+                File.WriteAllText(csv, "Lote\r\nL001;extra\r\n");
+                var ds = new Configuracion().getBBDDAll(csv, "csv", new Configuracion());
+                Assert.Empty(ds.Tables);
+                Assert.Single(dialogos.Mensajes);
+            }
+        }
+
         [Fact]
         public void ImageTreatment_BlackAndWhite_IsReturned()
         {

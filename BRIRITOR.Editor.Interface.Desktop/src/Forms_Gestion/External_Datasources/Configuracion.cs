@@ -184,8 +184,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.External_Datasources
             {
                 List<string[]> listLines = parseCSV(rutaBBDD);
                 // The first line gives the headers and every later line is a row. An empty file,
-                // or a line with more fields than headers, throws into the catch below, and the
-                // DataSet is returned with no table.
+                // or a line with more fields than headers, throws into the catch below, which logs
+                // and shows it as the Access load does, and the DataSet is returned with no table.
                 foreach (string columnHeader in listLines[0])
                 {
                     dt.Columns.Add(columnHeader);
@@ -201,8 +201,11 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.External_Datasources
                 getConfig().pHoja = dsTable.Tables[0].TableName;
                 getConfig().pDs = dsTable;
             }
-            catch
+            catch (Exception ex)
             {
+                Log.Error(MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + MethodBase.GetCurrentMethod().Name + "\n" + ex.ToString());
+                frmMensajeUnicoOk fmo = new frmMensajeUnicoOk("ERROR", ex.Message, 1);
+                fmo.ShowDialog();
             }
 
             return dsTable;
