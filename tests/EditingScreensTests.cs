@@ -1134,6 +1134,24 @@ namespace BRIRITOR.Tests
         }
 
         /// <summary>
+        /// A multiline text of a data source column laid out again in a box narrower than its
+        /// text: its lines are marked as lines and keep the spaces between their words.
+        /// </summary>
+        [Fact]
+        public void A_multiline_data_source_text_wrapped_to_its_box_keeps_its_lines_and_spaces()
+        {
+            EnLaVentana("multilineadatos", f => false, form =>
+            {
+                TextLiteralAplink texto = (TextLiteralAplink)form.ctrl.CrearObjetoFixedText();
+                texto.text = "LOT 2024 BEST BEFORE END OF DECEMBER"; texto.fuente = "DejaVu Sans"; texto.tamano = 10; texto.Multilinea = true;
+                Llamar(form, "CargarTextoDeLaBaseDeDatos", texto, false, 150.0, 80.0);
+                TextLiteralAplink cargado = form.ctrl.getColeccionDeObjetos().getObjectCollection().OfType<TextLiteralAplink>().Single();
+                Assert.Contains(form.ctrl.espacioMultilinea, cargado.text);
+                Assert.Equal("LOT 2024 BEST BEFORE END OF DECEMBER", cargado.text.Replace(form.ctrl.espacioMultilinea, ""));
+            });
+        }
+
+        /// <summary>
         /// A counter placed at one minimum digit (as FormMain places one) whose value has grown
         /// to two digits, opened in its dialog and accepted: the value stays whole.
         /// </summary>

@@ -507,9 +507,11 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     }
                     aLvalores.Add(currentFormat);
                     objeto.text = String.Empty;
+                    // The lines are joined by the space the split took out, followed by the
+                    // espacioMultilinea marker that saving turns into a line break.
                     for (int i = 0; i < aLvalores.Count; i++)
                     {
-                        objeto.text = objeto.text + aLvalores[i].ToString();
+                        objeto.text = objeto.text + (i > 0 ? " " + ctrl.espacioMultilinea : "") + aLvalores[i].ToString();
                     }
                     if (objeto.EsDeExternalDatasource)
                     {
