@@ -659,6 +659,41 @@ namespace BRIRITOR.Tests
         }
 
         /// <summary>
+        /// A voice pick code's properties opened with the printer answering runtime 3.0, past the
+        /// 2.10 the code needs: its dialog is told the printer supports it.
+        /// </summary>
+        [Fact]
+        public void A_voice_pick_codes_dialog_takes_a_printer_at_version_3_0_as_supporting_it()
+        {
+            bool? soportada = null;
+            using (ProgramFolder carpeta = new ProgramFolder())
+            using (new StandIn("printer --dir \"" + Path.Combine(carpeta.Root, "printer") + "\" --model aplink --versions \"Aplink Runtime=3.0\"", 9900))
+            using (Dialogos("voz30", f =>
+            {
+                if (f.GetType().Name == "frmVoicePickCode") soportada = Campo<bool>(f, "versionMaquinaSoportada");
+                return false;
+            }))
+            {
+                FormMain form = new FormMain("English", "");
+                try
+                {
+                    form.getForm().Show();
+                    Pantalla.EsperarBienvenida();
+                    BarcodeFormulaAplink codigo = new BarcodeFormulaAplink { Name = "Barcode0", PositionX = 10, PositionY = 10 };
+                    codigo.PickCode = new BarcodeFormulaAplink.VoicePickCode { NombreVariableGtin = "1234567890123", NombreVariableLote = "L1", NombreVariableDate = "", height = 30 };
+                    long id = -1;
+                    Dibujar(form.ctrl, codigo, ctrlPrincipal.FieldTypes.Barcode, ref id);
+                    form.PropiedadesVoicePickCode("barcodeformulaaplink", codigo, id);
+                    Assert.True(soportada);
+                }
+                finally
+                {
+                    form.Dispose();
+                }
+            }
+        }
+
+        /// <summary>
         /// Objects > Voice pick code, a GTIN and a lot typed: the code goes on the canvas as a barcode.
         /// </summary>
         [Fact]

@@ -180,12 +180,12 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     {
                         if (gave.Length > 1)
                         {
-                            // Major and minor are tested separately: "2","10" and "3","12" pass,
+                            // The version must be 2.10 or later: "2","10" and "3","0" pass,
                             // while "1","15" and "2","9" do not. Convert.ToInt16 throws on a
                             // non-numeric part or one above 32767, and nothing here catches it.
                             Int16 numVmax = Convert.ToInt16(gave[0].ToString());
                             int numVmin = Convert.ToInt16(gave[1].ToString());
-                            if (numVmax > 1 && numVmin >= 10)
+                            if (numVmax > 2 || (numVmax == 2 && numVmin >= 10))
                                 versionCompatible = true;
                             else
                                 versionCompatible = false;

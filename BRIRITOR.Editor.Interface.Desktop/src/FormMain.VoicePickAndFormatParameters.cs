@@ -127,9 +127,9 @@ namespace BRIRITOR.Editor.Interface.Desktop
                         Int16 a = Convert.ToInt16(versionMaquinaConectada[0].ToString());
                         int b = Convert.ToInt16(versionMaquinaConectada[1].ToString());
                         // Example: "2.10.3" gives a=2, b=10, so the restriction is on. "2.9" gives
-                        // b=9 and "1.12" gives a=1, and both leave it off. Both conditions must
-                        // hold, so "3.0" is off as well.
-                        if (a > 1 && b >= 10) { restriccionV1 = true; }
+                        // b=9 and "1.12" gives a=1, and both leave it off. "3.0" is past 2.10,
+                        // so it turns it on.
+                        if (a > 2 || (a == 2 && b >= 10)) { restriccionV1 = true; }
                         else { restriccionV1 = false; }
                     }
                 }
