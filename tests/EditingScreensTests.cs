@@ -694,6 +694,26 @@ namespace BRIRITOR.Tests
         }
 
         /// <summary>
+        /// Updates > Printer software with the update server out of reach: the user is told to
+        /// check the connection, as the release notes' download tells it.
+        /// </summary>
+        [Fact]
+        public void Printer_software_update_with_the_server_out_of_reach_says_so()
+        {
+            List<string> vistos = new List<string>();
+            EnLaVentana("actualizar", f =>
+            {
+                if (f is frmMensajeUnicoOk) vistos.Add(Campo<Label>(f, "lblCuerpo").Text);
+                return false;
+            }, form =>
+            {
+                vistos.Clear();
+                Click(form, "printerSoftwareToolStripMenuItem_Click");
+                Assert.Contains("Check the printer connection.", vistos);
+            });
+        }
+
+        /// <summary>
         /// Objects > Voice pick code, a GTIN and a lot typed: the code goes on the canvas as a barcode.
         /// </summary>
         [Fact]

@@ -284,6 +284,9 @@ namespace BRIRITOR.Editor.Interface.Desktop
                 }
                 catch (Exception ex1) {
                     clsLong_Process.Close();
+                    Log.Error(System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.FullName + "." + System.Reflection.MethodBase.GetCurrentMethod().Name + "\n" + ex1.ToString());
+                    frmMensajeUnicoOk formMessage = new frmMensajeUnicoOk(ctrl.Traductor("Frm_Message_Title_Error"), ctrl.Traductor("You_must_check_the_printer_connection"), 1, true, false, "", 0, "");
+                    formMessage.ShowDialog();
                 }
                 finally {
 
