@@ -766,6 +766,31 @@ namespace BRIRITOR.Tests
             });
         }
 
+        /// <summary>
+        /// A line from (10, 20) to (50, 20) copied and pasted after a click at (100, 30), the
+        /// question answered No: the copy runs from the click to (140, 30), as long as the line.
+        /// </summary>
+        [Fact]
+        public void A_line_pasted_at_the_clicked_point_keeps_its_length()
+        {
+            ConCodigoColocado("pegadolinea", 5, form =>
+            {
+                GenericCanvas.BriritorCanvas canvas = Campo<GenericCanvas.BriritorCanvas>(form, "canvas");
+                LineAplink linea = (LineAplink)form.ctrl.CrearObjetoLinea();
+                linea.PositionX = 10; linea.PositionY = 20; linea.posicionXFinal = 50; linea.posicionYFinal = 20; linea.LineLength = 40; linea.LineWidth = 0.5;
+                long id = -1;
+                Bitmap dibujo = Dibujar(form.ctrl, linea, ctrlPrincipal.FieldTypes.Line, ref id);
+                canvas.AddLine(GenericCanvas.CanvasItem.FieldTypes.Line, id, dibujo, 10, 20, 50, 20, 0.5, Color.Black, GenericCanvas.AnchorPoint.TopLeft, "Rotate_0");
+                canvas.UnselectAllItems();
+                canvas.SelectItem(id);
+                Click(canvas, "copyToolStripMenuItem_Click");
+                canvas.puntoDeClick = new Point(100, 30); // at 100 % zoom
+                Click(canvas, "pasteToolStripMenuItem_Click");
+                LineAplink copia = form.ctrl.getColeccionDeObjetos().getObjectCollection().OfType<LineAplink>().Last();
+                Assert.Equal("100,30 140,30", copia.PositionX + "," + copia.PositionY + " " + copia.posicionXFinal + "," + copia.posicionYFinal);
+            });
+        }
+
         /// <summary>Opens the main window on the printer stand-in, its dialogs answered by Dialogos, and runs the test.</summary>
         private static void EnLaVentana(string etiqueta, Func<Form, bool> pantalla, Action<FormMain> prueba)
         {

@@ -469,6 +469,9 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     {
                                         if (ctrl.machine.PRINTER_TYPE == ctrlPrincipal.MachineTypes.Aplink)//si es WIMOVIL
                                         {
+                                            // The end moves with the start, so the line keeps its length and direction.
+                                            item_nuevo.posicionXFinal = item_nuevo.posicionXFinal + (float)(click.X - item_nuevo.PositionX);
+                                            item_nuevo.posicionYFinal = item_nuevo.posicionYFinal + (float)(click.Y - item_nuevo.PositionY);
                                             item_nuevo.PositionX = click.X;
                                             item_nuevo.PositionY = click.Y;
                                         }
