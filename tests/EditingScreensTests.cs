@@ -791,6 +791,33 @@ namespace BRIRITOR.Tests
             });
         }
 
+        /// <summary>
+        /// On a TJX printer, a barcode and a line copied together and pasted after a click, the
+        /// question answered No: the line keeps its place beside the barcode.
+        /// </summary>
+        [Fact]
+        public void A_line_pasted_with_a_barcode_at_the_clicked_point_keeps_its_place_beside_it()
+        {
+            ConCodigoColocado("pegadogrupo", 5, form =>
+            {
+                form.ctrl.machine.PRINTER_TYPE = ctrlPrincipal.MachineTypes.TJX;
+                GenericCanvas.BriritorCanvas canvas = Campo<GenericCanvas.BriritorCanvas>(form, "canvas");
+                BarcodeFormulaAplink codigo = form.ctrl.getColeccionDeObjetos().getObjectCollection().OfType<BarcodeFormulaAplink>().Single();
+                LineAplink linea = (LineAplink)form.ctrl.CrearObjetoLinea();
+                linea.PositionX = 30; linea.PositionY = 20; linea.posicionXFinal = 50; linea.posicionYFinal = 20; linea.LineLength = 20; linea.LineWidth = 0.5;
+                long id = -1;
+                Bitmap dibujo = Dibujar(form.ctrl, linea, ctrlPrincipal.FieldTypes.Line, ref id);
+                canvas.AddLine(GenericCanvas.CanvasItem.FieldTypes.Line, id, dibujo, 30, 20, 50, 20, 0.5, Color.Black, GenericCanvas.AnchorPoint.TopLeft, "Rotate_0");
+                canvas.SelectItem(id); // beside the barcode, as a Ctrl+click adds it
+                Click(canvas, "copyToolStripMenuItem_Click");
+                canvas.puntoDeClick = new Point(100, 30); // at 100 % zoom
+                Click(canvas, "pasteToolStripMenuItem_Click");
+                BarcodeFormulaAplink copia = form.ctrl.getColeccionDeObjetos().getObjectCollection().OfType<BarcodeFormulaAplink>().Last();
+                LineAplink copiaLinea = form.ctrl.getColeccionDeObjetos().getObjectCollection().OfType<LineAplink>().Last();
+                Assert.Equal((30 - codigo.PositionX) + "," + (20 - codigo.PositionY), (copiaLinea.PositionX - copia.PositionX) + "," + (copiaLinea.PositionY - copia.PositionY));
+            });
+        }
+
         /// <summary>Opens the main window on the printer stand-in, its dialogs answered by Dialogos, and runs the test.</summary>
         private static void EnLaVentana(string etiqueta, Func<Form, bool> pantalla, Action<FormMain> prueba)
         {

@@ -477,15 +477,15 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                         }
                                         else
                                         {
-                                            // Lines are offset from the click to their own start
-                                            // point, not from the group minimum. The same offset
+                                            // Lines are offset by the move from the group minimum
+                                            // to the click, as the other objects are. The same offset
                                             // is added to the start and the end, so length and
-                                            // direction are kept. For example, a start at (10,20),
-                                            // an end at (50,20) and a click at (100,30) give an
+                                            // direction are kept. For example, a single line from
+                                            // (10,20) to (50,20) and a click at (100,30) give an
                                             // offset of (90,10), a new start of (100,30) and a new
                                             // end of (140,30).
-                                            int CentroObjetoAlCopiarXMilimetros = System.Convert.ToInt16(click.X - item_line.PositionX);
-                                            int CentroObjetoAlCopiarYMilimetros = System.Convert.ToInt16(click.Y - item_line.PositionY);
+                                            int CentroObjetoAlCopiarXMilimetros = System.Convert.ToInt16(click.X - minX);
+                                            int CentroObjetoAlCopiarYMilimetros = System.Convert.ToInt16(click.Y - minY);
                                             item_nuevo.PositionX = item_nuevo.PositionX + CentroObjetoAlCopiarXMilimetros;
                                             item_nuevo.PositionY = item_nuevo.PositionY + CentroObjetoAlCopiarYMilimetros;
                                             item_nuevo.posicionXFinal = item_nuevo.posicionXFinal + CentroObjetoAlCopiarXMilimetros;
