@@ -931,12 +931,42 @@ namespace BRIRITOR.Tests
         }
 
         /// <summary>
-        /// Printer upgrades (frmDownloadsPrinterUpgrades) with its first printer ticked and accepted,
+        /// Printer upgrades (frmDownloadsPrinterUpgrades) with two new-model printers ticked, the
+        /// second reporting only two versions (no driver): it is not sent the LCX upgrade on the
+        /// first's answer, the user is told to update its loader first.
+        /// </summary>
+        [Fact]
+        public void PrinterUpgrades_SecondPrinterWithoutDriverVersion_IsNotUpgraded()
+        {
+            using (var carpeta = new ProgramFolder())
+            using (var servidores = new StandIns(carpeta))
+            using (var dialogos = new Dialogos())
+            {
+                int puerto = StandIn.FreePort();
+                string xml = Path.Combine(carpeta.Profile, "printers.xml");
+                XDocument doc = XDocument.Load(xml);
+                XElement otra = new XElement(doc.Descendants("Printer").First());
+                otra.Element("ID").Value = "2";
+                otra.Element("PRINTER_NAME").Value = "Line 2";
+                otra.Element("PRINTER_PORT").Value = puerto.ToString();
+                doc.Descendants("listPrinters").First().Add(otra);
+                doc.Save(xml);
+                var ctrl = Controlador();
+                ctrl.CambiarIdiomaAplicacion("English", "");
+                using (new StandIn("printer --dir \"" + Path.Combine(carpeta.Root, "printer2") + "\" --versions \"Aplink Runtime=2.18;Aplink Revision=2400\"", puerto))
+                    ActualizarPrimeraImpresora(ctrl, carpeta.Root, Path.Combine(servidores.Dir, "printer", "SDCard", "aplinkce.afp"), 5000, 2);
+                Assert.Contains(dialogos.Mensajes, m => m.Contains("Update the loader of " + otra.Element("PRINTER_IP").Value + "-Line 2 first."));
+            }
+        }
+
+        /// <summary>
+        /// Printer upgrades (frmDownloadsPrinterUpgrades) with its first printer (or first
+        /// <paramref name="marcadas"/>) ticked and accepted,
         /// the printer list and the downloads ending on a window's thread, as under the program's
         /// Application.Run; that thread is pumped until <paramref name="enviado"/> is there, then
         /// <paramref name="despuesMs"/> more.
         /// </summary>
-        private static void ActualizarPrimeraImpresora(ctrlPrincipal ctrl, string raiz, string enviado, int despuesMs)
+        private static void ActualizarPrimeraImpresora(ctrlPrincipal ctrl, string raiz, string enviado, int despuesMs, int marcadas = 1)
         {
             using (var ventana = new Form { ShowInTaskbar = false })
             {
@@ -950,7 +980,7 @@ namespace BRIRITOR.Tests
                         frm.Show();
                         var filas = Campo<DataGridView>(frm, "dgPrinters");
                         for (DateTime fin = DateTime.Now.AddSeconds(30); DateTime.Now < fin && filas.Rows.Count == 0; Thread.Sleep(50)) Application.DoEvents();
-                        Llamar(frm, "dgPrinters_CellClick", filas, new DataGridViewCellEventArgs(0, 0));
+                        for (int f = 0; f < marcadas; f++) Llamar(frm, "dgPrinters_CellClick", filas, new DataGridViewCellEventArgs(0, f));
                         Click(frm, "picAccept_Click");
                     }
                     for (DateTime fin = DateTime.Now.AddSeconds(30); DateTime.Now < fin && !File.Exists(enviado); Thread.Sleep(50)) Application.DoEvents();

@@ -738,6 +738,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Actualizaciones
 
                     if (ctrl.getMaquinaNuevaV2(pt2) && Convert.ToBoolean(dgPrinters.Rows[j].Cells[0].Value))
                     {
+                        actualizarImpresora = false;
                         string[] celdasImpresoraLCX = new string[2];
                         celdasImpresoraLCX[0] = dgPrinters.Rows[j].Cells[3].Value.ToString(); //IP
                         celdasImpresoraLCX[1] = dgPrinters.Rows[j].Cells[2].Value.ToString(); //NOMBRE
@@ -914,6 +915,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Actualizaciones
 
                     if (ctrl.getMaquinaNuevaV2(pt2) && pt2.PRINTER_TYPE == ctrlPrincipal.MachineTypes.HR && Convert.ToBoolean(dgPrinters.Rows[j].Cells[0].Value))
                     {
+                        actualizarImpresora = false;
                         string[] celdasImpresoraLCX = new string[2];
                         celdasImpresoraLCX[0] = dgPrinters.Rows[j].Cells[3].Value.ToString(); //IP
                         celdasImpresoraLCX[1] = dgPrinters.Rows[j].Cells[2].Value.ToString(); //NOMBRE
