@@ -13,6 +13,7 @@ using BRIRITOR.Editor.Domain;
 using BRIRITOR.Editor.Domain.Base_Objects;
 using BRIRITOR.Editor.Persistance;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer;
+using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.frmModularPrinter;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
 using Xunit;
 using static BRIRITOR.Tests.Pantalla;
@@ -132,6 +133,18 @@ namespace BRIRITOR.Tests
                 using (var frm = new frmSelectExistingPrinter(ctrl, lista, null, false))
                     Assert.Equal(2, Campo<ListView>(frm, "lstPrinters").Items.Count);
             }
+        }
+
+        /// <summary>
+        /// Modular printer layout (frmModularPrinterOrganizacion): a machine on lane 2 listed before
+        /// a wide MRX 1435 on lane 1 keeps its slot; the wide one takes the next slot free in both lanes.
+        /// </summary>
+        [Fact]
+        public void ModularLayout_WideMachineAfterALane2Machine_LeavesItInPlace()
+        {
+            var maquinas = new Dictionary<int, List<string>> { { 1, new List<string> { "MRX72", "[Black]", "1" } }, { 2, new List<string> { "MRX 1435", "[Black]", "0" } } };
+            using (var frm = new frmModularPrinterOrganizacion(null, maquinas))
+                Assert.Equal("ID: 1", Campo<Label>(frm, "lblMaquina1Canvas2").Text);
         }
     }
 }

@@ -343,9 +343,9 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.fr
         {
             // Slots fill left to right, and the first one with no background image gets the
             // machine. When all four are taken the machine is not drawn. With mrx1436 set, the
-            // picture is copied into the same slot of lane 2. That slot is labelled with the head
-            // ID that follows in dicMaquinas.
-            if (picMaquina1Canvas1.BackgroundImage == null)
+            // slot of lane 2 beside it must be free too, and the picture is copied into it. That
+            // slot is labelled with the head ID that follows in dicMaquinas.
+            if (picMaquina1Canvas1.BackgroundImage == null && (!mrx1436 || picMaquina1Canvas2.BackgroundImage == null))
             {
                 picMaquina1Canvas1.BackgroundImage = img;
                 lblMaquina1Canvas1.Text = "ID: " + id;
@@ -357,7 +357,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.fr
                     lblMaquina1Canvas2.Text = "ID: " + devolverSiguienteCabezal(id);
                 }
             }
-            else if (picMaquina2Canvas1.BackgroundImage == null)
+            else if (picMaquina2Canvas1.BackgroundImage == null && (!mrx1436 || picMaquina2Canvas2.BackgroundImage == null))
             {
                 picMaquina2Canvas1.BackgroundImage = img;
                 lblMaquina2Canvas1.Text = "ID: " + id;
@@ -367,7 +367,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.fr
                     lblMaquina2Canvas2.Text = "ID: " + devolverSiguienteCabezal(id);
                 }
             }
-            else if (picMaquina3Canvas1.BackgroundImage == null)
+            else if (picMaquina3Canvas1.BackgroundImage == null && (!mrx1436 || picMaquina3Canvas2.BackgroundImage == null))
             {
                 picMaquina3Canvas1.BackgroundImage = img;
                 lblMaquina3Canvas1.Text = "ID: " + id;
@@ -377,7 +377,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.fr
                     lblMaquina3Canvas2.Text = "ID: " + devolverSiguienteCabezal(id);
                 }
             }
-            else if (picMaquina4Canvas1.BackgroundImage == null)
+            else if (picMaquina4Canvas1.BackgroundImage == null && (!mrx1436 || picMaquina4Canvas2.BackgroundImage == null))
             {
                 picMaquina4Canvas1.BackgroundImage = img;
                 lblMaquina4Canvas1.Text = "ID: " + id;
@@ -398,7 +398,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.fr
         {
             // Same first-free-slot rule as lane 1. A wide machine here also fills the matching
             // slot in lane 3.
-            if (picMaquina1Canvas2.BackgroundImage == null)
+            if (picMaquina1Canvas2.BackgroundImage == null && (!mrx1436 || picMaquina1Canvas3.BackgroundImage == null))
             {
                 picMaquina1Canvas2.BackgroundImage = img;
                 lblMaquina1Canvas2.Text = "ID: " + id;
@@ -408,7 +408,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.fr
                     lblMaquina1Canvas3.Text = "ID: " + devolverSiguienteCabezal(id);
                 }
             }
-            else if (picMaquina2Canvas2.BackgroundImage == null)
+            else if (picMaquina2Canvas2.BackgroundImage == null && (!mrx1436 || picMaquina2Canvas3.BackgroundImage == null))
             {
                 picMaquina2Canvas2.BackgroundImage = img;
                 lblMaquina2Canvas2.Text = "ID: " + id;
@@ -418,7 +418,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.fr
                     lblMaquina2Canvas3.Text = "ID: " + devolverSiguienteCabezal(id);
                 }
             }
-            else if (picMaquina3Canvas2.BackgroundImage == null)
+            else if (picMaquina3Canvas2.BackgroundImage == null && (!mrx1436 || picMaquina3Canvas3.BackgroundImage == null))
             {
                 picMaquina3Canvas2.BackgroundImage = img;
                 lblMaquina3Canvas2.Text = "ID: " + id;
@@ -428,7 +428,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.fr
                     lblMaquina3Canvas3.Text = "ID: " + devolverSiguienteCabezal(id);
                 }
             }
-            else if (picMaquina4Canvas2.BackgroundImage == null)
+            else if (picMaquina4Canvas2.BackgroundImage == null && (!mrx1436 || picMaquina4Canvas3.BackgroundImage == null))
             {
                 picMaquina4Canvas2.BackgroundImage = img;
                 lblMaquina4Canvas2.Text = "ID: " + id;
@@ -449,7 +449,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.fr
         {
             // Same first-free-slot rule. A wide machine here also fills the matching slot in lane
             // 4.
-            if (picMaquina1Canvas3.BackgroundImage == null)
+            if (picMaquina1Canvas3.BackgroundImage == null && (!mrx1436 || picMaquina1Canvas4.BackgroundImage == null))
             {
                 picMaquina1Canvas3.BackgroundImage = img;
                 lblMaquina1Canvas3.Text = "ID: " + id;
@@ -459,7 +459,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.fr
                     lblMaquina1Canvas4.Text = "ID: " + devolverSiguienteCabezal(id);
                 }
             }
-            else if (picMaquina2Canvas3.BackgroundImage == null)
+            else if (picMaquina2Canvas3.BackgroundImage == null && (!mrx1436 || picMaquina2Canvas4.BackgroundImage == null))
             {
                 picMaquina2Canvas3.BackgroundImage = img;
                 lblMaquina2Canvas3.Text = "ID: " + id;
@@ -469,7 +469,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.fr
                     lblMaquina2Canvas4.Text = "ID: " + devolverSiguienteCabezal(id);
                 }
             }
-            else if (picMaquina3Canvas3.BackgroundImage == null)
+            else if (picMaquina3Canvas3.BackgroundImage == null && (!mrx1436 || picMaquina3Canvas4.BackgroundImage == null))
             {
                 picMaquina3Canvas3.BackgroundImage = img;
                 lblMaquina3Canvas3.Text = "ID: " + id;
@@ -479,7 +479,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.fr
                     lblMaquina3Canvas4.Text = "ID: " + devolverSiguienteCabezal(id);
                 }
             }
-            else if (picMaquina4Canvas3.BackgroundImage == null)
+            else if (picMaquina4Canvas3.BackgroundImage == null && (!mrx1436 || picMaquina4Canvas4.BackgroundImage == null))
             {
                 picMaquina4Canvas3.BackgroundImage = img;
                 lblMaquina4Canvas3.Text = "ID: " + id;
