@@ -814,6 +814,32 @@ namespace BRIRITOR.Tests
         }
 
         /// <summary>
+        /// Pictures (ImportarImagenesAMaquina) in inches: a 360 px picture shows as 2 inches, and
+        /// 1 x 1 inch typed is kept as 180 x 180 dots for the upload.
+        /// </summary>
+        [Fact]
+        public void Pictures_SizeInInches_Is180DotsAnInch()
+        {
+            using (var carpeta = new ProgramFolder())
+            using (var frm = new ImportarImagenesAMaquina(Controlador(), true))
+            {
+                string ruta = Path.Combine(carpeta.Root, "logo.png");
+                using (var b = new Bitmap(360, 180)) b.Save(ruta, System.Drawing.Imaging.ImageFormat.Png);
+                Llamar(frm, "CargarImagenEnLista", ruta, new Bitmap(ruta));
+                // As CargarImagen and the open button go on: the preview, then its size shown.
+                Campo<PictureBox>(frm, "picMuestra").BackgroundImage = new Bitmap(ruta);
+                Campo<PictureBox>(frm, "picMuestra").Tag = ruta;
+                Llamar(frm, "CargarDatosImagen");
+                Campo<ComboBox>(frm, "cmbTipoMedida").SelectedIndex = 1;
+                Assert.Equal("2", Campo<TextBox>(frm, "txtWidth").Text);
+                Campo<TextBox>(frm, "txtWidth").Text = "1";
+                Campo<TextBox>(frm, "txtHeigth").Text = "1";
+                Llamar(frm, "txtHeigth_Leave", null, EventArgs.Empty);
+                Assert.Equal(new Size(180, 180), Campo<Dictionary<string, Size>>(frm, "listaDeMedidas")[ruta]);
+            }
+        }
+
+        /// <summary>
         /// The scan's worker reports to the window's thread, as under the program's Application.Run
         /// (Mono's WindowsFormsSynchronizationContext, which each new control installs, posts to the
         /// first thread that used it, here another test's).

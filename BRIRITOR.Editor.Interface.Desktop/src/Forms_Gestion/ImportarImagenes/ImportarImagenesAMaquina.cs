@@ -461,8 +461,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.ImportarImagenes
                 try{
                     if (cmbTipoMedida.SelectedItem != null){
                         if (cmbTipoMedida.SelectedIndex == 1){
-                            int x = Convert.ToInt32(Convert.ToInt32(txtWidth.Text) * 25.4);
-                            int y = Convert.ToInt32(Convert.ToInt32(txtHeigth.Text) * 25.4);
+                            int x = Convert.ToInt32(Convert.ToInt32(txtWidth.Text) * 180);
+                            int y = Convert.ToInt32(Convert.ToInt32(txtHeigth.Text) * 180);
                             var bmp = new Bitmap(new Bitmap(picMuestra.Tag.ToString()), x, y);
                             picMuestra.BackgroundImage = bmp;
                             lblwidthMuestra.Text = "" + x + " px";
@@ -750,8 +750,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.ImportarImagenes
                     pnlWidthHeigth.Enabled = true;
                     pnlWidthHeigth.BringToFront();
                     if (tipo == tipoDeMedida.millemeters){
-                        var width = Convert.ToInt32(widthActual / 25.4);
-                        var heigth = Convert.ToInt32(heigthActual / 25.4);
+                        var width = Convert.ToInt32(widthActual / 180.00);
+                        var heigth = Convert.ToInt32(heigthActual / 180.00);
                         tipo = tipoDeMedida.inches;
                         CambiarWidthyHeigth(width, heigth);
                         txtWidth.Focus();
@@ -759,8 +759,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.ImportarImagenes
                     else if (tipo == tipoDeMedida.percent)
                     {
                         var aux = new Bitmap(picMuestra.Tag.ToString());
-                        var x = Convert.ToInt32(((Convert.ToInt32(DomUpDownPercent.Value) * aux.Width / 100) / 25.4));
-                        var y = Convert.ToInt32(((Convert.ToInt32(DomUpDownPercent.Value) * aux.Height / 100) / 25.4));
+                        var x = Convert.ToInt32(((Convert.ToInt32(DomUpDownPercent.Value) * aux.Width / 100) / 180.00));
+                        var y = Convert.ToInt32(((Convert.ToInt32(DomUpDownPercent.Value) * aux.Height / 100) / 180.00));
                         tipo = tipoDeMedida.inches;
                         CambiarWidthyHeigth(x, y);
                         DomUpDownPercent.Focus();
