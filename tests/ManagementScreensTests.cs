@@ -67,6 +67,8 @@ namespace BRIRITOR.Tests
             public readonly List<string> Vistos = new List<string>();
             /// <summary>The text of each plain message (frmMensajeUnicoOk) that was closed.</summary>
             public readonly List<string> Mensajes = new List<string>();
+            /// <summary>The text of each release notes window (frmMensajeReleaseNotes).</summary>
+            public readonly List<string> Notas = new List<string>();
             /// <summary>What each new-printer screen showed (address and model) when it was accepted.</summary>
             public readonly List<string> Nuevas = new List<string>();
 
@@ -81,6 +83,7 @@ namespace BRIRITOR.Tests
                         if (f is frmNewText) { ((frmNewText)f).pText = nombre; ((frmNewText)f).SalirYGuardar = true; }
                         if (f is frmCombo) ((frmCombo)f).Pseleccion = seleccion;
                         if (f is frmMensajeUnicoOk) Mensajes.Add(Campo<Label>(f, "lblCuerpo").Text);
+                        if (f is frmMensajeReleaseNotes) Notas.Add(Campo<TextBox>(f, "txtReleaseNotes").Text);
                         if (f is frmNewPrinter) { Nuevas.Add(Campo<TextBox>(f, "txtIPAdress").Text + " " + Campo<Label>(f, "lblValueModel").Text); Click(f, "picAccept_Click"); }
                         f.Close();
                     }
@@ -1086,6 +1089,27 @@ namespace BRIRITOR.Tests
                 }
                 Assert.Contains(ctrl.Traductor("Frm_Export_Error_Export"), dialogos.Mensajes);
                 Assert.DoesNotContain(ctrl.Traductor("Frm_Export_Correct_Export"), dialogos.Mensajes);
+            }
+        }
+
+        /// <summary>
+        /// Download Centre, Offline (frmDownloadsPrinterOffline) for a GS05: read more shows the
+        /// release notes of the HRX updates, not those of the LCX.
+        /// </summary>
+        [Fact]
+        public void OfflineUpgrade_Gs05ReadMore_ShowsTheHrxNotes()
+        {
+            using (var carpeta = new ProgramFolder())
+            using (var servidores = new StandIns(carpeta))
+            using (var dialogos = new Dialogos())
+            {
+                File.WriteAllText(Path.Combine(servidores.Dir, "www", "UPDATE", "HRX", "releasenotes.txt"), "HRX notes");
+                using (var frm = new frmDownloadsPrinterOffline(Controlador(), "GS05"))
+                {
+                    Llamar(frm, "verTiposDeMaquinas");
+                    Click(frm, "lblReadMore_Click");
+                }
+                Assert.Equal(new[] { "HRX notes" }, dialogos.Notas);
             }
         }
 

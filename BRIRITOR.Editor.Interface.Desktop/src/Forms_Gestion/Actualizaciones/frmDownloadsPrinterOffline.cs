@@ -692,6 +692,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Actualizaciones
                     string url = "http://downloads.example//UPDATE/LCX/releasenotes.txt";
                     if (cmbPrinterType.SelectedItem.ToString().ToUpper().Equals("TJX"))
                         url = "http://downloads.example//UPDATE/TJX/releasenotes.txt";
+                    if (cmbPrinterType.SelectedItem.ToString().ToUpper().Equals("GS05,GS10"))
+                        url = "http://downloads.example//UPDATE/HRX/releasenotes.txt";
                     WebRequest req = WebRequest.Create(url);
                     req.Timeout = 10000;
                     req.UseDefaultCredentials = true;
