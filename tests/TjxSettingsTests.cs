@@ -258,6 +258,25 @@ namespace BRIRITOR.Tests
         }
 
         /// <summary>
+        /// The older advanced settings screen opened on a printer whose IP box holds a name, not
+        /// an address: it opens as for a printer that does not answer.
+        /// </summary>
+        [Fact]
+        public void OlderAdvancedSettings_PrinterIpNotAnAddress_OpensUnplugged()
+        {
+            ConImpresoraTJX((panel, dir) =>
+            {
+                var ctrl = Campo<ctrlPrincipal>(panel, "ctrl");
+                ctrl.machine.PRINTER_IP = "tjx-line";
+                using (var ajustes = new BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.frmAdvancedSettingsTJX(ctrl, ctrl.machine))
+                {
+                    ajustes.Show();
+                    Assert.False(ajustes.estaEnchufada);
+                }
+            });
+        }
+
+        /// <summary>
         /// The basic settings screen sends what is accepted while the printer stays connected
         /// (CerradoPorConexion false); the connection-lost warning is for a screen the timer closed.
         /// </summary>

@@ -471,10 +471,11 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 				int value = 500;
 				ver = 0;
 				rev = 0;
-				// With no printer there is nothing to ping or ask its version; ver and rev stay 0.
-				if (pPrinter != null)
+				// With no printer, or an IP that is not an address, there is nothing to ping or ask
+				// its version; ver and rev stay 0.
+				System.Net.IPAddress address;
+				if (pPrinter != null && System.Net.IPAddress.TryParse(pPrinter.PRINTER_IP, out address))
 				{
-					System.Net.IPAddress address = System.Net.IPAddress.Parse(pPrinter.PRINTER_IP);
 					System.Net.NetworkInformation.Ping ping = new System.Net.NetworkInformation.Ping();
 					System.Net.NetworkInformation.PingReply pingReply = ping.Send(address, value);
 					TJXControl tJXControl_ = new TJXControl(pPrinter.PRINTER_IP, 9900, "");
@@ -502,9 +503,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 						}
 					}
 				}
-				// These items are added inside the try. Any earlier exception (an unparsable IP, a
-				// ping error, a version that does not convert) is swallowed and leaves this list
-				// empty.
+				// These items are added inside the try. Any earlier exception (a ping error, a
+				// version that does not convert) is swallowed and leaves this list empty.
 				cmbPrintParameters300dpi.Items.Clear();
 				// The item position is the mode index. The last two modes are marked as needing
 				// the encoder.
@@ -679,14 +679,14 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 		private bool VerSiLaMaquinaEstaEnchufada()
 		{
 			int value = 500;
-			System.Net.IPAddress address = System.Net.IPAddress.Parse(pPrinter.PRINTER_IP);
+			System.Net.IPAddress address;
 			System.Net.NetworkInformation.Ping ping = new System.Net.NetworkInformation.Ping();
-			System.Net.NetworkInformation.PingReply pingReply = ping.Send(address, value);
+			System.Net.NetworkInformation.PingReply pingReply = System.Net.IPAddress.TryParse(pPrinter.PRINTER_IP, out address) ? ping.Send(address, value) : null;
 			TJXControl tJXControl_ = new TJXControl(pPrinter.PRINTER_IP, 9900, "");
 			// Connected means the ping answers within 500 ms and the version query on port 9900
-			// returns 0. Nothing here catches exceptions, so an unparsable PRINTER_IP escapes to
-			// the constructor.
-			if (pingReply.Status == System.Net.NetworkInformation.IPStatus.Success)
+			// returns 0. A PRINTER_IP that is not an address is not pinged and counts as not
+			// connected.
+			if (pingReply != null && pingReply.Status == System.Net.NetworkInformation.IPStatus.Success)
 			{
 				string pVersion;
 				string pRevision;
