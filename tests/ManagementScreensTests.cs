@@ -1093,6 +1093,35 @@ namespace BRIRITOR.Tests
         }
 
         /// <summary>
+        /// Download Centre, TJX > Offline (frmDownloadsPrinterOffline) to a pen drive, when the
+        /// update server has no list of the TJX files: nothing is copied and the screen reports a
+        /// failed export, not a correct one.
+        /// </summary>
+        [Fact]
+        public void OfflineUpgrade_TjxFileListMissing_ReportsAFailure()
+        {
+            using (var carpeta = new ProgramFolder())
+            using (var servidores = new StandIns(carpeta))
+            using (var dialogos = new Dialogos())
+            {
+                File.Delete(Path.Combine(servidores.Dir, "www", "UPDATE", "TJX", "FilesUpdates.txt"));
+                string pen = Path.Combine(carpeta.Root, "pen") + "/";
+                Directory.CreateDirectory(pen);
+                var ctrl = Controlador();
+                using (var frm = new frmDownloadsPrinterOffline(ctrl, "TJX"))
+                {
+                    Llamar(frm, "verTiposDeMaquinas");
+                    var rutas = Campo<ComboBox>(frm, "cmbRutaPen");
+                    rutas.Items.Add(pen);
+                    rutas.SelectedIndex = 0;
+                    Click(frm, "picAccept_Click");
+                }
+                Assert.Contains(ctrl.Traductor("Frm_Export_Error_Export"), dialogos.Mensajes);
+                Assert.DoesNotContain(ctrl.Traductor("Frm_Export_Correct_Export"), dialogos.Mensajes);
+            }
+        }
+
+        /// <summary>
         /// Download Centre, Offline (frmDownloadsPrinterOffline) for a GS05: read more shows the
         /// release notes of the HRX updates, not those of the LCX.
         /// </summary>

@@ -413,7 +413,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.Actualizaciones
                 }
                 catch
                 {
-
+                    throw;
                 }
 
             return listaDir;
