@@ -277,6 +277,22 @@ namespace BRIRITOR.Tests
         }
 
         /// <summary>
+        /// The older advanced settings screen opened on a printer that answers the ping but not
+        /// the version request: it opens with the five print modes listed.
+        /// </summary>
+        [Fact]
+        public void OlderAdvancedSettings_PrinterNotAnsweringItsVersion_ListsThePrintModes()
+        {
+            ConImpresoraTJX((panel, dir) =>
+            {
+                var ctrl = Campo<ctrlPrincipal>(panel, "ctrl");
+                ctrl.machine.PRINTER_IP = "127.0.0.2";
+                using (var ajustes = new BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer.frmAdvancedSettingsTJX(ctrl, ctrl.machine))
+                    Assert.Equal(5, Campo<ComboBox>(ajustes, "cmbPrintParameters300dpi").Items.Count);
+            });
+        }
+
+        /// <summary>
         /// The basic settings screen sends what is accepted while the printer stays connected
         /// (CerradoPorConexion false); the connection-lost warning is for a screen the timer closed.
         /// </summary>

@@ -503,20 +503,20 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 						}
 					}
 				}
-				// These items are added inside the try. Any earlier exception (a ping error, a
-				// version that does not convert) is swallowed and leaves this list empty.
-				cmbPrintParameters300dpi.Items.Clear();
-				// The item position is the mode index. The last two modes are marked as needing
-				// the encoder.
-				cmbPrintParameters300dpi.Items.Add("A 300 dpi");
-				cmbPrintParameters300dpi.Items.Add("B 300 dpi");
-				cmbPrintParameters300dpi.Items.Add(ctrl.Traductor("Frm_A_B_Alternating_300_dpi"));
-				cmbPrintParameters300dpi.Items.Add(ctrl.Traductor("Frm_A_B_Always_300_dpi") + " (Encoder)");
-				cmbPrintParameters300dpi.Items.Add(ctrl.Traductor("Frm_A_B_600_dpi") + " (Encoder)");
 			}
 			catch
 			{
 			}
+			// These items are added after the try. An exception reading the version (a ping
+			// error, a version that does not convert) is swallowed and still leaves this list full.
+			cmbPrintParameters300dpi.Items.Clear();
+			// The item position is the mode index. The last two modes are marked as needing
+			// the encoder.
+			cmbPrintParameters300dpi.Items.Add("A 300 dpi");
+			cmbPrintParameters300dpi.Items.Add("B 300 dpi");
+			cmbPrintParameters300dpi.Items.Add(ctrl.Traductor("Frm_A_B_Alternating_300_dpi"));
+			cmbPrintParameters300dpi.Items.Add(ctrl.Traductor("Frm_A_B_Always_300_dpi") + " (Encoder)");
+			cmbPrintParameters300dpi.Items.Add(ctrl.Traductor("Frm_A_B_600_dpi") + " (Encoder)");
 		}
 
 		/// <summary>
