@@ -360,6 +360,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
                     {
                         if (Vers != null)
                         {
+                            File.WriteAllBytes(Path.Combine(f.Pseleccion, Vers), this.DescargarFicheroServidor("http://updates.example//UPDATE//HRX//" + Vers));
                             this.DescargarFicheroServidor(url);
                         }
                         string sFichero ="C://BRIRITOR//downloadServer.txt";
