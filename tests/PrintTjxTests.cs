@@ -294,6 +294,45 @@ namespace BRIRITOR.Tests
         }
 
         /// <summary>
+        /// The TIJ Pro print screen (frmPrintFormatTIJ), as FormMain opens it for a TJX label, with a
+        /// second TJX printer whose IP box holds a name, not an address: once its workers are done,
+        /// the printer grid lists both printers, the named one as not answering.
+        /// </summary>
+        [Fact]
+        public void ProPrintTij_PrinterIpNotAnAddress_IsListedAsNotAnswering()
+        {
+            ConImpresoraTJX((carpeta, dirImpresora, p, ctrl) =>
+            {
+                var escritura = new LecturaEscriturArchivoPrintersXML();
+                escritura.setListaDeImpresoras(new List<Printer> { p, new Printer { ID = 2, PRINTER_NAME = "TJX 2", PRINTER_MODEL = "TJX", PRINTER_TYPE = ctrlPrincipal.MachineTypes.TJX, PRINTER_IP = "tjx-line", PRINTER_PORT = 9900, PMAQUINA = p.PMAQUINA } });
+                escritura.Save(ProgramFolder.AppName);
+                var dialogo = new frmPrintFormatTIJ(ctrl, "Label1", "TJX");
+                bool mostrado = false;
+                dialogo.Shown += (s, e) => mostrado = true;
+                var filas = new List<string>();
+                // The screen's workers report to its thread, as under the program's Application.Run.
+                WindowsFormsSynchronizationContext.AutoInstall = false;
+                SynchronizationContext.SetSynchronizationContext(new ContextoDeVentana(dialogo));
+                try
+                {
+                    Mostrar(dialogo, () =>
+                    {
+                        for (var fin = DateTime.Now.AddSeconds(30); DateTime.Now < fin && (!mostrado || Campo<System.ComponentModel.BackgroundWorker>(dialogo, "worker").IsBusy); Thread.Sleep(20))
+                            Application.DoEvents();
+                        filas.AddRange(Campo<DataGridView>(dialogo, "dgPrinters").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value + "|" + r.Tag));
+                        dialogo.Close();
+                    });
+                }
+                finally
+                {
+                    WindowsFormsSynchronizationContext.AutoInstall = true;
+                    SynchronizationContext.SetSynchronizationContext(null);
+                }
+                Assert.Equal(new[] { "TJX 1|True", "TJX 2|False" }, filas);
+            });
+        }
+
+        /// <summary>
         /// Runs a test with the TJX printer stand-in on port 9900 (its folder passed on), a TJX
         /// printer and a controller for it; XDG_DATA_HOME points into the program folder meanwhile.
         /// </summary>
@@ -345,6 +384,18 @@ namespace BRIRITOR.Tests
             timer.Start();
             dialogo.ShowDialog();
             timer.Dispose();
+        }
+
+        /// <summary>
+        /// Posts to the window's own thread (Mono's WindowsFormsSynchronizationContext posts to the
+        /// first thread that used it, here another test's); as in PrintAplinkTests.
+        /// </summary>
+        private sealed class ContextoDeVentana : SynchronizationContext
+        {
+            private readonly Control ventana;
+            public ContextoDeVentana(Control ventana) { this.ventana = ventana; ventana.CreateControl(); }
+            public override void Post(SendOrPostCallback d, object state) { ventana.BeginInvoke(d, state); }
+            public override void Send(SendOrPostCallback d, object state) { ventana.Invoke(d, state); }
         }
     }
 }

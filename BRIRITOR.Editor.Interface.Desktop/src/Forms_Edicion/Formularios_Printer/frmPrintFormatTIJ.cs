@@ -298,24 +298,23 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 				                    // a 500 ms timeout, so ten silent printers can take about 5 s
 				                    // before the grid fills.
 				                    int timeout = 500;
-				                    // IPAddress.Parse throws on text that is not an IP address.
-				                    // The catch below then leaves e.Result unset, which drops the
-				                    // whole list, not just this printer.
-				                    System.Net.IPAddress ip = System.Net.IPAddress.Parse(imp.PRINTER_IP);
+				                    // An IP that is not an address is not pinged, and that printer
+				                    // counts as one that does not answer.
+				                    System.Net.IPAddress ip;
 				                    System.Net.NetworkInformation.Ping pingSomething = new System.Net.NetworkInformation.Ping();
-				                    System.Net.NetworkInformation.PingReply reply = pingSomething.Send(ip, timeout);
+				                    System.Net.NetworkInformation.PingReply reply = System.Net.IPAddress.TryParse(imp.PRINTER_IP, out ip) ? pingSomething.Send(ip, timeout) : null;
 				                    // A printer starts ticked only when it answers and its IP
 				                    // equals the current machine's IP, compared
 				                    // case-insensitively. Other reachable printers start unticked.
 				                    // Unreachable ones get the no-connection icon and a false
 				                    // flag, which later locks their checkbox.
-				                    if (reply.Status == System.Net.NetworkInformation.IPStatus.Success && ctrl.machine.PRINTER_IP.ToUpper().Equals(imp.PRINTER_IP.ToUpper()))
+				                    if (reply != null && reply.Status == System.Net.NetworkInformation.IPStatus.Success && ctrl.machine.PRINTER_IP.ToUpper().Equals(imp.PRINTER_IP.ToUpper()))
 				                    {
 				                          objeto[3] = new Bitmap(global::BRIRITOR.Editor.Interface.Desktop.Properties.Resources.SIConexionTIJ);
 				                          objeto[4] = true;
 				                          objeto[0] = true;
 				                    }
-				                    else if (reply.Status == System.Net.NetworkInformation.IPStatus.Success)
+				                    else if (reply != null && reply.Status == System.Net.NetworkInformation.IPStatus.Success)
 				                    {
 				                          objeto[3] = new Bitmap(global::BRIRITOR.Editor.Interface.Desktop.Properties.Resources.SIConexionTIJ);
 				                          objeto[4] = true;
@@ -336,7 +335,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 				    e.Result = objetos;
           	}catch
           	{
-          		
+          		e.Result = new List<object []>();
           	}
         }
         
