@@ -86,6 +86,25 @@ namespace BRIRITOR.Tests
         }
 
         /// <summary>
+        /// The Lite print dialog on a saved printer that printers.xml no longer lists (renamed
+        /// there): no printer is chosen, so Accept is not offered until one is.
+        /// </summary>
+        [Fact]
+        public void LitePrint_SavedPrinterNotInTheList_OffersNoAccept()
+        {
+            ConImpresoraAplink((dir, ctrl) =>
+            {
+                ctrl.machine.PRINTER_NAME = "Line 2";
+                using (var dialogo = new frmPrint(ctrl, new LecturaEscriturArchivoPrintersXML().Load(ProgramFolder.AppName), Path.Combine("C:\\BRIRITOR\\FORMAT", "Label1"), "Aplink", true))
+                {
+                    dialogo.Show();
+                    Assert.Null(Campo<ComboBox>(dialogo, "cmbPrinter").SelectedItem);
+                    Assert.False(Campo<PictureBox>(dialogo, "picAccept").Visible);
+                }
+            });
+        }
+
+        /// <summary>
         /// The Pro print screen (frmPrintFormat), opened directly as FormMain opens it behind the
         /// dongle check once the label is saved: the printer grid fills, Accept shows, and the
         /// saved format reaches the printer, which prints it.

@@ -158,7 +158,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 				this.chkButon_Click(this.picFONTSIMAGES, new EventArgs());
 				this.chkButon_Click(this.picCFG, new EventArgs());
 			}
-			if (this.ctrl.impresoraConectada() < 0)
+			if (this.ctrl.impresoraConectada() < 0 || this.cmbPrinter.SelectedItem == null)
 			{
 				this.picAccept.Visible = false;
 			}
@@ -205,7 +205,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 			{
 				// Setting the index raises ddlPrinter_SelectedIndexChanged, so the heads are
 				// probed while the dialog is still being built. A saved printer missing from the
-				// list gives index -1, and nothing is selected.
+				// list gives index -1, nothing is selected, and Accept stays hidden until a printer
+				// is chosen.
 				this.cmbPrinter.SelectedIndex = this.cmbPrinter.Items.IndexOf(this.ctrl.machine.PRINTER_NAME);
 			}
 		}
@@ -1456,12 +1457,13 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 						break;
 				}
 			}
-			// Accept stays hidden when every step is off or when no printer is connected.
+			// Accept stays hidden when every step is off, when no printer is connected or when
+			// none is chosen.
 			if (this.picCFG.Tag.ToString().ToLower().Equals("false") && this.picFORMAT.Tag.ToString().ToLower().Equals("false") && this.picFONTSIMAGES.Tag.ToString().ToLower().Equals("false") && this.picIMPR.Tag.ToString().ToLower().Equals("false"))
 			{
 				this.picAccept.Visible = false;
 			}
-			else if (this.ctrl.impresoraConectada() < 0)
+			else if (this.ctrl.impresoraConectada() < 0 || this.cmbPrinter.SelectedItem == null)
 			{
 				this.picAccept.Visible = false;
 			}
