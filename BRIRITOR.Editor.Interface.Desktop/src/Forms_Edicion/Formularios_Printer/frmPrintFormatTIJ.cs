@@ -417,7 +417,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
             }
             catch
             {
-
+                e.Result = new List<Object[]>();
             }
         }
         /// <summary>
