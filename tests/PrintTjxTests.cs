@@ -333,6 +333,45 @@ namespace BRIRITOR.Tests
         }
 
         /// <summary>
+        /// The TIJ Pro print screen as FormMain opens it: its printer and format grids, filled by
+        /// its workers, are restyled on the screen's own thread, never on a worker's.
+        /// </summary>
+        [Fact]
+        public void ProPrintTij_GridsAreRestyledOnTheScreensThread()
+        {
+            ConImpresoraTJX((carpeta, dirImpresora, p, ctrl) =>
+            {
+                var escritura = new LecturaEscriturArchivoPrintersXML();
+                escritura.setListaDeImpresoras(new List<Printer> { p });
+                escritura.Save(ProgramFolder.AppName);
+                var dialogo = new frmPrintFormatTIJ(ctrl, "Label1", "TJX");
+                bool mostrado = false;
+                dialogo.Shown += (s, e) => mostrado = true;
+                var hilos = new System.Collections.Concurrent.ConcurrentBag<int>();
+                foreach (string rejilla in new[] { "dgPrinters", "dgFormats" })
+                    Campo<DataGridView>(dialogo, rejilla).ColumnDefaultCellStyleChanged += (s, e) => hilos.Add(Thread.CurrentThread.ManagedThreadId);
+                WindowsFormsSynchronizationContext.AutoInstall = false;
+                SynchronizationContext.SetSynchronizationContext(new ContextoDeVentana(dialogo));
+                try
+                {
+                    Mostrar(dialogo, () =>
+                    {
+                        for (var fin = DateTime.Now.AddSeconds(30); DateTime.Now < fin && (!mostrado || Campo<System.ComponentModel.BackgroundWorker>(dialogo, "worker").IsBusy || Campo<System.ComponentModel.BackgroundWorker>(dialogo, "workerFormatos").IsBusy); Thread.Sleep(20))
+                            Application.DoEvents();
+                        dialogo.Close();
+                    });
+                }
+                finally
+                {
+                    WindowsFormsSynchronizationContext.AutoInstall = true;
+                    SynchronizationContext.SetSynchronizationContext(null);
+                }
+                Assert.NotEmpty(hilos);
+                Assert.All(hilos, h => Assert.Equal(Thread.CurrentThread.ManagedThreadId, h));
+            });
+        }
+
+        /// <summary>
         /// Runs a test with the TJX printer stand-in on port 9900 (its folder passed on), a TJX
         /// printer and a controller for it; XDG_DATA_HOME points into the program folder meanwhile.
         /// </summary>

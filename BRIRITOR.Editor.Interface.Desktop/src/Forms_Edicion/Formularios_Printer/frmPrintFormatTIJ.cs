@@ -200,6 +200,11 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 				  DataGridViewCellStyle defSt = new DataGridViewCellStyle(dgPrinters.Columns[0].DefaultCellStyle);
 				  defSt.Font = new Font("Arial", 10f, FontStyle.Regular);
 				  defSt.Alignment = DataGridViewContentAlignment.TopLeft;
+				  for(int x=0;x<dgPrinters.Columns.Count;x++)
+				  {
+				    dgPrinters.Columns[x].HeaderCell.Style = defSt;
+				    dgPrinters.Columns[x].DefaultCellStyle = defSt;
+				  }
 
 				    // Each entry carries the boxed reachable flag at index 4, which becomes the
 				    // row Tag. bool.ToString gives "True" or "False", which is why the Tag is
@@ -274,16 +279,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 				           var imp = listaDeImpresoras.listPrinters[i];
 				           if(imp.PRINTER_TYPE.ToString().ToLower().Equals("tjx") || imp.PRINTER_TYPE.ToString().ToLower().Equals("tij"))
 				           {
-                                    DataGridViewCellStyle defSt = new DataGridViewCellStyle(dgPrinters.Columns[0].DefaultCellStyle);
-				                    defSt.Font = new Font("Arial", 10f, FontStyle.Regular);
-				                    defSt.Alignment = DataGridViewContentAlignment.TopLeft;
-
                                     object[] objeto;
-                                for(int x=0;x<dgPrinters.Columns.Count;x++)
-                                {
-				                    dgPrinters.Columns[x].HeaderCell.Style = defSt;
-				                    dgPrinters.Columns[x].DefaultCellStyle = defSt;
-                                }
 
 				                    // Row layout: [0] ticked, [1] name, [2] IP, [3] connection
 				                    // icon, [4] reachable flag. The completed handler copies [0]
@@ -344,6 +340,15 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
         }
         void worker_RunWorkerCompletedFormats(object sender, RunWorkerCompletedEventArgs e)
         {
+            DataGridViewCellStyle defSt = new DataGridViewCellStyle(dgFormats.Columns[0].DefaultCellStyle);
+            defSt.Font = new Font("Arial", 10f, FontStyle.Regular);
+            defSt.Alignment = DataGridViewContentAlignment.TopLeft;
+
+            for (int x = 0; x < dgFormats.Columns.Count; x++)
+            {
+                dgFormats.Columns[x].HeaderCell.Style = defSt;
+                dgFormats.Columns[x].DefaultCellStyle = defSt;
+            }
             List<Object[]> objetos = (List<Object[]>)e.Result;
             for (int i = 0; i < objetos.Count; i++)
             {
@@ -384,15 +389,6 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer
 
                 // Only formats of type "TJX" are listed.
                 var formatos = ctrl.DevolverTodosLosFormatosPorTipo("TJX");
-                DataGridViewCellStyle defSt = new DataGridViewCellStyle(dgFormats.Columns[0].DefaultCellStyle);
-                defSt.Font = new Font("Arial", 10f, FontStyle.Regular);
-                defSt.Alignment = DataGridViewContentAlignment.TopLeft;
-
-                for (int x = 0; x < dgFormats.Columns.Count; x++)
-                {
-                    dgFormats.Columns[x].HeaderCell.Style = defSt;
-                    dgFormats.Columns[x].DefaultCellStyle = defSt;
-                }
 
                 if (formatos != null && formatos.Count > 0)
                 {
