@@ -842,19 +842,6 @@ namespace BRIRITOR.Tests
             }
         }
 
-        /// <summary>
-        /// The scan's worker reports to the window's thread, as under the program's Application.Run
-        /// (Mono's WindowsFormsSynchronizationContext, which each new control installs, posts to the
-        /// first thread that used it, here another test's).
-        /// </summary>
-        private sealed class ContextoDeVentana : SynchronizationContext
-        {
-            private readonly Control ventana;
-            public ContextoDeVentana(Control ventana) { this.ventana = ventana; ventana.CreateControl(); }
-            public override void Post(SendOrPostCallback d, object state) { ventana.BeginInvoke(d, state); }
-            public override void Send(SendOrPostCallback d, object state) { ventana.Invoke(d, state); }
-        }
-
         /// <summary>A printer's TCP port: answers VERSION in the encoding it was asked in.</summary>
         private static void ResponderVersion(TcpListener escucha)
         {

@@ -250,17 +250,5 @@ namespace BRIRITOR.Tests
                 Printable = "Yes", Color = System.Drawing.Color.Black, negrita = "No", cursiva = "No", subrayado = "No", enviarComoImagenFija = true,
             };
         }
-
-        /// <summary>
-        /// Posts to the window's own thread (Mono's WindowsFormsSynchronizationContext posts to the
-        /// first thread that used it, here another test's); as in ManagementScreensTests.
-        /// </summary>
-        private sealed class ContextoDeVentana : SynchronizationContext
-        {
-            private readonly Control ventana;
-            public ContextoDeVentana(Control ventana) { this.ventana = ventana; ventana.CreateControl(); }
-            public override void Post(SendOrPostCallback d, object state) { ventana.BeginInvoke(d, state); }
-            public override void Send(SendOrPostCallback d, object state) { ventana.Invoke(d, state); }
-        }
     }
 }

@@ -177,5 +177,18 @@ namespace BRIRITOR.Tests
         {
             return Llamar(o, handler, null, EventArgs.Empty);
         }
+
+        /// <summary>
+        /// Posts to the window's own thread, as under the program's Application.Run (Mono's
+        /// WindowsFormsSynchronizationContext, which each new control installs, posts to the
+        /// first thread that used it, here another test's).
+        /// </summary>
+        public sealed class ContextoDeVentana : SynchronizationContext
+        {
+            private readonly Control ventana;
+            public ContextoDeVentana(Control ventana) { this.ventana = ventana; ventana.CreateControl(); }
+            public override void Post(SendOrPostCallback d, object state) { ventana.BeginInvoke(d, state); }
+            public override void Send(SendOrPostCallback d, object state) { ventana.Invoke(d, state); }
+        }
     }
 }
