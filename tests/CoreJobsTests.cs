@@ -311,6 +311,27 @@ namespace BRIRITOR.Tests
             }
         }
 
+        /// <summary>A label whose barcode field was saved without its text (no TEXTO_FIJO) still loads with its barcode, by the HR reader and by the Aplink reader.</summary>
+        [Theory]
+        [InlineData(ctrlPrincipal.MachineTypes.HR, "HR", "HRX GS05")]
+        [InlineData(ctrlPrincipal.MachineTypes.Aplink, "APLINK", "BICOLOR MRX 72")]
+        public void Label_WithABarcodeSavedWithoutText_LoadsTheBarcode(ctrlPrincipal.MachineTypes tipo, string tipoMaquina, string modelo)
+        {
+            using (new ProgramFolder())
+            {
+                var ctrl = Controlador(Impresora(tipo, tipoMaquina, modelo));
+                var codigo = Texto(new BarcodeFormulaAplink(), "12345678", 10, 2);
+                codigo.code = "12345678"; codigo.Symbology = Symbology.Code128; codigo.BarWidth = 0.3; codigo.BarHeight = 8;
+                codigo.objectWidth = 40; codigo.objectHeight = 10;
+                string fichero = "C://BRIRITOR/FORMAT/codigo.ubf";
+                Assert.True(ctrl.GuardarListaComoUbf("codigo.ubf", 50, 12, tipoMaquina, new List<BaseObject> { codigo }, true));
+                File.WriteAllText(fichero, File.ReadAllText(fichero).Replace("<TEXTO_FIJO>12345678</TEXTO_FIJO>", ""));
+                List<BaseObject> leidos = ctrl.CargarUbf(fichero, out double ancho, out double alto, tipo);
+
+                Assert.Single(leidos.OfType<BarcodeFormulaAplink>());
+            }
+        }
+
         /// <summary>The .ubc of a label saved for an X series multi-head printer whose last module is not its tallest, by the v2 and v3 writers.</summary>
         [Theory]
         [InlineData(2)]

@@ -1492,7 +1492,7 @@ namespace BRIRITOR.Editor.Persistance
                     {
                         if (arrSingleObjects[i] is BarcodeFormulaAplink)
                         {
-                            if ((arrSingleObjects[i] as BarcodeFormulaAplink).Symbology == Symbology.GS1Composite || (arrSingleObjects[i] as BarcodeFormulaAplink).text.Equals(" ") || string.IsNullOrEmpty((arrSingleObjects[i] as BarcodeFormulaAplink).text))
+                            if ((arrSingleObjects[i] as BarcodeFormulaAplink).Symbology == Symbology.GS1Composite || " ".Equals((arrSingleObjects[i] as BarcodeFormulaAplink).text) || string.IsNullOrEmpty((arrSingleObjects[i] as BarcodeFormulaAplink).text))
                             {
                                 (arrSingleObjects[i] as BarcodeFormulaAplink).code = (arrSingleObjects[i] as BarcodeFormulaAplink).FormulaName;
                             }
@@ -1624,7 +1624,7 @@ namespace BRIRITOR.Editor.Persistance
             {
                 if (arrSingleObjects[i] is BarcodeFormulaAplink)
                 {
-                    if ((arrSingleObjects[i] as BarcodeFormulaAplink).Symbology == Symbology.GS1Composite || (arrSingleObjects[i] as BarcodeFormulaAplink).text.Equals(" "))
+                    if ((arrSingleObjects[i] as BarcodeFormulaAplink).Symbology == Symbology.GS1Composite || " ".Equals((arrSingleObjects[i] as BarcodeFormulaAplink).text))
                     {
                         (arrSingleObjects[i] as BarcodeFormulaAplink).code = (arrSingleObjects[i] as BarcodeFormulaAplink).FormulaName;
                     }

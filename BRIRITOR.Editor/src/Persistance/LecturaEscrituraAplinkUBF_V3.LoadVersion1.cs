@@ -1834,7 +1834,7 @@ namespace BRIRITOR.Editor.Persistance
                         // GS1128 barcodes, and barcodes whose text is empty or a single space,
                         // take FormulaName as their code. Any other barcode still without a code
                         // falls back to FormulaName too.
-                        if (((BarcodeFormulaAplink)objects[i]).Symbology == Symbology.GS1_128 || ((BarcodeFormulaAplink)objects[i]).text.Equals(" ") || string.IsNullOrEmpty(((BarcodeFormulaAplink)objects[i]).text))
+                        if (((BarcodeFormulaAplink)objects[i]).Symbology == Symbology.GS1_128 || " ".Equals(((BarcodeFormulaAplink)objects[i]).text) || string.IsNullOrEmpty(((BarcodeFormulaAplink)objects[i]).text))
                         {
                             ((BarcodeFormulaAplink)objects[i]).code = ((BarcodeFormulaAplink)objects[i]).FormulaName;
                         }

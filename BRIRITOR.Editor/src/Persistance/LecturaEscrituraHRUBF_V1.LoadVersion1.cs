@@ -1834,7 +1834,7 @@ namespace BRIRITOR.Editor.Persistance
             }
             // This pass runs even after the field loop has failed and logged, so partially read
             // labels still get their codes and origins filled in. It sits outside the try: a
-            // barcode or literal with null text throws out of the method from here.
+            // literal with null text throws out of the method from here.
             for (int r = 0; r < objetos_en_la_etiqueta.Count; r++)
             {
                 if (objetos_en_la_etiqueta[r] is BarcodeFormulaAplink)
@@ -1843,7 +1843,7 @@ namespace BRIRITOR.Editor.Persistance
                     // code. Texto stores an empty value as a single space, which is why " " is
                     // treated like empty here.
                     if ((objetos_en_la_etiqueta[r] as BarcodeFormulaAplink).Symbology == Symbology.UccEan128 ||
-                        (objetos_en_la_etiqueta[r] as BarcodeFormulaAplink).text.Equals(" ") ||
+                        " ".Equals((objetos_en_la_etiqueta[r] as BarcodeFormulaAplink).text) ||
                         String.IsNullOrEmpty((objetos_en_la_etiqueta[r] as BarcodeFormulaAplink).text))
                         (objetos_en_la_etiqueta[r] as BarcodeFormulaAplink).code =
                             (objetos_en_la_etiqueta[r] as BarcodeFormulaAplink).FormulaName;
