@@ -291,6 +291,25 @@ namespace BRIRITOR.Tests
             }
         }
 
+        /// <summary>A QR code saved by the version 3 writer of its own keeps its encoding and module size in the file.</summary>
+        [Fact]
+        public void QrCode_SavedByTheV3Writer_KeepsItsEncodingAndModuleSize()
+        {
+            using (new ProgramFolder())
+            {
+                var ctrl = Controlador(Impresora(ctrlPrincipal.MachineTypes.Aplink, "APLINK", "BICOLOR MRX 72"));
+                var qr = Texto(new BarcodeFormulaAplink(), "A1", 10, 2);
+                qr.code = "A1"; qr.Symbology = Symbology.QRCode; qr.QREncoding = QRCodeEncoding.AlphaNumeric; qr.QRModuleSize = 2;
+                var v3 = BRIRITOR.Editor.Persistance.LecturaEscrituraAplinkUBF_V3.Instance;
+                v3.ctrl = ctrl;
+                Assert.True(v3.SaveLabel_ver("qr.ubf", new List<BaseObject> { qr }, 50, 12));
+                var campo = System.Xml.Linq.XDocument.Load("C://BRIRITOR/FORMAT/qr.ubf").Root.Element("NUMERO_CAMPO");
+
+                Assert.Equal("AlphaNumeric", (string)campo.Element("CODE2D_ENCODING"));
+                Assert.Equal("2", (string)campo.Element("CODE2D_MODULE"));
+            }
+        }
+
         /// <summary>A version 1 HR layout (no CONFIGURATION element) keeps its bar height in points, which the HR reader turns into millimetres.</summary>
         [Fact]
         public void HrLabelOfVersion1_LoadsItsBarHeightInMillimetres()

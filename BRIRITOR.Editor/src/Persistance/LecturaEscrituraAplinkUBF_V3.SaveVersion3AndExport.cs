@@ -286,16 +286,15 @@ namespace BRIRITOR.Editor.Persistance
                             node.AppendChild(this.crearNodo(doc, "CODE2D_ROWS", objAux.Code2DRows.ToString()));
                             node.AppendChild(this.crearNodo(doc, "CODE2D_COLS", objAux.Code2DColumns.ToString()));
 
-                            // The error level is written for all three 2D types. DataMatrix uses
-                            // its own encoding and module size, Pdf417 reuses the QR encoding and
-                            // module size, and QR gets neither.
+                            // The error level is written for all three 2D types. DataMatrix and QR
+                            // each write their own encoding and module size, Pdf417 neither.
                             node.AppendChild(this.crearNodo(doc, Barcode2DErrorLevel, objAux.QRErrorLevel.ToString()));
                             if (objAux.Symbology == Symbology.DataMatrix)
                             {
                                 node.AppendChild(this.crearNodo(doc, Barcode2DEncoding, objAux.DataMatrixEncoding.ToString()));
                                 node.AppendChild(this.crearNodo(doc, Barcode2DModule, objAux.DataMatrixModuleSize.ToString()));
                             }
-                            else if (objAux.Symbology == Symbology.PDF417)
+                            else if (objAux.Symbology == Symbology.QRCode)
                             {
                                 node.AppendChild(this.crearNodo(doc, Barcode2DEncoding, objAux.QREncoding.ToString()));
                                 node.AppendChild(this.crearNodo(doc, Barcode2DModule, objAux.QRModuleSize.ToString()));
