@@ -842,6 +842,31 @@ namespace BRIRITOR.Tests
             }
         }
 
+        /// <summary>
+        /// Pictures (ImportarImagenesAMaquina): seven pictures, paged back and forward to the last
+        /// page of two; a change of algorithm leaves its three empty slots empty.
+        /// </summary>
+        [Fact]
+        public void Pictures_ShortLastPage_KeepsItsEmptySlotsEmpty()
+        {
+            using (var carpeta = new ProgramFolder())
+            using (var frm = new ImportarImagenesAMaquina(Controlador(), true))
+            {
+                for (int i = 1; i <= 7; i++)
+                {
+                    string ruta = Path.Combine(carpeta.Root, "logo" + i + ".png");
+                    using (var b = new Bitmap(8, 4)) b.Save(ruta, System.Drawing.Imaging.ImageFormat.Png);
+                    Llamar(frm, "CargarImagenEnLista", ruta, new Bitmap(ruta));
+                }
+                Llamar(frm, "CargarComboTipoDeTransicciones");
+                Click(frm, "picAtras_Click");
+                Click(frm, "picDelante_Click");
+                var algoritmo = Campo<ComboBox>(frm, "cmbAlgorithm");
+                algoritmo.SelectedIndex = 1 - algoritmo.SelectedIndex;
+                Assert.Null(Campo<PictureBox>(frm, "pic3").BackgroundImage);
+            }
+        }
+
         /// <summary>A printer's TCP port: answers VERSION in the encoding it was asked in.</summary>
         private static void ResponderVersion(TcpListener escucha)
         {

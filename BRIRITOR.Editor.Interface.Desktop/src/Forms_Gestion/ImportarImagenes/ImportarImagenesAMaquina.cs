@@ -1108,11 +1108,11 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.ImportarImagenes
                     if (imagen.Key == clave){ contador++; break; }
                     contador++;
                 }
-                pic1.BackgroundImage = null;
-                pic2.BackgroundImage = null;
-                pic3.BackgroundImage = null;
-                pic4.BackgroundImage = null;
-                pic5.BackgroundImage = null;
+                pic1.BackgroundImage = null; pic1.Tag = null;
+                pic2.BackgroundImage = null; pic2.Tag = null;
+                pic3.BackgroundImage = null; pic3.Tag = null;
+                pic4.BackgroundImage = null; pic4.Tag = null;
+                pic5.BackgroundImage = null; pic5.Tag = null;
                 var j = 0;
                 var limit = contador + 4;
                 var listaImgsPics = new List<string>();
@@ -1125,7 +1125,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.ImportarImagenes
                     }
                     else{j++;}
                 }
-                // On a short last page the unused slots keep BackgroundImage null, so
+                // On a short last page the unused slots keep BackgroundImage and Tag null, so
                 // CargarEnLosPictures fills those first when more images arrive.
                 for (int i = 0; i < listaImgsPics.Count; i++){
                     switch (i){
