@@ -166,6 +166,28 @@ namespace BRIRITOR.Tests
             }
         }
 
+        /// <summary>
+        /// The image page's size lock in inches scales from the size shown: 101.6 x 50.8 mm made
+        /// 254 mm wide (so 127 high), switched to inches (10 x 5) and made 20 inches wide, is 10
+        /// inches high.
+        /// </summary>
+        [Fact]
+        public void Image_page_size_lock_in_inches_scales_from_the_size_shown()
+        {
+            using (ProgramFolder carpeta = new ProgramFolder())
+            using (Form form = new Form())
+            {
+                string ruta = Path.Combine(carpeta.Root, "logo.png");
+                using (Bitmap b = new Bitmap(720, 360)) b.Save(ruta, System.Drawing.Imaging.ImageFormat.Png);
+                form.Controls.Add(new BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.FormsProperties.frmControlesInformacion.pnlInfoImageConsulta(new ImageAplink { Name = "Logo", Path = ruta }, Controlador()));
+                form.Show();
+                Escribir(Buscar<TextBox>(form, "txtWidth"), "254");
+                Buscar<ComboBox>(form, "cmbTipoMedida").SelectedIndex = 1;
+                Escribir(Buscar<TextBox>(form, "txtWidthInches"), "20");
+                Assert.Equal("10", Buscar<TextBox>(form, "txtHeigthInches").Text);
+            }
+        }
+
         [Fact]
         public void Barcode_panel_changes_symbology_and_code_and_the_barcode_is_drawn()
         {

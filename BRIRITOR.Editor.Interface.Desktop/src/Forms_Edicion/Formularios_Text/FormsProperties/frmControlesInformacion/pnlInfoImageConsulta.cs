@@ -214,6 +214,9 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.Forms
                     // when their unit is selected.
                     this.CambiarMedidas(this.cmbTipoMedida.Tag.ToString(), "m");
                     this.cmbTipoMedida.Tag = "m";
+                    // The lock scales from the sizes now shown.
+                    this.valorWidthAntiguo = Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(this.txtWidth.Text));
+                    this.valorHeigthAntiguo = Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(this.txtHeigth.Text));
                 }
             }
             else if (this.cmbTipoMedida.SelectedIndex == 1)
@@ -231,6 +234,8 @@ namespace BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Text.Forms
                 {
                     this.CambiarMedidas(this.cmbTipoMedida.Tag.ToString(), "i");
                     this.cmbTipoMedida.Tag = "i";
+                    this.valorWidthInchesAntiguo = Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(this.txtWidthInches.Text));
+                    this.valorHeigthInchesAntiguo = Convert.ToDouble(ctrl.CambiarElSeparadorDeDecimalesPorElCulture(this.txtHeigthInches.Text));
                 }
             }
             else if (this.cmbTipoMedida.SelectedIndex == 2)
