@@ -14,6 +14,7 @@ using BRIRITOR.Editor.Interface.Desktop.Forms_Edicion.Formularios_Printer;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Gestion.External_Datasources;
 using BRIRITOR.Editor.Interface.Desktop.Forms_Messages;
 using BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties;
+using BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties;
 using BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties.frmControlesInformacion;
 using BRIRITOR.Editor.Interface.Desktop.Keyboards;
 using BRIRITOR.Editor.Interface.Desktop.RichTextBox;
@@ -142,6 +143,30 @@ namespace BRIRITOR.Tests
                     Assert.Empty(SinMensajes(() => form.picAccept_Click(null, EventArgs.Empty)));
                 }
                 Assert.Equal(10.5, texto.tamano);
+            }
+        }
+
+        /// <summary>
+        /// On a thermal printer, after a text set to graphic fonts, the font panel of a variable
+        /// (which takes printer fonts only) lists the printer fonts.
+        /// </summary>
+        [Fact]
+        public void Thermal_font_panel_of_a_variable_lists_the_printer_fonts()
+        {
+            using (new ProgramFolder())
+            {
+                ctrlPrincipal ctrl = Controlador();
+                ctrl.machine.PRINTER_TYPE = ctrlPrincipal.MachineTypes.Externo;
+                ctrl.PrinterFontsList = new List<string> { "Printer Sans" };
+                ctrl.GraphicFontsList = new List<string> { "DejaVu Sans" };
+                ctrl.mostrarPrinterFonts = false;
+                TextVariableAplink variable = (TextVariableAplink)ctrl.CrearObjetoVar();
+                variable.NombreVariable = "LOTE";
+                variable.text = "A1";
+                variable.fuente = "Printer Sans";
+                variable.tamano = 10;
+                using (pnlTextFix panel = new pnlTextFix(variable, ctrl, ctrlPrincipal.FieldTypes.VariableText))
+                    Assert.Equal(new[] { "Printer Sans" }, Campo<ListBox>(panel, "lstFonts").Items.Cast<string>());
             }
         }
 

@@ -126,9 +126,9 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
         this.CargarTagMultilinea();
         this.InicializarValorComoImagenHR();
         this.AnularTodosLasAlineaciones();
-        // In thermal mode the font list loads before InitialitzarFonts. It therefore uses
-        // ctrl.mostrarPrinterFonts as it was on entry, before InicializarFuenteImpresoraHR may
-        // force it on.
+        // In thermal mode the font list loads before InitialitzarFonts, from
+        // ctrl.mostrarPrinterFonts as it was on entry; InicializarFuenteImpresoraHR loads it again
+        // once it has set the font type.
         this.CargarFonts();
         this.InitialitzarFonts(objeto, tipo);
         this.EsconderObjetosSegunMaquina();
@@ -345,6 +345,7 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.FormsProperties
       catch
       {
       }
+      this.CargarFonts();
     }
 
     /// <summary>
