@@ -865,6 +865,31 @@ namespace BRIRITOR.Tests
             });
         }
 
+        /// <summary>
+        /// A line whose canvas ends are kept (as a drag keeps them) copied and pasted after a
+        /// click: the copied line keeps its own ends, the copy gets its own.
+        /// </summary>
+        [Fact]
+        public void A_line_pasted_leaves_the_copied_lines_canvas_ends_as_they_were()
+        {
+            ConCodigoColocado("pegadoextremos", 5, form =>
+            {
+                GenericCanvas.BriritorCanvas canvas = Campo<GenericCanvas.BriritorCanvas>(form, "canvas");
+                LineAplink linea = (LineAplink)form.ctrl.CrearObjetoLinea();
+                linea.PositionX = 10; linea.PositionY = 20; linea.posicionXFinal = 50; linea.posicionYFinal = 20; linea.LineLength = 40; linea.LineWidth = 0.5;
+                linea.dicLinePorCanvas = new Dictionary<string, string> { { "posicionInicialX", "40" }, { "posicionInicialY", "81" }, { "posicionFinalX", "201" }, { "posicionFinalY", "81" } };
+                long id = -1;
+                Bitmap dibujo = Dibujar(form.ctrl, linea, ctrlPrincipal.FieldTypes.Line, ref id);
+                canvas.AddLine(GenericCanvas.CanvasItem.FieldTypes.Line, id, dibujo, 10, 20, 50, 20, 0.5, Color.Black, GenericCanvas.AnchorPoint.TopLeft, "Rotate_0");
+                canvas.UnselectAllItems();
+                canvas.SelectItem(id);
+                Click(canvas, "copyToolStripMenuItem_Click");
+                canvas.puntoDeClick = new Point(100, 30); // at 100 % zoom
+                Click(canvas, "pasteToolStripMenuItem_Click");
+                Assert.Equal("40,81 201,81", string.Join(" ", linea.dicLinePorCanvas["posicionInicialX"] + "," + linea.dicLinePorCanvas["posicionInicialY"], linea.dicLinePorCanvas["posicionFinalX"] + "," + linea.dicLinePorCanvas["posicionFinalY"]));
+            });
+        }
+
         /// <summary>Opens the main window on the printer stand-in, its dialogs answered by Dialogos, and runs the test.</summary>
         private static void EnLaVentana(string etiqueta, Func<Form, bool> pantalla, Action<FormMain> prueba)
         {

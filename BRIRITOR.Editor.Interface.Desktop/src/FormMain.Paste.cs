@@ -514,11 +514,10 @@ namespace BRIRITOR.Editor.Interface.Desktop
                                     Int64 id_line = ctrl.addListObject(item_nuevo, grahpics, ctrlPrincipal.FieldTypes.Line, true);
                                     dicNameObjectToCreated.Add(id_line, "Line" + cont);
                                     Bitmap bmp = ctrl.getListObjectsBitmap(id_line);
-                                    // This assigns the source line's dictionary by reference, so
-                                    // the four entries written below also change the dictionary
-                                    // held by item_line. A fresh dictionary is created only when
-                                    // the source had none.
-                                    item_nuevo.dicLinePorCanvas = item_line.dicLinePorCanvas;
+                                    // The pasted line takes a copy of the source line's
+                                    // dictionary, so the four entries written below leave the
+                                    // one held by item_line (and the copied line) as it was.
+                                    item_nuevo.dicLinePorCanvas = item_line.dicLinePorCanvas == null ? null : new Dictionary<string, string>(item_line.dicLinePorCanvas);
                                     // A missing dictionary is created with the four keys the
                                     // assignments below write.
                                     if (item_nuevo.dicLinePorCanvas == null)
