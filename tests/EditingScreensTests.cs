@@ -890,6 +890,22 @@ namespace BRIRITOR.Tests
             });
         }
 
+        /// <summary>
+        /// A rich text at (40, 20) accepted again from its editor at 150 % zoom stays at (40, 20):
+        /// its stored place is in millimetres already, not in zoomed canvas units.
+        /// </summary>
+        [Fact]
+        public void A_rich_text_accepted_again_at_150_percent_zoom_keeps_its_place()
+        {
+            EnLaVentana("rico", f => false, form =>
+            {
+                Click(form, "btnZoomIn_Click"); Click(form, "btnZoomIn_Click"); // 150 %
+                TextRichObject rico = new TextRichObject { PositionX = 40, PositionY = 20 };
+                form.GestionDelRichTextBoxDespuesDeSalirYAceptar(rico, new Bitmap(60, 20), "<p>LOTE</p>");
+                Assert.Equal("40,20", rico.PositionX + "," + rico.PositionY);
+            });
+        }
+
         /// <summary>Opens the main window on the printer stand-in, its dialogs answered by Dialogos, and runs the test.</summary>
         private static void EnLaVentana(string etiqueta, Func<Form, bool> pantalla, Action<FormMain> prueba)
         {

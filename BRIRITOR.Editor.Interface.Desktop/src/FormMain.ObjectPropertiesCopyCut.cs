@@ -61,13 +61,6 @@ namespace BRIRITOR.Editor.Interface.Desktop
 					x = p.X;
 					y = p.Y;
 				}
-				//20-01-2017 si hay un valor en las coordenadas es que el objeto ya existía anteriormente y lo he movido en el canvas.
-				if (objeto.PositionX > 0 && objeto.PositionY > 0)
-				{
-					x = Convert.ToSingle(objeto.PositionX);
-					y = Convert.ToSingle(objeto.PositionY);
-				}
-
 				// Converts the zoom percentage to a factor through a string, passing it through
 				// ctrl's separator change before parsing, so it reads back under the current
 				// culture.
@@ -78,6 +71,13 @@ namespace BRIRITOR.Editor.Interface.Desktop
 				// also passed to canvas.AddItem.
 				x = Convert.ToSingle(x / zoomcanvas);
 				y = Convert.ToSingle(y / zoomcanvas);
+				//20-01-2017 si hay un valor en las coordenadas es que el objeto ya existía anteriormente y lo he movido en el canvas.
+				// That stored position is unzoomed already, so it is taken as it is.
+				if (objeto.PositionX > 0 && objeto.PositionY > 0)
+				{
+					x = Convert.ToSingle(objeto.PositionX);
+					y = Convert.ToSingle(objeto.PositionY);
+				}
 
 				objeto.PositionX = x;
 				objeto.PositionY = y;
