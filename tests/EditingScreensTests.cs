@@ -146,6 +146,32 @@ namespace BRIRITOR.Tests
             }
         }
 
+        [Fact]
+        public void Date_dialog_on_a_TJX_printer_takes_the_name_typed()
+        {
+            using (new ProgramFolder())
+            {
+                ctrlPrincipal ctrl = Controlador();
+                ctrl.machine.PRINTER_TYPE = ctrlPrincipal.MachineTypes.TJX;
+                ctrl.machine.PMAQUINA.TYPE = "TJX";
+                TextDateTimeAplink fecha = (TextDateTimeAplink)ctrl.CrearObjetoData();
+                fecha.Name = fecha.NombreVariable = "Date0";
+                fecha.FormatoFecha = "dd/MM/yy";
+                fecha.text = "20/12/26";
+                fecha.fuente = "DejaVu Sans";
+                fecha.tamano = 10;
+                fecha.Alignment = "1";
+
+                using (frmPropertiesBase form = new frmPropertiesBase(fecha, ctrl, null, false))
+                {
+                    form.Show();
+                    Buscar<TextBox>(form, "txtValueName").Text = "EXPIRY";
+                    Assert.Empty(SinMensajes(() => form.picAccept_Click(null, EventArgs.Empty)));
+                }
+                Assert.Equal("EXPIRY EXPIRY", fecha.Name + " " + fecha.NombreVariable);
+            }
+        }
+
         /// <summary>
         /// On a thermal printer, after a text set to graphic fonts, the font panel of a variable
         /// (which takes printer fonts only) lists the printer fonts.

@@ -113,10 +113,12 @@ namespace BRIRITOR.Editor.Interface.Desktop.Formularios_Text.Properties {
           }
         }
 
+        objDate.Name = pnlInfo.pNombreFecha;
         (objDate as TextDateTimeAplink).FormatoFecha = pnlInfo.pFormatoFecha;
         (objDate as TextDateTimeAplink).offsetCaducidad = pnlInfo.poffsetCaducidad;
         (objDate as TextDateTimeAplink).IdiomaFecha = pnlInfo.pIdiomaFecha;
         (objDate as TextDateTimeAplink).UnidadCaducidad = pnlInfo.pUnidadCaducidad;
+        (objDate as TextDateTimeAplink).NombreVariable = pnlInfo.pNombreFecha;
         DateTime dteNow = DateTime.Now;
         (objDate as TextDateTimeAplink).text = pnlInfo.pText;
       }
