@@ -1321,6 +1321,22 @@ namespace BRIRITOR.Tests
         }
 
         /// <summary>
+        /// An image from a data source that carries no path goes on the label as the crossed
+        /// placeholder, as one with an empty path does.
+        /// </summary>
+        [Fact]
+        public void An_image_from_a_data_source_with_no_path_goes_on_the_label_as_the_placeholder()
+        {
+            EnLaVentana("sinruta", f => false, form =>
+            {
+                ImageAplink imagen = new ImageAplink { Name = "Logo", Alignment = "1", PositionX = 10, PositionY = 10 };
+                Llamar(form, "CargarImagenDeLaBaseDeDatos", imagen, null);
+                Bitmap dibujo = form.ctrl.getColeccionDeObjetos().getBitmap(imagen.intIdOrden);
+                Assert.Equal("100x100", dibujo.Width + "x" + dibujo.Height);
+            });
+        }
+
+        /// <summary>
         /// A multi-line fixed text laid out again for its box (SepararLineas2, as a resize of the
         /// box does) keeps its text and adds no empty line.
         /// </summary>

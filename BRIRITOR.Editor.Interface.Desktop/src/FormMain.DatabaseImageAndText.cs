@@ -79,7 +79,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
             }
             if (strRuta == string.Empty)
             {
-                strRuta = System.IO.Path.Combine(@"C:\BRIRITOR\IMAGES", image.Path);
+                strRuta = System.IO.Path.Combine(@"C:\BRIRITOR\IMAGES", image.Path ?? string.Empty);
             }
             else
             {
@@ -87,7 +87,7 @@ namespace BRIRITOR.Editor.Interface.Desktop
             }
             image.Path = strRuta;
 
-            // A missing file, or an empty path that resolved to the IMAGES directory itself, gets
+            // A missing file, or an empty or null path that resolved to the IMAGES directory, gets
             // the placeholder below. An existing file with an extension other than jpg, jpeg, png
             // or bmp adds nothing to the canvas.
             if (image.Path != string.Empty && System.IO.File.Exists(image.Path))
