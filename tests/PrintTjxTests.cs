@@ -270,6 +270,27 @@ namespace BRIRITOR.Tests
         }
 
         /// <summary>
+        /// The format list of a printer on firmware 2.6 (the control TJXControl picks for it)
+        /// holds the jobs the printer lists, which it answers with Value="OK".
+        /// </summary>
+        [Fact]
+        public void FormatList_OfAPrinterOnFirmware26_HoldsItsJobs()
+        {
+            using (var carpeta = new ProgramFolder())
+            {
+                string dirImpresora = Path.Combine(carpeta.Root, "printer");
+                Directory.CreateDirectory(Path.Combine(dirImpresora, "TJX", "001"));
+                File.WriteAllText(Path.Combine(dirImpresora, "TJX", "001", "H6TJX.ubf"), "<FORMAT/>");
+                using (new StandIn("printer --dir \"" + dirImpresora + "\" --model tjx --versions \"TJX Runtime=2.6;Firmware=v02.06\"", 9900))
+                {
+                    var control = new TJXControl("127.0.0.1");
+                    Assert.IsType<TJX_2_6>(control.instancia);
+                    Assert.Equal(new[] { "001=H6TJX.ubf" }, control.instancia.protocol_Format_List().Select(f => f.Key + "=" + f.Value));
+                }
+            }
+        }
+
+        /// <summary>
         /// The format.ini of a saved label (the basic settings' import, CrearFicheroformatIniBasic)
         /// takes the horizontal reversal from the label's settings and leaves the printer's
         /// horizontal resolution as it was.

@@ -784,7 +784,7 @@ namespace BRIRITOR.TJX.Control.Funciones_Versiones_TJX
                  * This string is what the printer answer briritor should antecipate */ 
                 string xpath = string.Format("/{0}/{1}[@{2}=\"{3}\"]", "PROTOCOL", "ANSWER", "Command", "FORMAT_LIST");
                 XmlNode node = doc.SelectSingleNode(xpath);
-                if (node.Attributes["Value"].Value == "Yes".ToUpper())
+                if (node.Attributes["Value"].Value == "Yes".ToUpper() || node.Attributes["Value"].Value == "OK".ToUpper())
                 {
                     string lenth = string.Format("/{0}/{1}/{2}", "PROTOCOL", "ANSWER", "FORMAT");
                     XmlNodeList lenth_Nodes = doc.SelectNodes(lenth);
