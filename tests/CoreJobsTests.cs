@@ -546,6 +546,40 @@ namespace BRIRITOR.Tests
             }
         }
 
+        [Fact]
+        public void TjxFormatC_AfterOneForAStoredLabel_TheNextWithoutALabelTakesThePrintersWidth()
+        {
+            using (var carpeta = new ProgramFolder())
+            {
+                string datos = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+                Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(carpeta.Root, "home", "AppData", "Local"));
+                try
+                {
+                    var p = Impresora(ctrlPrincipal.MachineTypes.TJX, "TJX", "TJX");
+                    var ctrl = Controlador(p);
+                    var literal = Texto(new TextLiteralAplink(), "LOTE 42", 2, 2);
+                    literal.enviarComoImagenFijaPath = Imagen(carpeta.Root);
+                    var lista = new List<BaseObject> { literal };
+                    // A label stored for a 100 mm printer; this printer is 50 mm wide (591 dots at 300 dpi).
+                    var ancha = Impresora(ctrlPrincipal.MachineTypes.TJX, "TJX", "TJX");
+                    ancha.PMAQUINA.WIDTH = "100";
+                    Assert.True(ctrl.GuardarUbf("ANCHA.ubf", 100, 12.7, "TJX", true, ancha, true, false));
+                    foreach (var formatC in new[] { new TJXControlFormat_c(p.PRINTER_IP, null, LibreSinEscuchar(), false), new TJXControlFormat_c(p.PRINTER_IP, null, 9900, true) })
+                    {
+                        Graphics g = Graphics.FromImage(new Bitmap(10, 10));
+                        formatC.instancia.CrearFromatC(ctrl, p, "C:\\root\\jobs\\001", new Dictionary<string, string>(), lista, "C:/BRIRITOR/FORMAT/ANCHA.ubf", g);
+                        Assert.Contains("imgStatic=tijvm_image_new(0,1181,150);", File.ReadAllText(formatC.instancia.devolverRutaFichero()));
+                        formatC.instancia.CrearFromatC(ctrl, p, "C:\\root\\jobs\\002", new Dictionary<string, string>(), lista, null, g);
+                        Assert.Contains("imgStatic=tijvm_image_new(0,591,150);", File.ReadAllText(formatC.instancia.devolverRutaFichero()));
+                    }
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("XDG_DATA_HOME", datos);
+                }
+            }
+        }
+
         private static int LibreSinEscuchar()
         {
             var l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);

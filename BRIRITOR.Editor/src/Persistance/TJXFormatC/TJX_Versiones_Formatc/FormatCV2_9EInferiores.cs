@@ -5,7 +5,7 @@
  * calls the section writers in a fixed order, and all of them append through GuardarEnArchivo.
  * Objects that never change are drawn once into image 0. Counters, dates and variable barcodes are
  * redrawn into image 1 and moved into one of two alternating print buffers. Because the class is a
- * singleton, fields such as g, file and guardando carry over from one generation to
+ * singleton, fields such as g and guardando carry over from one generation to
  * the next.
  */
 using System;
@@ -106,8 +106,7 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
         
         /// <summary>
         /// Format name. When it is non-empty, width and height come from the controller's stored
-        /// format instead of the printer. A null argument to CrearFromatC leaves the value from the
-        /// previous call in place.
+        /// format instead of the printer. Each CrearFromatC call sets it, a null argument included.
         /// </summary>
         private string file = string.Empty;
 
@@ -227,9 +226,7 @@ int done;
             }else{
                 this.coleccion = ctrl.getColeccionDeObjetos().getObjectCollection();
             }
-            if (file != null){
-                this.file = file;
-            }
+            this.file = file;
             // Decided before anything is written, because it selects the whole tail of the
             // program.
             if (coleccion != null){

@@ -95,10 +95,7 @@ namespace BRIRITOR.Editor.Persistance.TJXFormatC.TJX_Versiones_Formatc
             {
                 this.coleccion = ctrl.getColeccionDeObjetos().getObjectCollection();
             }
-            if (file != null)
-            {
-                this.file = file;
-            }
+            this.file = file;
             if (coleccion != null)
             {
                 this.TieneParteDinamica = this.ComprobarSiHayParteDinamica(ctrl, coleccion);
