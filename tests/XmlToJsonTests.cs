@@ -56,5 +56,34 @@ namespace BRIRITOR.Tests
                 Directory.Delete(dir, true);
             }
         }
+
+        [Fact]
+        public void MrxLabel_WorldSizeIsItsLengthAndHeightInMicrometres()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "xml2json_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(dir, "FORMAT"));
+            Directory.CreateDirectory(Path.Combine(dir, "CONFIGURATION"));
+            try
+            {
+                // A format that carries its MRX configuration (a 180 mm long, 71.8 mm high label), with its .ubc beside it.
+                string ubf = Path.Combine(dir, "FORMAT", "mrx.ubf");
+                File.WriteAllText(ubf, "<FORMAT><REVISIONDESIGNER>1</REVISIONDESIGNER>"
+                    + "<NUMERO_CAMPO Numero=\"001\"><CLASE_CAMPO>04</CLASE_CAMPO><TIPO_CAMPO>1</TIPO_CAMPO><IMPRIMIR>Yes</IMPRIMIR>"
+                    + "<POSICION_X>10</POSICION_X><POSICION_Y>20</POSICION_Y><LONGITUD>100</LONGITUD><GROSOR>2</GROSOR><DIRECCION>0</DIRECCION></NUMERO_CAMPO>"
+                    + "<CONFIGURATION Modelo=\"03\"><LENGTH>180</LENGTH><HEIGHT>71.8</HEIGHT><SPEED>0.5</SPEED></CONFIGURATION></FORMAT>");
+                File.WriteAllText(Path.Combine(dir, "CONFIGURATION", "mrx.ubc"), "<CONFIGURACION/>");
+
+                var xml = new ObriDex.XmlToJson { rotado = false };
+                xml.ConvertToEncryptedJson(ubf);
+
+                Assert.False(xml.MsgProcess.Error, xml.MsgProcess.MsgError);
+                JObject json = JObject.Parse(xml.Json);
+                Assert.Equal(new[] { 180000, 71800 }, new[] { (int)json["worldSizeX_um"], (int)json["worldSizeY_um"] });
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
     }
 }

@@ -80,7 +80,7 @@ namespace XmlToJson.XMLClasses
             XMLConfig objConfig = base.MapXML();                                    
             try
             {
-                objConfig.LONGITUD = this.LENGTH;
+                objConfig.LONGITUD = Convert.ToInt32((this.LENGTH * 1000));
                 objConfig.ALTURATOTAL = this.HEIGHT;
                 objConfig.VELOCIDAD = this.SPEED;
                 objConfig.DIRECCION_IMPRESION = this.DIRECTION;                
@@ -90,7 +90,8 @@ namespace XmlToJson.XMLClasses
                 objConfig.ENCODER = this.ENCODER;
                 objConfig.IMPRESION_CONTINUO = this.IMPRESION_CONTINUO;
 				objConfig.PHOTOCELL_TYPE = this.PHOTOCELL_TYPE;                          
-				objConfig.ALTURA = this.ALTURA = GetAlturaFromAlturaTotal();    
+				this.ALTURA = GetAlturaFromAlturaTotal();
+				objConfig.ALTURA = GetAltura().ToString();
 				objConfig.RESOLUTION = GetResolutionDPI();             
 
                 // Speed is stored in thousandths, e.g. 0.5 gives 500. Convert.ToInt32 rounds
