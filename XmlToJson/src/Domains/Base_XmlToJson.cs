@@ -40,8 +40,9 @@ namespace XmlToJson.Domains
                 {
                     NullValueHandling = NullValueHandling.Ignore
                 });
+                // Only the escaped parentheses JsonText writes (\( and \)) go out with one backslash.
                 if (!string.IsNullOrEmpty(output))
-                    output = output.Replace(@"\\", @"\");
+                    output = output.Replace(@"\\(", @"\(").Replace(@"\\)", @"\)");
 
                 CopyJsonToFolder(output, fileName);
 
@@ -66,8 +67,9 @@ namespace XmlToJson.Domains
                 {
                     NullValueHandling = NullValueHandling.Ignore
                 });
+                // Only the escaped parentheses JsonText writes (\( and \)) go out with one backslash.
                 if (!string.IsNullOrEmpty(output))
-                    output = output.Replace(@"\\", @"\");
+                    output = output.Replace(@"\\(", @"\(").Replace(@"\\)", @"\)");
 
                 CopyJsonToFolder(output, fileName );
 
