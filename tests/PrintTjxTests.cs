@@ -328,27 +328,8 @@ namespace BRIRITOR.Tests
                 escritura.setListaDeImpresoras(new List<Printer> { p, new Printer { ID = 2, PRINTER_NAME = "TJX 2", PRINTER_MODEL = "TJX", PRINTER_TYPE = ctrlPrincipal.MachineTypes.TJX, PRINTER_IP = "tjx-line", PRINTER_PORT = 9900, PMAQUINA = p.PMAQUINA } });
                 escritura.Save(ProgramFolder.AppName);
                 var dialogo = new frmPrintFormatTIJ(ctrl, "Label1", "TJX");
-                bool mostrado = false;
-                dialogo.Shown += (s, e) => mostrado = true;
                 var filas = new List<string>();
-                // The screen's workers report to its thread, as under the program's Application.Run.
-                WindowsFormsSynchronizationContext.AutoInstall = false;
-                SynchronizationContext.SetSynchronizationContext(new ContextoDeVentana(dialogo));
-                try
-                {
-                    Mostrar(dialogo, () =>
-                    {
-                        for (var fin = DateTime.Now.AddSeconds(30); DateTime.Now < fin && (!mostrado || Campo<System.ComponentModel.BackgroundWorker>(dialogo, "worker").IsBusy); Thread.Sleep(20))
-                            Application.DoEvents();
-                        filas.AddRange(Campo<DataGridView>(dialogo, "dgPrinters").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value + "|" + r.Tag));
-                        dialogo.Close();
-                    });
-                }
-                finally
-                {
-                    WindowsFormsSynchronizationContext.AutoInstall = true;
-                    SynchronizationContext.SetSynchronizationContext(null);
-                }
+                MostrarHastaQueTerminen(dialogo, () => filas.AddRange(Campo<DataGridView>(dialogo, "dgPrinters").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value + "|" + r.Tag)));
                 Assert.Equal(new[] { "TJX 1|True", "TJX 2|False" }, filas);
             });
         }
@@ -366,27 +347,10 @@ namespace BRIRITOR.Tests
                 escritura.setListaDeImpresoras(new List<Printer> { p });
                 escritura.Save(ProgramFolder.AppName);
                 var dialogo = new frmPrintFormatTIJ(ctrl, "Label1", "TJX");
-                bool mostrado = false;
-                dialogo.Shown += (s, e) => mostrado = true;
                 var hilos = new System.Collections.Concurrent.ConcurrentBag<int>();
                 foreach (string rejilla in new[] { "dgPrinters", "dgFormats" })
                     Campo<DataGridView>(dialogo, rejilla).ColumnDefaultCellStyleChanged += (s, e) => hilos.Add(Thread.CurrentThread.ManagedThreadId);
-                WindowsFormsSynchronizationContext.AutoInstall = false;
-                SynchronizationContext.SetSynchronizationContext(new ContextoDeVentana(dialogo));
-                try
-                {
-                    Mostrar(dialogo, () =>
-                    {
-                        for (var fin = DateTime.Now.AddSeconds(30); DateTime.Now < fin && (!mostrado || Campo<System.ComponentModel.BackgroundWorker>(dialogo, "worker").IsBusy || Campo<System.ComponentModel.BackgroundWorker>(dialogo, "workerFormatos").IsBusy); Thread.Sleep(20))
-                            Application.DoEvents();
-                        dialogo.Close();
-                    });
-                }
-                finally
-                {
-                    WindowsFormsSynchronizationContext.AutoInstall = true;
-                    SynchronizationContext.SetSynchronizationContext(null);
-                }
+                MostrarHastaQueTerminen(dialogo, () => { });
                 Assert.NotEmpty(hilos);
                 Assert.All(hilos, h => Assert.Equal(Thread.CurrentThread.ManagedThreadId, h));
             });
@@ -418,6 +382,34 @@ namespace BRIRITOR.Tests
                     impresora.Dispose();
                     Environment.SetEnvironmentVariable("XDG_DATA_HOME", datos);
                 }
+            }
+        }
+
+        /// <summary>
+        /// Shows the TIJ Pro print screen with its workers reporting to its thread, as under the
+        /// program's Application.Run, runs <paramref name="act"/> once it is shown and both workers
+        /// are done (up to 30 s), then closes it.
+        /// </summary>
+        private static void MostrarHastaQueTerminen(frmPrintFormatTIJ dialogo, Action act)
+        {
+            bool mostrado = false;
+            dialogo.Shown += (s, e) => mostrado = true;
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+            SynchronizationContext.SetSynchronizationContext(new ContextoDeVentana(dialogo));
+            try
+            {
+                Mostrar(dialogo, () =>
+                {
+                    for (var fin = DateTime.Now.AddSeconds(30); DateTime.Now < fin && (!mostrado || Campo<System.ComponentModel.BackgroundWorker>(dialogo, "worker").IsBusy || Campo<System.ComponentModel.BackgroundWorker>(dialogo, "workerFormatos").IsBusy); Thread.Sleep(20))
+                        Application.DoEvents();
+                    act();
+                    dialogo.Close();
+                });
+            }
+            finally
+            {
+                WindowsFormsSynchronizationContext.AutoInstall = true;
+                SynchronizationContext.SetSynchronizationContext(null);
             }
         }
 
